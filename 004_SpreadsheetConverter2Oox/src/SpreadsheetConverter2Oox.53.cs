@@ -1,0 +1,672 @@
+using System;
+using System.Runtime;
+using System.Runtime.CompilerServices;
+using System.Collections.Generic;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+using System.Xml.Xsl.Runtime;
+
+public static partial class SpreadsheetConverter2Oox {
+
+    private static void abj(XmlQueryRuntime runtime, XPathNavigator node, double position, XPathNavigator param1, XPathNavigator param2, XPathNavigator param3, XPathNavigator param4, XPathNavigator param5, XPathNavigator param6, XPathNavigator param7, XPathNavigator param8, XPathNavigator param9, XPathNavigator param10, XPathNavigator param11, XPathNavigator param12, XPathNavigator param13, XPathNavigator param14) {
+        XPathNavigator navigator = default(XPathNavigator);
+        XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence4 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence5 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence6 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence7 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence8 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence9 = default(XmlQueryNodeSequence);
+        XmlQueryItemSequence items1 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items2 = default(XmlQueryItemSequence);
+        XmlQueryNodeSequence sequence10 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence11 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence12 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence13 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence14 = default(XmlQueryNodeSequence);
+        XmlQueryItemSequence items3 = default(XmlQueryItemSequence);
+        XmlQueryNodeSequence children = default(XmlQueryNodeSequence);
+        ElementContentIterator childIterator = default(ElementContentIterator);
+        ContentIterator contentIterator = default(ContentIterator);
+        XmlQueryOutput output = runtime.Output;
+        int branch;
+        // Rule selection for one node. Branch 1 is the table-cell rule, branch 0 matches an
+        // element that is deliberately ignored, and -1 falls back to the built-in copy of children
+        // or text.
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 14, 15)) {
+                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                // The element only counts as a table cell when the attribute is present and equals
+                // "table-cell" exactly; a missing attribute or any other value falls through to
+                // the default copy.
+                if (navigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(navigator.Value, "table-cell")) {
+                    branch = 1;
+                }
+                else {
+                    branch = -1;
+                }
+            }
+            else if (runtime.IsQNameEqual(node, 263, 27)) {
+                branch = 0;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            break;
+        case 1:
+            sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param1);
+            sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param2);
+            sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3, param3);
+            sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4, param4);
+            sequence5 = XmlQueryNodeSequence.CreateOrReuse(sequence5, param5);
+            sequence6 = XmlQueryNodeSequence.CreateOrReuse(sequence6, param6);
+            sequence7 = XmlQueryNodeSequence.CreateOrReuse(sequence7, param7);
+            sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8, param8);
+            sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9, param9);
+            // Parameters with no value passed in are given a single empty string item, so kz
+            // always receives a one-item sequence in these slots rather than an empty one.
+            items1 = XmlQueryItemSequence.CreateOrReuse(items1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items2 = XmlQueryItemSequence.CreateOrReuse(items2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            sequence10 = XmlQueryNodeSequence.CreateOrReuse(sequence10, param10);
+            sequence11 = XmlQueryNodeSequence.CreateOrReuse(sequence11, param11);
+            sequence12 = XmlQueryNodeSequence.CreateOrReuse(sequence12, param12);
+            sequence13 = XmlQueryNodeSequence.CreateOrReuse(sequence13, param13);
+            sequence14 = XmlQueryNodeSequence.CreateOrReuse(sequence14, param14);
+            items3 = XmlQueryItemSequence.CreateOrReuse(items3, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            // The selected child elements are cloned into a fresh sequence before kz is called, so
+            // kz gets them as a materialized node list rather than a live iterator.
+            children = XmlQueryNodeSequence.CreateOrReuse(children);
+            childIterator.Create(node, runtime.GetAtomizedName(407), runtime.GetAtomizedName(139));
+            while (childIterator.MoveNext()) {
+                children.AddClone(childIterator.Current);
+            }
+            kz(runtime, node, position, sequence1, sequence2, sequence3, sequence4, sequence5, sequence6, sequence7, sequence8, sequence9, items1, items2, sequence10, sequence11, sequence12, sequence13, sequence14, items3, children);
+            return;
+        default:
+            // Bit test on XPathNodeType: 508 covers Attribute through Comment (values 2 to 8), so
+            // a zero result means the node is Root or Element and only its children are processed.
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                // Position is counted from 1 and increases once per child node, including text
+                // children, so a third child is passed 3.0 as its position.
+                int index = 0;
+                contentIterator.Create(node);
+                while (contentIterator.MoveNext()) {
+                    index = index + 1;
+                    // Children are passed to abf, not back into this method, so the parameters
+                    // given here are not carried down to descendants.
+                    abf(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Matches one element and hands it to me; every other node falls back to copying its children
+    /// recursively or writing its text value.
+    /// </summary>
+    private static void abk(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 32, 8)) {
+            me(runtime, node);
+        }
+        else {
+            ContentIterator iterator = default(ContentIterator);
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abk(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+        }
+        return;
+    }
+
+    /// <summary>
+    /// Matches an element whose parent carries the "table-cell" attribute value; the parent test is
+    /// made on a separate navigator so the original node position stays unchanged.
+    /// </summary>
+    private static void abl(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+        XPathNavigator navigator = default(XPathNavigator);
+        XPathNavigator parentNavigator = default(XPathNavigator);
+        XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
+        ContentIterator iterator = default(ContentIterator);
+        XmlQueryOutput output = runtime.Output;
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 106, 15)) {
+                // Defaults to the fallback branch; it only becomes 2 if the node has a parent and
+                // that parent passes the attribute test.
+                branch = -1;
+                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                // A node with no parent (the document root) cannot satisfy the table-cell test and
+                // keeps the fallback branch.
+                if (navigator.MoveToParent()) {
+                    parentNavigator = XmlQueryRuntime.SyncToNavigator(parentNavigator, navigator);
+                    if (parentNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(parentNavigator.Value, "table-cell")) {
+                        branch = 2;
+                    }
+                }
+            }
+            else if (runtime.IsQNameEqual(node, 263, 27)) {
+                branch = 1;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else if ((1 << (int)node.NodeType & 112) != 0) {
+            branch = 0;
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            break;
+        case 1:
+            break;
+        case 2:
+            sequence = XmlQueryNodeSequence.CreateOrReuse(sequence, param);
+            kx(runtime, node, sequence);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    // Descendants are handled by abd, so param is not passed further down the
+                    // tree.
+                    abd(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Matches one element and passes param on to mg; unmatched descendants go through abn, which
+    /// calls mg with an empty string in place of param.
+    /// </summary>
+    private static void abm(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
+            sequence = XmlQueryNodeSequence.CreateOrReuse(sequence, param);
+            mg(runtime, node, sequence);
+        }
+        else {
+            ContentIterator iterator = default(ContentIterator);
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abn(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+        }
+        return;
+    }
+
+    /// <summary>
+    /// Same rule as abm for nodes reached without a parameter: the parameter slot for mg is filled
+    /// with a single empty string item.
+    /// </summary>
+    private static void abn(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryItemSequence items = default(XmlQueryItemSequence);
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
+            items = XmlQueryItemSequence.CreateOrReuse(items, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            mg(runtime, node, items);
+        }
+        else {
+            ContentIterator iterator = default(ContentIterator);
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abn(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+        }
+        return;
+    }
+
+    /// <summary>
+    /// Matches one element and passes param on to mp; unmatched descendants go through abp, which
+    /// substitutes an empty string for param.
+    /// </summary>
+    private static void abo(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
+            sequence = XmlQueryNodeSequence.CreateOrReuse(sequence, param);
+            mp(runtime, node, sequence);
+        }
+        else {
+            ContentIterator iterator = default(ContentIterator);
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abp(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+        }
+        return;
+    }
+
+    /// <summary>
+    /// Parameterless form of abo; mp receives a single empty string item in the parameter slot.
+    /// </summary>
+    private static void abp(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryItemSequence items = default(XmlQueryItemSequence);
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
+            items = XmlQueryItemSequence.CreateOrReuse(items, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            mp(runtime, node, items);
+        }
+        else {
+            ContentIterator iterator = default(ContentIterator);
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abp(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+        }
+        return;
+    }
+
+    /// <summary>
+    /// Checks are tried in order and the first matching name wins. Branches 5 and 6 match elements
+    /// whose content is suppressed entirely, including their descendants.
+    /// </summary>
+    private static void abq(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator iterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 53, 52)) {
+                branch = 6;
+            }
+            else if (runtime.IsQNameEqual(node, 54, 1)) {
+                branch = 5;
+            }
+            else if (runtime.IsQNameEqual(node, 185, 41)) {
+                branch = 4;
+            }
+            else if (runtime.IsQNameEqual(node, 40, 41)) {
+                branch = 3;
+            }
+            else if (runtime.IsQNameEqual(node, 159, 41)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 63, 41)) {
+                branch = 1;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else if ((1 << (int)node.NodeType & 112) != 0) {
+            branch = 0;
+        }
+        else {
+            branch = -1;
+        }
+        // Branches 1 to 4 each pass the element to its own template; none of them pass parameters.
+        switch (branch) {
+        case 0:
+            ny(runtime, node);
+            return;
+        case 1:
+            nu(runtime, node);
+            return;
+        case 2:
+            nv(runtime, node);
+            return;
+        case 3:
+            nw(runtime, node);
+            return;
+        case 4:
+            nx(runtime, node);
+            return;
+        case 5:
+            break;
+        case 6:
+            break;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    // Recursion stays in this method, so unmatched content keeps being checked
+                    // against the same set of rules at every depth.
+                    abq(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Matches two element names, sending one to oa with all parameters and the other to nz with
+    /// only three of them; param1 and param2 are used only by oa.
+    /// </summary>
+    private static void abr(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> items1, XPathNavigator param1, IList<XPathItem> items2, IList<XPathItem> items3, XPathNavigator param2) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
+        ContentIterator iterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 32, 8)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 13, 8)) {
+                branch = 1;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else if ((1 << (int)node.NodeType & 112) != 0) {
+            branch = 0;
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            break;
+        case 1:
+            nz(runtime, node, items1, items2, items3);
+            return;
+        case 2:
+            sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param1);
+            sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param2);
+            oa(runtime, node, items1, sequence1, items2, items3, sequence2);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    // Descendants go to abs, which fills every parameter with an empty string, so
+                    // values given here reach only the node matched directly.
+                    abs(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Parameterless form of abr: each parameter nz and oa would receive becomes a single empty
+    /// string item.
+    /// </summary>
+    private static void abs(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryItemSequence items1 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items2 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items3 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items4 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items5 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items6 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items7 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence items8 = default(XmlQueryItemSequence);
+        ContentIterator iterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 32, 8)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 13, 8)) {
+                branch = 1;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else if ((1 << (int)node.NodeType & 112) != 0) {
+            branch = 0;
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            break;
+        case 1:
+            items1 = XmlQueryItemSequence.CreateOrReuse(items1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items2 = XmlQueryItemSequence.CreateOrReuse(items2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items3 = XmlQueryItemSequence.CreateOrReuse(items3, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            nz(runtime, node, items1, items2, items3);
+            return;
+        case 2:
+            items4 = XmlQueryItemSequence.CreateOrReuse(items4, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items5 = XmlQueryItemSequence.CreateOrReuse(items5, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items6 = XmlQueryItemSequence.CreateOrReuse(items6, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items7 = XmlQueryItemSequence.CreateOrReuse(items7, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            items8 = XmlQueryItemSequence.CreateOrReuse(items8, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            oa(runtime, node, items4, items5, items6, items7, items8);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abs(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Same matches as abr, but the single node parameter fills the first slot of nz and oa; the oa
+    /// slots with no value supplied get a single empty string.
+    /// </summary>
+    private static void abt(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param, IList<XPathItem> items1, IList<XPathItem> items2) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
+        XmlQueryItemSequence emptyItems1 = default(XmlQueryItemSequence);
+        XmlQueryItemSequence emptyItems2 = default(XmlQueryItemSequence);
+        ContentIterator iterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 32, 8)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 13, 8)) {
+                branch = 1;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else if ((1 << (int)node.NodeType & 112) != 0) {
+            branch = 0;
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            break;
+        case 1:
+            sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param);
+            nz(runtime, node, sequence1, items1, items2);
+            return;
+        case 2:
+            sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param);
+            emptyItems1 = XmlQueryItemSequence.CreateOrReuse(emptyItems1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            emptyItems2 = XmlQueryItemSequence.CreateOrReuse(emptyItems2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            // Argument order matters: items1 and items2 go to the third and fourth slots of oa,
+            // and the empty items go to the second and fifth.
+            oa(runtime, node, sequence2, emptyItems1, items1, items2, emptyItems2);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    // Descendants fall back to abs, so param, items1 and items2 do not reach
+                    // deeper matches.
+                    abs(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            break;
+        }
+    }
+
+    /// <summary>
+    /// Three element names all go to the same template, oe; the separate branch numbers lead to
+    /// identical handling.
+    /// </summary>
+    private static void abu(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator iterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 11, 8)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 397, 8)) {
+                branch = 1;
+            }
+            else if (runtime.IsQNameEqual(node, 396, 8)) {
+                branch = 3;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else {
+            branch = -1;
+        }
+        // There is no case 0 here, so every unmatched node, including text, falls back to copying.
+        switch (branch) {
+        case 1:
+            oe(runtime, node);
+            return;
+        case 2:
+            oe(runtime, node);
+            return;
+        case 3:
+            oe(runtime, node);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    abu(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            return;
+        }
+    }
+
+    /// <summary>
+    /// Four element names all go to oo with the same param; each branch wraps param in its own
+    /// sequence variable, but the result is the same.
+    /// </summary>
+    private static void abv(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+        XmlQueryOutput output = runtime.Output;
+        XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence3 = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence sequence4 = default(XmlQueryNodeSequence);
+        ContentIterator iterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 396, 8)) {
+                branch = 3;
+            }
+            else if (runtime.IsQNameEqual(node, 11, 8)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 398, 8)) {
+                branch = 1;
+            }
+            else if (runtime.IsQNameEqual(node, 397, 8)) {
+                branch = 0;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param);
+            oo(runtime, node, sequence1);
+            return;
+        case 1:
+            sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param);
+            oo(runtime, node, sequence2);
+            return;
+        case 2:
+            sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3, param);
+            oo(runtime, node, sequence3);
+            return;
+        case 3:
+            sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4, param);
+            oo(runtime, node, sequence4);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                iterator.Create(node);
+                while (iterator.MoveNext()) {
+                    // Descendants are handled by abw, not by this method, so param is not passed
+                    // below the node given here.
+                    abw(runtime, iterator.Current);
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            return;
+        }
+    }
+}

@@ -1,0 +1,425 @@
+using System;
+using System.Collections;
+using System.Xml;
+using System.Xml.Xsl;
+using System.Xml.Xsl.Runtime;
+using System.Xml.XPath;
+using System.Xml.Schema;
+using System.Collections.Generic;
+namespace System.Xml.Xsl.CompiledQuery {
+using System.Xml.Xsl;
+using System.Xml.Xsl.Runtime;
+using System.Xml.XPath;
+using System.Xml;
+public static partial class WordprocessingConverter2Oox {
+/// <summary>
+/// Writes the table-of-contents field switches for one index source. The \o outline range and the
+/// \t style list are written only when some tocSource node has the level attribute and none has the
+/// flag attribute equal to "false". ri at the end always runs.
+/// </summary>
+private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
+  XPathNavigator levelNav = null;
+  XPathNavigator flagNav = null;
+  XmlQueryOutput by = n.Output;
+  bool hasLevel = false;
+  for (int i = 0; i < tocSource.Count; i++) {
+    levelNav = XmlQueryRuntime.SyncToNavigator(levelNav, tocSource[i]);
+    if (levelNav.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
+      hasLevel = true;
+      break;
+    }
+  }
+  // This check runs only after a level attribute has been found. A flag with any value other than
+  // the exact string "false" does not stop the switches.
+  bool hasFalseFlag = false;
+  if (hasLevel) {
+    for (int i = 0; i < tocSource.Count; i++) {
+      flagNav = XmlQueryRuntime.SyncToNavigator(flagNav, tocSource[i]);
+      if (flagNav.MoveToAttribute(n.GetAtomizedName(315), n.GetAtomizedName(21)) && string.Equals(flagNav.Value, "false")) {
+        hasFalseFlag = true;
+        break;
+      }
+    }
+  }
+  if (hasLevel && !hasFalseFlag) {
+    n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl", out by);
+    XmlQueryItemSequence minArgs = null;
+    // mt receives the literal 1 and writes the smallest outline level into a temporary tree, which
+    // is read back as @or.
+    minArgs = XmlQueryItemSequence.CreateOrReuse(minArgs, XmlILStorageConverter.DoubleToAtomicValue(1d, 3, n));
+    mt(n, minArgs);
+    XPathNavigator @or = n.EndRtfConstruction(out by);
+    XPathNavigator tenNav = null;
+    XPathNavigator anyNav = null;
+    string iNum = null;
+    // A level of 10 anywhere in tocSource caps the considered maximum at "9". Otherwise the first
+    // level attribute found is used as written. Because hasLevel is true, that attribute exists,
+    // though its value may still be empty.
+    for (int i = 0; i < tocSource.Count; i++) {
+      tenNav = XmlQueryRuntime.SyncToNavigator(tenNav, tocSource[i]);
+      if (tenNav.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21)) && System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tenNav.Value) == 10d) {
+        iNum = "9";
+        break;
+      }
+    }
+    if (iNum == null) {
+      iNum = "";
+      for (int i = 0; i < tocSource.Count; i++) {
+        anyNav = XmlQueryRuntime.SyncToNavigator(anyNav, tocSource[i]);
+        if (anyNav.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
+          iNum = anyNav.Value;
+          break;
+        }
+      }
+    }
+    // maxConsidered is the upper bound for styles listed under \t. on, built below by mv from the
+    // minimum and this bound, is the upper end of the \o range.
+    XPathNavigator maxConsidered = n.TextRtfConstruction(iNum, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
+    n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl", out by);
+    XmlQueryNodeSequence maxArgs = null;
+    maxArgs = XmlQueryNodeSequence.CreateOrReuse(maxArgs, n.TextRtfConstruction(@or.Value, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
+    mv(n, maxArgs, n.TextRtfConstruction(maxConsidered.Value, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
+    XPathNavigator on = n.EndRtfConstruction(out by);
+    // The \o range is omitted when the minimum is "0" or when it exceeds on. For example, minimum
+    // 1 and on 3 write \o "1-3", while minimum 4 and on 3 write nothing here.
+    if (!string.Equals(@or.Value, "0") && !(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(@or.Value) > System.Xml.Xsl.Runtime.XsltConvert.ToDouble(on.Value))) {
+      by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+      by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+      by.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
+      by.WriteStringUnchecked("preserve");
+      by.WriteEndAttributeUnchecked();
+      by.StartElementContentUnchecked();
+      by.WriteStringUnchecked("\\o \"");
+      by.WriteEndElement();
+      by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+      by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+      by.StartElementContentUnchecked();
+      by.WriteStringUnchecked(@or.Value);
+      by.WriteEndElement();
+      by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+      by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+      by.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
+      by.WriteStringUnchecked("preserve");
+      by.WriteEndAttributeUnchecked();
+      by.StartElementContentUnchecked();
+      by.WriteStringUnchecked("-");
+      by.WriteEndElement();
+      by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+      by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+      by.StartElementContentUnchecked();
+      by.WriteStringUnchecked(on.Value);
+      by.WriteEndElement();
+      by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+      by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+      by.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
+      by.WriteStringUnchecked("preserve");
+      by.WriteEndAttributeUnchecked();
+      by.StartElementContentUnchecked();
+      by.WriteStringUnchecked("\" ");
+      by.WriteEndElement();
+    }
+    by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+    by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+    by.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
+    by.WriteStringUnchecked("preserve");
+    by.WriteEndAttributeUnchecked();
+    by.StartElementContentUnchecked();
+    by.WriteStringUnchecked("\\t \"");
+    by.WriteEndElement();
+    by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+    by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+    // If styles.xml is unavailable, the \t element is still closed, only with empty text. rj then
+    // still writes the closing quote.
+    XPathNavigator is2 = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
+    if (is2 != null) {
+      ElementContentIterator iterator0 = new ElementContentIterator();
+      ElementContentIterator iterator1 = new ElementContentIterator();
+      ElementContentIterator iterator2 = new ElementContentIterator();
+      XPathNavigator wd = null, we = null, wf = null, wg = null, wh = null, wi = null, wj = null, wk = null;
+      iterator0.Create(is2, n.GetAtomizedName(5), n.GetAtomizedName(1));
+      while (iterator0.MoveNext()) {
+        iterator1.Create(iterator0.Current, n.GetAtomizedName(22), n.GetAtomizedName(1));
+        while (iterator1.MoveNext()) {
+          iterator2.Create(iterator1.Current, n.GetAtomizedName(33), n.GetAtomizedName(8));
+          while (iterator2.MoveNext()) {
+            wd = XmlQueryRuntime.SyncToNavigator(wd, iterator2.Current);
+            // A style without the level attribute is never listed.
+            if (!wd.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8))) continue;
+            // Only levels strictly above on are listed, because levels up to on are already
+            // covered by \o. For example, with on 3 and maxConsidered 9, levels 4 through 9 are
+            // listed.
+            if (!(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(wd.Value) > System.Xml.Xsl.Runtime.XsltConvert.ToDouble(on.Value))) continue;
+            we = XmlQueryRuntime.SyncToNavigator(we, iterator2.Current);
+            // Upper bound check. A level equal to maxConsidered is still listed.
+            if (we.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8)) && System.Xml.Xsl.Runtime.XsltConvert.ToDouble(we.Value) > System.Xml.Xsl.Runtime.XsltConvert.ToDouble(maxConsidered.Value)) continue;
+            wf = XmlQueryRuntime.SyncToNavigator(wf, iterator2.Current);
+            // The name comes from attribute 193 when present, else from attribute 13. A style with
+            // neither is skipped. Each entry is written as name, separator, level, separator, so
+            // the list ends with a trailing separator.
+            if (wf.MoveToAttribute(n.GetAtomizedName(193), n.GetAtomizedName(8))) {
+              wg = XmlQueryRuntime.SyncToNavigator(wg, iterator2.Current);
+              by.WriteString(!wg.MoveToAttribute(n.GetAtomizedName(193), n.GetAtomizedName(8)) ? "" : wg.Value);
+              // The separator is fetched again for every item instead of being cached. A null
+              // result aborts the transform, because an extension function may not return null.
+              string separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
+              if (separator == null) {
+                n.ThrowException("Extension functions cannot return null values.");
+              }
+              by.WriteStringUnchecked(separator);
+              wh = XmlQueryRuntime.SyncToNavigator(wh, iterator2.Current);
+              by.WriteStringUnchecked(!wh.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8)) ? "" : wh.Value);
+              separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
+              if (separator == null) {
+                n.ThrowException("Extension functions cannot return null values.");
+              }
+              by.WriteStringUnchecked(separator);
+            } else {
+              wi = XmlQueryRuntime.SyncToNavigator(wi, iterator2.Current);
+              if (!wi.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8))) continue;
+              wj = XmlQueryRuntime.SyncToNavigator(wj, iterator2.Current);
+              by.WriteString(!wj.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)) ? "" : wj.Value);
+              string separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
+              if (separator == null) {
+                n.ThrowException("Extension functions cannot return null values.");
+              }
+              by.WriteStringUnchecked(separator);
+              wk = XmlQueryRuntime.SyncToNavigator(wk, iterator2.Current);
+              by.WriteStringUnchecked(!wk.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8)) ? "" : wk.Value);
+              separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
+              if (separator == null) {
+                n.ThrowException("Extension functions cannot return null values.");
+              }
+              by.WriteStringUnchecked(separator);
+            }
+          }
+        }
+      }
+    }
+    by.WriteEndElement();
+    // Closes the \t value with a quote and a space after the style list.
+    rj(n, on, maxConsidered, @or, tocSource);
+  }
+  // Runs whether or not any switch above was written.
+  ri(n, context, tocSource);
+}
+
+/// <summary>
+/// Forwards to rk. No parameter other than n affects the output.
+/// </summary>
+private static void rj(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxConsecutiveOutline, System.Xml.XPath.XPathNavigator MaxConsideredOutline, System.Xml.XPath.XPathNavigator MinOutline, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
+  XmlQueryOutput output = n.Output;
+  rk(n, MaxConsecutiveOutline, MaxConsideredOutline, MinOutline, tocSource);
+}
+
+/// <summary>
+/// Writes the closing quote of the \t switch. xml:space is kept so the trailing space survives.
+/// </summary>
+private static void rk(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxConsecutiveOutline, System.Xml.XPath.XPathNavigator MaxConsideredOutline, System.Xml.XPath.XPathNavigator MinOutline, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
+  XmlQueryOutput output = n.Output;
+  output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+  output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+  output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
+  output.WriteStringUnchecked("preserve");
+  output.WriteEndAttributeUnchecked();
+  output.StartElementContentUnchecked();
+  output.WriteStringUnchecked("\" ");
+  output.WriteEndElement();
+}
+
+/// <summary>
+/// Passes one less than tableOfContentsNum to me. For example, 3 becomes 2. A value that does not
+/// convert to a number becomes NaN.
+/// </summary>
+private static void rl(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator isBookmarked, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName, string bookmarkType, IList<System.Xml.XPath.XPathItem> tableOfContentsNum) {
+  XmlQueryOutput output = n.Output;
+  XmlQueryItemSequence previousNum = null;
+  previousNum = XmlQueryItemSequence.CreateOrReuse(previousNum, XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tableOfContentsNum) - 1d, 3, n));
+  me(n, context, previousNum, bookmarkType, styleName);
+}
+
+/// <summary>
+/// Only linkNr and myTocId reach mh. The other parameters are unused here.
+/// </summary>
+private static void rm(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator linkNr, string myTocId, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ myToc, System.Xml.XPath.XPathNavigator isBookmarked, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName, string bookmarkType, IList<System.Xml.XPath.XPathItem> tableOfContentsNum) {
+  XmlQueryOutput output = n.Output;
+  mh(n, linkNr, myTocId);
+}
+
+/// <summary>
+/// Walks ancestors from the nearest outward, self included, counting four element names.
+/// nearestMatches is true only when the nearest such element is one of the first two names;
+/// reaching a second match stops the walk.
+/// </summary>
+private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ paraStyleName, System.Xml.XPath.XPathNavigator styleName) {
+  AncestorIterator iterator0 = new AncestorIterator();
+  XmlQueryOutput output = n.Output;
+  int found = 0;
+  bool nearestMatches = false;
+  iterator0.Create(context, n.GetTypeFilter(XPathNodeType.Element), true);
+  while (iterator0.MoveNext()) {
+    if (!(n.IsQNameEqual(iterator0.Current, 58, 21) || n.IsQNameEqual(iterator0.Current, 55, 21) || n.IsQNameEqual(iterator0.Current, 27, 21) || n.IsQNameEqual(iterator0.Current, 28, 21))) continue;
+    found++;
+    if (found > 1) break;
+    if (found == 1 && (n.IsQNameEqual(iterator0.Current, 58, 21) || n.IsQNameEqual(iterator0.Current, 55, 21))) {
+      nearestMatches = true;
+      break;
+    }
+  }
+  // Otherwise the union has a node only when context itself is one of the two element names. If it
+  // is neither, the union is empty and the method returns without output.
+  if (!nearestMatches) {
+    UnionIterator iterator1 = new UnionIterator();
+    iterator1.Create(n);
+    XPathNavigator input = (context.NodeType == XPathNodeType.Element && n.IsQNameEqual(context, 276, 21)) ? context : null;
+    while (true) {
+      SetIteratorResult result = iterator1.MoveNext(input);
+      if (result == SetIteratorResult.NoMoreNodes) return;
+      if (result == SetIteratorResult.InitRightIterator) {
+        input = (context.NodeType == XPathNodeType.Element && n.IsQNameEqual(context, 195, 21)) ? context : null;
+        continue;
+      }
+      if (result == SetIteratorResult.NeedLeftNode || result == SetIteratorResult.NeedRightNode) {
+        input = null;
+        continue;
+      }
+      break;
+    }
+  }
+  AncestorDocOrderIterator iterator2 = new AncestorDocOrderIterator();
+  XPathNavigator ancestorStyle = null;
+  bool hasStyledAncestor = false;
+  // Some element ancestor matching filter 18 must carry the style attribute. If none does, nothing
+  // is written.
+  iterator2.Create(context, n.GetNameFilter(18), false);
+  while (iterator2.MoveNext()) {
+    ancestorStyle = XmlQueryRuntime.SyncToNavigator(ancestorStyle, iterator2.Current);
+    if (ancestorStyle.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+      hasStyledAncestor = true;
+      break;
+    }
+  }
+  if (!hasStyledAncestor) return;
+  XPathNavigator on = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
+  if (on == null) return;
+  ContentMergeIterator iterator5 = new ContentMergeIterator();
+  ParentIterator iterator6 = new ParentIterator();
+  XPathNavigator parentStyle = null;
+  IList<XPathNavigator> matches = null;
+  int listpos = -1;
+  iterator5.Create(n.GetNameFilter(61));
+  iterator6.Create(context, n.GetNameFilter(18));
+  bool needInput = true;
+  // Feeds the content-merge iterator from styles.xml nodes found by p for the parent's style
+  // value. A parent without that attribute contributes nothing. ur is then called once for each
+  // merged child that matches filter 61.
+  while (true) {
+    XPathNavigator input = null;
+    while (needInput) {
+      // Hands out the pending matches one at a time before the next parent is taken. listpos is
+      // reset to -1 so the first increment reaches index 0.
+      if (matches != null) {
+        listpos++;
+        if (listpos < matches.Count) {
+          input = matches[listpos];
+          break;
+        }
+        matches = null;
+      }
+      if (!iterator6.MoveNext()) break;
+      parentStyle = XmlQueryRuntime.SyncToNavigator(parentStyle, iterator6.Current);
+      if (!parentStyle.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) continue;
+      matches = p(n, on, parentStyle.Value);
+      listpos = -1;
+    }
+    IteratorResult result = iterator5.MoveNext(input);
+    if (result == IteratorResult.NoMoreNodes) return;
+    if (result == IteratorResult.NeedInputNode) {
+      needInput = true;
+      continue;
+    }
+    ur(n, iterator5.Current);
+    needInput = false;
+  }
+}
+
+/// <summary>
+/// Writes paragraph properties for a list row. The calls below emit elements in this order, so
+/// reordering them changes the output order.
+/// </summary>
+private static void rp(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, double number, IList<System.Xml.XPath.XPathItem> level, IList<System.Xml.XPath.XPathItem> isFirstRow, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName) {
+  XmlQueryOutput output = n.Output;
+  XsltLibrary functions = n.XsltFunctions;
+  double equalOp = 0d;
+  IList<System.Xml.XPath.XPathItem> firstRow = isFirstRow;
+  XmlQueryItemSequence trueValue = null;
+  trueValue = XmlQueryItemSequence.CreateOrReuse(trueValue, XmlILStorageConverter.StringToAtomicValue("true", 1, n));
+  // Only a first row equal to "true" gets pageBreakBefore. Every other row gets pc's output
+  // instead.
+  if (functions.EqualityOperator(equalOp, firstRow, trueValue)) {
+    output.WriteStartElement("w", "pageBreakBefore", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+    output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+    output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+    output.WriteNamespaceDeclarationUnchecked("o", "urn:schemas-microsoft-com:office:office");
+    output.WriteNamespaceDeclarationUnchecked("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
+    output.WriteNamespaceDeclarationUnchecked("w10", "urn:schemas-microsoft-com:office:word");
+    output.WriteNamespaceDeclarationUnchecked("v", "urn:schemas-microsoft-com:vml");
+    output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+    output.WriteStringUnchecked("1");
+    output.WriteEndAttributeUnchecked();
+    output.WriteEndElement();
+  } else {
+    pc(n, context);
+  }
+  kt(n, context);
+  kg(n, context, level);
+  kj(n, context);
+  ku(n, context);
+  // jz runs twice, with "tab" and then "indent", and mz runs between the two calls.
+  jz(n, context, level, n.TextRtfConstruction("tab", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+  mz(n, context);
+  jz(n, context, level, n.TextRtfConstruction("indent", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+  gp(n, context);
+  kx(n, context, number);
+  le(n, context);
+}
+
+/// <summary>
+/// Forwards to rr. Note that styleName, isFirstRow and level are passed in a different order from
+/// this method's own parameters.
+/// </summary>
+private static void rq(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator TextIndent, System.Xml.XPath.XPathNavigator MinLabelDistance, System.Xml.XPath.XPathNavigator MinLabelWidth, System.Xml.XPath.XPathNavigator SpaceBefore, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ OutlineLvlProperties, System.Xml.XPath.XPathNavigator OutlineLvl, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ MarginLeft, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ ParagraphProperties, IList<System.Xml.XPath.XPathItem> level, IList<System.Xml.XPath.XPathItem> isFirstRow, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName) {
+  XmlQueryOutput output = n.Output; rr(n, context, TextIndent, MinLabelDistance, MinLabelWidth, SpaceBefore, OutlineLvlProperties, OutlineLvl, MarginLeft, ParagraphProperties, styleName, isFirstRow, level);
+}
+
+/// <summary>
+/// Collects three list-level values through kb into temporary trees, then delegates to kc for "tab"
+/// or kf for "indent". Any other property value writes nothing.
+/// </summary>
+private static void rs(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator displayedLevels, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator newLevel, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator listStyleName, System.Xml.XPath.XPathNavigator defaultOutlineLevel, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ parentStyleName, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator property, IList<System.Xml.XPath.XPathItem> level) {
+  XmlQueryOutput output = n.Output;
+  n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
+  kb(n, context, "text:min-label-width", newLevel, listStyleName);
+  XPathNavigator minLabelWidth = n.EndRtfConstruction(out output);
+  n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
+  kb(n, context, "text:space-before", newLevel, listStyleName);
+  XPathNavigator spaceBefore = n.EndRtfConstruction(out output);
+  XPathNavigator minLabelDistance;
+  n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
+  kb(n, context, "text:min-label-distance", newLevel, listStyleName);
+  minLabelDistance = n.EndRtfConstruction(out output);
+  // Sends a conversion message whenever the distance is not exactly 0. An empty or non-numeric
+  // value converts to NaN, which also triggers it.
+  if (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(minLabelDistance.Value) != 0d) {
+    n.SendMessage(System.Xml.Xsl.Runtime.XsltFunctions.OuterXml(n.TextRtfConstruction("translation.odf2oox.distanceNumberingText", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl")));
+  }
+  if (string.Equals(property.Value, "tab")) {
+    kc(n, context, styleName, defaultOutlineLevel, enforceOverride, addLeftIndent, firstLineIndent, displayedLevels, minLabelDistance, minLabelWidth, spaceBefore);
+    return;
+  }
+  if (string.Equals(property.Value, "indent")) {
+    kf(n, context, defaultOutlineLevel, enforceOverride, addLeftIndent, addRightIndent, firstLineIndent, minLabelDistance, minLabelWidth, spaceBefore);
+    return;
+  }
+}
+}
+}

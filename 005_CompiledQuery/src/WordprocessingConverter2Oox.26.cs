@@ -1,0 +1,120 @@
+#pragma warning disable 1591
+
+public static partial class WordprocessingConverter2Oox {
+
+    /// <summary>
+    /// The paragraph's own background takes precedence over its text properties. Those are only
+    /// consulted when the paragraph node lacks the attribute.
+    /// </summary>
+    private static void sp(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator @as, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> textProp, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathItem> paraStylName) {
+        global::System.Xml.XPath.XPathNavigator styleCur = default(global::System.Xml.XPath.XPathNavigator), propCur = default(global::System.Xml.XPath.XPathNavigator);
+        styleCur = SyncToNavigator(styleCur, @as);
+        if (styleCur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
+            WriteBackground(n, @as);
+        }
+        else {
+            bool hasBackground = false;
+            // This only scans for whether any text property carries the attribute. Nothing is
+            // written until the scan is done.
+            for (int i = 0; i < textProp.Count; i++) {
+                propCur = SyncToNavigator(propCur, textProp[i]);
+                if (propCur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
+                    hasBackground = true;
+                    break;
+                }
+            }
+            if (hasBackground) {
+                // Once any entry has the attribute, every entry is passed on, including those
+                // without it. WriteBackground then emits an empty-fill shading for the ones that
+                // lack it.
+                for (int i = 0; i < textProp.Count; i++) {
+                    WriteBackground(n, textProp[i]);
+                }
+            }
+        }
+        // The remaining paragraph properties are written after the background, so a highlight or
+        // shading element always precedes them in the output.
+        sq(n, @as, paraStylName, textProp);
+    }
+
+    private static void WriteBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator current) {
+        global::System.Xml.XPath.XPathNavigator cur = default(global::System.Xml.XPath.XPathNavigator);
+        global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence colorSeq = default(global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
+        global::System.Xml.Xsl.Runtime.AncestorDocOrderIterator ancestors = default(global::System.Xml.Xsl.Runtime.AncestorDocOrderIterator);
+        global::System.Xml.Xsl.Runtime.XmlQueryOutput output;
+        // This captures qn's output as a result tree fragment. Its string value is the highlight
+        // name qn derives, and `output` is only valid again after EndRtfConstruction restores the
+        // outer writer.
+        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.x" +
+                "sl", out output);
+        colorSeq = global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(colorSeq);
+        cur = SyncToNavigator(cur, current);
+        if (cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
+            // The sequence stays empty when the attribute is missing, and qn still runs with that
+            // empty input.
+            colorSeq.AddClone(cur);
+        }
+        qn(n, colorSeq);
+        global::System.Xml.XPath.XPathNavigator colorName = n.EndRtfConstruction(out output);
+        cur = SyncToNavigator(cur, current);
+        // A literal "transparent" background always becomes highlight "none", whatever qn
+        // produced. It never becomes shading.
+        if (cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110)) && string.Equals(cur.Value, "transparent")) {
+            WriteHighlight(output, "none");
+            return;
+        }
+        bool useHighlight = false;
+        // An empty or "white" name never becomes a highlight. It falls through to shading from the
+        // raw colour value.
+        if (!string.Equals(colorName.Value, "") && !string.Equals(colorName.Value, "white")) {
+            ancestors.Create(current, n.GetNameFilter(16), false);
+            // A named highlight is used only when no ancestor matches name filter 16. Otherwise
+            // the same colour is written as shading.
+            useHighlight = !ancestors.MoveNext();
+        }
+        if (useHighlight) {
+            WriteHighlight(output, colorName.Value);
+        }
+        else {
+            output.WriteStartElement("w", "shd", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+            output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+            output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteNamespaceDeclarationUnchecked("o", "urn:schemas-microsoft-com:office:office");
+            output.WriteNamespaceDeclarationUnchecked("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
+            output.WriteNamespaceDeclarationUnchecked("w10", "urn:schemas-microsoft-com:office:word");
+            output.WriteNamespaceDeclarationUnchecked("v", "urn:schemas-microsoft-com:vml");
+            output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+            output.WriteStringUnchecked("clear");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("w", "color", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+            output.WriteStringUnchecked("auto");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("w", "fill", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+            cur = SyncToNavigator(cur, current);
+            // Translate upper-cases the hex digits and, because '#' has no partner in the target
+            // list, drops it. For example, "#ff00cc" becomes "FF00CC". A missing attribute yields
+            // an empty fill.
+            output.WriteStringUnchecked(global::System.Xml.Xsl.Runtime.XsltFunctions.Translate(!cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110)) ? "" : cur.Value, "abcdef#", "ABCDEF"));
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// Writes a highlight element whose w:val is the given value unchanged. The same namespace
+    /// declarations as the shading element are repeated here.
+    /// </summary>
+    private static void WriteHighlight(global::System.Xml.Xsl.Runtime.XmlQueryOutput output, string value) {
+        output.WriteStartElement("w", "highlight", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("o", "urn:schemas-microsoft-com:office:office");
+        output.WriteNamespaceDeclarationUnchecked("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
+        output.WriteNamespaceDeclarationUnchecked("w10", "urn:schemas-microsoft-com:office:word");
+        output.WriteNamespaceDeclarationUnchecked("v", "urn:schemas-microsoft-com:vml");
+        output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+        output.WriteStringUnchecked(value);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+    }
+}
