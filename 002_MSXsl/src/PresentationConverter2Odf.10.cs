@@ -10,6 +10,15 @@ using System.Xml.XPath;
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "2.0.0.0")]
 public static partial class PresentationConverter2Odf
 {
+	// Unsynchronized navigator is null or in a different position.
+	private static XPathNavigator SyncToNavigator(XPathNavigator navigator, XPathNavigator navigatorThatPointsToTheNextNode)
+	{
+		if (navigator != null && navigator.MoveTo(navigatorThatPointsToTheNextNode))
+		{
+			return navigator;
+		}
+		return navigatorThatPointsToTheNextNode.Clone();
+	}
 	
 	private static void dm(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> SMName)
 	{

@@ -7,7 +7,6 @@ using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "2.0.0.0")]
 public static partial class PresentationConverter2Odf {
 
     private static void WriteDocumentSettings(XmlQueryRuntime w) {

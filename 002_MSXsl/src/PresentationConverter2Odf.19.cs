@@ -6,8 +6,7 @@ using System.Xml.Xsl;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "2.0.0.0")]
-public static class PresentationConverter2Odf {
+public static partial class PresentationConverter2Odf {
     private static void fx(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
         System.Xml.Xsl.Runtime.XmlQueryOutput x0 = w.Output;
         x0.WriteStartElement("style", "presentation-page-layout", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");

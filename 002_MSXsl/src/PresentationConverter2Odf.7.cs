@@ -277,7 +277,7 @@ public static partial class PresentationConverter2Odf
 		{
 			// The navigator is reused across nodes. It is repositioned each time because
 			// MoveToAttribute leaves it on the attribute.
-			attributeNode = XmlQueryRuntime.SyncToNavigator(attributeNode, node);
+			attributeNode = SyncToNavigator(attributeNode, node);
 			// Attributes are looked up without a namespace. A missing attribute is skipped, and
 			// the search moves on to the next node.
 			if (attributeNode.MoveToAttribute(w.GetAtomizedName(attribute), w.GetAtomizedName(CustomAnim.NoNamespace)) && accept(attributeNode.Value))

@@ -1,7 +1,6 @@
 using System;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "2.0.0.0")]
-public static class PresentationConverter2Odf {
+public static partial class PresentationConverter2Odf {
     
     private static void WriteAnimationAttributeName(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;

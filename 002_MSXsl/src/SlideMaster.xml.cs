@@ -8,7 +8,6 @@ using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "2.0.0.0")]
 public static partial class PresentationConverter2Odf {
     
     private static void AddBookmark(XmlQueryRuntime runtime, XPathNavigator i, XPathNavigator slideMasterName, string presentationCls, string styleName) {

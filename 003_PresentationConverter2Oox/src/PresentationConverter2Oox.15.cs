@@ -9,7 +9,6 @@ using System.Xml.XPath;
 using System.Collections;
 using System.Collections.Generic;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
     private static void jh(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
         ElementContentIterator where_iter_1 = default(ElementContentIterator);
@@ -53,7 +52,7 @@ public static partial class PresentationConverter2Oox {
                                 while (!matched && collection_iter_3.MoveNext()) {
                                     collection_iter_4.Create(collection_iter_3.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                                     while (!matched && collection_iter_4.MoveNext()) {
-                                        attrNav1 = XmlQueryRuntime.SyncToNavigator(attrNav1, collection_iter_4.Current);
+                                        attrNav1 = SyncToNavigator(attrNav1, collection_iter_4.Current);
                                         if (attrNav1.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                             string attrValue = attrNav1.Value;
                                             int pathIndex = -1;
@@ -87,7 +86,7 @@ public static partial class PresentationConverter2Oox {
                             while (!matched && collection_iter_7.MoveNext()) {
                                 collection_iter_8.Create(collection_iter_7.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                                 while (!matched && collection_iter_8.MoveNext()) {
-                                    attrNav2 = XmlQueryRuntime.SyncToNavigator(attrNav2, collection_iter_8.Current);
+                                    attrNav2 = SyncToNavigator(attrNav2, collection_iter_8.Current);
                                     if (attrNav2.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                         string attrValue = attrNav2.Value;
                                         int pathIndex = -1;
@@ -117,7 +116,7 @@ public static partial class PresentationConverter2Oox {
                             while (!matched && collection_iter_11.MoveNext()) {
                                 collection_iter_12.Create(collection_iter_11.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                                 while (!matched && collection_iter_12.MoveNext()) {
-                                    attrNav3 = XmlQueryRuntime.SyncToNavigator(attrNav3, collection_iter_12.Current);
+                                    attrNav3 = SyncToNavigator(attrNav3, collection_iter_12.Current);
                                     if (attrNav3.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                         string attrValue = attrNav3.Value;
                                         int pathIndex = -1;
@@ -145,7 +144,7 @@ public static partial class PresentationConverter2Oox {
                             while (!matched && collection_iter_15.MoveNext()) {
                                 collection_iter_16.Create(collection_iter_15.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                                 while (!matched && collection_iter_16.MoveNext()) {
-                                    attrNav4 = XmlQueryRuntime.SyncToNavigator(attrNav4, collection_iter_16.Current);
+                                    attrNav4 = SyncToNavigator(attrNav4, collection_iter_16.Current);
                                     if (attrNav4.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                         string attrValue = attrNav4.Value;
                                         int pathIndex = -1;
@@ -205,7 +204,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_3.MoveNext()) {
                             collection_iter_4.Create(collection_iter_3.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_4.MoveNext()) {
-                                attrNav1 = XmlQueryRuntime.SyncToNavigator(attrNav1, collection_iter_4.Current);
+                                attrNav1 = SyncToNavigator(attrNav1, collection_iter_4.Current);
                                 if (attrNav1.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav1.Value;
                                     int pathIndex = -1;
@@ -233,7 +232,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_7.MoveNext()) {
                             collection_iter_8.Create(collection_iter_7.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_8.MoveNext()) {
-                                attrNav2 = XmlQueryRuntime.SyncToNavigator(attrNav2, collection_iter_8.Current);
+                                attrNav2 = SyncToNavigator(attrNav2, collection_iter_8.Current);
                                 if (attrNav2.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav2.Value;
                                     int pathIndex = -1;
@@ -261,7 +260,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_11.MoveNext()) {
                             collection_iter_12.Create(collection_iter_11.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_12.MoveNext()) {
-                                attrNav3 = XmlQueryRuntime.SyncToNavigator(attrNav3, collection_iter_12.Current);
+                                attrNav3 = SyncToNavigator(attrNav3, collection_iter_12.Current);
                                 if (attrNav3.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav3.Value;
                                     int pathIndex = -1;
@@ -320,7 +319,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_3.MoveNext()) {
                             collection_iter_4.Create(collection_iter_3.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_4.MoveNext()) {
-                                attrNav1 = XmlQueryRuntime.SyncToNavigator(attrNav1, collection_iter_4.Current);
+                                attrNav1 = SyncToNavigator(attrNav1, collection_iter_4.Current);
                                 if (attrNav1.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav1.Value;
                                     int pathIndex = -1;
@@ -348,7 +347,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_7.MoveNext()) {
                             collection_iter_8.Create(collection_iter_7.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_8.MoveNext()) {
-                                attrNav2 = XmlQueryRuntime.SyncToNavigator(attrNav2, collection_iter_8.Current);
+                                attrNav2 = SyncToNavigator(attrNav2, collection_iter_8.Current);
                                 if (attrNav2.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav2.Value;
                                     int pathIndex = -1;
@@ -376,7 +375,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_11.MoveNext()) {
                             collection_iter_12.Create(collection_iter_11.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_12.MoveNext()) {
-                                attrNav3 = XmlQueryRuntime.SyncToNavigator(attrNav3, collection_iter_12.Current);
+                                attrNav3 = SyncToNavigator(attrNav3, collection_iter_12.Current);
                                 if (attrNav3.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav3.Value;
                                     int pathIndex = -1;
@@ -404,7 +403,7 @@ public static partial class PresentationConverter2Oox {
                         while (!matched && collection_iter_15.MoveNext()) {
                             collection_iter_16.Create(collection_iter_15.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                             while (!matched && collection_iter_16.MoveNext()) {
-                                attrNav4 = XmlQueryRuntime.SyncToNavigator(attrNav4, collection_iter_16.Current);
+                                attrNav4 = SyncToNavigator(attrNav4, collection_iter_16.Current);
                                 if (attrNav4.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                     string attrValue = attrNav4.Value;
                                     int pathIndex = -1;
@@ -451,7 +450,7 @@ public static partial class PresentationConverter2Oox {
                     while (!matched && collection_iter_3.MoveNext()) {
                         collection_iter_4.Create(collection_iter_3.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                         while (!matched && collection_iter_4.MoveNext()) {
-                            attrNav1 = XmlQueryRuntime.SyncToNavigator(attrNav1, collection_iter_4.Current);
+                            attrNav1 = SyncToNavigator(attrNav1, collection_iter_4.Current);
                             if (attrNav1.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                 string attrValue = attrNav1.Value;
                                 int pathIndex = -1;
@@ -476,7 +475,7 @@ public static partial class PresentationConverter2Oox {
                     while (!matched && collection_iter_7.MoveNext()) {
                         collection_iter_8.Create(collection_iter_7.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                         while (!matched && collection_iter_8.MoveNext()) {
-                            attrNav2 = XmlQueryRuntime.SyncToNavigator(attrNav2, collection_iter_8.Current);
+                            attrNav2 = SyncToNavigator(attrNav2, collection_iter_8.Current);
                             if (attrNav2.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                 string attrValue = attrNav2.Value;
                                 int pathIndex = -1;
@@ -501,7 +500,7 @@ public static partial class PresentationConverter2Oox {
                     while (!matched && collection_iter_11.MoveNext()) {
                         collection_iter_12.Create(collection_iter_11.Current, x.GetAtomizedName(226), x.GetAtomizedName(26));
                         while (!matched && collection_iter_12.MoveNext()) {
-                            attrNav3 = XmlQueryRuntime.SyncToNavigator(attrNav3, collection_iter_12.Current);
+                            attrNav3 = SyncToNavigator(attrNav3, collection_iter_12.Current);
                             if (attrNav3.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))) {
                                 string attrValue = attrNav3.Value;
                                 int pathIndex = -1;

@@ -1,4 +1,3 @@
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
 
     private static void jm(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> FilePath, string ShapePosition, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {

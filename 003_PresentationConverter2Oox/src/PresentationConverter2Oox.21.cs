@@ -1,7 +1,6 @@
 using System.CodeDom.Compiler;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform","4.0.0.0")]
 public static partial class PresentationConverter2Oox {
 	private static void li(XmlQueryRuntime x) {
 		XmlQueryOutput y=x.Output;

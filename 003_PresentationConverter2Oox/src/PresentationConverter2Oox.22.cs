@@ -6,7 +6,6 @@ using System.Xml.Xsl.Runtime;
 using System.Runtime.CompilerServices;
 using System.CodeDom.Compiler;
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
     private static void lj(XmlQueryRuntime x) {
         XmlQueryOutput y = x.Output;

@@ -7,7 +7,6 @@ using System.Xml.Schema;
 using System.Collections.Generic;
 using System.Xml.XPath;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
 	
 	private static void mb(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {

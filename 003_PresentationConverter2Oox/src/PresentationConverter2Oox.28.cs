@@ -9,7 +9,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox
 {
     private static void oe(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName9, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator boldStyle, XPathNavigator italicStyle)

@@ -6,6 +6,13 @@ using System.Xml.Xsl.Runtime;
 [GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox
 {
+    // Unsynchronized navigator is null or in a different position.
+    private static XPathNavigator SyncToNavigator(XPathNavigator navigator, XPathNavigator navigatorThatPointsToTheNextNode) {
+        if (navigator != null && navigator.MoveTo(navigatorThatPointsToTheNextNode)) {
+            return navigator;
+        }
+        return navigatorThatPointsToTheNextNode.Clone();
+    }
     private static void ap(System.Xml.Xsl.Runtime.XmlQueryRuntime x, IList<XPathNavigator> ArrowType) {
       
       XmlQueryOutput y = x.Output;

@@ -1,4 +1,3 @@
-[System.CodeDom.Compiler.GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
 
 private static void ss(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {

@@ -173,7 +173,7 @@ public static partial class PresentationConverter2Oox {
         if (stylesDocument != null) {
             styles.Create(stylesDocument, runtime.GetNameFilter(4), false);
             while (styles.MoveNext()) {
-                styleName = XmlQueryRuntime.SyncToNavigator(styleName, styles.Current);
+                styleName = SyncToNavigator(styleName, styles.Current);
                 if (styleName.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6))) {
                     // string.Equals is an ordinal, case-sensitive comparison, so style names must
                     // match exactly.
@@ -184,7 +184,7 @@ public static partial class PresentationConverter2Oox {
                         // weights, add no b attribute.
                         boldProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (boldProperties.MoveNext()) {
-                            boldAttribute = XmlQueryRuntime.SyncToNavigator(boldAttribute, boldProperties.Current);
+                            boldAttribute = SyncToNavigator(boldAttribute, boldProperties.Current);
                             if (boldAttribute.MoveToAttribute(runtime.GetAtomizedName(160), runtime.GetAtomizedName(71)) && string.Equals(boldAttribute.Value, "bold")) {
                                 isBold = true;
                                 break;
@@ -200,7 +200,7 @@ public static partial class PresentationConverter2Oox {
                         bool isItalic = false;
                         italicProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (italicProperties.MoveNext()) {
-                            italicAttribute = XmlQueryRuntime.SyncToNavigator(italicAttribute, italicProperties.Current);
+                            italicAttribute = SyncToNavigator(italicAttribute, italicProperties.Current);
                             // Only the exact value "italic" sets i="1". Other values, such as
                             // "oblique", add no i attribute.
                             if (italicAttribute.MoveToAttribute(runtime.GetAtomizedName(161), runtime.GetAtomizedName(71)) && string.Equals(italicAttribute.Value, "italic")) {
@@ -225,7 +225,7 @@ public static partial class PresentationConverter2Oox {
                         firstUnderlineValues = XmlQueryNodeSequence.CreateOrReuse(firstUnderlineValues);
                         firstUnderlineProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (firstUnderlineProperties.MoveNext()) {
-                            firstUnderlineAttribute = XmlQueryRuntime.SyncToNavigator(firstUnderlineAttribute, firstUnderlineProperties.Current);
+                            firstUnderlineAttribute = SyncToNavigator(firstUnderlineAttribute, firstUnderlineProperties.Current);
                             if (firstUnderlineAttribute.MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(6))) {
                                 firstUnderlineValues.AddClone(firstUnderlineAttribute);
                             }
@@ -234,7 +234,7 @@ public static partial class PresentationConverter2Oox {
                         secondUnderlineValues = XmlQueryNodeSequence.CreateOrReuse(secondUnderlineValues);
                         secondUnderlineProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (secondUnderlineProperties.MoveNext()) {
-                            secondUnderlineAttribute = XmlQueryRuntime.SyncToNavigator(secondUnderlineAttribute, secondUnderlineProperties.Current);
+                            secondUnderlineAttribute = SyncToNavigator(secondUnderlineAttribute, secondUnderlineProperties.Current);
                             if (secondUnderlineAttribute.MoveToAttribute(runtime.GetAtomizedName(171), runtime.GetAtomizedName(6))) {
                                 secondUnderlineValues.AddClone(secondUnderlineAttribute);
                             }
@@ -243,7 +243,7 @@ public static partial class PresentationConverter2Oox {
                         thirdUnderlineValues = XmlQueryNodeSequence.CreateOrReuse(thirdUnderlineValues);
                         thirdUnderlineProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (thirdUnderlineProperties.MoveNext()) {
-                            thirdUnderlineAttribute = XmlQueryRuntime.SyncToNavigator(thirdUnderlineAttribute, thirdUnderlineProperties.Current);
+                            thirdUnderlineAttribute = SyncToNavigator(thirdUnderlineAttribute, thirdUnderlineProperties.Current);
                             if (thirdUnderlineAttribute.MoveToAttribute(runtime.GetAtomizedName(169), runtime.GetAtomizedName(6))) {
                                 thirdUnderlineValues.AddClone(thirdUnderlineAttribute);
                             }
@@ -268,7 +268,7 @@ public static partial class PresentationConverter2Oox {
                         bool isKernOn = false;
                         kernOnProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (kernOnProperties.MoveNext()) {
-                            kernOnAttribute = XmlQueryRuntime.SyncToNavigator(kernOnAttribute, kernOnProperties.Current);
+                            kernOnAttribute = SyncToNavigator(kernOnAttribute, kernOnProperties.Current);
                             if (kernOnAttribute.MoveToAttribute(runtime.GetAtomizedName(162), runtime.GetAtomizedName(6)) && string.Equals(kernOnAttribute.Value, "true")) {
                                 isKernOn = true;
                                 break;
@@ -284,7 +284,7 @@ public static partial class PresentationConverter2Oox {
                         bool isKernOff = false;
                         kernOffProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (kernOffProperties.MoveNext()) {
-                            kernOffAttribute = XmlQueryRuntime.SyncToNavigator(kernOffAttribute, kernOffProperties.Current);
+                            kernOffAttribute = SyncToNavigator(kernOffAttribute, kernOffProperties.Current);
                             if (kernOffAttribute.MoveToAttribute(runtime.GetAtomizedName(162), runtime.GetAtomizedName(6)) && string.Equals(kernOffAttribute.Value, "false")) {
                                 isKernOff = true;
                                 break;
@@ -300,7 +300,7 @@ public static partial class PresentationConverter2Oox {
                         bool hasKern = false;
                         kernAnyProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (kernAnyProperties.MoveNext()) {
-                            kernAnyAttribute = XmlQueryRuntime.SyncToNavigator(kernAnyAttribute, kernAnyProperties.Current);
+                            kernAnyAttribute = SyncToNavigator(kernAnyAttribute, kernAnyProperties.Current);
                             if (kernAnyAttribute.MoveToAttribute(runtime.GetAtomizedName(162), runtime.GetAtomizedName(6))) {
                                 hasKern = true;
                                 break;
@@ -358,7 +358,7 @@ public static partial class PresentationConverter2Oox {
         // The sequence holds current's own style-name attribute when it has one and is empty
         // otherwise. fc receives it together with an empty string.
         styleNames = XmlQueryNodeSequence.CreateOrReuse(styleNames);
-        styleNameAttribute = XmlQueryRuntime.SyncToNavigator(styleNameAttribute, current);
+        styleNameAttribute = SyncToNavigator(styleNameAttribute, current);
 
         if (styleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
             styleNames.AddClone(styleNameAttribute);
@@ -376,7 +376,7 @@ public static partial class PresentationConverter2Oox {
         while (!hasParagraphStyle && checkOuter.MoveNext()) {
             checkMiddle.Create(checkOuter.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
             while (checkMiddle.MoveNext()) {
-                checkAttribute = XmlQueryRuntime.SyncToNavigator(checkAttribute, checkMiddle.Current);
+                checkAttribute = SyncToNavigator(checkAttribute, checkMiddle.Current);
                 if (checkAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
                     hasParagraphStyle = true;
                     break;
@@ -391,7 +391,7 @@ public static partial class PresentationConverter2Oox {
             while (!styleFound && valueOuter.MoveNext()) {
                 valueMiddle.Create(valueOuter.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
                 while (valueMiddle.MoveNext()) {
-                    valueAttribute = XmlQueryRuntime.SyncToNavigator(valueAttribute, valueMiddle.Current);
+                    valueAttribute = SyncToNavigator(valueAttribute, valueMiddle.Current);
                     if (valueAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
                         paragraphStyle = valueAttribute.Value;
                         styleFound = true;
@@ -402,7 +402,7 @@ public static partial class PresentationConverter2Oox {
         } else {
             // Falls back to the style attribute on current itself. If that is missing too,
             // paragraphStyle stays an empty string.
-            ownStyleAttribute = XmlQueryRuntime.SyncToNavigator(ownStyleAttribute, current);
+            ownStyleAttribute = SyncToNavigator(ownStyleAttribute, current);
             if (ownStyleAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
                 paragraphStyle = ownStyleAttribute.Value;
             }
@@ -426,7 +426,7 @@ public static partial class PresentationConverter2Oox {
             if (stylesDocument != null) {
                 styles.Create(stylesDocument, runtime.GetNameFilter(4), false);
                 while (styles.MoveNext()) {
-                    styleName = XmlQueryRuntime.SyncToNavigator(styleName, styles.Current);
+                    styleName = SyncToNavigator(styleName, styles.Current);
                     if (styleName.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6))) {
                         if (string.Equals(styleName.Value, paragraphStyleName.Value)) {
                             // The attribute is opened before its value is known. Nothing else may
@@ -439,7 +439,7 @@ public static partial class PresentationConverter2Oox {
                             bool isCenter = false;
                             centerProperties.Create(styles.Current, runtime.GetAtomizedName(53), runtime.GetAtomizedName(6));
                             while (centerProperties.MoveNext()) {
-                                centerAttribute = XmlQueryRuntime.SyncToNavigator(centerAttribute, centerProperties.Current);
+                                centerAttribute = SyncToNavigator(centerAttribute, centerProperties.Current);
                                 if (centerAttribute.MoveToAttribute(runtime.GetAtomizedName(168), runtime.GetAtomizedName(71)) && string.Equals(centerAttribute.Value, "center")) {
                                     isCenter = true;
                                     break;
@@ -454,7 +454,7 @@ public static partial class PresentationConverter2Oox {
                                 bool isEnd = false;
                                 endProperties.Create(styles.Current, runtime.GetAtomizedName(53), runtime.GetAtomizedName(6));
                                 while (endProperties.MoveNext()) {
-                                    endAttribute = XmlQueryRuntime.SyncToNavigator(endAttribute, endProperties.Current);
+                                    endAttribute = SyncToNavigator(endAttribute, endProperties.Current);
                                     if (endAttribute.MoveToAttribute(runtime.GetAtomizedName(168), runtime.GetAtomizedName(71)) && string.Equals(endAttribute.Value, "end")) {
                                         isEnd = true;
                                         break;
@@ -467,7 +467,7 @@ public static partial class PresentationConverter2Oox {
                                     bool isJustify = false;
                                     justifyProperties.Create(styles.Current, runtime.GetAtomizedName(53), runtime.GetAtomizedName(6));
                                     while (justifyProperties.MoveNext()) {
-                                        justifyAttribute = XmlQueryRuntime.SyncToNavigator(justifyAttribute, justifyProperties.Current);
+                                        justifyAttribute = SyncToNavigator(justifyAttribute, justifyProperties.Current);
                                         if (justifyAttribute.MoveToAttribute(runtime.GetAtomizedName(168), runtime.GetAtomizedName(71)) && string.Equals(justifyAttribute.Value, "justify")) {
                                             isJustify = true;
                                             break;

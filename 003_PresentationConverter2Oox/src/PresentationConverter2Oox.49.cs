@@ -7,7 +7,6 @@ using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox
 {
 

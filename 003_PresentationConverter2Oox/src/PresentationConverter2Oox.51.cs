@@ -108,11 +108,11 @@ private static void WriteShapeParagraphs(XmlQueryRuntime runtime, XPathNavigator
       string qualifiedName = GetQualifiedName(child);
       // SyncToNavigator with null makes a separate navigator, so moving it leaves child untouched.
       // If the child has no parent, null is passed on and the fragment is empty.
-      XPathNavigator parent = XmlQueryRuntime.SyncToNavigator(null, child);
+      XPathNavigator parent = SyncToNavigator(null, child);
       styleNames = XmlQueryNodeSequence.CreateOrReuse(styleNames, BuildStyleNameFragment(runtime, parent.MoveToParent() ? parent : null));
       // Cleared on each pass so an attribute found for one child never carries over to the next.
       graphicStyles = XmlQueryNodeSequence.CreateOrReuse(graphicStyles);
-      XPathNavigator styleAttribute = XmlQueryRuntime.SyncToNavigator(null, child);
+      XPathNavigator styleAttribute = SyncToNavigator(null, child);
       // Two steps up from the child, then an attribute. If any step fails, graphicStyles stays
       // empty.
       if (styleAttribute.MoveToParent() && styleAttribute.MoveToParent() && styleAttribute.MoveToAttribute(runtime.GetAtomizedName(223), runtime.GetAtomizedName(9))) {
@@ -148,13 +148,13 @@ private static XPathNavigator BuildStyleNameFragment(XmlQueryRuntime runtime, XP
   XmlQueryOutput u;
   runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out u);
   if (node != null) {
-    XPathNavigator attribute = XmlQueryRuntime.SyncToNavigator(null, node);
+    XPathNavigator attribute = SyncToNavigator(null, node);
     if (attribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(9))) {
       u.WriteStringUnchecked(attribute.Value);
     }
     // A successful MoveToAttribute left the navigator on the attribute, so it is resynced to the
     // node before the second lookup.
-    attribute = XmlQueryRuntime.SyncToNavigator(attribute, node);
+    attribute = SyncToNavigator(attribute, node);
     if (attribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
       u.WriteStringUnchecked(attribute.Value);
     }

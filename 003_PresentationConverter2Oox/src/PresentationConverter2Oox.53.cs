@@ -5,7 +5,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
     #pragma warning disable 109
     

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox
 {
     private static void cz(XmlQueryRuntime x, IList<XPathNavigator> prId, IList<XPathItem> var_pos, string flagFile, IList<XPathItem> opacity)

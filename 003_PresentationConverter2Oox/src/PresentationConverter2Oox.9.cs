@@ -3,7 +3,6 @@ using System.CodeDom.Compiler;
 using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class PresentationConverter2Oox {
     private static void fo(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;

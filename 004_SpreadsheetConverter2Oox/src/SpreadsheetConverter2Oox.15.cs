@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[System.CodeDom.Compiler.GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 static public partial class SpreadsheetConverter2Oox
 {
     private static void fn(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> @base, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> exponent, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> value1)

@@ -6,7 +6,6 @@ using System.Xml.Schema;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
-	[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 	public static partial class SpreadsheetConverter2Oox {
 		static private void fy(XmlQueryRuntime runtime, XPathNavigator input) {
 			XmlQueryOutput output = runtime.Output;

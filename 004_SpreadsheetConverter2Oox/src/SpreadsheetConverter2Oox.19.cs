@@ -6,7 +6,6 @@ using System.Xml.Xsl.Runtime;
 using System.Collections;
 using System.Collections.Generic;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
     
     private static void jr(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> format, IList<XPathItem> styleName)

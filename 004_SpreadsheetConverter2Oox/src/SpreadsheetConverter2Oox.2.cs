@@ -7,7 +7,6 @@ using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 using System.CodeDom.Compiler;
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
     private static IList<XPathNavigator> LookupIndex28(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return LookupConstantKeyIndex(runtime, context, keyValue, 28, 17);
@@ -65,7 +64,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlILIndex index;
         if (!runtime.FindIndex(context, indexId, out index)) {
             DescendantIterator descendants = default(DescendantIterator);
-            XPathNavigator root = XmlQueryRuntime.SyncToNavigator(null, context);
+            XPathNavigator root = SyncToNavigator(null, context);
             root.MoveToRoot();
             descendants.Create(root, runtime.GetNameFilter(nameFilterId), false);
             while (descendants.MoveNext()) {
@@ -81,11 +80,11 @@ public static partial class SpreadsheetConverter2Oox {
         if (!runtime.FindIndex(context, indexId, out index)) {
             DescendantIterator descendants = default(DescendantIterator);
             XPathNavigator attribute = null;
-            XPathNavigator root = XmlQueryRuntime.SyncToNavigator(null, context);
+            XPathNavigator root = SyncToNavigator(null, context);
             root.MoveToRoot();
             descendants.Create(root, runtime.GetNameFilter(nameFilterId), false);
             while (descendants.MoveNext()) {
-                attribute = XmlQueryRuntime.SyncToNavigator(attribute, descendants.Current);
+                attribute = SyncToNavigator(attribute, descendants.Current);
                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(attributeNameId), runtime.GetAtomizedName(attributeNamespaceId))) {
                     index.Add(attribute.Value, descendants.Current);
                 }

@@ -5,7 +5,6 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
     
     private static void kd(XmlQueryRuntime runtime, XPathNavigator context) {

@@ -238,7 +238,7 @@ public static partial class SpreadsheetConverter2Oox
                             // CreateOrReuse empties the sequence, so styles matched for an earlier
                             // table never carry over to this one.
                             tableMatches = XmlQueryNodeSequence.CreateOrReuse(tableMatches);
-                            tableName = XmlQueryRuntime.SyncToNavigator(tableName, table);
+                            tableName = SyncToNavigator(tableName, table);
                             // A table without this attribute adds no matches, so tableStyles ends
                             // up empty.
                             if (tableName.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8)))
@@ -348,7 +348,7 @@ public static partial class SpreadsheetConverter2Oox
                                 // Emptied for each cell, so matches from the previous cell are
                                 // never reused.
                                 cellMatches = XmlQueryNodeSequence.CreateOrReuse(cellMatches);
-                                cellName = XmlQueryRuntime.SyncToNavigator(cellName, cell);
+                                cellName = SyncToNavigator(cellName, cell);
                                 if (cellName.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8)))
                                 {
                                     string name = cellName.Value;
@@ -389,11 +389,11 @@ public static partial class SpreadsheetConverter2Oox
                                         styles.Create(sections.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                                         while (styles.MoveNext())
                                         {
-                                            styleName = XmlQueryRuntime.SyncToNavigator(styleName, styles.Current);
+                                            styleName = SyncToNavigator(styleName, styles.Current);
                                             if (styleName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(15)))
                                             {
                                                 string value = styleName.Value;
-                                                cellStyleName = XmlQueryRuntime.SyncToNavigator(cellStyleName, cell);
+                                                cellStyleName = SyncToNavigator(cellStyleName, cell);
                                                 // A cell without the attribute is compared as an
                                                 // empty string. In that case only a style whose name
                                                 // attribute is also empty would match.
@@ -409,7 +409,7 @@ public static partial class SpreadsheetConverter2Oox
                                                     previous.Create(styles.Current, runtime.GetNameFilter(6));
                                                     while (previous.MoveNext())
                                                     {
-                                                        precedingFamily = XmlQueryRuntime.SyncToNavigator(precedingFamily, previous.Current);
+                                                        precedingFamily = SyncToNavigator(precedingFamily, previous.Current);
                                                         if (precedingFamily.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(precedingFamily.Value, "table-cell"))
                                                         {
                                                             position = position + 1;
@@ -430,7 +430,7 @@ public static partial class SpreadsheetConverter2Oox
                                     // sequence, because the first sequence was consumed only for
                                     // its count.
                                     cellMatchesAgain = XmlQueryNodeSequence.CreateOrReuse(cellMatchesAgain);
-                                    cellNameAgain = XmlQueryRuntime.SyncToNavigator(cellNameAgain, cell);
+                                    cellNameAgain = SyncToNavigator(cellNameAgain, cell);
                                     if (cellNameAgain.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8)))
                                     {
                                         string name = cellNameAgain.Value;
@@ -470,7 +470,7 @@ public static partial class SpreadsheetConverter2Oox
                                         previous.Create(matchedStyle, runtime.GetNameFilter(6));
                                         while (previous.MoveNext())
                                         {
-                                            matchFamily = XmlQueryRuntime.SyncToNavigator(matchFamily, previous.Current);
+                                            matchFamily = SyncToNavigator(matchFamily, previous.Current);
                                             if (matchFamily.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(matchFamily.Value, "table-cell"))
                                             {
                                                 position = position + 1;
@@ -513,7 +513,7 @@ public static partial class SpreadsheetConverter2Oox
                                             styles.Create(sections.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                                             while (styles.MoveNext())
                                             {
-                                                contentFamily = XmlQueryRuntime.SyncToNavigator(contentFamily, styles.Current);
+                                                contentFamily = SyncToNavigator(contentFamily, styles.Current);
                                                 if (contentFamily.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(contentFamily.Value, "table-cell"))
                                                 {
                                                     ElementContentIterator properties = new ElementContentIterator();
@@ -538,12 +538,12 @@ public static partial class SpreadsheetConverter2Oox
                                     styles.Create(stylesSections.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                                     while (styles.MoveNext())
                                     {
-                                        stylesFamily = XmlQueryRuntime.SyncToNavigator(stylesFamily, styles.Current);
+                                        stylesFamily = SyncToNavigator(stylesFamily, styles.Current);
                                         // Styles whose family is table-cell or text are kept. Any
                                         // other family, or a missing family attribute, is skipped.
                                         if (!(stylesFamily.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(stylesFamily.Value, "table-cell")))
                                         {
-                                            stylesTextFamily = XmlQueryRuntime.SyncToNavigator(stylesTextFamily, styles.Current);
+                                            stylesTextFamily = SyncToNavigator(stylesTextFamily, styles.Current);
                                             if (!stylesTextFamily.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) || !string.Equals(stylesTextFamily.Value, "text"))
                                             {
                                                 continue;
@@ -577,12 +577,12 @@ public static partial class SpreadsheetConverter2Oox
                                             styles.Create(sections.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                                             while (styles.MoveNext())
                                             {
-                                                contentTextFamily = XmlQueryRuntime.SyncToNavigator(contentTextFamily, styles.Current);
+                                                contentTextFamily = SyncToNavigator(contentTextFamily, styles.Current);
                                                 // Uses the same family rule as the styles-part count
                                                 // above: only table-cell or text styles are counted.
                                                 if (!(contentTextFamily.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(contentTextFamily.Value, "table-cell")))
                                                 {
-                                                    contentTextFamily2 = XmlQueryRuntime.SyncToNavigator(contentTextFamily2, styles.Current);
+                                                    contentTextFamily2 = SyncToNavigator(contentTextFamily2, styles.Current);
                                                     if (!contentTextFamily2.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) || !string.Equals(contentTextFamily2.Value, "text"))
                                                     {
                                                         continue;

@@ -17,7 +17,7 @@ public static partial class SpreadsheetConverter2Oox
 		// non-pivot path.
 		if (runtime.XsltFunctions.EqualityOperator(0.0, isinPivotTable, trueValue))
 		{
-			XPathNavigator attribute = XmlQueryRuntime.SyncToNavigator(null, navigator);
+			XPathNavigator attribute = SyncToNavigator(null, navigator);
 			// Inside a pivot table, a cell that carries the repeat attribute ends the walk with
 			// "false".
 			if (attribute.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)))
@@ -46,7 +46,7 @@ public static partial class SpreadsheetConverter2Oox
 			if (rows.MoveNext())
 			{
 				XPathNavigator row = rows.Current;
-				attribute = XmlQueryRuntime.SyncToNavigator(attribute, navigator);
+				attribute = SyncToNavigator(attribute, navigator);
 				string columnNumber;
 				if (attribute.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)))
 				{
@@ -72,7 +72,7 @@ public static partial class SpreadsheetConverter2Oox
 		{
 			XPathNavigator row = nextRows.Current;
 			string generator = PivotTableGenerator(runtime);
-			XPathNavigator attribute = XmlQueryRuntime.SyncToNavigator(null, navigator);
+			XPathNavigator attribute = SyncToNavigator(null, navigator);
 			string columnNumber;
 			if (attribute.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)))
 			{
@@ -117,7 +117,7 @@ public static partial class SpreadsheetConverter2Oox
 
 	private static string PivotTableRepeatedColumns(XmlQueryRuntime runtime, XPathNavigator navigator)
 	{
-		XPathNavigator attribute = XmlQueryRuntime.SyncToNavigator(null, navigator);
+		XPathNavigator attribute = SyncToNavigator(null, navigator);
 		// An empty string converts to NaN, so column arithmetic that uses it gives NaN.
 		return attribute.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)) ? attribute.Value : "";
 	}
@@ -133,7 +133,7 @@ public static partial class SpreadsheetConverter2Oox
 		}
 		if (XsltFunctions.StartsWith(generator, "MicrosoftOffice"))
 		{
-			XPathNavigator attribute = XmlQueryRuntime.SyncToNavigator(null, navigator);
+			XPathNavigator attribute = SyncToNavigator(null, navigator);
 			if (attribute.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)) && XsltConvert.ToDouble(attribute.Value) > 256.0)
 			{
 				double nextColumn = XsltConvert.ToDouble(colNumber) + 1.0;

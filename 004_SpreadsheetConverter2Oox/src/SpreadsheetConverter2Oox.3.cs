@@ -293,7 +293,7 @@ public static partial class SpreadsheetConverter2Oox {
                 // The first cell is taken from the range text before ":" and after the first ".".
                 // For example, "Sheet1.A1:Sheet1.B3" gives "A1". If the attribute is missing, the
                 // empty string is used and all the numbers derived from it become NaN.
-                firstCellNavigator = XmlQueryRuntime.SyncToNavigator(firstCellNavigator, scenarios.Current);
+                firstCellNavigator = SyncToNavigator(firstCellNavigator, scenarios.Current);
                 // WriteCellCoordinates is expected to return text with the column letters between
                 // two "$" signs and the row number after the second "$". The parsing steps below
                 // depend on that layout.
@@ -303,7 +303,7 @@ public static partial class SpreadsheetConverter2Oox {
                 // The last cell is taken from the text after the second ".". For
                 // "Sheet1.A1:Sheet1.B3", the first SubstringAfter gives "A1:Sheet1.B3" and the
                 // second gives "B3". A range with fewer than two dots yields an empty string.
-                lastCellNavigator = XmlQueryRuntime.SyncToNavigator(lastCellNavigator, scenarios.Current);
+                lastCellNavigator = SyncToNavigator(lastCellNavigator, scenarios.Current);
                 WriteCellCoordinates(runtime, runtime.TextRtfConstruction(runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(lastCellNavigator.MoveToAttribute(runtime.GetAtomizedName(56), runtime.GetAtomizedName(8)) ? lastCellNavigator.Value : "", "."), "."), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl").Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
                 XPathNavigator lastCell = runtime.EndRtfConstruction(out output);
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl", out output);

@@ -70,7 +70,7 @@ public static partial class SpreadsheetConverter2Oox {
                 while (@styleIterator.MoveNext()) {
                     @propertiesIterator.Create(@styleIterator.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                     while (@propertiesIterator.MoveNext()) {
-                        @nameNavigator = XmlQueryRuntime.SyncToNavigator(@nameNavigator, @propertiesIterator.Current);
+                        @nameNavigator = SyncToNavigator(@nameNavigator, @propertiesIterator.Current);
                         if (@nameNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(15))) {
                             if (string.Equals(@nameNavigator.Value, columnCellStyle.Value)) {
                                 // The attribute has to be opened before la runs, because
@@ -83,7 +83,7 @@ public static partial class SpreadsheetConverter2Oox {
                                 // its siblings.
                                 @precedingIterator.Create(@propertiesIterator.Current, runtime.GetNameFilter(6));
                                 while (@precedingIterator.MoveNext()) {
-                                    @familyNavigator = XmlQueryRuntime.SyncToNavigator(@familyNavigator, @precedingIterator.Current);
+                                    @familyNavigator = SyncToNavigator(@familyNavigator, @precedingIterator.Current);
                                     if (@familyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15))) {
                                         if (string.Equals(@familyNavigator.Value, "table-cell")) {
                                             @cellStyleCount = @cellStyleCount + 1;
@@ -168,7 +168,7 @@ public static partial class SpreadsheetConverter2Oox {
             while (@styleIterator.MoveNext()) {
                 @propertiesIterator.Create(@styleIterator.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                 while (@propertiesIterator.MoveNext()) {
-                    @familyNavigator = XmlQueryRuntime.SyncToNavigator(@familyNavigator, @propertiesIterator.Current);
+                    @familyNavigator = SyncToNavigator(@familyNavigator, @propertiesIterator.Current);
                     if (@familyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15))) {
                         if (string.Equals(@familyNavigator.Value, "table-cell")) {
                             @cellStyleTotal = @cellStyleTotal + 1;
@@ -191,14 +191,14 @@ public static partial class SpreadsheetConverter2Oox {
                         while (@contentPropertiesIterator.MoveNext()) {
                             @textPropertiesIterator.Create(@contentPropertiesIterator.Current, runtime.GetAtomizedName(106), runtime.GetAtomizedName(15));
                             while (@textPropertiesIterator.MoveNext()) {
-                                @parentNavigator = XmlQueryRuntime.SyncToNavigator(@parentNavigator, @textPropertiesIterator.Current);
+                                @parentNavigator = SyncToNavigator(@parentNavigator, @textPropertiesIterator.Current);
                                 if (@parentNavigator.MoveToParent()) {
-                                    @cellFamilyNavigator = XmlQueryRuntime.SyncToNavigator(@cellFamilyNavigator, @parentNavigator);
+                                    @cellFamilyNavigator = SyncToNavigator(@cellFamilyNavigator, @parentNavigator);
                                     // A text-properties element counts only when its parent has
                                     // family "table-cell" or "text". Parents with any other
                                     // family, or with no family, are skipped.
                                     if (!(@cellFamilyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(@cellFamilyNavigator.Value, "table-cell"))) {
-                                        @textFamilyNavigator = XmlQueryRuntime.SyncToNavigator(@textFamilyNavigator, @parentNavigator);
+                                        @textFamilyNavigator = SyncToNavigator(@textFamilyNavigator, @parentNavigator);
                                         if (!@textFamilyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) || !string.Equals(@textFamilyNavigator.Value, "text")) {
                                             continue;
                                         }
@@ -220,11 +220,11 @@ public static partial class SpreadsheetConverter2Oox {
                 while (@propertiesIterator.MoveNext()) {
                     @textPropertiesIterator.Create(@propertiesIterator.Current, runtime.GetAtomizedName(106), runtime.GetAtomizedName(15));
                     while (@textPropertiesIterator.MoveNext()) {
-                        @parentNavigator = XmlQueryRuntime.SyncToNavigator(@parentNavigator, @textPropertiesIterator.Current);
+                        @parentNavigator = SyncToNavigator(@parentNavigator, @textPropertiesIterator.Current);
                         if (@parentNavigator.MoveToParent()) {
-                            @cellFamilyNavigator = XmlQueryRuntime.SyncToNavigator(@cellFamilyNavigator, @parentNavigator);
+                            @cellFamilyNavigator = SyncToNavigator(@cellFamilyNavigator, @parentNavigator);
                             if (!(@cellFamilyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(@cellFamilyNavigator.Value, "table-cell"))) {
-                                @textFamilyNavigator = XmlQueryRuntime.SyncToNavigator(@textFamilyNavigator, @parentNavigator);
+                                @textFamilyNavigator = SyncToNavigator(@textFamilyNavigator, @parentNavigator);
                                 if (!@textFamilyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) || !string.Equals(@textFamilyNavigator.Value, "text")) {
                                     continue;
                                 }
@@ -245,11 +245,11 @@ public static partial class SpreadsheetConverter2Oox {
             while (!@hyperlinkFound && @hyperlinkStyleIterator.MoveNext()) {
                 @hyperlinkPropertiesIterator.Create(@hyperlinkStyleIterator.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                 while (@hyperlinkPropertiesIterator.MoveNext()) {
-                    @hyperlinkNameNavigator = XmlQueryRuntime.SyncToNavigator(@hyperlinkNameNavigator, @hyperlinkPropertiesIterator.Current);
+                    @hyperlinkNameNavigator = SyncToNavigator(@hyperlinkNameNavigator, @hyperlinkPropertiesIterator.Current);
                     // A missing name attribute is treated as an empty string, which never contains
                     // "Hyperlink".
                     if (XsltFunctions.Contains(!@hyperlinkNameNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(15)) ? "" : @hyperlinkNameNavigator.Value, "Hyperlink")) {
-                        @hyperlinkFamilyNavigator = XmlQueryRuntime.SyncToNavigator(@hyperlinkFamilyNavigator, @hyperlinkPropertiesIterator.Current);
+                        @hyperlinkFamilyNavigator = SyncToNavigator(@hyperlinkFamilyNavigator, @hyperlinkPropertiesIterator.Current);
                         if (@hyperlinkFamilyNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(@hyperlinkFamilyNavigator.Value, "table-cell")) {
                             @hyperlinkFound = true;
                             break;

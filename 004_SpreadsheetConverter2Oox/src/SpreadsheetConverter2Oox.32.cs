@@ -5,7 +5,6 @@ using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 using System.Collections.Generic;
 
-[System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
     private static void tc(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator countNumber, XPathNavigator countStyleNumber, XPathNavigator countPercentage, XPathNavigator countStylePercentage, XPathNavigator countCurrency, XPathNavigator countStyleCurrency, XPathNavigator countDate, XPathNavigator countStyleDate, XPathNavigator countTime, XPathNavigator countStyleTime) {
         XmlQueryOutput output = runtime.Output;

@@ -7,7 +7,6 @@ using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 using System.CodeDom.Compiler;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
     private static void WriteLabelPosition(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> parentStyleName, IList<XPathItem> reverse, IList<XPathItem> count, IList<XPathItem> ChartDirectory, IList<XPathItem> chartType, XPathNavigator points, IList<XPathNavigator> styleName, IList<XPathNavigator> dataStylename) {
         XmlQueryOutput output = runtime.Output;

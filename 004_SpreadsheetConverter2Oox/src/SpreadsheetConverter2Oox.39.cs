@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
   private static void wd(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorTable, XPathNavigator navigatorJapaneseCandle, XPathNavigator navigatorLabel, XPathNavigator navigatorIsLocalTablePresent, XPathNavigator navigatorStyleName, XPathNavigator navigatorNumber, string variableSeriesFrmCache, XPathNavigator navigatorChartType, double variablePrimarySeries, XPathNavigator navigatorSeriesFrom, XPathNavigator navigatorChartDirectory, XPathNavigator navigatorReverseCategories, XPathNavigator navigatorReverseSeries, double variableCount, XPathNavigator navigatorNumPoints, IList<XPathItem> variableNumSeries, XPathNavigator navigatorLableAttributes) {
     XmlQueryNodeSequence pointNodes = null;

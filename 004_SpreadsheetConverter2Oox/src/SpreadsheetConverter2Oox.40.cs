@@ -19,7 +19,7 @@ public static partial class SpreadsheetConverter2Oox {
         bool hasMajor = false;
         gridIterator.Create(contextNode, runtime.GetAtomizedName(343), runtime.GetAtomizedName(6));
         while (gridIterator.MoveNext()) {
-            gridNode = XmlQueryRuntime.SyncToNavigator(gridNode, gridIterator.Current);
+            gridNode = SyncToNavigator(gridNode, gridIterator.Current);
             if (gridNode.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && string.Equals(gridNode.Value, "major")) {
                 hasMajor = true;
                 break;
@@ -35,7 +35,7 @@ public static partial class SpreadsheetConverter2Oox {
             gridIterator = new ElementContentIterator();
             gridIterator.Create(contextNode, runtime.GetAtomizedName(343), runtime.GetAtomizedName(6));
             while (gridIterator.MoveNext()) {
-                gridNode = XmlQueryRuntime.SyncToNavigator(gridNode, gridIterator.Current);
+                gridNode = SyncToNavigator(gridNode, gridIterator.Current);
                 if (gridNode.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && string.Equals(gridNode.Value, "major")) {
                     output.WriteStartElement("c", "majorGridlines", "http://schemas.openxmlformats.org/drawingml/2006/chart");
                     output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -75,7 +75,7 @@ public static partial class SpreadsheetConverter2Oox {
             bool isRadar = false;
             XPathNavigator chartTypeNode = null;
             foreach (XPathNavigator node in runtime.DocOrderDistinct(chartTypeNodes)) {
-                chartTypeNode = XmlQueryRuntime.SyncToNavigator(chartTypeNode, node);
+                chartTypeNode = SyncToNavigator(chartTypeNode, node);
                 if (chartTypeNode.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && string.Equals(chartTypeNode.Value, "chart:radar")) {
                     isRadar = true;
                     break;
@@ -114,7 +114,7 @@ public static partial class SpreadsheetConverter2Oox {
         gridIterator = new ElementContentIterator();
         gridIterator.Create(contextNode, runtime.GetAtomizedName(343), runtime.GetAtomizedName(6));
         while (gridIterator.MoveNext()) {
-            gridNode = XmlQueryRuntime.SyncToNavigator(gridNode, gridIterator.Current);
+            gridNode = SyncToNavigator(gridNode, gridIterator.Current);
             if (gridNode.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && string.Equals(gridNode.Value, "minor")) {
                 hasMinor = true;
                 break;
@@ -127,7 +127,7 @@ public static partial class SpreadsheetConverter2Oox {
             gridIterator = new ElementContentIterator();
             gridIterator.Create(contextNode, runtime.GetAtomizedName(343), runtime.GetAtomizedName(6));
             while (gridIterator.MoveNext()) {
-                gridNode = XmlQueryRuntime.SyncToNavigator(gridNode, gridIterator.Current);
+                gridNode = SyncToNavigator(gridNode, gridIterator.Current);
                 if (gridNode.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && string.Equals(gridNode.Value, "minor")) {
                     output.WriteStartElement("c", "minorGridlines", "http://schemas.openxmlformats.org/drawingml/2006/chart");
                     output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -163,7 +163,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryNodeSequence seriesNodes = XmlQueryNodeSequence.CreateOrReuse(null);
         // A clone is taken so that moving to the attribute leaves contextNode on the element,
         // since contextNode is still passed to n, o, p, q and wm.
-        XPathNavigator attributeNode = XmlQueryRuntime.SyncToNavigator(null, contextNode);
+        XPathNavigator attributeNode = SyncToNavigator(null, contextNode);
         if (attributeNode.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6))) {
             string seriesKey = attributeNode.Value;
             foreach (XPathNavigator node in n(runtime, contextNode, seriesKey))
@@ -186,7 +186,7 @@ public static partial class SpreadsheetConverter2Oox {
             labelNodes = XmlQueryNodeSequence.CreateOrReuse(labelNodes);
             // attributeNode is resynced to each series because the previous iteration left it on
             // an attribute node.
-            attributeNode = XmlQueryRuntime.SyncToNavigator(attributeNode, series);
+            attributeNode = SyncToNavigator(attributeNode, series);
             if (attributeNode.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15))) {
                 string labelKey = attributeNode.Value;
                 foreach (XPathNavigator node in n(runtime, series, labelKey))

@@ -4,7 +4,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 using System.CodeDom.Compiler;
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
 	private static void wz(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator imageExt, XPathNavigator chart) {
 		string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl";

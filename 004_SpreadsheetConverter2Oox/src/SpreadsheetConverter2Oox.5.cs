@@ -7,8 +7,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;
 
-[
-GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>

@@ -37,7 +37,7 @@ public static partial class SpreadsheetConverter2Oox {
         // or text.
         if (node.NodeType == XPathNodeType.Element) {
             if (runtime.IsQNameEqual(node, 14, 15)) {
-                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                navigator = SyncToNavigator(navigator, node);
                 // The element only counts as a table cell when the attribute is present and equals
                 // "table-cell" exactly; a missing attribute or any other value falls through to
                 // the default copy.
@@ -152,11 +152,11 @@ public static partial class SpreadsheetConverter2Oox {
                 // Defaults to the fallback branch; it only becomes 2 if the node has a parent and
                 // that parent passes the attribute test.
                 branch = -1;
-                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                navigator = SyncToNavigator(navigator, node);
                 // A node with no parent (the document root) cannot satisfy the table-cell test and
                 // keeps the fallback branch.
                 if (navigator.MoveToParent()) {
-                    parentNavigator = XmlQueryRuntime.SyncToNavigator(parentNavigator, navigator);
+                    parentNavigator = SyncToNavigator(parentNavigator, navigator);
                     if (parentNavigator.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(parentNavigator.Value, "table-cell")) {
                         branch = 2;
                     }

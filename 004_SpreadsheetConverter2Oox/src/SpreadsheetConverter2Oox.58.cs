@@ -9,7 +9,6 @@ using System.Security.Policy;
 using System.Reflection.Emit;
 
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox
 {
   private static void acx(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator arg1, XPathNavigator arg2, XPathNavigator arg3, XPathNavigator arg4)

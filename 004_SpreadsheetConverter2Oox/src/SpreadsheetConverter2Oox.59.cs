@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox
 {
 	private static void adf(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator contextNode)

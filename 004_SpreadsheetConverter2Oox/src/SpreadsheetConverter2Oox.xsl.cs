@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-[GeneratedCode("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
    private static void tj(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathNavigator> dataStylename, IList<XPathNavigator> styleName, XPathNavigator points, IList<XPathItem> chartType, IList<XPathItem> ChartDirectory, IList<XPathItem> count, IList<XPathItem> reverse, IList<XPathItem> parentStyleName) {
       ElementContentIterator iterator = default(ElementContentIterator);

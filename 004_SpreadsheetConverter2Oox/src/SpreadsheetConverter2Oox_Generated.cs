@@ -10,7 +10,6 @@ using System.CodeDom.Compiler;
 /// This class contains the implementation of the compiled stylesheet.
 /// It is generated through the command-line tool called xsltc.exe.
 /// </summary>
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox
 {
 	private static void km(XmlQueryRuntime runtime, XPathNavigator contextNode, string hyperlink)

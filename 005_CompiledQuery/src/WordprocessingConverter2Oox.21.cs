@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.CodeDom.Compiler;
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class WordprocessingConverter2Oox {
 
     private static void ot(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> cellProp) {
@@ -20,7 +19,7 @@ public static partial class WordprocessingConverter2Oox {
         XPathNavigator borderNavigator = null;
         bool hasBorder = false;
         for (int i = 0; i < cellProp.Count; i++) {
-            borderNavigator = XmlQueryRuntime.SyncToNavigator(borderNavigator, cellProp[i]);
+            borderNavigator = SyncToNavigator(borderNavigator, cellProp[i]);
             if (borderNavigator.MoveToAttribute(runtime.GetAtomizedName(151), runtime.GetAtomizedName(110))) {
                 hasBorder = true;
                 break;
@@ -32,7 +31,7 @@ public static partial class WordprocessingConverter2Oox {
                 XmlQueryNodeSequence borders = new XmlQueryNodeSequence();
                 XPathNavigator sideNavigator = null;
                 for (int i = 0; i < cellProp.Count; i++) {
-                    sideNavigator = XmlQueryRuntime.SyncToNavigator(sideNavigator, cellProp[i]);
+                    sideNavigator = SyncToNavigator(sideNavigator, cellProp[i]);
                     if (sideNavigator.MoveToAttribute(runtime.GetAtomizedName(151), runtime.GetAtomizedName(110))) {
                         borders.AddClone(sideNavigator);
                     }
@@ -41,7 +40,7 @@ public static partial class WordprocessingConverter2Oox {
                 XmlQueryNodeSequence lineWidths = new XmlQueryNodeSequence();
                 XPathNavigator widthNavigator = null;
                 for (int i = 0; i < cellProp.Count; i++) {
-                    widthNavigator = XmlQueryRuntime.SyncToNavigator(widthNavigator, cellProp[i]);
+                    widthNavigator = SyncToNavigator(widthNavigator, cellProp[i]);
                     if (widthNavigator.MoveToAttribute(runtime.GetAtomizedName(254), runtime.GetAtomizedName(8))) {
                         lineWidths.AddClone(widthNavigator);
                     }
@@ -57,7 +56,7 @@ public static partial class WordprocessingConverter2Oox {
                 XPathNavigator checkNavigator = null;
                 bool hasSideBorder = false;
                 for (int i = 0; i < cellProp.Count; i++) {
-                    checkNavigator = XmlQueryRuntime.SyncToNavigator(checkNavigator, cellProp[i]);
+                    checkNavigator = SyncToNavigator(checkNavigator, cellProp[i]);
                     if (checkNavigator.MoveToAttribute(runtime.GetAtomizedName(borderNames[s]), runtime.GetAtomizedName(110))) {
                         hasSideBorder = true;
                         break;
@@ -70,7 +69,7 @@ public static partial class WordprocessingConverter2Oox {
                 XmlQueryNodeSequence borders = new XmlQueryNodeSequence();
                 XPathNavigator sideNavigator = null;
                 for (int i = 0; i < cellProp.Count; i++) {
-                    sideNavigator = XmlQueryRuntime.SyncToNavigator(sideNavigator, cellProp[i]);
+                    sideNavigator = SyncToNavigator(sideNavigator, cellProp[i]);
                     if (sideNavigator.MoveToAttribute(runtime.GetAtomizedName(borderNames[s]), runtime.GetAtomizedName(110))) {
                         borders.AddClone(sideNavigator);
                     }
@@ -79,7 +78,7 @@ public static partial class WordprocessingConverter2Oox {
                 XmlQueryNodeSequence lineWidths = new XmlQueryNodeSequence();
                 XPathNavigator widthNavigator = null;
                 for (int i = 0; i < cellProp.Count; i++) {
-                    widthNavigator = XmlQueryRuntime.SyncToNavigator(widthNavigator, cellProp[i]);
+                    widthNavigator = SyncToNavigator(widthNavigator, cellProp[i]);
                     if (widthNavigator.MoveToAttribute(runtime.GetAtomizedName(lineWidthNames[s]), runtime.GetAtomizedName(8))) {
                         lineWidths.AddClone(widthNavigator);
                     }
@@ -100,7 +99,7 @@ public static partial class WordprocessingConverter2Oox {
             XPathNavigator colorNavigator = null;
             bool hasColor = false;
             for (int i = 0; i < props.Count; i++) {
-                colorNavigator = XmlQueryRuntime.SyncToNavigator(colorNavigator, props[i]);
+                colorNavigator = SyncToNavigator(colorNavigator, props[i]);
                 if (colorNavigator.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110))) {
                     hasColor = true;
                     break;
@@ -113,7 +112,7 @@ public static partial class WordprocessingConverter2Oox {
             XPathNavigator fillNavigator = null;
             bool hasFill = false;
             for (int i = 0; i < props.Count; i++) {
-                fillNavigator = XmlQueryRuntime.SyncToNavigator(fillNavigator, props[i]);
+                fillNavigator = SyncToNavigator(fillNavigator, props[i]);
                 if (fillNavigator.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110))
                     && !string.Equals(fillNavigator.Value, "transparent")) {
                     hasFill = true;
@@ -136,7 +135,7 @@ public static partial class WordprocessingConverter2Oox {
             string color = "";
             XPathNavigator valueNavigator = null;
             for (int i = 0; i < props.Count; i++) {
-                valueNavigator = XmlQueryRuntime.SyncToNavigator(valueNavigator, props[i]);
+                valueNavigator = SyncToNavigator(valueNavigator, props[i]);
                 if (valueNavigator.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110))) {
                     color = valueNavigator.Value;
                     break;
@@ -156,7 +155,7 @@ public static partial class WordprocessingConverter2Oox {
 
         XPathNavigator cellNavigator = null;
         for (int i = 0; i < cellProp.Count; i++) {
-            cellNavigator = XmlQueryRuntime.SyncToNavigator(cellNavigator, cellProp[i]);
+            cellNavigator = SyncToNavigator(cellNavigator, cellProp[i]);
             if (cellNavigator.MoveToAttribute(runtime.GetAtomizedName(382), runtime.GetAtomizedName(8))
                 && string.Equals(cellNavigator.Value, "ltr")) {
                 direction = "lrTb";
@@ -167,7 +166,7 @@ public static partial class WordprocessingConverter2Oox {
         if (direction == null) {
             cellNavigator = null;
             for (int i = 0; i < cellProp.Count; i++) {
-                cellNavigator = XmlQueryRuntime.SyncToNavigator(cellNavigator, cellProp[i]);
+                cellNavigator = SyncToNavigator(cellNavigator, cellProp[i]);
                 if (cellNavigator.MoveToAttribute(runtime.GetAtomizedName(382), runtime.GetAtomizedName(8))
                     && string.Equals(cellNavigator.Value, "ttb")) {
                     direction = "tbRl";
@@ -179,7 +178,7 @@ public static partial class WordprocessingConverter2Oox {
         if (direction == null) {
             XPathNavigator tableNavigator = null;
             for (int i = 0; i < tableProp.Count; i++) {
-                tableNavigator = XmlQueryRuntime.SyncToNavigator(tableNavigator, tableProp[i]);
+                tableNavigator = SyncToNavigator(tableNavigator, tableProp[i]);
                 if (tableNavigator.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(8))
                     && string.Equals(tableNavigator.Value, "tb-rl")) {
                     direction = "tbRl";
@@ -191,7 +190,7 @@ public static partial class WordprocessingConverter2Oox {
         if (direction == null) {
             XPathNavigator tableNavigator = null;
             for (int i = 0; i < tableProp.Count; i++) {
-                tableNavigator = XmlQueryRuntime.SyncToNavigator(tableNavigator, tableProp[i]);
+                tableNavigator = SyncToNavigator(tableNavigator, tableProp[i]);
                 if (tableNavigator.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(8))
                     && string.Equals(tableNavigator.Value, "lr-tb")) {
                     direction = "lrTb";

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.CodeDom.Compiler;
 using System.Runtime.CompilerServices;
 
-[GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class WordprocessingConverter2Oox {
 
     private static void sh(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathNavigator> textProp, IList<XPathItem> paraStylName) {

@@ -24,7 +24,7 @@ public static partial class WordprocessingConverter2Oox
         {
             if (runtime.IsQNameEqual(node, 455, 456))
             {
-                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                navigator = SyncToNavigator(navigator, node);
                 // Rule 38 applies only when this element is the document element, meaning its
                 // parent is the root node. Anywhere else it falls to the default.
                 match = (navigator.MoveToParent() && navigator.NodeType == XPathNodeType.Root) ? 38 : -1;
@@ -51,7 +51,7 @@ public static partial class WordprocessingConverter2Oox
                 children.Create(node, runtime.GetAtomizedName(461), runtime.GetAtomizedName(21));
                 while (children.MoveNext())
                 {
-                    navigator = XmlQueryRuntime.SyncToNavigator(navigator, children.Current);
+                    navigator = SyncToNavigator(navigator, children.Current);
                     if (navigator.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(21)))
                     {
                         match = 33;
@@ -69,7 +69,7 @@ public static partial class WordprocessingConverter2Oox
             }
             else if (runtime.IsQNameEqual(node, 24, 21))
             {
-                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                navigator = SyncToNavigator(navigator, node);
                 // The three attribute checks run in a fixed order: attribute 462 = "true" beats
                 // attribute 197 = "none", which beats attribute 25 = "true". An element carrying
                 // more than one of these takes the earliest rule. The comparisons are exact and
@@ -80,14 +80,14 @@ public static partial class WordprocessingConverter2Oox
                 }
                 else
                 {
-                    navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                    navigator = SyncToNavigator(navigator, node);
                     if (navigator.MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(21)) && string.Equals(navigator.Value, "none"))
                     {
                         match = 31;
                     }
                     else
                     {
-                        navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                        navigator = SyncToNavigator(navigator, node);
                         if (navigator.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(21)) && string.Equals(navigator.Value, "true"))
                         {
                             match = 30;
@@ -98,7 +98,7 @@ public static partial class WordprocessingConverter2Oox
                             // node's attribute 50 value. If the attribute is missing, the set
                             // stays empty and the element keeps match 26.
                             XmlQueryNodeSequence keyed = XmlQueryNodeSequence.CreateOrReuse(null);
-                            navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                            navigator = SyncToNavigator(navigator, node);
                             if (navigator.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21)))
                             {
                                 string keyValue = navigator.Value;
@@ -138,7 +138,7 @@ public static partial class WordprocessingConverter2Oox
                                 children.Create(distinct[0], runtime.GetAtomizedName(107), runtime.GetAtomizedName(8));
                                 while (children.MoveNext())
                                 {
-                                    navigator = XmlQueryRuntime.SyncToNavigator(navigator, children.Current);
+                                    navigator = SyncToNavigator(navigator, children.Current);
                                     if (navigator.MoveToAttribute(runtime.GetAtomizedName(463), runtime.GetAtomizedName(8)) && string.Equals(navigator.Value, "true"))
                                     {
                                         match = 29;
@@ -228,11 +228,11 @@ public static partial class WordprocessingConverter2Oox
                 // rejected just like the named values. A missing attribute 13 is rejected as well.
                 string[] excludedNames = { "", "Company", "Manager", "HyperlinkBase", "Category", "Content Status" };
                 match = -1;
-                navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                navigator = SyncToNavigator(navigator, node);
                 if (navigator.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(4))
                     && Array.IndexOf(excludedNames, navigator.Value) < 0)
                 {
-                    navigator = XmlQueryRuntime.SyncToNavigator(navigator, node);
+                    navigator = SyncToNavigator(navigator, node);
                     // Rule 6 applies only at one fixed depth: the parent must be element 2, its
                     // parent element 0, and that element the document element directly under the
                     // root. The same element name at any other depth gets match -1.

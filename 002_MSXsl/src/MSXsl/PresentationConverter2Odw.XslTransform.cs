@@ -1,8 +1,6 @@
-namespace MSXsl {
     using System.Xml.Xsl.Runtime;
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "2.0.0.0")]
     public static partial class PresentationConverter2Odf {
         private static void WriteNotesMasterStyle(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator slideMasterName, string slideMasterPath) {
             XmlQueryOutput output = runtime.Output;
@@ -39,4 +37,3 @@ namespace MSXsl {
             output.WriteEndElement();
         }
     }
-}

@@ -1,4 +1,3 @@
-namespace PresentationConverter2Oox {
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Xml.Xsl;
@@ -761,5 +760,4 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElement();
         }
     }
-}
 }

@@ -1,5 +1,3 @@
-namespace PresentationConverter2Oox
-{
 	using System.Xml.XPath;
 	using System.Xml.Xsl;
 	using System.Xml.Xsl.Runtime;
@@ -382,4 +380,3 @@ namespace PresentationConverter2Oox
             nq(x, masterOutlineName, slideMasterName, smId, vmlPageNo);
         }
 	}
-}

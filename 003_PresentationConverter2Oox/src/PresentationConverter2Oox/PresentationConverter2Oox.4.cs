@@ -1,6 +1,5 @@
 #pragma warning disable 1591, 0162, 0219
 
-namespace PresentationConverter2Oox {
     using System.Xml.Schema;
     using System.Xml.XPath;
     using System.Xml.Xsl;
@@ -370,4 +369,3 @@ namespace PresentationConverter2Oox {
             qv(runtime, current, MasterName);
         }
     }
-}

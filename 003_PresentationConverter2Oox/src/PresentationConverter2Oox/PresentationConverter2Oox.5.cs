@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace PresentationConverter2Oox {
     
     public static partial class PresentationConverter2Oox
     {
@@ -227,4 +226,3 @@ namespace PresentationConverter2Oox {
 			rb(runtime, current, MasterName);
 		}
 	}
-}

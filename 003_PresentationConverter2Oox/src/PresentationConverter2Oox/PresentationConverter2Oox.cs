@@ -1,6 +1,5 @@
 #pragma warning disable 1591
 
-namespace PresentationConverter2Oox {
     using System;
     using System.Xml.Xsl;
     using System.Xml.XPath;
@@ -461,6 +460,5 @@ namespace PresentationConverter2Oox {
         }
         // End Function: master_spc
     }
-}
 
 #pragma warning restore 1591

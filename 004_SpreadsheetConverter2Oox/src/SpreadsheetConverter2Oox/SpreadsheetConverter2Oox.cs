@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-namespace SpreadsheetConverter2Oox {
     
     
     public static partial class SpreadsheetConverter2Oox {
@@ -180,6 +179,5 @@ namespace SpreadsheetConverter2Oox {
             }
         }
     }
-}
 
 #pragma warning restore 1591

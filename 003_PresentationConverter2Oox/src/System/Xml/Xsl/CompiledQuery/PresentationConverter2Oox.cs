@@ -1,4 +1,3 @@
-namespace System.Xml.Xsl.CompiledQuery {
     using System;
     using System.Collections;
     using System.Xml;
@@ -261,4 +260,3 @@ namespace System.Xml.Xsl.CompiledQuery {
             }
         }
     }
-}

@@ -1,8 +1,6 @@
 #pragma warning disable 162
 #pragma warning disable 219
 
-namespace System.Xml.Xsl.CompiledQuery
-{
   using System.CodeDom.Compiler;
   using System.Xml;
   using System.Xml.Xsl;
@@ -11,7 +9,6 @@ namespace System.Xml.Xsl.CompiledQuery
   using System.Xml.Xsl.Runtime;
   using System.Collections.Generic;
 
-  [GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
   public static partial class WordprocessingConverter2Oox
   {
     private static void td(XmlQueryRuntime runtime)
@@ -403,6 +400,5 @@ namespace System.Xml.Xsl.CompiledQuery
       te(runtime);
     }
   }
-}
 #pragma warning restore 162
 #pragma warning restore 219

@@ -6,7 +6,6 @@ using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 using System.Xml.Schema;
 using System.Collections.Generic;
-namespace System.Xml.Xsl.CompiledQuery {
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
@@ -23,7 +22,7 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
   XmlQueryOutput by = n.Output;
   bool hasLevel = false;
   for (int i = 0; i < tocSource.Count; i++) {
-    levelNav = XmlQueryRuntime.SyncToNavigator(levelNav, tocSource[i]);
+    levelNav = SyncToNavigator(levelNav, tocSource[i]);
     if (levelNav.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
       hasLevel = true;
       break;
@@ -34,7 +33,7 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
   bool hasFalseFlag = false;
   if (hasLevel) {
     for (int i = 0; i < tocSource.Count; i++) {
-      flagNav = XmlQueryRuntime.SyncToNavigator(flagNav, tocSource[i]);
+      flagNav = SyncToNavigator(flagNav, tocSource[i]);
       if (flagNav.MoveToAttribute(n.GetAtomizedName(315), n.GetAtomizedName(21)) && string.Equals(flagNav.Value, "false")) {
         hasFalseFlag = true;
         break;
@@ -56,7 +55,7 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     // level attribute found is used as written. Because hasLevel is true, that attribute exists,
     // though its value may still be empty.
     for (int i = 0; i < tocSource.Count; i++) {
-      tenNav = XmlQueryRuntime.SyncToNavigator(tenNav, tocSource[i]);
+      tenNav = SyncToNavigator(tenNav, tocSource[i]);
       if (tenNav.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21)) && System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tenNav.Value) == 10d) {
         iNum = "9";
         break;
@@ -65,7 +64,7 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     if (iNum == null) {
       iNum = "";
       for (int i = 0; i < tocSource.Count; i++) {
-        anyNav = XmlQueryRuntime.SyncToNavigator(anyNav, tocSource[i]);
+        anyNav = SyncToNavigator(anyNav, tocSource[i]);
         if (anyNav.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
           iNum = anyNav.Value;
           break;
@@ -142,22 +141,22 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
         while (iterator1.MoveNext()) {
           iterator2.Create(iterator1.Current, n.GetAtomizedName(33), n.GetAtomizedName(8));
           while (iterator2.MoveNext()) {
-            wd = XmlQueryRuntime.SyncToNavigator(wd, iterator2.Current);
+            wd = SyncToNavigator(wd, iterator2.Current);
             // A style without the level attribute is never listed.
             if (!wd.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8))) continue;
             // Only levels strictly above on are listed, because levels up to on are already
             // covered by \o. For example, with on 3 and maxConsidered 9, levels 4 through 9 are
             // listed.
             if (!(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(wd.Value) > System.Xml.Xsl.Runtime.XsltConvert.ToDouble(on.Value))) continue;
-            we = XmlQueryRuntime.SyncToNavigator(we, iterator2.Current);
+            we = SyncToNavigator(we, iterator2.Current);
             // Upper bound check. A level equal to maxConsidered is still listed.
             if (we.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8)) && System.Xml.Xsl.Runtime.XsltConvert.ToDouble(we.Value) > System.Xml.Xsl.Runtime.XsltConvert.ToDouble(maxConsidered.Value)) continue;
-            wf = XmlQueryRuntime.SyncToNavigator(wf, iterator2.Current);
+            wf = SyncToNavigator(wf, iterator2.Current);
             // The name comes from attribute 193 when present, else from attribute 13. A style with
             // neither is skipped. Each entry is written as name, separator, level, separator, so
             // the list ends with a trailing separator.
             if (wf.MoveToAttribute(n.GetAtomizedName(193), n.GetAtomizedName(8))) {
-              wg = XmlQueryRuntime.SyncToNavigator(wg, iterator2.Current);
+              wg = SyncToNavigator(wg, iterator2.Current);
               by.WriteString(!wg.MoveToAttribute(n.GetAtomizedName(193), n.GetAtomizedName(8)) ? "" : wg.Value);
               // The separator is fetched again for every item instead of being cached. A null
               // result aborts the transform, because an extension function may not return null.
@@ -166,7 +165,7 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
                 n.ThrowException("Extension functions cannot return null values.");
               }
               by.WriteStringUnchecked(separator);
-              wh = XmlQueryRuntime.SyncToNavigator(wh, iterator2.Current);
+              wh = SyncToNavigator(wh, iterator2.Current);
               by.WriteStringUnchecked(!wh.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8)) ? "" : wh.Value);
               separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
               if (separator == null) {
@@ -174,16 +173,16 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
               }
               by.WriteStringUnchecked(separator);
             } else {
-              wi = XmlQueryRuntime.SyncToNavigator(wi, iterator2.Current);
+              wi = SyncToNavigator(wi, iterator2.Current);
               if (!wi.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8))) continue;
-              wj = XmlQueryRuntime.SyncToNavigator(wj, iterator2.Current);
+              wj = SyncToNavigator(wj, iterator2.Current);
               by.WriteString(!wj.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)) ? "" : wj.Value);
               string separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
               if (separator == null) {
                 n.ThrowException("Extension functions cannot return null values.");
               }
               by.WriteStringUnchecked(separator);
-              wk = XmlQueryRuntime.SyncToNavigator(wk, iterator2.Current);
+              wk = SyncToNavigator(wk, iterator2.Current);
               by.WriteStringUnchecked(!wk.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8)) ? "" : wk.Value);
               separator = ((Script1)n.GetEarlyBoundObject(0)).ListSeparator();
               if (separator == null) {
@@ -292,7 +291,7 @@ private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
   // is written.
   iterator2.Create(context, n.GetNameFilter(18), false);
   while (iterator2.MoveNext()) {
-    ancestorStyle = XmlQueryRuntime.SyncToNavigator(ancestorStyle, iterator2.Current);
+    ancestorStyle = SyncToNavigator(ancestorStyle, iterator2.Current);
     if (ancestorStyle.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
       hasStyledAncestor = true;
       break;
@@ -326,7 +325,7 @@ private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
         matches = null;
       }
       if (!iterator6.MoveNext()) break;
-      parentStyle = XmlQueryRuntime.SyncToNavigator(parentStyle, iterator6.Current);
+      parentStyle = SyncToNavigator(parentStyle, iterator6.Current);
       if (!parentStyle.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) continue;
       matches = p(n, on, parentStyle.Value);
       listpos = -1;
@@ -420,6 +419,5 @@ private static void rs(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     kf(n, context, defaultOutlineLevel, enforceOverride, addLeftIndent, addRightIndent, firstLineIndent, minLabelDistance, minLabelWidth, spaceBefore);
     return;
   }
-}
 }
 }
