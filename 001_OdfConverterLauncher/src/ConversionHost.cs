@@ -1,0 +1,362 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Reflection;
+using System.Text;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+
+namespace OdfConverterLauncher
+{
+    /// <summary>
+    /// Runs a converter (a compiled XSLT query) on a document package: the converter reads the
+    /// package's parts by name, and its pzip:archive output is written out as the converted package.
+    /// </summary>
+    public static class ConversionHost
+    {
+        /// <param name="converter">The compiled query class of the converter.</param>
+        /// <param name="mainPart">The part of the input package that the converter's root template reads.</param>
+        public static void Convert(Type converter, string mainPart, string inputFile, string outputFile)
+        {
+            XslCompiledTransform transform = new XslCompiledTransform();
+            transform.Load(converter);
+            Convert(transform, mainPart, inputFile, outputFile);
+        }
+
+        public static void Convert(XslCompiledTransform transform, string mainPart, string inputFile, string outputFile)
+        {
+            using (ZipArchive package = ZipFile.OpenRead(inputFile))
+            {
+                PackageResolver resolver = new PackageResolver(package);
+                XPathDocument input;
+                using (Stream main = resolver.GetEntity(new Uri(PackageResolver.Root, mainPart), null, typeof(Stream)) as Stream)
+                {
+                    if (main == null)
+                        throw new FileNotFoundException("The package holds no " + mainPart + ".", inputFile);
+                    input = new XPathDocument(XmlReader.Create(main, null, new Uri(PackageResolver.Root, mainPart).AbsoluteUri));
+                }
+                XsltArgumentList arguments = new XsltArgumentList();
+                arguments.AddParam("outputFile", "", outputFile);
+                arguments.AddParam("generator", "", "OdfConverterLauncher");
+                arguments.AddParam("documentType", "", "Document");
+                using (ZipArchiveWriter writer = new ZipArchiveWriter(package))
+                {
+                    transform.Transform(input, arguments, writer, resolver);
+                }
+            }
+        }
+
+        /// <summary>Serves the entries of the input package by their relative names; a missing entry gives null.</summary>
+        public class PackageResolver : XmlResolver
+        {
+            internal static readonly Uri Root = new Uri("package:///");
+            private readonly ZipArchive package;
+
+            public PackageResolver(ZipArchive package)
+            {
+                this.package = package;
+            }
+
+            public override Uri ResolveUri(Uri baseUri, string relativeUri)
+            {
+                return new Uri(Root, relativeUri);
+            }
+
+            public override object GetEntity(Uri absoluteUri, string role, Type ofObjectToReturn)
+            {
+                if (absoluteUri.Scheme != Root.Scheme)
+                    return null;
+                ZipArchiveEntry entry = package.GetEntry(Uri.UnescapeDataString(absoluteUri.AbsolutePath.TrimStart('/')));
+                if (entry == null)
+                    return null;
+                MemoryStream content = new MemoryStream();
+                using (Stream stream = entry.Open())
+                    stream.CopyTo(content);
+                content.Position = 0;
+                return content;
+            }
+        }
+
+        /// <summary>
+        /// Turns the pzip:archive that a converter writes into a zip file: each pzip:entry becomes the part
+        /// at its pzip:target, each pzip:copy copies its pzip:source (an entry of the input package, or
+        /// #CER#assembly#resource# for an embedded resource) to its pzip:target.
+        /// </summary>
+        public class ZipArchiveWriter : XmlWriter
+        {
+            private static readonly string[] ZipNamespaces = { "urn:cleverage:xmlns:post-processings:zip", "urn:lanlebex:xmlns:post-processings:zip" };
+            private readonly ZipArchive package;
+            private ZipArchive archive;
+            private string zipElement;
+            private readonly Dictionary<string, string> zipAttributes = new Dictionary<string, string>();
+            private string zipAttribute;
+            private readonly StringBuilder attributeValue = new StringBuilder();
+            private string entryTarget;
+            private int entryDepth;
+            private MemoryStream entryContent;
+            private XmlWriter entryWriter;
+            private readonly StringBuilder entryText = new StringBuilder();
+            private WriteState state = WriteState.Start;
+            private readonly Stack<string> zipElements = new Stack<string>();
+
+            public ZipArchiveWriter(ZipArchive package)
+            {
+                this.package = package;
+            }
+
+            public override WriteState WriteState => state;
+
+            private static bool IsZip(string ns) => Array.IndexOf(ZipNamespaces, ns) >= 0;
+
+            private bool InEntry => entryTarget != null;
+
+            // The attributes of a pzip element are all written once its first content or its end comes.
+            private void OpenZipElement()
+            {
+                if (zipElement == null)
+                    return;
+                string element = zipElement;
+                zipElement = null;
+                zipAttributes.TryGetValue("target", out string target);
+                switch (element)
+                {
+                    case "archive":
+                        archive = new ZipArchive(File.Create(target), ZipArchiveMode.Create);
+                        break;
+                    case "entry":
+                        entryTarget = target;
+                        entryDepth = 0;
+                        entryText.Clear();
+                        break;
+                    case "copy":
+                        zipAttributes.TryGetValue("source", out string source);
+                        Copy(source, target);
+                        break;
+                }
+            }
+
+            private void Copy(string source, string target)
+            {
+                Stream content;
+                if (source.StartsWith("#CER#"))
+                {
+                    string[] parts = source.Split('#');
+                    Assembly assembly = Assembly.LoadFrom(Path.Combine(AppContext.BaseDirectory, parts[2]));
+                    content = assembly.GetManifestResourceStream(parts[3]);
+                }
+                else
+                {
+                    ZipArchiveEntry entry = package.GetEntry(source.StartsWith("./") ? source.Substring(2) : source);
+                    content = entry?.Open();
+                }
+                if (content == null)
+                    return;
+                using (content)
+                using (Stream stream = archive.CreateEntry(target).Open())
+                    content.CopyTo(stream);
+            }
+
+            private XmlWriter Entry
+            {
+                get
+                {
+                    if (entryWriter == null)
+                    {
+                        entryContent = new MemoryStream();
+                        entryWriter = XmlWriter.Create(entryContent, new XmlWriterSettings { Encoding = new UTF8Encoding(false) });
+                        entryWriter.WriteStartDocument(true);
+                    }
+                    return entryWriter;
+                }
+            }
+
+            private void CloseEntry()
+            {
+                byte[] bytes;
+                if (entryWriter != null)
+                {
+                    entryWriter.Close();
+                    bytes = entryContent.ToArray();
+                }
+                else
+                {
+                    bytes = new UTF8Encoding(false).GetBytes(entryText.ToString());
+                }
+                CompressionLevel level = entryTarget == "mimetype" ? CompressionLevel.NoCompression : CompressionLevel.Optimal;
+                using (Stream stream = archive.CreateEntry(entryTarget, level).Open())
+                    stream.Write(bytes, 0, bytes.Length);
+                entryTarget = null;
+                entryWriter = null;
+                entryContent = null;
+            }
+
+            public override void WriteStartElement(string prefix, string localName, string ns)
+            {
+                state = WriteState.Element;
+                OpenZipElement();
+                if (InEntry)
+                {
+                    entryDepth++;
+                    Entry.WriteStartElement(prefix, localName, ns);
+                    return;
+                }
+                zipElements.Push(IsZip(ns) ? localName : "");
+                if (IsZip(ns))
+                {
+                    zipElement = localName;
+                    zipAttributes.Clear();
+                }
+            }
+
+            public override void WriteEndElement()
+            {
+                OpenZipElement();
+                if (InEntry && entryDepth > 0)
+                {
+                    entryDepth--;
+                    Entry.WriteEndElement();
+                    return;
+                }
+                string element = zipElements.Pop();
+                if (element == "entry")
+                {
+                    CloseEntry();
+                }
+                else if (element == "archive")
+                {
+                    archive.Dispose();
+                    archive = null;
+                }
+            }
+
+            public override void WriteFullEndElement()
+            {
+                OpenZipElement();
+                if (InEntry && entryDepth > 0)
+                {
+                    entryDepth--;
+                    Entry.WriteFullEndElement();
+                    return;
+                }
+                WriteEndElement();
+            }
+
+            public override void WriteStartAttribute(string prefix, string localName, string ns)
+            {
+                state = WriteState.Attribute;
+                if (zipElement != null)
+                {
+                    zipAttribute = IsZip(ns) ? localName : null;
+                    attributeValue.Clear();
+                }
+                else if (InEntry)
+                {
+                    Entry.WriteStartAttribute(prefix, localName, ns);
+                }
+            }
+
+            public override void WriteEndAttribute()
+            {
+                state = WriteState.Element;
+                if (zipElement != null)
+                {
+                    if (zipAttribute != null)
+                        zipAttributes[zipAttribute] = attributeValue.ToString();
+                    zipAttribute = null;
+                }
+                else if (InEntry)
+                {
+                    Entry.WriteEndAttribute();
+                }
+            }
+
+            public override void WriteString(string text)
+            {
+                if (zipElement != null && state == WriteState.Attribute)
+                {
+                    attributeValue.Append(text);
+                    return;
+                }
+                OpenZipElement();
+                if (!InEntry)
+                    return;
+                if (entryDepth == 0)
+                    entryText.Append(text);
+                else
+                    Entry.WriteString(text);
+            }
+
+            public override void WriteRaw(string data)
+            {
+                OpenZipElement();
+                if (InEntry)
+                {
+                    if (entryDepth == 0)
+                        entryText.Append(data);
+                    else
+                        Entry.WriteRaw(data);
+                }
+            }
+
+            public override void WriteRaw(char[] buffer, int index, int count) => WriteRaw(new string(buffer, index, count));
+
+            public override void WriteChars(char[] buffer, int index, int count) => WriteString(new string(buffer, index, count));
+
+            public override void WriteCData(string text)
+            {
+                OpenZipElement();
+                if (InEntry)
+                    Entry.WriteCData(text);
+            }
+
+            public override void WriteComment(string text)
+            {
+                OpenZipElement();
+                if (InEntry)
+                    Entry.WriteComment(text);
+            }
+
+            public override void WriteProcessingInstruction(string name, string text)
+            {
+                OpenZipElement();
+                if (InEntry)
+                    Entry.WriteProcessingInstruction(name, text);
+            }
+
+            public override void WriteWhitespace(string ws) => WriteString(ws);
+
+            public override void WriteEntityRef(string name) => WriteRaw("&" + name + ";");
+
+            public override void WriteCharEntity(char ch) => WriteString(ch.ToString());
+
+            public override void WriteSurrogateCharEntity(char lowChar, char highChar) => WriteString(new string(new[] { highChar, lowChar }));
+
+            public override void WriteBase64(byte[] buffer, int index, int count) => WriteString(System.Convert.ToBase64String(buffer, index, count));
+
+            public override void WriteStartDocument() { }
+
+            public override void WriteStartDocument(bool standalone) { }
+
+            public override void WriteEndDocument() { }
+
+            public override void WriteDocType(string name, string pubid, string sysid, string subset) { }
+
+            public override void Flush() { }
+
+            public override string LookupPrefix(string ns) => null;
+
+            protected override void Dispose(bool disposing)
+            {
+                if (disposing && archive != null)
+                {
+                    archive.Dispose();
+                    archive = null;
+                }
+                state = WriteState.Closed;
+                base.Dispose(disposing);
+            }
+        }
+    }
+}
