@@ -9,7 +9,8 @@ using Xunit;
 public class ConversionHostTests
 {
     // Writes one entry from the main part, one from a part read by name, one for a part that the
-    // package lacks, and copies a package entry and an embedded resource; both zip namespaces are used.
+    // package lacks, and copies a package entry (from inside an entry) and an embedded resource;
+    // both zip namespaces are used.
     private const string Stylesheet = @"<xsl:stylesheet version='1.0' xmlns:xsl='http://www.w3.org/1999/XSL/Transform'
     xmlns:pzip='urn:cleverage:xmlns:post-processings:zip' xmlns:lzip='urn:lanlebex:xmlns:post-processings:zip'>
   <xsl:param name='outputFile'/>
@@ -19,7 +20,7 @@ public class ConversionHostTests
       <lzip:entry lzip:target='out/main.xml'><main><xsl:value-of select='/doc/title'/></main></lzip:entry>
       <pzip:entry pzip:target='out/styles.xml'><styles count='{count(document(""styles.xml"")/styles/style)}'/></pzip:entry>
       <pzip:entry pzip:target='out/missing.xml'><missing count='{count(document(""nothing.xml"")/*)}'/></pzip:entry>
-      <lzip:copy lzip:source='Pictures/a.png' lzip:target='media/a.png'/>
+      <pzip:entry pzip:target='out/rels.xml'><rels><lzip:copy lzip:source='Pictures/a.png' lzip:target='media/a.png'/></rels></pzip:entry>
       <pzip:copy pzip:source='#CER#OdfConverter.Tests.dll#Tests.placeholder.txt#' pzip:target='media/placeholder.txt'/>
     </pzip:archive>
   </xsl:template>
@@ -57,6 +58,7 @@ public class ConversionHostTests
             Assert.Contains("<styles count=\"2\" />", Entry(zip, "out/styles.xml"));
             Assert.Contains("<missing count=\"0\" />", Entry(zip, "out/missing.xml"));
             Assert.Equal("PNG", Entry(zip, "media/a.png"));
+            Assert.Contains("<rels />", Entry(zip, "out/rels.xml"));
             Assert.Equal("embedded placeholder\n", Entry(zip, "media/placeholder.txt"));
         }
     }

@@ -196,31 +196,34 @@ namespace OdfConverterLauncher
             {
                 state = WriteState.Element;
                 OpenZipElement();
-                if (InEntry)
-                {
-                    entryDepth++;
-                    Entry.WriteStartElement(prefix, localName, ns);
-                    return;
-                }
-                zipElements.Push(IsZip(ns) ? localName : "");
+                // A pzip element stands on the stack by its name, an element of an entry's content as null.
                 if (IsZip(ns))
                 {
+                    zipElements.Push(localName);
                     zipElement = localName;
                     zipAttributes.Clear();
+                }
+                else
+                {
+                    zipElements.Push(null);
+                    if (InEntry)
+                    {
+                        entryDepth++;
+                        Entry.WriteStartElement(prefix, localName, ns);
+                    }
                 }
             }
 
             public override void WriteEndElement()
             {
                 OpenZipElement();
-                if (InEntry && entryDepth > 0)
+                string element = zipElements.Pop();
+                if (element == null && InEntry)
                 {
                     entryDepth--;
                     Entry.WriteEndElement();
-                    return;
                 }
-                string element = zipElements.Pop();
-                if (element == "entry")
+                else if (element == "entry")
                 {
                     CloseEntry();
                 }
@@ -234,13 +237,16 @@ namespace OdfConverterLauncher
             public override void WriteFullEndElement()
             {
                 OpenZipElement();
-                if (InEntry && entryDepth > 0)
+                if (zipElements.Peek() == null && InEntry)
                 {
+                    zipElements.Pop();
                     entryDepth--;
                     Entry.WriteFullEndElement();
-                    return;
                 }
-                WriteEndElement();
+                else
+                {
+                    WriteEndElement();
+                }
             }
 
             public override void WriteStartAttribute(string prefix, string localName, string ns)

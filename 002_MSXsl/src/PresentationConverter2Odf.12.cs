@@ -34,7 +34,7 @@ public static partial class PresentationConverter2Odf
 			xfrmIterator.Create(shapeIterator.Current, w.GetAtomizedName(181), w.GetAtomizedName(12));
 			while (xfrmIterator.MoveNext())
 			{
-				nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, xfrmIterator.Current);
+				nav = SyncToNavigator(nav, xfrmIterator.Current);
 				if (nav.MoveToAttribute(w.GetAtomizedName(242), w.GetAtomizedName(9)))
 				{
 					hasRotation = true;
@@ -46,7 +46,7 @@ public static partial class PresentationConverter2Odf
 			bool usePosition = !hasRotation;
 			if (hasRotation)
 			{
-				parent = System.Xml.Xsl.Runtime.SyncToNavigator(parent, shapeIterator.Current);
+				parent = SyncToNavigator(parent, shapeIterator.Current);
 				if (parent.MoveToParent())
 				{
 					bool hasBentUpArrow = false;
@@ -60,7 +60,7 @@ public static partial class PresentationConverter2Odf
 						childIterator.Create(siblingIterator.Current, w.GetAtomizedName(158), w.GetAtomizedName(1));
 						while (childIterator.MoveNext())
 						{
-							nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+							nav = SyncToNavigator(nav, childIterator.Current);
 							// The match is a substring test that includes a trailing space, so a
 							// value equal to "bentUpArrow" with nothing after it does not match.
 							if (nav.MoveToAttribute(w.GetAtomizedName(157), w.GetAtomizedName(9)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav.Value, "bentUpArrow "))
@@ -75,7 +75,7 @@ public static partial class PresentationConverter2Odf
 						xfrmIterator.Create(shapeIterator.Current, w.GetAtomizedName(181), w.GetAtomizedName(12));
 						while (xfrmIterator.MoveNext())
 						{
-							nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, xfrmIterator.Current);
+							nav = SyncToNavigator(nav, xfrmIterator.Current);
 							// This is an exact string comparison. A rotation written with
 							// different formatting of the same number keeps the transform path.
 							if (nav.MoveToAttribute(w.GetAtomizedName(242), w.GetAtomizedName(9)) && string.Equals(nav.Value, "5400000"))
@@ -114,7 +114,7 @@ public static partial class PresentationConverter2Odf
 					childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(182), w.GetAtomizedName(12));
 					while (childIterator.MoveNext())
 					{
-						nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+						nav = SyncToNavigator(nav, childIterator.Current);
 						if (nav.MoveToAttribute(w.GetAtomizedName(225), w.GetAtomizedName(9)))
 						{
 							offsetX = nav.Value;
@@ -143,7 +143,7 @@ public static partial class PresentationConverter2Odf
 					childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(182), w.GetAtomizedName(12));
 					while (childIterator.MoveNext())
 					{
-						nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+						nav = SyncToNavigator(nav, childIterator.Current);
 						if (nav.MoveToAttribute(w.GetAtomizedName(226), w.GetAtomizedName(9)))
 						{
 							offsetY = nav.Value;
@@ -169,7 +169,7 @@ public static partial class PresentationConverter2Odf
 					childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(239), w.GetAtomizedName(12));
 					while (childIterator.MoveNext())
 					{
-						nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+						nav = SyncToNavigator(nav, childIterator.Current);
 						if (nav.MoveToAttribute(w.GetAtomizedName(240), w.GetAtomizedName(9)))
 						{
 							width = nav.Value;
@@ -189,7 +189,7 @@ public static partial class PresentationConverter2Odf
 					childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(239), w.GetAtomizedName(12));
 					while (childIterator.MoveNext())
 					{
-						nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+						nav = SyncToNavigator(nav, childIterator.Current);
 						if (nav.MoveToAttribute(w.GetAtomizedName(241), w.GetAtomizedName(9)))
 						{
 							height = nav.Value;
@@ -207,7 +207,7 @@ public static partial class PresentationConverter2Odf
 				// in the colon-separated list.
 				while (xfrmIterator.MoveNext())
 				{
-					nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, xfrmIterator.Current);
+					nav = SyncToNavigator(nav, xfrmIterator.Current);
 					if (nav.MoveToAttribute(w.GetAtomizedName(237), w.GetAtomizedName(9)))
 					{
 						flipH = nav.Value;
@@ -230,7 +230,7 @@ public static partial class PresentationConverter2Odf
 				xfrmIterator.Create(shapeIterator.Current, w.GetAtomizedName(181), w.GetAtomizedName(12));
 				while (xfrmIterator.MoveNext())
 				{
-					nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, xfrmIterator.Current);
+					nav = SyncToNavigator(nav, xfrmIterator.Current);
 					if (nav.MoveToAttribute(w.GetAtomizedName(238), w.GetAtomizedName(9)))
 					{
 						flipV = nav.Value;
@@ -253,7 +253,7 @@ public static partial class PresentationConverter2Odf
 				xfrmIterator.Create(shapeIterator.Current, w.GetAtomizedName(181), w.GetAtomizedName(12));
 				while (xfrmIterator.MoveNext())
 				{
-					nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, xfrmIterator.Current);
+					nav = SyncToNavigator(nav, xfrmIterator.Current);
 					if (nav.MoveToAttribute(w.GetAtomizedName(242), w.GetAtomizedName(9)))
 					{
 						rotation = nav.Value;
@@ -289,7 +289,7 @@ public static partial class PresentationConverter2Odf
 					childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(182), w.GetAtomizedName(12));
 					while (childIterator.MoveNext())
 					{
-						nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+						nav = SyncToNavigator(nav, childIterator.Current);
 						if (nav.MoveToAttribute(w.GetAtomizedName(225), w.GetAtomizedName(9)))
 						{
 							offsetXNodes.AddClone(nav);
@@ -307,7 +307,7 @@ public static partial class PresentationConverter2Odf
 					childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(182), w.GetAtomizedName(12));
 					while (childIterator.MoveNext())
 					{
-						nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+						nav = SyncToNavigator(nav, childIterator.Current);
 						if (nav.MoveToAttribute(w.GetAtomizedName(226), w.GetAtomizedName(9)))
 						{
 							offsetYNodes.AddClone(nav);
@@ -328,7 +328,7 @@ public static partial class PresentationConverter2Odf
 				childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(239), w.GetAtomizedName(12));
 				while (childIterator.MoveNext())
 				{
-					nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+					nav = SyncToNavigator(nav, childIterator.Current);
 					if (nav.MoveToAttribute(w.GetAtomizedName(240), w.GetAtomizedName(9)))
 					{
 						widthNodes.AddClone(nav);
@@ -346,7 +346,7 @@ public static partial class PresentationConverter2Odf
 				childIterator.Create(xfrmIterator.Current, w.GetAtomizedName(239), w.GetAtomizedName(12));
 				while (childIterator.MoveNext())
 				{
-					nav = System.Xml.Xsl.Runtime.SyncToNavigator(nav, childIterator.Current);
+					nav = SyncToNavigator(nav, childIterator.Current);
 					if (nav.MoveToAttribute(w.GetAtomizedName(241), w.GetAtomizedName(9)))
 					{
 						heightNodes.AddClone(nav);

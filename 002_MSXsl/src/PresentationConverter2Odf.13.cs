@@ -28,7 +28,7 @@ public static partial class PresentationConverter2Odf {
                 while (valueIterator.MoveNext()) {
                     // SyncToNavigator reuses one navigator across matches. MoveToAttribute moves
                     // it off the element, so the value read afterwards is the attribute's value.
-                    rgbColorTest = System.Xml.Xsl.Runtime.SyncToNavigator(rgbColorTest, valueIterator.Current);
+                    rgbColorTest = SyncToNavigator(rgbColorTest, valueIterator.Current);
                     if (rgbColorTest.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                         hasRgbColor = true;
                         break;
@@ -49,7 +49,7 @@ public static partial class PresentationConverter2Odf {
                 while (!rgbColorFound && colorIterator.MoveNext()) {
                     valueIterator.Create(colorIterator.Current, runtime.GetAtomizedName(41), runtime.GetAtomizedName(12));
                     while (valueIterator.MoveNext()) {
-                        rgbColor = System.Xml.Xsl.Runtime.SyncToNavigator(rgbColor, valueIterator.Current);
+                        rgbColor = SyncToNavigator(rgbColor, valueIterator.Current);
                         if (rgbColor.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                             rgbColorFound = true;
                             break;
@@ -76,7 +76,7 @@ public static partial class PresentationConverter2Odf {
             while (!hasSchemeColor && colorIterator.MoveNext()) {
                 valueIterator.Create(colorIterator.Current, runtime.GetAtomizedName(42), runtime.GetAtomizedName(12));
                 while (valueIterator.MoveNext()) {
-                    schemeColorTest = System.Xml.Xsl.Runtime.SyncToNavigator(schemeColorTest, valueIterator.Current);
+                    schemeColorTest = SyncToNavigator(schemeColorTest, valueIterator.Current);
                     if (schemeColorTest.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                         hasSchemeColor = true;
                         break;
@@ -99,7 +99,7 @@ public static partial class PresentationConverter2Odf {
                 while (!schemeColorFound && colorIterator.MoveNext()) {
                     valueIterator.Create(colorIterator.Current, runtime.GetAtomizedName(42), runtime.GetAtomizedName(12));
                     while (valueIterator.MoveNext()) {
-                        schemeColor = System.Xml.Xsl.Runtime.SyncToNavigator(schemeColor, valueIterator.Current);
+                        schemeColor = SyncToNavigator(schemeColor, valueIterator.Current);
                         if (schemeColor.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                             schemeColorFound = true;
                             break;
@@ -127,7 +127,7 @@ public static partial class PresentationConverter2Odf {
                     while (!firstModifierFound && valueIterator.MoveNext()) {
                         modifierIterator.Create(valueIterator.Current, runtime.GetAtomizedName(45), runtime.GetAtomizedName(12));
                         while (modifierIterator.MoveNext()) {
-                            firstModifier = System.Xml.Xsl.Runtime.SyncToNavigator(firstModifier, modifierIterator.Current);
+                            firstModifier = SyncToNavigator(firstModifier, modifierIterator.Current);
                             if (firstModifier.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                                 firstModifierFound = true;
                                 break;
@@ -154,7 +154,7 @@ public static partial class PresentationConverter2Odf {
                         // values are looked up independently, so either one may be empty.
                         modifierIterator.Create(valueIterator.Current, runtime.GetAtomizedName(46), runtime.GetAtomizedName(12));
                         while (modifierIterator.MoveNext()) {
-                            secondModifier = System.Xml.Xsl.Runtime.SyncToNavigator(secondModifier, modifierIterator.Current);
+                            secondModifier = SyncToNavigator(secondModifier, modifierIterator.Current);
                             if (secondModifier.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                                 secondModifierFound = true;
                                 break;
@@ -178,7 +178,7 @@ public static partial class PresentationConverter2Odf {
         }
 
         System.Xml.XPath.XPathNavigator underline = null;
-        underline = System.Xml.Xsl.Runtime.SyncToNavigator(underline, context);
+        underline = SyncToNavigator(underline, context);
         // A missing attribute gives null, which matches none of the branches below. In that case
         // no style, type or width is written.
         string underlineType = underline.MoveToAttribute(runtime.GetAtomizedName(79), runtime.GetAtomizedName(9)) ? underline.Value : null;

@@ -25,7 +25,7 @@ public static partial class PresentationConverter2Odf {
       variable=ClrMap.Count>0 ? ClrMap[0].Value : "";
     }
     else{
-      b=System.Xml.Xsl.Runtime.SyncToNavigator(b,context);
+      b=SyncToNavigator(b,context);
       // The attribute name is taken at atomized index 97 minus the token index, so tokens and name
       // table must stay aligned: "tx1" reads name 97, "folHlink" (index 15) reads name 82.
       // Reordering or extending the array shifts every lookup.
@@ -71,7 +71,7 @@ public static partial class PresentationConverter2Odf {
               while(!found && indexT.MoveNext()){
                 indexU.Create(indexT.Current,runtime.GetAtomizedName(74),runtime.GetAtomizedName(12));
                 while(!found && indexU.MoveNext()){
-                  majorTypeface=System.Xml.Xsl.Runtime.SyncToNavigator(majorTypeface,indexU.Current);
+                  majorTypeface=SyncToNavigator(majorTypeface,indexU.Current);
                   // A Latin element without the attribute is skipped and the search moves on to
                   // the next candidate.
                   if(majorTypeface.MoveToAttribute(runtime.GetAtomizedName(48),runtime.GetAtomizedName(9))){
@@ -104,7 +104,7 @@ public static partial class PresentationConverter2Odf {
               while(!found && indexAa.MoveNext()){
                 indexAb.Create(indexAa.Current,runtime.GetAtomizedName(74),runtime.GetAtomizedName(12));
                 while(!found && indexAb.MoveNext()){
-                  minorTypeface=System.Xml.Xsl.Runtime.SyncToNavigator(minorTypeface,indexAb.Current);
+                  minorTypeface=SyncToNavigator(minorTypeface,indexAb.Current);
                   if(minorTypeface.MoveToAttribute(runtime.GetAtomizedName(48),runtime.GetAtomizedName(9))){
                     variable2=minorTypeface.Value;
                     found=true;

@@ -1,0 +1,575 @@
+// New atomized names taken by the members of files .25 to .28 (namespace URIs are names too):
+// 320 = "Relationship" (http://schemas.openxmlformats.org/package/2006/relationships is 323)
+// 321 = "Id"
+// 322 = "sldMasterIdLst" (PresentationML is 1)
+// 323 = "http://schemas.openxmlformats.org/package/2006/relationships"
+// 324 = "Relationships"
+// 325 = "sldMasterId"
+// 326 = "sldSz"
+// 327 = "presentation" and 328 = PresentationML: the top element that hs hands to b (already read by hs)
+// 329 = "t" (DrawingML is 12)
+// 330 = "r"
+// 331 = "br"
+// 332 = "fld"
+// 333 = "id"
+// 334 = "b"
+// 335 = "i"
+// 336 = "anchor"
+// 337 = "lIns"
+// 338 = "tIns"
+// 339 = "rIns"
+// 340 = "bIns"
+// 341 = "w"
+// 342 = "clrScheme"
+// 343 = "sysClr"
+// 344 = "lastClr"
+// 345 = "effectLst"
+// 346 = "outerShdw"
+// 347 = "dist"
+// 348 = "dir"
+// 349 = "gs"
+// 350 = "fillRef"
+// 351 = "ins" (WordprocessingML is 303)
+// 352 = "del"
+// 353 = "moveFrom"
+// 354 = "moveTo"
+// 355 = "presetID"
+// 356 = "notesMaster"
+// 357 = "notesStyle"
+// 358 = "title" (http://purl.org/dc/elements/1.1/ is 359)
+// 359 = "http://purl.org/dc/elements/1.1/"
+// 360 = "creator"
+// 361 = "coreProperties" (http://schemas.openxmlformats.org/package/2006/metadata/core-properties is 362)
+// 362 = "http://schemas.openxmlformats.org/package/2006/metadata/core-properties"
+// 363 = "set"
+// 364 = "animEffect"
+// 365 = "anim"
+// 366 = "transition"
+// 367 = "filter"
+// 368 = "idx"
+// 369 = "endParaRPr"
+// 370 = "sldMaster"
+// 371 = "grpFill"
+// 372 = "timing"
+// 373 = "tnLst"
+// 374 = "seq"
+// 375 = "dur"
+// New name filters: 43 = ins, 44 = del, 45 = moveFrom, 46 = moveTo (all WordprocessingML), read by
+// WriteDocumentSettings; 4 = lvl1pPr (DrawingML); 19 = clrMap (PresentationML).
+// New global slots: 810 to 819 = the decimal formats of nv, nw, nx, ny, nz, oa, ob, oc, od, oe; 820 = wy.
+
+using System.Collections.Generic;
+using System.Xml.XPath;
+using System.Xml.Xsl.Runtime;
+
+public static partial class PresentationConverter2Odf {
+
+    private const string OdfBaseUri = "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/oox2odf.xsl";
+    private const string ZipNamespace = "urn:cleverage:xmlns:post-processings:zip";
+
+    private static void Execute(XmlQueryRuntime runtime) {
+        outputFile(runtime);
+        Root(runtime);
+    }
+
+    // Root Template
+    private static void Root(XmlQueryRuntime runtime) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartRoot();
+        hs(runtime, runtime.ExternalContext.DefaultDataSource);
+        output.WriteEndRoot();
+    }
+
+    /// <summary>
+    /// The template of the presentation part's top element: writes the pzip:archive of the ODP
+    /// package. mimetype comes first and stays uncompressed; then content.xml, styles.xml, meta.xml,
+    /// settings.xml and META-INF/manifest.xml, each filled from the parts of the PPTX.
+    /// </summary>
+    private static void b(XmlQueryRuntime runtime, XPathNavigator presentation) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("pzip", "archive", ZipNamespace);
+        output.WriteStartAttribute("pzip", "target", ZipNamespace);
+        output.WriteString(XsltConvert.ToString(outputFile(runtime)));
+        output.WriteEndAttribute();
+
+        WriteZipEntryStart(output, "mimetype");
+        output.WriteString("application/vnd.oasis.opendocument.presentation");
+        output.WriteEndElement();
+
+        WriteZipEntryStart(output, "content.xml");
+        WriteDocumentContent(runtime, presentation);
+        output.WriteEndElement();
+
+        WriteZipEntryStart(output, "styles.xml");
+        WriteDocumentStyles(runtime, presentation);
+        output.WriteEndElement();
+
+        WriteZipEntryStart(output, "meta.xml");
+        WriteDocumentMeta(runtime);
+        output.WriteEndElement();
+
+        WriteZipEntryStart(output, "settings.xml");
+        WriteDocumentSettings(runtime);
+        output.WriteEndElement();
+
+        WriteZipEntryStart(output, "META-INF/manifest.xml");
+        WriteManifest(runtime);
+        output.WriteEndElement();
+
+        output.WriteEndElement();
+    }
+
+    private static void WriteZipEntryStart(XmlQueryOutput output, string target) {
+        output.WriteStartElement("pzip", "entry", ZipNamespace);
+        output.WriteStartAttribute("pzip", "target", ZipNamespace);
+        output.WriteString(target);
+        output.WriteEndAttribute();
+    }
+
+    // The prefixes that the ODF parts use, declared once on each part's top element.
+    private static void WriteOdfNamespaces(XmlQueryOutput output) {
+        output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        output.WriteNamespaceDeclaration("style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        output.WriteNamespaceDeclaration("text", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+        output.WriteNamespaceDeclaration("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
+        output.WriteNamespaceDeclaration("draw", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+        output.WriteNamespaceDeclaration("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
+        output.WriteNamespaceDeclaration("xlink", "http://www.w3.org/1999/xlink");
+        output.WriteNamespaceDeclaration("dc", "http://purl.org/dc/elements/1.1/");
+        output.WriteNamespaceDeclaration("meta", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
+        output.WriteNamespaceDeclaration("number", "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0");
+        output.WriteNamespaceDeclaration("presentation", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0");
+        output.WriteNamespaceDeclaration("svg", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
+        output.WriteNamespaceDeclaration("chart", "urn:oasis:names:tc:opendocument:xmlns:chart:1.0");
+        output.WriteNamespaceDeclaration("dr3d", "urn:oasis:names:tc:opendocument:xmlns:dr3d:1.0");
+        output.WriteNamespaceDeclaration("math", "http://www.w3.org/1998/Math/MathML");
+        output.WriteNamespaceDeclaration("form", "urn:oasis:names:tc:opendocument:xmlns:form:1.0");
+        output.WriteNamespaceDeclaration("script", "urn:oasis:names:tc:opendocument:xmlns:script:1.0");
+        output.WriteNamespaceDeclaration("config", "urn:oasis:names:tc:opendocument:xmlns:config:1.0");
+        output.WriteNamespaceDeclaration("ooo", "http://openoffice.org/2004/office");
+        output.WriteNamespaceDeclaration("ooow", "http://openoffice.org/2004/writer");
+        output.WriteNamespaceDeclaration("oooc", "http://openoffice.org/2004/calc");
+        output.WriteNamespaceDeclaration("dom", "http://www.w3.org/2001/xml-events");
+        output.WriteNamespaceDeclaration("smil", "urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0");
+        output.WriteNamespaceDeclaration("anim", "urn:oasis:names:tc:opendocument:xmlns:animation:1.0");
+    }
+
+    private static void WriteOdfAttribute(XmlQueryOutput output, string prefix, string localName, string ns, string value) {
+        output.WriteStartAttribute(prefix, localName, ns);
+        output.WriteString(value);
+        output.WriteEndAttribute();
+    }
+
+    /// <summary>
+    /// The file names of the slides, in the order of p:sldIdLst: the n-th p:sldId is slide n, the
+    /// same count that fj and AddNotesSlidePhGen use.
+    /// </summary>
+    private static List<string> SlideFileNames(XmlQueryRuntime runtime) {
+        List<string> slides = new List<string>();
+        ElementContentIterator presentationIterator = default(ElementContentIterator);
+        ElementContentIterator slideListIterator = default(ElementContentIterator);
+        ElementContentIterator slideIterator = default(ElementContentIterator);
+        XPathNavigator presentation = runtime.ExternalContext.GetDataSource("ppt/presentation.xml", OdfBaseUri);
+        if (presentation != null) {
+            presentationIterator.Create(presentation, runtime.GetAtomizedName(154), runtime.GetAtomizedName(1));
+            while (presentationIterator.MoveNext()) {
+                slideListIterator.Create(presentationIterator.Current, runtime.GetAtomizedName(124), runtime.GetAtomizedName(1));
+                while (slideListIterator.MoveNext()) {
+                    slideIterator.Create(slideListIterator.Current, runtime.GetAtomizedName(125), runtime.GetAtomizedName(1));
+                    while (slideIterator.MoveNext()) {
+                        slides.Add("slide" + XsltConvert.ToString(XsltConvert.ToDouble(slides.Count + 1)) + ".xml");
+                    }
+                }
+            }
+        }
+        return slides;
+    }
+
+    /// <summary>The file names of the slide masters, counted in the order of p:sldMasterIdLst.</summary>
+    private static List<string> SlideMasterFileNames(XmlQueryRuntime runtime, XPathNavigator presentation) {
+        List<string> masters = new List<string>();
+        ElementContentIterator listIterator = default(ElementContentIterator);
+        ElementContentIterator masterIterator = default(ElementContentIterator);
+        listIterator.Create(presentation, runtime.GetAtomizedName(322), runtime.GetAtomizedName(1));
+        while (listIterator.MoveNext()) {
+            masterIterator.Create(listIterator.Current, runtime.GetAtomizedName(325), runtime.GetAtomizedName(1));
+            while (masterIterator.MoveNext()) {
+                masters.Add("slideMaster" + XsltConvert.ToString(XsltConvert.ToDouble(masters.Count + 1)) + ".xml");
+            }
+        }
+        if (masters.Count == 0) {
+            masters.Add("slideMaster1.xml");
+        }
+        return masters;
+    }
+
+    /// <summary>
+    /// The target of the first relationship of a part whose target holds the given text, made
+    /// relative to the package: "../slideLayouts/slideLayout2.xml" in ppt/slides gives
+    /// "ppt/slideLayouts/slideLayout2.xml". Null when there is none.
+    /// </summary>
+    private static string RelationshipTarget(XmlQueryRuntime runtime, string relsPart, string contains) {
+        ElementContentIterator relsIterator = default(ElementContentIterator);
+        ElementContentIterator relIterator = default(ElementContentIterator);
+        XPathNavigator target = null;
+        XPathNavigator rels = runtime.ExternalContext.GetDataSource(relsPart, OdfBaseUri);
+        if (rels == null) {
+            return null;
+        }
+        relsIterator.Create(rels, runtime.GetAtomizedName(324), runtime.GetAtomizedName(323));
+        while (relsIterator.MoveNext()) {
+            relIterator.Create(relsIterator.Current, runtime.GetAtomizedName(320), runtime.GetAtomizedName(323));
+            while (relIterator.MoveNext()) {
+                target = SyncToNavigator(target, relIterator.Current);
+                if (target.MoveToAttribute(runtime.GetAtomizedName(15), runtime.GetAtomizedName(9)) && XsltFunctions.Contains(target.Value, contains)) {
+                    return string.Concat("ppt", XsltFunctions.SubstringAfter(target.Value, ".."));
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The master page of a slide: the slide's layout, then the layout's master, named after the
+    /// master's file ("slideMaster1"). A slide whose chain cannot be followed uses the first master.
+    /// </summary>
+    private static string SlideMasterPageName(XmlQueryRuntime runtime, string slideFileName) {
+        string layout = RelationshipTarget(runtime, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"), "slideLayout");
+        if (layout != null) {
+            string layoutFile = XsltFunctions.SubstringAfter(layout, "ppt/slideLayouts/");
+            string master = RelationshipTarget(runtime, string.Concat("ppt/slideLayouts/_rels/", layoutFile, ".rels"), "slideMaster");
+            if (master != null) {
+                return XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(master, "ppt/slideMasters/"), ".xml");
+            }
+        }
+        return "slideMaster1";
+    }
+
+    /// <summary>content.xml: the automatic styles of every slide's shapes, then one draw:page per slide.</summary>
+    private static void WriteDocumentContent(XmlQueryRuntime runtime, XPathNavigator presentation) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator slideIterator = default(ElementContentIterator);
+        ElementContentIterator slideDataIterator = default(ElementContentIterator);
+        ElementContentIterator shapeTreeIterator = default(ElementContentIterator);
+        output.WriteStartElement("office", "document-content", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        WriteOdfNamespaces(output);
+        WriteOdfAttribute(output, "office", "version", "urn:oasis:names:tc:opendocument:xmlns:office:1.0", "1.1");
+
+        output.WriteStartElement("office", "automatic-styles", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "dp1");
+        WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "drawing-page");
+        output.WriteStartElement("style", "drawing-page-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        WriteOdfAttribute(output, "presentation", "background-visible", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", "true");
+        WriteOdfAttribute(output, "presentation", "background-objects-visible", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", "true");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        foreach (string slideFileName in SlideFileNames(runtime)) {
+            XPathNavigator slide = runtime.ExternalContext.GetDataSource("ppt/slides/" + slideFileName, OdfBaseUri);
+            if (slide == null) {
+                continue;
+            }
+            XPathNavigator slideId = runtime.TextRtfConstruction(slideFileName, OdfBaseUri);
+            slideIterator.Create(slide, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
+            while (slideIterator.MoveNext()) {
+                slideDataIterator.Create(slideIterator.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
+                while (slideDataIterator.MoveNext()) {
+                    shapeTreeIterator.Create(slideDataIterator.Current, runtime.GetAtomizedName(3), runtime.GetAtomizedName(1));
+                    while (shapeTreeIterator.MoveNext()) {
+                        // Graphic styles, named as InsertSlide names the shapes' draw:style-name.
+                        CreateGraphicsStyles(runtime, shapeTreeIterator.Current, slideId, "");
+                        // One presentation style per shape with text, for its presentation:style-name.
+                        WriteShapePresentationStyles(runtime, shapeTreeIterator.Current, slideId, "");
+                    }
+                }
+            }
+        }
+        output.WriteEndElement();
+
+        output.WriteStartElement("office", "body", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        output.WriteStartElement("office", "presentation", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        AddNotesSlidePhGen(runtime);
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// For each shape of a shape tree that has a text body, a presentation style named like its
+    /// graphic style with "pr" before the position ("slide1pr2"), filled by m; groups recurse.
+    /// </summary>
+    private static void WriteShapePresentationStyles(XmlQueryRuntime runtime, XPathNavigator shapeTree, XPathNavigator slideId, string grID) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator shapeIterator = default(ElementContentIterator);
+        ElementContentIterator textBodyIterator = default(ElementContentIterator);
+        ElementContentIterator groupIterator = default(ElementContentIterator);
+        int position = 0;
+        shapeIterator.Create(shapeTree, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+        while (shapeIterator.MoveNext()) {
+            position++;
+            textBodyIterator.Create(shapeIterator.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
+            if (!textBodyIterator.MoveNext()) {
+                continue;
+            }
+            output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", ShapeStyleName(slideId, grID, "pr", position));
+            WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "presentation");
+            m(runtime, shapeIterator.Current);
+            output.WriteEndElement();
+            string placeholder = PlaceholderType(runtime, shapeIterator.Current);
+            WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor");
+        }
+        groupIterator.Create(shapeTree, runtime.GetAtomizedName(248), runtime.GetAtomizedName(1));
+        while (groupIterator.MoveNext()) {
+            WriteShapePresentationStyles(runtime, groupIterator.Current, slideId, string.Concat("grp", runtime.GenerateId(groupIterator.Current)));
+        }
+    }
+
+    /// <summary>
+    /// The automatic styles of a text body: per a:p with a:pPr a paragraph style ("P" and the
+    /// generated id of the a:pPr) with n's paragraph properties and ex's tab stops, per run or field
+    /// with a:rPr a text style ("T" and the id of the a:rPr) with o's text properties in the colours
+    /// and fonts of the slide master SMName, the theme font being fontType ("major" for titles).
+    /// </summary>
+    private static void WriteTextAutomaticStyles(XmlQueryRuntime runtime, XPathNavigator textBody, string SMName, string fontType) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator paragraphIterator = default(ElementContentIterator);
+        ElementContentIterator propertiesIterator = default(ElementContentIterator);
+        ElementContentIterator runIterator = default(ElementContentIterator);
+        ElementContentIterator runPropertiesIterator = default(ElementContentIterator);
+        paragraphIterator.Create(textBody, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
+        while (paragraphIterator.MoveNext()) {
+            propertiesIterator.Create(paragraphIterator.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
+            if (propertiesIterator.MoveNext()) {
+                output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat("P", runtime.GenerateId(propertiesIterator.Current)));
+                WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "paragraph");
+                output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                n(runtime, propertiesIterator.Current, "0");
+                ex(runtime, paragraphIterator.Current);
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+            int[] runs = { 330, 332 };
+            foreach (int run in runs) {
+                runIterator.Create(paragraphIterator.Current, runtime.GetAtomizedName(run), runtime.GetAtomizedName(12));
+                while (runIterator.MoveNext()) {
+                    runPropertiesIterator.Create(runIterator.Current, runtime.GetAtomizedName(73), runtime.GetAtomizedName(12));
+                    if (!runPropertiesIterator.MoveNext()) {
+                        continue;
+                    }
+                    output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                    WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat("T", runtime.GenerateId(runPropertiesIterator.Current)));
+                    WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "text");
+                    output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                    o(runtime, runPropertiesIterator.Current, "", SMName, "", "", fontType);
+                    output.WriteEndElement();
+                    output.WriteEndElement();
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// The style name that CreateGraphicsStyles gives a shape: "slide", the slide number taken out of
+    /// "slideN.xml", the group id, an infix and the 1-based position.
+    /// </summary>
+    private static string ShapeStyleName(XPathNavigator slideId, string grID, string infix, int position) {
+        return string.Concat("slide", XsltFunctions.Substring(slideId.Value, 6d, XsltConvert.ToDouble(slideId.Value.Length) - 9d), grID, infix, XsltConvert.ToString(XsltConvert.ToDouble(position)));
+    }
+
+    /// <summary>
+    /// styles.xml: the common styles (standard graphic style and handout layout, stroke dashes and
+    /// markers, page layouts, date styles, the presentation styles of the masters' placeholders),
+    /// the page layout of the slide size, and one master page per slide master.
+    /// </summary>
+    private static void WriteDocumentStyles(XmlQueryRuntime runtime, XPathNavigator presentation) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator sizeIterator = default(ElementContentIterator);
+        XPathNavigator size = null;
+        List<string> masters = SlideMasterFileNames(runtime, presentation);
+        output.WriteStartElement("office", "document-styles", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        WriteOdfNamespaces(output);
+        WriteOdfAttribute(output, "office", "version", "urn:oasis:names:tc:opendocument:xmlns:office:1.0", "1.1");
+
+        output.WriteStartElement("office", "styles", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        fi(runtime);
+        fj(runtime);
+        fx(runtime);
+        gl(runtime);
+        foreach (string master in masters) {
+            WriteMasterPlaceholders(runtime, master, true);
+        }
+        if (runtime.ExternalContext.GetDataSource("ppt/notesMasters/notesMaster1.xml", OdfBaseUri) != null) {
+            WriteNotesMasterStyle(runtime, runtime.TextRtfConstruction("notesMaster1", OdfBaseUri), "ppt/notesMasters/notesMaster1.xml");
+        }
+        output.WriteEndElement();
+
+        output.WriteStartElement("office", "automatic-styles", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        output.WriteStartElement("style", "page-layout", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "PM1");
+        output.WriteStartElement("style", "page-layout-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        WriteOdfAttribute(output, "fo", "margin-top", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
+        WriteOdfAttribute(output, "fo", "margin-bottom", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
+        WriteOdfAttribute(output, "fo", "margin-left", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
+        WriteOdfAttribute(output, "fo", "margin-right", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
+        // The slide size is in EMU; without p:sldSz the 4:3 default of 25.4cm by 19.05cm is used.
+        string width = "9144000";
+        string height = "6858000";
+        sizeIterator.Create(presentation, runtime.GetAtomizedName(326), runtime.GetAtomizedName(1));
+        if (sizeIterator.MoveNext()) {
+            size = SyncToNavigator(size, sizeIterator.Current);
+            if (size.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(9))) {
+                width = size.Value;
+            }
+            size = SyncToNavigator(size, sizeIterator.Current);
+            if (size.MoveToAttribute(runtime.GetAtomizedName(241), runtime.GetAtomizedName(9))) {
+                height = size.Value;
+            }
+        }
+        WriteOdfAttribute(output, "fo", "page-width", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", EmuToCentimetres(runtime, width));
+        WriteOdfAttribute(output, "fo", "page-height", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", EmuToCentimetres(runtime, height));
+        WriteOdfAttribute(output, "style", "print-orientation", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", XsltConvert.ToDouble(width) >= XsltConvert.ToDouble(height) ? "landscape" : "portrait");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "Mdp1");
+        WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "drawing-page");
+        output.WriteStartElement("style", "drawing-page-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+        WriteOdfAttribute(output, "draw", "background-size", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "border");
+        WriteOdfAttribute(output, "draw", "fill", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "none");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+
+        output.WriteStartElement("office", "master-styles", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        foreach (string master in masters) {
+            output.WriteStartElement("style", "master-page", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", XsltFunctions.SubstringBefore(master, ".xml"));
+            WriteOdfAttribute(output, "style", "page-layout-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "PM1");
+            WriteOdfAttribute(output, "draw", "style-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "Mdp1");
+            WriteMasterPlaceholders(runtime, master, false);
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The placeholders of a slide master. With styles true, one presentation style per title and
+    /// body placeholder ("slideMaster1-title", "slideMaster1-outline1"), filled by m; otherwise the
+    /// master page's frames: title and outline frames that AddBookmark marks as placeholders, and
+    /// the footer and slide number fields of fv and fw.
+    /// </summary>
+    private static void WriteMasterPlaceholders(XmlQueryRuntime runtime, string masterFile, bool styles) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator masterIterator = default(ElementContentIterator);
+        ElementContentIterator slideDataIterator = default(ElementContentIterator);
+        ElementContentIterator shapeTreeIterator = default(ElementContentIterator);
+        ElementContentIterator shapeIterator = default(ElementContentIterator);
+        XPathNavigator master = runtime.ExternalContext.GetDataSource("ppt/slideMasters/" + masterFile, OdfBaseUri);
+        if (master == null) {
+            return;
+        }
+        string masterName = XsltFunctions.SubstringBefore(masterFile, ".xml");
+        XPathNavigator masterNameNavigator = runtime.TextRtfConstruction(masterName, OdfBaseUri);
+        masterIterator.Create(master, runtime.GetAtomizedName(370), runtime.GetAtomizedName(1));
+        while (masterIterator.MoveNext()) {
+            slideDataIterator.Create(masterIterator.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
+            while (slideDataIterator.MoveNext()) {
+                shapeTreeIterator.Create(slideDataIterator.Current, runtime.GetAtomizedName(3), runtime.GetAtomizedName(1));
+                while (shapeTreeIterator.MoveNext()) {
+                    shapeIterator.Create(shapeTreeIterator.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+                    while (shapeIterator.MoveNext()) {
+                        string placeholder = PlaceholderType(runtime, shapeIterator.Current);
+                        if (placeholder == null) {
+                            continue;
+                        }
+                        string presentationClass = PresentationClass(placeholder);
+                        if (styles) {
+                            if (presentationClass == "title" || presentationClass == "outline") {
+                                output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                                WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(masterName, MasterStyleSuffix(presentationClass)));
+                                WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "presentation");
+                                m(runtime, shapeIterator.Current);
+                                output.WriteEndElement();
+                            }
+                        }
+                        else if (presentationClass == "title" || presentationClass == "outline") {
+                            output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+                            AddBookmark(runtime, shapeIterator.Current, masterNameNavigator, presentationClass, MasterStyleSuffix(presentationClass));
+                            WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass);
+                            output.WriteStartElement("draw", "text-box", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+                            output.WriteEndElement();
+                            output.WriteEndElement();
+                        }
+                        else if (presentationClass == "footer" || presentationClass == "page-number") {
+                            output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+                            WriteOdfAttribute(output, "presentation", "class", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", presentationClass);
+                            WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "backgroundobjects");
+                            WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass);
+                            if (presentationClass == "footer") {
+                                fv(runtime);
+                            }
+                            else {
+                                fw(runtime);
+                            }
+                            output.WriteEndElement();
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    private static string MasterStyleSuffix(string presentationClass) {
+        return presentationClass == "title" ? "-title" : "-outline1";
+    }
+
+    /// <summary>meta.xml: the generator, and the title and author of docProps/core.xml where it has them.</summary>
+    private static void WriteDocumentMeta(XmlQueryRuntime runtime) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator coreIterator = default(ElementContentIterator);
+        ElementContentIterator propertyIterator = default(ElementContentIterator);
+        output.WriteStartElement("office", "document-meta", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        WriteOdfNamespaces(output);
+        WriteOdfAttribute(output, "office", "version", "urn:oasis:names:tc:opendocument:xmlns:office:1.0", "1.1");
+        output.WriteStartElement("office", "meta", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
+        output.WriteStartElement("meta", "generator", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
+        output.WriteString(string.Concat("PresentationConverter2Odf/", ht(runtime).Value));
+        output.WriteEndElement();
+        XPathNavigator core = runtime.ExternalContext.GetDataSource("docProps/core.xml", OdfBaseUri);
+        if (core != null) {
+            int[] properties = { 358, 360 };
+            string[] elements = { "title", "creator" };
+            for (int index = 0; index < properties.Length; index++) {
+                coreIterator.Create(core, runtime.GetAtomizedName(361), runtime.GetAtomizedName(362));
+                while (coreIterator.MoveNext()) {
+                    propertyIterator.Create(coreIterator.Current, runtime.GetAtomizedName(properties[index]), runtime.GetAtomizedName(359));
+                    if (propertyIterator.MoveNext() && propertyIterator.Current.Value.Length != 0) {
+                        output.WriteStartElement("dc", elements[index], "http://purl.org/dc/elements/1.1/");
+                        output.WriteString(propertyIterator.Current.Value);
+                        output.WriteEndElement();
+                    }
+                }
+            }
+        }
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>META-INF/manifest.xml: the package itself and each part that the archive holds.</summary>
+    private static void WriteManifest(XmlQueryRuntime runtime) {
+        XmlQueryOutput output = runtime.Output;
+        const string manifest = "urn:oasis:names:tc:opendocument:xmlns:manifest:1.0";
+        output.WriteStartElement("manifest", "manifest", manifest);
+        string[] paths = { "/", "content.xml", "styles.xml", "meta.xml", "settings.xml" };
+        foreach (string path in paths) {
+            output.WriteStartElement("manifest", "file-entry", manifest);
+            WriteOdfAttribute(output, "manifest", "media-type", manifest, path == "/" ? "application/vnd.oasis.opendocument.presentation" : "text/xml");
+            WriteOdfAttribute(output, "manifest", "full-path", manifest, path);
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
+    }
+}

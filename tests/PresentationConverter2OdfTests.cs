@@ -1,0 +1,59 @@
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml.Linq;
+using OdfConverterLauncher;
+using Xunit;
+
+public class PresentationConverter2OdfTests
+{
+    private static readonly XNamespace Draw = "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0";
+    private static readonly XNamespace Text = "urn:oasis:names:tc:opendocument:xmlns:text:1.0";
+    private static readonly XNamespace Presentation = "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0";
+    private static readonly XNamespace Style = "urn:oasis:names:tc:opendocument:xmlns:style:1.0";
+    private static readonly XNamespace Fo = "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0";
+
+    private static ZipArchive Convert()
+    {
+        string odp = Path.Combine(Directory.CreateTempSubdirectory().FullName, "slides.odp");
+        ConversionHost.Convert(typeof(PresentationConverter2Odf), "ppt/presentation.xml", TestPackage.Make("slides.pptx"), odp);
+        return ZipFile.OpenRead(odp);
+    }
+
+    private static XDocument Part(ZipArchive package, string name)
+    {
+        using (Stream stream = package.GetEntry(name).Open())
+            return XDocument.Load(stream);
+    }
+
+    [Fact]
+    public void EachSlideBecomesAPageHoldingItsText()
+    {
+        using (ZipArchive odp = Convert())
+        {
+            string[][] pages = Part(odp, "content.xml").Descendants(Draw + "page")
+                .Select(page => page.Descendants(Text + "p").Select(p => p.Value).ToArray()).ToArray();
+
+            Assert.Equal(new[] { "Welcome", "Opening remarks", "Agenda for today" }, pages[0]);
+            Assert.Equal(new[] { "Results", "Revenue up ten percent", "New customers in three regions" }, pages[1]);
+            Assert.Equal(2, pages.Length);
+            Assert.Equal("mimetype", odp.Entries[0].FullName);
+            foreach (string part in new[] { "styles.xml", "meta.xml", "settings.xml", "META-INF/manifest.xml" })
+                Assert.NotNull(Part(odp, part).Root);
+        }
+    }
+
+    [Fact]
+    public void PlaceholdersKeepTheirClassAndTheSlideSizeBecomesThePageLayout()
+    {
+        using (ZipArchive odp = Convert())
+        {
+            XElement[] frames = Part(odp, "content.xml").Descendants(Draw + "page").First().Elements(Draw + "frame").ToArray();
+            XElement page = Part(odp, "styles.xml").Descendants(Style + "page-layout-properties").First();
+
+            Assert.Equal(new[] { "title", "outline" }, frames.Select(frame => (string)frame.Attribute(Presentation + "class")));
+            Assert.Equal("25.4cm", (string)page.Attribute(Fo + "page-width"));
+            Assert.Equal("19.05cm", (string)page.Attribute(Fo + "page-height"));
+        }
+    }
+}
