@@ -15,13 +15,13 @@ public static partial class PresentationConverter2Oox {
 		// A missing attribute reads as the empty string here, which starts with neither prefix.
 		// Absolute paths such as "/media/a.odp" and file URLs both point outside the generated
 		// package.
-		if (System.Xml.Xsl.Runtime.XsltFunctions.StartsWith(!(nav_tmp = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) ? "" : nav_tmp.Value, "/") || System.Xml.Xsl.Runtime.XsltFunctions.StartsWith(!(nav_tmp0 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp0, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) ? "" : nav_tmp0.Value, "file:///")) {
+		if (System.Xml.Xsl.Runtime.XsltFunctions.StartsWith(!(nav_tmp = SyncToNavigator(nav_tmp, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) ? "" : nav_tmp.Value, "/") || System.Xml.Xsl.Runtime.XsltFunctions.StartsWith(!(nav_tmp0 = SyncToNavigator(nav_tmp0, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) ? "" : nav_tmp0.Value, "file:///")) {
 			output.WriteStartAttributeLocalName("TargetMode");
 			output.WriteStringUnchecked("External");
 			output.WriteEndAttribute();
 			return ;
 		}
-		if ((nav_tmp1 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp1, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp1.Value, "http://") || (nav_tmp2 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp2, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp2.Value, "https://")) {
+		if ((nav_tmp1 = SyncToNavigator(nav_tmp1, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp1.Value, "http://") || (nav_tmp2 = SyncToNavigator(nav_tmp2, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp2.Value, "https://")) {
 			output.WriteStartAttributeLocalName("TargetMode");
 			output.WriteStringUnchecked("External");
 			output.WriteEndAttribute();
@@ -31,7 +31,7 @@ public static partial class PresentationConverter2Oox {
 		// http(s) URL. So a web link ending in .wav is still marked External by the earlier
 		// checks. A remaining target containing "wav" or "WAV" gets no TargetMode and stays inside
 		// the package. Mixed-case spellings such as "Wav" fall through to External.
-		if ((nav_tmp3 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp3, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp3.Value, "wav") || (nav_tmp4 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp4, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp4.Value, "WAV")) {
+		if ((nav_tmp3 = SyncToNavigator(nav_tmp3, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp3.Value, "wav") || (nav_tmp4 = SyncToNavigator(nav_tmp4, current)).MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(nav_tmp4.Value, "WAV")) {
 			return ;
 		}
 		// Every other target is written as External, including one where the attribute is missing
@@ -63,13 +63,13 @@ public static partial class PresentationConverter2Oox {
 		// writer back through the out parameter. Writing after that must use the reassigned output
 		// so the attribute lands on the element, not inside the fragment.
 		runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl", out output);
-		if ((nav_tmp = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp, current)).MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp.Value, "top")) {
+		if ((nav_tmp = SyncToNavigator(nav_tmp, current)).MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp.Value, "top")) {
 			output.WriteStringUnchecked("t");
 		}
-		else if ((nav_tmp0 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp0, current)).MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp0.Value, "middle")) {
+		else if ((nav_tmp0 = SyncToNavigator(nav_tmp0, current)).MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp0.Value, "middle")) {
 			output.WriteStringUnchecked("ctr");
 		}
-		else if ((nav_tmp1 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp1, current)).MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp1.Value, "bottom")) {
+		else if ((nav_tmp1 = SyncToNavigator(nav_tmp1, current)).MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp1.Value, "bottom")) {
 			output.WriteStringUnchecked("b");
 		}
 		System.Xml.XPath.XPathNavigator var_vAnchor = runtime.EndRtfConstruction(out output); 
@@ -81,10 +81,10 @@ public static partial class PresentationConverter2Oox {
 			output.WriteEndAttribute();
 		}
 		runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl", out output);
-		if ((nav_tmp2 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp2, current)).MoveToAttribute(runtime.GetAtomizedName(198), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp2.Value, "center")) {
+		if ((nav_tmp2 = SyncToNavigator(nav_tmp2, current)).MoveToAttribute(runtime.GetAtomizedName(198), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp2.Value, "center")) {
 			output.WriteStringUnchecked("1");
 		}
-		else if ((nav_tmp3 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp3, current)).MoveToAttribute(runtime.GetAtomizedName(198), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp3.Value, "justify")) {
+		else if ((nav_tmp3 = SyncToNavigator(nav_tmp3, current)).MoveToAttribute(runtime.GetAtomizedName(198), runtime.GetAtomizedName(9)) && string.Equals(nav_tmp3.Value, "justify")) {
 			output.WriteStringUnchecked("0");
 		}
 		System.Xml.XPath.XPathNavigator var_vAnchorCtr = runtime.EndRtfConstruction(out output); 
@@ -182,7 +182,7 @@ public static partial class PresentationConverter2Oox {
 								output.WriteEndAttributeUnchecked();
 								// An absent attribute gives an empty value. InsertRunProperties is
 								// then skipped, leaving a:rPr with only the two fixed attributes.
-								System.Xml.XPath.XPathNavigator var_lang = runtime.TextRtfConstruction(!(nav_tmp4 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp4, iterator_current.Current)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : nav_tmp4.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+								System.Xml.XPath.XPathNavigator var_lang = runtime.TextRtfConstruction(!(nav_tmp4 = SyncToNavigator(nav_tmp4, iterator_current.Current)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : nav_tmp4.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
 								if (!string.Equals(var_lang.Value, string.Empty)) {
 									InsertRunProperties(runtime, var_lang, "", "", "");
 								}
@@ -235,7 +235,7 @@ public static partial class PresentationConverter2Oox {
 							// Here the value is read from the span's parent, not the span itself.
 							// If the parent or its attribute is missing, the field gets no run
 							// properties beyond the fixed ones.
-							if ((nav_tmp5 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp5, iterator_current.Current)).MoveToParent() && (nav_tmp6 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp6, nav_tmp5)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
+							if ((nav_tmp5 = SyncToNavigator(nav_tmp5, iterator_current.Current)).MoveToParent() && (nav_tmp6 = SyncToNavigator(nav_tmp6, nav_tmp5)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
 								parentLang = nav_tmp6.Value;
 							}
 							System.Xml.XPath.XPathNavigator var_lang0 = runtime.TextRtfConstruction(parentLang, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
@@ -290,7 +290,7 @@ public static partial class PresentationConverter2Oox {
 						output.WriteStringUnchecked("0");
 						output.WriteEndAttributeUnchecked();
 						string dateParentLang = "";
-						if ((nav_tmp7 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp7, iterator_current.Current)).MoveToParent() && (nav_tmp8 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp8, nav_tmp7)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
+						if ((nav_tmp7 = SyncToNavigator(nav_tmp7, iterator_current.Current)).MoveToParent() && (nav_tmp8 = SyncToNavigator(nav_tmp8, nav_tmp7)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
 							dateParentLang = nav_tmp8.Value;
 						}
 						System.Xml.XPath.XPathNavigator var_lang1 = runtime.TextRtfConstruction(dateParentLang, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
@@ -337,7 +337,7 @@ public static partial class PresentationConverter2Oox {
 							output.WriteStartAttributeUnchecked("smtClean");
 							output.WriteStringUnchecked("0");
 							output.WriteEndAttributeUnchecked();
-							System.Xml.XPath.XPathNavigator var_lang2 = runtime.TextRtfConstruction(!(nav_tmp9 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp9, iterator_current.Current)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : nav_tmp9.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+							System.Xml.XPath.XPathNavigator var_lang2 = runtime.TextRtfConstruction(!(nav_tmp9 = SyncToNavigator(nav_tmp9, iterator_current.Current)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : nav_tmp9.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
 							if (!string.Equals(var_lang2.Value, string.Empty)) {
 								InsertRunProperties(runtime, var_lang2, "", "", "");
 							}
@@ -354,7 +354,7 @@ public static partial class PresentationConverter2Oox {
 			// still hold the previous paragraph's node. It ends up holding at most one node: the
 			// paragraph's attribute, or nothing.
 			seq_var_paraId = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq_var_paraId);
-			if ((nav_tmp10 = System.Xml.Xsl.Runtime.SyncToNavigator(nav_tmp10, iterator_tmp.Current)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
+			if ((nav_tmp10 = SyncToNavigator(nav_tmp10, iterator_tmp.Current)).MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
 				seq_var_paraId.AddClone(nav_tmp10);
 			}
 			// This runs for every text:p, including those that already produced runs above.

@@ -62,14 +62,14 @@ public static partial class SpreadsheetConverter2Oox
                     }
                 }
                 if (!hasContent) {
-                    p.XsltLibrary library = runtime.XsltFunctions;
+                    XsltLibrary library = runtime.XsltFunctions;
                     double opCode = 1;
                     IList<XPathItem> rowHidden = CheckRowHidden;
                     trueSequence = XmlQueryItemSequence.CreateOrReuse(trueSequence, (XPathItem) XmlILStorageConverter.StringToAtomicValue("true", 1, runtime));
                     // This row is skipped only when no later sibling holds content, CheckRowHidden
                     // is not equal to "true", and CheckIfDefaultBorder does not contain "true". If
                     // either flag is true, the row is kept.
-                    if (!library.EqualityOperator(opCode, rowHidden, trueSequence) && !XsltFunctions.Contains(p.XsltConvert.ToString(CheckIfDefaultBorder), "true")) {
+                    if (!library.EqualityOperator(opCode, rowHidden, trueSequence) && !XsltFunctions.Contains(XsltConvert.ToString(CheckIfDefaultBorder), "true")) {
                         return;
                     }
                 }
@@ -78,17 +78,17 @@ public static partial class SpreadsheetConverter2Oox
 
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl", out output);
         valueNav = SyncToNavigator(valueNav, input);
-        if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && p.XsltConvert.ToDouble(valueNav.Value) > 65536) {
+        if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && XsltConvert.ToDouble(valueNav.Value) > 65536) {
             // Values above 65536 are shifted down by 1048576 and then back up by 65536. For
             // example, 1048575 becomes 65536 - (1048576 - 1048575) = 65535. A value of exactly
             // 1048576 becomes 65536. Values at or below 65536 are written unchanged, and a missing
             // attribute leaves the fragment empty.
-            output.WriteStringUnchecked(p.XsltConvert.ToString(65536 -
-                (1048576 - p.XsltConvert.ToDouble(valueNav.Value))));
+            output.WriteStringUnchecked(XsltConvert.ToString(65536 -
+                (1048576 - XsltConvert.ToDouble(valueNav.Value))));
         }
         else {
             valueNav = SyncToNavigator(valueNav, input);
-            if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && p.XsltConvert.ToDouble(valueNav.Value) <= 65536) {
+            if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && XsltConvert.ToDouble(valueNav.Value) <= 65536) {
                 output.WriteStringUnchecked(valueNav.Value);
             }
         }
@@ -98,13 +98,13 @@ public static partial class SpreadsheetConverter2Oox
         // repeat value twice as separate arguments.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl", out output);
         valueNav = SyncToNavigator(valueNav, input);
-        if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && p.XsltConvert.ToDouble(valueNav.Value) > 65536) {
-            output.WriteStringUnchecked(p.XsltConvert.ToString(65536 -
-                (1048576 - p.XsltConvert.ToDouble(valueNav.Value))));
+        if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && XsltConvert.ToDouble(valueNav.Value) > 65536) {
+            output.WriteStringUnchecked(XsltConvert.ToString(65536 -
+                (1048576 - XsltConvert.ToDouble(valueNav.Value))));
         }
         else {
             valueNav = SyncToNavigator(valueNav, input);
-            if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && p.XsltConvert.ToDouble(valueNav.Value) <= 65536) {
+            if (valueNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) && XsltConvert.ToDouble(valueNav.Value) <= 65536) {
                 output.WriteStringUnchecked(valueNav.Value);
             }
         }
@@ -114,24 +114,24 @@ public static partial class SpreadsheetConverter2Oox
         // argument is flattened to a single string before it is handed over. ignoreFilter is the
         // only one passed through unchanged.
         ep(runtime, input, firstRepeat, secondRepeat,
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(p.XsltConvert.ToDouble(rowNumber) + 1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(cellNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(rowNumber) + 1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
             runtime.TextRtfConstruction(height.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(defaultRowHeight), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(MergeCell), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(MergeCellStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(CheckIfDefaultBorder), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(defaultRowHeight), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(MergeCell), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(MergeCellStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfDefaultBorder), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
             ignoreFilter,
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(tableId), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(multilines), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(hyperlinkStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(contentFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(styleFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(cellFormats), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(cellStyles), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(CheckIfConditional), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-            runtime.TextRtfConstruction(p.XsltConvert.ToString(pivotCells), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
+            runtime.TextRtfConstruction(XsltConvert.ToString(tableId), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(multilines), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(hyperlinkStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(cellFormats), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(cellStyles), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfConditional), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+            runtime.TextRtfConstruction(XsltConvert.ToString(pivotCells), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
     }
 
     /// <summary>
@@ -163,7 +163,7 @@ public static partial class SpreadsheetConverter2Oox
             }
             // The count goes through a double before being written, so the attribute reads "2" and
             // not "2.0".
-            output.WriteStringUnchecked(p.XsltConvert.ToString(p.XsltConvert.ToDouble(level)));
+            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(level)));
             output.WriteEndAttribute();
         }
         bool hidden;
@@ -177,7 +177,7 @@ public static partial class SpreadsheetConverter2Oox
         else {
             filterNav = SyncToNavigator(filterNav, input);
             if (filterNav.MoveToAttribute(runtime.GetAtomizedName(137), runtime.GetAtomizedName(8)) && string.Equals(filterNav.Value, "filter")) {
-                p.XsltLibrary library = runtime.XsltFunctions;
+                XsltLibrary library = runtime.XsltFunctions;
                 double opCode = 0;
                 IList<XPathItem> filter = ignoreFilter;
                 emptySequence = XmlQueryItemSequence.CreateOrReuse(emptySequence, (XPathItem) XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -198,18 +198,18 @@ public static partial class SpreadsheetConverter2Oox
             acv(runtime, children.Current,
                 runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
                 rowNumber, cellNumber,
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(MergeCell), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(MergeCellStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(MergeCell), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(MergeCellStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
                 ignoreFilter,
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(multilines), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(hyperlinkStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(contentFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(styleFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(cellFormats), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(cellStyles), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(CheckIfConditional), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
-                runtime.TextRtfConstruction(p.XsltConvert.ToString(pivotCells), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
+                runtime.TextRtfConstruction(XsltConvert.ToString(multilines), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(hyperlinkStyle), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellFormats), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellStyles), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfConditional), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
+                runtime.TextRtfConstruction(XsltConvert.ToString(pivotCells), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
         }
     }
 
@@ -267,12 +267,12 @@ public static partial class SpreadsheetConverter2Oox
                                         nodes.AddClone(attrNav);
                                     }
                                     fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
-                                    headerOutput.WriteStringUnchecked(p.XsltConvert.ToString(p.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
+                                    headerOutput.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
                                 }
                             }
                         }
                     }
-                    double headerHeight = p.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
+                    double headerHeight = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
                     nodes = XmlQueryNodeSequence.CreateOrReuse(nodes);
                     attrNav = SyncToNavigator(attrNav, input);
@@ -280,10 +280,10 @@ public static partial class SpreadsheetConverter2Oox
                         nodes.AddClone(attrNav);
                     }
                     fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
-                    double topMargin = p.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440;
+                    double topMargin = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440;
                     // The top value is the header height plus the top margin. For example, 720
                     // twips of header plus 1440 twips of margin give 0.5 + 1 = 1.5.
-                    topOutput.WriteStringUnchecked(p.XsltConvert.ToString(headerHeight + p.XsltConvert.ToDouble(runtime.TextRtfConstruction(p.XsltConvert.ToString(topMargin), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl").Value)));
+                    topOutput.WriteStringUnchecked(XsltConvert.ToString(headerHeight + XsltConvert.ToDouble(runtime.TextRtfConstruction(XsltConvert.ToString(topMargin), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl").Value)));
                     // This closes the "top" attribute. output here has been restored by
                     // EndRtfConstruction to the outer writer.
                     output.WriteEndAttribute();
@@ -309,7 +309,7 @@ public static partial class SpreadsheetConverter2Oox
                             nodes.AddClone(attrNav);
                         }
                         fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
-                        headerOutput.WriteStringUnchecked(p.XsltConvert.ToString(p.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
+                        headerOutput.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
                         output.WriteEndAttribute();
                     }
                 }
@@ -327,7 +327,7 @@ public static partial class SpreadsheetConverter2Oox
                 nodes.AddClone(attrNav);
             }
             fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
-            bottomOutput.WriteStringUnchecked(p.XsltConvert.ToString(p.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
+            bottomOutput.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
             output.WriteEndAttribute();
         }
         bottomNav = SyncToNavigator(bottomNav, input);

@@ -7,20 +7,20 @@ public static partial class SpreadsheetConverter2Oox {
         System.Xml.Xsl.Runtime.ElementContentIterator children = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         bool writeSetup = false;
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         // Paper size counts only when both attributes in namespace 93 are present, because the
         // paperSize step below needs the pair to work out its value.
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(365), runtime.GetAtomizedName(93))) {
-            navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+            navigator = SyncToNavigator(navigator, context);
             writeSetup = navigator.MoveToAttribute(runtime.GetAtomizedName(366), runtime.GetAtomizedName(93));
         }
         // The pageSetup element is written only if at least one source attribute or child it can
         // map is present. These checks must name the same attributes that the writing steps below
         // read, or an empty pageSetup element could be written or real settings skipped.
         if (!writeSetup) {
-            writeSetup = (navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(367), runtime.GetAtomizedName(15))
-                || (navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(368), runtime.GetAtomizedName(15))
-                || (navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(130), runtime.GetAtomizedName(15));
+            writeSetup = (navigator = SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(367), runtime.GetAtomizedName(15))
+                || (navigator = SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(368), runtime.GetAtomizedName(15))
+                || (navigator = SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(130), runtime.GetAtomizedName(15));
         }
         // The child element named by 131 is looked up with a child iterator here, but the
         // fitToHeight step below reads an attribute with that same name. Change both places
@@ -28,8 +28,8 @@ public static partial class SpreadsheetConverter2Oox {
         if (!writeSetup) {
             children.Create(context, runtime.GetAtomizedName(131), runtime.GetAtomizedName(15));
             writeSetup = children.MoveNext()
-                || (navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(369), runtime.GetAtomizedName(15))
-                || (navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(370), runtime.GetAtomizedName(15));
+                || (navigator = SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(369), runtime.GetAtomizedName(15))
+                || (navigator = SyncToNavigator(navigator, context)).MoveToAttribute(runtime.GetAtomizedName(370), runtime.GetAtomizedName(15));
         }
         // With nothing to map, return before any output so the sheet carries no pageSetup at all.
         if (!writeSetup) {
@@ -51,12 +51,12 @@ public static partial class SpreadsheetConverter2Oox {
         // The navigator is synced back to the context node before every attribute test. Each
         // MoveToAttribute leaves it on an attribute, and the next test must begin again from the
         // element.
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(365), runtime.GetAtomizedName(93))) {
-            navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+            navigator = SyncToNavigator(navigator, context);
             if (navigator.MoveToAttribute(runtime.GetAtomizedName(366), runtime.GetAtomizedName(93))) {
                 output.WriteStartAttributeUnchecked("paperSize");
-                navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+                navigator = SyncToNavigator(navigator, context);
                 // A missing attribute gives an empty string. SubstringBefore on a string without
                 // the unit also gives an empty string, which converts to NaN before formatting.
                 string heightText = !navigator.MoveToAttribute(runtime.GetAtomizedName(366), runtime.GetAtomizedName(93)) ? "" : navigator.Value;
@@ -70,7 +70,7 @@ public static partial class SpreadsheetConverter2Oox {
                     height = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(heightText, "in")), adm(runtime));
                 }
                 System.Xml.XPath.XPathNavigator heightTree = runtime.TextRtfConstruction(height, baseUri);
-                navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+                navigator = SyncToNavigator(navigator, context);
                 string widthText = !navigator.MoveToAttribute(runtime.GetAtomizedName(365), runtime.GetAtomizedName(93)) ? "" : navigator.Value;
                 string width;
                 if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(widthText, "cm")) {
@@ -88,7 +88,7 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
             }
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(367), runtime.GetAtomizedName(15))) {
             output.WriteStartAttributeUnchecked("scale");
             string scale = navigator.Value;
@@ -98,7 +98,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStringUnchecked(scale);
             output.WriteEndAttributeUnchecked();
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(368), runtime.GetAtomizedName(15))) {
             string firstPageNumber = navigator.Value;
             double pageNumber = System.Xml.Xsl.Runtime.XsltConvert.ToDouble(firstPageNumber);
@@ -114,19 +114,19 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
             }
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(130), runtime.GetAtomizedName(15))) {
             output.WriteStartAttributeUnchecked("fitToWidth");
             output.WriteStringUnchecked(navigator.Value);
             output.WriteEndAttributeUnchecked();
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(131), runtime.GetAtomizedName(15))) {
             output.WriteStartAttributeUnchecked("fitToHeight");
             output.WriteStringUnchecked(navigator.Value);
             output.WriteEndAttributeUnchecked();
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         // Only the value "ltr" is mapped, to overThenDown. Any other value leaves pageOrder out,
         // so the target format uses its default order.
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(369), runtime.GetAtomizedName(15)) && string.Equals(navigator.Value, "ltr")) {
@@ -134,13 +134,13 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStringUnchecked("overThenDown");
             output.WriteEndAttributeUnchecked();
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(370), runtime.GetAtomizedName(15))) {
             output.WriteStartAttributeUnchecked("orientation");
             output.WriteStringUnchecked(navigator.Value);
             output.WriteEndAttributeUnchecked();
         }
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         // Comments are placed at the end of the printout only when the attribute value contains
         // "annotations" anywhere in it, as a substring and not a whole-word match.
         if (navigator.MoveToAttribute(runtime.GetAtomizedName(141), runtime.GetAtomizedName(15)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(navigator.Value, "annotations")) {
@@ -171,7 +171,7 @@ public static partial class SpreadsheetConverter2Oox {
         columnCheck.Create(context, runtime.GetNameFilter(42), false);
         bool hasColumns = columnCheck.MoveNext();
         if (hasColumns) {
-            navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+            navigator = SyncToNavigator(navigator, context);
             hasColumns = navigator.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8));
         }
         if (hasColumns) {
@@ -222,7 +222,7 @@ public static partial class SpreadsheetConverter2Oox {
         // the sheet. The text it produces becomes ignoreFilterNew, and it decides below whether
         // the filter is written.
         runtime.StartRtfConstruction(baseUri, out output);
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         nameSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nameSequence, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
         checkSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(checkSequence, runtime.TextRtfConstruction("check", baseUri));
         bs(runtime, context, nameSequence, checkSequence);
@@ -241,7 +241,7 @@ public static partial class SpreadsheetConverter2Oox {
         // empty mode value and writes it for real. Any other result drops the filter and sends a
         // RemovedFilter message, so the converted sheet has no filter for that table.
         if (string.Equals(ignoreFilterNew.Value, "")) {
-            navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+            navigator = SyncToNavigator(navigator, context);
             nameSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nameSequence, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
             checkSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(checkSequence, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             bs(runtime, context, nameSequence, checkSequence);
@@ -250,7 +250,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         // These calls run in both branches, after the filter is written or dropped, and in this
         // fixed order.
-        navigator = System.Xml.Xsl.Runtime.SyncToNavigator(navigator, context);
+        navigator = SyncToNavigator(navigator, context);
         bz(runtime, context, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
         bl(runtime, context);
         bf(runtime, context);

@@ -20,7 +20,7 @@ public static partial class SpreadsheetConverter2Oox
     XmlQueryItemSequence seqC1 = null, seqC2 = null, seqC3 = null, seqC4 = null, seqC5 = null, seqC6 = null, seqC7 = null, seqC8 = null, seqC9 = null, seqC10 = null, seqC11 = null, seqC12 = null, seqC13 = null;
     XmlQueryItemSequence seqD1 = null, seqD2 = null, seqD3 = null, seqD4 = null, seqD5 = null, seqD6 = null, seqD7 = null, seqD8 = null, seqD9 = null, seqD10 = null, seqD11 = null, seqD12 = null, seqD13 = null;
     XmlQueryItemSequence seqE1 = null, seqE2 = null, seqE3 = null, seqE4 = null, seqE5 = null, seqE6 = null, seqE7 = null, seqE8 = null, seqE9 = null, seqE10 = null, seqE11 = null;
-    switch (((node.NodeType != XPathNodeType.Element) ? -1 : (runtime.IsQNameEqual(node, 9, 8) ? 0 : (runtime.IsQNameEqual(node, 32, 8) ? 1 : (runtime.IsQNameEqual(node, 152, 8) ? 2 : (runtime.IsQNameEqual(node, 13, 8) ? 3 : (runtime.IsQNameEqual(node, 132, 8) ? 4 : -1)))))))
+    switch (((node.NodeType != XPathNodeType.Element) ? -1 : (runtime.IsQNameEqual(node, 9, 8) ? 4 : (runtime.IsQNameEqual(node, 32, 8) ? 3 : (runtime.IsQNameEqual(node, 152, 8) ? 2 : (runtime.IsQNameEqual(node, 13, 8) ? 1 : (runtime.IsQNameEqual(node, 132, 8) ? 0 : -1)))))))
     {
       case 0:
         XmlQueryRuntime runtimeA = runtime; XPathNavigator nodeA = node; seqA1 = XmlQueryNodeSequence.CreateOrReuse(seqA1, arg1); XmlQueryNodeSequence argA1 = seqA1; seqA2 = XmlQueryNodeSequence.CreateOrReuse(seqA2, arg2); XmlQueryNodeSequence argA2 = seqA2; seqA3 = XmlQueryNodeSequence.CreateOrReuse(seqA3, arg3); XmlQueryNodeSequence argA3 = seqA3; seqA4 = XmlQueryNodeSequence.CreateOrReuse(seqA4, arg4); ei(runtimeA, nodeA, argA1, argA2, argA3, seqA4);

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml.Xsl.XslCompiledTransform", "4.0.0.0")]
 public static partial class SpreadsheetConverter2Oox {
-  private static Type[] ebTypes;
+  private static Type[] ebTypes = new Type[0];
 
   // Unsynchronized navigator is null or in a different position.
   private static XPathNavigator SyncToNavigator(XPathNavigator nav, XPathNavigator navToSync) {

@@ -23,9 +23,9 @@ public static partial class WordprocessingConverter2Oox
                 System.Xml.Xsl.Runtime.NodeKindContentIterator db = new System.Xml.Xsl.Runtime.NodeKindContentIterator();
                 db.Create(da.Current, System.Xml.XPath.XPathNodeType.Element);
                 while (db.MoveNext()) {
-                  dc=System.Xml.Xsl.Runtime.SyncToNavigator(dc, db.Current);
+                  dc=SyncToNavigator(dc, db.Current);
                   if (dc.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(dc.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
-                    dd=System.Xml.Xsl.Runtime.SyncToNavigator(dd, db.Current);
+                    dd=SyncToNavigator(dd, db.Current);
                     if (dd.MoveToAttribute(n.GetAtomizedName(283), n.GetAtomizedName(21)))
                     {
                       found = true;
@@ -49,9 +49,9 @@ public static partial class WordprocessingConverter2Oox
           System.Xml.Xsl.Runtime.NodeKindContentIterator wj = new System.Xml.Xsl.Runtime.NodeKindContentIterator();
           wj.Create(wh[0], System.Xml.XPath.XPathNodeType.Element);
           while (wj.MoveNext()) {
-            wk=System.Xml.Xsl.Runtime.SyncToNavigator(wk, wj.Current);
+            wk=SyncToNavigator(wk, wj.Current);
             if (wk.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(wk.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
-              wl=System.Xml.Xsl.Runtime.SyncToNavigator(wl, wj.Current);
+              wl=SyncToNavigator(wl, wj.Current);
               if (wl.MoveToAttribute(n.GetAtomizedName(283), n.GetAtomizedName(21))) {
                 foundInContext = true;
                 break;
@@ -72,9 +72,9 @@ public static partial class WordprocessingConverter2Oox
               System.Xml.Xsl.Runtime.NodeKindContentIterator wr = new System.Xml.Xsl.Runtime.NodeKindContentIterator();
               wr.Create(wp[0], System.Xml.XPath.XPathNodeType.Element);
               while (wr.MoveNext()) {
-                ws=System.Xml.Xsl.Runtime.SyncToNavigator(ws, wr.Current);
+                ws=SyncToNavigator(ws, wr.Current);
                 if (ws.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(ws.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
-                  wt=System.Xml.Xsl.Runtime.SyncToNavigator(wt, wr.Current);
+                  wt=SyncToNavigator(wt, wr.Current);
                   if (wt.MoveToAttribute(n.GetAtomizedName(283), n.GetAtomizedName(21))) {
                     xl = wt.Value;
                     break;

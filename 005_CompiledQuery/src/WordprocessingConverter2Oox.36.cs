@@ -57,7 +57,7 @@ public static partial class WordprocessingConverter2Oox {
                     while (parents.MoveNext()) {
                         items.Create(parents.Current, n.GetAtomizedName(11), n.GetAtomizedName(12));
                         while (items.MoveNext()) {
-                            attribute = System.Xml.Xsl.Runtime.SyncToNavigator(attribute, items.Current);
+                            attribute = SyncToNavigator(attribute, items.Current);
                             // Only items whose name attribute equals "ooo:configuration-settings"
                             // are kept; a missing attribute skips the item rather than failing.
                             if (attribute.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(12)) && string.Equals(attribute.Value, "ooo:configuration-settings")) {
@@ -84,9 +84,9 @@ public static partial class WordprocessingConverter2Oox {
             for (int index = 0; index < settings.Count && !result; index++) {
                 items.Create(settings[index], n.GetAtomizedName(14), n.GetAtomizedName(12));
                 while (items.MoveNext()) {
-                    nameAttribute = System.Xml.Xsl.Runtime.SyncToNavigator(nameAttribute, items.Current);
+                    nameAttribute = SyncToNavigator(nameAttribute, items.Current);
                     if (nameAttribute.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(12)) && string.Equals(nameAttribute.Value, "LoadReadonly")) {
-                        typeAttribute = System.Xml.Xsl.Runtime.SyncToNavigator(typeAttribute, items.Current);
+                        typeAttribute = SyncToNavigator(typeAttribute, items.Current);
                         // The flag is true only when the item is typed "boolean" and its text is
                         // exactly "true"; "True", "1" or a missing type attribute all leave it
                         // false.
@@ -258,7 +258,7 @@ public static partial class WordprocessingConverter2Oox {
                         // matching nodes at any depth are collected in document order.
                         descendants.Create(bodies.Current, n.GetNameFilter(0), false);
                         while (descendants.MoveNext()) {
-                            attribute = System.Xml.Xsl.Runtime.SyncToNavigator(attribute, descendants.Current);
+                            attribute = SyncToNavigator(attribute, descendants.Current);
                             // A node is kept only when the attribute text is exactly "true"; other
                             // spellings and nodes without the attribute are skipped.
                             if (attribute.MoveToAttribute(n.GetAtomizedName(25), n.GetAtomizedName(21)) && string.Equals(attribute.Value, "true")) {

@@ -31,21 +31,21 @@ public static partial class WordprocessingConverter2Oox {
         // The stacking height comes from the attribute looked up by atomized names 139/37 on draw.
         // A negative value gives "0". A missing attribute gives "2". Any other value gives the
         // value plus 2, so 5 becomes "7" and 0 becomes "2".
-        yTest = System.Xml.Xsl.Runtime.SyncToNavigator(yTest, draw);
+        yTest = SyncToNavigator(yTest, draw);
         var relativeHeight = "";
         bool negativeY = false;
         if (yTest.MoveToAttribute(runtime.GetAtomizedName(139), runtime.GetAtomizedName(37))) {
-            yCheck = System.Xml.Xsl.Runtime.SyncToNavigator(yCheck, draw);
+            yCheck = SyncToNavigator(yCheck, draw);
             negativeY = yCheck.MoveToAttribute(runtime.GetAtomizedName(139), runtime.GetAtomizedName(37)) && System.Xml.Xsl.Runtime.XsltConvert.ToDouble(yCheck.Value) < 0.0;
         }
         if (negativeY) {
             relativeHeight = "0";
         } else {
-            yPresence = System.Xml.Xsl.Runtime.SyncToNavigator(yPresence, draw);
+            yPresence = SyncToNavigator(yPresence, draw);
             if (!yPresence.MoveToAttribute(runtime.GetAtomizedName(139), runtime.GetAtomizedName(37))) {
                 relativeHeight = "2";
             } else {
-                yValue = System.Xml.Xsl.Runtime.SyncToNavigator(yValue, draw);
+                yValue = SyncToNavigator(yValue, draw);
                 relativeHeight = System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble((yValue.MoveToAttribute(runtime.GetAtomizedName(139), runtime.GetAtomizedName(37)) ? yValue.Value : "")) + 2.0);
             }
         }

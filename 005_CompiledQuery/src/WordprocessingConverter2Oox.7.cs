@@ -133,7 +133,7 @@ public static partial class WordprocessingConverter2Oox {
         bool asCharInDrawParent = false;
         // parent starts as a copy of the context node and then moves up. If context has no parent,
         // such as a root, every test here is false and only style:wrap decides.
-        parent = System.Xml.Xsl.Runtime.SyncToNavigator(parent, context);
+        parent = SyncToNavigator(parent, context);
         if (parent.MoveToParent()) {
             string prefix = parent.Prefix;
             string localName = parent.LocalName;
@@ -141,7 +141,7 @@ public static partial class WordprocessingConverter2Oox {
             // prefix is literally "draw". The match depends on the prefix used in the source, not
             // on the namespace URI.
             if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(prefix.Length != 0 ? string.Concat(prefix, ":", localName) : localName, "draw:")) {
-                anchorType = System.Xml.Xsl.Runtime.SyncToNavigator(anchorType, parent);
+                anchorType = SyncToNavigator(anchorType, parent);
                 // The attribute is looked up by atomized name indexes 148 and 21 from the query's
                 // name table. The shadow code needs only the "as-char" value.
                 if (anchorType.MoveToAttribute(n.GetAtomizedName(148), n.GetAtomizedName(21)) && string.Equals(anchorType.Value, "as-char")) {
@@ -323,7 +323,7 @@ public static partial class WordprocessingConverter2Oox {
         // The style attribute stays open while the chain link is written and tl runs. Whatever tl
         // writes is added to the same attribute value, so tl must write only text.
         output.WriteStartAttributeUnchecked(@"style");
-        nextStyle = System.Xml.Xsl.Runtime.SyncToNavigator(nextStyle, context);
+        nextStyle = SyncToNavigator(nextStyle, context);
         // The attribute is looked up by atomized name indexes 157 and 37 on the context node. Its
         // value is written directly as the id of the next box, for example
         // "mso-next-textbox:#Frame2;". When the attribute is absent, nothing is written for it.

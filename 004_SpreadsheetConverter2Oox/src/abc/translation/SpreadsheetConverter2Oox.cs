@@ -76,7 +76,7 @@
                                         bool hasMarker = false;
                                         markerIter.Create(objectIter.Current, runtime.GetAtomizedName(51), runtime.GetAtomizedName(52));
                                         while (markerIter.MoveNext()) {
-                                            markerNav = System.Xml.Xsl.Runtime.SyncToNavigator(markerNav, markerIter.Current);
+                                            markerNav = SyncToNavigator(markerNav, markerIter.Current);
                                             if (markerNav.MoveToAttribute(runtime.GetAtomizedName(384), runtime.GetAtomizedName(52))) {
                                                 hasMarker = true;
                                                 break;
@@ -91,7 +91,7 @@
                                         string href = "";
                                         hrefIter.Create(objectIter.Current, runtime.GetAtomizedName(51), runtime.GetAtomizedName(52));
                                         while (hrefIter.MoveNext()) {
-                                            hrefNav = System.Xml.Xsl.Runtime.SyncToNavigator(hrefNav, hrefIter.Current);
+                                            hrefNav = SyncToNavigator(hrefNav, hrefIter.Current);
                                             if (hrefNav.MoveToAttribute(runtime.GetAtomizedName(42), runtime.GetAtomizedName(43))) {
                                                 href = hrefNav.Value;
                                                 break;
@@ -137,7 +137,7 @@
                                             // conversion gets an empty node set.
                                             xSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(xSequence);
                                             System.Xml.Xsl.Runtime.XmlQueryNodeSequence xTarget = xSequence;
-                                            xNav = System.Xml.Xsl.Runtime.SyncToNavigator(xNav, objectIter.Current);
+                                            xNav = SyncToNavigator(xNav, objectIter.Current);
                                             if (xNav.MoveToAttribute(runtime.GetAtomizedName(182), runtime.GetAtomizedName(111))) {
                                                 xTarget.AddClone(xNav);
                                                 xTarget = xSequence;
@@ -153,7 +153,7 @@
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime marginTopRuntime = runtime;
                                             ySequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(ySequence);
                                             System.Xml.Xsl.Runtime.XmlQueryNodeSequence yTarget = ySequence;
-                                            yNav = System.Xml.Xsl.Runtime.SyncToNavigator(yNav, objectIter.Current);
+                                            yNav = SyncToNavigator(yNav, objectIter.Current);
                                             if (yNav.MoveToAttribute(runtime.GetAtomizedName(183), runtime.GetAtomizedName(111))) {
                                                 yTarget.AddClone(yNav);
                                                 yTarget = ySequence;
@@ -166,7 +166,7 @@
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime widthRuntime = runtime;
                                             widthSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(widthSequence);
                                             System.Xml.Xsl.Runtime.XmlQueryNodeSequence widthTarget = widthSequence;
-                                            widthNav = System.Xml.Xsl.Runtime.SyncToNavigator(widthNav, objectIter.Current);
+                                            widthNav = SyncToNavigator(widthNav, objectIter.Current);
                                             if (widthNav.MoveToAttribute(runtime.GetAtomizedName(177), runtime.GetAtomizedName(111))) {
                                                 widthTarget.AddClone(widthNav);
                                                 widthTarget = widthSequence;
@@ -179,7 +179,7 @@
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime heightRuntime = runtime;
                                             heightSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(heightSequence);
                                             System.Xml.Xsl.Runtime.XmlQueryNodeSequence heightTarget = heightSequence;
-                                            heightNav = System.Xml.Xsl.Runtime.SyncToNavigator(heightNav, objectIter.Current);
+                                            heightNav = SyncToNavigator(heightNav, objectIter.Current);
                                             if (heightNav.MoveToAttribute(runtime.GetAtomizedName(178), runtime.GetAtomizedName(111))) {
                                                 heightTarget.AddClone(heightNav);
                                                 heightTarget = heightSequence;
@@ -262,7 +262,7 @@
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime leftOffsetRuntime = runtime;
-                                            leftOffsetNav = System.Xml.Xsl.Runtime.SyncToNavigator(leftOffsetNav, objectIter.Current);
+                                            leftOffsetNav = SyncToNavigator(leftOffsetNav, objectIter.Current);
                                             // The offset uses the same attribute as margin-left,
                                             // read as inches and scaled by 96.21212 then rounded:
                                             // "0.5in" gives round(48.106) = 48. A value in any
@@ -275,7 +275,7 @@
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime topOffsetRuntime = runtime;
-                                            topOffsetNav = System.Xml.Xsl.Runtime.SyncToNavigator(topOffsetNav, objectIter.Current);
+                                            topOffsetNav = SyncToNavigator(topOffsetNav, objectIter.Current);
                                             // Same inch-to-pixel scaling for the vertical offset,
                                             // reusing the attribute behind margin-top.
                                             anchor.Concat(topOffsetRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltFunctions.Round((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!topOffsetNav.MoveToAttribute(runtime.GetAtomizedName(183), runtime.GetAtomizedName(111)) ? "" : topOffsetNav.Value), "in")) 
@@ -286,7 +286,7 @@
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime rightOffsetRuntime = runtime;
-                                            rightOffsetNav = System.Xml.Xsl.Runtime.SyncToNavigator(rightOffsetNav, objectIter.Current);
+                                            rightOffsetNav = SyncToNavigator(rightOffsetNav, objectIter.Current);
                                             // Right and bottom offsets read different attributes,
                                             // in another namespace, from the left and top ones,
                                             // with the same "in" parsing and 96.21212 scale.
@@ -299,7 +299,7 @@
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime bottomOffsetRuntime = runtime;
-                                            bottomOffsetNav = System.Xml.Xsl.Runtime.SyncToNavigator(bottomOffsetNav, objectIter.Current);
+                                            bottomOffsetNav = SyncToNavigator(bottomOffsetNav, objectIter.Current);
                                             anchor.Concat(bottomOffsetRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltFunctions.Round((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!bottomOffsetNav.MoveToAttribute(runtime.GetAtomizedName(174), 
                                                                     runtime.GetAtomizedName(8)) ? "" : bottomOffsetNav.Value), "in")) 
                                                                     * 96.21212))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value);
@@ -370,7 +370,7 @@
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime startRuntime = runtime;
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime startOuterRuntime = runtime;
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime startInnerRuntime = runtime;
-                                    rangeStartNav = System.Xml.Xsl.Runtime.SyncToNavigator(rangeStartNav, scenarioIter.Current);
+                                    rangeStartNav = SyncToNavigator(rangeStartNav, scenarioIter.Current);
                                     // The start cell is the text between the first "." and the
                                     // first ":", so "Sheet1.$A$1:Sheet1.$C$4" gives "$A$1".
                                     nc(startRuntime, startOuterRuntime.TextRtfConstruction(startInnerRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!rangeStartNav.MoveToAttribute(runtime.GetAtomizedName(56), 
@@ -381,7 +381,7 @@
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime endRuntime = runtime;
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime endOuterRuntime = runtime;
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime endInnerRuntime = runtime;
-                                    rangeEndNav = System.Xml.Xsl.Runtime.SyncToNavigator(rangeEndNav, scenarioIter.Current);
+                                    rangeEndNav = SyncToNavigator(rangeEndNav, scenarioIter.Current);
                                     // The end cell is the text after the second ".", so the same
                                     // range gives "$C$4"; a sheet name containing "." would move
                                     // this split.

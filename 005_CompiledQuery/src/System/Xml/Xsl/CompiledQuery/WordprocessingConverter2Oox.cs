@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Xml;
 using System.Xml.Xsl;
+using System.Xml.Xsl.CompiledQuery;
 using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 using System.Xml.Schema;

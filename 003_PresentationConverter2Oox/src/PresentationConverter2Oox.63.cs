@@ -1,0 +1,2685 @@
+// New atomized-name indices taken by this file (h003b), continuing PresentationConverter2Oox.62.cs:
+// 411 = "x" (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
+// 412 = "y" (svg, 12)
+// 413 = "width" (svg, 12)
+// 414 = "height" (svg, 12)
+// 415 = "targetElement" (urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0 is 416)
+// 416 = "urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0"
+// 417 = "marker-end" (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
+// 418 = "marker-end-width" (draw, 9)
+// 419 = "enhanced-geometry" (draw, 9)
+// 420 = "type" (draw, 9)
+// 421 = "object-ole" (draw, 9)
+// 422 = "table-cell-properties" (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
+// 423 = "vertical-align" (style, 6)
+// 424 = "background-color" (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
+// 425 = "master-page-name" (draw, 9)
+// 426 = "notes" (urn:oasis:names:tc:opendocument:xmlns:presentation:1.0 is 26)
+// 428 = "ellipse" (draw, 9)
+// 429 = "custom-shape" (draw, 9)
+// 431 = "date" (text, 17)
+// 433 = "num-format" (style, 6)
+// 434 = "num-suffix" (style, 6)
+// 435 = "object" (draw, 9)
+// New name filter: 60 = descendant elements named "list-style" (404) in the text namespace (17).
+// Existing indices read here as their neighbours use them: 12 svg ns, 16 p, 17 text ns, 18 id, 24 event-listeners,
+// 25 event-listener, 26 presentation ns, 27 style-name, 29/30 xlink:href, 37 graphic-properties,
+// 40 name (style:name, draw:name and presentation:name), 43 document-styles, 44 styles, 5 master-page, 7 master-styles, 86 a, 94 span, 118 image,
+// 87 list-item, 88 list, 119 class, 120 text-box, 247 page-number (text), 177 page, 189 frame, 197 textarea-vertical-align, 226 sound,
+// 60 fill, 61 fill-color (draw), 90-93 padding-left/top/right/bottom (fo), 135 color, 273/274 marker-start and its width, 285-288 start/end shape and glue point; name filters
+// 0 (style:master-page), 4 (style:style) and 22 (footer declarations).
+using System;
+using System.Collections.Generic;
+using System.Xml.XPath;
+using System.Xml.Xsl.Runtime;
+
+public static partial class PresentationConverter2Oox {
+
+    /// <summary>
+    /// Writes the a:bodyPr of a slide frame's text body from the graphic properties of its
+    /// presentation style (styleNames holds the frame's style-name attribute, or nothing): anchor
+    /// from the vertical text alignment, then the insets, wrap and autofit that
+    /// InsertBodyPropertiesContent adds. The style is looked up in the document of the frame and
+    /// then in styles.xml; without one the a:bodyPr stays empty.
+    /// </summary>
+    private static void ic(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> styleNames) {
+        DescendantIterator styleIterator = default(DescendantIterator);
+        ElementContentIterator graphicIterator = default(ElementContentIterator);
+        XPathNavigator root = default(XPathNavigator);
+        XPathNavigator styleNav = default(XPathNavigator);
+        XPathNavigator anchorNav = default(XPathNavigator);
+        XPathNavigator graphics = null;
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        string styleName = (0 < styleNames.Count) ? styleNames[0].Value : "";
+        if (!string.Equals(styleName, "")) {
+            root = SyncToNavigator(root, context);
+            root.MoveToRoot();
+            XPathNavigator[] documents = { root, runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl") };
+            for (int documentIndex = 0; graphics == null && documentIndex < documents.Length; documentIndex++) {
+                if (documents[documentIndex] == null) {
+                    continue;
+                }
+                styleIterator.Create(documents[documentIndex], runtime.GetNameFilter(4), false);
+                while (graphics == null && styleIterator.MoveNext()) {
+                    styleNav = SyncToNavigator(styleNav, styleIterator.Current);
+                    if (!(styleNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(styleNav.Value, styleName))) {
+                        continue;
+                    }
+                    graphicIterator.Create(styleIterator.Current, runtime.GetAtomizedName(37), runtime.GetAtomizedName(6));
+                    if (graphicIterator.MoveNext()) {
+                        graphics = graphicIterator.Current.Clone();
+                    }
+                }
+            }
+        }
+        if (graphics != null) {
+            anchorNav = SyncToNavigator(anchorNav, graphics);
+            if (anchorNav.MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9))) {
+                string anchor = string.Equals(anchorNav.Value, "middle") ? "ctr" : string.Equals(anchorNav.Value, "bottom") ? "b" : string.Equals(anchorNav.Value, "top") ? "t" : null;
+                if (anchor != null) {
+                    output.WriteStartAttributeLocalName("anchor");
+                    output.WriteStringUnchecked(anchor);
+                    output.WriteEndAttribute();
+                }
+            }
+            InsertBodyPropertiesContent(runtime, graphics);
+        }
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ku, with
+    /// number as the slide number that page-number fields show. A frame without paragraphs
+    /// still gets one a:p, because a text body needs at least one; for a frame of class
+    /// "page-number" that paragraph holds the slide-number field.
+    /// </summary>
+    private static void hw(XmlQueryRuntime runtime, XPathNavigator context, double number, IList<XPathNavigator> classNames, string FrameCount, XPathNavigator var_pos, IList<XPathNavigator> masterPageName) {
+        ElementContentIterator textBoxes = default(ElementContentIterator);
+        ElementContentIterator paragraphs = default(ElementContentIterator);
+        XmlQueryItemSequence pageNo = default(XmlQueryItemSequence);
+        XmlQueryOutput output = runtime.Output;
+        pageNo = XmlQueryItemSequence.CreateOrReuse(pageNo, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime));
+        bool anyParagraph = false;
+        textBoxes.Create(context, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
+        while (textBoxes.MoveNext()) {
+            paragraphs.Create(textBoxes.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
+            while (paragraphs.MoveNext()) {
+                anyParagraph = true;
+                ku(runtime, paragraphs.Current, pageNo);
+            }
+        }
+        if (!anyParagraph) {
+            output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            // An empty slide-number frame still shows the number.
+            if (0 < classNames.Count && string.Equals(classNames[0].Value, "page-number")) {
+                output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("id");
+                output.WriteStringUnchecked("{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("type");
+                output.WriteStringUnchecked("slidenum");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteString(XsltConvert.ToString(number));
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+            output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartAttributeUnchecked("lang");
+            output.WriteStringUnchecked("en-US");
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// Writes the a:hlinkClick of a span's run from the first text:a inside it. The relationship
+    /// id follows the scheme of the other run links, the shape position, "Link" and the run
+    /// position (position, or PostionCount when position is empty), for example "sp4Link3". A link
+    /// to "#Slide n" is also marked as a slide jump. A span without a link writes nothing.
+    /// </summary>
+    private static void id(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator PostionCount, string nodeType, XPathNavigator linkCount, XPathNavigator ShapePos, IList<XPathItem> position) {
+        ElementContentIterator links = default(ElementContentIterator);
+        XPathNavigator hrefNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        string href = null;
+        links.Create(current, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
+        while (href == null && links.MoveNext()) {
+            hrefNav = SyncToNavigator(hrefNav, links.Current);
+            if (hrefNav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30))) {
+                href = hrefNav.Value;
+            }
+        }
+        if (href == null) {
+            return;
+        }
+        string runPosition = XsltConvert.ToString(position);
+        if (string.Equals(runPosition, "")) {
+            runPosition = PostionCount.Value;
+        }
+        output.WriteStartElement("a", "hlinkClick", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttribute("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.WriteStringUnchecked(string.Concat(ShapePos.Value, "Link", runPosition));
+        output.WriteEndAttribute();
+        if (XsltFunctions.Contains(href, "#Slide")) {
+            output.WriteStartAttributeUnchecked("action");
+            output.WriteStringUnchecked("ppaction://hlinksldjump");
+            output.WriteEndAttributeUnchecked();
+        }
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the bullet of one list item as paragraph-properties children: the list style of the
+    /// nearest enclosing list that names one is looked up, and its level lvl + 1 gives either
+    /// a:buFont and a:buChar (bullet level) or a:buAutoNum (number level, with the numbering format
+    /// and suffix mapped to the DrawingML scheme, for example "1" with "." gives arabicPeriod). A
+    /// list without such a level writes nothing, so the paragraph keeps its inherited bullet.
+    /// </summary>
+    private static void ih(XmlQueryRuntime runtime, XPathNavigator listItem, XPathNavigator lvl, double forCount, string FrameCount, XPathNavigator item) {
+        DescendantIterator listStyles = default(DescendantIterator);
+        ContentIterator levels = default(ContentIterator);
+        ElementContentIterator fonts = default(ElementContentIterator);
+        XPathNavigator ancestor = default(XPathNavigator);
+        XPathNavigator attributeNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        string listStyleName = null;
+        ancestor = SyncToNavigator(ancestor, listItem);
+        while (listStyleName == null && ancestor.MoveToParent()) {
+            if (ancestor.NodeType == XPathNodeType.Element && string.Equals(ancestor.LocalName, runtime.GetAtomizedName(88)) && string.Equals(ancestor.NamespaceURI, runtime.GetAtomizedName(17))) {
+                attributeNav = SyncToNavigator(attributeNav, ancestor);
+                if (attributeNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
+                    listStyleName = attributeNav.Value;
+                }
+            }
+        }
+        if (listStyleName == null) {
+            return;
+        }
+        double levelNumber = XsltConvert.ToDouble(lvl.Value);
+        double odfLevel = (double.IsNaN(levelNumber) ? 0 : levelNumber) + 1;
+        XPathNavigator root = listItem.Clone();
+        root.MoveToRoot();
+        XPathNavigator[] documents = { root, runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl") };
+        for (int documentIndex = 0; documentIndex < documents.Length; documentIndex++) {
+            if (documents[documentIndex] == null) {
+                continue;
+            }
+            listStyles.Create(documents[documentIndex], runtime.GetNameFilter(60), false);
+            while (listStyles.MoveNext()) {
+                attributeNav = SyncToNavigator(attributeNav, listStyles.Current);
+                if (!(attributeNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(attributeNav.Value, listStyleName))) {
+                    continue;
+                }
+                levels.Create(listStyles.Current);
+                while (levels.MoveNext()) {
+                    XPathNavigator level = levels.Current;
+                    if (level.NodeType != XPathNodeType.Element || !string.Equals(level.NamespaceURI, runtime.GetAtomizedName(17))) {
+                        continue;
+                    }
+                    attributeNav = SyncToNavigator(attributeNav, level);
+                    if (!(attributeNav.MoveToAttribute(runtime.GetAtomizedName(134), runtime.GetAtomizedName(17)) && XsltConvert.ToDouble(attributeNav.Value) == odfLevel)) {
+                        continue;
+                    }
+                    if (string.Equals(level.LocalName, runtime.GetAtomizedName(401))) {
+                        attributeNav = SyncToNavigator(attributeNav, level);
+                        string bulletChar = attributeNav.MoveToAttribute(runtime.GetAtomizedName(403), runtime.GetAtomizedName(17)) ? attributeNav.Value : "";
+                        if (string.Equals(bulletChar, "")) {
+                            continue;
+                        }
+                        fonts.Create(level, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
+                        while (fonts.MoveNext()) {
+                            attributeNav = SyncToNavigator(attributeNav, fonts.Current);
+                            if (attributeNav.MoveToAttribute(runtime.GetAtomizedName(157), runtime.GetAtomizedName(71))) {
+                                output.WriteStartElement("a", "buFont", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                                output.WriteStartAttributeUnchecked("typeface");
+                                output.WriteStringUnchecked(XsltFunctions.Translate(attributeNav.Value, "'", ""));
+                                output.WriteEndAttributeUnchecked();
+                                output.WriteEndElement();
+                                break;
+                            }
+                        }
+                        output.WriteStartElement("a", "buChar", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                        output.WriteStartAttributeUnchecked("char");
+                        output.WriteStringUnchecked(bulletChar);
+                        output.WriteEndAttributeUnchecked();
+                        output.WriteEndElement();
+                        return;
+                    }
+                    if (string.Equals(level.LocalName, runtime.GetAtomizedName(136))) {
+                        attributeNav = SyncToNavigator(attributeNav, level);
+                        string format = attributeNav.MoveToAttribute(runtime.GetAtomizedName(433), runtime.GetAtomizedName(6)) ? attributeNav.Value : "1";
+                        attributeNav = SyncToNavigator(attributeNav, level);
+                        string suffix = attributeNav.MoveToAttribute(runtime.GetAtomizedName(434), runtime.GetAtomizedName(6)) ? attributeNav.Value : "";
+                        string scheme = string.Equals(format, "a") ? "alphaLc" : string.Equals(format, "A") ? "alphaUc" : string.Equals(format, "i") ? "romanLc" : string.Equals(format, "I") ? "romanUc" : string.Equals(format, "") ? null : "arabic";
+                        if (scheme == null) {
+                            // An empty format means no number at all.
+                            output.WriteStartElement("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                            output.WriteEndElement();
+                            return;
+                        }
+                        // DrawingML has no plain number without suffix for letters and roman
+                        // numerals, so ")" maps to ParenR and everything else to Period.
+                        scheme = scheme + (string.Equals(suffix, ")") ? "ParenR" : string.Equals(suffix, "") && string.Equals(scheme, "arabic") ? "Plain" : "Period");
+                        output.WriteStartElement("a", "buAutoNum", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                        output.WriteStartAttributeUnchecked("type");
+                        output.WriteStringUnchecked(scheme);
+                        output.WriteEndAttributeUnchecked();
+                        if (forCount > 1) {
+                            output.WriteStartAttributeUnchecked("startAt");
+                            output.WriteStringUnchecked(XsltConvert.ToString(forCount));
+                            output.WriteEndAttributeUnchecked();
+                        }
+                        output.WriteEndElement();
+                        return;
+                    }
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes what follows the a:r of a span: every text:line-break inside the span becomes an
+    /// a:br, so the next run starts on a new line.
+    /// </summary>
+    private static void kt(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator pos, XPathNavigator isNumberingEnabled, IList<XPathNavigator> paraId, XPathNavigator linkCount, XPathNavigator prClsName, XPathNavigator varFrameHyperLinks, XPathNavigator varRprHyperLinks, XPathNavigator PostionCount, XPathNavigator defFontSize, IList<XPathNavigator> masterPageName, XPathNavigator ShapePos, string FrameCount, IList<XPathNavigator> layoutName) {
+        ElementContentIterator breaks = default(ElementContentIterator);
+        XmlQueryOutput output = runtime.Output;
+        breaks.Create(node, runtime.GetAtomizedName(181), runtime.GetAtomizedName(17));
+        while (breaks.MoveNext()) {
+            output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartAttributeUnchecked("lang");
+            output.WriteStringUnchecked("en-US");
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// Writes the content of the footer paragraph the caller has open for textBox: one run holding
+    /// the text of all its paragraphs, then a:endParaRPr. An empty text box gives only the end.
+    /// </summary>
+    private static void kg(XmlQueryRuntime runtime, XPathNavigator textBox) {
+        ElementContentIterator paragraphs = default(ElementContentIterator);
+        XmlQueryOutput output = runtime.Output;
+        bool hasText = false;
+        paragraphs.Create(textBox, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
+        while (!hasText && paragraphs.MoveNext()) {
+            hasText = !string.Equals(paragraphs.Current.Value, "");
+        }
+        if (hasText) {
+            output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartAttributeUnchecked("lang");
+            output.WriteStringUnchecked("en-US");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("dirty");
+            output.WriteStringUnchecked("0");
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            paragraphs.Create(textBox, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
+            while (paragraphs.MoveNext()) {
+                InsertText(runtime, paragraphs.Current);
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Converts one text:p of a slide into an a:p: plain text becomes a run of its own, a span
+    /// becomes runs carrying the span style's properties (split where the span holds a line
+    /// break, which becomes an a:br), a line break an a:br, a slide-number field an a:fld showing
+    /// pageNo and a date field an a:fld showing the date as saved. The paragraph ends with
+    /// a:endParaRPr.
+    /// </summary>
+    private static void ku(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
+        ContentIterator children = default(ContentIterator);
+        ContentIterator spanChildren = default(ContentIterator);
+        XPathNavigator styleNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        children.Create(context);
+        while (children.MoveNext()) {
+            XPathNavigator child = children.Current;
+            bool isElement = child.NodeType == XPathNodeType.Element;
+            bool isTextNs = isElement && string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17));
+            if (!isElement && child.NodeType != XPathNodeType.Text && child.NodeType != XPathNodeType.SignificantWhitespace) {
+                continue;
+            }
+            if (isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(181))) {
+                output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteEndElement();
+                continue;
+            }
+            bool isPageNumber = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(247));
+            bool isDate = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(431));
+            if (isPageNumber || isDate) {
+                // The field ids are the fixed ones the other slide fields use.
+                output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("id");
+                output.WriteStringUnchecked(isDate ? "{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}" : "{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("type");
+                output.WriteStringUnchecked(isDate ? "datetime1" : "slidenum");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("lang");
+                output.WriteStringUnchecked("en-US");
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteString(isDate ? child.Value : XsltConvert.ToString(pageNo));
+                output.WriteEndElement();
+                output.WriteEndElement();
+                continue;
+            }
+            string styleName = null;
+            styleNav = SyncToNavigator(styleNav, child);
+            if (isElement && styleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
+                styleName = styleNav.Value;
+            }
+            // The pieces of a span between its line breaks each become a run; a line break
+            // between them becomes an a:br. Anything else is one run.
+            bool isSpan = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(94));
+            List<XPathNavigator> piece = new List<XPathNavigator>();
+            List<List<XPathNavigator>> pieces = new List<List<XPathNavigator>>();
+            if (isSpan) {
+                spanChildren.Create(child);
+                while (spanChildren.MoveNext()) {
+                    XPathNavigator part = spanChildren.Current;
+                    if (part.NodeType == XPathNodeType.Element && string.Equals(part.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(part.LocalName, runtime.GetAtomizedName(181))) {
+                        pieces.Add(piece);
+                        piece = new List<XPathNavigator>();
+                    }
+                    else {
+                        piece.Add(part.Clone());
+                    }
+                }
+            }
+            else {
+                piece.Add(child.Clone());
+            }
+            pieces.Add(piece);
+            for (int pieceIndex = 0; pieceIndex < pieces.Count; pieceIndex++) {
+                if (pieceIndex > 0) {
+                    output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                    output.WriteEndElement();
+                }
+                if (pieces[pieceIndex].Count == 0) {
+                    continue;
+                }
+                output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("lang");
+                output.WriteStringUnchecked("en-US");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("dirty");
+                output.WriteStringUnchecked("0");
+                output.WriteEndAttributeUnchecked();
+                if (styleName != null) {
+                    InsertRunProperties(runtime, runtime.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "");
+                }
+                output.WriteEndElement();
+                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                foreach (XPathNavigator part in pieces[pieceIndex]) {
+                    bool partIsTextElement = part.NodeType == XPathNodeType.Element && string.Equals(part.NamespaceURI, runtime.GetAtomizedName(17));
+                    if (part.NodeType != XPathNodeType.Element) {
+                        output.WriteString(part.Value);
+                    }
+                    else if (partIsTextElement && string.Equals(part.LocalName, runtime.GetAtomizedName(407))) {
+                        // text:s stands for text:c spaces, one by default.
+                        styleNav = SyncToNavigator(styleNav, part);
+                        double count = styleNav.MoveToAttribute(runtime.GetAtomizedName(408), runtime.GetAtomizedName(17)) ? XsltConvert.ToDouble(styleNav.Value) : 1;
+                        for (int index = 0; index < count; index++) {
+                            output.WriteString(" ");
+                        }
+                    }
+                    else if (partIsTextElement && string.Equals(part.LocalName, runtime.GetAtomizedName(406))) {
+                        output.WriteString("\t");
+                    }
+                    else {
+                        // Links, nested spans and other elements give their own text.
+                        InsertText(runtime, part);
+                    }
+                }
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+        }
+        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the p:txBody of a slide's footer placeholder. Its one paragraph holds the footer
+    /// text: the text of the footer declaration named footerId in content.xml, or, when there is
+    /// none and the master frame is not empty (isEmpty is not "true"), the text of the footer
+    /// frame of the master page SMName.
+    /// </summary>
+    private static void kn(XmlQueryRuntime runtime, XPathNavigator isEmpty, XPathNavigator SMName, XPathNavigator footerId) {
+        DescendantIterator declarations = default(DescendantIterator);
+        ElementContentIterator documentIter = default(ElementContentIterator);
+        ElementContentIterator masterStylesIter = default(ElementContentIterator);
+        ElementContentIterator masterPageIter = default(ElementContentIterator);
+        ElementContentIterator frameIter = default(ElementContentIterator);
+        XPathNavigator nameNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        string text = null;
+        XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        if (content != null) {
+            declarations.Create(content, runtime.GetNameFilter(22), false);
+            while (text == null && declarations.MoveNext()) {
+                nameNav = SyncToNavigator(nameNav, declarations.Current);
+                if (nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, footerId.Value)) {
+                    text = declarations.Current.Value;
+                }
+            }
+        }
+        if (text == null && !string.Equals(isEmpty.Value, "true")) {
+            XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+            if (styles != null) {
+                documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
+                while (text == null && documentIter.MoveNext()) {
+                    masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
+                    while (text == null && masterStylesIter.MoveNext()) {
+                        masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
+                        while (text == null && masterPageIter.MoveNext()) {
+                            nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
+                            if (!(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, SMName.Value))) {
+                                continue;
+                            }
+                            frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+                            while (text == null && frameIter.MoveNext()) {
+                                nameNav = SyncToNavigator(nameNav, frameIter.Current);
+                                if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, "footer")) {
+                                    text = frameIter.Current.Value;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        if (text != null && !string.Equals(text, "")) {
+            output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartAttributeUnchecked("lang");
+            output.WriteStringUnchecked("en-US");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("dirty");
+            output.WriteStringUnchecked("0");
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteString(text);
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the a:xfrm of a placeholder from the first frame whose class equals
+    /// presentationClass on a master page of styles.xml (the master named by masterName, or any
+    /// master when it is empty). svg:x, y, width and height become the offset and extent in EMU
+    /// (360000 per cm). Without such a frame nothing is written, and the placeholder keeps the
+    /// master's position.
+    /// </summary>
+    private static void ib(XmlQueryRuntime runtime, string presentationClass, IList<XPathItem> masterName) {
+        ElementContentIterator documentIter = default(ElementContentIterator);
+        ElementContentIterator masterStylesIter = default(ElementContentIterator);
+        ElementContentIterator masterPageIter = default(ElementContentIterator);
+        ElementContentIterator frameIter = default(ElementContentIterator);
+        XPathNavigator nameNav = default(XPathNavigator);
+        XPathNavigator lengthNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        string master = XsltConvert.ToString(masterName);
+        XPathNavigator frame = null;
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        if (styles == null) {
+            return;
+        }
+        documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
+        while (frame == null && documentIter.MoveNext()) {
+            masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
+            while (frame == null && masterStylesIter.MoveNext()) {
+                masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
+                while (frame == null && masterPageIter.MoveNext()) {
+                    nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
+                    if (!string.Equals(master, "") && !(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, master))) {
+                        continue;
+                    }
+                    frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+                    while (frame == null && frameIter.MoveNext()) {
+                        nameNav = SyncToNavigator(nameNav, frameIter.Current);
+                        if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, presentationClass)) {
+                            frame = frameIter.Current.Clone();
+                        }
+                    }
+                }
+            }
+        }
+        if (frame == null) {
+            return;
+        }
+        // EMU values of svg:x, svg:y, svg:width and svg:height, in that order.
+        string[] values = new string[4];
+        int[] names = { 411, 412, 413, 414 };
+        for (int index = 0; index < names.Length; index++) {
+            lengthNav = SyncToNavigator(lengthNav, frame);
+            string length = lengthNav.MoveToAttribute(runtime.GetAtomizedName(names[index]), runtime.GetAtomizedName(12)) ? lengthNav.Value : "0cm";
+            double emu = double.NaN;
+            if (length.EndsWith("cm", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "cm")) * 360000;
+            else if (length.EndsWith("mm", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "mm")) * 36000;
+            else if (length.EndsWith("in", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "in")) * 914400;
+            else if (length.EndsWith("pt", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "pt")) * 12700;
+            values[index] = double.IsNaN(emu) ? "0" : XsltConvert.ToString(XsltFunctions.Round(emu));
+        }
+        output.WriteStartElement("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElement("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("x");
+        output.WriteStringUnchecked(values[0]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("y");
+        output.WriteStringUnchecked(values[1]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("cx");
+        output.WriteStringUnchecked(values[2]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("cy");
+        output.WriteStringUnchecked(values[3]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the relationships part of one slide: the slide layout it uses, then through jo the
+    /// VML drawing, the notes slide and the sound links. The layout is one of the eleven written
+    /// for the slide's master (master k owns layouts k + (k - 1) * 10 onward): the title slide
+    /// layout for a page with a subtitle frame, title and content for a page with an outline
+    /// frame, title only for a page with just a title, and blank otherwise.
+    /// </summary>
+    private static void ie(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> slideNo) {
+        DescendantIterator masterPages = default(DescendantIterator);
+        ElementContentIterator frames = default(ElementContentIterator);
+        XPathNavigator attributeNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        const string baseUri = "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl";
+        attributeNav = SyncToNavigator(attributeNav, current);
+        string masterName = attributeNav.MoveToAttribute(runtime.GetAtomizedName(425), runtime.GetAtomizedName(9)) ? attributeNav.Value : "";
+        attributeNav = SyncToNavigator(attributeNav, current);
+        string pageName = attributeNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(9)) ? attributeNav.Value : "";
+        attributeNav = SyncToNavigator(attributeNav, current);
+        string pageStyle = attributeNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(9)) ? attributeNav.Value : "";
+        // Masters are numbered from 1 in document order, as the master entries are; an unknown
+        // master name falls back to the first master.
+        int masterIndex = 1;
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", baseUri);
+        if (styles != null) {
+            int position = 0;
+            masterPages.Create(styles, runtime.GetNameFilter(0), false);
+            while (masterPages.MoveNext()) {
+                position = position + 1;
+                attributeNav = SyncToNavigator(attributeNav, masterPages.Current);
+                if (attributeNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(attributeNav.Value, masterName)) {
+                    masterIndex = position;
+                    break;
+                }
+            }
+        }
+        bool hasSubtitle = false, hasOutline = false, hasTitle = false;
+        frames.Create(current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+        while (frames.MoveNext()) {
+            attributeNav = SyncToNavigator(attributeNav, frames.Current);
+            if (attributeNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26))) {
+                hasSubtitle |= string.Equals(attributeNav.Value, "subtitle");
+                hasOutline |= string.Equals(attributeNav.Value, "outline");
+                hasTitle |= string.Equals(attributeNav.Value, "title");
+            }
+        }
+        double firstLayout = masterIndex + (masterIndex - 1) * 10;
+        double layoutNumber = firstLayout + (hasSubtitle ? 0 : hasOutline ? 1 : hasTitle ? 5 : 6);
+        XPathNavigator dpName = runtime.TextRtfConstruction(pageName, baseUri);
+        XPathNavigator slMasterName = runtime.TextRtfConstruction(masterName, baseUri);
+        XPathNavigator slMasterLink = runtime.TextRtfConstruction(string.Concat("../slideMasters/slideMaster", XsltConvert.ToString((double)masterIndex), ".xml"), baseUri);
+        XPathNavigator layoutTemplate = runtime.TextRtfConstruction(string.Concat("../slideLayouts/slideLayout", XsltConvert.ToString(layoutNumber), ".xml"), baseUri);
+        XPathNavigator layoutNo = runtime.TextRtfConstruction(XsltConvert.ToString(layoutNumber), baseUri);
+        XPathNavigator styleName = runtime.TextRtfConstruction(pageStyle, baseUri);
+        output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
+        output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+        output.WriteStartAttributeUnchecked("Id");
+        output.WriteStringUnchecked("rId1");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("Type");
+        output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("Target");
+        output.WriteStringUnchecked(layoutTemplate.Value);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        // jo adds the VML drawing relationship when the page needs one, then hands on to jp.
+        jo(runtime, current, dpName, slideNo, slMasterName, slMasterLink, layoutTemplate, layoutNo, styleName);
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the remaining relationships of a slide: the notes slide when the page has notes
+    /// (notesSlideN.xml with the slide's number), the picture of each frame that shows one, and
+    /// for each shape event listener of the page the sound relationship that wg writes. Shape types are passed in the upper-case form the
+    /// duplicate checks expect, with the shape's position among siblings of its kind.
+    /// </summary>
+    private static void jp(XmlQueryRuntime x, XPathNavigator y, XPathNavigator styleName, XPathNavigator layoutNo, XPathNavigator layoutTemplate, XPathNavigator slMasterLink, XPathNavigator slMasterName, IList<XPathItem> slideNo, XPathNavigator dpName) {
+        ElementContentIterator notes = default(ElementContentIterator);
+        ContentIterator shapes = default(ContentIterator);
+        ElementContentIterator listenerGroups = default(ElementContentIterator);
+        ElementContentIterator listeners = default(ElementContentIterator);
+        XmlQueryItemSequence typeItem = default(XmlQueryItemSequence);
+        XmlQueryItemSequence positionItem = default(XmlQueryItemSequence);
+        ElementContentIterator images = default(ElementContentIterator);
+        XPathNavigator hrefNav = default(XPathNavigator);
+        XmlQueryOutput output = x.Output;
+        notes.Create(y, x.GetAtomizedName(426), x.GetAtomizedName(26));
+        if (notes.MoveNext()) {
+            output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked("notesSlide");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/notesSlide");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked(string.Concat("../notesSlides/notesSlide", XsltConvert.ToString(slideNo), ".xml"));
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        Dictionary<string, int> positions = new Dictionary<string, int>();
+        int childPosition = 0;
+        shapes.Create(y);
+        while (shapes.MoveNext()) {
+            XPathNavigator shape = shapes.Current;
+            if (shape.NodeType != XPathNodeType.Element) {
+                continue;
+            }
+            childPosition = childPosition + 1;
+            if (!string.Equals(shape.NamespaceURI, x.GetAtomizedName(9))) {
+                continue;
+            }
+            // A frame showing a picture: the relationship of the p:pic that bz and xr write, Id
+            // "sl" + slide + "Image" + position among the page's elements + the image's
+            // generated id, target the copy of the picture in ppt/media.
+            if (string.Equals(shape.LocalName, x.GetAtomizedName(189))) {
+                images.Create(shape, x.GetAtomizedName(118), x.GetAtomizedName(9));
+                if (images.MoveNext()) {
+                    hrefNav = SyncToNavigator(hrefNav, images.Current);
+                    string href = hrefNav.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30)) ? hrefNav.Value : "";
+                    if (!string.Equals(href, "")) {
+                        output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                        output.WriteStartAttributeUnchecked("Id");
+                        output.WriteStringUnchecked(string.Concat("sl", XsltConvert.ToString(slideNo), "Image", XsltConvert.ToString((double)childPosition), x.GenerateId(images.Current)));
+                        output.WriteEndAttributeUnchecked();
+                        output.WriteStartAttributeUnchecked("Type");
+                        output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
+                        output.WriteEndAttributeUnchecked();
+                        output.WriteStartAttributeUnchecked("Target");
+                        output.WriteStringUnchecked(string.Concat("../media/", XsltFunctions.SubstringAfter(href, "/")));
+                        output.WriteEndAttributeUnchecked();
+                        output.WriteEndElement();
+                    }
+                }
+            }
+            string shapeType = string.Equals(shape.LocalName, "custom-shape") ? "CUSTOM" : shape.LocalName.ToUpperInvariant();
+            int position;
+            positions.TryGetValue(shapeType, out position);
+            position = position + 1;
+            positions[shapeType] = position;
+            listenerGroups.Create(shape, x.GetAtomizedName(24), x.GetAtomizedName(1));
+            while (listenerGroups.MoveNext()) {
+                listeners.Create(listenerGroups.Current, x.GetAtomizedName(25), x.GetAtomizedName(26));
+                while (listeners.MoveNext()) {
+                    typeItem = XmlQueryItemSequence.CreateOrReuse(typeItem, XmlILStorageConverter.StringToAtomicValue(shapeType, 1, x));
+                    positionItem = XmlQueryItemSequence.CreateOrReuse(positionItem, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString((double)position), 1, x));
+                    wg(x, listeners.Current, typeItem, positionItem, typeItem);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes the relationships part of a slide's VML drawing: for every frame of the page that
+    /// holds an OLE object, one image relationship to the object's preview picture, copied to
+    /// ppt/media/oleObjectImage_id.png (id is the object's generated id). The relationship Id is
+    /// "oleImage" followed by the frame's generated id, the o:relid the drawing gives the frame's
+    /// picture shape.
+    /// </summary>
+    private static void j(XmlQueryRuntime runtime, XPathNavigator current) {
+        ElementContentIterator frames = default(ElementContentIterator);
+        ContentIterator children = default(ContentIterator);
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
+        frames.Create(current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+        while (frames.MoveNext()) {
+            children.Create(frames.Current);
+            while (children.MoveNext()) {
+                XPathNavigator child = children.Current;
+                if (child.NodeType != XPathNodeType.Element || !string.Equals(child.NamespaceURI, runtime.GetAtomizedName(9))
+                    || !(string.Equals(child.LocalName, runtime.GetAtomizedName(435)) || string.Equals(child.LocalName, runtime.GetAtomizedName(421)))) {
+                    continue;
+                }
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked(string.Concat("oleImage", runtime.GenerateId(frames.Current)));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../media/oleObjectImage_", runtime.GenerateId(child), ".png"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+                // One picture per frame, as the drawing has one shape per frame.
+                break;
+            }
+        }
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Finishes the slide master's relationships after rId1 to rId9: rId10 and rId11 link the last
+    /// two of its eleven layouts (StartLayoutNo + 9 and + 10), rId12 links its theme
+    /// (themeN.xml with N = ThemeId), and lp adds the background picture of the master page.
+    /// </summary>
+    private static void ln(XmlQueryRuntime runtime, double vmlPageNo, string pos, IList<XPathNavigator> slideMasterName, IList<XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
+        XmlQueryOutput output = runtime.Output;
+        string[] ids = { "rId10", "rId11", "rId12" };
+        for (int index = 0; index < ids.Length; index++) {
+            output.WriteStartElementUnchecked("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked(ids[index]);
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked(index < 2 ? "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slideLayout" : "http://schemas.openxmlformats.org/officeDocument/2006/relationships/theme");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked(index < 2
+                ? string.Concat("../slideLayouts/slideLayout", XsltConvert.ToString(StartLayoutNo + 9 + index), ".xml")
+                : string.Concat("../theme/theme", XsltConvert.ToString(ThemeId), ".xml"));
+            output.WriteEndAttributeUnchecked();
+            output.StartElementContentUnchecked();
+            output.WriteEndElementUnchecked("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+        }
+        lp(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
+    }
+
+    /// <summary>
+    /// Writes the line and effect style lists and the background fill style list of the theme's
+    /// format scheme, after its fill style list.
+    /// </summary>
+    private static void lk(XmlQueryRuntime x) {
+        WriteLineAndEffectStyleLists(x);
+    }
+
+    /// <summary>
+    /// Writes the theme's a:minorFont, the body font set that "+mn-lt", "+mn-ea" and "+mn-cs"
+    /// refer to: Calibri for Latin text, no East Asian or complex-script default, and one a:font
+    /// per script, in the same script order as the major font.
+    /// </summary>
+    private static void lm(XmlQueryRuntime x) {
+        XmlQueryOutput y = x.Output;
+        y.WriteStartElement("a", "minorFont", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        y.StartElementContentUnchecked();
+        string[] slots = { "latin", "ea", "cs" };
+        string[] slotFaces = { "Calibri", "", "" };
+        for (int index = 0; index < slots.Length; index++) {
+            y.WriteStartElementUnchecked("a", slots[index], "http://schemas.openxmlformats.org/drawingml/2006/main");
+            y.WriteStartAttributeUnchecked("typeface");
+            y.WriteStringUnchecked(slotFaces[index]);
+            y.WriteEndAttributeUnchecked();
+            y.StartElementContentUnchecked();
+            y.WriteEndElementUnchecked("a", slots[index], "http://schemas.openxmlformats.org/drawingml/2006/main");
+        }
+        string[] scripts = { "Jpan", "Hang", "Hans", "Hant", "Arab", "Hebr", "Thai", "Ethi", "Beng", "Gujr", "Khmr", "Knda", "Guru", "Cans", "Cher", "Yiii", "Tibt", "Thaa", "Deva", "Telu", "Taml", "Syrc", "Orya", "Mlym", "Laoo", "Sinh", "Mong", "Viet", "Uigh" };
+        string[] typefaces = { "MS PGothic", "Malgun Gothic", "SimSun", "PMingLiU", "Arial", "Arial", "Cordia New", "Nyala", "Vrinda", "Shruti", "DaunPenh", "Tunga", "Raavi", "Euphemia", "Plantagenet Cherokee", "Microsoft Yi Baiti", "Microsoft Himalaya", "MV Boli", "Mangal", "Gautami", "Latha", "Estrangelo Edessa", "Kalinga", "Kartika", "DokChampa", "Iskoola Pota", "Mongolian Baiti", "Arial", "Microsoft Uighur" };
+        for (int index = 0; index < scripts.Length; index++) {
+            y.WriteStartElementUnchecked("a", "font", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            y.WriteStartAttributeUnchecked("script");
+            y.WriteStringUnchecked(scripts[index]);
+            y.WriteEndAttributeUnchecked();
+            y.WriteStartAttributeUnchecked("typeface");
+            y.WriteStringUnchecked(typefaces[index]);
+            y.WriteEndAttributeUnchecked();
+            y.StartElementContentUnchecked();
+            y.WriteEndElementUnchecked("a", "font", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        }
+        y.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the right-hand content placeholder of the two-content layout (id 4, idx 2, half
+    /// size, beside the one rc wrote), with the five sample text levels, then the date, footer and
+    /// slide-number placeholders through go, numbered from 5.
+    /// </summary>
+    private static void rd(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> MasterName) {
+        XmlQueryOutput output = x.Output;
+        output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("4");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("name");
+        output.WriteStringUnchecked("Content Placeholder 3");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("noGrp");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("half");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("idx");
+        output.WriteStringUnchecked("2");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("x");
+        output.WriteStringUnchecked("4648200");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("y");
+        output.WriteStringUnchecked("1600200");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("cx");
+        output.WriteStringUnchecked("4038600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("cy");
+        output.WriteStringUnchecked("4525963");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Click to edit Master text styles");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Second level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("2");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Third level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("3");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Fourth level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("4");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Fifth level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElement();
+        go(x, y, MasterName, 5d);
+    }
+
+    /// <summary>
+    /// Writes the lower right content placeholder of the comparison layout (id 6, idx 4, quarter
+    /// size, under the text placeholder ra wrote), with the five sample text levels, then the
+    /// date, footer and slide-number placeholders through go, numbered from 7.
+    /// </summary>
+    private static void rb(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("6");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("name");
+        output.WriteStringUnchecked("Content Placeholder 5");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("noGrp");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("quarter");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("idx");
+        output.WriteStringUnchecked("4");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("x");
+        output.WriteStringUnchecked("4645025");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("y");
+        output.WriteStringUnchecked("2174875");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("cx");
+        output.WriteStringUnchecked("4041775");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("cy");
+        output.WriteStringUnchecked("3951288");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Click to edit Master text styles");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Second level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("2");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Third level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("3");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Fourth level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("4");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Fifth level");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElement();
+        go(runtime, current, MasterName, 7d);
+    }
+
+    /// <summary>
+    /// Writes the caption text placeholder of the picture-with-caption layout (id 4, idx 2, under
+    /// the picture placeholder), unbulleted with sizes falling from 14 pt, then the date, footer and
+    /// slide-number placeholders through go, numbered from 5.
+    /// </summary>
+    private static void qv(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("4");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("name");
+        output.WriteStringUnchecked("Text Placeholder 3");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("noGrp");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("type");
+        output.WriteStringUnchecked("body");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("half");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("idx");
+        output.WriteStringUnchecked("2");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("x");
+        output.WriteStringUnchecked("1792288");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("y");
+        output.WriteStringUnchecked("5367338");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("cx");
+        output.WriteStringUnchecked("5486400");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("cy");
+        output.WriteStringUnchecked("804862");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("1400");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("457200");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("1200");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("914400");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("1000");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("1371600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("900");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("1828800");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("900");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("2286000");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("900");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("2743200");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("900");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("3200400");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("900");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("3657600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("sz");
+        output.WriteStringUnchecked("900");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lvl");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Click to edit Master text styles");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElement();
+        go(runtime, current, MasterName, 5d);
+    }
+
+    /// <summary>
+    /// Writes the subtitle placeholder of the title-slide layout (id 3, idx 1): centred and
+    /// unbulleted on every level, with rk adding level 9 for the subtitle style subtitleName, and
+    /// the prompt paragraph. Then the date, footer and slide-number placeholders follow through
+    /// go, numbered from 4.
+    /// </summary>
+    private static void rg(XmlQueryRuntime x, XPathNavigator y, XPathNavigator subtitleName, IList<XPathNavigator> MasterName) {
+        XmlQueryOutput output = x.Output;
+        output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("3");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("name");
+        output.WriteStringUnchecked("Subtitle 2");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("noGrp");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "spLocks", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "cNvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("type");
+        output.WriteStringUnchecked("subTitle");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("idx");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("p", "ph", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("x");
+        output.WriteStringUnchecked("1371600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("y");
+        output.WriteStringUnchecked("3886200");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("cx");
+        output.WriteStringUnchecked("6400800");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("cy");
+        output.WriteStringUnchecked("1752600");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("457200");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("914400");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("1371600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("1828800");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("2286000");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("2743200");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl7pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("marL");
+        output.WriteStringUnchecked("3200400");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("indent");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("algn");
+        output.WriteStringUnchecked("ctr");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        rk(x, subtitleName, MasterName);
+        output.WriteEndElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStartElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("smtClean");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.StartElementContentUnchecked();
+        output.WriteEndElementUnchecked("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.StartElementContentUnchecked();
+        output.WriteStringUnchecked("Click to edit Master subtitle style");
+        output.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteEndElement();
+        go(x, y, MasterName, 4d);
+    }
+
+    /// <summary>
+    /// Writes the footer placeholder and, after it, the slide-number placeholder of a layout or
+    /// master, both numbered from startNo; each is written only when the master page input has a
+    /// frame of that class.
+    /// </summary>
+    private static void qn(XmlQueryRuntime runtime, XPathNavigator context, double startNo, IList<XPathNavigator> smasterName) {
+        Footer_Placeholder_Shape(runtime, context, startNo, smasterName);
+    }
+
+    /// <summary>
+    /// Writes the p:txBody of a date placeholder: one paragraph holding a date field whose
+    /// shown text is the text of the date-time frame on the first listed master page (empty when
+    /// there is none). startNo is the shape number of the placeholder.
+    /// </summary>
+    private static void qq(XmlQueryRuntime runtime, double startNo, IList<XPathNavigator> smasterName) {
+        ElementContentIterator documentIter = default(ElementContentIterator);
+        ElementContentIterator masterStylesIter = default(ElementContentIterator);
+        ElementContentIterator masterPageIter = default(ElementContentIterator);
+        ElementContentIterator frameIter = default(ElementContentIterator);
+        XPathNavigator nameNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        string dateText = null;
+        string master = (0 < smasterName.Count) ? smasterName[0].Value : "";
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideLayouts.xsl");
+        if (styles != null) {
+            documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
+            while (dateText == null && documentIter.MoveNext()) {
+                masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
+                while (dateText == null && masterStylesIter.MoveNext()) {
+                    masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
+                    while (dateText == null && masterPageIter.MoveNext()) {
+                        nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
+                        if (!(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, master))) {
+                            continue;
+                        }
+                        frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+                        while (dateText == null && frameIter.MoveNext()) {
+                            nameNav = SyncToNavigator(nameNav, frameIter.Current);
+                            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, "date-time")) {
+                                dateText = frameIter.Current.Value;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("type");
+        output.WriteStringUnchecked("datetimeFigureOut");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteString(dateText ?? "");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the p:txBody of a slide-number placeholder: one paragraph holding a slidenum field
+    /// whose placeholder text "‹#›" PowerPoint replaces with the number of each slide.
+    /// </summary>
+    private static void qp(XmlQueryRuntime runtime, IList<XPathNavigator> smasterName, double startNo) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("type");
+        output.WriteStringUnchecked("slidenum");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteString("\u2039#\u203A");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("lang");
+        output.WriteStringUnchecked("en-US");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Finishes the a:lvl1pPr of a slide master's text style with its a:defRPr: sz, b and i from
+    /// the text properties of the style in styles.xml named after the first span of the frame's
+    /// text (or paragraphStyleName when no span names one), then the rest of the run properties
+    /// from um. Without such a style the a:defRPr stays empty.
+    /// </summary>
+    private static void mw(XmlQueryRuntime x, XPathNavigator presentationClass, XPathNavigator paragraphStyleName, IList<XPathNavigator> prId) {
+        ElementContentIterator textBoxes = default(ElementContentIterator);
+        ElementContentIterator paragraphs = default(ElementContentIterator);
+        ElementContentIterator spans = default(ElementContentIterator);
+        DescendantIterator styleIterator = default(DescendantIterator);
+        ElementContentIterator sizeIterator = default(ElementContentIterator);
+        XPathNavigator attributeNav = default(XPathNavigator);
+        XPathNavigator found = null;
+        XmlQueryOutput y = x.Output;
+        string spanStyle = null;
+        textBoxes.Create(presentationClass, x.GetAtomizedName(120), x.GetAtomizedName(9));
+        while (spanStyle == null && textBoxes.MoveNext()) {
+            paragraphs.Create(textBoxes.Current, x.GetAtomizedName(16), x.GetAtomizedName(17));
+            while (spanStyle == null && paragraphs.MoveNext()) {
+                spans.Create(paragraphs.Current, x.GetAtomizedName(94), x.GetAtomizedName(17));
+                while (spanStyle == null && spans.MoveNext()) {
+                    attributeNav = SyncToNavigator(attributeNav, spans.Current);
+                    if (attributeNav.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17))) {
+                        spanStyle = attributeNav.Value;
+                    }
+                }
+            }
+        }
+        string styleName = spanStyle ?? paragraphStyleName.Value;
+        XPathNavigator styles = x.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
+        if (styles != null && !string.Equals(styleName, "")) {
+            styleIterator.Create(styles, x.GetNameFilter(4), false);
+            while (found == null && styleIterator.MoveNext()) {
+                attributeNav = SyncToNavigator(attributeNav, styleIterator.Current);
+                if (attributeNav.MoveToAttribute(x.GetAtomizedName(40), x.GetAtomizedName(6)) && string.Equals(attributeNav.Value, styleName)) {
+                    found = styleIterator.Current.Clone();
+                }
+            }
+        }
+        y.WriteStartElement("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        if (found != null) {
+            sizeIterator.Create(found, x.GetAtomizedName(84), x.GetAtomizedName(6));
+            while (sizeIterator.MoveNext()) {
+                attributeNav = SyncToNavigator(attributeNav, sizeIterator.Current);
+                if (attributeNav.MoveToAttribute(x.GetAtomizedName(85), x.GetAtomizedName(71)) && attributeNav.Value.EndsWith("pt", StringComparison.Ordinal)) {
+                    double size = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(attributeNav.Value, "pt")) * 100;
+                    if (!double.IsNaN(size)) {
+                        y.WriteStartAttributeLocalName("sz");
+                        y.WriteStringUnchecked(XsltConvert.ToString(XsltFunctions.Round(size)));
+                        y.WriteEndAttribute();
+                    }
+                    break;
+                }
+            }
+            if (HasChildAttribute(x, found, 84, 6, 160, 71, "bold")) {
+                y.WriteStartAttributeLocalName("b");
+                y.WriteStringUnchecked("1");
+                y.WriteEndAttribute();
+            }
+            if (HasChildAttribute(x, found, 84, 6, 161, 71, "italic")) {
+                y.WriteStartAttributeLocalName("i");
+                y.WriteStringUnchecked("1");
+                y.WriteEndAttribute();
+            }
+            um(x, found, null, null, null);
+        }
+        y.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the child elements of a handout header or footer a:defRPr whose attributes ro just
+    /// wrote: for the style named textId (or else the paragraph style ParId) among the styles of
+    /// the context's document, a:solidFill from its colour, then the shadow and fonts through un.
+    /// With no such style nothing is written.
+    /// </summary>
+    private static void rp(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> Id, XPathNavigator headerFooterText, XPathNavigator ParId, XPathNavigator textId) {
+        DescendantIterator styleIterator = default(DescendantIterator);
+        ElementContentIterator colorIterator = default(ElementContentIterator);
+        XPathNavigator styleNav = default(XPathNavigator);
+        XPathNavigator colorNav = default(XPathNavigator);
+        XPathNavigator found = null;
+        XmlQueryOutput output = runtime.Output;
+        XPathNavigator root = context.Clone();
+        root.MoveToRoot();
+        string[] names = { textId.Value, ParId.Value };
+        for (int nameIndex = 0; found == null && nameIndex < names.Length; nameIndex++) {
+            if (string.Equals(names[nameIndex], "")) {
+                continue;
+            }
+            styleIterator.Create(root, runtime.GetNameFilter(4), false);
+            while (styleIterator.MoveNext()) {
+                styleNav = SyncToNavigator(styleNav, styleIterator.Current);
+                if (styleNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(styleNav.Value, names[nameIndex])) {
+                    found = styleIterator.Current.Clone();
+                    break;
+                }
+            }
+        }
+        if (found == null) {
+            return;
+        }
+        string color = "";
+        colorIterator.Create(found, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
+        while (colorIterator.MoveNext()) {
+            colorNav = SyncToNavigator(colorNav, colorIterator.Current);
+            if (colorNav.MoveToAttribute(runtime.GetAtomizedName(135), runtime.GetAtomizedName(71))) {
+                color = XsltFunctions.SubstringAfter(colorNav.Value, "#");
+                break;
+            }
+        }
+        if (!string.Equals(color, "")) {
+            output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartElement("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartAttributeUnchecked("val");
+            output.WriteStringUnchecked(color);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        un(runtime, found, null, null, null);
+    }
+
+    /// <summary>
+    /// Writes the line-end children of an a:ln after its fill: the dash preset, the line join, the
+    /// head end and the tail end, all through wy.
+    /// </summary>
+    private static void zj(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle) {
+        wy(x, y, parentStyle);
+    }
+
+    /// <summary>
+    /// Writes the a:tailEnd of a line from its end marker: the type from the marker name (through
+    /// ap) and, when the marker has a width, the w and len sizes that ak derives from it. A line
+    /// without an end marker, or with an empty one, gets no a:tailEnd.
+    /// </summary>
+    private static void wz(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle) {
+        XPathNavigator markerNav = default(XPathNavigator);
+        XPathNavigator widthNav = default(XPathNavigator);
+        XmlQueryNodeSequence markerTypes = default(XmlQueryNodeSequence);
+        XmlQueryNodeSequence measureNodes = default(XmlQueryNodeSequence);
+        XmlQueryOutput output = x.Output;
+        markerNav = SyncToNavigator(markerNav, y);
+        if (!markerNav.MoveToAttribute(x.GetAtomizedName(417), x.GetAtomizedName(9)) || string.Equals(markerNav.Value, "")) {
+            return;
+        }
+        output.WriteStartElement("a", "tailEnd", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttribute("", "type", "");
+        markerTypes = XmlQueryNodeSequence.CreateOrReuse(markerTypes);
+        markerTypes.AddClone(markerNav);
+        ap(x, markerTypes);
+        output.WriteEndAttribute();
+        widthNav = SyncToNavigator(widthNav, y);
+        if (widthNav.MoveToAttribute(x.GetAtomizedName(418), x.GetAtomizedName(9))) {
+            string measure = widthNav.Value;
+            // dy writes the unit of the width into a fragment; the number before it goes to ak,
+            // so "0.3cm" hands "0.3" on.
+            x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
+            measureNodes = XmlQueryNodeSequence.CreateOrReuse(measureNodes);
+            measureNodes.AddClone(widthNav);
+            dy(x, measureNodes);
+            ak(x, XsltFunctions.SubstringBefore(measure, x.EndRtfConstruction(out output).Value));
+        }
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes, as text, the DrawingML preset of the shape a connector end refers to (shapeIds holds
+    /// the connector's start-shape or end-shape attribute): the shape on the same page whose id
+    /// matches. A rect gives "rect", an ellipse or circle "ellipse", a custom shape the preset of
+    /// its enhanced-geometry type (for example "octagon", "hexagon", "can"), and any other shape
+    /// "rect". No matching shape writes nothing.
+    /// </summary>
+    private static void q(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> shapeIds) {
+        ElementContentIterator geometries = default(ElementContentIterator);
+        XPathNavigator idNav = default(XPathNavigator);
+        XPathNavigator typeNav = default(XPathNavigator);
+        XmlQueryOutput output = x.Output;
+        if (shapeIds.Count == 0 || string.Equals(shapeIds[0].Value, "")) {
+            return;
+        }
+        XPathNavigator page = y.Clone();
+        while (!(page.NodeType == XPathNodeType.Element && string.Equals(page.LocalName, x.GetAtomizedName(177)) && string.Equals(page.NamespaceURI, x.GetAtomizedName(9))) && page.MoveToParent()) {
+        }
+        XPathNodeIterator shapes = page.SelectDescendants(XPathNodeType.Element, false);
+        while (shapes.MoveNext()) {
+            if (!string.Equals(shapes.Current.NamespaceURI, x.GetAtomizedName(9))) {
+                continue;
+            }
+            idNav = SyncToNavigator(idNav, shapes.Current);
+            if (!(idNav.MoveToAttribute(x.GetAtomizedName(18), x.GetAtomizedName(9)) && string.Equals(idNav.Value, shapeIds[0].Value))) {
+                continue;
+            }
+            string localName = shapes.Current.LocalName;
+            string preset = "rect";
+            if (string.Equals(localName, x.GetAtomizedName(428)) || string.Equals(localName, "circle")) {
+                preset = "ellipse";
+            }
+            else if (string.Equals(localName, x.GetAtomizedName(429))) {
+                geometries.Create(shapes.Current, x.GetAtomizedName(419), x.GetAtomizedName(9));
+                if (geometries.MoveNext()) {
+                    typeNav = SyncToNavigator(typeNav, geometries.Current);
+                    string type = typeNav.MoveToAttribute(x.GetAtomizedName(420), x.GetAtomizedName(9)) ? typeNav.Value : "";
+                    // ODF names that differ from the DrawingML preset are mapped; the others keep
+                    // their name when it is a preset this converter knows.
+                    switch (type) {
+                        case "ellipse": case "octagon": case "pentagon": case "hexagon": case "cube": case "parallelogram": case "can": case "trapezoid": case "diamond":
+                            preset = type;
+                            break;
+                        case "isosceles-triangle":
+                            preset = "triangle";
+                            break;
+                        case "right-triangle":
+                            preset = "rtTriangle";
+                            break;
+                        case "forbidden":
+                            preset = "noSmoking";
+                            break;
+                        case "round-rectangle":
+                            preset = "roundRect";
+                            break;
+                    }
+                }
+            }
+            output.WriteString(preset);
+            return;
+        }
+    }
+
+    /// <summary>
+    /// Writes, as text, the shape id (cNvPr id) that the slide gives the shape whose draw:id is
+    /// shapeId, on the page of the connector y. Shapes are numbered in document order from 2 (1
+    /// is the slide's shape tree), counting frames, rectangles, ellipses, circles, custom shapes,
+    /// lines, connectors and groups, and the shapes inside a group after the group itself. No
+    /// shape with that id writes nothing.
+    /// </summary>
+    private static void m(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator shapeId) {
+        ContentIterator children = default(ContentIterator);
+        XPathNavigator idNav = default(XPathNavigator);
+        XmlQueryOutput output = x.Output;
+        if (string.Equals(shapeId.Value, "")) {
+            return;
+        }
+        XPathNavigator page = y.Clone();
+        while (!(page.NodeType == XPathNodeType.Element && string.Equals(page.LocalName, x.GetAtomizedName(177)) && string.Equals(page.NamespaceURI, x.GetAtomizedName(9))) && page.MoveToParent()) {
+        }
+        string[] counted = { "frame", "rect", "ellipse", "circle", "custom-shape", "line", "connector", "g" };
+        int counter = 1;
+        // Depth-first walk of the page and its groups, in document order.
+        Stack<XPathNavigator> pending = new Stack<XPathNavigator>();
+        List<XPathNavigator> level = new List<XPathNavigator>();
+        children.Create(page);
+        while (children.MoveNext()) {
+            level.Add(children.Current.Clone());
+        }
+        for (int index = level.Count - 1; index >= 0; index--) {
+            pending.Push(level[index]);
+        }
+        while (pending.Count > 0) {
+            XPathNavigator node = pending.Pop();
+            if (node.NodeType != XPathNodeType.Element || !string.Equals(node.NamespaceURI, x.GetAtomizedName(9)) || Array.IndexOf(counted, node.LocalName) < 0) {
+                continue;
+            }
+            counter = counter + 1;
+            idNav = SyncToNavigator(idNav, node);
+            if (idNav.MoveToAttribute(x.GetAtomizedName(18), x.GetAtomizedName(9)) && string.Equals(idNav.Value, shapeId.Value)) {
+                output.WriteString(XsltConvert.ToString((double)counter));
+                return;
+            }
+            if (string.Equals(node.LocalName, "g")) {
+                level.Clear();
+                children.Create(node);
+                while (children.MoveNext()) {
+                    level.Add(children.Current.Clone());
+                }
+                for (int index = level.Count - 1; index >= 0; index--) {
+                    pending.Push(level[index]);
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// Writes the idx attribute of the a:stCxn the caller has open: the connection site of the
+    /// start shape that the ODF glue point stGluePoint names. The four standard glue points (top,
+    /// right, bottom, left) map onto the sites of the shape's preset, which DrawingML numbers
+    /// counter-clockwise from the top: with maxstartSpgluePoint_count sites, top is 0, left a
+    /// quarter of the way round, bottom half way and right three quarters. Other glue points keep
+    /// their number, wrapped to the site count.
+    /// </summary>
+    private static void xf(XmlQueryRuntime x, XPathNavigator startShapeId, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName) {
+        XmlQueryOutput output = x.Output;
+        double glue = XsltConvert.ToDouble(stGluePoint.Value);
+        double sites = XsltConvert.ToDouble(maxstartSpgluePoint_count.Value);
+        if (double.IsNaN(sites) || sites < 1) {
+            sites = 4;
+        }
+        double site;
+        if (double.IsNaN(glue)) {
+            site = 0;
+        }
+        else if (glue == 0) {
+            site = 0;
+        }
+        else if (glue == 1) {
+            site = Math.Floor(sites * 3 / 4);
+        }
+        else if (glue == 2) {
+            site = Math.Floor(sites / 2);
+        }
+        else if (glue == 3) {
+            site = Math.Floor(sites / 4);
+        }
+        else {
+            site = glue % sites;
+        }
+        output.WriteStartAttribute("", "idx", "");
+        output.WriteString(XsltConvert.ToString(site));
+        output.WriteEndAttribute();
+    }
+
+    /// <summary>
+    /// Writes the a:endCxn of a connector, inside the cNvCxnSpPr the caller has open: the id of
+    /// the shape its end-shape attribute names (through m) and the connection site its end glue
+    /// point maps to, by the same rule xf uses for the start. A connector without an end glue point
+    /// or whose end shape is not found gets no a:endCxn.
+    /// </summary>
+    private static void xd(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName) {
+        XPathNavigator endShapeNav = default(XPathNavigator);
+        XPathNavigator glueNav = default(XPathNavigator);
+        XmlQueryOutput output = x.Output;
+        glueNav = SyncToNavigator(glueNav, y);
+        if (!glueNav.MoveToAttribute(x.GetAtomizedName(288), x.GetAtomizedName(9))) {
+            return;
+        }
+        endShapeNav = SyncToNavigator(endShapeNav, y);
+        string endShape = endShapeNav.MoveToAttribute(x.GetAtomizedName(286), x.GetAtomizedName(9)) ? endShapeNav.Value : "";
+        x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
+        m(x, y, xScalingFactor, x.TextRtfConstruction(endShape, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl"));
+        XPathNavigator endShapeId = x.EndRtfConstruction(out output);
+        if (string.Equals(endShapeId.Value, "")) {
+            return;
+        }
+        double glue = XsltConvert.ToDouble(endGluePoint.Value);
+        double sites = XsltConvert.ToDouble(maxendSpgluePoint_count.Value);
+        if (double.IsNaN(sites) || sites < 1) {
+            sites = 4;
+        }
+        double site = double.IsNaN(glue) || glue == 0 ? 0 : glue == 1 ? Math.Floor(sites * 3 / 4) : glue == 2 ? Math.Floor(sites / 2) : glue == 3 ? Math.Floor(sites / 4) : glue % sites;
+        output.WriteStartElement("a", "endCxn", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttribute("", "id", "");
+        output.WriteString(endShapeId.Value);
+        output.WriteEndAttribute();
+        output.WriteStartAttribute("", "idx", "");
+        output.WriteString(XsltConvert.ToString(site));
+        output.WriteEndAttribute();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the content of a table cell's a:tcPr from the cell style styleName in fileName (or in
+    /// styles.xml): the margins marL, marR, marT and marB from its paddings (EMU, 360000 per cm)
+    /// and the anchor from its vertical alignment as attributes, then the six border lines through
+    /// af, then the cell fill, a:solidFill from the cell's background colour or the area fill colour
+    /// of its graphic properties. A cell without a style gets only the borders.
+    /// </summary>
+    private static void t(XmlQueryRuntime runtime, XPathNavigator current, string fileName, IList<XPathNavigator> tableStyles, XPathNavigator styleName, IList<XPathNavigator> columnStyles, double rowNo, double colNo, string cellId, string grpFlag, string UniqueId) {
+        DescendantIterator styleIterator = default(DescendantIterator);
+        ElementContentIterator propertiesIterator = default(ElementContentIterator);
+        XPathNavigator styleNav = default(XPathNavigator);
+        XPathNavigator attributeNav = default(XPathNavigator);
+        XPathNavigator found = null;
+        XmlQueryOutput output = runtime.Output;
+        if (!string.Equals(styleName.Value, "")) {
+            XPathNavigator[] documents = { runtime.ExternalContext.GetDataSource(fileName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/tables.xsl"), runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/tables.xsl") };
+            for (int documentIndex = 0; found == null && documentIndex < documents.Length; documentIndex++) {
+                if (documents[documentIndex] == null) {
+                    continue;
+                }
+                styleIterator.Create(documents[documentIndex], runtime.GetNameFilter(4), false);
+                while (found == null && styleIterator.MoveNext()) {
+                    styleNav = SyncToNavigator(styleNav, styleIterator.Current);
+                    if (styleNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(styleNav.Value, styleName.Value)) {
+                        found = styleIterator.Current.Clone();
+                    }
+                }
+            }
+        }
+        string fillColor = null;
+        if (found != null) {
+            propertiesIterator.Create(found, runtime.GetAtomizedName(422), runtime.GetAtomizedName(6));
+            if (propertiesIterator.MoveNext()) {
+                XPathNavigator cellProperties = propertiesIterator.Current.Clone();
+                string[] margins = { "marL", "marR", "marT", "marB" };
+                int[] paddings = { 90, 92, 91, 93 };
+                for (int index = 0; index < margins.Length; index++) {
+                    attributeNav = SyncToNavigator(attributeNav, cellProperties);
+                    if (!attributeNav.MoveToAttribute(runtime.GetAtomizedName(paddings[index]), runtime.GetAtomizedName(71))) {
+                        continue;
+                    }
+                    string length = attributeNav.Value;
+                    double emu = double.NaN;
+                    if (length.EndsWith("cm", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "cm")) * 360000;
+                    else if (length.EndsWith("mm", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "mm")) * 36000;
+                    else if (length.EndsWith("in", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "in")) * 914400;
+                    else if (length.EndsWith("pt", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "pt")) * 12700;
+                    if (!double.IsNaN(emu)) {
+                        output.WriteStartAttributeLocalName(margins[index]);
+                        output.WriteStringUnchecked(XsltConvert.ToString(XsltFunctions.Round(emu)));
+                        output.WriteEndAttribute();
+                    }
+                }
+                attributeNav = SyncToNavigator(attributeNav, cellProperties);
+                if (attributeNav.MoveToAttribute(runtime.GetAtomizedName(423), runtime.GetAtomizedName(6))) {
+                    string anchor = string.Equals(attributeNav.Value, "middle") ? "ctr" : string.Equals(attributeNav.Value, "bottom") ? "b" : string.Equals(attributeNav.Value, "top") ? "t" : null;
+                    if (anchor != null) {
+                        output.WriteStartAttributeLocalName("anchor");
+                        output.WriteStringUnchecked(anchor);
+                        output.WriteEndAttribute();
+                    }
+                }
+                attributeNav = SyncToNavigator(attributeNav, cellProperties);
+                if (attributeNav.MoveToAttribute(runtime.GetAtomizedName(424), runtime.GetAtomizedName(71)) && XsltFunctions.StartsWith(attributeNav.Value, "#")) {
+                    fillColor = XsltFunctions.SubstringAfter(attributeNav.Value, "#");
+                }
+            }
+            if (fillColor == null) {
+                propertiesIterator.Create(found, runtime.GetAtomizedName(37), runtime.GetAtomizedName(6));
+                if (propertiesIterator.MoveNext()) {
+                    attributeNav = SyncToNavigator(attributeNav, propertiesIterator.Current);
+                    bool solid = attributeNav.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(9)) && string.Equals(attributeNav.Value, "solid");
+                    attributeNav = SyncToNavigator(attributeNav, propertiesIterator.Current);
+                    if (solid && attributeNav.MoveToAttribute(runtime.GetAtomizedName(61), runtime.GetAtomizedName(9))) {
+                        fillColor = XsltFunctions.SubstringAfter(attributeNav.Value, "#");
+                    }
+                }
+            }
+        }
+        // The border lines come after all attributes and before the fill, as a:tcPr requires.
+        af(runtime, current, styleName);
+        if (fillColor != null && !string.Equals(fillColor, "")) {
+            output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartElement("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteStartAttributeUnchecked("val");
+            output.WriteStringUnchecked(fillColor);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// Writes "1" when the sound of a shape (FilePath) already belongs to an earlier shape of the
+    /// same kind on the page, so that its relationship is not written twice. Each node of Page
+    /// (the page holding the shape) is searched: shapes inside groups through jh when the shape
+    /// is in a group (isCalledFromGroup is "GROUP"), shapes on the page itself through jl.
+    /// </summary>
+    private static void ig(XmlQueryRuntime runtime, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
+        for (int index = 0; index < Page.Count; index++) {
+            if (string.Equals(isCalledFromGroup, "GROUP")) {
+                jh(runtime, Page[index], isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
+            }
+            else {
+                jl(runtime, Page[index], isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Adds the text-direction and fit settings of a shape's text body to the a:bodyPr the caller
+    /// has open, from the graphic properties properties of its style: vert="vert" for top-to-bottom
+    /// writing, then the insets, wrap and autofit that InsertBodyPropertiesContent writes.
+    /// </summary>
+    private static void zc(XmlQueryRuntime runtime, XPathNavigator properties, string customShape, IList<XPathNavigator> gr, string fileName) {
+        XPathNavigator modeNav = default(XPathNavigator);
+        XmlQueryOutput output = runtime.Output;
+        modeNav = SyncToNavigator(modeNav, properties);
+        if (modeNav.MoveToAttribute(runtime.GetAtomizedName(78), runtime.GetAtomizedName(6)) && string.Equals(modeNav.Value, "tb-rl")) {
+            output.WriteStartAttributeLocalName("vert");
+            output.WriteStringUnchecked("vert");
+            output.WriteEndAttribute();
+        }
+        InsertBodyPropertiesContent(runtime, properties);
+    }
+
+    /// <summary>
+    /// Writes the content of an effect's p:cTn: its start condition (the effect's begin delay in
+    /// milliseconds, 0 by default) and the behaviour that shows or hides the target shape, a
+    /// p:set of style.visibility to "visible" for entrance effects and "hidden" for exit effects,
+    /// lasting one millisecond. The target is the shape id (from m) of the effect's target
+    /// element. A disabled effect (enabled is "false") gets only its start condition.
+    /// </summary>
+    private static void xu(XmlQueryRuntime x, XPathNavigator y, XPathNavigator presetSubtype, XPathNavigator presetId, XPathNavigator presetClass, XPathNavigator enabled) {
+        DescendantIterator targets = default(DescendantIterator);
+        XPathNavigator attributeNav = default(XPathNavigator);
+        XmlQueryOutput output = x.Output;
+        string delay = "0";
+        attributeNav = SyncToNavigator(attributeNav, y);
+        if (attributeNav.MoveToFirstAttribute()) {
+            do {
+                // smil:begin such as "0.5s" or "2s" gives the delay in milliseconds.
+                if (string.Equals(attributeNav.LocalName, "begin") && string.Equals(attributeNav.NamespaceURI, x.GetAtomizedName(416))) {
+                    string begin = attributeNav.Value;
+                    double seconds = XsltConvert.ToDouble(begin.EndsWith("s", StringComparison.Ordinal) ? begin.Substring(0, begin.Length - 1) : begin);
+                    if (!double.IsNaN(seconds)) {
+                        delay = XsltConvert.ToString(XsltFunctions.Round(seconds * 1000));
+                    }
+                }
+            } while (attributeNav.MoveToNextAttribute());
+        }
+        output.WriteStartElement("p", "stCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "cond", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("delay");
+        output.WriteStringUnchecked(delay);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        if (string.Equals(enabled.Value, "false")) {
+            return;
+        }
+        // The target element id of the first animation child names the shape.
+        string target = null;
+        XPathNodeIterator descendants = y.SelectDescendants(XPathNodeType.Element, false);
+        while (target == null && descendants.MoveNext()) {
+            attributeNav = SyncToNavigator(attributeNav, descendants.Current);
+            if (attributeNav.MoveToAttribute(x.GetAtomizedName(415), x.GetAtomizedName(416))) {
+                target = attributeNav.Value;
+            }
+        }
+        if (target == null) {
+            return;
+        }
+        x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
+        // The target is named by the shape id the slide gives that shape, which m works out.
+        m(x, y, 1d, x.TextRtfConstruction(target, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl"));
+        string spid = x.EndRtfConstruction(out output).Value;
+        if (string.Equals(spid, "")) {
+            return;
+        }
+        string visibility = string.Equals(presetClass.Value, "exit") ? "hidden" : "visible";
+        output.WriteStartElement("p", "childTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "set", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "cBhvr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "cTn", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("6");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("dur");
+        output.WriteStringUnchecked("1");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("fill");
+        output.WriteStringUnchecked("hold");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("p", "stCondLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "cond", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("delay");
+        output.WriteStringUnchecked(string.Equals(visibility, "hidden") ? "499" : "0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("p", "tgtEl", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "spTgt", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("spid");
+        output.WriteStringUnchecked(spid);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("p", "attrNameLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "attrName", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteString("style.visibility");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("p", "to", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("p", "strVal", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartAttributeUnchecked("val");
+        output.WriteStringUnchecked(visibility);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the rest of a p:pic after its non-visual properties: p:blipFill with the picture
+    /// relationship imageRelId, stretched to fill the frame, and p:spPr with the frame's position
+    /// and size (svg:x, y, width and height of the image's parent frame, in EMU) and a rectangle
+    /// geometry.
+    /// </summary>
+    private static void xr(XmlQueryRuntime x, XPathNavigator y, XPathNavigator imageId, XPathNavigator imageRelId, XPathNavigator generatedId, string NvPrId, XPathNavigator grStyle, string grpFlag, IList<XPathItem> fileName, string master, XPathNavigator picNo, IList<XPathItem> imageNo) {
+        XPathNavigator frame = default(XPathNavigator);
+        XPathNavigator lengthNav = default(XPathNavigator);
+        XmlQueryOutput output = x.Output;
+        output.WriteStartElement("p", "blipFill", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("a", "blip", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttribute("r", "embed", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.WriteStringUnchecked(imageRelId.Value);
+        output.WriteEndAttribute();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "stretch", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElement("a", "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        frame = SyncToNavigator(frame, y);
+        frame.MoveToParent();
+        string[] values = new string[4];
+        int[] names = { 411, 412, 413, 414 };
+        for (int index = 0; index < names.Length; index++) {
+            lengthNav = SyncToNavigator(lengthNav, frame);
+            string length = lengthNav.MoveToAttribute(x.GetAtomizedName(names[index]), x.GetAtomizedName(12)) ? lengthNav.Value : "0cm";
+            double emu = double.NaN;
+            if (length.EndsWith("cm", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "cm")) * 360000;
+            else if (length.EndsWith("mm", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "mm")) * 36000;
+            else if (length.EndsWith("in", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "in")) * 914400;
+            else if (length.EndsWith("pt", StringComparison.Ordinal)) emu = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(length, "pt")) * 12700;
+            values[index] = double.IsNaN(emu) ? "0" : XsltConvert.ToString(XsltFunctions.Round(emu));
+        }
+        output.WriteStartElement("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
+        output.WriteStartElement("a", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartElement("a", "off", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("x");
+        output.WriteStringUnchecked(values[0]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("y");
+        output.WriteStringUnchecked(values[1]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "ext", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("cx");
+        output.WriteStringUnchecked(values[2]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("cy");
+        output.WriteStringUnchecked(values[3]);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("a", "prstGeom", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("prst");
+        output.WriteStringUnchecked("rect");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("a", "avLst", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+}

@@ -1,0 +1,841 @@
+using System;
+using System.Collections.Generic;
+using System.Xml;
+using System.Xml.XPath;
+using System.Xml.Xsl;
+using System.Xml.Xsl.Runtime;
+
+// New atomized-name indices (range 700-799) taken by this file and SpreadsheetConverter2Oox.65.cs:
+// 700 = "editing-duration"                (urn:oasis:names:tc:opendocument:xmlns:meta:1.0 is 4)
+// 701 = "document-statistic"              (meta, 4)
+// 702 = "page-count"                      (meta, 4)
+// 703 = "word-count"                      (meta, 4)
+// 704 = "paragraph-count"                 (meta, 4)
+// 705 = "character-count"                 (meta, 4)
+// 706 = "non-whitespace-character-count"  (meta, 4)
+// 722 = "data-pilot-field"                (urn:oasis:names:tc:opendocument:xmlns:table:1.0 is 8)
+// 723 = "source-field-name"               (table, 8)
+// 724 = "annotation"                      (urn:oasis:names:tc:opendocument:xmlns:office:1.0 is 1)
+// 725 = "frame"                           (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 52)
+// 729 = "tracked-changes"                 (table, 8)
+// 731 = "orientation"                     (table, 8)
+// 732 = "function"                        (table, 8)
+// 733 = "target-range-address"            (table, 8)
+// 734 = "cell-protect"                    (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 15)
+// 735 = "text-line-through-style"         (style, 15)
+// 736 = "text-line-through-type"          (style, 15)
+// 737 = "table-column-properties"         (style, 15)
+// 738 = "break-before"                    (namespace 739)
+// 739 = "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0"
+// 741 = "value"                           (office, 1)
+// 744 = "table-cell-properties"           (style, 15)
+// New name filters (range 140-159): 140 = office:annotation (local 724, namespace 1),
+// 141 = draw:frame (725, 52), 142 = table:data-pilot-field (722, 8).
+// No global slot taken.
+// Reused indices: 1 office ns, 2 "meta" (office), 3 "user-defined" (meta), 4 meta ns, 8 table ns,
+// 9 "table", 10 "name", 13 "table-row", 32 "table-cell", 152 "covered-table-cell", 132
+// "table-column", 46 "document-content", 47 "body", 48 "spreadsheet", 49 "cell-range-source",
+// 55 "scenario", 60 / 62 rows / columns repeated, 33 "style-name", 63 "p", 41 text ns,
+// 124 "value-type", 80 "filter-condition", 282 "source-cell-range", 240 "cell-range-address";
+// 285 dc ns and, as abx (SpreadsheetConverter2Oox.54.cs) reads them, 289 "creation-date",
+// 290 "initial-creator", 293 "print-date", 294 "editing-cycles" (meta), 291 "description",
+// 292 "identifier", 251 "language", 284 "creator", 286 "date", 295 "subject", 216 "title" (dc),
+// 287 / 288 the two internet properties (meta);
+// 326 / 327 / 328 the chart data-label attributes (chart ns 6) as tj reads them; name filters
+// 2 (preceding data-pilot-table), 3 (table:table), 5 (rows), 19 (table:table-cell), 42
+// (table:table-column).
+
+public static partial class SpreadsheetConverter2Oox {
+
+    /// <summary>
+    /// The default mode. The document root starts the package (the pzip:archive); a table cell
+    /// reached from the size pass sends its progress message; the statistic attributes and the
+    /// editing duration of meta.xml give the extended properties. Every other node falls back to
+    /// the built-in rules: children in order with their 1-based position, text copied.
+    /// </summary>
+    private static void yw(XmlQueryRuntime runtime, XPathNavigator node, double position) {
+        XmlQueryOutput output = runtime.Output;
+        XPathNavigator attribute = null;
+        ContentIterator contentIterator = default(ContentIterator);
+        int branch;
+        if (node.NodeType == XPathNodeType.Root) {
+            branch = 0;
+        }
+        else if (node.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(node, 32, 8)) {
+                branch = 1;
+            }
+            else if (runtime.IsQNameEqual(node, 700, 4)) {
+                branch = 2;
+            }
+            else if (runtime.IsQNameEqual(node, 701, 4)) {
+                branch = 3;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else if (node.NodeType == XPathNodeType.Attribute) {
+            if (runtime.IsQNameEqual(node, 702, 4)) {
+                branch = 4;
+            }
+            else if (runtime.IsQNameEqual(node, 703, 4)) {
+                branch = 5;
+            }
+            else if (runtime.IsQNameEqual(node, 704, 4)) {
+                branch = 6;
+            }
+            else if (runtime.IsQNameEqual(node, 705, 4)) {
+                branch = 7;
+            }
+            else if (runtime.IsQNameEqual(node, 706, 4)) {
+                branch = 8;
+            }
+            else {
+                branch = -1;
+            }
+        }
+        else {
+            branch = -1;
+        }
+        switch (branch) {
+        case 0:
+            WriteArchive(runtime, node);
+            return;
+        case 1:
+            qi(runtime, node);
+            return;
+        case 2:
+            WriteTotalTime(runtime, node);
+            return;
+        case 3: {
+            // Only the statistic attributes that have an extended property are selected, in
+            // document order; each gets its 1-based position among the selected ones.
+            int attributePosition = 0;
+            attribute = SyncToNavigator(attribute, node);
+            if (attribute.MoveToFirstAttribute()) {
+                do {
+                    if (runtime.IsQNameEqual(attribute, 702, 4) || runtime.IsQNameEqual(attribute, 703, 4) || runtime.IsQNameEqual(attribute, 704, 4) || runtime.IsQNameEqual(attribute, 705, 4) || runtime.IsQNameEqual(attribute, 706, 4)) {
+                        attributePosition++;
+                        yw(runtime, attribute.Clone(), XsltConvert.ToDouble(attributePosition));
+                    }
+                } while (attribute.MoveToNextAttribute());
+            }
+            return;
+        }
+        case 4:
+            WritePages(runtime, node);
+            return;
+        case 5:
+            WriteWords(runtime, node);
+            return;
+        case 6:
+            WriteParagraphs(runtime, node);
+            return;
+        case 7:
+            WriteCharactersWithSpaces(runtime, node);
+            return;
+        case 8:
+            WriteCharacters(runtime, node);
+            return;
+        default:
+            if ((1 << (int)node.NodeType & 508) == 0) {
+                int index = 0;
+                contentIterator.Create(node);
+                while (contentIterator.MoveNext()) {
+                    index++;
+                    yw(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
+                }
+            }
+            else if ((1 << (int)node.NodeType & 395) == 0) {
+                output.WriteString(node.Value);
+            }
+            return;
+        }
+    }
+
+    /// <summary>
+    /// The core-properties mode ("none" variant): office:meta writes its properties in the
+    /// package order; each ODF meta element goes to the writer of its OOXML core property. The
+    /// user-defined properties named "Category" and "Content Status" become cp:category and
+    /// cp:contentStatus; the internet properties (287, 288) are reported through pk / pl. Any other
+    /// node gets the built-in rules of this mode.
+    /// </summary>
+    private static void Template_office_document_value_whitespace_preserve_value_of_meta_element_s_n_none(XmlQueryRuntime runtime, XPathNavigator current) {
+        XmlQueryOutput output = runtime.Output;
+        XPathNavigator nameAttribute = null;
+        ContentIterator contentIterator = default(ContentIterator);
+        int branch = -1;
+        if (current.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(current, 2, 1)) branch = 0;
+            else if (runtime.IsQNameEqual(current, 289, 4)) branch = 3;
+            else if (runtime.IsQNameEqual(current, 290, 4)) branch = 4;
+            else if (runtime.IsQNameEqual(current, 291, 285)) branch = 5;
+            else if (runtime.IsQNameEqual(current, 292, 285)) branch = 6;
+            else if (runtime.IsQNameEqual(current, 251, 285)) branch = 8;
+            else if (runtime.IsQNameEqual(current, 284, 285)) branch = 9;
+            else if (runtime.IsQNameEqual(current, 293, 4)) branch = 10;
+            else if (runtime.IsQNameEqual(current, 286, 285)) branch = 11;
+            else if (runtime.IsQNameEqual(current, 294, 4)) branch = 12;
+            else if (runtime.IsQNameEqual(current, 295, 285)) branch = 13;
+            else if (runtime.IsQNameEqual(current, 216, 285)) branch = 14;
+            else if (runtime.IsQNameEqual(current, 287, 4)) branch = 17;
+            else if (runtime.IsQNameEqual(current, 288, 4)) branch = 18;
+            else if (runtime.IsQNameEqual(current, 3, 4)) {
+                nameAttribute = SyncToNavigator(nameAttribute, current);
+                if (nameAttribute.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(4))) {
+                    if (string.Equals(nameAttribute.Value, "Category")) branch = 15;
+                    else if (string.Equals(nameAttribute.Value, "Content Status")) branch = 16;
+                }
+            }
+        }
+        switch (branch) {
+        case 0: Create_CoreProperties_2(runtime, current); return;
+        case 3: Create_CoreProperties_3(runtime, current); return;
+        case 4: Create_CoreProperties_4(runtime, current); return;
+        case 5: Create_CoreProperties_5(runtime, current); return;
+        case 6: Create_CoreProperties_6(runtime, current); return;
+        case 8: Create_CoreProperties_8(runtime, current); return;
+        case 9: Create_CoreProperties_9(runtime, current); return;
+        case 10: Create_CoreProperties_10(runtime, current); return;
+        case 11: Create_CoreProperties_11(runtime, current); return;
+        case 12: Create_CoreProperties_12(runtime, current); return;
+        case 13: Create_CoreProperties_13(runtime, current); return;
+        case 14: Create_CoreProperties_14(runtime, current); return;
+        case 15: Create_CoreProperties_15(runtime, current); return;
+        case 16: Create_CoreProperties_16(runtime, current); return;
+        case 17:
+        case 18:
+            // The internet properties have no core property: as in abx, the nodes that pk / pl
+            // give (none; they report the loss) are copied and the element's content is skipped.
+            foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(branch == 17 ? pk(runtime) : pl(runtime))) {
+                output.WriteItem(item);
+            }
+            return;
+        default:
+            if ((1 << (int)current.NodeType & 508) == 0) {
+                contentIterator.Create(current);
+                while (contentIterator.MoveNext()) {
+                    Template_office_document_value_whitespace_preserve_value_of_meta_element_s_n_none(runtime, contentIterator.Current);
+                }
+            }
+            else if ((1 << (int)current.NodeType & 395) == 0) {
+                output.WriteString(current.Value);
+            }
+            return;
+        }
+    }
+
+    /// <summary>
+    /// The "empty" variant of the meta mode. It has no rule of its own, so only the built-in
+    /// rules apply: elements pass their children on, text is copied.
+    /// </summary>
+    private static void Template_office_document_value_whitespace_preserve_value_of_meta_element_s_n_empty(XmlQueryRuntime runtime, XPathNavigator current) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator contentIterator = default(ContentIterator);
+        if ((1 << (int)current.NodeType & 508) == 0) {
+            contentIterator.Create(current);
+            while (contentIterator.MoveNext()) {
+                Template_office_document_value_whitespace_preserve_value_of_meta_element_s_n_empty(runtime, contentIterator.Current);
+            }
+        }
+        else if ((1 << (int)current.NodeType & 395) == 0) {
+            output.WriteString(current.Value);
+        }
+    }
+
+    /// <summary>
+    /// The date check used before dcterms:created and dcterms:modified: an element is checked
+    /// part by part and written back (or "false" is written when it is no valid date).
+    /// </summary>
+    private static void Template_office_document_s_n_1(XmlQueryRuntime runtime, XPathNavigator current) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator contentIterator = default(ContentIterator);
+        if (current.NodeType == XPathNodeType.Element) {
+            WriteDateTime(runtime, current);
+            return;
+        }
+        if ((1 << (int)current.NodeType & 508) == 0) {
+            contentIterator.Create(current);
+            while (contentIterator.MoveNext()) {
+                Template_office_document_s_n_1(runtime, contentIterator.Current);
+            }
+        }
+        else if ((1 << (int)current.NodeType & 395) == 0) {
+            output.WriteString(current.Value);
+        }
+    }
+
+    /// <summary>
+    /// The custom-properties mode: a meta:user-defined element becomes one custom property whose
+    /// pid follows from its position. Other nodes get the built-in rules of this mode.
+    /// </summary>
+    private static void Template_office_document_prop_i_m_1_document_user_defined_k(XmlQueryRuntime runtime, XPathNavigator current, double position) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator contentIterator = default(ContentIterator);
+        if (current.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(current, 3, 4)) {
+            WriteCustomProperty(runtime, current, position);
+            return;
+        }
+        if ((1 << (int)current.NodeType & 508) == 0) {
+            int index = 0;
+            contentIterator.Create(current);
+            while (contentIterator.MoveNext()) {
+                index++;
+                Template_office_document_prop_i_m_1_document_user_defined_k(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
+            }
+        }
+        else if ((1 << (int)current.NodeType & 395) == 0) {
+            output.WriteString(current.Value);
+        }
+    }
+
+    /// <summary>
+    /// Writes xl/workbook.xml: one sheet element per table of content.xml, numbered from 1 in
+    /// document order, with the relationship id "rId" + number that the workbook relationships
+    /// give to the worksheet part of the same number. Tables that carry scenarios get no part of
+    /// their own and are left out. The first sheet is the active tab.
+    /// </summary>
+    private static void qu(XmlQueryRuntime runtime) {
+        ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator), scenarioIter = default(ElementContentIterator);
+        ElementContentIterator sourceIter = default(ElementContentIterator);
+        PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
+        XPathNavigator nameNav = null, sourceNav = null;
+        List<string> tableNames = new List<string>();
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("", "workbook", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+        output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        output.WriteStartElement("", "bookViews", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+        output.WriteStartElement("", "workbookView", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+        output.WriteStartAttributeUnchecked("activeTab");
+        output.WriteStringUnchecked("0");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("", "sheets", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+        XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl");
+        if (content != null) {
+            int sheetNumber = 0;
+            documentIter.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
+            while (documentIter.MoveNext()) {
+                bodyIter.Create(documentIter.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
+                while (bodyIter.MoveNext()) {
+                    spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
+                    while (spreadsheetIter.MoveNext()) {
+                        tableIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
+                        while (tableIter.MoveNext()) {
+                            sheetNumber++;
+                            nameNav = SyncToNavigator(nameNav, tableIter.Current);
+                            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
+                                tableNames.Add(nameNav.Value);
+                            }
+                            scenarioIter.Create(tableIter.Current, runtime.GetAtomizedName(55), runtime.GetAtomizedName(8));
+                            if (scenarioIter.MoveNext()) {
+                                continue;
+                            }
+                            nameNav = SyncToNavigator(nameNav, tableIter.Current);
+                            // The sheet name is the one qz gives the table, the same that the
+                            // references to the sheet use.
+                            string rawName = nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
+                            runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl", out output);
+                            qz(runtime, tableIter.Current, runtime.TextRtfConstruction(XsltFunctions.Substring(XsltFunctions.Translate(rawName, "*\\/[]:'?", ""), 1d, 31d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(sheetNumber)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl"));
+                            string sheetName = runtime.EndRtfConstruction(out output).Value;
+                            output.WriteStartElement("", "sheet", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+                            output.WriteStartAttributeUnchecked("name");
+                            output.WriteStringUnchecked(sheetName);
+                            output.WriteEndAttributeUnchecked();
+                            output.WriteStartAttributeUnchecked("sheetId");
+                            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(sheetNumber)));
+                            output.WriteEndAttributeUnchecked();
+                            output.WriteStartAttributeUnchecked("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+                            output.WriteStringUnchecked(string.Concat("rId", XsltConvert.ToString(XsltConvert.ToDouble(sheetNumber))));
+                            output.WriteEndAttributeUnchecked();
+                            output.WriteEndElement();
+                        }
+                    }
+                }
+            }
+        }
+        output.WriteEndElement();
+        // Every pivot cache that ys writes (the first data pilot table of each source range whose
+        // sheet exists) is listed with the cache id that ng gives the tables using it: the
+        // number of data pilot tables before that first one.
+        if (content != null) {
+            IList<XPathNavigator> pivots = e(runtime, content, "");
+            bool cachesOpen = false;
+            for (int i = 0; i < pivots.Count; i++) {
+                XPathNavigator pivot = pivots[i];
+                sourceIter.Create(pivot, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
+                string source = null;
+                while (source == null && sourceIter.MoveNext()) {
+                    sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
+                    if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
+                        source = sourceNav.Value;
+                    }
+                }
+                if (source == null || !tableNames.Contains(XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", ""))) {
+                    continue;
+                }
+                bool shared = false;
+                int cacheId = 0;
+                precedingIter.Create(pivot, runtime.GetNameFilter(2));
+                while (precedingIter.MoveNext()) {
+                    cacheId++;
+                    sourceIter.Create(precedingIter.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
+                    while (sourceIter.MoveNext()) {
+                        sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
+                        if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)) && sourceNav.Value == source) {
+                            shared = true;
+                        }
+                    }
+                }
+                if (shared) {
+                    continue;
+                }
+                if (!cachesOpen) {
+                    output.WriteStartElement("", "pivotCaches", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+                    cachesOpen = true;
+                }
+                output.WriteStartElement("", "pivotCache", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+                output.WriteStartAttributeUnchecked("cacheId");
+                output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(cacheId)));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+                output.WriteStringUnchecked(string.Concat("rIdPivotCache", runtime.GenerateId(pivot)));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
+            if (cachesOpen) {
+                output.WriteEndElement();
+            }
+        }
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the workbook relationships (worksheets "rId" + sheet number, then styles, shared
+    /// strings and, when a cell carries a linked range, connections) and starts the chain of
+    /// worksheet parts at the first table: sheet 1, cell count 0. Each worksheet hands the next
+    /// table its number itself (df, zp).
+    /// </summary>
+    private static void qy(XmlQueryRuntime runtime) {
+        ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator);
+        ElementContentIterator rowIter = default(ElementContentIterator), cellIter = default(ElementContentIterator), sourceIter = default(ElementContentIterator), scenarioIter = default(ElementContentIterator);
+        PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
+        XPathNavigator nameNav = null, sourceNav = null;
+        List<string> tableNames = new List<string>();
+        XmlQueryOutput output = runtime.Output;
+        XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
+        XPathNavigator firstTable = null;
+        int sheetCount = 0;
+        bool hasConnections = false;
+        List<int> sheetNumbers = new List<int>();
+        if (content != null) {
+            documentIter.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
+            while (documentIter.MoveNext()) {
+                bodyIter.Create(documentIter.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
+                while (bodyIter.MoveNext()) {
+                    spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
+                    while (spreadsheetIter.MoveNext()) {
+                        tableIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
+                        while (tableIter.MoveNext()) {
+                            sheetCount++;
+                            nameNav = SyncToNavigator(nameNav, tableIter.Current);
+                            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
+                                tableNames.Add(nameNav.Value);
+                            }
+                            if (firstTable == null) {
+                                firstTable = tableIter.Current.Clone();
+                            }
+                            scenarioIter.Create(tableIter.Current, runtime.GetAtomizedName(55), runtime.GetAtomizedName(8));
+                            if (!scenarioIter.MoveNext()) {
+                                sheetNumbers.Add(sheetCount);
+                            }
+                            rowIter.Create(tableIter.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+                            while (!hasConnections && rowIter.MoveNext()) {
+                                cellIter.Create(rowIter.Current, runtime.GetAtomizedName(32), runtime.GetAtomizedName(8));
+                                while (!hasConnections && cellIter.MoveNext()) {
+                                    sourceIter.Create(cellIter.Current, runtime.GetAtomizedName(49), runtime.GetAtomizedName(8));
+                                    hasConnections = sourceIter.MoveNext();
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, "xl/_rels/workbook.xml.rels");
+        output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
+        foreach (int sheetNumber in sheetNumbers) {
+            string number = XsltConvert.ToString(XsltConvert.ToDouble(sheetNumber));
+            output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked(string.Concat("rId", number));
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/worksheet");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked(string.Concat("worksheets/sheet", number, ".xml"));
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        string[][] packageParts = new string[][] {
+            new string[] { "styles", "styles.xml" },
+            new string[] { "sharedStrings", "sharedStrings.xml" },
+            new string[] { "connections", "connections.xml" },
+        };
+        for (int partIndex = 0; partIndex < packageParts.Length; partIndex++) {
+            if (partIndex == 2 && !hasConnections) {
+                break;
+            }
+            output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked(string.Concat("rId", XsltConvert.ToString(XsltConvert.ToDouble(sheetCount + partIndex + 1))));
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked(string.Concat("http://schemas.openxmlformats.org/officeDocument/2006/relationships/", packageParts[partIndex][0]));
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked(packageParts[partIndex][1]);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        // The pivot caches that qu lists, under the same ids.
+        if (content != null) {
+            IList<XPathNavigator> pivots = e(runtime, content, "");
+            for (int i = 0; i < pivots.Count; i++) {
+                XPathNavigator pivot = pivots[i];
+                sourceIter.Create(pivot, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
+                string source = null;
+                while (source == null && sourceIter.MoveNext()) {
+                    sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
+                    if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
+                        source = sourceNav.Value;
+                    }
+                }
+                if (source == null || !tableNames.Contains(XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", ""))) {
+                    continue;
+                }
+                bool shared = false;
+                precedingIter.Create(pivot, runtime.GetNameFilter(2));
+                while (!shared && precedingIter.MoveNext()) {
+                    sourceIter.Create(precedingIter.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
+                    while (sourceIter.MoveNext()) {
+                        sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
+                        if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)) && sourceNav.Value == source) {
+                            shared = true;
+                        }
+                    }
+                }
+                if (shared) {
+                    continue;
+                }
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked(string.Concat("rIdPivotCache", runtime.GenerateId(pivot)));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotCacheDefinition");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("pivotCache/pivotCacheDefinition_", runtime.GenerateId(pivot), ".xml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
+        }
+        output.WriteEndElement();
+        output.WriteEndElement();
+
+        if (firstTable != null) {
+            XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            XmlQueryNodeSequence sheetName = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null);
+            nameNav = firstTable.Clone();
+            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
+                sheetName.AddClone(nameNav);
+            }
+            zp(runtime, firstTable, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), 1d, empty, empty, empty, empty, empty, empty, empty, sheetName);
+        }
+    }
+
+    /// <summary>
+    /// The parts that belong to one sheet, after its worksheet: the comments part when a cell of
+    /// the sheet carries an annotation, and the pivot tables whose source is this sheet, named
+    /// pivotTable{sheet}_{n} as the content types name them, each with its relationships; a
+    /// pivot cache is written once, for the first pivot table of a source range. The sheet's
+    /// relationships part then lists its pivot tables.
+    /// </summary>
+    private static void ys(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
+        XmlQueryOutput output = runtime.Output;
+        DescendantIterator annotationIter = default(DescendantIterator);
+        ElementContentIterator sourceIter = default(ElementContentIterator);
+        PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
+        XPathNavigator nameNav = null, sourceNav = null, precedingSourceNav = null;
+        bool hasAnnotation = false;
+        annotationIter.Create(table, runtime.GetNameFilter(140), false);
+        hasAnnotation = annotationIter.MoveNext();
+        if (hasAnnotation) {
+            WriteCommentsEntry(runtime, sheetNumber);
+        }
+        nameNav = SyncToNavigator(nameNav, table);
+        string tableName = nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
+        XPathNavigator sheetNum = runtime.TextRtfConstruction(XsltConvert.ToString(sheetNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
+        IList<XPathNavigator> pivots = e(runtime, table, "");
+        int pivotIndex = 0;
+        for (int i = 0; i < pivots.Count; i++) {
+            XPathNavigator pivot = pivots[i];
+            string source = null;
+            sourceIter.Create(pivot, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
+            while (sourceIter.MoveNext()) {
+                sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
+                if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
+                    source = sourceNav.Value;
+                    break;
+                }
+            }
+            if (source == null) {
+                continue;
+            }
+            if (tableName != XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", "")) {
+                continue;
+            }
+            pivotIndex++;
+            WritePivotTableEntry(runtime, pivot, XsltConvert.ToDouble(pivotIndex), sheetNum);
+            WritePivotTableRelsEntry(runtime, pivot, XsltConvert.ToDouble(pivotIndex), sheetNum);
+            bool sharedCache = false;
+            precedingIter.Create(pivot, runtime.GetNameFilter(2));
+            while (!sharedCache && precedingIter.MoveNext()) {
+                sourceIter.Create(precedingIter.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
+                while (sourceIter.MoveNext()) {
+                    precedingSourceNav = SyncToNavigator(precedingSourceNav, sourceIter.Current);
+                    if (precedingSourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
+                        sharedCache = precedingSourceNav.Value == source;
+                        break;
+                    }
+                }
+            }
+            if (!sharedCache) {
+                WritePivotCacheDefinitionEntry(runtime, pivot);
+                WritePivotCacheDefinitionRelsEntry(runtime, pivot);
+                WritePivotCacheRecordsEntry(runtime, pivot);
+            }
+        }
+        // The sheet's relationships reach its pivot tables (a worksheet names them nowhere else).
+        if (pivotIndex > 0) {
+            output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+            WriteZipTarget(output, string.Concat("xl/worksheets/_rels/sheet", XsltConvert.ToString(sheetNumber), ".xml.rels"));
+            output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
+            for (int i = 1; i <= pivotIndex; i++) {
+                string index = XsltConvert.ToString(XsltConvert.ToDouble(i));
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked(string.Concat("rIdPivotTable", index));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/pivotTable");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../pivotTables/pivotTable", XsltConvert.ToString(sheetNumber), "_", index, ".xml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// The package parts written once, after all sheets: the package relationships, the core,
+    /// extended and (when there are user-defined properties) custom document properties, and the
+    /// revision headers relationships when the document tracks changes.
+    /// </summary>
+    private static void yr(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator documentIter = default(ElementContentIterator), metaIter = default(ElementContentIterator);
+        ElementContentIterator contentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), changesIter = default(ElementContentIterator);
+
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, "_rels/.rels");
+        WriteRootRelationships(runtime);
+        output.WriteEndElement();
+
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, "docProps/core.xml");
+        Create_CoreProperties(runtime);
+        output.WriteEndElement();
+
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, "docProps/app.xml");
+        WriteExtendedProperties(runtime);
+        output.WriteEndElement();
+
+        // The custom part is written under the same condition as its relationship in
+        // WriteRootRelationships, so the two always agree.
+        if (XsltConvert.ToDouble(CustomPropertyCount(runtime).Value) > 0) {
+            output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+            WriteZipTarget(output, "docProps/custom.xml");
+            XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common-meta.xsl");
+            if (meta != null) {
+                documentIter.Create(meta, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
+                while (documentIter.MoveNext()) {
+                    metaIter.Create(documentIter.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
+                    while (metaIter.MoveNext()) {
+                        Create_Properties(runtime, metaIter.Current);
+                    }
+                }
+            }
+            output.WriteEndElement();
+        }
+
+        XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
+        bool hasChanges = false;
+        if (content != null) {
+            contentIter.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
+            while (!hasChanges && contentIter.MoveNext()) {
+                bodyIter.Create(contentIter.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
+                while (!hasChanges && bodyIter.MoveNext()) {
+                    spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
+                    while (!hasChanges && spreadsheetIter.MoveNext()) {
+                        changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(729), runtime.GetAtomizedName(8));
+                        hasChanges = changesIter.MoveNext();
+                    }
+                }
+            }
+        }
+        if (hasChanges) {
+            WriteRevisionHeadersRelsEntry(runtime);
+        }
+    }
+
+    /// <summary>
+    /// The worksheet mode without parameters (the children of an unmatched element): the same
+    /// five rules as acw, each template getting its parameter defaults, an empty string; a table
+    /// gets its generated id as table id.
+    /// </summary>
+    private static void zq(XmlQueryRuntime runtime, XPathNavigator node) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator iterator = default(ContentIterator);
+        int branch = node.NodeType == XPathNodeType.Element ? (runtime.IsQNameEqual(node, 9, 8) ? 4 : runtime.IsQNameEqual(node, 32, 8) ? 3 : runtime.IsQNameEqual(node, 152, 8) ? 2 : runtime.IsQNameEqual(node, 13, 8) ? 1 : runtime.IsQNameEqual(node, 132, 8) ? 0 : -1) : -1;
+        if (branch >= 0) {
+            IList<XPathItem>[] d = new IList<XPathItem>[18];
+            for (int i = 0; i < d.Length; i++) {
+                d[i] = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            }
+            switch (branch) {
+            case 0:
+                ei(runtime, node, d[0], d[1], d[2], d[3]);
+                return;
+            case 1:
+                eo(runtime, node, d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10], d[11], d[12], d[13], d[14], d[15], d[16], d[17]);
+                return;
+            case 2:
+            case 3:
+                eq(runtime, node, d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10], d[11], d[12], d[13]);
+                return;
+            case 4: {
+                XmlQueryItemSequence tableId = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue(runtime.GenerateId(node), 1, runtime));
+                df(runtime, node, d[0], d[1], tableId, d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10]);
+                return;
+            }
+            }
+        }
+        if ((1 << (int)node.NodeType & 508) == 0) {
+            iterator.Create(node);
+            while (iterator.MoveNext()) {
+                zq(runtime, iterator.Current);
+            }
+        }
+        else if ((1 << (int)node.NodeType & 395) == 0) {
+            output.WriteString(node.Value);
+        }
+    }
+
+    /// <summary>
+    /// The worksheet mode as the chain of sheets applies it to the next table: a table goes to
+    /// df with the running cell number and sheet id, its generated id as table id, and the sheet
+    /// name node; the other rules of the mode get their defaults. Unmatched nodes fall back to zq.
+    /// </summary>
+    private static void zp(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator cellNumber, double sheetId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> sheetName) {
+        XmlQueryOutput output = runtime.Output;
+        ContentIterator iterator = default(ContentIterator);
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 9, 8)) {
+            XmlQueryNodeSequence cellNumberSeq = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, cellNumber);
+            XmlQueryItemSequence sheetIdSeq = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(sheetId, 2, runtime));
+            XmlQueryItemSequence tableId = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue(runtime.GenerateId(node), 1, runtime));
+            df(runtime, node, cellNumberSeq, sheetIdSeq, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, sheetName);
+            return;
+        }
+        if (node.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(node, 32, 8) || runtime.IsQNameEqual(node, 152, 8) || runtime.IsQNameEqual(node, 13, 8) || runtime.IsQNameEqual(node, 132, 8))) {
+            zq(runtime, node);
+            return;
+        }
+        if ((1 << (int)node.NodeType & 508) == 0) {
+            iterator.Create(node);
+            while (iterator.MoveNext()) {
+                zq(runtime, iterator.Current);
+            }
+        }
+        else if ((1 << (int)node.NodeType & 395) == 0) {
+            output.WriteString(node.Value);
+        }
+    }
+
+    /// <summary>
+    /// The parameterless form of the mode of aak and abh: a 132/8 element goes to em with its
+    /// position and empty strings for both settings; children of other elements are numbered
+    /// from 1 and handed back to this mode.
+    /// </summary>
+    private static void zs(XmlQueryRuntime runtime, XPathNavigator node, double position) {
+        XmlQueryOutput output = runtime.Output;
+        if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 132, 8)) {
+            XmlQueryItemSequence first = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            XmlQueryItemSequence second = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            em(runtime, node, position, first, second);
+            return;
+        }
+        if ((1 << (int)node.NodeType & 508) == 0) {
+            int index = 0;
+            ContentIterator iterator = default(ContentIterator);
+            iterator.Create(node);
+            while (iterator.MoveNext()) {
+                index++;
+                zs(runtime, iterator.Current, XsltConvert.ToDouble(index));
+            }
+        }
+        else if ((1 << (int)node.NodeType & 395) == 0) {
+            output.WriteString(node.Value);
+        }
+    }
+
+    /// <summary>
+    /// The parameterless form of the scenario mode (adf): a table goes to bg, a row to bh and a
+    /// cell to bj, each with empty strings for their parameters.
+    /// </summary>
+    private static void yx(XmlQueryRuntime runtime, XPathNavigator current) {
+        XmlQueryOutput output = runtime.Output;
+        int branch = current.NodeType == XPathNodeType.Element ? (runtime.IsQNameEqual(current, 32, 8) ? 2 : runtime.IsQNameEqual(current, 13, 8) ? 1 : runtime.IsQNameEqual(current, 9, 8) ? 0 : -1) : -1;
+        if (branch >= 0) {
+            IList<XPathItem>[] d = new IList<XPathItem>[6];
+            for (int i = 0; i < d.Length; i++) {
+                d[i] = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+            }
+            switch (branch) {
+            case 0: bg(runtime, current, d[0]); return;
+            case 1: bh(runtime, current, d[0], d[1], d[2], d[3], d[4], d[5]); return;
+            case 2: bj(runtime, current, d[0], d[1], d[2], d[3], d[4], d[5]); return;
+            }
+        }
+        if ((1 << (int)current.NodeType & 508) == 0) {
+            ContentIterator iterator = default(ContentIterator);
+            iterator.Create(current);
+            while (iterator.MoveNext()) {
+                yx(runtime, iterator.Current);
+            }
+        }
+        else if ((1 << (int)current.NodeType & 395) == 0) {
+            output.WriteString(current.Value);
+        }
+    }
+}
