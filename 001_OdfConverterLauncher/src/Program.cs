@@ -32,6 +32,12 @@ namespace OdfConverterLauncher
             IOfficeApplication application;
             switch (extension)
             {
+                case ".ods":
+                    converter = typeof(SpreadsheetConverter2Oox);
+                    mainPart = "content.xml";
+                    target = ".xlsx";
+                    application = new ExcelApplication();
+                    break;
                 default:
                     Console.Error.WriteLine("Not an OpenDocument file that can be opened: " + file);
                     return 1;

@@ -525,7 +525,7 @@ public static partial class PresentationConverter2Oox
     private static void aj(XmlQueryRuntime runtime, string fileName, XPathNavigator styleNameFragment) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator style = FindStyleByName(runtime, fileName, styleNameFragment.Value);
-        string opacity = ReadChildAttribute(runtime, style, 37, 6, 65, 12) ?? ReadChildAttribute(runtime, style, 37, 6, 59, 9);
+        string opacity = ReadChildAttribute(runtime, style, 37, 6, 59, 9);
         if (opacity == null) {
             return;
         }

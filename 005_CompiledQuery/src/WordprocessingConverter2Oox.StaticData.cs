@@ -845,8 +845,8 @@ public static partial class WordprocessingConverter2Oox {
         { 29, 29 }, // 117
         { 29, 29 }, // 118
         { 29, 29 }, // 119
-        { 29, 29 }, // 120
-        { 29, 29 }, // 121
+        { 660, 661 }, // 120: number:time-style (h005b)
+        { 36, 37 }, // 121: draw:image (h005b)
         { 45, 8 }, // 122: style:font-face (h005b)
     };
 

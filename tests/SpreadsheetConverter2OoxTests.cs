@@ -1,0 +1,64 @@
+using System;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Xml.Linq;
+using OdfConverterLauncher;
+using Xunit;
+
+public class SpreadsheetConverter2OoxTests
+{
+    private static readonly XNamespace Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+
+    private static XDocument Part(ZipArchive package, string name)
+    {
+        using (Stream stream = package.GetEntry(name).Open())
+            return XDocument.Load(stream);
+    }
+
+    [Fact]
+    public void TheLauncherOpensTheSpreadsheetInExcel()
+    {
+        StringWriter printed = new StringWriter();
+        TextWriter console = Console.Out;
+        Console.SetOut(printed);
+        try
+        {
+            Assert.Equal(0, Program.Launch(TestPackage.Make("sheet.ods")));
+        }
+        finally
+        {
+            Console.SetOut(console);
+        }
+        string[] lines = printed.ToString().Split('\n').Select(line => line.Trim()).ToArray();
+
+        Assert.Contains("sheet: Sales", lines);
+        Assert.Contains("A2 = Apples", lines);
+        Assert.Contains("B2 = 12.5", lines);
+        Assert.Contains("sheet: Notes", lines);
+        Assert.Contains("A1 = Merged heading", lines);
+        Assert.Contains("Excel: window shown", lines);
+    }
+
+    [Fact]
+    public void DatesFormulasAndMergedCellsBecomeTheirSpreadsheetForms()
+    {
+        string xlsx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "sheet.xlsx");
+        ConversionHost.Convert(typeof(SpreadsheetConverter2Oox), "content.xml", TestPackage.Make("sheet.ods"), xlsx);
+        using (ZipArchive package = ZipFile.OpenRead(xlsx))
+        {
+            XElement[] sales = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "c").ToArray();
+            XElement date = sales.Single(cell => (string)cell.Attribute("r") == "C2");
+            XElement total = sales.Single(cell => (string)cell.Attribute("r") == "B4");
+            XElement merge = Part(package, "xl/worksheets/sheet2.xml").Descendants(Main + "mergeCell").Single();
+
+            Assert.Equal("46357", (string)date.Element(Main + "v"));
+            Assert.Equal("SUM(B2:B3)", (string)total.Element(Main + "f"));
+            Assert.Equal("19.5", (string)total.Element(Main + "v"));
+            Assert.Equal("A1:B1", (string)merge.Attribute("ref"));
+            foreach (ZipArchiveEntry entry in package.Entries)
+                using (Stream stream = entry.Open())
+                    XDocument.Load(stream);
+        }
+    }
+}
