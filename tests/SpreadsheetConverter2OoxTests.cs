@@ -6,6 +6,7 @@ using System.Xml.Linq;
 using OdfConverterLauncher;
 using Xunit;
 
+[Collection("Console")]
 public class SpreadsheetConverter2OoxTests
 {
     private static readonly XNamespace Main = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
@@ -19,18 +20,7 @@ public class SpreadsheetConverter2OoxTests
     [Fact]
     public void TheLauncherOpensTheSpreadsheetInExcel()
     {
-        StringWriter printed = new StringWriter();
-        TextWriter console = Console.Out;
-        Console.SetOut(printed);
-        try
-        {
-            Assert.Equal(0, Program.Launch(TestPackage.Make("sheet.ods")));
-        }
-        finally
-        {
-            Console.SetOut(console);
-        }
-        string[] lines = printed.ToString().Split('\n').Select(line => line.Trim()).ToArray();
+        string[] lines = Launched.Lines("sheet.ods");
 
         Assert.Contains("sheet: Sales", lines);
         Assert.Contains("A2 = Apples", lines);

@@ -32,6 +32,12 @@ namespace OdfConverterLauncher
             IOfficeApplication application;
             switch (extension)
             {
+                case ".odp":
+                    converter = typeof(PresentationConverter2Oox);
+                    mainPart = "content.xml";
+                    target = ".pptx";
+                    application = new PowerPointApplication();
+                    break;
                 case ".ods":
                     converter = typeof(SpreadsheetConverter2Oox);
                     mainPart = "content.xml";

@@ -49,7 +49,7 @@
 // 139 document-content, 149 margin-left, 157 font-family, 160 font-weight, 161 font-style,
 // 24 event-listeners, 25 event-listener, 162 letter-kerning, 164/165 line-through, 167 text-indent, 168 text-align,
 // 181 line-break, 189 frame, 16 p, 272 marker-start, 134 level, 59 opacity (draw), 65 opacity (svg), 68 stroke-width,
-// 118 image; 169 underline type, 170 underline style, 171 underline width (as fo in PresentationConverter2Oox.9.cs).
+// 118 image (the names table reads 65 as svg:stroke-opacity, 272 as draw:stroke-linejoin); 169 underline type, 170 underline style, 171 underline width (as fo in PresentationConverter2Oox.9.cs).
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -623,16 +623,11 @@ public static partial class PresentationConverter2Oox
         }
         dv(runtime, paragraphStyles);
         if (bullet != null) {
-            // Only the elements of the bullet fragment belong in pPr; its text is left out.
+            // The bullet fragment (ih's a:buFont, a:buChar or a:buAutoNum) is copied into pPr
+            // whole: a result tree fragment can only be copied, not walked.
             foreach (XPathItem item in bullet) {
                 if (item.IsNode) {
-                    ContentIterator fragment = default(ContentIterator);
-                    fragment.Create((XPathNavigator)item);
-                    while (fragment.MoveNext()) {
-                        if (fragment.Current.NodeType == XPathNodeType.Element) {
-                            output.XsltCopyOf(fragment.Current);
-                        }
-                    }
+                    output.XsltCopyOf((XPathNavigator)item);
                 }
             }
         }

@@ -89,24 +89,35 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ku, with
+    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ku (lists through kp), with
     /// number as the slide number that page-number fields show. A frame without paragraphs
     /// still gets one a:p, because a text body needs at least one; for a frame of class
     /// "page-number" that paragraph holds the slide-number field.
     /// </summary>
     private static void hw(XmlQueryRuntime runtime, XPathNavigator context, double number, IList<XPathNavigator> classNames, string FrameCount, XPathNavigator var_pos, IList<XPathNavigator> masterPageName) {
         ElementContentIterator textBoxes = default(ElementContentIterator);
-        ElementContentIterator paragraphs = default(ElementContentIterator);
         XmlQueryItemSequence pageNo = default(XmlQueryItemSequence);
         XmlQueryOutput output = runtime.Output;
         pageNo = XmlQueryItemSequence.CreateOrReuse(pageNo, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime));
         bool anyParagraph = false;
         textBoxes.Create(context, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
         while (textBoxes.MoveNext()) {
-            paragraphs.Create(textBoxes.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
-            while (paragraphs.MoveNext()) {
-                anyParagraph = true;
-                ku(runtime, paragraphs.Current, pageNo);
+            // The text box's paragraphs, and its lists through kp.
+            ContentIterator children = default(ContentIterator);
+            children.Create(textBoxes.Current);
+            while (children.MoveNext()) {
+                XPathNavigator child = children.Current;
+                if (child.NodeType != XPathNodeType.Element || !string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17))) {
+                    continue;
+                }
+                if (string.Equals(child.LocalName, runtime.GetAtomizedName(16))) {
+                    anyParagraph = true;
+                    ku(runtime, child, pageNo);
+                } else if (string.Equals(child.LocalName, runtime.GetAtomizedName(88))) {
+                    anyParagraph = true;
+                    XPathNavigator empty = runtime.TextRtfConstruction("", OdfToOoxUri);
+                    kp(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                }
             }
         }
         if (!anyParagraph) {

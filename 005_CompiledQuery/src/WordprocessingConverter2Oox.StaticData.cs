@@ -78,7 +78,7 @@ public static partial class WordprocessingConverter2Oox {
         "user-index", // 65: text:user-index
         "bibliography", // 66: text:bibliography
         "table-of-content", // 67: text:table-of-content
-        "user-index-mark", // 68: text:user-index-mark
+        "user-index-source", // 68: text:user-index-source (the child that gives ng its key)
         "index-name", // 69: text:index-name
         "alphabetical-index", // 70: text:alphabetical-index
         "", // 71
@@ -317,7 +317,7 @@ public static partial class WordprocessingConverter2Oox {
         "", // 304
         "", // 305
         "", // 306
-        "tab-stops", // 307: style:tab-stops (inherited through the paragraph's style; 219 reads the same name)
+        "drop-cap", // 307: style:drop-cap (lv hands them to lw, which reports their loss)
         "", // 308
         "", // 309
         "", // 310
@@ -749,12 +749,12 @@ public static partial class WordprocessingConverter2Oox {
         { 60, 21 }, // 21: text:bookmark-start
         { 704, 21 }, // 22: text:reference-mark-start
         { 703, 21 }, // 23: text:sequence
-        { 67, 21 }, // 24: text:table-of-content
-        { 465, 21 }, // 25: text:table-index
+        { 67, 21 }, // 24: text:table-of-content (mw, key toc)
+        { 70, 21 }, // 25: text:alphabetical-index (ms)
         { 29, 29 }, // 26
-        { 319, 21 }, // 27: text:illustration-index
+        { 319, 21 }, // 27: text:illustration-index (mx)
         { 29, 29 }, // 28
-        { 64, 21 }, // 29: text:object-index
+        { 465, 21 }, // 29: text:table-index (mr)
         { 29, 29 }, // 30
         { 29, 29 }, // 31
         { 29, 29 }, // 32
@@ -809,7 +809,7 @@ public static partial class WordprocessingConverter2Oox {
         { 29, 29 }, // 81
         { 29, 29 }, // 82
         { 29, 29 }, // 83
-        { 65, 21 }, // 84: text:user-index
+        { 66, 21 }, // 84: text:bibliography (ni)
         { 29, 29 }, // 85
         { 29, 29 }, // 86
         { 29, 29 }, // 87
