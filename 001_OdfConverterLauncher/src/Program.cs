@@ -32,6 +32,12 @@ namespace OdfConverterLauncher
             IOfficeApplication application;
             switch (extension)
             {
+                case ".odt":
+                    converter = typeof(WordprocessingConverter2Oox);
+                    mainPart = "META-INF/manifest.xml";
+                    target = ".docx";
+                    application = new WordApplication();
+                    break;
                 case ".odp":
                     converter = typeof(PresentationConverter2Oox);
                     mainPart = "content.xml";
