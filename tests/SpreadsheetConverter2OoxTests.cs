@@ -42,7 +42,12 @@ public class SpreadsheetConverter2OoxTests
             XElement total = sales.Single(cell => (string)cell.Attribute("r") == "B4");
             XElement merge = Part(package, "xl/worksheets/sheet2.xml").Descendants(Main + "mergeCell").Single();
 
+            XDocument styles = Part(package, "xl/styles.xml");
+            XElement format = styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf").ElementAt((int)date.Attribute("s"));
+            XElement code = styles.Descendants(Main + "numFmt").Single(numFmt => (string)numFmt.Attribute("numFmtId") == (string)format.Attribute("numFmtId"));
+
             Assert.Equal("46357", (string)date.Element(Main + "v"));
+            Assert.Equal("yyyy-mm-dd", (string)code.Attribute("formatCode"));
             Assert.Equal("SUM(B2:B3)", (string)total.Element(Main + "f"));
             Assert.Equal("19.5", (string)total.Element(Main + "v"));
             Assert.Equal("A1:B1", (string)merge.Attribute("ref"));

@@ -100,6 +100,7 @@ namespace OdfConverterLauncher
             private readonly StringBuilder entryText = new StringBuilder();
             private WriteState state = WriteState.Start;
             private readonly Stack<string> zipElements = new Stack<string>();
+            private readonly HashSet<string> copied = new HashSet<string>();
 
             public ZipArchiveWriter(ZipArchive package)
             {
@@ -139,6 +140,9 @@ namespace OdfConverterLauncher
 
             private void Copy(string source, string target)
             {
+                // A file that several parts use is copied once.
+                if (!copied.Add(target))
+                    return;
                 Stream content;
                 if (source.StartsWith("#CER#"))
                 {

@@ -54,6 +54,15 @@
 // 373 = "tnLst"
 // 374 = "seq"
 // 375 = "dur"
+// 376 = "txStyles" (PresentationML is 1)
+// 377 = "titleStyle"
+// 378 = "bodyStyle"
+// 379 = "buChar" (DrawingML is 12)
+// 380 = "char"
+// 381 = "buFont"
+// 382 = "lvl"
+// 383 = "pic" (PresentationML is 1)
+// New name filter: 47 = pic (PresentationML), read by WriteManifest.
 // New name filters: 43 = ins, 44 = del, 45 = moveFrom, 46 = moveTo (all WordprocessingML), read by
 // WriteDocumentSettings; 4 = lvl1pPr (DrawingML); 19 = clrMap (PresentationML).
 // New global slots: 810 to 819 = the decimal formats of nv, nw, nx, ny, nz, oa, ob, oc, od, oe; 820 = wy.
@@ -245,7 +254,10 @@ public static partial class PresentationConverter2Odf {
         return "slideMaster1";
     }
 
-    /// <summary>content.xml: the automatic styles of every slide's shapes, then one draw:page per slide.</summary>
+    /// <summary>
+    /// content.xml: the automatic styles (the masters' bullet lists and every slide's shapes), then
+    /// one draw:page per slide.
+    /// </summary>
     private static void WriteDocumentContent(XmlQueryRuntime runtime, XPathNavigator presentation) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator slideIterator = default(ElementContentIterator);
@@ -264,6 +276,20 @@ public static partial class PresentationConverter2Odf {
         WriteOdfAttribute(output, "presentation", "background-objects-visible", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", "true");
         output.WriteEndElement();
         output.WriteEndElement();
+        // The bullets of each master's body, for the lists of its slides (WriteTextBody).
+        foreach (string masterFile in SlideMasterFileNames(runtime, presentation)) {
+            XPathNavigator master = runtime.ExternalContext.GetDataSource("ppt/slideMasters/" + masterFile, OdfBaseUri);
+            if (master == null) {
+                continue;
+            }
+            slideIterator.Create(master, runtime.GetAtomizedName(370), runtime.GetAtomizedName(1));
+            while (slideIterator.MoveNext()) {
+                XPathNavigator bodyStyle = MasterTextStyle(runtime, slideIterator.Current, 378);
+                if (bodyStyle != null) {
+                    WriteBodyListStyle(runtime, bodyStyle, string.Concat(XsltFunctions.SubstringBefore(masterFile, ".xml"), "-list"));
+                }
+            }
+        }
         foreach (string slideFileName in SlideFileNames(runtime)) {
             XPathNavigator slide = runtime.ExternalContext.GetDataSource("ppt/slides/" + slideFileName, OdfBaseUri);
             if (slide == null) {
@@ -296,7 +322,9 @@ public static partial class PresentationConverter2Odf {
 
     /// <summary>
     /// For each shape of a shape tree that has a text body, a presentation style named like its
-    /// graphic style with "pr" before the position ("slide1pr2"), filled by m; groups recurse.
+    /// graphic style with "pr" before the position ("slide1pr2"), filled by m; groups recurse. A
+    /// title or body placeholder's style inherits the text styles of its slide master's placeholder
+    /// ("slideMaster1-title", "slideMaster1-outline1").
     /// </summary>
     private static void WriteShapePresentationStyles(XmlQueryRuntime runtime, XPathNavigator shapeTree, XPathNavigator slideId, string grID) {
         XmlQueryOutput output = runtime.Output;
@@ -314,9 +342,13 @@ public static partial class PresentationConverter2Odf {
             output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", ShapeStyleName(slideId, grID, "pr", position));
             WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "presentation");
+            string placeholder = PlaceholderType(runtime, shapeIterator.Current);
+            string presentationClass = placeholder == null ? null : PresentationClass(placeholder);
+            if (presentationClass == "title" || presentationClass == "outline") {
+                WriteOdfAttribute(output, "style", "parent-style-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(SlideMasterPageName(runtime, slideId.Value), MasterStyleSuffix(presentationClass)));
+            }
             m(runtime, shapeIterator.Current);
             output.WriteEndElement();
-            string placeholder = PlaceholderType(runtime, shapeIterator.Current);
             WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor");
         }
         groupIterator.Create(shapeTree, runtime.GetAtomizedName(248), runtime.GetAtomizedName(1));
@@ -397,11 +429,13 @@ public static partial class PresentationConverter2Odf {
         fj(runtime);
         fx(runtime);
         gl(runtime);
+        bool hasNotesMaster = runtime.ExternalContext.GetDataSource("ppt/notesMasters/notesMaster1.xml", OdfBaseUri) != null;
         foreach (string master in masters) {
             WriteMasterPlaceholders(runtime, master, true);
-        }
-        if (runtime.ExternalContext.GetDataSource("ppt/notesMasters/notesMaster1.xml", OdfBaseUri) != null) {
-            WriteNotesMasterStyle(runtime, runtime.TextRtfConstruction("notesMaster1", OdfBaseUri), "ppt/notesMasters/notesMaster1.xml");
+            // The notes style of the pages on this master ("slideMaster1-notes").
+            if (hasNotesMaster) {
+                WriteNotesMasterStyle(runtime, runtime.TextRtfConstruction(XsltFunctions.SubstringBefore(master, ".xml"), OdfBaseUri), "ppt/notesMasters/notesMaster1.xml");
+            }
         }
         output.WriteEndElement();
 
@@ -456,8 +490,8 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// The placeholders of a slide master. With styles true, one presentation style per title and
-    /// body placeholder ("slideMaster1-title", "slideMaster1-outline1"), filled by m; otherwise the
+    /// The placeholders of a slide master. With styles true, the presentation styles of the title and
+    /// body placeholders ("slideMaster1-title", "slideMaster1-outline1"...: WriteMasterTextStyles); otherwise the
     /// master page's frames: title and outline frames that AddBookmark marks as placeholders, and
     /// the footer and slide number fields of fv and fw.
     /// </summary>
@@ -488,17 +522,13 @@ public static partial class PresentationConverter2Odf {
                         string presentationClass = PresentationClass(placeholder);
                         if (styles) {
                             if (presentationClass == "title" || presentationClass == "outline") {
-                                output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                                WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(masterName, MasterStyleSuffix(presentationClass)));
-                                WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "presentation");
-                                m(runtime, shapeIterator.Current);
-                                output.WriteEndElement();
+                                WriteMasterTextStyles(runtime, masterIterator.Current, shapeIterator.Current, masterFile, presentationClass);
                             }
                         }
                         else if (presentationClass == "title" || presentationClass == "outline") {
                             output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
                             AddBookmark(runtime, shapeIterator.Current, masterNameNavigator, presentationClass, MasterStyleSuffix(presentationClass));
-                            WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass);
+                            WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass, null);
                             output.WriteStartElement("draw", "text-box", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
                             output.WriteEndElement();
                             output.WriteEndElement();
@@ -507,7 +537,7 @@ public static partial class PresentationConverter2Odf {
                             output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
                             WriteOdfAttribute(output, "presentation", "class", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", presentationClass);
                             WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "backgroundobjects");
-                            WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass);
+                            WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass, null);
                             if (presentationClass == "footer") {
                                 fv(runtime);
                             }
@@ -520,6 +550,134 @@ public static partial class PresentationConverter2Odf {
                 }
             }
         }
+    }
+
+    /// <summary>
+    /// The presentation styles of a master's title or body placeholder, from the master's
+    /// p:txStyles: "slideMaster1-title" from p:titleStyle/a:lvl1pPr; "slideMaster1-outline1" to
+    /// "-outline9" from p:bodyStyle/a:lvl1pPr to a:lvl9pPr, each level below the first on the one
+    /// above it. The first style holds the placeholder's graphic properties (j) and, for the body,
+    /// its bullets; every level its paragraph properties (n) and text properties (o, in the
+    /// master's colours and theme fonts: major for the title, minor for the body).
+    /// </summary>
+    private static void WriteMasterTextStyles(XmlQueryRuntime runtime, XPathNavigator master, XPathNavigator shape, string masterFile, string presentationClass) {
+        XmlQueryOutput output = runtime.Output;
+        string masterName = XsltFunctions.SubstringBefore(masterFile, ".xml");
+        XPathNavigator textStyle = MasterTextStyle(runtime, master, presentationClass == "title" ? 377 : 378);
+        int[] levels = { 23, 30, 31, 32, 33, 34, 35, 36, 37 };
+        int count = presentationClass == "title" ? 1 : levels.Length;
+        for (int index = 0; index < count; index++) {
+            XPathNavigator level = null;
+            if (textStyle != null) {
+                ElementContentIterator levelIterator = default(ElementContentIterator);
+                levelIterator.Create(textStyle, runtime.GetAtomizedName(levels[index]), runtime.GetAtomizedName(12));
+                if (levelIterator.MoveNext()) {
+                    level = levelIterator.Current.Clone();
+                }
+            }
+            if (index > 0 && level == null) {
+                continue;
+            }
+            string suffix = presentationClass == "title" ? "-title" : string.Concat("-outline", XsltConvert.ToString(XsltConvert.ToDouble(index + 1)));
+            output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(masterName, suffix));
+            WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "presentation");
+            if (index > 0) {
+                WriteOdfAttribute(output, "style", "parent-style-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(masterName, "-outline", XsltConvert.ToString(XsltConvert.ToDouble(index))));
+            }
+            else {
+                output.WriteStartElement("style", "graphic-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                j(runtime, shape, masterFile);
+                if (presentationClass == "outline" && textStyle != null) {
+                    WriteBodyListStyle(runtime, textStyle, null);
+                }
+                output.WriteEndElement();
+            }
+            if (level != null) {
+                output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                n(runtime, level, "0");
+                output.WriteEndElement();
+                output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+                o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), presentationClass == "title" ? "major" : "minor");
+                output.WriteEndElement();
+            }
+            output.WriteEndElement();
+        }
+    }
+
+    // p:sldMaster/p:txStyles/<style> (p:titleStyle or p:bodyStyle) of a slide master, or null.
+    private static XPathNavigator MasterTextStyle(XmlQueryRuntime runtime, XPathNavigator master, int style) {
+        ElementContentIterator stylesIterator = default(ElementContentIterator);
+        ElementContentIterator styleIterator = default(ElementContentIterator);
+        stylesIterator.Create(master, runtime.GetAtomizedName(376), runtime.GetAtomizedName(1));
+        while (stylesIterator.MoveNext()) {
+            styleIterator.Create(stylesIterator.Current, runtime.GetAtomizedName(style), runtime.GetAtomizedName(1));
+            if (styleIterator.MoveNext()) {
+                return styleIterator.Current.Clone();
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// A text:list-style with the bullets of a master's p:bodyStyle: per level with a:buChar its
+    /// character in the font of a:buFont, the label at marL + indent and the text at marL (EMU).
+    /// Unnamed inside the body's presentation style; named (name: "slideMaster1-list") among the
+    /// automatic styles of content.xml, for the text:list elements of the slides' outline text.
+    /// </summary>
+    private static void WriteBodyListStyle(XmlQueryRuntime runtime, XPathNavigator bodyStyle, string name) {
+        XmlQueryOutput output = runtime.Output;
+        ElementContentIterator levelIterator = default(ElementContentIterator);
+        ElementContentIterator bulletIterator = default(ElementContentIterator);
+        XPathNavigator attribute = null;
+        int[] levels = { 23, 30, 31, 32, 33, 34, 35, 36, 37 };
+        output.WriteStartElement("text", "list-style", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+        if (name != null) {
+            WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", name);
+        }
+        for (int index = 0; index < levels.Length; index++) {
+            levelIterator.Create(bodyStyle, runtime.GetAtomizedName(levels[index]), runtime.GetAtomizedName(12));
+            if (!levelIterator.MoveNext()) {
+                continue;
+            }
+            XPathNavigator level = levelIterator.Current.Clone();
+            string bullet = null;
+            bulletIterator.Create(level, runtime.GetAtomizedName(379), runtime.GetAtomizedName(12));
+            if (bulletIterator.MoveNext()) {
+                attribute = SyncToNavigator(attribute, bulletIterator.Current);
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(380), runtime.GetAtomizedName(9)) && attribute.Value.Length != 0) {
+                    bullet = attribute.Value;
+                }
+            }
+            if (bullet == null) {
+                continue;
+            }
+            output.WriteStartElement("text", "list-level-style-bullet", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+            WriteOdfAttribute(output, "text", "level", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", XsltConvert.ToString(XsltConvert.ToDouble(index + 1)));
+            WriteOdfAttribute(output, "text", "bullet-char", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", bullet.Substring(0, 1));
+            attribute = SyncToNavigator(attribute, level);
+            double margin = attribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(9)) ? XsltConvert.ToDouble(attribute.Value) : 0d;
+            attribute = SyncToNavigator(attribute, level);
+            double indent = attribute.MoveToAttribute(runtime.GetAtomizedName(26), runtime.GetAtomizedName(9)) ? XsltConvert.ToDouble(attribute.Value) : 0d;
+            if (double.IsNaN(margin)) margin = 0d;
+            if (double.IsNaN(indent)) indent = 0d;
+            output.WriteStartElement("style", "list-level-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            WriteOdfAttribute(output, "text", "space-before", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", EmuToCentimetres(runtime, XsltConvert.ToString(System.Math.Max(0d, margin + indent))));
+            WriteOdfAttribute(output, "text", "min-label-width", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", EmuToCentimetres(runtime, XsltConvert.ToString(System.Math.Max(0d, -indent))));
+            output.WriteEndElement();
+            output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            bulletIterator.Create(level, runtime.GetAtomizedName(381), runtime.GetAtomizedName(12));
+            if (bulletIterator.MoveNext()) {
+                attribute = SyncToNavigator(attribute, bulletIterator.Current);
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(48), runtime.GetAtomizedName(9))) {
+                    WriteOdfAttribute(output, "fo", "font-family", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", attribute.Value);
+                }
+            }
+            WriteOdfAttribute(output, "fo", "font-size", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "100%");
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
     }
 
     private static string MasterStyleSuffix(string presentationClass) {
@@ -558,15 +716,33 @@ public static partial class PresentationConverter2Odf {
         output.WriteEndElement();
     }
 
-    /// <summary>META-INF/manifest.xml: the package itself and each part that the archive holds.</summary>
+    /// <summary>
+    /// META-INF/manifest.xml: the package itself, each part that the archive holds and each picture
+    /// that the slides' p:pic copy into Pictures/ (WritePicture).
+    /// </summary>
     private static void WriteManifest(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
+        DescendantIterator pictureIterator = default(DescendantIterator);
         const string manifest = "urn:oasis:names:tc:opendocument:xmlns:manifest:1.0";
         output.WriteStartElement("manifest", "manifest", manifest);
-        string[] paths = { "/", "content.xml", "styles.xml", "meta.xml", "settings.xml" };
+        List<string> paths = new List<string> { "/", "content.xml", "styles.xml", "meta.xml", "settings.xml" };
+        foreach (string slideFileName in SlideFileNames(runtime)) {
+            XPathNavigator slide = runtime.ExternalContext.GetDataSource("ppt/slides/" + slideFileName, OdfBaseUri);
+            if (slide == null) {
+                continue;
+            }
+            pictureIterator.Create(slide, runtime.GetNameFilter(47), false);
+            while (pictureIterator.MoveNext()) {
+                string target = PictureTarget(runtime, pictureIterator.Current, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"));
+                if (target != null && !paths.Contains(string.Concat("Pictures/", XsltFunctions.SubstringAfter(target, "media/")))) {
+                    paths.Add(string.Concat("Pictures/", XsltFunctions.SubstringAfter(target, "media/")));
+                }
+            }
+        }
         foreach (string path in paths) {
+            string extension = path.Substring(path.LastIndexOf('.') + 1).ToLowerInvariant();
             output.WriteStartElement("manifest", "file-entry", manifest);
-            WriteOdfAttribute(output, "manifest", "media-type", manifest, path == "/" ? "application/vnd.oasis.opendocument.presentation" : "text/xml");
+            WriteOdfAttribute(output, "manifest", "media-type", manifest, path == "/" ? "application/vnd.oasis.opendocument.presentation" : (extension == "xml" ? "text/xml" : string.Concat("image/", extension == "jpg" ? "jpeg" : extension)));
             WriteOdfAttribute(output, "manifest", "full-path", manifest, path);
             output.WriteEndElement();
         }

@@ -81,13 +81,14 @@ public static partial class PresentationConverter2Odf {
 
     /// <summary>
     /// The shapes of a shape tree or group, counted as CreateGraphicsStyles counts them so that each
-    /// frame names its own graphic style: shapes, then connectors, then groups (as draw:g).
+    /// frame names its own graphic style: shapes, then connectors, then pictures, then groups (as draw:g).
     /// </summary>
     private static void WriteSlideShapes(XmlQueryRuntime runtime, XPathNavigator shapeTree, XPathNavigator slideId, string grID) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator shapeIterator = default(ElementContentIterator);
         ElementContentIterator textBodyIterator = default(ElementContentIterator);
         ElementContentIterator connectorIterator = default(ElementContentIterator);
+        ElementContentIterator pictureIterator = default(ElementContentIterator);
         ElementContentIterator groupIterator = default(ElementContentIterator);
         int position = 0;
         shapeIterator.Create(shapeTree, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
@@ -112,10 +113,11 @@ public static partial class PresentationConverter2Odf {
             if (presentationClass != null) {
                 WriteOdfAttribute(output, "presentation", "class", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", presentationClass);
             }
-            WriteShapeGeometry(runtime, shape, presentationClass);
+            WriteShapeGeometry(runtime, shape, presentationClass, slideId.Value);
             output.WriteStartElement("draw", "text-box", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             if (hasText) {
-                WriteTextBody(runtime, textBodyIterator.Current);
+                // The paragraphs of a body placeholder are items of its master's bullet list.
+                WriteTextBody(runtime, textBodyIterator.Current, presentationClass == "outline" ? string.Concat(SlideMasterPageName(runtime, slideId.Value), "-list") : null);
             }
             output.WriteEndElement();
             output.WriteEndElement();
@@ -125,6 +127,10 @@ public static partial class PresentationConverter2Odf {
         while (connectorIterator.MoveNext()) {
             position++;
             WriteConnector(runtime, connectorIterator.Current, ShapeStyleName(slideId, grID, "Line", position));
+        }
+        pictureIterator.Create(shapeTree, runtime.GetAtomizedName(383), runtime.GetAtomizedName(1));
+        while (pictureIterator.MoveNext()) {
+            WritePicture(runtime, pictureIterator.Current, slideId.Value);
         }
         groupIterator.Create(shapeTree, runtime.GetAtomizedName(248), runtime.GetAtomizedName(1));
         while (groupIterator.MoveNext()) {
@@ -137,14 +143,24 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// One text:p per a:p, in the paragraph style of its a:pPr; runs write their text through af, in
     /// a text:span of the style of their a:rPr; a:br is a line break; a slide number field becomes
-    /// text:page-number, a date field text:date in the data style that cm names.
+    /// text:page-number, a date field text:date in the data style that cm names. With a list style
+    /// (a body placeholder), a bulleted paragraph stands in text:list/text:list-item, nested once
+    /// per level (BulletLevel).
     /// </summary>
-    private static void WriteTextBody(XmlQueryRuntime runtime, XPathNavigator textBody) {
+    private static void WriteTextBody(XmlQueryRuntime runtime, XPathNavigator textBody, string listStyleName) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator paragraphIterator = default(ElementContentIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         paragraphIterator.Create(textBody, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
         while (paragraphIterator.MoveNext()) {
+            int depth = listStyleName == null ? 0 : BulletLevel(runtime, paragraphIterator.Current);
+            for (int level = 0; level < depth; level++) {
+                output.WriteStartElement("text", "list", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+                if (level == 0) {
+                    WriteOdfAttribute(output, "text", "style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", listStyleName);
+                }
+                output.WriteStartElement("text", "list-item", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+            }
             output.WriteStartElement("text", "p", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             propertiesIterator.Create(paragraphIterator.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
             if (propertiesIterator.MoveNext()) {
@@ -168,7 +184,51 @@ public static partial class PresentationConverter2Odf {
                 } while (child.MoveToNext());
             }
             output.WriteEndElement();
+            for (int level = 0; level < depth; level++) {
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
         }
+    }
+
+    /// <summary>
+    /// The level (1 to 9: a:pPr/@lvl + 1) of a paragraph that shows a bullet, or 0: a paragraph
+    /// without text, one whose a:pPr has a:buNone, or one whose level the shape's list style
+    /// turns off (hr, from the paragraph's first child) shows none.
+    /// </summary>
+    private static int BulletLevel(XmlQueryRuntime runtime, XPathNavigator paragraph) {
+        ElementContentIterator childIterator = default(ElementContentIterator);
+        XPathNavigator attribute = null;
+        XmlQueryOutput output;
+        bool hasText = false;
+        int[] runs = { 330, 332 };
+        foreach (int run in runs) {
+            childIterator.Create(paragraph, runtime.GetAtomizedName(run), runtime.GetAtomizedName(12));
+            hasText = hasText || childIterator.MoveNext();
+        }
+        XPathNavigator first = paragraph.Clone();
+        if (!hasText || !first.MoveToFirstChild()) {
+            return 0;
+        }
+        while (first.NodeType != XPathNodeType.Element && first.MoveToNext()) {
+        }
+        int level = 1;
+        childIterator.Create(paragraph, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
+        if (childIterator.MoveNext()) {
+            XPathNavigator properties = childIterator.Current.Clone();
+            childIterator.Create(properties, runtime.GetAtomizedName(169), runtime.GetAtomizedName(12));
+            if (childIterator.MoveNext()) {
+                return 0;
+            }
+            attribute = SyncToNavigator(attribute, properties);
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(382), runtime.GetAtomizedName(9))) {
+                double value = XsltConvert.ToDouble(attribute.Value);
+                level = double.IsNaN(value) ? 1 : System.Math.Max(1, System.Math.Min(9, (int)value + 1));
+            }
+        }
+        runtime.StartRtfConstruction(OdfBaseUri, out output);
+        hr(runtime, first, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString(XsltConvert.ToDouble(level)), 1, runtime)));
+        return runtime.EndRtfConstruction(out output).Value == "true" ? level : 0;
     }
 
     private static void WriteTextRun(XmlQueryRuntime runtime, XPathNavigator run) {
@@ -283,10 +343,12 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// The position and size of a shape: those of its p:spPr/a:xfrm through eh, or, for a shape that
-    /// takes them from its layout, the place that the standard layouts (fx) give its class.
+    /// The position and size of a shape: those of its p:spPr/a:xfrm through eh; for a slide's
+    /// placeholder (slideFileName "slide2.xml") without one, those of the placeholder of its class on
+    /// the slide's layout, else on the layout's master; else the place that the standard layouts
+    /// (fx) give its class.
     /// </summary>
-    private static void WriteShapeGeometry(XmlQueryRuntime runtime, XPathNavigator shape, string presentationClass) {
+    private static void WriteShapeGeometry(XmlQueryRuntime runtime, XPathNavigator shape, string presentationClass, string slideFileName) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator transformIterator = default(ElementContentIterator);
@@ -299,6 +361,17 @@ public static partial class PresentationConverter2Odf {
         if (hasTransform) {
             eh(runtime, shape);
             return;
+        }
+        if (slideFileName != null && presentationClass != null) {
+            string layout = RelationshipTarget(runtime, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"), "slideLayout");
+            XPathNavigator inherited = layout == null ? null : PlaceholderWithTransform(runtime, layout, presentationClass);
+            if (inherited == null) {
+                inherited = PlaceholderWithTransform(runtime, string.Concat("ppt/slideMasters/", SlideMasterPageName(runtime, slideFileName), ".xml"), presentationClass);
+            }
+            if (inherited != null) {
+                eh(runtime, inherited);
+                return;
+            }
         }
         string[] geometry;
         switch (presentationClass) {
@@ -322,6 +395,104 @@ public static partial class PresentationConverter2Odf {
         WriteOdfAttribute(output, "svg", "y", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", geometry[1]);
         WriteOdfAttribute(output, "svg", "width", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", geometry[2]);
         WriteOdfAttribute(output, "svg", "height", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", geometry[3]);
+    }
+
+    // The first placeholder of the given class in the shape tree of a layout or master part that has
+    // its own p:spPr/a:xfrm, or null.
+    private static XPathNavigator PlaceholderWithTransform(XmlQueryRuntime runtime, string part, string presentationClass) {
+        ElementContentIterator slideDataIterator = default(ElementContentIterator);
+        ElementContentIterator shapeTreeIterator = default(ElementContentIterator);
+        ElementContentIterator shapeIterator = default(ElementContentIterator);
+        XPathNavigator top = runtime.ExternalContext.GetDataSource(part, OdfBaseUri);
+        if (top == null || !(top = top.Clone()).MoveToChild(XPathNodeType.Element)) {
+            return null;
+        }
+        slideDataIterator.Create(top, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
+        while (slideDataIterator.MoveNext()) {
+            shapeTreeIterator.Create(slideDataIterator.Current, runtime.GetAtomizedName(3), runtime.GetAtomizedName(1));
+            while (shapeTreeIterator.MoveNext()) {
+                shapeIterator.Create(shapeTreeIterator.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
+                while (shapeIterator.MoveNext()) {
+                    string placeholder = PlaceholderType(runtime, shapeIterator.Current);
+                    if (placeholder != null && PresentationClass(placeholder) == presentationClass && XfrmValue(runtime, shapeIterator.Current, 239, 240) > 0d) {
+                        return shapeIterator.Current.Clone();
+                    }
+                }
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// A picture (p:pic) as a frame holding a draw:image, at the place of its p:spPr/a:xfrm (eh).
+    /// The image, the target of p:blipFill/a:blip/@r:embed in the slide's relationships
+    /// ("../media/image1.png"), is copied into the package as "Pictures/image1.png" (PictureTarget).
+    /// </summary>
+    private static void WritePicture(XmlQueryRuntime runtime, XPathNavigator picture, string slideFileName) {
+        XmlQueryOutput output = runtime.Output;
+        string target = PictureTarget(runtime, picture, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"));
+        if (target == null) {
+            return;
+        }
+        string href = string.Concat("Pictures/", XsltFunctions.SubstringAfter(target, "media/"));
+        output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+        WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "layout");
+        eh(runtime, picture);
+        output.WriteStartElement("draw", "image", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+        WriteOdfAttribute(output, "xlink", "href", "http://www.w3.org/1999/xlink", href);
+        WriteOdfAttribute(output, "xlink", "type", "http://www.w3.org/1999/xlink", "simple");
+        WriteOdfAttribute(output, "xlink", "show", "http://www.w3.org/1999/xlink", "embed");
+        WriteOdfAttribute(output, "xlink", "actuate", "http://www.w3.org/1999/xlink", "onLoad");
+        output.WriteStartElement("text", "p", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("pzip", "copy", ZipNamespace);
+        WriteOdfAttribute(output, "pzip", "source", ZipNamespace, string.Concat("ppt", XsltFunctions.SubstringAfter(target, "..")));
+        WriteOdfAttribute(output, "pzip", "target", ZipNamespace, href);
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The target of a picture's p:blipFill/a:blip/@r:embed among the relationships relsPart, when it
+    /// lies in ppt/media ("../media/image1.png"); else null.
+    /// </summary>
+    private static string PictureTarget(XmlQueryRuntime runtime, XPathNavigator picture, string relsPart) {
+        ElementContentIterator fillIterator = default(ElementContentIterator);
+        ElementContentIterator blipIterator = default(ElementContentIterator);
+        ElementContentIterator relsIterator = default(ElementContentIterator);
+        ElementContentIterator relIterator = default(ElementContentIterator);
+        XPathNavigator attribute = null;
+        string embed = null;
+        fillIterator.Create(picture, runtime.GetAtomizedName(130), runtime.GetAtomizedName(1));
+        while (embed == null && fillIterator.MoveNext()) {
+            blipIterator.Create(fillIterator.Current, runtime.GetAtomizedName(131), runtime.GetAtomizedName(12));
+            while (embed == null && blipIterator.MoveNext()) {
+                attribute = SyncToNavigator(attribute, blipIterator.Current);
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(132), runtime.GetAtomizedName(62))) {
+                    embed = attribute.Value;
+                }
+            }
+        }
+        XPathNavigator rels = embed == null ? null : runtime.ExternalContext.GetDataSource(relsPart, OdfBaseUri);
+        if (rels == null) {
+            return null;
+        }
+        relsIterator.Create(rels, runtime.GetAtomizedName(324), runtime.GetAtomizedName(323));
+        while (relsIterator.MoveNext()) {
+            relIterator.Create(relsIterator.Current, runtime.GetAtomizedName(320), runtime.GetAtomizedName(323));
+            while (relIterator.MoveNext()) {
+                attribute = SyncToNavigator(attribute, relIterator.Current);
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(321), runtime.GetAtomizedName(9)) && attribute.Value == embed) {
+                    attribute = SyncToNavigator(attribute, relIterator.Current);
+                    if (attribute.MoveToAttribute(runtime.GetAtomizedName(15), runtime.GetAtomizedName(9)) && attribute.Value.StartsWith("../media/")) {
+                        return attribute.Value;
+                    }
+                    return null;
+                }
+            }
+        }
+        return null;
     }
 
     /// <summary>A connector as a draw:line from the offset of its a:xfrm to the far corner, flips applied.</summary>

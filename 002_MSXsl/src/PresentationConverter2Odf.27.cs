@@ -675,8 +675,9 @@ public static partial class PresentationConverter2Odf {
     /// The text properties of a paragraph level (its a:defRPr) or of a run's a:rPr: size (scaled by
     /// fontScale, in thousandths of a percent, when given), bold, italic, underline (ev), colour (in
     /// the colours of slide master SMName when one is named) and Latin font; a theme font (+mj, +mn)
-    /// or a missing font takes the major or minor font of the theme (that of the slide master SMName,
-    /// through ag, when one is named; else theme1, through q), fontType saying which when missing.
+    /// or a level's missing font takes the major or minor font of the theme (that of the slide master
+    /// SMName, through ag, when one is named; else theme1, through q), fontType saying which when
+    /// missing. A run without a font of its own keeps that of its paragraph's style.
     /// </summary>
     private static void o(XmlQueryRuntime runtime, XPathNavigator context, string fontScale, string SMName, string presentationClass, string level, string fontType) {
         XmlQueryOutput output = runtime.Output;
@@ -736,7 +737,8 @@ public static partial class PresentationConverter2Odf {
                 }
             }
         }
-        if (typeface == null || typeface.StartsWith("+mj") || typeface.StartsWith("+mn")) {
+        bool isRun = runtime.IsQNameEqual(context, 73, 12) || runtime.IsQNameEqual(context, 369, 12);
+        if ((typeface == null && !isRun) || (typeface != null && (typeface.StartsWith("+mj") || typeface.StartsWith("+mn")))) {
             string themeFont = typeface == null ? fontType : (typeface.StartsWith("+mj") ? "major" : "minor");
             XmlQueryOutput fontOutput;
             runtime.StartRtfConstruction(OdfBaseUri, out fontOutput);
@@ -749,7 +751,7 @@ public static partial class PresentationConverter2Odf {
             }
             typeface = runtime.EndRtfConstruction(out fontOutput).Value;
         }
-        if (typeface.Length != 0) {
+        if (typeface != null && typeface.Length != 0) {
             output.WriteStartAttribute("fo", "font-family", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             output.WriteString(typeface);
             output.WriteEndAttribute();

@@ -98,25 +98,14 @@ public static partial class PresentationConverter2Odf {
         output.WriteEndElement();
     }
 
-    /// <summary>Writes draw:id of a shape: "id" and p:nvSpPr/p:cNvPr/@id, or a generated id.</summary>
+    /// <summary>
+    /// Writes draw:id of a shape: "id" and the shape's generated id, unique across the parts (the
+    /// p:cNvPr/@id of a master's shapes repeat from one master to the next).
+    /// </summary>
     private static void startId(XmlQueryRuntime runtime, XPathNavigator shape) {
         XmlQueryOutput output = runtime.Output;
-        ElementContentIterator nonVisualIterator = default(ElementContentIterator);
-        ElementContentIterator propertiesIterator = default(ElementContentIterator);
-        XPathNavigator attribute = null;
-        string id = null;
-        nonVisualIterator.Create(shape, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
-        while (id == null && nonVisualIterator.MoveNext()) {
-            propertiesIterator.Create(nonVisualIterator.Current, runtime.GetAtomizedName(158), runtime.GetAtomizedName(1));
-            while (id == null && propertiesIterator.MoveNext()) {
-                attribute = SyncToNavigator(attribute, propertiesIterator.Current);
-                if (attribute.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(9))) {
-                    id = attribute.Value;
-                }
-            }
-        }
         output.WriteStartAttribute("draw", "id", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-        output.WriteString(string.Concat("id", id ?? runtime.GenerateId(shape)));
+        output.WriteString(string.Concat("id", runtime.GenerateId(shape)));
         output.WriteEndAttribute();
     }
 

@@ -382,6 +382,14 @@ public static partial class PresentationConverter2Odf {
         "tnLst", // 373
         "seq", // 374
         "dur", // 375
+        "txStyles", // 376
+        "titleStyle", // 377
+        "bodyStyle", // 378
+        "buChar", // 379
+        "char", // 380
+        "buFont", // 381
+        "lvl", // 382
+        "pic", // 383
     };
 
     // Per filter: the index of its local name, then of its namespace URI.
@@ -433,6 +441,7 @@ public static partial class PresentationConverter2Odf {
         { 352, 303 }, // 44 = del in http://schemas.openxmlformats.org/wordprocessingml/2006/main
         { 353, 303 }, // 45 = moveFrom in http://schemas.openxmlformats.org/wordprocessingml/2006/main
         { 354, 303 }, // 46 = moveTo in http://schemas.openxmlformats.org/wordprocessingml/2006/main
+        { 383, 1 }, // 47 = pic in http://schemas.openxmlformats.org/presentationml/2006/main
     };
 
     private static readonly string[] types = {

@@ -417,16 +417,29 @@ public static partial class PresentationConverter2Oox
                     gc(runtime, master, masterName);
                     break;
                 case 1:
-                    WriteSlideLayout(runtime, "obj", "Title and Content", true, () => rc(runtime, master, masterName));
+                    // rc writes the two half-size placeholders of the two-content layout, so this
+                    // layout has its one content placeholder here, then the date, footer and number.
+                    WriteSlideLayout(runtime, "obj", "Title and Content", true, () => {
+                        WritePromptPlaceholder(runtime, 3, "Content Placeholder 2", "", "1", null, "Click to edit Master text styles");
+                        go(runtime, master, masterName, 4d);
+                    });
                     break;
                 case 2:
                     WriteSlideLayout(runtime, "secHead", "Section Header", true, () => WritePromptPlaceholder(runtime, 3, "Text Placeholder 2", "body", "1", null, "Click to edit Master text styles"));
                     break;
                 case 3:
-                    WriteSlideLayout(runtime, "twoObj", "Two Content", true, () => { rc(runtime, master, masterName); ra(runtime, master, masterName); });
+                    // rc writes the left content placeholder; through rd, the right one and the
+                    // date, footer and number placeholders.
+                    WriteSlideLayout(runtime, "twoObj", "Two Content", true, () => rc(runtime, master, masterName));
                     break;
                 case 4:
-                    WriteSlideLayout(runtime, "twoTxTwoObj", "Comparison", true, () => ra(runtime, master, masterName));
+                    // ra and rb write the right-hand pair (ids 5 and 6) and the date, footer and
+                    // number from 7: the left-hand pair takes ids 3 and 4.
+                    WriteSlideLayout(runtime, "twoTxTwoObj", "Comparison", true, () => {
+                        WritePromptPlaceholder(runtime, 3, "Text Placeholder 2", "body", "1", null, "Click to edit Master text styles");
+                        WritePromptPlaceholder(runtime, 4, "Content Placeholder 3", "", "2", null, "Click to edit Master text styles");
+                        ra(runtime, master, masterName);
+                    });
                     break;
                 case 5:
                     WriteSlideLayout(runtime, "titleOnly", "Title Only", true, null);
@@ -435,7 +448,11 @@ public static partial class PresentationConverter2Oox
                     WriteSlideLayout(runtime, "blank", "Blank", false, null);
                     break;
                 case 7:
-                    WriteSlideLayout(runtime, "objTx", "Content with Caption", true, () => rc(runtime, master, masterName));
+                    WriteSlideLayout(runtime, "objTx", "Content with Caption", true, () => {
+                        WritePromptPlaceholder(runtime, 3, "Content Placeholder 2", "", "1", null, "Click to edit Master text styles");
+                        WritePromptPlaceholder(runtime, 4, "Text Placeholder 3", "body", "2", null, "Click to edit Master text styles");
+                        go(runtime, master, masterName, 5d);
+                    });
                     break;
                 case 8:
                     // qt writes the whole shape tree of the picture layout itself.

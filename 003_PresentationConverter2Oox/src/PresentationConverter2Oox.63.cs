@@ -14,7 +14,6 @@
 // 423 = "vertical-align" (style, 6)
 // 424 = "background-color" (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
 // 425 = "master-page-name" (draw, 9)
-// 426 = "notes" (urn:oasis:names:tc:opendocument:xmlns:presentation:1.0 is 26)
 // 428 = "ellipse" (draw, 9)
 // 429 = "custom-shape" (draw, 9)
 // 431 = "date" (text, 17)
@@ -704,13 +703,12 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the remaining relationships of a slide: the notes slide when the page has notes
-    /// (notesSlideN.xml with the slide's number), the picture of each frame that shows one, and
+    /// Writes the remaining relationships of a slide: its notes slide (notesSlideN.xml with the
+    /// slide's number), the picture of each frame that shows one, and
     /// for each shape event listener of the page the sound relationship that wg writes. Shape types are passed in the upper-case form the
     /// duplicate checks expect, with the shape's position among siblings of its kind.
     /// </summary>
     private static void jp(XmlQueryRuntime x, XPathNavigator y, XPathNavigator styleName, XPathNavigator layoutNo, XPathNavigator layoutTemplate, XPathNavigator slMasterLink, XPathNavigator slMasterName, IList<XPathItem> slideNo, XPathNavigator dpName) {
-        ElementContentIterator notes = default(ElementContentIterator);
         ContentIterator shapes = default(ContentIterator);
         ElementContentIterator listenerGroups = default(ElementContentIterator);
         ElementContentIterator listeners = default(ElementContentIterator);
@@ -719,20 +717,18 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator images = default(ElementContentIterator);
         XPathNavigator hrefNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
-        notes.Create(y, x.GetAtomizedName(426), x.GetAtomizedName(26));
-        if (notes.MoveNext()) {
-            output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
-            output.WriteStartAttributeUnchecked("Id");
-            output.WriteStringUnchecked("notesSlide");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("Type");
-            output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/notesSlide");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("Target");
-            output.WriteStringUnchecked(string.Concat("../notesSlides/notesSlide", XsltConvert.ToString(slideNo), ".xml"));
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-        }
+        // aad writes a notes slide for every page (aag), so every slide links its own.
+        output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+        output.WriteStartAttributeUnchecked("Id");
+        output.WriteStringUnchecked("notesSlide");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("Type");
+        output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/notesSlide");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("Target");
+        output.WriteStringUnchecked(string.Concat("../notesSlides/notesSlide", XsltConvert.ToString(slideNo), ".xml"));
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
         Dictionary<string, int> positions = new Dictionary<string, int>();
         int childPosition = 0;
         shapes.Create(y);

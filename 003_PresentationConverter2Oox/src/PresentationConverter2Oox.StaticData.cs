@@ -437,7 +437,7 @@ public static partial class PresentationConverter2Oox {
         "vertical-align", // 423
         "background-color", // 424
         "master-page-name", // 425
-        "notes", // 426
+        "", // 426
         "", // 427
         "ellipse", // 428
         "custom-shape", // 429

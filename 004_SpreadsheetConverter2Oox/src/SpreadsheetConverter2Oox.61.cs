@@ -102,10 +102,6 @@ public static partial class SpreadsheetConverter2Oox {
         return XmlQueryNodeSequence.CreateOrReuse(null, navigator);
     }
 
-    private static XPathNavigator AsText(XmlQueryRuntime runtime, IList<XPathItem> value) {
-        return runtime.TextRtfConstruction(XsltConvert.ToString(value), H004aCellUri);
-    }
-
     private static string AttributeValue(XmlQueryRuntime runtime, XPathNavigator node, int localName, int ns) {
         XPathNavigator attribute = node.Clone();
         return attribute.MoveToAttribute(runtime.GetAtomizedName(localName), runtime.GetAtomizedName(ns)) ? attribute.Value : null;
@@ -194,6 +190,78 @@ public static partial class SpreadsheetConverter2Oox {
         }
         int position;
         return positions.TryGetValue(runtime.GenerateId(cell), out position) ? position : -1;
+    }
+
+    // The cell formats (cellXfs) of a content document as kj numbers them: 0 the default, then
+    // one per automatic cell style in document order (kz through abe), then, when styles.xml is
+    // there, one per cell with several paragraphs (lh), built once per transformation and document.
+    private static readonly ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>> cellFormatPositions =
+        new ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>>();
+
+    // The cellXfs index of a cell at the given column: its own format when it has several
+    // paragraphs, else that of its style (table:style-name, or the default cell style of its
+    // column); 0 for a named or unknown style.
+    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column) {
+        Dictionary<string, Dictionary<string, int>> byDocument = cellFormatPositions.GetOrCreateValue(runtime);
+        XPathNavigator root = cell.Clone();
+        root.MoveToRoot();
+        string rootId = runtime.GenerateId(root);
+        Dictionary<string, int> positions;
+        if (!byDocument.TryGetValue(rootId, out positions)) {
+            positions = new Dictionary<string, int>();
+            int count = 0;
+            ElementContentIterator documents = default(ElementContentIterator), groups = default(ElementContentIterator), styles = default(ElementContentIterator);
+            documents.Create(root, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
+            while (documents.MoveNext()) {
+                groups.Create(documents.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
+                while (groups.MoveNext()) {
+                    styles.Create(groups.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
+                    while (styles.MoveNext()) {
+                        if (AttributeValue(runtime, styles.Current, 16, 15) == "table-cell") {
+                            count++;
+                            positions["style " + (AttributeValue(runtime, styles.Current, 10, 15) ?? "")] = count;
+                        }
+                    }
+                }
+            }
+            if (runtime.ExternalContext.GetDataSource("styles.xml", H004aCellUri) != null) {
+                DescendantIterator cells = default(DescendantIterator);
+                ElementContentIterator texts = default(ElementContentIterator);
+                cells.Create(root, runtime.GetNameFilter(19), false);
+                while (cells.MoveNext()) {
+                    int paragraphs = 0;
+                    texts.Create(cells.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
+                    while (paragraphs < 2 && texts.MoveNext()) {
+                        paragraphs++;
+                    }
+                    if (paragraphs == 2) {
+                        count++;
+                        positions[runtime.GenerateId(cells.Current)] = count;
+                    }
+                }
+            }
+            byDocument[rootId] = positions;
+        }
+        int position;
+        if (positions.TryGetValue(runtime.GenerateId(cell), out position)) {
+            return position;
+        }
+        string styleName = AttributeValue(runtime, cell, 33, 8);
+        if (styleName == null) {
+            XPathNavigator table = OwnerTable(runtime, cell);
+            if (table != null) {
+                DescendantIterator columns = default(DescendantIterator);
+                double last = 0d;
+                columns.Create(table, runtime.GetNameFilter(42), false);
+                while (styleName == null && columns.MoveNext()) {
+                    last += RepeatCount(AttributeValue(runtime, columns.Current, 62, 8), 16384d, 256d);
+                    if (column <= last) {
+                        styleName = AttributeValue(runtime, columns.Current, 567, 8) ?? "";
+                    }
+                }
+            }
+        }
+        return styleName != null && positions.TryGetValue("style " + styleName, out position) ? position : 0;
     }
 
     // Row height in points from the row's style (style:table-row-properties/@style:row-height),
@@ -439,7 +507,7 @@ public static partial class SpreadsheetConverter2Oox {
         return texts.MoveNext();
     }
 
-    // Writes <c r="B3" [t="s|b|str"]><v>value</v></c> for one cell.
+    // Writes <c r="B3" [s="format"] [t="s|b|str"]><v>value</v></c> for one cell.
     private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row) {
         XmlQueryOutput output = runtime.Output;
         string valueType = AttributeValue(runtime, cell, 124, 1);
@@ -491,6 +559,12 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttribute("", "r", "");
         output.WriteString(ColumnLetters(column) + row);
         output.WriteEndAttribute();
+        int format = CellFormatIndex(runtime, cell, column);
+        if (format > 0) {
+            output.WriteStartAttribute("", "s", "");
+            output.WriteString(format.ToString(CultureInfo.InvariantCulture));
+            output.WriteEndAttribute();
+        }
         if (type != null) {
             output.WriteStartAttribute("", "t", "");
             output.WriteString(type);
@@ -595,19 +669,25 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// numFmt mode for the styles of one kind: writes the numFmt of this style with numId (a
-    /// number style through jr, a date or time style from its parts through aas), then goes on
-    /// with the next sibling of the same kind and numId + 1.
+    /// date or time style from its parts through aas, a number, percentage or text style from its
+    /// code and those of its style:map targets), then goes on with the next sibling of the same
+    /// kind and numId + 1. Currency styles go to jr, which walks the following currency styles
+    /// itself (aaz, aba), joining a P0/P1/P2 part to the style that follows it.
     /// </summary>
     private static void abc(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator numId, string format) {
         XPathNavigator current = node;
         double id = XsltConvert.ToDouble(numId.Value);
         while (current != null) {
             XPathNavigator idText = runtime.TextRtfConstruction(XsltConvert.ToString(id), H004aNumberUri);
+            if (runtime.IsQNameEqual(current, 36, 27)) {
+                jr(runtime, current, AsSequence(idText), AsSequence(runtime.TextRtfConstruction(format, H004aNumberUri)), AsSequence(runtime.TextRtfConstruction("", H004aNumberUri)));
+                return;
+            }
             if (runtime.IsQNameEqual(current, 37, 27) || runtime.IsQNameEqual(current, 38, 27)) {
                 WriteDateTimeFormat(runtime, current, idText.Value, format);
             }
             else {
-                jr(runtime, current, AsSequence(idText), AsSequence(runtime.TextRtfConstruction(format, H004aNumberUri)), AsSequence(runtime.TextRtfConstruction("", H004aNumberUri)));
+                WriteNumberFormat(runtime, current, idText.Value, string.Concat(format, MappedFormatCodes(runtime, current)));
             }
             id += 1d;
             XPathNavigator next = current.Clone();
@@ -641,73 +721,63 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // The number style that a style:map applies (style:apply-style-name), looked up among the
-    // map's style's siblings of the same kind.
-    private static XPathNavigator MapTargetStyle(XmlQueryRuntime runtime, XPathNavigator map) {
-        string target = AttributeValue(runtime, map, 155, 15);
-        XPathNavigator style = map.Clone();
-        if (target == null || !style.MoveToParent()) {
-            return null;
-        }
-        XPathNavigator sibling = style.Clone();
-        if (!sibling.MoveToParent() || !sibling.MoveToFirstChild()) {
-            return null;
-        }
-        do {
-            if (sibling.NodeType == XPathNodeType.Element && string.Equals(AttributeValue(runtime, sibling, 10, 15), target)) {
-                return sibling;
-            }
-        } while (sibling.MoveToNext());
-        return null;
+    // A number, percentage or text style's numFmt: numId, and its code (js) after format.
+    private static void WriteNumberFormat(XmlQueryRuntime runtime, XPathNavigator style, string numId, string format) {
+        XmlQueryOutput output = runtime.Output;
+        runtime.StartRtfConstruction(H004aNumberUri, out output);
+        js(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+        string code = runtime.EndRtfConstruction(out output).Value;
+        output.WriteStartElement("", "numFmt", SpreadsheetMainNs);
+        output.WriteStartAttribute("", "numFmtId", "");
+        output.WriteString(numId);
+        output.WriteEndAttribute();
+        output.WriteStartAttribute("", "formatCode", "");
+        output.WriteString(string.Concat(format, code));
+        output.WriteEndAttribute();
+        output.WriteEndElement();
     }
 
-    // Writes the numFmt for the style one map applies: its code (js) after the code collected so
-    // far, then does the same for the next map of the style with numId + 1.
-    private static void WriteMapFormats(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator format) {
+    // The codes of the styles that a style's style:map children apply (style:apply-style-name,
+    // looked up among the style's siblings), each followed by ";": the sections before the
+    // style's own code ("0.00;-0.00" for a style whose map applies "0.00" to values >= 0).
+    private static string MappedFormatCodes(XmlQueryRuntime runtime, XPathNavigator style) {
         XmlQueryOutput output = runtime.Output;
-        XPathNavigator current = map;
-        double id = XsltConvert.ToDouble(numId.Value);
-        while (current != null) {
-            XPathNavigator target = MapTargetStyle(runtime, current);
-            if (target != null) {
-                runtime.StartRtfConstruction(H004aNumberUri, out output);
-                js(runtime, target, XmlQueryNodeSequence.CreateOrReuse(null, format));
-                string code = runtime.EndRtfConstruction(out output).Value;
-                output.WriteStartElement("", "numFmt", SpreadsheetMainNs);
-                output.WriteStartAttribute("", "numFmtId", "");
-                output.WriteString(XsltConvert.ToString(id));
-                output.WriteEndAttribute();
-                output.WriteStartAttribute("", "formatCode", "");
-                output.WriteString(string.Concat(format.Value, code));
-                output.WriteEndAttribute();
-                output.WriteEndElement();
-                id += 1d;
+        string codes = "";
+        ElementContentIterator maps = default(ElementContentIterator);
+        maps.Create(style, runtime.GetAtomizedName(45), runtime.GetAtomizedName(15));
+        while (maps.MoveNext()) {
+            string target = AttributeValue(runtime, maps.Current, 155, 15);
+            XPathNavigator sibling = style.Clone();
+            if (target == null || !sibling.MoveToParent() || !sibling.MoveToFirstChild()) {
+                continue;
             }
-            XPathNavigator next = current.Clone();
-            current = null;
-            while (next.MoveToNext(XPathNodeType.Element)) {
-                if (next.LocalName == map.LocalName && next.NamespaceURI == map.NamespaceURI) {
-                    current = next;
+            do {
+                if (sibling.NodeType == XPathNodeType.Element && string.Equals(AttributeValue(runtime, sibling, 10, 15), target)) {
+                    runtime.StartRtfConstruction(H004aNumberUri, out output);
+                    js(runtime, sibling, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+                    codes = string.Concat(codes, runtime.EndRtfConstruction(out output).Value, ";");
                     break;
                 }
-            }
+            } while (sibling.MoveToNext());
         }
+        return codes;
     }
 
     /// <summary>
-    /// Map step of a P0/P1/P2 number style: writes the combined format of the maps that follow,
-    /// starting at numId, after formatCode (the style's own code and ";").
+    /// The next step of a P0/P1/P2 currency part: the following currency style goes through jr
+    /// with numId, formatCode (the part's code and ";") written before its own code when it is
+    /// the style the part belongs to (styleName).
     /// </summary>
     private static void aaz(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator formatCode, XPathNavigator styleName) {
-        WriteMapFormats(runtime, map, numId, formatCode);
+        jr(runtime, map, AsSequence(numId), AsSequence(formatCode), AsSequence(styleName));
     }
 
     /// <summary>
-    /// Map step of a number style after its own numFmt: one numFmt per style:map, starting at
-    /// numId, each code written after format.
+    /// The next step after a currency style's numFmt: the following currency style goes through
+    /// jr with numId (the previous id + 1) and format.
     /// </summary>
     private static void aba(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator format, string styleName) {
-        WriteMapFormats(runtime, map, numId, format);
+        jr(runtime, map, AsSequence(numId), AsSequence(format), AsSequence(runtime.TextRtfConstruction(styleName, H004aNumberUri)));
     }
 
     /// <summary>

@@ -283,9 +283,13 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
 
-    // number.xsl: the format code of a number style, currencyCode standing for number:currency-symbol.
+    // number.xsl: the format code of a number style, currencyCode standing for number:currency-symbol;
+    // a percentage style's code ends with the percent sign that ik leaves out.
     private static void js(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> currencyCode) {
         ik(runtime, node, currencyCode);
+        if (runtime.IsQNameEqual(node, 35, 27)) {
+            runtime.Output.WriteString("%");
+        }
     }
 
     // Writes the currency part of a format code: [$symbol-LCID], the locale id taken from the
@@ -1030,7 +1034,6 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", BaseUri);
         ElementContentIterator documents = default(ElementContentIterator), groups = default(ElementContentIterator), styleElements = default(ElementContentIterator);
         ElementContentIterator textProperties = default(ElementContentIterator);
-        ContentIterator children = default(ContentIterator);
         XPathNavigator attribute = null;
         XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
         XmlQueryItemSequence falseValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
@@ -1120,6 +1123,22 @@ public static partial class SpreadsheetConverter2Oox {
             ks(runtime, content);
         }
 
+        // The number format counts that the ids of WriteNumberFormats run on (content, then
+        // styles.xml, for number, percentage, currency, date and time styles): iv reads a cell
+        // style's numFmtId from them, in kz.
+        XPathNavigator[] formatCounts = new XPathNavigator[9];
+        int[] formatKinds = { 26, 35, 36, 37, 38 };
+        for (int kind = 0; kind < formatKinds.Length; kind++) {
+            formatCounts[2 * kind] = CountAsFragment(runtime, content != null ? CountContentNumberFormats(runtime, content, formatKinds[kind]) : 0);
+            if (kind < 4) {
+                formatCounts[2 * kind + 1] = CountAsFragment(runtime, CountStylesNumberFormats(runtime, formatKinds[kind]));
+            }
+        }
+        IList<XPathItem>[] countSequences = new IList<XPathItem>[9];
+        for (int index = 0; index < countSequences.Length; index++) {
+            countSequences[index] = XmlQueryNodeSequence.CreateOrReuse(null, formatCounts[index]);
+        }
+
         // Named cell styles: the default one, then one per cell style of styles.xml.
         output.WriteStartElement("", "cellStyleXfs", MainNs);
         output.WriteStartAttributeUnchecked("count");
@@ -1140,11 +1159,13 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            kz(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty);
+            kz(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), countSequences[0], countSequences[1], countSequences[2], countSequences[3], countSequences[4], countSequences[5], countSequences[6], countSequences[7], countSequences[8], empty, empty, empty, empty, empty, empty, empty, empty, empty);
         }
         output.WriteEndElement();
 
-        // Cell formats: the default one, then those of the cells.
+        // Cell formats: the default one, one per automatic cell style of content.xml (abe, in
+        // their order, so that a cell's s is its style's position), then the formats of the cells
+        // with several paragraphs (lh). Their fonts follow the default and the named styles' ones.
         output.WriteStartElement("", "cellXfs", MainNs);
         output.WriteStartElement("", "xf", MainNs);
         output.WriteStartAttributeUnchecked("numFmtId");
@@ -1163,6 +1184,11 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStringUnchecked("0");
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
+        XPathNavigator emptyText = runtime.TextRtfConstruction("", BaseUri);
+        XPathNavigator namedFontsCount = CountAsFragment(runtime, namedCellStyles.Count);
+        for (int index = 0; index < automaticCellStyles.Count; index++) {
+            abe(runtime, automaticCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], emptyText, emptyText, emptyText, namedFontsCount, emptyText);
+        }
         if (styles != null) {
             lh(runtime, styles);
         }
@@ -1187,10 +1213,10 @@ public static partial class SpreadsheetConverter2Oox {
                 groups.Create(documents.Current, runtime.GetAtomizedName(128), runtime.GetAtomizedName(1));
                 while (groups.MoveNext()) {
                     int position = 0;
-                    children.Create(groups.Current);
-                    while (children.MoveNext()) {
+                    styleElements.Create(groups.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
+                    while (styleElements.MoveNext()) {
                         position++;
-                        abg(runtime, children.Current, XsltConvert.ToDouble(position));
+                        abg(runtime, styleElements.Current, XsltConvert.ToDouble(position));
                     }
                 }
             }
@@ -1236,10 +1262,12 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // A cell style (style:style of family table-cell): its xf among the named cell styles, with
-    // the style's font (the font list holds one per cell style after the default one, so the
-    // font id is the style's number) and its alignment (la). The other parameters carry the
-    // counts and settings of the callers' modes and are passed to la where it takes them.
+    // A cell style (style:style of family table-cell): its xf, with the number format of its
+    // style:data-style-name (iv, from the nine number format counts p1 ... p9), the style's font
+    // (the font list holds one per cell style after the default one, so the font id is the
+    // style's number, after the p13 fonts of the named styles for an automatic style) and its
+    // alignment (la). The other parameters carry the settings of the callers' modes and are
+    // passed to la where it takes them.
     private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
@@ -1252,12 +1280,26 @@ public static partial class SpreadsheetConverter2Oox {
                 number = number + 1d;
             }
         }
+        double fontOffset = XsltConvert.ToDouble(XsltConvert.ToString(p13));
+        if (double.IsNaN(fontOffset)) {
+            fontOffset = 0d;
+        }
+        string numberFormat = "0";
+        attribute = SyncToNavigator(attribute, style);
+        if (attribute.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15)) && !double.IsNaN(XsltConvert.ToDouble(XsltConvert.ToString(p1)))) {
+            runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl", out output);
+            iv(runtime, style, runtime.TextRtfConstruction(attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), p1, p2, p3, p4, p5, p6, p7, p8, p9);
+            numberFormat = runtime.EndRtfConstruction(out output).Value;
+            if (string.Equals(numberFormat, "")) {
+                numberFormat = "0";
+            }
+        }
         output.WriteStartElement("", "xf", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         output.WriteStartAttributeUnchecked("numFmtId");
-        output.WriteStringUnchecked("0");
+        output.WriteStringUnchecked(numberFormat);
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fontId");
-        output.WriteStringUnchecked(XsltConvert.ToString(number));
+        output.WriteStringUnchecked(XsltConvert.ToString(fontOffset + number));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fillId");
         output.WriteStringUnchecked("0");
@@ -1268,6 +1310,11 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttributeUnchecked("applyFont");
         output.WriteStringUnchecked("1");
         output.WriteEndAttributeUnchecked();
+        if (!string.Equals(numberFormat, "0")) {
+            output.WriteStartAttributeUnchecked("applyNumberFormat");
+            output.WriteStringUnchecked("1");
+            output.WriteEndAttributeUnchecked();
+        }
         XmlQueryItemSequence zero = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(0d, 2, runtime));
         la(runtime, style, p16, p1, p2, p3, p4, p5, zero);
         output.WriteEndElement();

@@ -565,7 +565,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// the sheet carries an annotation, and the pivot tables whose source is this sheet, named
     /// pivotTable{sheet}_{n} as the content types name them, each with its relationships; a
     /// pivot cache is written once, for the first pivot table of a source range. The sheet's
-    /// relationships part then lists its pivot tables.
+    /// relationships part then lists its comments and its pivot tables.
     /// </summary>
     private static void ys(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -622,11 +622,25 @@ public static partial class SpreadsheetConverter2Oox {
                 WritePivotCacheRecordsEntry(runtime, pivot);
             }
         }
-        // The sheet's relationships reach its pivot tables (a worksheet names them nowhere else).
-        if (pivotIndex > 0) {
+        // The sheet's relationships reach its comments and its pivot tables (a worksheet names
+        // them nowhere else).
+        if (pivotIndex > 0 || hasAnnotation) {
             output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
             WriteZipTarget(output, string.Concat("xl/worksheets/_rels/sheet", XsltConvert.ToString(sheetNumber), ".xml.rels"));
             output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
+            if (hasAnnotation) {
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked("rIdComments1");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/comments");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../comments", XsltConvert.ToString(sheetNumber), ".xml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
             for (int i = 1; i <= pivotIndex; i++) {
                 string index = XsltConvert.ToString(XsltConvert.ToDouble(i));
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");

@@ -514,7 +514,9 @@ public static partial class SpreadsheetConverter2Oox {
                         if (paragraphs++ > 0) {
                             output.WriteString("\n");
                         }
-                        output.WriteString(textIter.Current.Value);
+                        // The paragraph's content through the text mode (abq), which writes the
+                        // spaces of text:s and the text of spans and links.
+                        ApplyTemplatesToContent(runtime, textIter.Current);
                     }
                     output.WriteEndElement();
                     output.WriteEndElement();

@@ -1396,7 +1396,9 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// For a paragraph in a list, writes the list's tab stop ("tab") or indentation ("indent")
     /// through rs, from the list level's geometry: the level is the depth of the list, the list
-    /// style the one the list names, the outline level the one of the paragraph's style.
+    /// style the one the list names, the outline level the one of the paragraph's style; the
+    /// paragraph style's own left and right margins are added to the level's. A paragraph in no
+    /// list writes, for "indent", the w:ind of its style's margins and first-line indent (gv).
     /// </summary>
     private static void jz(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level, XPathNavigator property) {
         XmlQueryOutput output = n.Output;
@@ -1412,10 +1414,33 @@ public static partial class WordprocessingConverter2Oox {
                 listStyleName = attribute.Value;
             }
         }
+        const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
+        // The paragraph style's margins in twips ("0" when not set), as mz reads its spacing.
+        string[] margins = { "0", "0" };
+        bool indented = false;
+        IList<XPathNavigator> paragraphStyles = null;
+        attribute = SyncToNavigator(attribute, context);
+        if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+            paragraphStyles = p(n, context, attribute.Value);
+            string[] indentNames = { "fo:margin-left", "fo:margin-right", "fo:text-indent" };
+            for (int index = 0; index < indentNames.Length; index++) {
+                n.StartRtfConstruction(baseUri, out output);
+                eq(n, n.TextRtfConstruction(indentNames[index], baseUri), paragraphStyles);
+                string value = n.EndRtfConstruction(out output).Value;
+                if (!string.Equals(value, "")) {
+                    indented = true;
+                    if (index < margins.Length) {
+                        margins[index] = XsltConvert.ToString(System.Math.Round(((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 3) * 20d));
+                    }
+                }
+            }
+        }
         if (depth == 0 || listStyleName == null) {
+            if (indented && paragraphStyles.Count > 0 && string.Equals(property.Value, "indent")) {
+                gv(n, paragraphStyles[0]);
+            }
             return;
         }
-        const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XmlQueryNodeSequence parentStyleName = XmlQueryNodeSequence.CreateOrReuse(null);
         string styleName = "";
         string outlineLevel = "";
@@ -1438,8 +1463,8 @@ public static partial class WordprocessingConverter2Oox {
             n.TextRtfConstruction("false", baseUri),
             n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri),
             n.TextRtfConstruction("0", baseUri),
-            n.TextRtfConstruction("0", baseUri),
-            n.TextRtfConstruction("0", baseUri),
+            n.TextRtfConstruction(margins[1], baseUri),
+            n.TextRtfConstruction(margins[0], baseUri),
             n.TextRtfConstruction(listStyleName, baseUri),
             n.TextRtfConstruction(outlineLevel, baseUri),
             parentStyleName,

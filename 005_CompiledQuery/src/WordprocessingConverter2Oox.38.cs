@@ -22,8 +22,8 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Mode template for style:text-properties: the fonts of the run (w:rFonts from
-    /// style:font-name, or fo:font-family, for the Latin, East Asian and complex scripts), then
-    /// the rest of the run properties through sh.
+    /// style:font-name, named as the font table names its font-face (id), or fo:font-family, for
+    /// the Latin, East Asian and complex scripts), then the rest of the run properties through sh.
     /// </summary>
     private static void gx(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName) {
         XmlQueryOutput output = runtime.Output;
@@ -31,10 +31,17 @@ public static partial class WordprocessingConverter2Oox {
         XmlQueryNodeSequence properties = XmlQueryNodeSequence.CreateOrReuse(null, node);
         string[] names = { "style:font-name", "style:font-name-asian", "style:font-name-complex" };
         string[] values = new string[3];
+        XPathNavigator fontName = null;
         for (int index = 0; index < names.Length; index++) {
             runtime.StartRtfConstruction(baseUri, out output);
             eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
+            fontName = SyncToNavigator(fontName, node);
+            if (!string.Equals(values[index], "") && fontName.MoveToAttribute(XsltFunctions.SubstringAfter(names[index], ":"), runtime.GetAtomizedName(8))) {
+                runtime.StartRtfConstruction(baseUri, out output);
+                id(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
+                values[index] = runtime.EndRtfConstruction(out output).Value;
+            }
         }
         if (string.Equals(values[0], "")) {
             runtime.StartRtfConstruction(baseUri, out output);

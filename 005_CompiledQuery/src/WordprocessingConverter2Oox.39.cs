@@ -709,7 +709,9 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// The paragraph properties: w:pStyle (an automatic style stands for the common style it is
-    /// based on, its own settings follow as direct properties), then the rest through rp.
+    /// based on, its own settings follow as direct properties), w:keepNext and w:keepLines
+    /// (fo:keep-with-next, fo:keep-together of the style, which the schema puts before what rp
+    /// writes), then the rest through rp.
     /// </summary>
     private static void kr(XmlQueryRuntime runtime, XPathNavigator o, double number, IList<XPathItem> level, IList<XPathItem> isFirstRow) {
         XmlQueryOutput output = runtime.Output;
@@ -736,6 +738,21 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteStartElement("w", "pStyle", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                     output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                     output.WriteStringUnchecked(id);
+                    output.WriteEndAttributeUnchecked();
+                    output.WriteEndElement();
+                }
+            }
+            IList<XPathNavigator> styles = p(runtime, o, attribute.Value);
+            string[] properties = { "fo:keep-with-next", "fo:keep-together" };
+            string[] elements = { "keepNext", "keepLines" };
+            for (int index = 0; index < properties.Length; index++) {
+                runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
+                eq(runtime, runtime.TextRtfConstruction(properties[index], "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
+                string keep = runtime.EndRtfConstruction(out output).Value;
+                if (!string.Equals(keep, "")) {
+                    output.WriteStartElement("w", elements[index], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+                    output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+                    output.WriteStringUnchecked(string.Equals(keep, "always") ? "1" : "0");
                     output.WriteEndAttributeUnchecked();
                     output.WriteEndElement();
                 }

@@ -3,6 +3,9 @@
 // keys k to z, the run mode (um), the remaining templates of the default mode, the document
 // properties, notes, styles, measures, borders and the run-property chain. The indices, filters
 // and global slots taken are listed at the top of WordprocessingConverter2Oox.39.cs.
+//
+// Names taken for the tracked changes (the members after at): 710 = "change-id" (text, 21),
+// 711 = "insertion" (text, 21), 712 = "deletion" (text, 21), 713 = "change-info" (office, 1).
 
 using System;
 using System.Collections.Generic;
@@ -160,7 +163,13 @@ public static partial class WordprocessingConverter2Oox {
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator navigator = null;
         if ((1 << (int)current.NodeType & 112) != 0) {
-            // A text node: one run, with the style of the span that holds it.
+            // A text node: one run, with the style of the span that holds it; inside a tracked
+            // insertion, the run is marked inserted (w:ins).
+            XPathNavigator insertionStart = InsertionStartOf(runtime, current);
+            if (insertionStart != null) {
+                output.WriteStartElement("w", "ins", w);
+                WriteChangeAttributes(runtime, TrackedChange(runtime, insertionStart, 711), string.Concat("change", runtime.GenerateId(current)));
+            }
             output.WriteStartElement("w", "r", w);
             navigator = SyncToNavigator(navigator, current);
             if (navigator.MoveToParent() && navigator.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(navigator, 58, 21)) {
@@ -173,6 +182,9 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteString(current.Value);
             output.WriteEndElement();
             output.WriteEndElement();
+            if (insertionStart != null) {
+                output.WriteEndElement();
+            }
             return;
         }
         if (current.NodeType != XPathNodeType.Element) {
@@ -323,6 +335,23 @@ public static partial class WordprocessingConverter2Oox {
             nf(runtime, current);
             return;
         }
+        if (runtime.IsQNameEqual(current, 457, 21)) {
+            // text:change inside a paragraph: where text was deleted, the deleted text as
+            // deleted runs; any other change is reported as the body-level marks are.
+            XPathNavigator deletion = TrackedChange(runtime, current, 712);
+            if (deletion != null) {
+                WriteDeletedRuns(runtime, deletion, current);
+            } else {
+                am(runtime, current);
+            }
+            return;
+        }
+        if (runtime.IsQNameEqual(current, 459, 21)) {
+            // text:change-start inside a paragraph: the runs up to its change-end carry an
+            // insertion themselves (see the text branch); another change is reported.
+            am(runtime, current);
+            return;
+        }
         if (runtime.IsQNameEqual(current, 464, 21)) {
             // text:soft-page-break inside a paragraph: where the last layout broke the page.
             output.WriteStartElement("w", "r", w);
@@ -352,25 +381,192 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// text:change-start in the body (name 459): the tracked change cannot start between
-    /// paragraphs in Word, so the loss is reported.
+    /// text:change-start (name 459): the start of a tracked insertion or format change. The runs
+    /// of an insertion are marked inserted one by one (um), since Word has no mark that opens a
+    /// range of changed text; a format change is not carried, and that loss is reported.
     /// </summary>
     private static void am(XmlQueryRuntime runtime, XPathNavigator current) {
-        runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.trackChanges", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-track-changes.xsl")));
+        if (TrackedChange(runtime, current, 711) == null) {
+            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.trackChanges", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-track-changes.xsl")));
+        }
     }
 
     /// <summary>
-    /// text:change-end in the body (name 458): reported as for am.
+    /// text:change-end in the body (name 458): it closes the range that am opened; Word's runs
+    /// carry their own marks, so there is nothing to close.
     /// </summary>
     private static void ap(XmlQueryRuntime runtime, XPathNavigator current) {
-        runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.trackChanges", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-track-changes.xsl")));
     }
 
     /// <summary>
-    /// text:change in the body (name 457): reported as for am.
+    /// text:change in the body (name 457): where whole paragraphs were deleted. Each deleted
+    /// paragraph becomes a w:p whose mark and runs are deleted (w:del), so Word shows the
+    /// deletion and can reject it; a change of another kind is reported as for am.
     /// </summary>
     private static void at(XmlQueryRuntime runtime, XPathNavigator current) {
-        runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.trackChanges", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-track-changes.xsl")));
+        XmlQueryOutput output = runtime.Output;
+        string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+        XPathNavigator deletion = TrackedChange(runtime, current, 712);
+        if (deletion == null) {
+            am(runtime, current);
+            return;
+        }
+        DescendantIterator paragraphs = default(DescendantIterator);
+        paragraphs.Create(deletion, runtime.GetTypeFilter(XPathNodeType.Element), false);
+        while (paragraphs.MoveNext()) {
+            if (!(runtime.IsQNameEqual(paragraphs.Current, 27, 21) || runtime.IsQNameEqual(paragraphs.Current, 28, 21))) {
+                continue;
+            }
+            output.WriteStartElement("w", "p", w);
+            output.WriteStartElement("w", "pPr", w);
+            output.WriteStartElement("w", "rPr", w);
+            output.WriteStartElement("w", "del", w);
+            WriteChangeAttributes(runtime, deletion, string.Concat("mark", runtime.GenerateId(paragraphs.Current)));
+            output.WriteEndElement();
+            output.WriteEndElement();
+            output.WriteEndElement();
+            WriteDeletedRuns(runtime, paragraphs.Current, paragraphs.Current);
+            output.WriteEndElement();
+        }
+    }
+
+    /// <summary>
+    /// The text:insertion (kind 711) or text:deletion (kind 712) of the changed region that a
+    /// change mark names (text:change-id, through the changed-regions key); null when the region
+    /// is missing or of another kind.
+    /// </summary>
+    private static XPathNavigator TrackedChange(XmlQueryRuntime runtime, XPathNavigator mark, int kind) {
+        XPathNavigator changeId = SyncToNavigator(null, mark);
+        if (!changeId.MoveToAttribute(runtime.GetAtomizedName(710), runtime.GetAtomizedName(21))) {
+            return null;
+        }
+        IList<XPathNavigator> regions = b(runtime, mark, changeId.Value);
+        for (int index = 0; index < regions.Count; index++) {
+            ElementContentIterator changes = default(ElementContentIterator);
+            changes.Create(regions[index], runtime.GetAtomizedName(kind), runtime.GetAtomizedName(21));
+            if (changes.MoveNext()) {
+                return changes.Current.Clone();
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The text:change-start of the tracked insertion that holds a text node, or null. The
+    /// nearest change mark before the node decides: a change-start of an insertion whose
+    /// change-end has not come yet. Documents without tracked changes are not searched.
+    /// </summary>
+    private static XPathNavigator InsertionStartOf(XmlQueryRuntime runtime, XPathNavigator node) {
+        XPathNavigator root = SyncToNavigator(null, node);
+        root.MoveToRoot();
+        bool tracked = false;
+        ElementContentIterator documents = default(ElementContentIterator);
+        documents.Create(root, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
+        while (!tracked && documents.MoveNext()) {
+            ElementContentIterator bodies = default(ElementContentIterator);
+            bodies.Create(documents.Current, runtime.GetAtomizedName(23), runtime.GetAtomizedName(1));
+            while (!tracked && bodies.MoveNext()) {
+                ElementContentIterator texts = default(ElementContentIterator);
+                texts.Create(bodies.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
+                while (!tracked && texts.MoveNext()) {
+                    ElementContentIterator changes = default(ElementContentIterator);
+                    changes.Create(texts.Current, runtime.GetAtomizedName(30), runtime.GetAtomizedName(21));
+                    tracked = changes.MoveNext();
+                }
+            }
+        }
+        if (!tracked) {
+            return null;
+        }
+        // The preceding axis gives the nodes before this one, nearest first.
+        PrecedingIterator preceding = default(PrecedingIterator);
+        preceding.Create(node, runtime.GetTypeFilter(XPathNodeType.Element));
+        while (preceding.MoveNext()) {
+            XPathNavigator mark = preceding.Current;
+            if (runtime.IsQNameEqual(mark, 458, 21)) {
+                return null;
+            }
+            if (runtime.IsQNameEqual(mark, 459, 21)) {
+                return TrackedChange(runtime, mark, 711) != null ? mark.Clone() : null;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The attributes of a w:ins or w:del: its id (the number that key is given, unique among
+    /// the document's marks and bookmarks), and the author and date of the change's
+    /// office:change-info.
+    /// </summary>
+    private static void WriteChangeAttributes(XmlQueryRuntime runtime, XPathNavigator change, string key) {
+        XmlQueryOutput output = runtime.Output;
+        string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+        string id = ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).GetBookmarkId(key);
+        if (id == null) {
+            runtime.ThrowException("Extension functions cannot return null values.");
+        }
+        output.WriteStartAttributeUnchecked("w", "id", w);
+        output.WriteStringUnchecked(id);
+        output.WriteEndAttributeUnchecked();
+        string author = "";
+        string date = "";
+        ElementContentIterator infos = default(ElementContentIterator);
+        infos.Create(change, runtime.GetAtomizedName(713), runtime.GetAtomizedName(1));
+        if (infos.MoveNext()) {
+            ElementContentIterator values = default(ElementContentIterator);
+            values.Create(infos.Current, runtime.GetAtomizedName(377), runtime.GetAtomizedName(17));
+            if (values.MoveNext()) {
+                author = values.Current.Value;
+            }
+            values.Create(infos.Current, runtime.GetAtomizedName(293), runtime.GetAtomizedName(17));
+            if (values.MoveNext()) {
+                date = XsltFunctions.Substring(values.Current.Value, 1d, 19d);
+            }
+        }
+        output.WriteStartAttributeUnchecked("w", "author", w);
+        output.WriteStringUnchecked(author);
+        output.WriteEndAttributeUnchecked();
+        if (!string.Equals(date, "")) {
+            output.WriteStartAttributeUnchecked("w", "date", w);
+            output.WriteStringUnchecked(string.Concat(date, "Z"));
+            output.WriteEndAttributeUnchecked();
+        }
+    }
+
+    /// <summary>
+    /// The text of a deletion (or of one deleted paragraph) as deleted runs: a w:del holding one
+    /// run with w:delText per text node, leaving out the change-info.
+    /// </summary>
+    private static void WriteDeletedRuns(XmlQueryRuntime runtime, XPathNavigator deleted, XPathNavigator mark) {
+        XmlQueryOutput output = runtime.Output;
+        string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+        XPathNavigator deletion = deleted.Clone();
+        while (!runtime.IsQNameEqual(deletion, 712, 21) && deletion.MoveToParent()) {
+        }
+        output.WriteStartElement("w", "del", w);
+        WriteChangeAttributes(runtime, deletion, string.Concat("change", runtime.GenerateId(mark)));
+        DescendantIterator texts = default(DescendantIterator);
+        texts.Create(deleted, runtime.GetTypeFilter(XPathNodeType.Text), false);
+        XPathNavigator ancestor = null;
+        while (texts.MoveNext()) {
+            ancestor = SyncToNavigator(ancestor, texts.Current);
+            bool info = false;
+            while (!info && ancestor.MoveToParent() && !ancestor.IsSamePosition(deleted)) {
+                info = runtime.IsQNameEqual(ancestor, 713, 1);
+            }
+            if (info) {
+                continue;
+            }
+            output.WriteStartElement("w", "r", w);
+            output.WriteStartElement("w", "delText", w);
+            output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
+            output.WriteStringUnchecked("preserve");
+            output.WriteEndAttributeUnchecked();
+            output.WriteString(texts.Current.Value);
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
     }
 
     /// <summary>

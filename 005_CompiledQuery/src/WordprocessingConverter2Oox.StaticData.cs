@@ -6,7 +6,7 @@ using System;
 // index is in its comment; namespace URIs are names too, and an index that nothing reads holds "".
 // Names 0-510 are read by the first commit; 500-599 were taken by h005a, 600-699 by h005b (see the
 // comment blocks at the top of WordprocessingConverter2Oox.37.cs and .39.cs); 700-719 hold names
-// that only the name filters below use.
+// that only the name filters below use, 710-713 the tracked-change names of .40.cs.
 public static partial class WordprocessingConverter2Oox {
 
     private static readonly string[] names = {
@@ -720,6 +720,10 @@ public static partial class WordprocessingConverter2Oox {
         "text-box", // 707: draw:text-box
         "index-body", // 708: text:index-body
         "user-index-mark-start", // 709: text:user-index-mark-start
+        "change-id", // 710: text:change-id (tracked changes, .40.cs)
+        "insertion", // 711: text:insertion
+        "deletion", // 712: text:deletion
+        "change-info", // 713: office:change-info
     };
 
     // Per name filter: the index of its local name, then of its namespace URI, in names. A filter
