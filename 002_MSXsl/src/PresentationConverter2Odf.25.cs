@@ -260,6 +260,7 @@ public static partial class PresentationConverter2Odf {
     /// </summary>
     private static void WriteDocumentContent(XmlQueryRuntime runtime, XPathNavigator presentation) {
         XmlQueryOutput output = runtime.Output;
+        ElementContentIterator masterIterator = default(ElementContentIterator);
         ElementContentIterator slideIterator = default(ElementContentIterator);
         ElementContentIterator slideDataIterator = default(ElementContentIterator);
         ElementContentIterator shapeTreeIterator = default(ElementContentIterator);
@@ -282,9 +283,9 @@ public static partial class PresentationConverter2Odf {
             if (master == null) {
                 continue;
             }
-            slideIterator.Create(master, runtime.GetAtomizedName(370), runtime.GetAtomizedName(1));
-            while (slideIterator.MoveNext()) {
-                XPathNavigator bodyStyle = MasterTextStyle(runtime, slideIterator.Current, 378);
+            masterIterator.Create(master, runtime.GetAtomizedName(370), runtime.GetAtomizedName(1));
+            while (masterIterator.MoveNext()) {
+                XPathNavigator bodyStyle = MasterTextStyle(runtime, masterIterator.Current, 378);
                 if (bodyStyle != null) {
                     WriteBodyListStyle(runtime, bodyStyle, string.Concat(XsltFunctions.SubstringBefore(masterFile, ".xml"), "-list"));
                 }
@@ -555,8 +556,8 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// The presentation styles of a master's title or body placeholder, from the master's
     /// p:txStyles: "slideMaster1-title" from p:titleStyle/a:lvl1pPr; "slideMaster1-outline1" to
-    /// "-outline9" from p:bodyStyle/a:lvl1pPr to a:lvl9pPr, each level below the first on the one
-    /// above it. The first style holds the placeholder's graphic properties (j) and, for the body,
+    /// "-outline9" from p:bodyStyle/a:lvl1pPr to a:lvl9pPr, each level below the first on the
+    /// nearest one above it. The first style holds the placeholder's graphic properties (j) and, for the body,
     /// its bullets; every level its paragraph properties (n) and text properties (o, in the
     /// master's colours and theme fonts: major for the title, minor for the body).
     /// </summary>
@@ -566,6 +567,7 @@ public static partial class PresentationConverter2Odf {
         XPathNavigator textStyle = MasterTextStyle(runtime, master, presentationClass == "title" ? 377 : 378);
         int[] levels = { 23, 30, 31, 32, 33, 34, 35, 36, 37 };
         int count = presentationClass == "title" ? 1 : levels.Length;
+        string parent = null;
         for (int index = 0; index < count; index++) {
             XPathNavigator level = null;
             if (textStyle != null) {
@@ -583,7 +585,7 @@ public static partial class PresentationConverter2Odf {
             WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(masterName, suffix));
             WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "presentation");
             if (index > 0) {
-                WriteOdfAttribute(output, "style", "parent-style-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(masterName, "-outline", XsltConvert.ToString(XsltConvert.ToDouble(index))));
+                WriteOdfAttribute(output, "style", "parent-style-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", parent);
             }
             else {
                 output.WriteStartElement("style", "graphic-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
@@ -602,6 +604,7 @@ public static partial class PresentationConverter2Odf {
                 output.WriteEndElement();
             }
             output.WriteEndElement();
+            parent = string.Concat(masterName, suffix);
         }
     }
 
