@@ -44,14 +44,21 @@ public class PresentationConverter2OdfTests
     }
 
     [Fact]
-    public void PlaceholdersKeepTheirClassAndTheSlideSizeBecomesThePageLayout()
+    public void PlaceholdersKeepTheirClassAndTakeTheirMastersTextStyles()
     {
         using (ZipArchive odp = Convert())
         {
-            XElement[] frames = Part(odp, "content.xml").Descendants(Draw + "page").First().Elements(Draw + "frame").ToArray();
-            XElement page = Part(odp, "styles.xml").Descendants(Style + "page-layout-properties").First();
+            XDocument content = Part(odp, "content.xml"), styles = Part(odp, "styles.xml");
+            XElement[] frames = content.Descendants(Draw + "page").First().Elements(Draw + "frame").ToArray();
+            string titleStyle = (string)frames[0].Attribute(Presentation + "style-name");
+            string parent = (string)content.Descendants(Style + "style").Single(style => (string)style.Attribute(Style + "name") == titleStyle).Attribute(Style + "parent-style-name");
+            XElement master = styles.Descendants(Style + "style").Single(style => (string)style.Attribute(Style + "name") == parent);
+            XElement page = styles.Descendants(Style + "page-layout-properties").First();
 
             Assert.Equal(new[] { "title", "outline" }, frames.Select(frame => (string)frame.Attribute(Presentation + "class")));
+            Assert.Equal("44pt", (string)master.Element(Style + "text-properties").Attribute(Fo + "font-size"));
+            Assert.Equal("center", (string)master.Element(Style + "paragraph-properties").Attribute(Fo + "text-align"));
+            Assert.Equal(new[] { "Opening remarks", "Agenda for today" }, frames[1].Descendants(Text + "list-item").Select(item => item.Value));
             Assert.Equal("25.4cm", (string)page.Attribute(Fo + "page-width"));
             Assert.Equal("19.05cm", (string)page.Attribute(Fo + "page-height"));
         }
