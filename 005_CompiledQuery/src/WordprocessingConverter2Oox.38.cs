@@ -370,16 +370,18 @@ public static partial class WordprocessingConverter2Oox {
     // ---- Paragraph surroundings and the body ----
 
     /// <summary>
-    /// Reports what a Word paragraph cannot carry from the ODF paragraph: tracked changes marked
-    /// inside it (text:change, text:change-start, text:change-end) are converted as plain text.
+    /// Reports what a Word paragraph cannot carry from the ODF paragraph: a tracked change marked
+    /// inside it (text:change, text:change-start) that is neither an insertion nor a deletion
+    /// (a format change) is converted as plain text. Insertions and deletions are carried by the
+    /// runs (um).
     /// </summary>
     private static void bq(XmlQueryRuntime runtime, XPathNavigator o) {
         DescendantIterator descendants = default(DescendantIterator);
         descendants.Create(o, runtime.GetTypeFilter(XPathNodeType.Element), false);
         while (descendants.MoveNext()) {
             XPathNavigator node = descendants.Current;
-            if (string.Equals(node.NamespaceURI, runtime.GetAtomizedName(21))
-                    && (string.Equals(node.LocalName, "change") || string.Equals(node.LocalName, "change-start") || string.Equals(node.LocalName, "change-end"))) {
+            if ((runtime.IsQNameEqual(node, 457, 21) || runtime.IsQNameEqual(node, 459, 21))
+                    && TrackedChange(runtime, node, 711) == null && TrackedChange(runtime, node, 712) == null) {
                 runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.trackChanges", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl")));
                 return;
             }

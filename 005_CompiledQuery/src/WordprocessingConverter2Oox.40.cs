@@ -337,19 +337,12 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (runtime.IsQNameEqual(current, 457, 21)) {
             // text:change inside a paragraph: where text was deleted, the deleted text as
-            // deleted runs; any other change is reported as the body-level marks are.
+            // deleted runs. (The runs of an insertion are marked in the text branch; what
+            // cannot be carried is reported once per paragraph by bq.)
             XPathNavigator deletion = TrackedChange(runtime, current, 712);
             if (deletion != null) {
                 WriteDeletedRuns(runtime, deletion, current);
-            } else {
-                am(runtime, current);
             }
-            return;
-        }
-        if (runtime.IsQNameEqual(current, 459, 21)) {
-            // text:change-start inside a paragraph: the runs up to its change-end carry an
-            // insertion themselves (see the text branch); another change is reported.
-            am(runtime, current);
             return;
         }
         if (runtime.IsQNameEqual(current, 464, 21)) {
@@ -454,43 +447,32 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The text:change-start of the tracked insertion that holds a text node, or null. The
     /// nearest change mark before the node decides: a change-start of an insertion whose
-    /// change-end has not come yet. Documents without tracked changes are not searched.
+    /// change-end has not come yet. The marks of the document are kept in the runtime's index 35,
+    /// in document order, under "".
     /// </summary>
     private static XPathNavigator InsertionStartOf(XmlQueryRuntime runtime, XPathNavigator node) {
-        XPathNavigator root = SyncToNavigator(null, node);
-        root.MoveToRoot();
-        bool tracked = false;
-        ElementContentIterator documents = default(ElementContentIterator);
-        documents.Create(root, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
-        while (!tracked && documents.MoveNext()) {
-            ElementContentIterator bodies = default(ElementContentIterator);
-            bodies.Create(documents.Current, runtime.GetAtomizedName(23), runtime.GetAtomizedName(1));
-            while (!tracked && bodies.MoveNext()) {
-                ElementContentIterator texts = default(ElementContentIterator);
-                texts.Create(bodies.Current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
-                while (!tracked && texts.MoveNext()) {
-                    ElementContentIterator changes = default(ElementContentIterator);
-                    changes.Create(texts.Current, runtime.GetAtomizedName(30), runtime.GetAtomizedName(21));
-                    tracked = changes.MoveNext();
+        XmlILIndex index;
+        if (!runtime.FindIndex(node, 35, out index)) {
+            XPathNavigator root = SyncToNavigator(null, node);
+            DescendantIterator descendants = new DescendantIterator();
+            root.MoveToRoot();
+            descendants.Create(root, runtime.GetTypeFilter(XPathNodeType.Element), false);
+            while (descendants.MoveNext()) {
+                if (runtime.IsQNameEqual(descendants.Current, 458, 21) || runtime.IsQNameEqual(descendants.Current, 459, 21)) {
+                    index.Add("", descendants.Current);
                 }
             }
+            runtime.AddNewIndex(node, 35, index);
         }
-        if (!tracked) {
+        IList<XPathNavigator> marks = index.Lookup("");
+        XPathNavigator nearest = null;
+        for (int position = 0; position < marks.Count && marks[position].ComparePosition(node) == XmlNodeOrder.Before; position++) {
+            nearest = marks[position];
+        }
+        if (nearest == null || !runtime.IsQNameEqual(nearest, 459, 21) || TrackedChange(runtime, nearest, 711) == null) {
             return null;
         }
-        // The preceding axis gives the nodes before this one, nearest first.
-        PrecedingIterator preceding = default(PrecedingIterator);
-        preceding.Create(node, runtime.GetTypeFilter(XPathNodeType.Element));
-        while (preceding.MoveNext()) {
-            XPathNavigator mark = preceding.Current;
-            if (runtime.IsQNameEqual(mark, 458, 21)) {
-                return null;
-            }
-            if (runtime.IsQNameEqual(mark, 459, 21)) {
-                return TrackedChange(runtime, mark, 711) != null ? mark.Clone() : null;
-            }
-        }
-        return null;
+        return nearest.Clone();
     }
 
     /// <summary>
