@@ -62,4 +62,18 @@ public class ConversionHostTests
             Assert.Equal("embedded placeholder\n", Entry(zip, "media/placeholder.txt"));
         }
     }
+
+    [Fact]
+    public void APackageWithoutTheMainPartIsRefused()
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        string input = Path.Combine(folder, "in.zip");
+        using (ZipArchive zip = ZipFile.Open(input, ZipArchiveMode.Create))
+            zip.CreateEntry("styles.xml");
+        XslCompiledTransform transform = new XslCompiledTransform();
+        transform.Load(XmlReader.Create(new StringReader(Stylesheet)), new XsltSettings(true, false), null);
+
+        Assert.Throws<FileNotFoundException>(() => ConversionHost.Convert(transform, "content.xml", input, Path.Combine(folder, "out.zip")));
+        Assert.False(File.Exists(Path.Combine(folder, "out.zip")));
+    }
 }
