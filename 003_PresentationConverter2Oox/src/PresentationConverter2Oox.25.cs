@@ -481,7 +481,7 @@ public static partial class PresentationConverter2Oox {
                 #line 171 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
             // The caption is a fixed English string and is not taken from the input.
-            _0data.WriteStringUnchecked(
+            _0data.WriteString(
                 #line 172 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "Fifth Outline Level");
             #line 173 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -530,7 +530,7 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStartElement(
                 #line 185 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            _0data.WriteStringUnchecked(
+            _0data.WriteString(
                 #line 186 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "Sixth Outline Level");
             #line 187 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -577,7 +577,7 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStartElement(
                 #line 199 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            _0data.WriteStringUnchecked(
+            _0data.WriteString(
                 #line 200 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "Seventh Outline Level");
             #line 201 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -624,7 +624,7 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStartElement(
                 #line 213 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            _0data.WriteStringUnchecked(
+            _0data.WriteString(
                 #line 214 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "Eighth Outline Level");
             #line 215 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -685,7 +685,7 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStartElement(
                 #line 233 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            _0data.WriteStringUnchecked(
+            _0data.WriteString(
                 #line 234 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "Ninth Outline Level");
             #line 235 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
