@@ -218,6 +218,8 @@ public static partial class SpreadsheetConverter2Oox {
             acy(runtime, rows.Current, runtime.TextRtfConstruction("1", baseUri), cellNumber, sheetId, defaultRowHeight, ColumnTagNum, MergeCell, MergeCellStyle, CheckRowHidden, CheckIfDefaultBorder, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells);
         }
         output.WriteEndElement();
+        // The scenarios of the scenario table that follows this one come after sheetData and before autoFilter.
+        WriteScenarios(runtime, context);
         // The output of bs in "check" mode is captured into a temporary tree and not written to
         // the sheet. The text it produces becomes ignoreFilterNew, and it decides below whether
         // the filter is written.

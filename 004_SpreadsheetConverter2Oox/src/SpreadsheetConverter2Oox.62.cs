@@ -710,7 +710,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // [Content_Types].xml: the defaults by extension and one override per part the archive holds:
     // workbook, styles, shared strings, document properties, connections, and per sheet the
-    // worksheet, its comments and its pivot tables with their caches.
+    // worksheet, its comments, its drawing and its pivot tables with their caches.
     private static void px(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string TypesNs = "http://schemas.openxmlformats.org/package/2006/content-types";
@@ -778,6 +778,9 @@ public static partial class SpreadsheetConverter2Oox {
                             annotations.Create(table, runtime.GetNameFilter(120), false);
                             if (annotations.MoveNext()) {
                                 overrides.Add(new string[] { string.Concat("/xl/comments", number, ".xml"), "application/vnd.openxmlformats-officedocument.spreadsheetml.comments+xml" });
+                            }
+                            if (HasPictureFrame(runtime, table)) {
+                                overrides.Add(new string[] { string.Concat("/xl/drawings/drawing", number, ".xml"), "application/vnd.openxmlformats-officedocument.drawing+xml" });
                             }
                             if (!hasConnections) {
                                 rows.Create(table, runtime.GetNameFilter(5), false);
@@ -966,57 +969,39 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // xl/drawings/_rels/drawing<drawingId>.xml.rels: one relationship per draw:frame of the sheet
-    // that holds a picture or a chart object, with the frame's generated id, the id that the
-    // drawing part gives its r:embed / r:link.
+    // xl/drawings/_rels/drawing<drawingId>.xml.rels: one image relationship per picture frame of
+    // the sheet (as WriteDrawing writes them), with the frame's generated id, the id that wz gives
+    // the picture's r:embed / r:link. A picture of the package goes to the media folder (ys copies
+    // it there); any other link stays external.
     private static void oi(XmlQueryRuntime runtime, XPathNavigator context, double drawingId) {
         XmlQueryOutput output = runtime.Output;
         const string RelsNs = "http://schemas.openxmlformats.org/package/2006/relationships";
         DescendantIterator frames = default(DescendantIterator);
-        ElementContentIterator images = default(ElementContentIterator), objects = default(ElementContentIterator);
-        XPathNavigator attribute = null;
         output.WriteStartElement("", "Relationships", RelsNs);
         frames.Create(context, runtime.GetNameFilter(30), false);
         while (frames.MoveNext()) {
             XPathNavigator frame = frames.Current;
-            string id = runtime.GenerateId(frame);
-            images.Create(frame, runtime.GetAtomizedName(179), runtime.GetAtomizedName(52));
-            if (images.MoveNext()) {
-                attribute = SyncToNavigator(attribute, images.Current);
-                string href = attribute.MoveToAttribute(runtime.GetAtomizedName(42), runtime.GetAtomizedName(43)) ? attribute.Value : "";
-                bool embedded = XsltFunctions.StartsWith(href, "Pictures/") || XsltFunctions.StartsWith(href, "media/");
-                output.WriteStartElement("", "Relationship", RelsNs);
-                output.WriteStartAttributeUnchecked("Id");
-                output.WriteStringUnchecked(id);
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("Type");
-                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("Target");
-                output.WriteStringUnchecked(embedded ? string.Concat("../media/", XsltFunctions.SubstringAfter(href, "/")) : href);
-                output.WriteEndAttributeUnchecked();
-                if (!embedded) {
-                    output.WriteStartAttributeUnchecked("TargetMode");
-                    output.WriteStringUnchecked("External");
-                    output.WriteEndAttributeUnchecked();
-                }
-                output.WriteEndElement();
+            string href = PictureHref(runtime, frame);
+            if (href == null) {
                 continue;
             }
-            objects.Create(frame, runtime.GetAtomizedName(51), runtime.GetAtomizedName(52));
-            if (objects.MoveNext()) {
-                output.WriteStartElement("", "Relationship", RelsNs);
-                output.WriteStartAttributeUnchecked("Id");
-                output.WriteStringUnchecked(id);
+            bool embedded = XsltFunctions.StartsWith(href, "Pictures/") || XsltFunctions.StartsWith(href, "media/");
+            output.WriteStartElement("", "Relationship", RelsNs);
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked(runtime.GenerateId(frame));
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/image");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked(embedded ? string.Concat("../media/", XsltFunctions.SubstringAfter(href, "/")) : href);
+            output.WriteEndAttributeUnchecked();
+            if (!embedded) {
+                output.WriteStartAttributeUnchecked("TargetMode");
+                output.WriteStringUnchecked("External");
                 output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("Type");
-                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("Target");
-                output.WriteStringUnchecked(string.Concat("../charts/chart", XsltConvert.ToString(drawingId), "_", id, ".xml"));
-                output.WriteEndAttributeUnchecked();
-                output.WriteEndElement();
             }
+            output.WriteEndElement();
         }
         output.WriteEndElement();
     }

@@ -562,10 +562,11 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The parts that belong to one sheet, after its worksheet: the comments part when a cell of
-    /// the sheet carries an annotation, and the pivot tables whose source is this sheet, named
-    /// pivotTable{sheet}_{n} as the content types name them, each with its relationships; a
-    /// pivot cache is written once, for the first pivot table of a source range. The sheet's
-    /// relationships part then lists its comments and its pivot tables.
+    /// the sheet carries an annotation, the drawing when a frame holds a picture, and the pivot
+    /// tables whose source is this sheet, named pivotTable{sheet}_{n} as the content types name
+    /// them, each with its relationships; a pivot cache is written once, for the first pivot table
+    /// of a source range. The sheet's relationships part then lists its comments, its drawing and
+    /// its pivot tables.
     /// </summary>
     private static void ys(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -578,6 +579,26 @@ public static partial class SpreadsheetConverter2Oox {
         hasAnnotation = annotationIter.MoveNext();
         if (hasAnnotation) {
             WriteCommentsEntry(runtime, sheetNumber);
+        }
+        // The drawing of the sheet's pictures, its relationships, and each picture of the package
+        // copied to the media folder where those relationships point.
+        bool hasDrawing = HasPictureFrame(runtime, table);
+        if (hasDrawing) {
+            WriteDrawingEntry(runtime, table, sheetNumber);
+            WriteDrawingRelationshipsEntry(runtime, table, sheetNumber);
+            DescendantIterator frameIter = default(DescendantIterator);
+            frameIter.Create(table, runtime.GetNameFilter(141), false);
+            while (frameIter.MoveNext()) {
+                string href = PictureHref(runtime, frameIter.Current);
+                if (href != null && (XsltFunctions.StartsWith(href, "Pictures/") || XsltFunctions.StartsWith(href, "media/"))) {
+                    output.WriteStartElement("pzip", "copy", "urn:lanlebex:xmlns:post-processings:zip");
+                    output.WriteStartAttributeUnchecked("pzip", "source", "urn:lanlebex:xmlns:post-processings:zip");
+                    output.WriteStringUnchecked(href);
+                    output.WriteEndAttributeUnchecked();
+                    WriteZipTarget(output, string.Concat("xl/media/", XsltFunctions.SubstringAfter(href, "/")));
+                    output.WriteEndElement();
+                }
+            }
         }
         nameNav = SyncToNavigator(nameNav, table);
         string tableName = nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
@@ -622,9 +643,9 @@ public static partial class SpreadsheetConverter2Oox {
                 WritePivotCacheRecordsEntry(runtime, pivot);
             }
         }
-        // The sheet's relationships reach its comments and its pivot tables (a worksheet names
-        // them nowhere else).
-        if (pivotIndex > 0 || hasAnnotation) {
+        // The sheet's relationships reach its comments, its drawing (the worksheet's drawing
+        // element, xy) and its pivot tables (a worksheet names them nowhere else).
+        if (pivotIndex > 0 || hasAnnotation || hasDrawing) {
             output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
             WriteZipTarget(output, string.Concat("xl/worksheets/_rels/sheet", XsltConvert.ToString(sheetNumber), ".xml.rels"));
             output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
@@ -638,6 +659,19 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
                 output.WriteStartAttributeUnchecked("Target");
                 output.WriteStringUnchecked(string.Concat("../comments", XsltConvert.ToString(sheetNumber), ".xml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
+            if (hasDrawing) {
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked("rIdDrawing1");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/drawing");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../drawings/drawing", XsltConvert.ToString(sheetNumber), ".xml"));
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
             }

@@ -14,14 +14,14 @@ using System.Xml.Xsl.Runtime;
 public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
-    /// Writes the drawing part of a sheet: one absolute anchor per frame that holds a picture,
-    /// placed by the frame's svg:x / svg:y and sized by svg:width / svg:height (converted to
-    /// EMU), with the picture's fill written by wz.
+    /// Writes the drawing part of a sheet: one anchor per frame that holds a picture (PictureHref):
+    /// a frame anchored in a cell spans from that cell to its end cell; any other is placed
+    /// absolutely by its svg:x / svg:y and sized by svg:width / svg:height (converted to EMU).
+    /// The picture's fill and shape properties are written by wz.
     /// </summary>
     private static void WriteDrawing(XmlQueryRuntime runtime, XPathNavigator odfData) {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator frames = default(DescendantIterator);
-        ElementContentIterator images = default(ElementContentIterator);
         XPathNavigator attribute = null;
         output.WriteStartElement("xdr", "wsDr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
         output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -29,8 +29,7 @@ public static partial class SpreadsheetConverter2Oox {
         int pictureCount = 0;
         frames.Create(odfData, runtime.GetNameFilter(141), false);
         while (frames.MoveNext()) {
-            images.Create(frames.Current, runtime.GetAtomizedName(179), runtime.GetAtomizedName(52));
-            if (!images.MoveNext()) {
+            if (PictureHref(runtime, frames.Current) == null) {
                 continue;
             }
             pictureCount++;
@@ -45,23 +44,54 @@ public static partial class SpreadsheetConverter2Oox {
                 double value = XsltConvert.ToDouble(number) * factor;
                 emu[i] = XsltConvert.ToString(double.IsNaN(value) ? 0d : Math.Round(value));
             }
-            output.WriteStartElement("xdr", "absoluteAnchor", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
-            output.WriteStartElement("xdr", "pos", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
-            output.WriteStartAttributeUnchecked("x");
-            output.WriteStringUnchecked(emu[0]);
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("y");
-            output.WriteStringUnchecked(emu[1]);
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteStartElement("xdr", "ext", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
-            output.WriteStartAttributeUnchecked("cx");
-            output.WriteStringUnchecked(emu[2]);
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("cy");
-            output.WriteStringUnchecked(emu[3]);
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
+            XPathNavigator cell = frames.Current.Clone();
+            if (cell.MoveToParent() && (runtime.IsQNameEqual(cell, 32, 8) || runtime.IsQNameEqual(cell, 152, 8)) && AttributeValue(runtime, frames.Current, 575, 8) != null) {
+                // A frame anchored in a cell (its svg:x / svg:y measured from that cell) spans to
+                // its table:end-cell-address: the offsets are those of fy, fz (start) and ga, gb
+                // (end, table:end-x / table:end-y).
+                double startColumn, startRow, endColumn, endRow;
+                AnchorStart(runtime, frames.Current, out startColumn, out startRow);
+                AnchorEnd(runtime, frames.Current, out endColumn, out endRow);
+                output.WriteStartElement("xdr", "twoCellAnchor", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartAttributeUnchecked("editAs");
+                output.WriteStringUnchecked("oneCell");
+                output.WriteEndAttributeUnchecked();
+                for (int corner = 0; corner < 2; corner++) {
+                    output.WriteStartElement("xdr", corner == 0 ? "from" : "to", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                    output.WriteStartElement("xdr", "col", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                    output.WriteString(XsltConvert.ToString(corner == 0 ? startColumn : endColumn));
+                    output.WriteEndElement();
+                    output.WriteStartElement("xdr", "colOff", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                    if (corner == 0) fy(runtime, frames.Current); else ga(runtime, frames.Current);
+                    output.WriteEndElement();
+                    output.WriteStartElement("xdr", "row", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                    output.WriteString(XsltConvert.ToString(corner == 0 ? startRow : endRow));
+                    output.WriteEndElement();
+                    output.WriteStartElement("xdr", "rowOff", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                    if (corner == 0) fz(runtime, frames.Current); else gb(runtime, frames.Current);
+                    output.WriteEndElement();
+                    output.WriteEndElement();
+                }
+            }
+            else {
+                output.WriteStartElement("xdr", "absoluteAnchor", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartElement("xdr", "pos", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartAttributeUnchecked("x");
+                output.WriteStringUnchecked(emu[0]);
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("y");
+                output.WriteStringUnchecked(emu[1]);
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+                output.WriteStartElement("xdr", "ext", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartAttributeUnchecked("cx");
+                output.WriteStringUnchecked(emu[2]);
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("cy");
+                output.WriteStringUnchecked(emu[3]);
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
             output.WriteStartElement("xdr", "pic", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteStartElement("xdr", "nvPicPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteStartElement("xdr", "cNvPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
@@ -76,21 +106,47 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
             wz(runtime, frames.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"));
-            output.WriteStartElement("xdr", "spPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
-            output.WriteStartElement("a", "prstGeom", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("prst");
-            output.WriteStringUnchecked("rect");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartElement("a", "avLst", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteEndElement();
-            output.WriteEndElement();
-            output.WriteEndElement();
             output.WriteEndElement();
             output.WriteStartElement("xdr", "clientData", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteEndElement();
             output.WriteEndElement();
         }
         output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The link of the picture a frame holds: its draw:image's xlink:href, or null when the frame
+    /// has no linked image or is an object's frame (a chart keeps only its replacement image
+    /// there, and no chart part is written).
+    /// </summary>
+    private static string PictureHref(XmlQueryRuntime runtime, XPathNavigator frame) {
+        ElementContentIterator children = default(ElementContentIterator);
+        children.Create(frame, runtime.GetAtomizedName(51), runtime.GetAtomizedName(52));
+        if (children.MoveNext()) {
+            return null;
+        }
+        children.Create(frame, runtime.GetAtomizedName(179), runtime.GetAtomizedName(52));
+        while (children.MoveNext()) {
+            XPathNavigator image = children.Current.Clone();
+            if (image.MoveToAttribute(runtime.GetAtomizedName(42), runtime.GetAtomizedName(43)) && image.Value.Length != 0) {
+                return image.Value;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// Whether a sheet has a drawing part: a frame under the table that holds a picture.
+    /// </summary>
+    private static bool HasPictureFrame(XmlQueryRuntime runtime, XPathNavigator table) {
+        DescendantIterator frames = default(DescendantIterator);
+        frames.Create(table, runtime.GetNameFilter(141), false);
+        while (frames.MoveNext()) {
+            if (PictureHref(runtime, frames.Current) != null) {
+                return true;
+            }
+        }
+        return false;
     }
 
     /// <summary>
@@ -1026,7 +1082,8 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// The column page breaks of a worksheet: one manual break before each column whose style
     /// has fo:break-before="page" (table-column-properties), counting repeated columns. The
-    /// colBreaks element follows rowBreaks.
+    /// colBreaks element follows rowBreaks; the sheet's drawing element, when it has pictures,
+    /// comes last.
     /// </summary>
     private static void xy(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator ignoreFilter, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator baseFontSize, XPathNavigator pageStyle, XPathNavigator masterPage, XPathNavigator pivotCells, XPathNavigator MergeCellStyle, XPathNavigator MergeCell, IList<XPathItem> strSheetName, XPathNavigator ConditionalCellStyle, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> sheetId, IList<XPathItem> cellNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -1067,30 +1124,37 @@ public static partial class SpreadsheetConverter2Oox {
             }
             column += repeat;
         }
-        if (breaks.Count == 0) {
-            return;
-        }
-        output.WriteStartElement("", "colBreaks", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-        output.WriteStartAttributeUnchecked("count");
-        output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
-        output.WriteEndAttributeUnchecked();
-        output.WriteStartAttributeUnchecked("manualBreakCount");
-        output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
-        output.WriteEndAttributeUnchecked();
-        foreach (double id in breaks) {
-            output.WriteStartElement("", "brk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-            output.WriteStartAttributeUnchecked("id");
-            output.WriteStringUnchecked(XsltConvert.ToString(id));
+        if (breaks.Count != 0) {
+            output.WriteStartElement("", "colBreaks", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            output.WriteStartAttributeUnchecked("count");
+            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
             output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("max");
-            output.WriteStringUnchecked("1048575");
+            output.WriteStartAttributeUnchecked("manualBreakCount");
+            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
             output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("man");
-            output.WriteStringUnchecked("1");
-            output.WriteEndAttributeUnchecked();
+            foreach (double id in breaks) {
+                output.WriteStartElement("", "brk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+                output.WriteStartAttributeUnchecked("id");
+                output.WriteStringUnchecked(XsltConvert.ToString(id));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("max");
+                output.WriteStringUnchecked("1048575");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("man");
+                output.WriteStringUnchecked("1");
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
             output.WriteEndElement();
         }
-        output.WriteEndElement();
+        // The drawing element follows the page breaks; its relationship is written by ys.
+        if (HasPictureFrame(runtime, current)) {
+            output.WriteStartElement("", "drawing", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            output.WriteStartAttribute("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+            output.WriteStringUnchecked("rIdDrawing1");
+            output.WriteEndAttribute();
+            output.WriteEndElement();
+        }
     }
 
     // ---- scenarios ----
