@@ -137,7 +137,7 @@ public static partial class WordprocessingConverter2Oox {
 		double bookmarkNumber = (N2.XsltConvert.ToDouble(precedingCount) + 1);
 		output.WriteStartElement("w", "bookmarkStart", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 		output.WriteStartAttributeUnchecked("w", "id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-		output.WriteStringUnchecked(N2.XsltConvert.ToString(bookmarkNumber));
+		output.WriteStringUnchecked(((N1.Script1) n.GetEarlyBoundObject(0)).GetBookmarkId("_Toc" + n.GenerateId(heading)));
 		output.WriteEndAttributeUnchecked();
 		output.WriteStartAttributeUnchecked("w", "name", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 		N2.XmlQueryOutput nameOutput = output;
@@ -193,7 +193,7 @@ public static partial class WordprocessingConverter2Oox {
 		output.WriteEndElement();
 		output.WriteStartElement("w", "bookmarkEnd", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 		output.WriteStartAttributeUnchecked("w", "id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-		output.WriteStringUnchecked(N2.XsltConvert.ToString(bookmarkNumber));
+		output.WriteStringUnchecked(((N1.Script1) n.GetEarlyBoundObject(0)).GetBookmarkId("_Toc" + n.GenerateId(heading)));
 		output.WriteEndAttributeUnchecked();
 		output.WriteEndElement();
 	}

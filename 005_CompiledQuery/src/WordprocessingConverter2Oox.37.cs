@@ -1002,6 +1002,15 @@ public static partial class WordprocessingConverter2Oox {
             if (!href.MoveToAttribute(runtime.GetAtomizedName(41), runtime.GetAtomizedName(42)) || string.Equals(href.Value, "")) {
                 continue;
             }
+            // The picture of an embedded object is bi's (InsertOlePictureRelationship).
+            XPathNavigator frame = images[index].Clone();
+            ElementContentIterator objects = default(ElementContentIterator);
+            if (frame.MoveToParent()) {
+                objects.Create(frame, runtime.GetAtomizedName(705), runtime.GetAtomizedName(37));
+                if (objects.MoveNext()) continue;
+                objects.Create(frame, runtime.GetAtomizedName(706), runtime.GetAtomizedName(37));
+                if (objects.MoveNext()) continue;
+            }
             string location = href.Value;
             string id = runtime.GenerateId(images[index]);
             bool external = XsltFunctions.Contains(location, "://");
@@ -1082,9 +1091,12 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes, for each embedded object, the relationships of its pictures: the replacement image
-    /// of the object (its draw:image sibling, or an image inside the object) through bl.
+    /// of the object (its draw:image sibling, or an image inside the object) through
+    /// InsertOlePictureRelationship, with the picture's extension as its type ("" when the
+    /// file has none, as the object replacements have: these become the placeholder picture).
     /// </summary>
     private static void bi(XmlQueryRuntime runtime, IList<XPathNavigator> objects) {
+        const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-header-footer.xsl";
         XmlQueryNodeSequence images = XmlQueryNodeSequence.CreateOrReuse(null);
         for (int index = 0; index < objects.Count; index++) {
             XPathNavigator frame = objects[index].Clone();
@@ -1097,7 +1109,23 @@ public static partial class WordprocessingConverter2Oox {
                 images.AddClone(children.Current);
             }
         }
-        bl(runtime, runtime.DocOrderDistinct(images));
+        XPathNavigator href = null;
+        foreach (XPathNavigator image in runtime.DocOrderDistinct(images)) {
+            href = SyncToNavigator(href, image);
+            if (!href.MoveToAttribute(runtime.GetAtomizedName(41), runtime.GetAtomizedName(42)) || string.Equals(href.Value, "")) {
+                continue;
+            }
+            string location = XsltFunctions.StartsWith(href.Value, "./") ? XsltFunctions.SubstringAfter(href.Value, "./") : href.Value;
+            string extension = location;
+            while (XsltFunctions.Contains(extension, "/")) {
+                extension = XsltFunctions.SubstringAfter(extension, "/");
+            }
+            extension = XsltFunctions.Contains(extension, ".") ? extension : "";
+            while (XsltFunctions.Contains(extension, ".")) {
+                extension = XsltFunctions.SubstringAfter(extension, ".");
+            }
+            InsertOlePictureRelationship(runtime, runtime.TextRtfConstruction(location, baseUri), runtime.GenerateId(image), runtime.TextRtfConstruction(extension, baseUri));
+        }
     }
 
 
@@ -1458,8 +1486,12 @@ public static partial class WordprocessingConverter2Oox {
                 }
             }
         }
+        // The levels that the number shows, as ke reads them from the list level.
+        n.StartRtfConstruction(baseUri, out output);
+        ke(n, context, n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri), n.TextRtfConstruction(listStyleName, baseUri));
+        XPathNavigator displayedLevels = n.EndRtfConstruction(out output);
         rs(n, context,
-            n.TextRtfConstruction("1", baseUri),
+            displayedLevels,
             n.TextRtfConstruction("false", baseUri),
             n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri),
             n.TextRtfConstruction("0", baseUri),

@@ -617,10 +617,14 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartElement("w", "pgMar", w);
         string[] sides = { "top", "right", "bottom", "left", "header", "footer", "gutter" };
         double[] sizes = { top, right, bottom, left, header, bottom, 0d };
-        for (int index = 0; index < sides.Length; index++) {
+        // With a page layout, sb writes the footer distance and the gutter from it.
+        for (int index = 0; index < (layoutProperties.Count > 0 ? 5 : sides.Length); index++) {
             output.WriteStartAttribute("w", sides[index], w);
             output.WriteString(XsltConvert.ToString(System.Math.Round(sizes[index] * 20d)));
             output.WriteEndAttribute();
+        }
+        if (layoutProperties.Count > 0) {
+            sb(runtime, layoutProperties[0], XmlQueryNodeSequence.Empty, headerProperties, XmlQueryNodeSequence.Empty, XmlQueryNodeSequence.Empty);
         }
         output.WriteEndElement();
         output.WriteEndElement();

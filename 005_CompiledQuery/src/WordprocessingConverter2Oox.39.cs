@@ -588,11 +588,7 @@ public static partial class WordprocessingConverter2Oox {
                 continue;
             }
             position++;
-            if (runtime.IsQNameEqual(child, 56, 21) || runtime.IsQNameEqual(child, 103, 21)) {
-                lc(runtime, child, XsltConvert.ToDouble(position), levelSequence);
-            } else {
-                ui(runtime, child, XsltConvert.ToDouble(position));
-            }
+            vc(runtime, child, XsltConvert.ToDouble(position), levelSequence);
         } while (child.MoveToNext());
     }
 
@@ -601,7 +597,6 @@ public static partial class WordprocessingConverter2Oox {
     /// one level deeper. Only the first paragraph of an item carries the number.
     /// </summary>
     private static void lc(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> level) {
-        XmlQueryItemSequence noRow = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
         int childPosition = 0;
         XPathNavigator child = current.Clone();
         if (!child.MoveToFirstChild()) {
@@ -612,13 +607,7 @@ public static partial class WordprocessingConverter2Oox {
                 continue;
             }
             childPosition++;
-            if (runtime.IsQNameEqual(child, 27, 21) || runtime.IsQNameEqual(child, 28, 21)) {
-                kn(runtime, child, XsltConvert.ToDouble(childPosition), level, noRow);
-            } else if (runtime.IsQNameEqual(child, 49, 21)) {
-                lb(runtime, child, level);
-            } else {
-                ui(runtime, child, XsltConvert.ToDouble(childPosition));
-            }
+            vc(runtime, child, XsltConvert.ToDouble(childPosition), level);
         } while (child.MoveToNext());
     }
 

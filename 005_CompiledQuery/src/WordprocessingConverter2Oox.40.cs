@@ -312,6 +312,12 @@ public static partial class WordprocessingConverter2Oox {
             }
             return;
         }
+        if (runtime.IsQNameEqual(current, 703, 21)) {
+            // text:sequence: the caption number inside the bookmark that an index of its captions
+            // links to.
+            WriteHeadingBookmark(runtime, current);
+            return;
+        }
         if (runtime.IsQNameEqual(current, 616, 21)) {
             WritePageNumberField(runtime, current);
             return;
@@ -934,7 +940,7 @@ public static partial class WordprocessingConverter2Oox {
         properties.Create(style, n.GetAtomizedName(208), n.GetAtomizedName(8));
         if (properties.MoveNext()) {
             output.WriteStartElement("w", "rPr", w);
-            gx(n, properties.Current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(styleId.Value, 1, n)));
+            vd(n, properties.Current, styleId);
             output.WriteEndElement();
         }
     }
@@ -1276,7 +1282,8 @@ public static partial class WordprocessingConverter2Oox {
         if (!string.Equals(values[6], "")) {
             output.WriteStartElement("w", "sz", w);
             output.WriteStartAttributeUnchecked("w", "val", w);
-            gz(runtime, context, textProp, runtime.TextRtfConstruction("fo:font-size", baseUri));
+            // hb: the size itself, or scaled for a raised or lowered run that gives its size.
+            hb(runtime, context);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
