@@ -1055,7 +1055,7 @@ public static partial class PresentationConverter2Oox
         XmlQueryNodeSequence masterPageName = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(masterPage, OdfToOoxUri));
         XmlQueryItemSequence pageNo = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(slideNumber, 2, runtime));
         string frameCount = XsltConvert.ToString((double)position);
-        la(runtime, frame, (double)position, frameCount, masterPageName, runtime.TextRtfConstruction(frameCount, OdfToOoxUri), pageNo,
+        la(runtime, frame, slideNumber, frameCount, masterPageName, runtime.TextRtfConstruction(frameCount, OdfToOoxUri), pageNo,
             runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 40, 9) ?? "", OdfToOoxUri),
             runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 27, 9) ?? "", OdfToOoxUri),
             runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 375, 26) ?? "", OdfToOoxUri),
@@ -1117,7 +1117,13 @@ public static partial class PresentationConverter2Oox
         double x1 = LengthInCm(ReadOwnAttribute(runtime, line, 358, 12) ?? "0"), y1 = LengthInCm(ReadOwnAttribute(runtime, line, 359, 12) ?? "0");
         double x2 = LengthInCm(ReadOwnAttribute(runtime, line, 360, 12) ?? "0"), y2 = LengthInCm(ReadOwnAttribute(runtime, line, 361, 12) ?? "0");
         output.WriteStartElement("p", "cxnSp", PresentationMlNs);
-        WriteNonVisualShapeProperties(output, "nvCxnSpPr", "cNvCxnSpPr", shapeId, ReadOwnAttribute(runtime, line, 40, 9) ?? ("Connector " + (shapeId - 1)), null, null);
+        // xb writes p:cNvCxnSpPr, with the a:stCxn and a:endCxn of a connector's glue points, and p:nvPr.
+        output.WriteStartElement("p", "nvCxnSpPr", PresentationMlNs);
+        WriteEmptyDrawingElement(output, "p", "cNvPr", PresentationMlNs, "id", XsltConvert.ToString((double)shapeId), "name", ReadOwnAttribute(runtime, line, 40, 9) ?? ("Connector " + (shapeId - 1)));
+        XPathNavigator none = runtime.TextRtfConstruction("", OdfToOoxUri);
+        XmlQueryItemSequence noItem = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+        xb(runtime, line, 1d, none, none, none, none, noItem, noItem, noItem, noItem, noItem);
+        output.WriteEndElement();
         output.WriteStartElement("p", "spPr", PresentationMlNs);
         output.WriteStartElement("a", "xfrm", DrawingMainNs);
         if (x2 < x1) WriteLocalAttribute(output, "flipH", "1");
@@ -1131,6 +1137,7 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
         WriteShapeStyleFillAndLine(runtime, line, false);
         output.WriteEndElement();
+        xa(runtime, none, none, none, none, noItem, noItem, noItem, noItem, noItem);
         output.WriteEndElement();
     }
 

@@ -556,7 +556,7 @@ public static partial class PresentationConverter2Oox
         internal readonly string FileName, ShapeType, GrpFlag, UniqueId;
         internal readonly IList<XPathItem> ShapeCount, MasterPageName;
         internal readonly IList<XPathNavigator> GraphicStyles;
-        internal readonly XPathNavigator HyperlinkClick, DefaultFontSize, PresentationClass, ShapeId, FinalFileName;
+        internal readonly XPathNavigator DefaultFontSize, PresentationClass, ShapeId, FinalFileName;
 
         internal ShapeTextContext(XmlQueryRuntime runtime, string fileName, string shapeType, IList<XPathItem> shapeCount, IList<XPathNavigator> graphicStyles, string grpFlag, string uniqueId) {
             FileName = string.IsNullOrEmpty(fileName) ? "content.xml" : fileName;
@@ -566,7 +566,6 @@ public static partial class PresentationConverter2Oox
             ShapeCount = shapeCount ?? XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             MasterPageName = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             GraphicStyles = graphicStyles ?? XmlQueryNodeSequence.CreateOrReuse(null);
-            HyperlinkClick = runtime.TextRtfConstruction("", CommonXslUri);
             DefaultFontSize = runtime.TextRtfConstruction("", CommonXslUri);
             PresentationClass = runtime.TextRtfConstruction("", CommonXslUri);
             ShapeId = runtime.TextRtfConstruction(string.Concat("sp", FirstItemValue(ShapeCount), UniqueId), CommonXslUri);
@@ -607,10 +606,15 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the a:p for one text:p: its properties from the paragraph style (and the bullet
-    /// elements of bullet, when given), then its runs through yv.
+    /// elements of bullet, when given), then its runs through yv, with the link of za.
     /// </summary>
     private static void WriteTextParagraph(XmlQueryRuntime runtime, XPathNavigator paragraph, int level, ShapeTextContext text, IList<XPathItem> bullet) {
         XmlQueryOutput output = runtime.Output;
+        // za builds the a:hlinkClick that yv copies into the runs holding a link: one link per
+        // paragraph, named after the paragraph (its relationship is written by jp through ur).
+        runtime.StartRtfConstruction(CommonXslUri, out output);
+        za(runtime, paragraph, 1d, text.DefaultFontSize, text.PresentationClass, runtime.TextRtfConstruction(runtime.GenerateId(paragraph), CommonXslUri), text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        XPathNavigator hyperlinkClick = runtime.EndRtfConstruction(out output);
         output.WriteStartElement("a", "p", DrawingMainNs);
         output.WriteStartElement("a", "pPr", DrawingMainNs);
         if (level > 0) {
@@ -632,7 +636,7 @@ public static partial class PresentationConverter2Oox
             }
         }
         output.WriteEndElement();
-        yv(runtime, paragraph, text.HyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        yv(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
         output.WriteEndElement();
     }
 
@@ -1173,8 +1177,9 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the hyperlink relationships of one paragraph: one Relationship per text:a (directly
-    /// in the paragraph, or inside its spans when inSpans is "true"), Id shapeId + "Link" + the
-    /// position of the link's paragraph child, with Type and Target from wf.
+    /// in the paragraph, or inside its spans when inSpans is "true"), Id shapeId + the paragraph's
+    /// generated id + "Link" + the position of the link's paragraph child (the r:id that ku hands
+    /// to id), with Type and Target from wf.
     /// </summary>
     private static void ax(XmlQueryRuntime runtime, XPathNavigator paragraph, XPathNavigator shapeId, XPathNavigator bulletLevel, string listItemCount, string inSpans) {
         XmlQueryOutput output = runtime.Output;
@@ -1203,7 +1208,7 @@ public static partial class PresentationConverter2Oox
                 continue;
             }
             output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
-            WriteLocalAttribute(output, "Id", string.Concat(shapeId.Value, "Link", XsltConvert.ToString((double)position)));
+            WriteLocalAttribute(output, "Id", string.Concat(shapeId.Value, runtime.GenerateId(paragraph), "Link", XsltConvert.ToString((double)position)));
             wf(runtime,
                 XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(listItemCount, 1, runtime)),
                 XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(bulletLevel.Value, 1, runtime)),

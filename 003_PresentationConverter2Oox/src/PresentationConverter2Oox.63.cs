@@ -88,7 +88,7 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ku (lists through kp), with
+    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ht and ku (lists through kp), with
     /// number as the slide number that page-number fields show. A frame without paragraphs
     /// still gets one a:p, because a text body needs at least one; for a frame of class
     /// "page-number" that paragraph holds the slide-number field.
@@ -111,7 +111,7 @@ public static partial class PresentationConverter2Oox {
                 }
                 if (string.Equals(child.LocalName, runtime.GetAtomizedName(16))) {
                     anyParagraph = true;
-                    ku(runtime, child, pageNo);
+                    ht(runtime, child, pageNo);
                 } else if (string.Equals(child.LocalName, runtime.GetAtomizedName(88))) {
                     anyParagraph = true;
                     XPathNavigator empty = runtime.TextRtfConstruction("", OdfToOoxUri);
@@ -359,8 +359,16 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator styleNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        // The link relationships (au, ax in jp) are named after the frame and this paragraph, and
+        // the position of the child among the paragraph's nodes.
+        XPathNavigator frame = context.Clone();
+        while (!(string.Equals(frame.LocalName, runtime.GetAtomizedName(189)) && string.Equals(frame.NamespaceURI, runtime.GetAtomizedName(9))) && frame.MoveToParent()) {
+        }
+        XPathNavigator shapePos = runtime.TextRtfConstruction(string.Concat(frame.NodeType == XPathNodeType.Element ? runtime.GenerateId(frame) : "", runtime.GenerateId(context)), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        int childPosition = 0;
         children.Create(context);
         while (children.MoveNext()) {
+            childPosition++;
             XPathNavigator child = children.Current;
             bool isElement = child.NodeType == XPathNodeType.Element;
             bool isTextNs = isElement && string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17));
@@ -439,6 +447,9 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndAttributeUnchecked();
                 if (styleName != null) {
                     InsertRunProperties(runtime, runtime.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "");
+                }
+                if (isSpan) {
+                    id(runtime, child, shapePos, "span", shapePos, shapePos, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString((double)childPosition), 1, runtime)));
                 }
                 output.WriteEndElement();
                 output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -777,6 +788,46 @@ public static partial class PresentationConverter2Oox {
                     positionItem = XmlQueryItemSequence.CreateOrReuse(positionItem, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString((double)position), 1, x));
                     wg(x, listeners.Current, typeItem, positionItem, typeItem);
                 }
+            }
+        }
+        // The links of the page (groups included): those in the text of each text box through au,
+        // with the frame's generated id as shapeId (the r:ids that ku gives the runs), and
+        DescendantIterator elements = default(DescendantIterator);
+        elements.Create(y, x.GetTypeFilter(XPathNodeType.Element), false);
+        while (elements.MoveNext()) {
+            XPathNavigator parent = elements.Current.Clone();
+            parent.MoveToParent();
+            if (string.Equals(elements.Current.LocalName, x.GetAtomizedName(120)) && string.Equals(elements.Current.NamespaceURI, x.GetAtomizedName(9))) {
+                au(x, elements.Current, x.TextRtfConstruction("", OdfToOoxUri), "", y, x.TextRtfConstruction(x.GenerateId(parent), OdfToOoxUri));
+            }
+            // the link of a paragraph that WriteTextParagraph writes (shapes, table cells, lists;
+            // not the text box paragraphs of ku): Id the paragraph's generated id + "Link1", as za
+            // names it, with Type and Target from ur.
+            string name = GetQualifiedName(elements.Current);
+            if ((string.Equals(name, "text:p") || string.Equals(name, "text:h")) && !string.Equals(GetQualifiedName(parent), "draw:text-box") && FindNestedHref(x, elements.Current, value => true) != null) {
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                WriteLocalAttribute(output, "Id", string.Concat(x.GenerateId(elements.Current), "Link1"));
+                ur(x, elements.Current, "", "", x.TextRtfConstruction(x.GenerateId(elements.Current), OdfToOoxUri), x.TextRtfConstruction("1", OdfToOoxUri));
+                output.WriteEndElement();
+            }
+            // The click link that av gives a shape's first event listener (Id the shape's
+            // generated id + "Link"; page navigation actions need none), Type and Target from wf.
+            listenerGroups.Create(elements.Current, x.GetAtomizedName(24), x.GetAtomizedName(1));
+            while (listenerGroups.MoveNext()) {
+                listeners.Create(listenerGroups.Current, x.GetAtomizedName(25), x.GetAtomizedName(26));
+                if (!listeners.MoveNext()) {
+                    continue;
+                }
+                string action = ReadOwnAttribute(x, listeners.Current, 329, 26) ?? "";
+                string href = ReadOwnAttribute(x, listeners.Current, 29, 30) ?? "";
+                if (href.Length != 0 && Array.IndexOf(new[] { "previous-page", "next-page", "first-page", "last-page", "stop" }, action) < 0) {
+                    output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                    WriteLocalAttribute(output, "Id", string.Concat(x.GenerateId(elements.Current), "Link"));
+                    XmlQueryItemSequence none = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, x));
+                    wf(x, none, none, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(href, 1, x)), none);
+                    output.WriteEndElement();
+                }
+                break;
             }
         }
     }
