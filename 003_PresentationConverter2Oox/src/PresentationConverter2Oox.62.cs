@@ -593,146 +593,7 @@ public static partial class PresentationConverter2Oox {
     /// order. Like oe for level 9, but it writes the fonts itself.
     /// </summary>
     private static void ok(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator boldStyle, XPathNavigator italicStyle) {
-        ElementContentIterator strikeIterator = default(ElementContentIterator);
-        XPathNavigator strikeNode = null;
-        ElementContentIterator underlineIterator = default(ElementContentIterator);
-        XPathNavigator underlineNode = null;
-        ElementContentIterator shadowIterator = default(ElementContentIterator);
-        XPathNavigator shadowNode = null;
-        XmlQueryOutput output = runtime.Output;
-        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gv(runtime, context, 8d, "spc", slideMasterName);
-        XPathNavigator spacing = runtime.EndRtfConstruction(out output);
-        // An empty result writes no spc attribute at all.
-        if (!string.Equals(spacing.Value, "")) {
-            output.WriteStartAttributeLocalName("spc");
-            output.WriteStringUnchecked(spacing.Value);
-            output.WriteEndAttribute();
-        }
-        // Strike precedence as in the other levels: an exact "solid" style, then any style holding
-        // "double", then an exact "solid" type.
-        string strike = null;
-        if (HasChildAttribute(runtime, context, 84, 6, 164, 6, "solid")) {
-            strike = "sngStrike";
-        }
-        else {
-            strikeIterator.Create(context, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
-            while (strike == null && strikeIterator.MoveNext()) {
-                strikeNode = SyncToNavigator(strikeNode, strikeIterator.Current);
-                if (strikeNode.MoveToAttribute(runtime.GetAtomizedName(164), runtime.GetAtomizedName(6)) && XsltFunctions.Contains(strikeNode.Value, "double")) {
-                    strike = "dblStrike";
-                }
-            }
-            if (strike == null && HasChildAttribute(runtime, context, 84, 6, 165, 6, "solid")) {
-                strike = "sngStrike";
-            }
-        }
-        if (strike != null) {
-            output.WriteStartAttributeLocalName("strike");
-            output.WriteStringUnchecked(strike);
-            output.WriteEndAttribute();
-        }
-        output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-        output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-        output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
-        output.StartElementContentUnchecked();
-        output.WriteStartElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("val");
-        XmlQueryOutput colorOutput = output;
-        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gt(runtime, context, 8d, "val", slideMasterName);
-        colorOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
-        output.WriteEndAttributeUnchecked();
-        output.StartElementContentUnchecked();
-        output.WriteEndElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteEndElement();
-        // An underline colour other than the font colour gets its own a:uFill.
-        string underlineColor = null;
-        underlineIterator.Create(context, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
-        while (underlineColor == null && underlineIterator.MoveNext()) {
-            underlineNode = SyncToNavigator(underlineNode, underlineIterator.Current);
-            if (underlineNode.MoveToAttribute(runtime.GetAtomizedName(166), runtime.GetAtomizedName(6)) && !string.Equals(underlineNode.Value, "font-color")) {
-                underlineColor = underlineNode.Value;
-            }
-        }
-        if (underlineColor != null) {
-            output.WriteStartElement("a", "uFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-            output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-            output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
-            output.StartElementContentUnchecked();
-            output.WriteStartElementUnchecked("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.StartElementContentUnchecked();
-            output.WriteStartElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(XsltFunctions.SubstringAfter(underlineColor, "#"));
-            output.WriteEndAttributeUnchecked();
-            output.StartElementContentUnchecked();
-            output.WriteEndElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteEndElementUnchecked("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteEndElement();
-        }
-        bool hasShadow = false;
-        shadowIterator.Create(context, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
-        while (!hasShadow && shadowIterator.MoveNext()) {
-            shadowNode = SyncToNavigator(shadowNode, shadowIterator.Current);
-            hasShadow = shadowNode.MoveToAttribute(runtime.GetAtomizedName(163), runtime.GetAtomizedName(71)) && !string.Equals(shadowNode.Value, "none");
-        }
-        if (hasShadow) {
-            // 12700 EMU per point: a 3 pt blur and offset at 45 degrees, black at 66% opacity.
-            output.WriteStartElement("a", "effectLst", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-            output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-            output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
-            output.StartElementContentUnchecked();
-            output.WriteStartElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("blurRad");
-            output.WriteStringUnchecked("38100");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("dist");
-            output.WriteStringUnchecked("38100");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("dir");
-            output.WriteStringUnchecked("2700000");
-            output.WriteEndAttributeUnchecked();
-            output.StartElementContentUnchecked();
-            output.WriteStartElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked("000000");
-            output.WriteEndAttributeUnchecked();
-            output.StartElementContentUnchecked();
-            output.WriteStartElementUnchecked("a", "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked("43137");
-            output.WriteEndAttributeUnchecked();
-            output.StartElementContentUnchecked();
-            output.WriteEndElementUnchecked("a", "alpha", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteEndElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteEndElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteEndElement();
-        }
-        output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-        output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-        output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
-        output.WriteStartAttributeUnchecked("typeface");
-        XmlQueryOutput typefaceOutput = output;
-        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gu(runtime, context, 8d, "typeface", slideMasterName);
-        typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteStartElement("a", "ea", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("typeface");
-        output.WriteStringUnchecked("+mn-ea");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteStartElement("a", "cs", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("typeface");
-        output.WriteStringUnchecked("+mn-cs");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
+        WriteDefRPrEnd(runtime, context, 8d, slideMasterName);
     }
 
     /// <summary>
@@ -741,12 +602,6 @@ public static partial class PresentationConverter2Oox {
     /// then the colour, underline colour, shadow and fonts of level 1.
     /// </summary>
     private static void qb(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName) {
-        ElementContentIterator strikeIterator = default(ElementContentIterator);
-        XPathNavigator strikeNode = null;
-        ElementContentIterator underlineIterator = default(ElementContentIterator);
-        XPathNavigator underlineNode = null;
-        ElementContentIterator shadowIterator = default(ElementContentIterator);
-        XPathNavigator shadowNode = null;
         XmlQueryOutput output = runtime.Output;
         if (HasChildAttribute(runtime, context, 84, 6, 162, 6, "true")) {
             output.WriteStartAttributeLocalName("kern");
@@ -759,8 +614,23 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndAttribute();
         }
         hn(runtime, context);
+        WriteDefRPrEnd(runtime, context, 1d, slideMasterName);
+    }
+
+    /// <summary>
+    /// The end of an outline level's a:defRPr, shared by levels 1 and 8: spc and strike attributes,
+    /// then the text colour, an underline colour, a shadow and the latin, ea and cs fonts, in schema order.
+    /// </summary>
+    private static void WriteDefRPrEnd(XmlQueryRuntime runtime, XPathNavigator context, double level, IList<XPathNavigator> slideMasterName) {
+        ElementContentIterator strikeIterator = default(ElementContentIterator);
+        XPathNavigator strikeNode = null;
+        ElementContentIterator underlineIterator = default(ElementContentIterator);
+        XPathNavigator underlineNode = null;
+        ElementContentIterator shadowIterator = default(ElementContentIterator);
+        XPathNavigator shadowNode = null;
+        XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gv(runtime, context, 1d, "spc", slideMasterName);
+        gv(runtime, context, level, "spc", slideMasterName);
         XPathNavigator spacing = runtime.EndRtfConstruction(out output);
         // An empty result writes no spc attribute at all.
         if (!string.Equals(spacing.Value, "")) {
@@ -800,7 +670,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("val");
         XmlQueryOutput colorOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gt(runtime, context, 1d, "val", slideMasterName);
+        gt(runtime, context, level, "val", slideMasterName);
         colorOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
@@ -878,7 +748,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("typeface");
         XmlQueryOutput typefaceOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gu(runtime, context, 1d, "typeface", slideMasterName);
+        gu(runtime, context, level, "typeface", slideMasterName);
         typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
