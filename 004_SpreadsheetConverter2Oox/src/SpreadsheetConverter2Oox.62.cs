@@ -373,33 +373,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // acr, number:time-style: as hv.
     private static void hw(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag) {
-        XmlQueryOutput output = runtime.Output;
-        XmlQueryItemSequence flagValue = null;
-        flagValue = XmlQueryItemSequence.CreateOrReuse(flagValue, XmlILStorageConverter.DoubleToAtomicValue(1d, 2, runtime));
-        ContentIterator contentIterator = default(ContentIterator);
-        if (runtime.XsltFunctions.EqualityOperator(0d, flag, flagValue)) {
-            output.WriteStartElement("c", "formatCode", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-            contentIterator.Create(node);
-            while (contentIterator.MoveNext()) {
-                aas(runtime, contentIterator.Current);
-            }
-            output.WriteString(";@");
-            output.WriteEndElement();
-        }
-        else {
-            output.WriteStartElement("c", "numFmt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-            output.WriteStartAttributeUnchecked("formatCode");
-            contentIterator.Create(node);
-            while (contentIterator.MoveNext()) {
-                aas(runtime, contentIterator.Current);
-            }
-            output.WriteStringUnchecked(";@");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("sourceLinked");
-            output.WriteStringUnchecked("0");
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-        }
+        hv(runtime, node, numId, flag);
     }
 
     // acr, number:boolean-style / number:text-style (name 34) and the general number style
