@@ -1206,114 +1206,14 @@ public static partial class PresentationConverter2Oox {
         un(runtime, found, null, null, null);
     }
 
-    /// <summary>
-    /// Writes the child elements of the a:defRPr whose attributes were just written: for the style
-    /// named textId in styles.xml, a:solidFill from its colour (the hex value
-    /// without its "#"), then the shadow and fonts through un. When no style has that name
-    /// the paragraph style ParId is used instead; with neither, nothing is written.
-    /// </summary>
+    /// <summary>As tr, for the next notes list level.</summary>
     private static void ty(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
-        DescendantIterator styleIterator = default(DescendantIterator);
-        ElementContentIterator colorIterator = default(ElementContentIterator);
-        XPathNavigator styleNav = default(XPathNavigator);
-        XPathNavigator colorNav = default(XPathNavigator);
-        XPathNavigator found = null;
-        XmlQueryOutput output = runtime.Output;
-        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/notesMasters.xsl");
-        if (styles == null) {
-            return;
-        }
-        string[] names = { textId.Value, ParId.Value };
-        for (int nameIndex = 0; found == null && nameIndex < names.Length; nameIndex++) {
-            if (string.Equals(names[nameIndex], "")) {
-                continue;
-            }
-            styleIterator.Create(styles, runtime.GetNameFilter(4), false);
-            while (styleIterator.MoveNext()) {
-                styleNav = SyncToNavigator(styleNav, styleIterator.Current);
-                if (styleNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(styleNav.Value, names[nameIndex])) {
-                    found = styleIterator.Current.Clone();
-                    break;
-                }
-            }
-        }
-        if (found == null) {
-            return;
-        }
-        string color = "";
-        colorIterator.Create(found, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
-        while (colorIterator.MoveNext()) {
-            colorNav = SyncToNavigator(colorNav, colorIterator.Current);
-            if (colorNav.MoveToAttribute(runtime.GetAtomizedName(135), runtime.GetAtomizedName(71))) {
-                color = XsltFunctions.SubstringAfter(colorNav.Value, "#");
-                break;
-            }
-        }
-        if (!string.Equals(color, "")) {
-            output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartElement("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(color);
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteEndElement();
-        }
-        un(runtime, found, null, null, null);
+        tr(runtime, context, ParId, textId);
     }
 
-    /// <summary>
-    /// Writes the child elements of the a:defRPr whose attributes were just written: for the style
-    /// named textId in styles.xml, a:solidFill from its colour (the hex value
-    /// without its "#"), then the shadow and fonts through un. When no style has that name
-    /// the paragraph style ParId is used instead; with neither, nothing is written.
-    /// </summary>
+    /// <summary>As tr, for the next notes list level.</summary>
     private static void uf(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
-        DescendantIterator styleIterator = default(DescendantIterator);
-        ElementContentIterator colorIterator = default(ElementContentIterator);
-        XPathNavigator styleNav = default(XPathNavigator);
-        XPathNavigator colorNav = default(XPathNavigator);
-        XPathNavigator found = null;
-        XmlQueryOutput output = runtime.Output;
-        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/notesMasters.xsl");
-        if (styles == null) {
-            return;
-        }
-        string[] names = { textId.Value, ParId.Value };
-        for (int nameIndex = 0; found == null && nameIndex < names.Length; nameIndex++) {
-            if (string.Equals(names[nameIndex], "")) {
-                continue;
-            }
-            styleIterator.Create(styles, runtime.GetNameFilter(4), false);
-            while (styleIterator.MoveNext()) {
-                styleNav = SyncToNavigator(styleNav, styleIterator.Current);
-                if (styleNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(styleNav.Value, names[nameIndex])) {
-                    found = styleIterator.Current.Clone();
-                    break;
-                }
-            }
-        }
-        if (found == null) {
-            return;
-        }
-        string color = "";
-        colorIterator.Create(found, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
-        while (colorIterator.MoveNext()) {
-            colorNav = SyncToNavigator(colorNav, colorIterator.Current);
-            if (colorNav.MoveToAttribute(runtime.GetAtomizedName(135), runtime.GetAtomizedName(71))) {
-                color = XsltFunctions.SubstringAfter(colorNav.Value, "#");
-                break;
-            }
-        }
-        if (!string.Equals(color, "")) {
-            output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartElement("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(color);
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteEndElement();
-        }
-        un(runtime, found, null, null, null);
+        tr(runtime, context, ParId, textId);
     }
 
     /// <summary>
