@@ -30,12 +30,17 @@ public class SpreadsheetConverter2OoxTests
         Assert.Contains("Excel: window shown", lines);
     }
 
-    [Fact]
-    public void DatesFormulasAndMergedCellsBecomeTheirSpreadsheetForms()
+    private static ZipArchive Converted()
     {
         string xlsx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "sheet.xlsx");
         ConversionHost.Convert(typeof(SpreadsheetConverter2Oox), "content.xml", TestPackage.Make("sheet.ods"), xlsx);
-        using (ZipArchive package = ZipFile.OpenRead(xlsx))
+        return ZipFile.OpenRead(xlsx);
+    }
+
+    [Fact]
+    public void DatesFormulasAndMergedCellsBecomeTheirSpreadsheetForms()
+    {
+        using (ZipArchive package = Converted())
         {
             XElement[] sales = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "c").ToArray();
             XElement date = sales.Single(cell => (string)cell.Attribute("r") == "C2");
@@ -54,6 +59,42 @@ public class SpreadsheetConverter2OoxTests
             foreach (ZipArchiveEntry entry in package.Entries)
                 using (Stream stream = entry.Open())
                     XDocument.Load(stream);
+        }
+    }
+
+    [Fact]
+    public void EachCellFormatPointsAtItsOwnFillAndBorder()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XElement[] notes = Part(package, "xl/worksheets/sheet2.xml").Descendants(Main + "c").ToArray();
+            XDocument styles = Part(package, "xl/styles.xml");
+            XElement[] fills = styles.Descendants(Main + "fill").ToArray();
+            XElement[] borders = styles.Descendants(Main + "border").ToArray();
+            Func<string, XElement> format = reference => styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf")
+                .ElementAt((int)notes.Single(cell => (string)cell.Attribute("r") == reference).Attribute("s"));
+            XElement note = styles.Descendants(Main + "cellStyleXfs").Single().Elements(Main + "xf").Last();
+
+            Assert.Equal("FFffff00", (string)fills[(int)format("A3").Attribute("fillId")].Descendants(Main + "fgColor").Single().Attribute("rgb"));
+            Assert.Equal("thin", (string)borders[(int)format("B3").Attribute("borderId")].Element(Main + "left").Attribute("style"));
+            Assert.Equal("FFffffcc", (string)fills[(int)note.Attribute("fillId")].Descendants(Main + "fgColor").Single().Attribute("rgb"));
+            Assert.Equal("FF808080", (string)borders[(int)note.Attribute("borderId")].Descendants(Main + "color").First().Attribute("rgb"));
+        }
+    }
+
+    [Fact]
+    public void AHyperlinkReachesItsExternalTarget()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XNamespace r = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            XElement link = Part(package, "xl/worksheets/sheet2.xml").Descendants(Main + "hyperlink").Single();
+            XElement target = Part(package, "xl/worksheets/_rels/sheet2.xml.rels").Root.Elements()
+                .Single(relationship => (string)relationship.Attribute("Id") == (string)link.Attribute(r + "id"));
+
+            Assert.Equal("B3", (string)link.Attribute("ref"));
+            Assert.Equal("https://example.com/", (string)target.Attribute("Target"));
+            Assert.Equal("External", (string)target.Attribute("TargetMode"));
         }
     }
 }

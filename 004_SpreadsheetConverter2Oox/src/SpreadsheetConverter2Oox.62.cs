@@ -1097,6 +1097,32 @@ public static partial class SpreadsheetConverter2Oox {
         for (int index = 0; index < countSequences.Length; index++) {
             countSequences[index] = XmlQueryNodeSequence.CreateOrReuse(null, formatCounts[index]);
         }
+        // The settings of kz: not a cell with several lines, the part of the styles, the fonts of
+        // content.xml and of styles.xml, and the fills that ko writes for content.xml.
+        int contentFills = 0;
+        if (content != null) {
+            documents.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
+            while (documents.MoveNext()) {
+                groups.Create(documents.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
+                while (groups.MoveNext()) {
+                    ContentIterator children = default(ContentIterator);
+                    ElementContentIterator cellProperties = default(ElementContentIterator);
+                    children.Create(groups.Current);
+                    while (children.MoveNext()) {
+                        cellProperties.Create(children.Current, runtime.GetAtomizedName(146), runtime.GetAtomizedName(15));
+                        while (cellProperties.MoveNext()) {
+                            contentFills++;
+                        }
+                    }
+                }
+            }
+        }
+        XPathNavigator falseText = runtime.TextRtfConstruction("false", BaseUri);
+        XPathNavigator contentPart = runtime.TextRtfConstruction("content.xml", BaseUri);
+        XPathNavigator contentFontsCount = CountAsFragment(runtime, automaticCellStyles.Count);
+        XPathNavigator namedFontsCount = CountAsFragment(runtime, namedCellStyles.Count);
+        XPathNavigator contentFillCount = CountAsFragment(runtime, contentFills);
+        IList<XPathItem> stylesPart = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction("styles.xml", BaseUri));
 
         // Named cell styles: the default one, then one per cell style of styles.xml.
         output.WriteStartElement("", "cellStyleXfs", MainNs);
@@ -1118,7 +1144,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            kz(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), countSequences[0], countSequences[1], countSequences[2], countSequences[3], countSequences[4], countSequences[5], countSequences[6], countSequences[7], countSequences[8], empty, empty, empty, empty, empty, empty, empty, empty, empty);
+            kz(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), countSequences[0], countSequences[1], countSequences[2], countSequences[3], countSequences[4], countSequences[5], countSequences[6], countSequences[7], countSequences[8], falseValue, stylesPart, AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), empty, empty, empty, empty);
         }
         output.WriteEndElement();
 
@@ -1143,10 +1169,8 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStringUnchecked("0");
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
-        XPathNavigator emptyText = runtime.TextRtfConstruction("", BaseUri);
-        XPathNavigator namedFontsCount = CountAsFragment(runtime, namedCellStyles.Count);
         for (int index = 0; index < automaticCellStyles.Count; index++) {
-            abe(runtime, automaticCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], emptyText, emptyText, emptyText, namedFontsCount, emptyText);
+            abe(runtime, automaticCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], falseText, contentPart, contentFontsCount, namedFontsCount, contentFillCount);
         }
         if (styles != null) {
             lh(runtime, styles);
@@ -1224,9 +1248,13 @@ public static partial class SpreadsheetConverter2Oox {
     // A cell style (style:style of family table-cell): its xf, with the number format of its
     // style:data-style-name (iv, from the nine number format counts p1 ... p9), the style's font
     // (the font list holds one per cell style after the default one, so the font id is the
-    // style's number, after the p13 fonts of the named styles for an automatic style) and its
-    // alignment (la). The other parameters carry the settings of the callers' modes and are
-    // passed to la where it takes them.
+    // style's number, after the p13 fonts of the named styles for an automatic style), its fill
+    // and border (ko and ks write one of each per table-cell-properties, those of content.xml
+    // first: after the two default fills and the default border come the p14 ones of content.xml
+    // before those of a named style) and its alignment (la). p10 is "true" for a format of a
+    // cell with several lines, p11 the part the style is in ("styles.xml" for a named style),
+    // p12 the number of fonts of content.xml, p15 "true" for a hyperlink format, p16 its
+    // hyperlink id; p17 and p18 are passed only as the callers' defaults.
     private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
@@ -1239,9 +1267,29 @@ public static partial class SpreadsheetConverter2Oox {
                 number = number + 1d;
             }
         }
+        bool named = string.Equals(XsltConvert.ToString(p11), "styles.xml");
         double fontOffset = XsltConvert.ToDouble(XsltConvert.ToString(p13));
-        if (double.IsNaN(fontOffset)) {
+        if (double.IsNaN(fontOffset) || named) {
             fontOffset = 0d;
+        }
+        double fillOffset = XsltConvert.ToDouble(XsltConvert.ToString(p14));
+        if (double.IsNaN(fillOffset) || !named) {
+            fillOffset = 0d;
+        }
+        double fill = 0d, border = 0d;
+        ElementContentIterator properties = default(ElementContentIterator);
+        properties.Create(style, runtime.GetAtomizedName(146), runtime.GetAtomizedName(15));
+        if (properties.MoveNext()) {
+            double before = 0d;
+            preceding.Create(style, runtime.GetTypeFilter(XPathNodeType.Element));
+            while (preceding.MoveNext()) {
+                properties.Create(preceding.Current, runtime.GetAtomizedName(146), runtime.GetAtomizedName(15));
+                while (properties.MoveNext()) {
+                    before = before + 1d;
+                }
+            }
+            fill = 2d + fillOffset + before;
+            border = 1d + fillOffset + before;
         }
         string numberFormat = "0";
         attribute = SyncToNavigator(attribute, style);
@@ -1261,21 +1309,28 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStringUnchecked(XsltConvert.ToString(fontOffset + number));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fillId");
-        output.WriteStringUnchecked("0");
+        output.WriteStringUnchecked(XsltConvert.ToString(fill));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("borderId");
-        output.WriteStringUnchecked("0");
+        output.WriteStringUnchecked(XsltConvert.ToString(border));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("applyFont");
         output.WriteStringUnchecked("1");
         output.WriteEndAttributeUnchecked();
+        if (fill > 0d) {
+            output.WriteStartAttributeUnchecked("applyFill");
+            output.WriteStringUnchecked("1");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("applyBorder");
+            output.WriteStringUnchecked("1");
+            output.WriteEndAttributeUnchecked();
+        }
         if (!string.Equals(numberFormat, "0")) {
             output.WriteStartAttributeUnchecked("applyNumberFormat");
             output.WriteStringUnchecked("1");
             output.WriteEndAttributeUnchecked();
         }
-        XmlQueryItemSequence zero = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(0d, 2, runtime));
-        la(runtime, style, p16, p1, p2, p3, p4, p5, zero);
+        la(runtime, style, p10, p15, p14, p13, p12, p11, p16);
         output.WriteEndElement();
     }
 
