@@ -565,8 +565,8 @@ public static partial class SpreadsheetConverter2Oox {
     /// the sheet carries an annotation, the drawing when a frame holds a picture, and the pivot
     /// tables whose source is this sheet, named pivotTable{sheet}_{n} as the content types name
     /// them, each with its relationships; a pivot cache is written once, for the first pivot table
-    /// of a source range. The sheet's relationships part then lists its comments, its drawing and
-    /// its pivot tables.
+    /// of a source range. The sheet's relationships part then lists its comments, its drawing,
+    /// its pivot tables and the targets of its hyperlinks.
     /// </summary>
     private static void ys(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -643,9 +643,26 @@ public static partial class SpreadsheetConverter2Oox {
                 WritePivotCacheRecordsEntry(runtime, pivot);
             }
         }
+        // The links that the sheet's hyperlinks element (ds) writes: those outside shapes and
+        // comments.
+        List<XPathNavigator> links = new List<XPathNavigator>();
+        DescendantIterator linkIter = default(DescendantIterator);
+        AncestorIterator excludedIter = default(AncestorIterator);
+        linkIter.Create(table, runtime.GetNameFilter(26), false);
+        while (linkIter.MoveNext()) {
+            excludedIter.Create(linkIter.Current, runtime.GetNameFilter(45), false);
+            if (excludedIter.MoveNext()) {
+                continue;
+            }
+            excludedIter.Create(linkIter.Current, runtime.GetNameFilter(31), false);
+            if (!excludedIter.MoveNext()) {
+                links.Add(linkIter.Current.Clone());
+            }
+        }
         // The sheet's relationships reach its comments, its drawing (the worksheet's drawing
-        // element, xy) and its pivot tables (a worksheet names them nowhere else).
-        if (pivotIndex > 0 || hasAnnotation || hasDrawing) {
+        // element, xy), its pivot tables (a worksheet names them nowhere else) and each link's
+        // target under the generated id that the link's r:id names.
+        if (pivotIndex > 0 || hasAnnotation || hasDrawing || links.Count > 0) {
             output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
             WriteZipTarget(output, string.Concat("xl/worksheets/_rels/sheet", XsltConvert.ToString(sheetNumber), ".xml.rels"));
             output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
@@ -687,6 +704,28 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStartAttributeUnchecked("Target");
                 output.WriteStringUnchecked(string.Concat("../pivotTables/pivotTable", XsltConvert.ToString(sheetNumber), "_", index, ".xml"));
                 output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
+            for (int i = 0; i < links.Count; i++) {
+                nameNav = SyncToNavigator(nameNav, links[i]);
+                string href = nameNav.MoveToAttribute(runtime.GetAtomizedName(42), runtime.GetAtomizedName(43)) ? nameNav.Value : "";
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked(runtime.GenerateId(links[i]));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/hyperlink");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(href);
+                output.WriteEndAttributeUnchecked();
+                // A link into the workbook ("#Sheet.A1") goes by its location; any other address
+                // lies outside the package.
+                if (!XsltFunctions.StartsWith(href, "#")) {
+                    output.WriteStartAttributeUnchecked("TargetMode");
+                    output.WriteStringUnchecked("External");
+                    output.WriteEndAttributeUnchecked();
+                }
                 output.WriteEndElement();
             }
             output.WriteEndElement();
