@@ -1636,11 +1636,16 @@ public static partial class SpreadsheetConverter2Oox {
         }
         double fontSize = XsltConvert.ToDouble(defaultFontSize);
         if (double.IsNaN(fontSize) || fontSize <= 0) {
+            fontSize = XsltConvert.ToDouble(baseFontSize);
+        }
+        if (double.IsNaN(fontSize) || fontSize <= 0) {
             fontSize = 10d;
         }
-        // Width in characters of the default font: a digit is about 0.55 of the font size wide,
-        // plus the 5 pixels of cell padding.
-        double digitPixels = Math.Max(1d, Math.Round(fontSize * 0.55 * 96d / 72d));
+        // Width in characters of the default font (defaultFontStyle): the column's pixels over
+        // the width of a digit of that font, a share of its size (Arial's when it is not known).
+        string fontName = XsltConvert.ToString(defaultFontStyle);
+        double digitShare = XsltFunctions.Contains(fontName, "Mono") || XsltFunctions.Contains(fontName, "Courier") ? 0.6 : XsltFunctions.Contains(fontName, "Serif") || XsltFunctions.Contains(fontName, "Times") ? 0.5 : XsltFunctions.Contains(fontName, "Calibri") ? 0.507 : 0.556;
+        double digitPixels = fontSize * digitShare * 96d / 72d;
         XPathNavigator current = column;
         while (current != null && first <= 16384d) {
             double repeat = RepeatCount(AttributeValue(runtime, current, 62, 8), 16384d, 256d);
@@ -1653,7 +1658,7 @@ public static partial class SpreadsheetConverter2Oox {
                 if (properties.MoveNext()) {
                     double pixels = ConvertLength(AttributeValue(runtime, properties.Current, 566, 15), "px");
                     if (!double.IsNaN(pixels)) {
-                        width = XsltConvert.ToString(Math.Truncate((pixels + 5d) / digitPixels * 256d) / 256d);
+                        width = XsltConvert.ToString(Math.Truncate(pixels / digitPixels * 256d) / 256d);
                     }
                 }
             }
