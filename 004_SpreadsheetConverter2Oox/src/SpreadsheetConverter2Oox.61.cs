@@ -193,15 +193,21 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // The cell formats (cellXfs) of a content document as kj numbers them: 0 the default, then
-    // one per automatic cell style in document order (kz through abe), then, when styles.xml is
-    // there, one per cell with several paragraphs (lh), built once per transformation and document.
+    // one per automatic cell style in document order (kz through abe), built once per
+    // transformation and document.
     private static readonly ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>> cellFormatPositions =
         new ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>>();
 
     // The cellXfs index of a cell at the given column: its own format when it has several
-    // paragraphs, else that of its style (table:style-name, or the default cell style of its
-    // column); 0 for a named or unknown style.
-    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column) {
+    // paragraphs (multilines holds the generated ids of those cells, each followed by ";", whose
+    // formats lh writes after the cellFormats ones of the styles), else that of its style (the
+    // merge style of a merged range, table:style-name, or the default cell style of its column);
+    // 0 for a named or unknown style.
+    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats) {
+        string id = string.Concat(";", runtime.GenerateId(cell), ";");
+        if (XsltFunctions.Contains(";" + multilines, id)) {
+            return (int)XsltConvert.ToDouble(cellFormats) + XsltFunctions.SubstringBefore(";" + multilines, id).Split(';').Length - 1;
+        }
         Dictionary<string, Dictionary<string, int>> byDocument = cellFormatPositions.GetOrCreateValue(runtime);
         XPathNavigator root = cell.Clone();
         root.MoveToRoot();
@@ -224,29 +230,10 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                 }
             }
-            if (runtime.ExternalContext.GetDataSource("styles.xml", H004aCellUri) != null) {
-                DescendantIterator cells = default(DescendantIterator);
-                ElementContentIterator texts = default(ElementContentIterator);
-                cells.Create(root, runtime.GetNameFilter(19), false);
-                while (cells.MoveNext()) {
-                    int paragraphs = 0;
-                    texts.Create(cells.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
-                    while (paragraphs < 2 && texts.MoveNext()) {
-                        paragraphs++;
-                    }
-                    if (paragraphs == 2) {
-                        count++;
-                        positions[runtime.GenerateId(cells.Current)] = count;
-                    }
-                }
-            }
             byDocument[rootId] = positions;
         }
         int position;
-        if (positions.TryGetValue(runtime.GenerateId(cell), out position)) {
-            return position;
-        }
-        string styleName = AttributeValue(runtime, cell, 33, 8);
+        string styleName = string.IsNullOrEmpty(mergeStyle) ? AttributeValue(runtime, cell, 33, 8) : mergeStyle;
         if (styleName == null) {
             XPathNavigator table = OwnerTable(runtime, cell);
             if (table != null) {
@@ -468,7 +455,10 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Cell template of a row: writes a c element for this table-cell when it holds a value,
     /// at column colNumber + 1, then goes on with the following cells, each moved on by the
-    /// repeat count of the one before. Covered cells only take up their columns.
+    /// repeat count of the one before. A cell of a merged range that holds no value (a covered
+    /// cell) is written without one, in the merge style that MergeCell gives it, so that the
+    /// range keeps its borders and fill; multilines and cellFormats place the formats of the
+    /// cells with several paragraphs.
     /// </summary>
     private static void acv(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> ignoreFilter, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
         double column = XsltConvert.ToDouble(colNumber.Value);
@@ -485,17 +475,26 @@ public static partial class SpreadsheetConverter2Oox {
             if (!isCell && !runtime.IsQNameEqual(current, 152, 8)) {
                 continue;
             }
-            double repeat = RepeatCount(AttributeValue(runtime, current, 62, 8), 16384d, 256d);
-            if (isCell) {
-                // A repeated cell with content is written for each column it covers; an empty one
-                // only moves the column on.
-                bool hasContent = HasCellValue(runtime, current);
-                for (double i = 1; hasContent && i <= repeat && column + i <= 16384d; i++) {
-                    WriteCell(runtime, current, column + i, row);
-                }
-            }
-            column += repeat;
+            column += WriteTableCell(runtime, current, column, row, MergeCell.Value, multilines.Value, cellFormats.Value);
         } while (current.MoveToNext());
+    }
+
+    // Writes a table-cell or covered cell for each column it covers after column: a cell with
+    // content as WriteCell writes it, an empty one only where a merge covers it ("B1:style;" in
+    // mergeCell for each cell of a merged range, with the style of the range's first cell).
+    // Gives back its repeat count.
+    private static double WriteTableCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeCell, string multilines, string cellFormats) {
+        double repeat = RepeatCount(AttributeValue(runtime, cell, 62, 8), 16384d, 256d);
+        bool hasContent = runtime.IsQNameEqual(cell, 32, 8) && HasCellValue(runtime, cell);
+        bool merged = XsltFunctions.Contains(mergeCell, string.Concat(row, ":"));
+        for (double i = 1; (hasContent || merged) && i <= repeat && column + i <= 16384d; i++) {
+            string reference = string.Concat(";", ColumnLetters(column + i), row, ":");
+            string mergeStyle = XsltFunctions.Contains(";" + mergeCell, reference) ? XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(";" + mergeCell, reference), ";") : null;
+            if (hasContent || mergeStyle != null) {
+                WriteCell(runtime, cell, column + i, row, mergeStyle, multilines, cellFormats);
+            }
+        }
+        return repeat;
     }
 
     private static bool HasCellValue(XmlQueryRuntime runtime, XPathNavigator cell) {
@@ -507,8 +506,10 @@ public static partial class SpreadsheetConverter2Oox {
         return texts.MoveNext();
     }
 
-    // Writes <c r="B3" [s="format"] [t="s|b|str"]><v>value</v></c> for one cell.
-    private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row) {
+    // Writes <c r="B3" [s="format"] [t="s|b|str"]><v>value</v></c> for one cell; a cell without
+    // a value in a merged range (mergeStyle not null) as <c r="B3" s="format"/> when it has a
+    // format.
+    private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeStyle, string multilines, string cellFormats) {
         XmlQueryOutput output = runtime.Output;
         string valueType = AttributeValue(runtime, cell, 124, 1);
         string type = null;
@@ -552,14 +553,14 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
         }
-        if (value == null) {
+        int format = CellFormatIndex(runtime, cell, column, mergeStyle, multilines, cellFormats);
+        if (value == null && (mergeStyle == null || format == 0)) {
             return;
         }
         output.WriteStartElement("", "c", SpreadsheetMainNs);
         output.WriteStartAttribute("", "r", "");
         output.WriteString(ColumnLetters(column) + row);
         output.WriteEndAttribute();
-        int format = CellFormatIndex(runtime, cell, column);
         if (format > 0) {
             output.WriteStartAttribute("", "s", "");
             output.WriteString(format.ToString(CultureInfo.InvariantCulture));
@@ -585,9 +586,11 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndElement();
             }
         }
-        output.WriteStartElement("", "v", SpreadsheetMainNs);
-        output.WriteString(value);
-        output.WriteEndElement();
+        if (value != null) {
+            output.WriteStartElement("", "v", SpreadsheetMainNs);
+            output.WriteString(value);
+            output.WriteEndElement();
+        }
         output.WriteEndElement();
     }
 
@@ -1716,9 +1719,10 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Row template of the default mode: writes the row element of this table-row (with its
-    /// cells) at rowNumber, or at its place in the table when rowNumber is not given.
+    /// cells) at rowNumber, or at its place in the table when rowNumber is not given, handing the
+    /// row's settings on to its cells.
     /// </summary>
-    private static void eo(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> p1, IList<XPathItem> rowNumber, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> n1, IList<XPathItem> n2, IList<XPathItem> n3, IList<XPathItem> n4, IList<XPathItem> n5, IList<XPathItem> n6, IList<XPathItem> n7, IList<XPathItem> p18) {
+    private static void eo(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> defaultRowHeight, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> CheckRowHidden, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double number = XsltConvert.ToDouble(rowNumber);
         if (double.IsNaN(number) || number < 1d) {
             number = RowNumberOf(runtime, row);
@@ -1726,25 +1730,25 @@ public static partial class SpreadsheetConverter2Oox {
         if (AttributeValue(runtime, row, 60, 8) != null && !RowHasContent(runtime, row)) {
             return;
         }
-        IList<XPathItem> empty = AsSequence(runtime.TextRtfConstruction("", H004aCellUri));
-        WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), H004aCellUri), empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty, empty);
+        WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), H004aCellUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
     }
 
     /// <summary>
-    /// Cell template of the default mode: writes the c element of this table-cell at colNumber
-    /// (or its place in the row) in the row's number; a covered cell writes nothing.
+    /// Cell template of the default mode: writes the c element of this table-cell or covered
+    /// cell (WriteTableCell) at colNumber (or its place in the row) in rowNumber (or the row's
+    /// number).
     /// </summary>
-    private static void eq(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> colNumber, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> n1, IList<XPathItem> n2, IList<XPathItem> n3, IList<XPathItem> n4, IList<XPathItem> n5, IList<XPathItem> n6, IList<XPathItem> n7, IList<XPathItem> p14) {
-        if (!runtime.IsQNameEqual(cell, 32, 8) || !HasCellValue(runtime, cell)) {
-            return;
-        }
+    private static void eq(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double column = XsltConvert.ToDouble(colNumber);
         if (double.IsNaN(column) || column < 1d) {
             column = ColumnNumberOfCell(runtime, cell);
         }
+        double number = XsltConvert.ToDouble(rowNumber);
         XPathNavigator row = cell.Clone();
-        double rowNumber = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
-        WriteCell(runtime, cell, column, XsltConvert.ToString(rowNumber));
+        if (double.IsNaN(number) || number < 1d) {
+            number = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
+        }
+        WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
     }
 
     /// <summary>

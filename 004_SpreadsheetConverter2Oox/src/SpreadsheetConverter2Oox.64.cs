@@ -556,7 +556,36 @@ public static partial class SpreadsheetConverter2Oox {
             if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
                 sheetName.AddClone(nameNav);
             }
-            zp(runtime, firstTable, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), 1d, empty, empty, empty, empty, empty, empty, empty, sheetName);
+            // The cell formats that kj writes before those of the cells with several paragraphs
+            // (the default one and one per automatic cell style), and those cells' generated ids,
+            // each followed by ";", in the order lh writes their formats (only with styles.xml).
+            int cellFormats = 1;
+            System.Text.StringBuilder multilines = new System.Text.StringBuilder();
+            ElementContentIterator stylesIter = default(ElementContentIterator), styleIter = default(ElementContentIterator), paragraphIter = default(ElementContentIterator);
+            documentIter.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
+            while (documentIter.MoveNext()) {
+                stylesIter.Create(documentIter.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
+                while (stylesIter.MoveNext()) {
+                    styleIter.Create(stylesIter.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
+                    while (styleIter.MoveNext()) {
+                        nameNav = SyncToNavigator(nameNav, styleIter.Current);
+                        if (nameNav.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(nameNav.Value, "table-cell")) {
+                            cellFormats++;
+                        }
+                    }
+                }
+            }
+            if (runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl") != null) {
+                DescendantIterator cells = default(DescendantIterator);
+                cells.Create(content, runtime.GetNameFilter(19), false);
+                while (cells.MoveNext()) {
+                    paragraphIter.Create(cells.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
+                    if (paragraphIter.MoveNext() && paragraphIter.MoveNext()) {
+                        multilines.Append(runtime.GenerateId(cells.Current)).Append(';');
+                    }
+                }
+            }
+            zp(runtime, firstTable, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), 1d, AsSequence(runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl")), empty, empty, empty, AsSequence(CountAsFragment(runtime, cellFormats)), empty, empty, sheetName);
         }
     }
 

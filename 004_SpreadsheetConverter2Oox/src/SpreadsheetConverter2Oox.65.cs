@@ -970,23 +970,31 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Ends the cell format of a cell with several paragraphs: the number format is applied when
-    /// there is one, and the text wraps, so that each paragraph keeps its own line.
+    /// there is one, and sl writes the alignment (the text wraps, so that each paragraph keeps its
+    /// own line) of the cell's automatic style, or of the default cell style that the column
+    /// table (firstMatchResult, "first:last:style;" per column) gives the cell's column.
     /// </summary>
     private static void sk(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator numberFormat, XPathNavigator cellStyleIndex, IList<XPathNavigator> tableStyles, XPathNavigator firstMatchResult, XPathNavigator cellPropertiesInContent, XPathNavigator textPropertiesInStyles, XPathNavigator contentTextCount, XPathNavigator contentFormats5, XPathNavigator stylesFormats4, XPathNavigator contentFormats4, XPathNavigator stylesFormats3, XPathNavigator contentFormats3, XPathNavigator stylesFormats2, XPathNavigator contentFormats2, XPathNavigator stylesFormats1, XPathNavigator contentFormats1) {
         XmlQueryOutput output = runtime.Output;
+        const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
         if (!string.Equals(numberFormat.Value, "") && !string.Equals(numberFormat.Value, "0")) {
             output.WriteStartAttributeUnchecked("applyNumberFormat");
             output.WriteStringUnchecked("1");
             output.WriteEndAttributeUnchecked();
         }
-        output.WriteStartAttributeUnchecked("applyAlignment");
-        output.WriteStringUnchecked("1");
-        output.WriteEndAttributeUnchecked();
-        output.WriteStartElement("", "alignment", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-        output.WriteStartAttributeUnchecked("wrapText");
-        output.WriteStringUnchecked("1");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
+        double column = ColumnNumberOfCell(runtime, cell);
+        string style = AttributeValue(runtime, cell, 33, 8);
+        foreach (string entry in firstMatchResult.Value.Split(';')) {
+            string[] parts = entry.Split(':');
+            if (style == null && parts.Length == 3 && XsltConvert.ToDouble(parts[0]) <= column && column <= XsltConvert.ToDouble(parts[1])) {
+                style = parts[2];
+            }
+        }
+        if (FindContentStyle(runtime, cell, "table-cell", style) == null) {
+            style = "";
+        }
+        XPathNavigator colNum = runtime.TextRtfConstruction(XsltConvert.ToString(column), BaseUri);
+        sl(runtime, cell, runtime.TextRtfConstruction(style, BaseUri), colNum, colNum, numberFormat, cellStyleIndex, tableStyles, firstMatchResult, cellPropertiesInContent, textPropertiesInStyles, contentTextCount, contentFormats5, stylesFormats4, contentFormats4, stylesFormats3, contentFormats3, stylesFormats2, contentFormats2, stylesFormats1, contentFormats1);
     }
 
     /// <summary>
