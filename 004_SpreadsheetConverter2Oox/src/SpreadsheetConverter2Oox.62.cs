@@ -1254,7 +1254,7 @@ public static partial class SpreadsheetConverter2Oox {
     // before those of a named style) and its alignment (la). p10 is "true" for a format of a
     // cell with several lines, p11 the part the style is in ("styles.xml" for a named style),
     // p12 the number of fonts of content.xml, p15 "true" for a hyperlink format, p16 its
-    // hyperlink id; p17 and p18 are passed only as the callers' defaults.
+    // hyperlink id; p17 and p18 hold only their defaults from the callers that reach kz.
     private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
