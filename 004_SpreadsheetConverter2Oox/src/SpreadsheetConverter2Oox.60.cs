@@ -2,10 +2,8 @@ using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-// Written by h004a. Key lookup functions: one per xsl:key definition, in the order that the
-// key() dispatcher (SpreadsheetConverter2Oox.51.cs) names them; index ids run b = 0 ... ap = 40,
-// matching the FindIndex ids of the existing index builders.
-// New indices taken in this file and in SpreadsheetConverter2Oox.61.cs are listed in .61.cs.
+// The xsl:key lookups, one per key definition, in the order that the key dispatcher
+// (SpreadsheetConverter2Oox.51.cs) names them; each uses the index id of its key definition.
 public static partial class SpreadsheetConverter2Oox {
     // key 'chart': chart, first definition.
     private static IList<XPathNavigator> b(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {

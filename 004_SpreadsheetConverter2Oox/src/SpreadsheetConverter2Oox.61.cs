@@ -6,91 +6,9 @@ using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
-// Written by h004a: sheet rows and cells, lengths, number formats and the other members of
-// the first third of the gaps list. Static data is not written here.
-//
-// New atomized names taken (500-599):
-// 500 = "value"                  (office ns, index 1)
-// 501 = "date-value"             (office ns, index 1)
-// 502 = "time-value"             (office ns, index 1)
-// 503 = "boolean-value"          (office ns, index 1)
-// (style:table-row-properties is the existing 135 in style ns 15; fo ns is the existing 93)
-// 506 = "row-height"             (style ns, index 15)
-// 507 = "year"                   (urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0, index 27)
-// 508 = "month"                  (number ns, 27)
-// 509 = "day-of-week"            (number ns, 27)
-// 510 = "day"                    (number ns, 27)
-// 511 = "hours"                  (number ns, 27)
-// 512 = "minutes"                (number ns, 27)
-// 513 = "seconds"                (number ns, 27)
-// 514 = "am-pm"                  (number ns, 27)
-// 515 = "text"                   (number ns, 27)
-// 516 = "decimal-places"         (number ns, 27)
-// (style:apply-style-name is the existing 155/15, the condition attributes 71)
-// 520 = "table-row-group"        (table ns, 8)
-// 521 = "table-header-rows"      (table ns, 8)
-// 522 = "table-rows"             (table ns, 8)
-// 524 = "database-ranges"        (table ns, 8)
-// 525 = "database-range"         (table ns, 8)
-// 526 = "sort-by"                (table ns, 8)
-// 527 = "order"                  (table ns, 8)
-// 528 = "display-filter-buttons" (table ns, 8)
-// 529 = "font-weight"            (fo ns, the existing 93)
-// 531 = "font-style"             (fo ns, 93)
-// 532 = "font-size"              (fo ns, 93)
-// 533 = "color"                  (fo ns, 93)
-// 534 = "font-name"              (style ns, 15)
-// 535 = "text-underline-style"   (style ns, 15)
-// 536 = "text-line-through-style" (style ns, 15)
-// 537 = "table-source"           (table ns, 8)
-// 538 = "dde-source"             (office ns, 1)
-// 539 = "border"                 (fo ns, 93)
-// 540 = "border-left"            (fo ns, 93)
-// 541 = "border-right"           (fo ns, 93)
-// 542 = "border-top"             (fo ns, 93)
-// 543 = "border-bottom"          (fo ns, 93)
-// 544 = "region-left"            (style ns, 15)
-// 545 = "region-center"          (style ns, 15)
-// 546 = "region-right"           (style ns, 15)
-// 547 = "page-number"            (urn:oasis:names:tc:opendocument:xmlns:text:1.0, the existing 41)
-// 548 = "page-count"             (text ns, 41)
-// 549 = "sheet-name"             (text ns, 41)
-// 550 = "date"                   (text ns, 41)
-// 551 = "time"                   (text ns, 41)
-// 552 = "file-name"              (text ns, 41)
-// 553 = "title"                  (text ns, 41)
-// 555 = "page-layout"            (style ns, 15)
-// 556 = "page-layout-properties" (style ns, 15)
-// 557 = "print"                  (style ns, 15)
-// 558 = "table-centering"        (style ns, 15)
-// 559 = "s"                      (text ns, 41)
-// 560 = "tab"                    (text ns, 41)
-// 561 = "default-style"          (style ns, 15)
-// 562 = "master-page-name"       (style ns, 15)
-// 563 = "page-layout-name"       (style ns, 15)
-// 565 = "table-column-properties" (style ns, 15)
-// 566 = "column-width"           (style ns, 15)
-// 567 = "default-cell-style-name" (table ns, 8)
-// 570 = "stroke-dash"            (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0, the existing 52)
-// 572 = "dots1-length"           (draw ns, 52)
-// 573 = "dots2"                  (draw ns, 52)
-// 575 = "end-cell-address"       (table ns, 8)
-// 576 = "content-validations"    (table ns, 8)
-// 577 = "content-validation"     (table ns, 8)
-// 578 = "allow-empty-cell"       (table ns, 8)
-// 579 = "help-message"           (table ns, 8)
-// 580 = "error-message"          (table ns, 8)
-// 581 = "title"                  (table ns, 8)
-// 582 = "display"                (table ns, 8)
-// 583 = "message-type"           (table ns, 8)
-// 584 = "cx"                     (draw ns, 52)
-// 585 = "cy"                     (draw ns, 52)
-// 586 = "formula"                (table ns, 8)
-// (table:table is the existing 9, table:table-row 13, table:table-column 132, table:covered-table-cell 152)
-// New name filters taken (100-119): none.
-// New global slots taken (20-24): none.
+// Sheet rows and cells, lengths, number formats, page setup, validations and conditional formats.
 public static partial class SpreadsheetConverter2Oox {
-    private const string H004aCellUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl";
+    private const string CellStylesheetUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl";
     private const string SpreadsheetMainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 
     // One shared-string position per text cell of a content document, in document order,
@@ -339,10 +257,10 @@ public static partial class SpreadsheetConverter2Oox {
         while (current != null) {
             string repeated = AttributeValue(runtime, current, 60, 8);
             double repeat = RepeatCount(repeated, 1048576d, 65536d);
-            XPathNavigator height = runtime.TextRtfConstruction(RowHeightPoints(runtime, current), H004aCellUri);
+            XPathNavigator height = runtime.TextRtfConstruction(RowHeightPoints(runtime, current), CellStylesheetUri);
             if (repeated != null) {
                 // xj adds one to the row number it is given.
-                xj(runtime, current, height, AsSequence(pivotCells), CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, AsSequence(ignoreFilter), AsSequence(CheckIfDefaultBorder), AsSequence(CheckRowHidden), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(ColumnTagNum), AsSequence(defaultRowHeight), cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number - 1d), H004aCellUri)));
+                xj(runtime, current, height, AsSequence(pivotCells), CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, AsSequence(ignoreFilter), AsSequence(CheckIfDefaultBorder), AsSequence(CheckRowHidden), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(ColumnTagNum), AsSequence(defaultRowHeight), cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number - 1d), CellStylesheetUri)));
             }
             else {
                 WriteRow(runtime, current, number, height, AsSequence(pivotCells), CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, AsSequence(ignoreFilter), AsSequence(CheckIfDefaultBorder), AsSequence(CheckRowHidden), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(ColumnTagNum), AsSequence(defaultRowHeight), cellNumber);
@@ -409,8 +327,8 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteString("1");
             output.WriteEndAttribute();
         }
-        XPathNavigator empty = runtime.TextRtfConstruction("", H004aCellUri);
-        xk(runtime, row, runtime.TextRtfConstruction(XsltConvert.ToString(number), H004aCellUri), empty, empty, empty, empty, empty, height, pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number), H004aCellUri)));
+        XPathNavigator empty = runtime.TextRtfConstruction("", CellStylesheetUri);
+        xk(runtime, row, runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri), empty, empty, empty, empty, empty, height, pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri)));
         output.WriteEndElement();
     }
 
@@ -448,7 +366,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         double first = XsltConvert.ToDouble(rowNumber.Value);
         for (double i = 0; i < count; i++) {
-            WriteRow(runtime, row, first + i, height, AsSequence(pivotCells), AsSequence(CheckIfConditional), AsSequence(cellStyles), AsSequence(cellFormats), AsSequence(styleFontsCount), AsSequence(contentFontsCount), AsSequence(hyperlinkStyle), AsSequence(multilines), AsSequence(tableId), ignoreFilter, AsSequence(CheckIfDefaultBorder), AsSequence(runtime.TextRtfConstruction("", H004aCellUri)), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(TableColumnTagNum), AsSequence(defaultRowHeight), AsSequence(cellNumber));
+            WriteRow(runtime, row, first + i, height, AsSequence(pivotCells), AsSequence(CheckIfConditional), AsSequence(cellStyles), AsSequence(cellFormats), AsSequence(styleFontsCount), AsSequence(contentFontsCount), AsSequence(hyperlinkStyle), AsSequence(multilines), AsSequence(tableId), ignoreFilter, AsSequence(CheckIfDefaultBorder), AsSequence(runtime.TextRtfConstruction("", CellStylesheetUri)), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(TableColumnTagNum), AsSequence(defaultRowHeight), AsSequence(cellNumber));
         }
     }
 
@@ -617,7 +535,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
 
-    private const string H004aNumberUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl";
+    private const string NumberStylesheetUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl";
 
     /// <summary>
     /// Format-code mode for the parts of a date or time style: each number:* child becomes its
@@ -681,9 +599,9 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator current = node;
         double id = XsltConvert.ToDouble(numId.Value);
         while (current != null) {
-            XPathNavigator idText = runtime.TextRtfConstruction(XsltConvert.ToString(id), H004aNumberUri);
+            XPathNavigator idText = runtime.TextRtfConstruction(XsltConvert.ToString(id), NumberStylesheetUri);
             if (runtime.IsQNameEqual(current, 36, 27)) {
-                jr(runtime, current, AsSequence(idText), AsSequence(runtime.TextRtfConstruction(format, H004aNumberUri)), AsSequence(runtime.TextRtfConstruction("", H004aNumberUri)));
+                jr(runtime, current, AsSequence(idText), AsSequence(runtime.TextRtfConstruction(format, NumberStylesheetUri)), AsSequence(runtime.TextRtfConstruction("", NumberStylesheetUri)));
                 return;
             }
             if (runtime.IsQNameEqual(current, 37, 27) || runtime.IsQNameEqual(current, 38, 27)) {
@@ -711,7 +629,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttribute("", "numFmtId", "");
         output.WriteString(numId);
         output.WriteEndAttribute();
-        runtime.StartRtfConstruction(H004aNumberUri, out output);
+        runtime.StartRtfConstruction(NumberStylesheetUri, out output);
         ContentIterator parts = default(ContentIterator);
         parts.Create(style);
         while (parts.MoveNext()) {
@@ -727,7 +645,7 @@ public static partial class SpreadsheetConverter2Oox {
     // A number, percentage or text style's numFmt: numId, and its code (js) after format.
     private static void WriteNumberFormat(XmlQueryRuntime runtime, XPathNavigator style, string numId, string format) {
         XmlQueryOutput output = runtime.Output;
-        runtime.StartRtfConstruction(H004aNumberUri, out output);
+        runtime.StartRtfConstruction(NumberStylesheetUri, out output);
         js(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         string code = runtime.EndRtfConstruction(out output).Value;
         output.WriteStartElement("", "numFmt", SpreadsheetMainNs);
@@ -756,7 +674,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             do {
                 if (sibling.NodeType == XPathNodeType.Element && string.Equals(AttributeValue(runtime, sibling, 10, 15), target)) {
-                    runtime.StartRtfConstruction(H004aNumberUri, out output);
+                    runtime.StartRtfConstruction(NumberStylesheetUri, out output);
                     js(runtime, sibling, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
                     codes = string.Concat(codes, runtime.EndRtfConstruction(out output).Value, ";");
                     break;
@@ -780,7 +698,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// jr with numId (the previous id + 1) and format.
     /// </summary>
     private static void aba(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator format, string styleName) {
-        jr(runtime, map, AsSequence(numId), AsSequence(format), AsSequence(runtime.TextRtfConstruction(styleName, H004aNumberUri)));
+        jr(runtime, map, AsSequence(numId), AsSequence(format), AsSequence(runtime.TextRtfConstruction(styleName, NumberStylesheetUri)));
     }
 
     /// <summary>
@@ -788,17 +706,17 @@ public static partial class SpreadsheetConverter2Oox {
     /// with an empty style, empty key and sequence 0.
     /// </summary>
     private static void aar(XmlQueryRuntime runtime, XPathNavigator input) {
-        acr(runtime, input, runtime.TextRtfConstruction("", H004aNumberUri), "", 0d);
+        acr(runtime, input, runtime.TextRtfConstruction("", NumberStylesheetUri), "", 0d);
     }
 
     /// <summary>
     /// The mode of abl with no parameter (built-in recursion): the same rules with an empty param.
     /// </summary>
     private static void abd(XmlQueryRuntime runtime, XPathNavigator node) {
-        abl(runtime, node, runtime.TextRtfConstruction("", H004aNumberUri));
+        abl(runtime, node, runtime.TextRtfConstruction("", NumberStylesheetUri));
     }
 
-    private const string H004aWorksheetUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
+    private const string WorksheetsStylesheetUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
 
     /// <summary>
     /// Writes one font element from a style's text-properties: bold, italic, strike, underline,
@@ -1049,11 +967,11 @@ public static partial class SpreadsheetConverter2Oox {
         ElementContentIterator children = default(ElementContentIterator);
         children.Create(table, runtime.GetAtomizedName(537), runtime.GetAtomizedName(8));
         if (children.MoveNext()) {
-            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.LinkedTable", H004aWorksheetUri)));
+            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.LinkedTable", WorksheetsStylesheetUri)));
         }
         children.Create(table, runtime.GetAtomizedName(538), runtime.GetAtomizedName(1));
         if (children.MoveNext()) {
-            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.DdeSource", H004aWorksheetUri)));
+            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.DdeSource", WorksheetsStylesheetUri)));
         }
     }
 
@@ -1283,7 +1201,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// </summary>
     private static void dk(XmlQueryRuntime runtime, XPathNavigator pageStyle) {
         XmlQueryOutput output = runtime.Output;
-        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", H004aWorksheetUri);
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", WorksheetsStylesheetUri);
         if (styles == null) {
             return;
         }
@@ -1358,7 +1276,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     private static string StylesTextProperty(XmlQueryRuntime runtime, string styleName, int localName, int ns) {
-        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", H004aWorksheetUri);
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", WorksheetsStylesheetUri);
         if (styles == null) {
             return null;
         }
@@ -1425,10 +1343,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("", "worksheet", SpreadsheetMainNs);
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
 
-        runtime.StartRtfConstruction(H004aWorksheetUri, out output);
+        runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
         mf(runtime, table);
         XPathNavigator mergeCell = runtime.EndRtfConstruction(out output);
-        runtime.StartRtfConstruction(H004aWorksheetUri, out output);
+        runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
         mk(runtime, table);
         XPathNavigator mergeCellStyle = runtime.EndRtfConstruction(out output);
 
@@ -1442,7 +1360,7 @@ public static partial class SpreadsheetConverter2Oox {
             masterPageName = "Default";
         }
         string pageLayoutName = "";
-        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", H004aWorksheetUri);
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", WorksheetsStylesheetUri);
         if (styles != null) {
             ElementContentIterator documents = default(ElementContentIterator);
             documents.Create(styles, runtime.GetAtomizedName(126), runtime.GetAtomizedName(1));
@@ -1472,13 +1390,13 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         xw(runtime, table,
-            runtime.TextRtfConstruction("", H004aWorksheetUri),
-            runtime.TextRtfConstruction(XsltConvert.ToString(DeclaredColumnCount(runtime, table)), H004aWorksheetUri),
-            runtime.TextRtfConstruction(defaultFontSize, H004aWorksheetUri),
-            runtime.TextRtfConstruction(baseFontSize, H004aWorksheetUri),
-            runtime.TextRtfConstruction(pageLayoutName, H004aWorksheetUri),
-            runtime.TextRtfConstruction(masterPageName, H004aWorksheetUri),
-            runtime.TextRtfConstruction(pivotRanges.ToString(), H004aWorksheetUri),
+            runtime.TextRtfConstruction("", WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(XsltConvert.ToString(DeclaredColumnCount(runtime, table)), WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(defaultFontSize, WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(baseFontSize, WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(pageLayoutName, WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(masterPageName, WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(pivotRanges.ToString(), WorksheetsStylesheetUri),
             mergeCellStyle, mergeCell, strSheetName, ConditionalCellStyle, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, sheetId, cellNumber);
         output.WriteEndElement();
     }
@@ -1521,19 +1439,19 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
 
         xp(runtime, table,
-            runtime.TextRtfConstruction(defaultFontSize.Value, H004aWorksheetUri),
-            runtime.TextRtfConstruction(fontName, H004aWorksheetUri),
-            runtime.TextRtfConstruction(rowHidden ? "true" : "false", H004aWorksheetUri),
-            runtime.TextRtfConstruction(defaultBorder ? "true" : "false", H004aWorksheetUri),
-            runtime.TextRtfConstruction(columnHidden ? "true" : "false", H004aWorksheetUri),
-            runtime.TextRtfConstruction(rowHeight, H004aWorksheetUri),
+            runtime.TextRtfConstruction(defaultFontSize.Value, WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(fontName, WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(rowHidden ? "true" : "false", WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(defaultBorder ? "true" : "false", WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(columnHidden ? "true" : "false", WorksheetsStylesheetUri),
+            runtime.TextRtfConstruction(rowHeight, WorksheetsStylesheetUri),
             pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId,
             ignoreFilter, defaultFontSize, ColumnTagNum, MergeCellStyle, MergeCell, cellNumber, sheetNum, sheetId);
     }
 
     // An fo attribute of the table-cell-properties of styles.xml's default cell style.
     private static string StylesTextPropertyOfCell(XmlQueryRuntime runtime, int localName) {
-        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", H004aWorksheetUri);
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", WorksheetsStylesheetUri);
         if (styles == null) {
             return null;
         }
@@ -1730,7 +1648,7 @@ public static partial class SpreadsheetConverter2Oox {
         if (AttributeValue(runtime, row, 60, 8) != null && !RowHasContent(runtime, row)) {
             return;
         }
-        WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), H004aCellUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
+        WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), CellStylesheetUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
     }
 
     /// <summary>
@@ -2124,7 +2042,7 @@ public static partial class SpreadsheetConverter2Oox {
         runtime.Output.WriteString(XsltConvert.ToString(row));
     }
 
-    private const string H004aConditionalUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl";
+    private const string ConditionalStylesheetUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl";
     private static readonly ConditionalWeakTable<XmlQueryRuntime, int[]> conditionalPriorities = new ConditionalWeakTable<XmlQueryRuntime, int[]>();
 
     /// <summary>
@@ -2132,7 +2050,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// sequence value and an empty style and key.
     /// </summary>
     private static void aaq(XmlQueryRuntime runtime, XPathNavigator style, double seq) {
-        acr(runtime, style, runtime.TextRtfConstruction("", H004aNumberUri), "", seq);
+        acr(runtime, style, runtime.TextRtfConstruction("", NumberStylesheetUri), "", seq);
     }
 
     private static double Percent(string value, double fallback) {
@@ -2544,12 +2462,12 @@ public static partial class SpreadsheetConverter2Oox {
             cells.Create(current);
             while (cells.MoveNext()) {
                 if (cells.Current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(cells.Current, 32, 8) || runtime.IsQNameEqual(cells.Current, 152, 8))) {
-                    XPathNavigator rowText = runtime.TextRtfConstruction(XsltConvert.ToString(number), H004aConditionalUri);
+                    XPathNavigator rowText = runtime.TextRtfConstruction(XsltConvert.ToString(number), ConditionalStylesheetUri);
                     if (repeat > 1d) {
-                        aag(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, H004aConditionalUri), rowText, runtime.TextRtfConstruction(XsltConvert.ToString(repeat), H004aConditionalUri), AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
+                        aag(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ConditionalStylesheetUri), rowText, runtime.TextRtfConstruction(XsltConvert.ToString(repeat), ConditionalStylesheetUri), AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
                     }
                     else {
-                        aaf(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, H004aConditionalUri), rowText, AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
+                        aaf(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ConditionalStylesheetUri), rowText, AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
                     }
                     break;
                 }

@@ -1,66 +1,6 @@
-// Written by h004b: key lookups, number formats, document properties, cell references, cell
-// text, pivot range walk, change tracking, package parts ([Content_Types].xml, comments, drawing
-// relationships, styles.xml), merged cells and the chart parts (groups, series, points, legend).
-// Helpers of this file only: WriteChartStyleShapeProperties, WriteChartDataPoint, WriteChartValue.
-//
-// New atomized-name indices taken here:
-// 600 = "grouping"                (urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0 is 27)
-// 601 = "min-integer-digits"      (ns 27)
-// 602 = "scientific-number"       (ns 27)
-// 603 = "min-exponent-digits"     (ns 27)
-// 604 = "fraction"                (ns 27)
-// 605 = "min-numerator-digits"    (ns 27)
-// 606 = "min-denominator-digits"  (ns 27)
-// 607 = "denominator-value"       (ns 27)
-// 608 = "text"                    (ns 27)
-// 609 = "text-content"            (ns 27)
-// 610 = "covered-table-cell"      (urn:oasis:names:tc:opendocument:xmlns:table:1.0 is 8)
-// 611 = "color"                   (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 93)
-// 612 = "font-name"               (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 15)
-// 613 = "text-line-through-style" (ns 15)
-// 614 = "default-style"           (ns 15)
-// 615 = "table-cell-properties"   (ns 15)
-// 616 = "paragraph-properties"    (ns 15)
-// 617 = "wrap-option"             (ns 93)
-// 618 = "direction"               (ns 15)
-// 619 = "rotation-angle"          (ns 15)
-// 620 = "repeat-content"          (ns 15)
-// 621 = "vertical-align"          (ns 15)
-// 622 = "text-align"              (ns 93)
-// 623 = "display-name"            (ns 15)
-// 624 = "value"                   (urn:oasis:names:tc:opendocument:xmlns:office:1.0 is 1)
-// 625 = "graphic-properties"      (ns 15)
-// 626 = "fill-color"              (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 52)
-// 627 = "stroke-color"            (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 111)
-// 628 = "stroke-width"            (ns 111)
-// 629 = "legend"                  (urn:oasis:names:tc:opendocument:xmlns:chart:1.0 is 6)
-// 630 = "legend-position"         (ns 6)
-// 631 = "chart-properties"        (ns 15)
-// 632 = "three-dimensional"       (ns 6)
-// 633 = "vertical"                (ns 6)
-// 634 = "repeated"                (ns 6)
-// 635 = "fill"                    (ns 52)
-// 636 = "stroke"                  (ns 52)
-// 637 = "stacked"                 (ns 6)
-// 638 = "percentage"              (ns 6)
-// Existing chart indices read here: 33 = "style-name" and 218 = "class", 219 = "plot-area",
-// 220 = "attached-axis", 229 = "data-point" (ns 6); 9 = "table", 13 = "table-row",
-// 32 = "table-cell" (ns 8); 63 = "p" (text ns 41).
-// Existing indices read for styles: 14 = "style", 16 = "family", 24 = "automatic-styles",
-// 46 = "document-content", 106 = "text-properties", 108 = "font-style", 109 = "font-weight",
-// 112 = "font-size", 114 = "text-underline-style", 126 = "document-styles", 128 = "styles",
-// 269 = "parent-style-name", 276 = "number-columns-spanned", 277 = "number-rows-spanned".
-//
-// New name filters taken here:
-// 120 = office:annotation         (local name 54 "annotation", namespace 1 office)
-// Other existing indices read here: 10 = "name", 15 = style ns, 18 = config ns; in ns 27:
-// 247 = "decimal-places", 249 = "currency-symbol", 250 = "country", 251 = "language",
-// 252 = "number", 259 = "display-factor"; filters 5 = table:table-row, 6 = style:style,
-// 3 = table:table, 30 = draw:frame.
-//
-// Index ids (FindIndex/AddNewIndex) taken here: 10 (ConfigItem, first definition),
-// 13 and 14 (style, second and third definitions). The others are the Index* builders of
-// SpreadsheetConverter2Oox.cs, which use the id of the key definition they build.
+// Key lookups, number formats, document properties, cell references, cell text, the pivot range
+// walk, change tracking, package parts ([Content_Types].xml, comments, drawing relationships,
+// styles.xml), merged cells and the chart parts (groups, series, points, legend).
 
 using System;
 using System.Collections.Generic;

@@ -5,46 +5,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
-// New atomized-name indices (range 700-799) taken by this file and SpreadsheetConverter2Oox.65.cs:
-// 700 = "editing-duration"                (urn:oasis:names:tc:opendocument:xmlns:meta:1.0 is 4)
-// 701 = "document-statistic"              (meta, 4)
-// 702 = "page-count"                      (meta, 4)
-// 703 = "word-count"                      (meta, 4)
-// 704 = "paragraph-count"                 (meta, 4)
-// 705 = "character-count"                 (meta, 4)
-// 706 = "non-whitespace-character-count"  (meta, 4)
-// 722 = "data-pilot-field"                (urn:oasis:names:tc:opendocument:xmlns:table:1.0 is 8)
-// 723 = "source-field-name"               (table, 8)
-// 724 = "annotation"                      (urn:oasis:names:tc:opendocument:xmlns:office:1.0 is 1)
-// 725 = "frame"                           (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 52)
-// 729 = "tracked-changes"                 (table, 8)
-// 731 = "orientation"                     (table, 8)
-// 732 = "function"                        (table, 8)
-// 733 = "target-range-address"            (table, 8)
-// 734 = "cell-protect"                    (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 15)
-// 735 = "text-line-through-style"         (style, 15)
-// 736 = "text-line-through-type"          (style, 15)
-// 737 = "table-column-properties"         (style, 15)
-// 738 = "break-before"                    (namespace 739)
-// 739 = "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0"
-// 741 = "value"                           (office, 1)
-// 744 = "table-cell-properties"           (style, 15)
-// New name filters (range 140-159): 140 = office:annotation (local 724, namespace 1),
-// 141 = draw:frame (725, 52), 142 = table:data-pilot-field (722, 8).
-// No global slot taken.
-// Reused indices: 1 office ns, 2 "meta" (office), 3 "user-defined" (meta), 4 meta ns, 8 table ns,
-// 9 "table", 10 "name", 13 "table-row", 32 "table-cell", 152 "covered-table-cell", 132
-// "table-column", 46 "document-content", 47 "body", 48 "spreadsheet", 49 "cell-range-source",
-// 55 "scenario", 60 / 62 rows / columns repeated, 33 "style-name", 63 "p", 41 text ns,
-// 124 "value-type", 80 "filter-condition", 282 "source-cell-range", 240 "cell-range-address";
-// 285 dc ns and, as abx (SpreadsheetConverter2Oox.54.cs) reads them, 289 "creation-date",
-// 290 "initial-creator", 293 "print-date", 294 "editing-cycles" (meta), 291 "description",
-// 292 "identifier", 251 "language", 284 "creator", 286 "date", 295 "subject", 216 "title" (dc),
-// 287 / 288 the two internet properties (meta);
-// 326 / 327 / 328 the chart data-label attributes (chart ns 6) as tj reads them; name filters
-// 2 (preceding data-pilot-table), 3 (table:table), 5 (rows), 19 (table:table-cell), 42
-// (table:table-column).
-
 public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>

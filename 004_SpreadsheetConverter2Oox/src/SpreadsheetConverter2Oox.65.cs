@@ -5,12 +5,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
-// The new indices and name filters used here are listed at the top of SpreadsheetConverter2Oox.64.cs.
-// Reused: 8 table ns, 32 "table-cell", 42 "href" / 43 xlink ns, 51 picture child and 384 its
-// marker attribute (as yp reads them), 52 drawing ns, 111 svg ns with 177 "width", 178 "height",
-// 182 "x", 183 "y", 179 "image", 282 "source-cell-range", 240 "cell-range-address",
-// name filter 30 (the sheet objects that yp numbers).
-
 public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>

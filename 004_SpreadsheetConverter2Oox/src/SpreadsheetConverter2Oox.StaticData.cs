@@ -3,8 +3,6 @@
 // the query types behind ChangeTypeXsltResult and the *ToAtomicValue(value, i, runtime) calls, the global slots
 // (named after the member that computes each) and the early-bound objects (none).
 // Each entry is worked out from the code that reads it; "" marks an index that nothing reads.
-// Indices 500-599, 600-699 and 700-799 are the ones the helpers listed at the top of
-// SpreadsheetConverter2Oox.61.cs, .62.cs and .64.cs.
 public static partial class SpreadsheetConverter2Oox {
   private static readonly string[] names = {
     "document-meta", // 0: office:document-meta (meta.xml root)
@@ -507,93 +505,93 @@ public static partial class SpreadsheetConverter2Oox {
     "", // 497
     "", // 498
     "", // 499
-    "value", // 500: office:value (h004a)
-    "date-value", // 501: office:date-value (h004a)
-    "time-value", // 502: office:time-value (h004a)
-    "boolean-value", // 503: office:boolean-value (h004a)
+    "value", // 500: office:value
+    "date-value", // 501: office:date-value
+    "time-value", // 502: office:time-value
+    "boolean-value", // 503: office:boolean-value
     "", // 504
     "", // 505
-    "row-height", // 506: style:row-height (h004a)
-    "year", // 507: number:year (h004a)
-    "month", // 508: number:month (h004a)
-    "day-of-week", // 509: number:day-of-week (h004a)
-    "day", // 510: number:day (h004a)
-    "hours", // 511: number:hours (h004a)
-    "minutes", // 512: number:minutes (h004a)
-    "seconds", // 513: number:seconds (h004a)
-    "am-pm", // 514: number:am-pm (h004a)
-    "text", // 515: number:text (h004a)
-    "decimal-places", // 516: number:decimal-places (h004a)
+    "row-height", // 506: style:row-height
+    "year", // 507: number:year
+    "month", // 508: number:month
+    "day-of-week", // 509: number:day-of-week
+    "day", // 510: number:day
+    "hours", // 511: number:hours
+    "minutes", // 512: number:minutes
+    "seconds", // 513: number:seconds
+    "am-pm", // 514: number:am-pm
+    "text", // 515: number:text
+    "decimal-places", // 516: number:decimal-places
     "", // 517
     "", // 518
     "", // 519
-    "table-row-group", // 520: table:table-row-group (h004a)
-    "table-header-rows", // 521: table:table-header-rows (h004a)
-    "table-rows", // 522: table:table-rows (h004a)
+    "table-row-group", // 520: table:table-row-group
+    "table-header-rows", // 521: table:table-header-rows
+    "table-rows", // 522: table:table-rows
     "", // 523
-    "database-ranges", // 524: table:database-ranges (h004a)
-    "database-range", // 525: table:database-range (h004a)
-    "sort-by", // 526: table:sort-by (h004a)
-    "order", // 527: table:order (h004a)
-    "display-filter-buttons", // 528: table:display-filter-buttons (h004a)
-    "font-weight", // 529: fo:font-weight (h004a)
+    "database-ranges", // 524: table:database-ranges
+    "database-range", // 525: table:database-range
+    "sort-by", // 526: table:sort-by
+    "order", // 527: table:order
+    "display-filter-buttons", // 528: table:display-filter-buttons
+    "font-weight", // 529: fo:font-weight
     "", // 530
-    "font-style", // 531: fo:font-style (h004a)
-    "font-size", // 532: fo:font-size (h004a)
-    "color", // 533: fo:color (h004a)
-    "font-name", // 534: style:font-name (h004a)
-    "text-underline-style", // 535: style:text-underline-style (h004a)
-    "text-line-through-style", // 536: style:text-line-through-style (h004a)
-    "table-source", // 537: table:table-source (h004a)
-    "dde-source", // 538: office:dde-source (h004a)
-    "border", // 539: fo:border (h004a)
-    "border-left", // 540: fo:border-left (h004a)
-    "border-right", // 541: fo:border-right (h004a)
-    "border-top", // 542: fo:border-top (h004a)
-    "border-bottom", // 543: fo:border-bottom (h004a)
-    "region-left", // 544: style:region-left (h004a)
-    "region-center", // 545: style:region-center (h004a)
-    "region-right", // 546: style:region-right (h004a)
-    "page-number", // 547: text:page-number (h004a)
-    "page-count", // 548: text:page-count (h004a)
-    "sheet-name", // 549: text:sheet-name (h004a)
-    "date", // 550: text:date (h004a)
-    "time", // 551: text:time (h004a)
-    "file-name", // 552: text:file-name (h004a)
-    "title", // 553: text:title (h004a)
+    "font-style", // 531: fo:font-style
+    "font-size", // 532: fo:font-size
+    "color", // 533: fo:color
+    "font-name", // 534: style:font-name
+    "text-underline-style", // 535: style:text-underline-style
+    "text-line-through-style", // 536: style:text-line-through-style
+    "table-source", // 537: table:table-source
+    "dde-source", // 538: office:dde-source
+    "border", // 539: fo:border
+    "border-left", // 540: fo:border-left
+    "border-right", // 541: fo:border-right
+    "border-top", // 542: fo:border-top
+    "border-bottom", // 543: fo:border-bottom
+    "region-left", // 544: style:region-left
+    "region-center", // 545: style:region-center
+    "region-right", // 546: style:region-right
+    "page-number", // 547: text:page-number
+    "page-count", // 548: text:page-count
+    "sheet-name", // 549: text:sheet-name
+    "date", // 550: text:date
+    "time", // 551: text:time
+    "file-name", // 552: text:file-name
+    "title", // 553: text:title
     "", // 554
-    "page-layout", // 555: style:page-layout (h004a)
-    "page-layout-properties", // 556: style:page-layout-properties (h004a)
-    "print", // 557: style:print (h004a)
-    "table-centering", // 558: style:table-centering (h004a)
-    "s", // 559: text:s (h004a)
-    "tab", // 560: text:tab (h004a)
-    "default-style", // 561: style:default-style (h004a)
-    "master-page-name", // 562: style:master-page-name (h004a)
-    "page-layout-name", // 563: style:page-layout-name (h004a)
+    "page-layout", // 555: style:page-layout
+    "page-layout-properties", // 556: style:page-layout-properties
+    "print", // 557: style:print
+    "table-centering", // 558: style:table-centering
+    "s", // 559: text:s
+    "tab", // 560: text:tab
+    "default-style", // 561: style:default-style
+    "master-page-name", // 562: style:master-page-name
+    "page-layout-name", // 563: style:page-layout-name
     "", // 564
-    "table-column-properties", // 565: style:table-column-properties (h004a)
-    "column-width", // 566: style:column-width (h004a)
-    "default-cell-style-name", // 567: table:default-cell-style-name (h004a)
+    "table-column-properties", // 565: style:table-column-properties
+    "column-width", // 566: style:column-width
+    "default-cell-style-name", // 567: table:default-cell-style-name
     "", // 568
     "", // 569
-    "stroke-dash", // 570: draw:stroke-dash (h004a)
+    "stroke-dash", // 570: draw:stroke-dash
     "", // 571
-    "dots1-length", // 572: draw:dots1-length (h004a)
-    "dots2", // 573: draw:dots2 (h004a)
+    "dots1-length", // 572: draw:dots1-length
+    "dots2", // 573: draw:dots2
     "", // 574
-    "end-cell-address", // 575: table:end-cell-address (h004a)
-    "content-validations", // 576: table:content-validations (h004a)
-    "content-validation", // 577: table:content-validation (h004a)
-    "allow-empty-cell", // 578: table:allow-empty-cell (h004a)
-    "help-message", // 579: table:help-message (h004a)
-    "error-message", // 580: table:error-message (h004a)
-    "title", // 581: table:title (h004a)
-    "display", // 582: table:display (h004a)
-    "message-type", // 583: table:message-type (h004a)
-    "cx", // 584: draw:cx (h004a)
-    "cy", // 585: draw:cy (h004a)
-    "formula", // 586: table:formula (h004a)
+    "end-cell-address", // 575: table:end-cell-address
+    "content-validations", // 576: table:content-validations
+    "content-validation", // 577: table:content-validation
+    "allow-empty-cell", // 578: table:allow-empty-cell
+    "help-message", // 579: table:help-message
+    "error-message", // 580: table:error-message
+    "title", // 581: table:title
+    "display", // 582: table:display
+    "message-type", // 583: table:message-type
+    "cx", // 584: draw:cx
+    "cy", // 585: draw:cy
+    "formula", // 586: table:formula
     "", // 587
     "", // 588
     "", // 589
@@ -607,45 +605,45 @@ public static partial class SpreadsheetConverter2Oox {
     "", // 597
     "", // 598
     "", // 599
-    "grouping", // 600: number:grouping (h004b)
-    "min-integer-digits", // 601: number:min-integer-digits (h004b)
-    "scientific-number", // 602: number:scientific-number (h004b)
-    "min-exponent-digits", // 603: number:min-exponent-digits (h004b)
-    "fraction", // 604: number:fraction (h004b)
-    "min-numerator-digits", // 605: number:min-numerator-digits (h004b)
-    "min-denominator-digits", // 606: number:min-denominator-digits (h004b)
-    "denominator-value", // 607: number:denominator-value (h004b)
-    "text", // 608: number:text (h004b)
-    "text-content", // 609: number:text-content (h004b)
-    "covered-table-cell", // 610: table:covered-table-cell (h004b)
-    "color", // 611: fo:color (h004b)
-    "font-name", // 612: style:font-name (h004b)
-    "text-line-through-style", // 613: style:text-line-through-style (h004b)
-    "default-style", // 614: style:default-style (h004b)
-    "table-cell-properties", // 615: style:table-cell-properties (h004b)
-    "paragraph-properties", // 616: style:paragraph-properties (h004b)
-    "wrap-option", // 617: fo:wrap-option (h004b)
-    "direction", // 618: style:direction (h004b)
-    "rotation-angle", // 619: style:rotation-angle (h004b)
-    "repeat-content", // 620: style:repeat-content (h004b)
-    "vertical-align", // 621: style:vertical-align (h004b)
-    "text-align", // 622: fo:text-align (h004b)
-    "display-name", // 623: style:display-name (h004b)
-    "value", // 624: office:value (h004b)
-    "graphic-properties", // 625: style:graphic-properties (h004b)
-    "fill-color", // 626: draw:fill-color (h004b)
-    "stroke-color", // 627: svg:stroke-color (h004b)
-    "stroke-width", // 628: svg:stroke-width (h004b)
-    "legend", // 629: chart:legend (h004b)
-    "legend-position", // 630: chart:legend-position (h004b)
-    "chart-properties", // 631: style:chart-properties (h004b)
-    "three-dimensional", // 632: chart:three-dimensional (h004b)
-    "vertical", // 633: chart:vertical (h004b)
-    "repeated", // 634: chart:repeated (h004b)
-    "fill", // 635: draw:fill (h004b)
-    "stroke", // 636: draw:stroke (h004b)
-    "stacked", // 637: chart:stacked (h004b)
-    "percentage", // 638: chart:percentage (h004b)
+    "grouping", // 600: number:grouping
+    "min-integer-digits", // 601: number:min-integer-digits
+    "scientific-number", // 602: number:scientific-number
+    "min-exponent-digits", // 603: number:min-exponent-digits
+    "fraction", // 604: number:fraction
+    "min-numerator-digits", // 605: number:min-numerator-digits
+    "min-denominator-digits", // 606: number:min-denominator-digits
+    "denominator-value", // 607: number:denominator-value
+    "text", // 608: number:text
+    "text-content", // 609: number:text-content
+    "covered-table-cell", // 610: table:covered-table-cell
+    "color", // 611: fo:color
+    "font-name", // 612: style:font-name
+    "text-line-through-style", // 613: style:text-line-through-style
+    "default-style", // 614: style:default-style
+    "table-cell-properties", // 615: style:table-cell-properties
+    "paragraph-properties", // 616: style:paragraph-properties
+    "wrap-option", // 617: fo:wrap-option
+    "direction", // 618: style:direction
+    "rotation-angle", // 619: style:rotation-angle
+    "repeat-content", // 620: style:repeat-content
+    "vertical-align", // 621: style:vertical-align
+    "text-align", // 622: fo:text-align
+    "display-name", // 623: style:display-name
+    "value", // 624: office:value
+    "graphic-properties", // 625: style:graphic-properties
+    "fill-color", // 626: draw:fill-color
+    "stroke-color", // 627: svg:stroke-color
+    "stroke-width", // 628: svg:stroke-width
+    "legend", // 629: chart:legend
+    "legend-position", // 630: chart:legend-position
+    "chart-properties", // 631: style:chart-properties
+    "three-dimensional", // 632: chart:three-dimensional
+    "vertical", // 633: chart:vertical
+    "repeated", // 634: chart:repeated
+    "fill", // 635: draw:fill
+    "stroke", // 636: draw:stroke
+    "stacked", // 637: chart:stacked
+    "percentage", // 638: chart:percentage
     "", // 639
     "", // 640
     "", // 641
@@ -707,13 +705,13 @@ public static partial class SpreadsheetConverter2Oox {
     "", // 697
     "", // 698
     "", // 699
-    "editing-duration", // 700: meta:editing-duration (h004c)
-    "document-statistic", // 701: meta:document-statistic (h004c)
-    "page-count", // 702: meta:page-count (h004c)
-    "word-count", // 703: meta:word-count (h004c)
-    "paragraph-count", // 704: meta:paragraph-count (h004c)
-    "character-count", // 705: meta:character-count (h004c)
-    "non-whitespace-character-count", // 706: meta:non-whitespace-character-count (h004c)
+    "editing-duration", // 700: meta:editing-duration
+    "document-statistic", // 701: meta:document-statistic
+    "page-count", // 702: meta:page-count
+    "word-count", // 703: meta:word-count
+    "paragraph-count", // 704: meta:paragraph-count
+    "character-count", // 705: meta:character-count
+    "non-whitespace-character-count", // 706: meta:non-whitespace-character-count
     "", // 707
     "", // 708
     "", // 709
@@ -729,29 +727,29 @@ public static partial class SpreadsheetConverter2Oox {
     "", // 719
     "", // 720
     "", // 721
-    "data-pilot-field", // 722: table:data-pilot-field (h004c)
-    "source-field-name", // 723: table:source-field-name (h004c)
-    "annotation", // 724: office:annotation (h004c)
-    "frame", // 725: draw:frame (h004c)
+    "data-pilot-field", // 722: table:data-pilot-field
+    "source-field-name", // 723: table:source-field-name
+    "annotation", // 724: office:annotation
+    "frame", // 725: draw:frame
     "", // 726
     "", // 727
     "", // 728
-    "tracked-changes", // 729: table:tracked-changes (h004c)
+    "tracked-changes", // 729: table:tracked-changes
     "", // 730
-    "orientation", // 731: table:orientation (h004c)
-    "function", // 732: table:function (h004c)
-    "target-range-address", // 733: table:target-range-address (h004c)
-    "cell-protect", // 734: style:cell-protect (h004c)
-    "text-line-through-style", // 735: style:text-line-through-style (h004c)
-    "text-line-through-type", // 736: style:text-line-through-type (h004c)
-    "table-column-properties", // 737: style:table-column-properties (h004c)
-    "break-before", // 738: fo:break-before (h004c)
-    "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", // 739: fo namespace (h004c)
+    "orientation", // 731: table:orientation
+    "function", // 732: table:function
+    "target-range-address", // 733: table:target-range-address
+    "cell-protect", // 734: style:cell-protect
+    "text-line-through-style", // 735: style:text-line-through-style
+    "text-line-through-type", // 736: style:text-line-through-type
+    "table-column-properties", // 737: style:table-column-properties
+    "break-before", // 738: fo:break-before
+    "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", // 739: fo namespace
     "", // 740
-    "value", // 741: office:value (h004c)
+    "value", // 741: office:value
     "", // 742
     "", // 743
-    "table-cell-properties", // 744: style:table-cell-properties (h004c)
+    "table-cell-properties", // 744: style:table-cell-properties
   };
 
   private static readonly int[,] filters = {
@@ -875,7 +873,7 @@ public static partial class SpreadsheetConverter2Oox {
     { 73, 73 }, // 117: not read
     { 73, 73 }, // 118: not read
     { 73, 73 }, // 119: not read
-    { 54, 1 }, // 120: office:annotation (h004b)
+    { 54, 1 }, // 120: office:annotation
     { 73, 73 }, // 121: not read
     { 73, 73 }, // 122: not read
     { 73, 73 }, // 123: not read
@@ -895,9 +893,9 @@ public static partial class SpreadsheetConverter2Oox {
     { 73, 73 }, // 137: not read
     { 73, 73 }, // 138: not read
     { 73, 73 }, // 139: not read
-    { 724, 1 }, // 140: office:annotation (h004c)
-    { 725, 52 }, // 141: draw:frame (h004c)
-    { 722, 8 }, // 142: table:data-pilot-field (h004c)
+    { 724, 1 }, // 140: office:annotation
+    { 725, 52 }, // 141: draw:frame
+    { 722, 8 }, // 142: table:data-pilot-field
   };
 
   private static readonly string[] types = {
