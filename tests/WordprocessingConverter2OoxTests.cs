@@ -23,18 +23,42 @@ public class WordprocessingConverter2OoxTests
     {
         string[] lines = Launched.Lines("text.odt");
 
-        Assert.Equal(new[] { "paragraph: Quarterly report", "paragraph: Sales grew strongly this quarter.", "paragraph: Costs were flat.",
+        Assert.Equal(new[] { "paragraph: Quarterly report", "paragraph: Sales grew strongly this quarter.", "paragraph: Costs were flat, see all year.",
             "paragraph: First point", "paragraph: Second point", "paragraph: Region", "paragraph: Total", "paragraph: North",
             "paragraph: 42", "paragraph: The end.", "Word: window shown" },
             lines.SkipWhile(line => !line.StartsWith("paragraph:")).TakeWhile(line => line.Length > 0));
     }
 
-    [Fact]
-    public void StylesListsPageAndHeaderReachTheDocument()
+    private static ZipArchive Converted()
     {
         string docx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "text.docx");
         ConversionHost.Convert(typeof(WordprocessingConverter2Oox), "META-INF/manifest.xml", TestPackage.Make("text.odt"), docx);
-        using (ZipArchive package = ZipFile.OpenRead(docx))
+        return ZipFile.OpenRead(docx);
+    }
+
+    [Fact]
+    public void RunsCarryBoldAndTheTextPropertiesOfTheirSpansAndParagraph()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XElement[] runs = Part(package, "word/document.xml").Descendants(W + "r").ToArray();
+            string[] Properties(string text) => runs.Single(run => run.Value == text).Element(W + "rPr").Elements()
+                .Select(property => property.Name.LocalName + "=" + (string)property.Attribute(W + "val")).ToArray();
+            XElement heading = Part(package, "word/styles.xml").Root.Elements(W + "style")
+                .Single(style => (string)style.Attribute(W + "styleId") == "Heading_20_1");
+
+            Assert.Equal(new[] { "b=1" }, Properties("strongly"));
+            Assert.Equal(new[] { "i=1", "color=C9211E" }, Properties("Costs were "));
+            Assert.Equal(new[] { "i=1", "color=C9211E" }, Properties("see"));
+            Assert.Equal(new[] { "b=1", "i=1", "color=C9211E" }, Properties("year"));
+            Assert.Equal("1", (string)heading.Element(W + "rPr").Element(W + "b").Attribute(W + "val"));
+        }
+    }
+
+    [Fact]
+    public void StylesListsPageAndHeaderReachTheDocument()
+    {
+        using (ZipArchive package = Converted())
         {
             XElement body = Part(package, "word/document.xml").Root.Element(W + "body");
             XElement[] paragraphs = body.Elements(W + "p").ToArray();
@@ -45,9 +69,13 @@ public class WordprocessingConverter2OoxTests
             string numId = (string)paragraphs[3].Descendants(W + "numId").Single().Attribute(W + "val");
 
             Assert.Equal("0", (string)paragraphs[0].Descendants(W + "outlineLvl").Single().Attribute(W + "val"));
-            Assert.Equal("flat", paragraphs[2].Elements(W + "r").Single(run => run.Descendants(W + "i").Any()).Value);
+            Assert.Contains(paragraphs[2].Elements(W + "r"), run => run.Value == "flat" && run.Descendants(W + "i").Any());
             Assert.Equal(numId, (string)paragraphs[4].Descendants(W + "numId").Single().Attribute(W + "val"));
             Assert.Contains(Part(package, "word/numbering.xml").Root.Elements(W + "num"), num => (string)num.Attribute(W + "numId") == numId);
+            Assert.Contains(Part(package, "word/numbering.xml").Descendants(W + "ind"),
+                indent => (string)indent.Attribute(W + "left") == "720" && (string)indent.Attribute(W + "hanging") == "360");
+            Assert.Equal(new[] { "Application", "Pages", "Paragraphs", "Words", "CharactersWithSpaces", "Characters" },
+                Part(package, "docProps/app.xml").Root.Nodes().Select(node => ((XElement)node).Name.LocalName));
             Assert.Equal("12240", (string)section.Element(W + "pgSz").Attribute(W + "w"));
             Assert.Equal("1440", (string)section.Element(W + "pgMar").Attribute(W + "left"));
             Assert.Equal("Company confidential", Part(package, "word/" + header).Root.Value);

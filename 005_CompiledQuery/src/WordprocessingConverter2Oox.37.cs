@@ -1354,7 +1354,9 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the paragraph indentation of a level (inside its w:pPr) in twips: the text starts at
+    /// Writes the paragraph indentation of a level (inside its w:pPr) in twips. A level in
+    /// label-alignment mode (style:list-level-label-alignment) starts its text at fo:margin-left
+    /// with its label at fo:text-indent from there; otherwise the text starts at
     /// text:space-before + text:min-label-width and the label hangs by text:min-label-width.
     /// </summary>
     private static void jj(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -1367,12 +1369,27 @@ public static partial class WordprocessingConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
         eq(runtime, runtime.TextRtfConstruction("text:min-label-width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
         double labelWidth = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
+        double left = spaceBefore + labelWidth;
+        double indent = -labelWidth;
+        ElementContentIterator levelProperties = default(ElementContentIterator);
+        ElementContentIterator alignments = default(ElementContentIterator);
+        XPathNavigator attribute = null;
+        levelProperties.Create(current, runtime.GetAtomizedName(278), runtime.GetAtomizedName(8));
+        while (levelProperties.MoveNext()) {
+            alignments.Create(levelProperties.Current, runtime.GetAtomizedName(716), runtime.GetAtomizedName(8));
+            while (alignments.MoveNext()) {
+                attribute = SyncToNavigator(attribute, alignments.Current);
+                left = attribute.MoveToAttribute(runtime.GetAtomizedName(224), runtime.GetAtomizedName(110)) ? script.PtFromMeasuredUnit(attribute.Value, 4) : 0d;
+                attribute = SyncToNavigator(attribute, alignments.Current);
+                indent = attribute.MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(110)) ? script.PtFromMeasuredUnit(attribute.Value, 4) : 0d;
+            }
+        }
         output.WriteStartElement("w", "ind", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("w", "left", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round((spaceBefore + labelWidth) * 20d)));
+        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round(left * 20d)));
         output.WriteEndAttributeUnchecked();
-        output.WriteStartAttributeUnchecked("w", "hanging", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round(labelWidth * 20d)));
+        output.WriteStartAttributeUnchecked("w", indent > 0d ? "firstLine" : "hanging", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round(System.Math.Abs(indent) * 20d)));
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
     }

@@ -23,12 +23,25 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// Mode template for style:text-properties: the fonts of the run (w:rFonts from
     /// style:font-name, named as the font table names its font-face (id), or fo:font-family, for
-    /// the Latin, East Asian and complex scripts), then the rest of the run properties through sh.
+    /// the Latin, East Asian and complex scripts), bold (w:b, w:bCs), then the rest of the run
+    /// properties through sh. paraStylName names the automatic styles whose text properties
+    /// apply beneath these (an enclosing span's, the paragraph's): a property that the node does
+    /// not set is taken from them, the nearest first.
     /// </summary>
     private static void gx(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         XmlQueryNodeSequence properties = XmlQueryNodeSequence.CreateOrReuse(null, node);
+        for (int index = 0; index < paraStylName.Count; index++) {
+            IList<XPathNavigator> automatic = g(runtime, node, paraStylName[index].Value);
+            if (automatic.Count > 0) {
+                ElementContentIterator textProperties = default(ElementContentIterator);
+                textProperties.Create(automatic[0], runtime.GetAtomizedName(208), runtime.GetAtomizedName(8));
+                while (textProperties.MoveNext()) {
+                    properties.AddClone(textProperties.Current);
+                }
+            }
+        }
         string[] names = { "style:font-name", "style:font-name-asian", "style:font-name-complex" };
         string[] values = new string[3];
         XPathNavigator fontName = null;
@@ -36,11 +49,14 @@ public static partial class WordprocessingConverter2Oox {
             runtime.StartRtfConstruction(baseUri, out output);
             eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
-            fontName = SyncToNavigator(fontName, node);
-            if (!string.Equals(values[index], "") && fontName.MoveToAttribute(XsltFunctions.SubstringAfter(names[index], ":"), runtime.GetAtomizedName(8))) {
-                runtime.StartRtfConstruction(baseUri, out output);
-                id(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
-                values[index] = runtime.EndRtfConstruction(out output).Value;
+            for (int item = 0; item < properties.Count && !string.Equals(values[index], ""); item++) {
+                fontName = SyncToNavigator(fontName, properties[item]);
+                if (fontName.MoveToAttribute(XsltFunctions.SubstringAfter(names[index], ":"), runtime.GetAtomizedName(8))) {
+                    runtime.StartRtfConstruction(baseUri, out output);
+                    id(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
+                    values[index] = runtime.EndRtfConstruction(out output).Value;
+                    break;
+                }
             }
         }
         if (string.Equals(values[0], "")) {
@@ -69,6 +85,29 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndAttributeUnchecked();
             }
             output.WriteEndElement();
+        }
+        // fo:font-weight (714) and style:font-weight-complex (715) as w:b and w:bCs: the node's
+        // own weight, else bold when a property beneath it is bold.
+        int[] weightNames = { 714, 715 };
+        int[] weightNamespaces = { 110, 8 };
+        string[] weightElements = { "b", "bCs" };
+        XPathNavigator weight = null;
+        for (int index = 0; index < weightNames.Length; index++) {
+            string bold = null;
+            for (int item = 0; item < properties.Count && bold == null; item++) {
+                weight = SyncToNavigator(weight, properties[item]);
+                if (weight.MoveToAttribute(runtime.GetAtomizedName(weightNames[index]), runtime.GetAtomizedName(weightNamespaces[index]))) {
+                    bool isBold = string.Equals(weight.Value, "bold") || XsltConvert.ToDouble(weight.Value) >= 600d;
+                    bold = isBold ? "1" : item == 0 ? "0" : null;
+                }
+            }
+            if (bold != null) {
+                output.WriteStartElement("w", weightElements[index], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+                output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+                output.WriteStringUnchecked(bold);
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
         }
         sh(runtime, node, properties, paraStylName);
     }

@@ -996,21 +996,32 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// w:rPr of a run (or of a paragraph mark): the character style of the span, or for an
-    /// automatic span style the style it is based on and its own text properties.
+    /// w:rPr of a run (or of a paragraph mark): the character style of the nearest span, or for
+    /// an automatic span style the style it is based on; then the text properties that apply
+    /// (gx): those of the nearest automatic style among the enclosing spans and the paragraph,
+    /// over those of the styles further out. Text in a link with no such style takes the link
+    /// style's properties (rn).
     /// </summary>
     private static void le(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        XPathNavigator span = SyncToNavigator(null, context);
-        if (!(span.NodeType == XPathNodeType.Element && n.IsQNameEqual(span, 58, 21))) {
-            if (!span.MoveToParent() || span.NodeType != XPathNodeType.Element || !n.IsQNameEqual(span, 58, 21)) {
-                span = null;
+        // The style names of the spans and of the paragraph that hold the context, nearest first.
+        XmlQueryNodeSequence styleNames = XmlQueryNodeSequence.CreateOrReuse(null);
+        XPathNavigator span = null, name = null;
+        AncestorIterator holders = default(AncestorIterator);
+        holders.Create(context, n.GetTypeFilter(XPathNodeType.Element), true);
+        while (holders.MoveNext()) {
+            bool paragraph = n.IsQNameEqual(holders.Current, 27, 21) || n.IsQNameEqual(holders.Current, 28, 21);
+            if (!paragraph && !n.IsQNameEqual(holders.Current, 58, 21)) continue;
+            name = SyncToNavigator(name, holders.Current);
+            if (name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+                if (styleNames.Count == 0 && !paragraph) span = holders.Current.Clone();
+                styleNames.AddClone(name);
             }
+            if (paragraph) break;
         }
-        XPathNavigator name = span == null ? null : SyncToNavigator(null, span);
-        if (name != null && name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
-            IList<XPathNavigator> automatic = g(n, span, name.Value);
+        if (span != null) {
+            IList<XPathNavigator> automatic = g(n, span, styleNames[0].Value);
             XmlQueryNodeSequence styleId = XmlQueryNodeSequence.CreateOrReuse(null);
             if (automatic.Count > 0) {
                 XPathNavigator parentName = SyncToNavigator(null, automatic[0]);
@@ -1018,10 +1029,9 @@ public static partial class WordprocessingConverter2Oox {
                     styleId.AddClone(parentName);
                 }
             } else {
-                styleId.AddClone(name);
+                styleId.AddClone(styleNames[0]);
             }
             if (styleId.Count > 0) {
-                XmlQueryOutput targetOutput = output;
                 n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
                 gm(n, span, styleId);
                 string id = n.EndRtfConstruction(out output).Value;
@@ -1033,13 +1043,25 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteEndElement();
                 }
             }
-            if (automatic.Count > 0) {
-                ElementContentIterator textProperties = default(ElementContentIterator);
-                textProperties.Create(automatic[0], n.GetAtomizedName(208), n.GetAtomizedName(8));
-                while (textProperties.MoveNext()) {
-                    gx(n, textProperties.Current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, n)));
-                }
+        }
+        XPathNavigator properties = null;
+        XmlQueryNodeSequence further = XmlQueryNodeSequence.CreateOrReuse(null);
+        for (int index = 0; index < styleNames.Count; index++) {
+            if (properties != null) {
+                further.AddClone(styleNames[index]);
+                continue;
             }
+            IList<XPathNavigator> automatic = g(n, styleNames[index], styleNames[index].Value);
+            ElementContentIterator textProperties = default(ElementContentIterator);
+            if (automatic.Count > 0) {
+                textProperties.Create(automatic[0], n.GetAtomizedName(208), n.GetAtomizedName(8));
+                if (textProperties.MoveNext()) properties = textProperties.Current.Clone();
+            }
+        }
+        if (properties != null) {
+            gx(n, properties, further);
+        } else {
+            rn(n, context, styleNames, n.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
         }
         output.WriteEndElement();
     }

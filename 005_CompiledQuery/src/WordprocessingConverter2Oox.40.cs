@@ -163,7 +163,7 @@ public static partial class WordprocessingConverter2Oox {
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator navigator = null;
         if ((1 << (int)current.NodeType & 112) != 0) {
-            // A text node: one run, with the style of the span that holds it; inside a tracked
+            // A text node: one run, with the run properties that apply to it; inside a tracked
             // insertion, the run is marked inserted (w:ins).
             XPathNavigator insertionStart = InsertionStartOf(runtime, current);
             if (insertionStart != null) {
@@ -171,10 +171,7 @@ public static partial class WordprocessingConverter2Oox {
                 WriteChangeAttributes(runtime, TrackedChange(runtime, insertionStart, 711), string.Concat("change", runtime.GenerateId(current)));
             }
             output.WriteStartElement("w", "r", w);
-            navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToParent() && navigator.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(navigator, 58, 21)) {
-                le(runtime, navigator);
-            }
+            le(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
@@ -198,10 +195,7 @@ public static partial class WordprocessingConverter2Oox {
                 count = XsltConvert.ToDouble(navigator.Value);
             }
             output.WriteStartElement("w", "r", w);
-            navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToParent() && runtime.IsQNameEqual(navigator, 58, 21)) {
-                le(runtime, navigator);
-            }
+            le(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
@@ -216,10 +210,7 @@ public static partial class WordprocessingConverter2Oox {
         if (runtime.IsQNameEqual(current, 495, 21) || runtime.IsQNameEqual(current, 603, 21)) {
             // text:tab and text:line-break.
             output.WriteStartElement("w", "r", w);
-            navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToParent() && runtime.IsQNameEqual(navigator, 58, 21)) {
-                le(runtime, navigator);
-            }
+            le(runtime, current);
             output.WriteStartElement("w", runtime.IsQNameEqual(current, 495, 21) ? "tab" : "br", w);
             output.WriteEndElement();
             output.WriteEndElement();
@@ -758,14 +749,18 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// meta:document-statistic: its attributes go through the default mode, which writes the
-    /// statistics that the extended properties know.
+    /// meta:document-statistic: the attributes that the default mode has rules for (the meta
+    /// counts of pages, words, characters, characters without spaces and paragraphs) go through
+    /// it, which writes them as the extended properties.
     /// </summary>
     private static void qg(XmlQueryRuntime runtime, XPathNavigator current) {
         XPathNavigator attribute = current.Clone();
         if (attribute.MoveToFirstAttribute()) {
             do {
-                ui(runtime, attribute, 1d);
+                if (runtime.IsQNameEqual(attribute, 177, 4) || runtime.IsQNameEqual(attribute, 178, 4) || runtime.IsQNameEqual(attribute, 179, 4)
+                        || runtime.IsQNameEqual(attribute, 385, 4) || runtime.IsQNameEqual(attribute, 386, 4)) {
+                    ui(runtime, attribute, 1d);
+                }
             } while (attribute.MoveToNextAttribute());
         }
     }

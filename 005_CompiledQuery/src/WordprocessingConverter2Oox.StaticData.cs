@@ -724,6 +724,9 @@ public static partial class WordprocessingConverter2Oox {
         "insertion", // 711: text:insertion
         "deletion", // 712: text:deletion
         "change-info", // 713: office:change-info
+        "font-weight", // 714: fo:font-weight
+        "font-weight-complex", // 715: style:font-weight-complex
+        "list-level-label-alignment", // 716: style:list-level-label-alignment
     };
 
     // Per name filter: the index of its local name, then of its namespace URI, in names. A filter
