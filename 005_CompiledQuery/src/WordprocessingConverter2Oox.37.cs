@@ -1,29 +1,10 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005a).
-//
-// Names table indices taken here (namespace indices: 1 office, 8 style, 21 text, 37 draw,
-// 42 xlink, 110 fo, 127 svg):
-// 500 = "changed-region" (text, 21)
-// 512 = "user-index-source" (text, 21)
-// 517 = "user-index" (text, 21)
-// 518 = "alphabetical-index" (text, 21)
-// 520 = "bibliography-mark" (text, 21)
-// 521 = "class" (style, 8)
-// 522 = "x", 523 = "y", 524 = "width", 525 = "height" (svg, 127)
-// 526 = "x1", 527 = "y1", 528 = "x2", 529 = "y2" (svg, 127)
-// Other properties are read by their qualified name through eq.
-// (495 and 504-510 were already read by existing code, so they are not taken here.)
-//
-// Name filters taken here:
-// 100 = text:changed-region (500, 21)
-// 105 = text:user-index (517, 21)
-// 106 = text:user-index-source (512, 21)
-// 107 = text:alphabetical-index (518, 21)
-// 108 = text:bibliography-mark (520, 21)
-//
-// Key index ids (XmlQueryRuntime.FindIndex/AddNewIndex) used by the key functions here: key
-// function n of the key() dispatcher keeps index n, as the existing LookupKeyN do (b = 0,
-// c..f = LookupKey1..4, g..j = 5..8, aa..ae = LookupKey24..28, af..ak = 29..34).
+// The text converter's keys, style-property lookup (eq), measures, pictures, drawing shapes,
+// relationships and numbering levels. Key function n of the key() dispatcher keeps the
+// runtime's index n, as LookupKeyN does (b = 0, c..f = LookupKey1..4, g..j = 5..8,
+// aa..ae = LookupKey24..28, af..ak = 29..34). Style properties are read by their qualified
+// name through eq; the names table and the name filters are in
+// WordprocessingConverter2Oox.StaticData.cs.
 
 using System;
 using System.Collections.Generic;

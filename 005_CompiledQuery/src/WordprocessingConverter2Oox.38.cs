@@ -1,14 +1,7 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005a), second file.
-//
-// Names table indices taken here (namespace indices: 1 office, 8 style, 21 text, 110 fo):
-// 541 = "tab-stops" (style, 8)
-// 542 = "tab-stop" (style, 8)
-// 543 = "string-value" (office, 1)
-// 544 = "value" (office, 1)
-// 545 = "master-page-name" (style, 8)
-// 546 = "header-style" (style, 8)
-// Other properties are read by their qualified name through eq.
+// The text converter's run and paragraph properties of styles, the paragraph surroundings and
+// the body, endnotes and form controls. Style properties are read by their qualified name
+// through eq.
 
 using System;
 using System.Collections.Generic;

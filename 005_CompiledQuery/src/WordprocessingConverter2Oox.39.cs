@@ -1,62 +1,11 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005b): the start of the
-// query (vl), the archive template (al), the templates of the default mode (ui) for the body,
-// lists and sections, and the paragraph-property and table-of-contents members. The run mode
-// (um), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
+// The start of the query (vl), the archive template (al), the templates of the default mode (ui)
+// for the body, lists and sections, and the paragraph-property and table-of-contents members.
+// The run mode (um), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
 //
-// The input document: al is the rule of ui for the document element 455/456 (and only when it
-// is the document element). content.xml cannot be that document: WriteDocument applies ui to the
-// office:document-content of content.xml, so it would reach al again without end. The element
-// whose namespace the code reads nowhere else is manifest:manifest of META-INF/manifest.xml, the
-// one XML part of the package with a namespace of its own: 455 = "manifest",
-// 456 = "urn:oasis:names:tc:opendocument:xmlns:manifest:1.0", and the host's main part for the
-// text converter is META-INF/manifest.xml (everything else is read through GetDataSource).
-//
-// Names table indices taken here and in .40.cs (namespace indices: 1 office, 4 meta, 8 style,
-// 21 text, 37 draw):
-// 600 = "outline-style" (text, 21)
-// 603 = "line-break" (text, 21)
-// 604 = "c" (text, 21)
-// 605 = "a" (text, 21)
-// 606 = "index-body" (text, 21)
-// 607 = "bookmark" (text, 21)
-// 608 = "bookmark-start" (text, 21)
-// 609 = "bookmark-end" (text, 21)
-// 610 = "text-box" (draw, 37)
-// 611 = "value-type" (meta, 4)
-// 616 = "page-number" (text, 21)
-// 646 = "table-of-content-source" (text, 21)
-// 660 = "time-style" (number, 661)
-// 661 = "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0"
-// 662 = "bookmark-ref" (text, 21)
-// 663 = "reference-ref" (text, 21)
-// 664 = "user-index-mark" (text, 21)
-// 665 = "user-index-mark-end" (text, 21)
-// (601, 602, 612-615, 617-659 are not taken.)
-//
-// Name filters taken: 120 = number:time-style (660, 661), 121 = draw:image (36, 37),
-// 122 = style:font-face (45, 8).
-// Global slots taken: 35 = "hiddenSectionMark" (lq), 36 = "hiddenTextMark" (lr),
-// 37 = "softPageBreakMark" (nr), 38 = "userFieldBookmarks" (gi).
-//
-// Existing indices these files read, with the meaning they give them (from the code around
-// them), for the names table: 0/1 office:document-meta, 2/1 office:meta, 3/4 meta:user-defined,
-// 13 "name", 188/4 meta:document-statistic, 177/178/179/385/386 (meta) page-count, word-count,
-// character-count, paragraph-count, non-whitespace-character-count (177 also text:page-count),
-// 101/357/293/377 (dc, 102) title, subject, date, creator, 18/1 office:document-content,
-// 19/1 office:automatic-styles, 22/1 office:styles, 23/1 office:body, 26/1 office:text,
-// 27/28 (text) p and h, 24/21 text:section, 20/21 text:list-style, 49/21 text:list,
-// 56/21 text:list-item, 103/21 text:list-header, 58/21 text:span, 47/21 text:note, 48/21
-// text:note-class, 106/21 text:note-body, 264/21 text:note-citation, 301/21 text:s,
-// 495/21 text:tab, 464/21 text:soft-page-break, 192/21 text:outline-level, 196/21 text:level,
-// 457/458/459 (text) change, change-end, change-start, 460/461 (text) user-field-decls,
-// user-field-decl, 462/21 an attribute "true" of a hidden section (text:is-hidden),
-// 33/8 style:style, 35/8 style:family, 90/8 style:parent-style-name, 104/8
-// style:paragraph-properties, 112/8 style:next-style-name, 208/8 style:text-properties,
-// 278/8 style:list-level-properties, 36/37 draw:image, 38/37 draw:frame, 41/42 xlink:href,
-// 45/8 style:font-face, 5/1 office:document-styles, 6/1 office:master-styles, 7/8
-// style:master-page, 81-84 (style) header, header-left, footer, footer-left.
-// Name filters read: 12 text:note, 13 text:list-style, 24 text:table-of-content.
+// The input document is META-INF/manifest.xml: al is the rule of ui for its document element
+// manifest:manifest (names 455/456), and every other part is read through GetDataSource.
+// WriteDocument applies ui to content.xml's office:document-content.
 
 using System;
 using System.Collections.Generic;

@@ -1,11 +1,6 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005b), second file: the
-// keys k to z, the run mode (um), the remaining templates of the default mode, the document
-// properties, notes, styles, measures, borders and the run-property chain. The indices, filters
-// and global slots taken are listed at the top of WordprocessingConverter2Oox.39.cs.
-//
-// Names taken for the tracked changes (the members after at): 710 = "change-id" (text, 21),
-// 711 = "insertion" (text, 21), 712 = "deletion" (text, 21), 713 = "change-info" (office, 1).
+// The keys k to z, the run mode (um), the remaining templates of the default mode, tracked
+// changes, the document properties, notes, styles, measures, borders and the run-property chain.
 
 using System;
 using System.Collections.Generic;

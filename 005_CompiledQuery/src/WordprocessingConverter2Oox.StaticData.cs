@@ -4,9 +4,6 @@ using System;
 // GetAtomizedName(i) (and IsQNameEqual(node, local, namespace)), the name filters behind
 // GetNameFilter(i), the query types, the global slots and the early-bound objects. Each entry's
 // index is in its comment; namespace URIs are names too, and an index that nothing reads holds "".
-// Names 0-510 are read by the first commit; 500-599 were taken by h005a, 600-699 by h005b (see the
-// comment blocks at the top of WordprocessingConverter2Oox.37.cs and .39.cs); 700-719 hold names
-// that only the name filters below use, 710-713 the tracked-change names of .40.cs.
 public static partial class WordprocessingConverter2Oox {
 
     private static readonly string[] names = {
@@ -205,7 +202,7 @@ public static partial class WordprocessingConverter2Oox {
         "outline-level", // 192: text:outline-level
         "display-name", // 193: style:display-name
         "outline-style", // 194: text:outline-style
-        "outline-level-style", // 195: text:outline-level-style (rn; uncalled)
+        "outline-level-style", // 195: text:outline-level-style
         "level", // 196: text:level
         "display", // 197: text:display
         "user-field-decls", // 198: text:user-field-decls
@@ -510,7 +507,7 @@ public static partial class WordprocessingConverter2Oox {
         "", // 497
         "", // 498
         "", // 499
-        "changed-region", // 500: text:changed-region (h005a)
+        "changed-region", // 500: text:changed-region
         "", // 501
         "", // 502
         "", // 503
@@ -522,24 +519,24 @@ public static partial class WordprocessingConverter2Oox {
         "formatted-text", // 509: form:formatted-text
         "number", // 510: form:number
         "", // 511
-        "user-index-source", // 512: text:user-index-source (h005a)
+        "user-index-source", // 512: text:user-index-source
         "", // 513
         "", // 514
         "", // 515
         "", // 516
-        "user-index", // 517: text:user-index (h005a)
-        "alphabetical-index", // 518: text:alphabetical-index (h005a)
+        "user-index", // 517: text:user-index
+        "alphabetical-index", // 518: text:alphabetical-index
         "", // 519
-        "bibliography-mark", // 520: text:bibliography-mark (h005a)
-        "class", // 521: style:class (h005a)
-        "x", // 522: svg:x (h005a)
-        "y", // 523: svg:y (h005a)
-        "width", // 524: svg:width (h005a)
-        "height", // 525: svg:height (h005a)
-        "x1", // 526: svg:x1 (h005a)
-        "y1", // 527: svg:y1 (h005a)
-        "x2", // 528: svg:x2 (h005a)
-        "y2", // 529: svg:y2 (h005a)
+        "bibliography-mark", // 520: text:bibliography-mark
+        "class", // 521: style:class
+        "x", // 522: svg:x
+        "y", // 523: svg:y
+        "width", // 524: svg:width
+        "height", // 525: svg:height
+        "x1", // 526: svg:x1
+        "y1", // 527: svg:y1
+        "x2", // 528: svg:x2
+        "y2", // 529: svg:y2
         "", // 530
         "", // 531
         "", // 532
@@ -551,12 +548,12 @@ public static partial class WordprocessingConverter2Oox {
         "", // 538
         "", // 539
         "", // 540
-        "tab-stops", // 541: style:tab-stops (h005a)
-        "tab-stop", // 542: style:tab-stop (h005a)
-        "string-value", // 543: office:string-value (h005a)
-        "value", // 544: office:value (h005a)
-        "master-page-name", // 545: style:master-page-name (h005a)
-        "header-style", // 546: style:header-style (h005a)
+        "tab-stops", // 541: style:tab-stops
+        "tab-stop", // 542: style:tab-stop
+        "string-value", // 543: office:string-value
+        "value", // 544: office:value
+        "master-page-name", // 545: style:master-page-name
+        "header-style", // 546: style:header-style
         "", // 547
         "", // 548
         "", // 549
@@ -610,23 +607,23 @@ public static partial class WordprocessingConverter2Oox {
         "", // 597
         "", // 598
         "", // 599
-        "outline-style", // 600: text:outline-style (h005b)
+        "outline-style", // 600: text:outline-style
         "", // 601
         "", // 602
-        "line-break", // 603: text:line-break (h005b)
-        "c", // 604: text:c (h005b)
-        "a", // 605: text:a (h005b)
-        "index-body", // 606: text:index-body (h005b)
-        "bookmark", // 607: text:bookmark (h005b)
-        "bookmark-start", // 608: text:bookmark-start (h005b)
-        "bookmark-end", // 609: text:bookmark-end (h005b)
-        "text-box", // 610: draw:text-box (h005b)
-        "value-type", // 611: meta:value-type (h005b)
+        "line-break", // 603: text:line-break
+        "c", // 604: text:c
+        "a", // 605: text:a
+        "index-body", // 606: text:index-body
+        "bookmark", // 607: text:bookmark
+        "bookmark-start", // 608: text:bookmark-start
+        "bookmark-end", // 609: text:bookmark-end
+        "text-box", // 610: draw:text-box
+        "value-type", // 611: meta:value-type
         "", // 612
         "", // 613
         "", // 614
         "", // 615
-        "page-number", // 616: text:page-number (h005b)
+        "page-number", // 616: text:page-number
         "", // 617
         "", // 618
         "", // 619
@@ -656,7 +653,7 @@ public static partial class WordprocessingConverter2Oox {
         "", // 643
         "", // 644
         "", // 645
-        "table-of-content-source", // 646: text:table-of-content-source (h005b)
+        "table-of-content-source", // 646: text:table-of-content-source
         "", // 647
         "", // 648
         "", // 649
@@ -670,12 +667,12 @@ public static partial class WordprocessingConverter2Oox {
         "", // 657
         "", // 658
         "", // 659
-        "time-style", // 660: number:time-style (h005b)
-        "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0", // 661: namespace (h005b)
-        "bookmark-ref", // 662: text:bookmark-ref (h005b)
-        "reference-ref", // 663: text:reference-ref (h005b)
-        "user-index-mark", // 664: text:user-index-mark (h005b)
-        "user-index-mark-end", // 665: text:user-index-mark-end (h005b)
+        "time-style", // 660: number:time-style
+        "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0", // 661: namespace
+        "bookmark-ref", // 662: text:bookmark-ref
+        "reference-ref", // 663: text:reference-ref
+        "user-index-mark", // 664: text:user-index-mark
+        "user-index-mark-end", // 665: text:user-index-mark-end
         "", // 666
         "", // 667
         "", // 668
@@ -720,7 +717,7 @@ public static partial class WordprocessingConverter2Oox {
         "text-box", // 707: draw:text-box
         "index-body", // 708: text:index-body
         "user-index-mark-start", // 709: text:user-index-mark-start
-        "change-id", // 710: text:change-id (tracked changes, .40.cs)
+        "change-id", // 710: text:change-id
         "insertion", // 711: text:insertion
         "deletion", // 712: text:deletion
         "change-info", // 713: office:change-info
@@ -832,15 +829,15 @@ public static partial class WordprocessingConverter2Oox {
         { 29, 29 }, // 97
         { 29, 29 }, // 98
         { 29, 29 }, // 99
-        { 500, 21 }, // 100: text:changed-region (h005a)
+        { 500, 21 }, // 100: text:changed-region
         { 29, 29 }, // 101
         { 29, 29 }, // 102
         { 29, 29 }, // 103
         { 29, 29 }, // 104
-        { 517, 21 }, // 105: text:user-index (h005a)
-        { 512, 21 }, // 106: text:user-index-source (h005a)
-        { 518, 21 }, // 107: text:alphabetical-index (h005a)
-        { 520, 21 }, // 108: text:bibliography-mark (h005a)
+        { 517, 21 }, // 105: text:user-index
+        { 512, 21 }, // 106: text:user-index-source
+        { 518, 21 }, // 107: text:alphabetical-index
+        { 520, 21 }, // 108: text:bibliography-mark
         { 29, 29 }, // 109
         { 29, 29 }, // 110
         { 29, 29 }, // 111
@@ -852,9 +849,9 @@ public static partial class WordprocessingConverter2Oox {
         { 29, 29 }, // 117
         { 29, 29 }, // 118
         { 29, 29 }, // 119
-        { 660, 661 }, // 120: number:time-style (h005b)
-        { 36, 37 }, // 121: draw:image (h005b)
-        { 45, 8 }, // 122: style:font-face (h005b)
+        { 660, 661 }, // 120: number:time-style
+        { 36, 37 }, // 121: draw:image
+        { 45, 8 }, // 122: style:font-face
     };
 
     private static readonly string[] types = {
