@@ -586,8 +586,18 @@ public static partial class WordprocessingConverter2Oox {
                 image = images.Current.Clone();
             }
         }
-        // Word wants a positive number for docPr/@id: the count of the nodes before this one.
-        string number = XsltConvert.ToString(Convert.ToDouble(current.Evaluate("count(preceding::node()) + count(ancestor::node()) + 1"), System.Globalization.CultureInfo.InvariantCulture));
+        // Word wants a positive number for docPr/@id: the frame's place among the frames of its
+        // document (key frames, m).
+        XPathNavigator frame = current.Clone();
+        if (runtime.IsQNameEqual(current, 36, 37)) {
+            frame.MoveToParent();
+        }
+        IList<XPathNavigator> frames = m(runtime, current, "");
+        int place = 0;
+        while (place < frames.Count && !frames[place].IsSamePosition(frame)) {
+            place++;
+        }
+        string number = XsltConvert.ToString(XsltConvert.ToDouble(place + 1));
         XPathNavigator nameAttribute = SyncToNavigator(null, current);
         string name = nameAttribute.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(37)) ? nameAttribute.Value : imageId.Value;
         output.WriteStartElement("wp", "docPr", wp);

@@ -561,9 +561,9 @@ public static partial class WordprocessingConverter2Oox {
                 if (!string.Equals(paragraph.NamespaceURI, runtime.GetAtomizedName(21)) || !(string.Equals(paragraph.LocalName, "p") || string.Equals(paragraph.LocalName, "h"))) continue;
                 XPathNavigator styleName = SyncToNavigator(null, paragraph);
                 if (styleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
-                    foreach (XPathNavigator style in g(runtime, paragraph, styleName.Value)) {
+                    foreach (XPathNavigator style in e(runtime, paragraph, styleName.Value)) {
                         XPathNavigator master = SyncToNavigator(null, style);
-                        if (master.MoveToAttribute(runtime.GetAtomizedName(545), runtime.GetAtomizedName(8)) && !string.Equals(master.Value, "")) {
+                        if (master.MoveToAttribute(runtime.GetAtomizedName(34), runtime.GetAtomizedName(8)) && !string.Equals(master.Value, "")) {
                             wanted = master.Value;
                         }
                     }
@@ -572,16 +572,11 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         XPathNavigator masterPage = null;
-        XPathNavigator pageName = null;
         for (int pass = 0; pass < 2 && masterPage == null; pass++) {
             string name = pass == 0 ? wanted : "Standard";
-            if (string.IsNullOrEmpty(name)) continue;
-            for (int index = 0; index < masterPages.Count && masterPage == null; index++) {
-                pageName = SyncToNavigator(pageName, masterPages[index]);
-                if (pageName.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)) && string.Equals(pageName.Value, name)) {
-                    masterPage = masterPages[index];
-                }
-            }
+            if (string.IsNullOrEmpty(name) || masterPages.Count == 0) continue;
+            IList<XPathNavigator> named = c(runtime, masterPages[0], name);
+            if (named.Count > 0) masterPage = named[0];
         }
         if (masterPage == null && masterPages.Count > 0) {
             masterPage = masterPages[0];

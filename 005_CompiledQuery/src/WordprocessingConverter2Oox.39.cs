@@ -680,12 +680,11 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteEndElement();
                 }
             }
-            IList<XPathNavigator> styles = p(runtime, o, attribute.Value);
             string[] properties = { "fo:keep-with-next", "fo:keep-together" };
             string[] elements = { "keepNext", "keepLines" };
             for (int index = 0; index < properties.Length; index++) {
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-                eq(runtime, runtime.TextRtfConstruction(properties[index], "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
+                ia(runtime, styleName, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, runtime)), "content.xml");
                 string keep = runtime.EndRtfConstruction(out output).Value;
                 if (!string.Equals(keep, "")) {
                     output.WriteStartElement("w", elements[index], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -710,7 +709,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:break-before", baseUri), p(n, context, name.Value));
+        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, n)), "content.xml");
         string value = n.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page")) {
             output.WriteStartElement("w", "pageBreakBefore", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -729,12 +728,12 @@ public static partial class WordprocessingConverter2Oox {
         if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
             return;
         }
-        IList<XPathNavigator> styles = p(n, context, name.Value);
+        XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:widows", baseUri), styles);
+        ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:widows", 1, n)), "content.xml");
         string widows = n.EndRtfConstruction(out output).Value;
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:orphans", baseUri), styles);
+        ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:orphans", 1, n)), "content.xml");
         string orphans = n.EndRtfConstruction(out output).Value;
         if (string.Equals(widows, "0") || string.Equals(orphans, "0")) {
             output.WriteStartElement("w", "widowControl", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -834,7 +833,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("text:number-lines", baseUri), p(n, context, name.Value));
+        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("text:number-lines", 1, n)), "content.xml");
         if (string.Equals(n.EndRtfConstruction(out output).Value, "false")) {
             output.WriteStartElement("w", "suppressLineNumbers", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteEndElement();
@@ -852,7 +851,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:background-color", baseUri), p(n, context, name.Value));
+        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:background-color", 1, n)), "content.xml");
         string color = n.EndRtfConstruction(out output).Value;
         if (XsltFunctions.StartsWith(color, "#")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -882,12 +881,12 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
-        IList<XPathNavigator> styles = p(n, context, name.Value);
+        XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
         string[] properties = { "fo:margin-top", "fo:margin-bottom", "fo:line-height" };
         string[] values = new string[3];
         for (int index = 0; index < properties.Length; index++) {
             n.StartRtfConstruction(baseUri, out output);
-            eq(n, n.TextRtfConstruction(properties[index], baseUri), styles);
+            ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, n)), "content.xml");
             values[index] = n.EndRtfConstruction(out output).Value;
         }
         if (string.Equals(values[0], "") && string.Equals(values[1], "") && string.Equals(values[2], "")) {
@@ -1173,7 +1172,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:break-after", baseUri), p(runtime, o, name.Value));
+        ia(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-after", 1, runtime)), "content.xml");
         string value = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page") || string.Equals(value, "column")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -1199,7 +1198,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:break-before", baseUri), p(runtime, o, name.Value));
+        ia(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, runtime)), "content.xml");
         if (string.Equals(runtime.EndRtfConstruction(out output).Value, "column")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
             output.WriteStartElement("w", "r", w);

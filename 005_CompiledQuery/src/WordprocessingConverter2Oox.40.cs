@@ -183,21 +183,17 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         if (runtime.IsQNameEqual(current, 301, 21)) {
-            // text:s: text:c spaces, one when the count is missing.
-            double count = 1d;
+            // text:s: text:c spaces (lx), one when the count is missing.
             navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21))) {
-                count = XsltConvert.ToDouble(navigator.Value);
-            }
+            XPathNavigator count = navigator.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21)) ? navigator
+                : runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
             output.WriteStartElement("w", "r", w);
             le(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
             output.WriteEndAttributeUnchecked();
-            for (int index = 0; index < count; index++) {
-                output.WriteString(" ");
-            }
+            lx(runtime, count);
             output.WriteEndElement();
             output.WriteEndElement();
             return;
@@ -212,14 +208,22 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         if (runtime.IsQNameEqual(current, 605, 21)) {
-            // text:a: a link inside the document goes to its bookmark, any other to the
-            // relationship that bm writes under the link's generated id.
+            // text:a: a link inside the document goes to its bookmark (a link to a heading,
+            // "#1.2.Text|outline", to the bookmark named after the heading's text), any other to
+            // the relationship that bm writes under the link's generated id.
             output.WriteStartElement("w", "hyperlink", w);
             navigator = SyncToNavigator(navigator, current);
             string href = navigator.MoveToAttribute(runtime.GetAtomizedName(41), runtime.GetAtomizedName(42)) ? navigator.Value : "";
             if (XsltFunctions.StartsWith(href, "#")) {
                 output.WriteStartAttributeUnchecked("w", "anchor", w);
-                output.WriteStringUnchecked(XsltFunctions.SubstringAfter(href, "#"));
+                if (XsltFunctions.Contains(href, "|outline")) {
+                    runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
+                    WriteHeadingTextFromHref(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(href, 1, runtime)));
+                    XPathNavigator heading = runtime.EndRtfConstruction(out output);
+                    WriteCleanBookmarkName(runtime, XmlQueryNodeSequence.CreateOrReuse(null, heading));
+                } else {
+                    output.WriteStringUnchecked(XsltFunctions.SubstringAfter(href, "#"));
+                }
                 output.WriteEndAttributeUnchecked();
             } else if (!string.Equals(href, "")) {
                 output.WriteStartAttributeUnchecked("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -842,18 +846,14 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>Spaces (text:s, name 301) inside a run: text:c of them, one by default.</summary>
     private static void lg(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
-        double count = 1d;
         XPathNavigator c = SyncToNavigator(null, current);
-        if (c.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21))) {
-            count = XsltConvert.ToDouble(c.Value);
-        }
+        XPathNavigator count = c.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21)) ? c
+            : runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
         output.WriteStartElement("w", "t", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
         output.WriteStringUnchecked("preserve");
         output.WriteEndAttributeUnchecked();
-        for (int index = 0; index < count; index++) {
-            output.WriteString(" ");
-        }
+        lx(runtime, count);
         output.WriteEndElement();
     }
 

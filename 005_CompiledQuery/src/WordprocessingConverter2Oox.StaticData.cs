@@ -552,7 +552,7 @@ public static partial class WordprocessingConverter2Oox {
         "tab-stop", // 542: style:tab-stop
         "string-value", // 543: office:string-value
         "value", // 544: office:value
-        "master-page-name", // 545: style:master-page-name
+        "", // 545
         "header-style", // 546: style:header-style
         "", // 547
         "", // 548
