@@ -257,14 +257,48 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (runtime.IsQNameEqual(current, 38, 37)) {
             // draw:frame: a VML text box run (ce) when it holds a text box, else a picture run when
-            // it holds an image.
+            // it holds an image: a VML picture (WritePictureRun) inside a text box, as the box
+            // itself is written, and a DrawingML picture anywhere else.
             ElementContentIterator boxes = default(ElementContentIterator);
             boxes.Create(current, runtime.GetAtomizedName(610), runtime.GetAtomizedName(37));
             if (boxes.MoveNext()) {
                 ce(runtime, boxes.Current);
                 return;
             }
+            AncestorIterator textBoxes = default(AncestorIterator);
+            textBoxes.Create(current, runtime.GetNameFilter(54), false);
+            if (textBoxes.MoveNext()) {
+                WritePictureRun(runtime, current);
+                return;
+            }
             WriteDrawingRun(runtime, current);
+            return;
+        }
+        if (runtime.IsQNameEqual(current, 717, 37)) {
+            // draw:control: the form control that it shows (the one of office:forms whose form:id
+            // it names) through the form mode (up).
+            navigator = SyncToNavigator(navigator, current);
+            if (!navigator.MoveToAttribute(runtime.GetAtomizedName(717), runtime.GetAtomizedName(37))) {
+                return;
+            }
+            AncestorIterator texts = default(AncestorIterator);
+            texts.Create(current, runtime.GetNameFilter(56), false);
+            XPathNavigator id = null;
+            while (texts.MoveNext()) {
+                ElementContentIterator forms = default(ElementContentIterator);
+                forms.Create(texts.Current, runtime.GetAtomizedName(79), runtime.GetAtomizedName(1));
+                while (forms.MoveNext()) {
+                    DescendantIterator controls = default(DescendantIterator);
+                    controls.Create(forms.Current, runtime.GetTypeFilter(XPathNodeType.Element), false);
+                    while (controls.MoveNext()) {
+                        id = SyncToNavigator(id, controls.Current);
+                        if (id.MoveToAttribute(runtime.GetAtomizedName(31), runtime.GetAtomizedName(44)) && string.Equals(id.Value, navigator.Value)) {
+                            up(runtime, controls.Current);
+                            return;
+                        }
+                    }
+                }
+            }
             return;
         }
         if ((object)current.NamespaceURI == (object)runtime.GetAtomizedName(37)) {

@@ -724,6 +724,7 @@ public static partial class WordprocessingConverter2Oox {
         "font-weight", // 714: fo:font-weight
         "font-weight-complex", // 715: style:font-weight-complex
         "list-level-label-alignment", // 716: style:list-level-label-alignment
+        "control", // 717: draw:control (element and attribute)
     };
 
     // Per name filter: the index of its local name, then of its namespace URI, in names. A filter
