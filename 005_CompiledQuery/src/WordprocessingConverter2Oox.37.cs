@@ -1,29 +1,10 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005a).
-//
-// Names table indices taken here (namespace indices: 1 office, 8 style, 21 text, 37 draw,
-// 42 xlink, 110 fo, 127 svg):
-// 500 = "changed-region" (text, 21)
-// 512 = "user-index-source" (text, 21)
-// 517 = "user-index" (text, 21)
-// 518 = "alphabetical-index" (text, 21)
-// 520 = "bibliography-mark" (text, 21)
-// 521 = "class" (style, 8)
-// 522 = "x", 523 = "y", 524 = "width", 525 = "height" (svg, 127)
-// 526 = "x1", 527 = "y1", 528 = "x2", 529 = "y2" (svg, 127)
-// Other properties are read by their qualified name through eq.
-// (495 and 504-510 were already read by existing code, so they are not taken here.)
-//
-// Name filters taken here:
-// 100 = text:changed-region (500, 21)
-// 105 = text:user-index (517, 21)
-// 106 = text:user-index-source (512, 21)
-// 107 = text:alphabetical-index (518, 21)
-// 108 = text:bibliography-mark (520, 21)
-//
-// Key index ids (XmlQueryRuntime.FindIndex/AddNewIndex) used by the key functions here: key
-// function n of the key() dispatcher keeps index n, as the existing LookupKeyN do (b = 0,
-// c..f = LookupKey1..4, g..j = 5..8, aa..ae = LookupKey24..28, af..ak = 29..34).
+// The text converter's keys, style-property lookup (eq), measures, pictures, drawing shapes,
+// relationships and numbering levels. Key function n of the key() dispatcher keeps the
+// runtime's index n, as LookupKeyN does (b = 0, c..f = LookupKey1..4, g..j = 5..8,
+// aa..ae = LookupKey24..28, af..ak = 29..34). Style properties are read by their qualified
+// name through eq; the names table and the name filters are in
+// WordprocessingConverter2Oox.StaticData.cs.
 
 using System;
 using System.Collections.Generic;
@@ -605,8 +586,18 @@ public static partial class WordprocessingConverter2Oox {
                 image = images.Current.Clone();
             }
         }
-        // Word wants a positive number for docPr/@id: the count of the nodes before this one.
-        string number = XsltConvert.ToString(Convert.ToDouble(current.Evaluate("count(preceding::node()) + count(ancestor::node()) + 1"), System.Globalization.CultureInfo.InvariantCulture));
+        // Word wants a positive number for docPr/@id: the frame's place among the frames of its
+        // document (key frames, m).
+        XPathNavigator frame = current.Clone();
+        if (runtime.IsQNameEqual(current, 36, 37)) {
+            frame.MoveToParent();
+        }
+        IList<XPathNavigator> frames = m(runtime, current, "");
+        int place = 0;
+        while (place < frames.Count && !frames[place].IsSamePosition(frame)) {
+            place++;
+        }
+        string number = XsltConvert.ToString(XsltConvert.ToDouble(place + 1));
         XPathNavigator nameAttribute = SyncToNavigator(null, current);
         string name = nameAttribute.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(37)) ? nameAttribute.Value : imageId.Value;
         output.WriteStartElement("wp", "docPr", wp);
@@ -1354,7 +1345,9 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the paragraph indentation of a level (inside its w:pPr) in twips: the text starts at
+    /// Writes the paragraph indentation of a level (inside its w:pPr) in twips. A level in
+    /// label-alignment mode (style:list-level-label-alignment) starts its text at fo:margin-left
+    /// with its label at fo:text-indent from there; otherwise the text starts at
     /// text:space-before + text:min-label-width and the label hangs by text:min-label-width.
     /// </summary>
     private static void jj(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -1367,12 +1360,27 @@ public static partial class WordprocessingConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
         eq(runtime, runtime.TextRtfConstruction("text:min-label-width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
         double labelWidth = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
+        double left = spaceBefore + labelWidth;
+        double indent = -labelWidth;
+        ElementContentIterator levelProperties = default(ElementContentIterator);
+        ElementContentIterator alignments = default(ElementContentIterator);
+        XPathNavigator attribute = null;
+        levelProperties.Create(current, runtime.GetAtomizedName(278), runtime.GetAtomizedName(8));
+        while (levelProperties.MoveNext()) {
+            alignments.Create(levelProperties.Current, runtime.GetAtomizedName(716), runtime.GetAtomizedName(8));
+            while (alignments.MoveNext()) {
+                attribute = SyncToNavigator(attribute, alignments.Current);
+                left = attribute.MoveToAttribute(runtime.GetAtomizedName(224), runtime.GetAtomizedName(110)) ? script.PtFromMeasuredUnit(attribute.Value, 4) : 0d;
+                attribute = SyncToNavigator(attribute, alignments.Current);
+                indent = attribute.MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(110)) ? script.PtFromMeasuredUnit(attribute.Value, 4) : 0d;
+            }
+        }
         output.WriteStartElement("w", "ind", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("w", "left", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round((spaceBefore + labelWidth) * 20d)));
+        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round(left * 20d)));
         output.WriteEndAttributeUnchecked();
-        output.WriteStartAttributeUnchecked("w", "hanging", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round(labelWidth * 20d)));
+        output.WriteStartAttributeUnchecked("w", indent > 0d ? "firstLine" : "hanging", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+        output.WriteStringUnchecked(XsltConvert.ToString(System.Math.Round(System.Math.Abs(indent) * 20d)));
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
     }

@@ -1,14 +1,7 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005a), second file.
-//
-// Names table indices taken here (namespace indices: 1 office, 8 style, 21 text, 110 fo):
-// 541 = "tab-stops" (style, 8)
-// 542 = "tab-stop" (style, 8)
-// 543 = "string-value" (office, 1)
-// 544 = "value" (office, 1)
-// 545 = "master-page-name" (style, 8)
-// 546 = "header-style" (style, 8)
-// Other properties are read by their qualified name through eq.
+// The text converter's run and paragraph properties of styles, the paragraph surroundings and
+// the body, endnotes and form controls. Style properties are read by their qualified name
+// through eq.
 
 using System;
 using System.Collections.Generic;
@@ -23,12 +16,25 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// Mode template for style:text-properties: the fonts of the run (w:rFonts from
     /// style:font-name, named as the font table names its font-face (id), or fo:font-family, for
-    /// the Latin, East Asian and complex scripts), then the rest of the run properties through sh.
+    /// the Latin, East Asian and complex scripts), bold (w:b, w:bCs), then the rest of the run
+    /// properties through sh. paraStylName names the automatic styles whose text properties
+    /// apply beneath these (an enclosing span's, the paragraph's): a property that the node does
+    /// not set is taken from them, the nearest first.
     /// </summary>
     private static void gx(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         XmlQueryNodeSequence properties = XmlQueryNodeSequence.CreateOrReuse(null, node);
+        for (int index = 0; index < paraStylName.Count; index++) {
+            IList<XPathNavigator> automatic = g(runtime, node, paraStylName[index].Value);
+            if (automatic.Count > 0) {
+                ElementContentIterator textProperties = default(ElementContentIterator);
+                textProperties.Create(automatic[0], runtime.GetAtomizedName(208), runtime.GetAtomizedName(8));
+                while (textProperties.MoveNext()) {
+                    properties.AddClone(textProperties.Current);
+                }
+            }
+        }
         string[] names = { "style:font-name", "style:font-name-asian", "style:font-name-complex" };
         string[] values = new string[3];
         XPathNavigator fontName = null;
@@ -36,11 +42,14 @@ public static partial class WordprocessingConverter2Oox {
             runtime.StartRtfConstruction(baseUri, out output);
             eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
-            fontName = SyncToNavigator(fontName, node);
-            if (!string.Equals(values[index], "") && fontName.MoveToAttribute(XsltFunctions.SubstringAfter(names[index], ":"), runtime.GetAtomizedName(8))) {
-                runtime.StartRtfConstruction(baseUri, out output);
-                id(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
-                values[index] = runtime.EndRtfConstruction(out output).Value;
+            for (int item = 0; item < properties.Count && !string.Equals(values[index], ""); item++) {
+                fontName = SyncToNavigator(fontName, properties[item]);
+                if (fontName.MoveToAttribute(XsltFunctions.SubstringAfter(names[index], ":"), runtime.GetAtomizedName(8))) {
+                    runtime.StartRtfConstruction(baseUri, out output);
+                    id(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
+                    values[index] = runtime.EndRtfConstruction(out output).Value;
+                    break;
+                }
             }
         }
         if (string.Equals(values[0], "")) {
@@ -69,6 +78,29 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndAttributeUnchecked();
             }
             output.WriteEndElement();
+        }
+        // fo:font-weight (714) and style:font-weight-complex (715) as w:b and w:bCs: the node's
+        // own weight, else bold when a property beneath it is bold.
+        int[] weightNames = { 714, 715 };
+        int[] weightNamespaces = { 110, 8 };
+        string[] weightElements = { "b", "bCs" };
+        XPathNavigator weight = null;
+        for (int index = 0; index < weightNames.Length; index++) {
+            string bold = null;
+            for (int item = 0; item < properties.Count && bold == null; item++) {
+                weight = SyncToNavigator(weight, properties[item]);
+                if (weight.MoveToAttribute(runtime.GetAtomizedName(weightNames[index]), runtime.GetAtomizedName(weightNamespaces[index]))) {
+                    bool isBold = string.Equals(weight.Value, "bold") || XsltConvert.ToDouble(weight.Value) >= 600d;
+                    bold = isBold ? "1" : item == 0 ? "0" : null;
+                }
+            }
+            if (bold != null) {
+                output.WriteStartElement("w", weightElements[index], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+                output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+                output.WriteStringUnchecked(bold);
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
         }
         sh(runtime, node, properties, paraStylName);
     }
@@ -529,9 +561,9 @@ public static partial class WordprocessingConverter2Oox {
                 if (!string.Equals(paragraph.NamespaceURI, runtime.GetAtomizedName(21)) || !(string.Equals(paragraph.LocalName, "p") || string.Equals(paragraph.LocalName, "h"))) continue;
                 XPathNavigator styleName = SyncToNavigator(null, paragraph);
                 if (styleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
-                    foreach (XPathNavigator style in g(runtime, paragraph, styleName.Value)) {
+                    foreach (XPathNavigator style in e(runtime, paragraph, styleName.Value)) {
                         XPathNavigator master = SyncToNavigator(null, style);
-                        if (master.MoveToAttribute(runtime.GetAtomizedName(545), runtime.GetAtomizedName(8)) && !string.Equals(master.Value, "")) {
+                        if (master.MoveToAttribute(runtime.GetAtomizedName(34), runtime.GetAtomizedName(8)) && !string.Equals(master.Value, "")) {
                             wanted = master.Value;
                         }
                     }
@@ -540,16 +572,11 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         XPathNavigator masterPage = null;
-        XPathNavigator pageName = null;
         for (int pass = 0; pass < 2 && masterPage == null; pass++) {
             string name = pass == 0 ? wanted : "Standard";
-            if (string.IsNullOrEmpty(name)) continue;
-            for (int index = 0; index < masterPages.Count && masterPage == null; index++) {
-                pageName = SyncToNavigator(pageName, masterPages[index]);
-                if (pageName.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)) && string.Equals(pageName.Value, name)) {
-                    masterPage = masterPages[index];
-                }
-            }
+            if (string.IsNullOrEmpty(name) || masterPages.Count == 0) continue;
+            IList<XPathNavigator> named = c(runtime, masterPages[0], name);
+            if (named.Count > 0) masterPage = named[0];
         }
         if (masterPage == null && masterPages.Count > 0) {
             masterPage = masterPages[0];

@@ -1,62 +1,11 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005b): the start of the
-// query (vl), the archive template (al), the templates of the default mode (ui) for the body,
-// lists and sections, and the paragraph-property and table-of-contents members. The run mode
-// (um), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
+// The start of the query (vl), the archive template (al), the templates of the default mode (ui)
+// for the body, lists and sections, and the paragraph-property and table-of-contents members.
+// The run mode (um), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
 //
-// The input document: al is the rule of ui for the document element 455/456 (and only when it
-// is the document element). content.xml cannot be that document: WriteDocument applies ui to the
-// office:document-content of content.xml, so it would reach al again without end. The element
-// whose namespace the code reads nowhere else is manifest:manifest of META-INF/manifest.xml, the
-// one XML part of the package with a namespace of its own: 455 = "manifest",
-// 456 = "urn:oasis:names:tc:opendocument:xmlns:manifest:1.0", and the host's main part for the
-// text converter is META-INF/manifest.xml (everything else is read through GetDataSource).
-//
-// Names table indices taken here and in .40.cs (namespace indices: 1 office, 4 meta, 8 style,
-// 21 text, 37 draw):
-// 600 = "outline-style" (text, 21)
-// 603 = "line-break" (text, 21)
-// 604 = "c" (text, 21)
-// 605 = "a" (text, 21)
-// 606 = "index-body" (text, 21)
-// 607 = "bookmark" (text, 21)
-// 608 = "bookmark-start" (text, 21)
-// 609 = "bookmark-end" (text, 21)
-// 610 = "text-box" (draw, 37)
-// 611 = "value-type" (meta, 4)
-// 616 = "page-number" (text, 21)
-// 646 = "table-of-content-source" (text, 21)
-// 660 = "time-style" (number, 661)
-// 661 = "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0"
-// 662 = "bookmark-ref" (text, 21)
-// 663 = "reference-ref" (text, 21)
-// 664 = "user-index-mark" (text, 21)
-// 665 = "user-index-mark-end" (text, 21)
-// (601, 602, 612-615, 617-659 are not taken.)
-//
-// Name filters taken: 120 = number:time-style (660, 661), 121 = draw:image (36, 37),
-// 122 = style:font-face (45, 8).
-// Global slots taken: 35 = "hiddenSectionMark" (lq), 36 = "hiddenTextMark" (lr),
-// 37 = "softPageBreakMark" (nr), 38 = "userFieldBookmarks" (gi).
-//
-// Existing indices these files read, with the meaning they give them (from the code around
-// them), for the names table: 0/1 office:document-meta, 2/1 office:meta, 3/4 meta:user-defined,
-// 13 "name", 188/4 meta:document-statistic, 177/178/179/385/386 (meta) page-count, word-count,
-// character-count, paragraph-count, non-whitespace-character-count (177 also text:page-count),
-// 101/357/293/377 (dc, 102) title, subject, date, creator, 18/1 office:document-content,
-// 19/1 office:automatic-styles, 22/1 office:styles, 23/1 office:body, 26/1 office:text,
-// 27/28 (text) p and h, 24/21 text:section, 20/21 text:list-style, 49/21 text:list,
-// 56/21 text:list-item, 103/21 text:list-header, 58/21 text:span, 47/21 text:note, 48/21
-// text:note-class, 106/21 text:note-body, 264/21 text:note-citation, 301/21 text:s,
-// 495/21 text:tab, 464/21 text:soft-page-break, 192/21 text:outline-level, 196/21 text:level,
-// 457/458/459 (text) change, change-end, change-start, 460/461 (text) user-field-decls,
-// user-field-decl, 462/21 an attribute "true" of a hidden section (text:is-hidden),
-// 33/8 style:style, 35/8 style:family, 90/8 style:parent-style-name, 104/8
-// style:paragraph-properties, 112/8 style:next-style-name, 208/8 style:text-properties,
-// 278/8 style:list-level-properties, 36/37 draw:image, 38/37 draw:frame, 41/42 xlink:href,
-// 45/8 style:font-face, 5/1 office:document-styles, 6/1 office:master-styles, 7/8
-// style:master-page, 81-84 (style) header, header-left, footer, footer-left.
-// Name filters read: 12 text:note, 13 text:list-style, 24 text:table-of-content.
+// The input document is META-INF/manifest.xml: al is the rule of ui for its document element
+// manifest:manifest (names 455/456), and every other part is read through GetDataSource.
+// WriteDocument applies ui to content.xml's office:document-content.
 
 using System;
 using System.Collections.Generic;
@@ -731,12 +680,11 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteEndElement();
                 }
             }
-            IList<XPathNavigator> styles = p(runtime, o, attribute.Value);
             string[] properties = { "fo:keep-with-next", "fo:keep-together" };
             string[] elements = { "keepNext", "keepLines" };
             for (int index = 0; index < properties.Length; index++) {
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-                eq(runtime, runtime.TextRtfConstruction(properties[index], "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
+                ia(runtime, styleName, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, runtime)), "content.xml");
                 string keep = runtime.EndRtfConstruction(out output).Value;
                 if (!string.Equals(keep, "")) {
                     output.WriteStartElement("w", elements[index], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -761,7 +709,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:break-before", baseUri), p(n, context, name.Value));
+        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, n)), "content.xml");
         string value = n.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page")) {
             output.WriteStartElement("w", "pageBreakBefore", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -780,12 +728,12 @@ public static partial class WordprocessingConverter2Oox {
         if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
             return;
         }
-        IList<XPathNavigator> styles = p(n, context, name.Value);
+        XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:widows", baseUri), styles);
+        ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:widows", 1, n)), "content.xml");
         string widows = n.EndRtfConstruction(out output).Value;
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:orphans", baseUri), styles);
+        ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:orphans", 1, n)), "content.xml");
         string orphans = n.EndRtfConstruction(out output).Value;
         if (string.Equals(widows, "0") || string.Equals(orphans, "0")) {
             output.WriteStartElement("w", "widowControl", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -885,7 +833,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("text:number-lines", baseUri), p(n, context, name.Value));
+        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("text:number-lines", 1, n)), "content.xml");
         if (string.Equals(n.EndRtfConstruction(out output).Value, "false")) {
             output.WriteStartElement("w", "suppressLineNumbers", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteEndElement();
@@ -903,7 +851,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:background-color", baseUri), p(n, context, name.Value));
+        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:background-color", 1, n)), "content.xml");
         string color = n.EndRtfConstruction(out output).Value;
         if (XsltFunctions.StartsWith(color, "#")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -933,12 +881,12 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
-        IList<XPathNavigator> styles = p(n, context, name.Value);
+        XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
         string[] properties = { "fo:margin-top", "fo:margin-bottom", "fo:line-height" };
         string[] values = new string[3];
         for (int index = 0; index < properties.Length; index++) {
             n.StartRtfConstruction(baseUri, out output);
-            eq(n, n.TextRtfConstruction(properties[index], baseUri), styles);
+            ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, n)), "content.xml");
             values[index] = n.EndRtfConstruction(out output).Value;
         }
         if (string.Equals(values[0], "") && string.Equals(values[1], "") && string.Equals(values[2], "")) {
@@ -996,21 +944,32 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// w:rPr of a run (or of a paragraph mark): the character style of the span, or for an
-    /// automatic span style the style it is based on and its own text properties.
+    /// w:rPr of a run (or of a paragraph mark): the character style of the nearest span, or for
+    /// an automatic span style the style it is based on; then the text properties that apply
+    /// (gx): those of the nearest automatic style among the enclosing spans and the paragraph,
+    /// over those of the styles further out. Text in a link with no such style takes the link
+    /// style's properties (rn).
     /// </summary>
     private static void le(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        XPathNavigator span = SyncToNavigator(null, context);
-        if (!(span.NodeType == XPathNodeType.Element && n.IsQNameEqual(span, 58, 21))) {
-            if (!span.MoveToParent() || span.NodeType != XPathNodeType.Element || !n.IsQNameEqual(span, 58, 21)) {
-                span = null;
+        // The style names of the spans and of the paragraph that hold the context, nearest first.
+        XmlQueryNodeSequence styleNames = XmlQueryNodeSequence.CreateOrReuse(null);
+        XPathNavigator span = null, name = null;
+        AncestorIterator holders = default(AncestorIterator);
+        holders.Create(context, n.GetTypeFilter(XPathNodeType.Element), true);
+        while (holders.MoveNext()) {
+            bool paragraph = n.IsQNameEqual(holders.Current, 27, 21) || n.IsQNameEqual(holders.Current, 28, 21);
+            if (!paragraph && !n.IsQNameEqual(holders.Current, 58, 21)) continue;
+            name = SyncToNavigator(name, holders.Current);
+            if (name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+                if (styleNames.Count == 0 && !paragraph) span = holders.Current.Clone();
+                styleNames.AddClone(name);
             }
+            if (paragraph) break;
         }
-        XPathNavigator name = span == null ? null : SyncToNavigator(null, span);
-        if (name != null && name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
-            IList<XPathNavigator> automatic = g(n, span, name.Value);
+        if (span != null) {
+            IList<XPathNavigator> automatic = g(n, span, styleNames[0].Value);
             XmlQueryNodeSequence styleId = XmlQueryNodeSequence.CreateOrReuse(null);
             if (automatic.Count > 0) {
                 XPathNavigator parentName = SyncToNavigator(null, automatic[0]);
@@ -1018,10 +977,9 @@ public static partial class WordprocessingConverter2Oox {
                     styleId.AddClone(parentName);
                 }
             } else {
-                styleId.AddClone(name);
+                styleId.AddClone(styleNames[0]);
             }
             if (styleId.Count > 0) {
-                XmlQueryOutput targetOutput = output;
                 n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
                 gm(n, span, styleId);
                 string id = n.EndRtfConstruction(out output).Value;
@@ -1033,13 +991,25 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteEndElement();
                 }
             }
-            if (automatic.Count > 0) {
-                ElementContentIterator textProperties = default(ElementContentIterator);
-                textProperties.Create(automatic[0], n.GetAtomizedName(208), n.GetAtomizedName(8));
-                while (textProperties.MoveNext()) {
-                    gx(n, textProperties.Current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, n)));
-                }
+        }
+        XPathNavigator properties = null;
+        XmlQueryNodeSequence further = XmlQueryNodeSequence.CreateOrReuse(null);
+        for (int index = 0; index < styleNames.Count; index++) {
+            if (properties != null) {
+                further.AddClone(styleNames[index]);
+                continue;
             }
+            IList<XPathNavigator> automatic = g(n, styleNames[index], styleNames[index].Value);
+            ElementContentIterator textProperties = default(ElementContentIterator);
+            if (automatic.Count > 0) {
+                textProperties.Create(automatic[0], n.GetAtomizedName(208), n.GetAtomizedName(8));
+                if (textProperties.MoveNext()) properties = textProperties.Current.Clone();
+            }
+        }
+        if (properties != null) {
+            gx(n, properties, further);
+        } else {
+            rn(n, context, styleNames, n.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
         }
         output.WriteEndElement();
     }
@@ -1202,7 +1172,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:break-after", baseUri), p(runtime, o, name.Value));
+        ia(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-after", 1, runtime)), "content.xml");
         string value = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page") || string.Equals(value, "column")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -1228,7 +1198,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:break-before", baseUri), p(runtime, o, name.Value));
+        ia(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, runtime)), "content.xml");
         if (string.Equals(runtime.EndRtfConstruction(out output).Value, "column")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
             output.WriteStartElement("w", "r", w);

@@ -1,11 +1,6 @@
 #pragma warning disable 1591
-// Members written for the text converter from their call sites (helper h005b), second file: the
-// keys k to z, the run mode (um), the remaining templates of the default mode, the document
-// properties, notes, styles, measures, borders and the run-property chain. The indices, filters
-// and global slots taken are listed at the top of WordprocessingConverter2Oox.39.cs.
-//
-// Names taken for the tracked changes (the members after at): 710 = "change-id" (text, 21),
-// 711 = "insertion" (text, 21), 712 = "deletion" (text, 21), 713 = "change-info" (office, 1).
+// The keys k to z, the run mode (um), the remaining templates of the default mode, tracked
+// changes, the document properties, notes, styles, measures, borders and the run-property chain.
 
 using System;
 using System.Collections.Generic;
@@ -163,7 +158,7 @@ public static partial class WordprocessingConverter2Oox {
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator navigator = null;
         if ((1 << (int)current.NodeType & 112) != 0) {
-            // A text node: one run, with the style of the span that holds it; inside a tracked
+            // A text node: one run, with the run properties that apply to it; inside a tracked
             // insertion, the run is marked inserted (w:ins).
             XPathNavigator insertionStart = InsertionStartOf(runtime, current);
             if (insertionStart != null) {
@@ -171,10 +166,7 @@ public static partial class WordprocessingConverter2Oox {
                 WriteChangeAttributes(runtime, TrackedChange(runtime, insertionStart, 711), string.Concat("change", runtime.GenerateId(current)));
             }
             output.WriteStartElement("w", "r", w);
-            navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToParent() && navigator.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(navigator, 58, 21)) {
-                le(runtime, navigator);
-            }
+            le(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
@@ -191,24 +183,17 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         if (runtime.IsQNameEqual(current, 301, 21)) {
-            // text:s: text:c spaces, one when the count is missing.
-            double count = 1d;
+            // text:s: text:c spaces (lx), one when the count is missing.
             navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21))) {
-                count = XsltConvert.ToDouble(navigator.Value);
-            }
+            XPathNavigator count = navigator.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21)) ? navigator
+                : runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
             output.WriteStartElement("w", "r", w);
-            navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToParent() && runtime.IsQNameEqual(navigator, 58, 21)) {
-                le(runtime, navigator);
-            }
+            le(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
             output.WriteEndAttributeUnchecked();
-            for (int index = 0; index < count; index++) {
-                output.WriteString(" ");
-            }
+            lx(runtime, count);
             output.WriteEndElement();
             output.WriteEndElement();
             return;
@@ -216,24 +201,29 @@ public static partial class WordprocessingConverter2Oox {
         if (runtime.IsQNameEqual(current, 495, 21) || runtime.IsQNameEqual(current, 603, 21)) {
             // text:tab and text:line-break.
             output.WriteStartElement("w", "r", w);
-            navigator = SyncToNavigator(navigator, current);
-            if (navigator.MoveToParent() && runtime.IsQNameEqual(navigator, 58, 21)) {
-                le(runtime, navigator);
-            }
+            le(runtime, current);
             output.WriteStartElement("w", runtime.IsQNameEqual(current, 495, 21) ? "tab" : "br", w);
             output.WriteEndElement();
             output.WriteEndElement();
             return;
         }
         if (runtime.IsQNameEqual(current, 605, 21)) {
-            // text:a: a link inside the document goes to its bookmark, any other to the
-            // relationship that bm writes under the link's generated id.
+            // text:a: a link inside the document goes to its bookmark (a link to a heading,
+            // "#1.2.Text|outline", to the bookmark named after the heading's text), any other to
+            // the relationship that bm writes under the link's generated id.
             output.WriteStartElement("w", "hyperlink", w);
             navigator = SyncToNavigator(navigator, current);
             string href = navigator.MoveToAttribute(runtime.GetAtomizedName(41), runtime.GetAtomizedName(42)) ? navigator.Value : "";
             if (XsltFunctions.StartsWith(href, "#")) {
                 output.WriteStartAttributeUnchecked("w", "anchor", w);
-                output.WriteStringUnchecked(XsltFunctions.SubstringAfter(href, "#"));
+                if (XsltFunctions.Contains(href, "|outline")) {
+                    runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
+                    WriteHeadingTextFromHref(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(href, 1, runtime)));
+                    XPathNavigator heading = runtime.EndRtfConstruction(out output);
+                    WriteCleanBookmarkName(runtime, XmlQueryNodeSequence.CreateOrReuse(null, heading));
+                } else {
+                    output.WriteStringUnchecked(XsltFunctions.SubstringAfter(href, "#"));
+                }
                 output.WriteEndAttributeUnchecked();
             } else if (!string.Equals(href, "")) {
                 output.WriteStartAttributeUnchecked("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -267,14 +257,48 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (runtime.IsQNameEqual(current, 38, 37)) {
             // draw:frame: a VML text box run (ce) when it holds a text box, else a picture run when
-            // it holds an image.
+            // it holds an image: a VML picture (WritePictureRun) inside a text box, as the box
+            // itself is written, and a DrawingML picture anywhere else.
             ElementContentIterator boxes = default(ElementContentIterator);
             boxes.Create(current, runtime.GetAtomizedName(610), runtime.GetAtomizedName(37));
             if (boxes.MoveNext()) {
                 ce(runtime, boxes.Current);
                 return;
             }
+            AncestorIterator textBoxes = default(AncestorIterator);
+            textBoxes.Create(current, runtime.GetNameFilter(54), false);
+            if (textBoxes.MoveNext()) {
+                WritePictureRun(runtime, current);
+                return;
+            }
             WriteDrawingRun(runtime, current);
+            return;
+        }
+        if (runtime.IsQNameEqual(current, 717, 37)) {
+            // draw:control: the form control that it shows (the one of office:forms whose form:id
+            // it names) through the form mode (up).
+            navigator = SyncToNavigator(navigator, current);
+            if (!navigator.MoveToAttribute(runtime.GetAtomizedName(717), runtime.GetAtomizedName(37))) {
+                return;
+            }
+            AncestorIterator texts = default(AncestorIterator);
+            texts.Create(current, runtime.GetNameFilter(56), false);
+            XPathNavigator id = null;
+            while (texts.MoveNext()) {
+                ElementContentIterator forms = default(ElementContentIterator);
+                forms.Create(texts.Current, runtime.GetAtomizedName(79), runtime.GetAtomizedName(1));
+                while (forms.MoveNext()) {
+                    DescendantIterator controls = default(DescendantIterator);
+                    controls.Create(forms.Current, runtime.GetTypeFilter(XPathNodeType.Element), false);
+                    while (controls.MoveNext()) {
+                        id = SyncToNavigator(id, controls.Current);
+                        if (id.MoveToAttribute(runtime.GetAtomizedName(31), runtime.GetAtomizedName(44)) && string.Equals(id.Value, navigator.Value)) {
+                            up(runtime, controls.Current);
+                            return;
+                        }
+                    }
+                }
+            }
             return;
         }
         if ((object)current.NamespaceURI == (object)runtime.GetAtomizedName(37)) {
@@ -758,14 +782,18 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// meta:document-statistic: its attributes go through the default mode, which writes the
-    /// statistics that the extended properties know.
+    /// meta:document-statistic: the attributes that the default mode has rules for (the meta
+    /// counts of pages, words, characters, characters without spaces and paragraphs) go through
+    /// it, which writes them as the extended properties.
     /// </summary>
     private static void qg(XmlQueryRuntime runtime, XPathNavigator current) {
         XPathNavigator attribute = current.Clone();
         if (attribute.MoveToFirstAttribute()) {
             do {
-                ui(runtime, attribute, 1d);
+                if (runtime.IsQNameEqual(attribute, 177, 4) || runtime.IsQNameEqual(attribute, 178, 4) || runtime.IsQNameEqual(attribute, 179, 4)
+                        || runtime.IsQNameEqual(attribute, 385, 4) || runtime.IsQNameEqual(attribute, 386, 4)) {
+                    ui(runtime, attribute, 1d);
+                }
             } while (attribute.MoveToNextAttribute());
         }
     }
@@ -852,18 +880,14 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>Spaces (text:s, name 301) inside a run: text:c of them, one by default.</summary>
     private static void lg(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
-        double count = 1d;
         XPathNavigator c = SyncToNavigator(null, current);
-        if (c.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21))) {
-            count = XsltConvert.ToDouble(c.Value);
-        }
+        XPathNavigator count = c.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21)) ? c
+            : runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
         output.WriteStartElement("w", "t", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
         output.WriteStringUnchecked("preserve");
         output.WriteEndAttributeUnchecked();
-        for (int index = 0; index < count; index++) {
-            output.WriteString(" ");
-        }
+        lx(runtime, count);
         output.WriteEndElement();
     }
 
