@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -10,6 +11,14 @@ public class PresentationConverter2OoxTests
 {
     private static readonly XNamespace Drawing = "http://schemas.openxmlformats.org/drawingml/2006/main";
     private static readonly XNamespace Relationships = "http://schemas.openxmlformats.org/package/2006/relationships";
+    private static readonly XNamespace Presentation = "http://schemas.openxmlformats.org/presentationml/2006/main";
+    private static readonly XNamespace RelationshipId = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+
+    private static XDocument Load(ZipArchive package, string part)
+    {
+        using (Stream stream = package.GetEntry(part).Open())
+            return XDocument.Load(stream);
+    }
 
     [Fact]
     public void TheLauncherOpensThePresentationInPowerPoint()
@@ -28,21 +37,24 @@ public class PresentationConverter2OoxTests
         ConversionHost.Convert(typeof(PresentationConverter2Oox), "content.xml", TestPackage.Make("slides.odp"), pptx);
         using (ZipArchive package = ZipFile.OpenRead(pptx))
         {
+            XElement[] types = Load(package, "[Content_Types].xml").Root.Elements().ToArray();
+            foreach (ZipArchiveEntry entry in package.Entries)
+                Assert.True(types.Any(type => (string)type.Attribute("PartName") == "/" + entry.FullName || (string)type.Attribute("Extension") == Path.GetExtension(entry.FullName).TrimStart('.')), entry.FullName + " has no content type");
             foreach (ZipArchiveEntry entry in package.Entries.Where(entry => entry.FullName.EndsWith(".rels")))
             {
-                XDocument rels;
-                using (Stream stream = entry.Open())
-                    rels = XDocument.Load(stream);
                 string folder = entry.FullName.Substring(0, entry.FullName.IndexOf("_rels/"));
-                foreach (XElement relationship in rels.Root.Elements(Relationships + "Relationship").Where(r => (string)r.Attribute("TargetMode") != "External"))
+                foreach (XElement relationship in Load(package, entry.FullName).Root.Elements(Relationships + "Relationship").Where(r => (string)r.Attribute("TargetMode") != "External"))
                 {
+                    Assert.True(Uri.IsWellFormedUriString((string)relationship.Attribute("Target"), UriKind.Relative), (string)relationship.Attribute("Target"));
                     string target = Path.GetFullPath(Path.Combine("/" + folder, (string)relationship.Attribute("Target"))).TrimStart('/');
                     Assert.True(package.GetEntry(target) != null, entry.FullName + " points at a missing " + target);
                 }
             }
-            XDocument slide;
-            using (Stream stream = package.GetEntry("ppt/slides/slide3.xml").Open())
-                slide = XDocument.Load(stream);
+            XDocument slide = Load(package, "ppt/slides/slide3.xml");
+            // The formula object: a p:oleObj whose relationship leads to its copy in ppt/embeddings, its preview beside it.
+            string oleId = (string)slide.Descendants(Presentation + "oleObj").Single().Attribute(RelationshipId + "id");
+            Assert.Equal("../embeddings/Object1.bin", (string)Load(package, "ppt/slides/_rels/slide3.xml.rels").Root.Elements().Single(r => (string)r.Attribute("Id") == oleId).Attribute("Target"));
+            Assert.Contains(package.Entries, entry => entry.FullName.StartsWith("ppt/media/oleObjectImage_"));
             XElement shape = slide.Descendants(Drawing + "prstGeom").Last().Parent;
 
             Assert.Equal("rect", (string)shape.Element(Drawing + "prstGeom").Attribute("prst"));

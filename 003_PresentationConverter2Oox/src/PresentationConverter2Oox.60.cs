@@ -1007,12 +1007,19 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    /// <summary>A frame holding an image, a table or text.</summary>
+    /// <summary>A frame holding an embedded object, an image, a table or text.</summary>
     private static void WriteSlideFrame(XmlQueryRuntime runtime, XPathNavigator frame, double slideNumber, int position, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         string frameName = ReadOwnAttribute(runtime, frame, 40, 9);
         string presentationClass = ReadOwnAttribute(runtime, frame, 119, 26) ?? "";
-        ElementContentIterator images = default(ElementContentIterator), tables = default(ElementContentIterator);
+        ElementContentIterator images = default(ElementContentIterator), tables = default(ElementContentIterator), objects = default(ElementContentIterator);
+        foreach (int objectName in new[] { 373, 374 }) {
+            objects.Create(frame, runtime.GetAtomizedName(objectName), runtime.GetAtomizedName(9));
+            if (objects.MoveNext()) {
+                WriteSlideObject(runtime, frame, objects.Current, slideNumber, ref shapeId);
+                return;
+            }
+        }
         images.Create(frame, runtime.GetAtomizedName(118), runtime.GetAtomizedName(9));
         if (images.MoveNext() && !string.IsNullOrEmpty(ReadOwnAttribute(runtime, images.Current, 29, 30))) {
             shapeId++;
@@ -1141,17 +1148,59 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
 
+    /// <summary>Opens a p:graphicFrame with its non-visual properties and its p:xfrm from the frame's position and size.</summary>
+    private static void WriteStartGraphicFrame(XmlQueryRuntime runtime, XPathNavigator frame, int shapeId, string kind) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("p", "graphicFrame", PresentationMlNs);
+        WriteNonVisualShapeProperties(output, "nvGraphicFramePr", "cNvGraphicFramePr", shapeId, ReadOwnAttribute(runtime, frame, 40, 9) ?? (kind + " " + (shapeId - 1)), null, null);
+        output.WriteStartElement("p", "xfrm", PresentationMlNs);
+        WriteEmptyDrawingElement(output, "a", "off", DrawingMainNs, "x", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 310, 12) ?? "0")), "y", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 311, 12) ?? "0")));
+        WriteEmptyDrawingElement(output, "a", "ext", DrawingMainNs, "cx", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 312, 12) ?? "0")), "cy", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 313, 12) ?? "0")));
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The frame of an embedded object: a p:graphicFrame whose p:oleObj (uq) points at the object
+    /// that uo copies into ppt/embeddings/ (a sub-document by its content.xml, a binary OLE object
+    /// as it is), with its preview copied by up. The object is numbered among the page's object
+    /// frames, as the VML drawing (g) numbers its shapes.
+    /// </summary>
+    private static void WriteSlideObject(XmlQueryRuntime runtime, XPathNavigator frame, XPathNavigator embedded, double slideNumber, ref int shapeId) {
+        XmlQueryOutput output = runtime.Output;
+        shapeId++;
+        WriteStartGraphicFrame(runtime, frame, shapeId, "Object");
+        XPathNavigator page = frame.Clone();
+        page.MoveToParent();
+        int count = 0;
+        ElementContentIterator frames = default(ElementContentIterator), objects = default(ElementContentIterator);
+        frames.Create(page, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+        while (frames.MoveNext()) {
+            foreach (int objectName in new[] { 373, 374 }) {
+                objects.Create(frames.Current, runtime.GetAtomizedName(objectName), runtime.GetAtomizedName(9));
+                if (objects.MoveNext()) {
+                    count++;
+                    break;
+                }
+            }
+            if (frames.Current.IsSamePosition(frame)) {
+                break;
+            }
+        }
+        XPathNavigator shapeCount = runtime.TextRtfConstruction(XsltConvert.ToString((double)count), OdfToOoxUri);
+        XPathNavigator content = runtime.TextRtfConstruction("content.xml", OdfToOoxUri);
+        string asXml = string.Equals(embedded.LocalName, runtime.GetAtomizedName(373)) ? "true" : "";
+        XmlQueryItemSequence pageNo = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(slideNumber, 2, runtime));
+        uq(runtime, embedded, content, asXml, "", "", shapeCount, pageNo);
+        output.WriteEndElement();
+        uo(runtime, embedded, runtime.TextRtfConstruction("", OdfToOoxUri), content, asXml, "", "", shapeCount, pageNo);
+    }
+
     /// <summary>A table frame: a p:graphicFrame holding an a:tbl with its grid and rows (wc).</summary>
     private static void WriteSlideTable(XmlQueryRuntime runtime, XPathNavigator frame, XPathNavigator table, double slideNumber, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         shapeId++;
-        output.WriteStartElement("p", "graphicFrame", PresentationMlNs);
-        WriteNonVisualShapeProperties(output, "nvGraphicFramePr", "cNvGraphicFramePr", shapeId, ReadOwnAttribute(runtime, frame, 40, 9) ?? ("Table " + (shapeId - 1)), null, null);
-        output.WriteStartElement("p", "xfrm", PresentationMlNs);
-        WriteEmptyDrawingElement(output, "a", "off", DrawingMainNs, "x", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 310, 12) ?? "0")), "y", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 311, 12) ?? "0")));
+        WriteStartGraphicFrame(runtime, frame, shapeId, "Table");
         double width = LengthInCm(ReadOwnAttribute(runtime, frame, 312, 12) ?? "0");
-        WriteEmptyDrawingElement(output, "a", "ext", DrawingMainNs, "cx", CmToEmuText(width), "cy", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 313, 12) ?? "0")));
-        output.WriteEndElement();
         output.WriteStartElement("a", "graphic", DrawingMainNs);
         output.WriteStartElement("a", "graphicData", DrawingMainNs);
         WriteLocalAttribute(output, "uri", "http://schemas.openxmlformats.org/drawingml/2006/table");

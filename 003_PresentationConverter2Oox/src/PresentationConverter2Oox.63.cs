@@ -715,7 +715,8 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes the remaining relationships of a slide: its notes slide (notesSlideN.xml with the
-    /// slide's number), the picture of each frame that shows one, and
+    /// slide's number), the picture of each frame that shows one, the embedded object of each
+    /// object frame, the links of its text and shapes, and
     /// for each shape event listener of the page the sound relationship that wg writes. Shape types are passed in the upper-case form the
     /// duplicate checks expect, with the shape's position among siblings of its kind.
     /// </summary>
@@ -755,7 +756,7 @@ public static partial class PresentationConverter2Oox {
             // A frame showing a picture: the relationship of the p:pic that bz and xr write, Id
             // "sl" + slide + "Image" + position among the page's elements + the image's
             // generated id, target the copy of the picture in ppt/media.
-            if (string.Equals(shape.LocalName, x.GetAtomizedName(189))) {
+            if (string.Equals(shape.LocalName, x.GetAtomizedName(189)) && !HasChildElement(x, shape, 373, 9) && !HasChildElement(x, shape, 374, 9)) {
                 images.Create(shape, x.GetAtomizedName(118), x.GetAtomizedName(9));
                 if (images.MoveNext()) {
                     hrefNav = SyncToNavigator(hrefNav, images.Current);
@@ -800,10 +801,24 @@ public static partial class PresentationConverter2Oox {
             if (string.Equals(elements.Current.LocalName, x.GetAtomizedName(120)) && string.Equals(elements.Current.NamespaceURI, x.GetAtomizedName(9))) {
                 au(x, elements.Current, x.TextRtfConstruction("", OdfToOoxUri), "", y, x.TextRtfConstruction(x.GenerateId(parent), OdfToOoxUri));
             }
+            // the embedded object of a frame that WriteSlideObject writes: Id as uq gives its
+            // p:oleObj, target the copy that uo makes in ppt/embeddings/, or a linked object's file,
+            string name = GetQualifiedName(elements.Current);
+            if (string.Equals(name, "draw:object") || string.Equals(name, "draw:object-ole")) {
+                string objectHref = GetHref(x, elements.Current);
+                bool embedded = XsltFunctions.StartsWith(objectHref, "./");
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                WriteLocalAttribute(output, "Id", string.Concat("Slide", XsltConvert.ToString(slideNo), "_Ole", x.GenerateId(elements.Current)));
+                WriteLocalAttribute(output, "Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/oleObject");
+                WriteLocalAttribute(output, "Target", embedded ? string.Concat("../embeddings/", XsltFunctions.Translate(XsltFunctions.SubstringAfter(objectHref, "./"), " ", ""), ".bin") : objectHref);
+                if (!embedded) {
+                    WriteLocalAttribute(output, "TargetMode", "External");
+                }
+                output.WriteEndElement();
+            }
             // the link of a paragraph that WriteTextParagraph writes (shapes, table cells, lists;
             // not the text box paragraphs of ku): Id the paragraph's generated id + "Link1", as za
             // names it, with Type and Target from ur.
-            string name = GetQualifiedName(elements.Current);
             if ((string.Equals(name, "text:p") || string.Equals(name, "text:h")) && !string.Equals(GetQualifiedName(parent), "draw:text-box") && FindNestedHref(x, elements.Current, value => true) != null) {
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
                 WriteLocalAttribute(output, "Id", string.Concat(x.GenerateId(elements.Current), "Link1"));
