@@ -892,8 +892,8 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Adds the run properties of the text style named styleName to the a:rPr the caller has open:
-    /// sz (hundredths of a point), b, i and u as attributes, then what um writes (kern, spacing,
-    /// strike, colour, underline colour, shadow and fonts). The style is looked up among the styles
+    /// sz (hundredths of a point), b, i and u as attributes, then what vh writes (strike, colour,
+    /// shadow, fonts and underline colour, each only where the style sets it). The style is looked up among the styles
     /// of content.xml first and then of styles.xml; if neither holds it, parentStyleName is tried.
     /// defaultFontSize, a size such as "18pt", is used when the style sets none.
     /// </summary>
@@ -975,7 +975,8 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndAttribute();
             }
         }
-        um(runtime, found, null, null, null);
+        // The span's own strike, colour, shadow and fonts: what the style leaves out stays inherited.
+        vh(runtime, found, runtime.TextRtfConstruction(fontSize, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "", styleName);
     }
 
     /// <summary>

@@ -359,6 +359,15 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator styleNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        // The paragraph properties (alignment, margins, spacing) from the paragraph's style, as dv reads them.
+        output.WriteStartElement("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        XmlQueryNodeSequence paragraphStyles = XmlQueryNodeSequence.CreateOrReuse(null);
+        styleNav = SyncToNavigator(styleNav, context);
+        if (styleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
+            paragraphStyles.AddClone(styleNav);
+        }
+        dv(runtime, paragraphStyles);
+        output.WriteEndElement();
         // The link relationships (au, ax in jp) are named after the frame and this paragraph, and
         // the position of the child among the paragraph's nodes.
         XPathNavigator frame = context.Clone();
@@ -372,7 +381,7 @@ public static partial class PresentationConverter2Oox {
             XPathNavigator child = children.Current;
             bool isElement = child.NodeType == XPathNodeType.Element;
             bool isTextNs = isElement && string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17));
-            if (!isElement && child.NodeType != XPathNodeType.Text && child.NodeType != XPathNodeType.SignificantWhitespace) {
+            if (!isElement && child.NodeType != XPathNodeType.Text && child.NodeType != XPathNodeType.SignificantWhitespace && child.NodeType != XPathNodeType.Whitespace) {
                 continue;
             }
             if (isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(181))) {
