@@ -25,9 +25,29 @@ public class PresentationConverter2OoxTests
     {
         string[] lines = Launched.Lines("slides.odp");
 
-        Assert.Equal(new[] { "slide 1:", "Product launch", "Ships in spring", "Three models", "slide 2:", "Market",
+        Assert.Equal(new[] { "slide 1:", "Product launch", "Ships in spring", "Small and large", "Three models", "slide 2:", "Market",
             "Schools and offices", "slide 3:", "Next steps", "Launch party", "PowerPoint: window shown" },
             lines.SkipWhile(line => line != "slide 1:").TakeWhile(line => line.Length > 0));
+    }
+
+    [Fact]
+    public void OutlineLevelsKeepTheirIndentBulletAndSize()
+    {
+        string pptx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "slides.pptx");
+        ConversionHost.Convert(typeof(PresentationConverter2Oox), "content.xml", TestPackage.Make("slides.odp"), pptx);
+        using (ZipArchive package = ZipFile.OpenRead(pptx))
+        {
+            // The master's levels: indented by their list level's space before, each with its bullet; level 7's run defaults through os.
+            XElement body = Load(package, "ppt/slideMasters/slideMaster1.xml").Descendants(Presentation + "bodyStyle").Single();
+            Assert.Equal(new[] { "108000", "540000" }, new[] { "lvl1pPr", "lvl2pPr" }.Select(level => (string)body.Element(Drawing + level).Attribute("marL")));
+            Assert.Equal("–", (string)body.Element(Drawing + "lvl2pPr").Element(Drawing + "buChar").Attribute("char"));
+            Assert.NotNull(body.Element(Drawing + "lvl7pPr").Element(Drawing + "defRPr").Element(Drawing + "latin"));
+            // A nested paragraph keeps its level and bullet; runs with no size of their own, there and in a shape, take their level's or shape's.
+            XElement nested = Load(package, "ppt/slides/slide1.xml").Descendants(Drawing + "p").Single(p => p.Value == "Small and large");
+            Assert.Equal("1", (string)nested.Element(Drawing + "pPr").Attribute("lvl"));
+            Assert.Equal("–", (string)nested.Element(Drawing + "pPr").Element(Drawing + "buChar").Attribute("char"));
+            Assert.DoesNotContain(nested.Descendants(Drawing + "rPr").Concat(Load(package, "ppt/slides/slide3.xml").Descendants(Drawing + "rPr")), run => run.Attribute("sz") != null);
+        }
     }
 
     [Fact]

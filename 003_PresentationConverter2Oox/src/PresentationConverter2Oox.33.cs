@@ -247,7 +247,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the paragraph-level attributes, calls cy, cw and cx, optionally calls hk, and finally
+    /// Writes the paragraph-level attributes, calls cy, cw and cx, calls hk unless numbering is off, and finally
     /// calls pz. Every attribute here is written before those calls.
     /// </summary>
     private static void py(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo)
@@ -345,20 +345,20 @@ public static partial class PresentationConverter2Oox
         cy(runtime, current);
         cw(runtime, current);
         cx(runtime, current);
-        // hk is called only when a child's attribute is exactly "true"; other spellings do not
-        // count.
+        // hk writes the level's bullet unless a child's attribute turns numbering off with
+        // exactly "false".
         bool hasBorder = false;
         borderIterator.Create(current, runtime.GetAtomizedName(53), runtime.GetAtomizedName(6));
         while (borderIterator.MoveNext())
         {
             borderNode = SyncToNavigator(borderNode, borderIterator.Current);
-            if (borderNode.MoveToAttribute(runtime.GetAtomizedName(89), runtime.GetAtomizedName(17)) && string.Equals(borderNode.Value, "true"))
+            if (borderNode.MoveToAttribute(runtime.GetAtomizedName(89), runtime.GetAtomizedName(17)) && string.Equals(borderNode.Value, "false"))
             {
                 hasBorder = true;
                 break;
             }
         }
-        if (hasBorder)
+        if (!hasBorder)
         {
             hk(runtime, current, 1.0, slideMasterName);
         }

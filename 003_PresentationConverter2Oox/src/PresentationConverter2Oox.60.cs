@@ -339,8 +339,8 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes the nine levels of the master's body text style from its "-outline1" to
     /// "-outline9" styles, each through the level's own template (py for level 1 inside a:lvl1pPr,
-    /// then ps, pm, pg, pa, ou, og and nr); level 7 and levels whose template finds no style get
-    /// the plain level properties.
+    /// then ps, pm, pg, pa, ou, og and nr; level 7 through the plain level properties with the
+    /// a:defRPr end that os writes); levels whose style is missing get the plain level properties.
     /// </summary>
     private static void WriteMasterBodyStyle(XmlQueryRuntime runtime, string name, IList<XPathNavigator> masterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
@@ -357,6 +357,7 @@ public static partial class PresentationConverter2Oox
             switch (level) {
                 case 1:
                     output.WriteStartElement("a", "lvl1pPr", DrawingMainNs);
+                    WriteMasterLevelIndent(runtime, style, 1d, masterName);
                     py(runtime, style, outlineName, masterOutlineName, masterName, smId, vmlPageNo);
                     output.WriteEndElement();
                     break;
@@ -365,10 +366,58 @@ public static partial class PresentationConverter2Oox
                 case 4: pg(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
                 case 5: pa(runtime, style, levelName, outlineName, masterOutlineName, masterName, smId, vmlPageNo); break;
                 case 6: ou(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 7:
+                    output.WriteStartElement("a", "lvl7pPr", DrawingMainNs);
+                    WriteMasterLevelIndent(runtime, style, 7d, masterName);
+                    cy(runtime, style);
+                    cw(runtime, style);
+                    cx(runtime, style);
+                    if (!HasChildAttribute(runtime, style, 53, 6, 89, 17, "false")) {
+                        hk(runtime, style, 7d, masterName);
+                    }
+                    // The a:defRPr of level 7: size, bold and italic here, the rest through os.
+                    output.WriteStartElement("a", "defRPr", DrawingMainNs);
+                    string size = ReadChildAttribute(runtime, style, 84, 6, 85, 71);
+                    if (size != null && !size.EndsWith("%")) {
+                        output.WriteStartAttributeLocalName("sz");
+                        cp(runtime, "pt", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(size, 1, runtime)));
+                        output.WriteEndAttribute();
+                    }
+                    XPathNavigator bold = runtime.TextRtfConstruction(ReadChildAttribute(runtime, style, 84, 6, 160, 71) ?? "", OdfToOoxUri);
+                    XPathNavigator italic = runtime.TextRtfConstruction(ReadChildAttribute(runtime, style, 84, 6, 161, 71) ?? "", OdfToOoxUri);
+                    if (string.Equals(bold.Value, "bold")) {
+                        WriteLocalAttribute(output, "b", "1");
+                    }
+                    if (string.Equals(italic.Value, "italic")) {
+                        WriteLocalAttribute(output, "i", "1");
+                    }
+                    os(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName, bold, italic);
+                    output.WriteEndElement();
+                    output.WriteEndElement();
+                    break;
                 case 8: og(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
                 case 9: nr(runtime, style, vmlPageNo, smId, masterName, masterOutlineName); break;
                 default: WriteMasterLevelStyle(runtime, level, style, null); break;
             }
+        }
+    }
+
+    /// <summary>
+    /// Writes the indents of outline level level of the master into the a:lvlNpPr the caller has
+    /// open: marL from hi (the level's space before in the list style of the master's "-outline1"
+    /// style, else the left margin of its own style), indent from the first-line indent of style.
+    /// </summary>
+    private static void WriteMasterLevelIndent(XmlQueryRuntime runtime, XPathNavigator style, double level, IList<XPathNavigator> masterName) {
+        XmlQueryOutput output = runtime.Output;
+        runtime.StartRtfConstruction(OdfToOoxUri, out output);
+        hi(runtime, style, level, masterName);
+        string margin = runtime.EndRtfConstruction(out output).Value;
+        if (margin.Length != 0) {
+            WriteLocalAttribute(output, "marL", margin);
+        }
+        string indent = ReadChildAttribute(runtime, style, 53, 6, 167, 71);
+        if (indent != null) {
+            WriteLocalAttribute(output, "indent", CmToEmuText(LengthInCm(indent)));
         }
     }
 

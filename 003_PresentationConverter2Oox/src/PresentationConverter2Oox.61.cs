@@ -724,9 +724,9 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Converts one text:list-item: its paragraphs become a:p at level lvl (nested lists one level
-    /// deeper), with runs from yv. The elements of the bullet fragment, when given, are copied into
-    /// each paragraph's pPr.
+    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from yv, and
+    /// its nested lists go through kp one level deeper. The elements of the bullet fragment, when
+    /// given, are copied into each paragraph's pPr.
     /// </summary>
     private static void dq(XmlQueryRuntime runtime, XPathNavigator listItem, XPathNavigator prClsName, XPathNavigator lvl, IList<XPathItem> bullet, IList<XPathItem> masterPageName, string fileName, string flag) {
         double levelNumber = XsltConvert.ToDouble(lvl.Value);
@@ -740,11 +740,10 @@ public static partial class PresentationConverter2Oox
             if (string.Equals(name, "text:p") || string.Equals(name, "text:h")) {
                 WriteTextParagraph(runtime, node, level, text, bullet);
             } else if (string.Equals(name, "text:list")) {
-                ElementContentIterator items = default(ElementContentIterator);
-                items.Create(node, runtime.GetAtomizedName(87), runtime.GetAtomizedName(17));
-                while (items.MoveNext()) {
-                    WriteTextParagraphs(runtime, items.Current, level + 1, text);
-                }
+                // A nested list: its items through kp one level deeper, each with its own bullet.
+                XPathNavigator empty = runtime.TextRtfConstruction("", CommonXslUri);
+                IList<XPathNavigator> masterPages = XmlILStorageConverter.ItemsToNavigators(masterPageName);
+                kp(runtime, node, empty, empty, runtime.TextRtfConstruction(XsltConvert.ToString((double)(level + 1)), CommonXslUri), 1d, prClsName, empty, empty, empty, empty, masterPages, empty, "", masterPages);
             }
         }
     }
@@ -992,8 +991,14 @@ public static partial class PresentationConverter2Oox
         return fallback;
     }
 
-    /// <summary>Writes the default font size of a presentation class, such as "44pt".</summary>
+    /// <summary>
+    /// Writes the default font size of a presentation class, such as "44pt". Text of no class (a
+    /// shape's, or a list's) gets none, so its runs keep the size of their shape or outline level.
+    /// </summary>
     private static void di(XmlQueryRuntime x, XPathNavigator prClsName, string masterName, string level) {
+        if (prClsName.Value.Length == 0) {
+            return;
+        }
         string size = ReadChildAttribute(x, FindClassStyle(x, prClsName.Value, masterName), 84, 6, 85, 71);
         if (size != null && !size.EndsWith("%")) {
             double points = LengthInCm(size) * 72d / 2.54d;

@@ -212,8 +212,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl9pPr for outline level 9 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that oc writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that oc writes.
     /// </summary>
     private static void ob(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName9, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
         XmlQueryOutput output = runtime.Output;
@@ -252,11 +252,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 9d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 9d, slideMasterName);
         }
         oc(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
@@ -266,8 +267,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl8pPr for outline level 8 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that oi writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that oi writes.
     /// </summary>
     private static void oh(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
@@ -306,11 +307,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 8d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 8d, slideMasterName);
         }
         oi(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName8);
@@ -320,8 +322,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl6pPr for outline level 6 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that ow writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that ow writes.
     /// </summary>
     private static void ov(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName6, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
@@ -360,11 +362,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 6d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 6d, slideMasterName);
         }
         ow(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
@@ -374,8 +377,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl5pPr for outline level 5 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that pc writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that pc writes.
     /// </summary>
     private static void pb(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName5, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
         XmlQueryOutput output = runtime.Output;
@@ -414,11 +417,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 5d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 5d, slideMasterName);
         }
         pc(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
@@ -428,8 +432,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl4pPr for outline level 4 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that pi writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that pi writes.
     /// </summary>
     private static void ph(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName4, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
@@ -468,11 +472,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 4d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 4d, slideMasterName);
         }
         pi(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
@@ -482,8 +487,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl3pPr for outline level 3 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that po writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that po writes.
     /// </summary>
     private static void pn(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName3, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
         XmlQueryOutput output = runtime.Output;
@@ -522,11 +527,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 3d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 3d, slideMasterName);
         }
         po(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
@@ -536,8 +542,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl2pPr for outline level 2 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk when numbering is on, and last the a:defRPr that pu writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
+    /// through hk unless numbering is off, and last the a:defRPr that pu writes.
     /// </summary>
     private static void pt(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName2, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
@@ -576,11 +582,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeLocalName("hangingPunct");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
+        WriteMasterLevelIndent(runtime, context, 2d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
         cy(runtime, context);
         cw(runtime, context);
         cx(runtime, context);
-        if (HasChildAttribute(runtime, context, 53, 6, 89, 17, "true")) {
+        if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
             hk(runtime, context, 2d, slideMasterName);
         }
         pu(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
