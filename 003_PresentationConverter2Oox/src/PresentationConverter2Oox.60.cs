@@ -339,8 +339,8 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes the nine levels of the master's body text style from its "-outline1" to
     /// "-outline9" styles, each through the level's own template (py for level 1 inside a:lvl1pPr,
-    /// then ps, pm, pg, pa, ou, og and nr); level 7 and levels whose template finds no style get
-    /// the plain level properties.
+    /// then ps, pm, pg, pa, ou, og and nr; level 7 through the plain level properties with the
+    /// a:defRPr end that os writes); levels whose style is missing get the plain level properties.
     /// </summary>
     private static void WriteMasterBodyStyle(XmlQueryRuntime runtime, string name, IList<XPathNavigator> masterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
@@ -357,6 +357,7 @@ public static partial class PresentationConverter2Oox
             switch (level) {
                 case 1:
                     output.WriteStartElement("a", "lvl1pPr", DrawingMainNs);
+                    WriteMasterLevelIndent(runtime, style, 1d, masterName);
                     py(runtime, style, outlineName, masterOutlineName, masterName, smId, vmlPageNo);
                     output.WriteEndElement();
                     break;
@@ -365,10 +366,58 @@ public static partial class PresentationConverter2Oox
                 case 4: pg(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
                 case 5: pa(runtime, style, levelName, outlineName, masterOutlineName, masterName, smId, vmlPageNo); break;
                 case 6: ou(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 7:
+                    output.WriteStartElement("a", "lvl7pPr", DrawingMainNs);
+                    WriteMasterLevelIndent(runtime, style, 7d, masterName);
+                    cy(runtime, style);
+                    cw(runtime, style);
+                    cx(runtime, style);
+                    if (!HasChildAttribute(runtime, style, 53, 6, 89, 17, "false")) {
+                        hk(runtime, style, 7d, masterName);
+                    }
+                    // The a:defRPr of level 7: size, bold and italic here, the rest through os.
+                    output.WriteStartElement("a", "defRPr", DrawingMainNs);
+                    string size = ReadChildAttribute(runtime, style, 84, 6, 85, 71);
+                    if (size != null && !size.EndsWith("%")) {
+                        output.WriteStartAttributeLocalName("sz");
+                        cp(runtime, "pt", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(size, 1, runtime)));
+                        output.WriteEndAttribute();
+                    }
+                    XPathNavigator bold = runtime.TextRtfConstruction(ReadChildAttribute(runtime, style, 84, 6, 160, 71) ?? "", OdfToOoxUri);
+                    XPathNavigator italic = runtime.TextRtfConstruction(ReadChildAttribute(runtime, style, 84, 6, 161, 71) ?? "", OdfToOoxUri);
+                    if (string.Equals(bold.Value, "bold")) {
+                        WriteLocalAttribute(output, "b", "1");
+                    }
+                    if (string.Equals(italic.Value, "italic")) {
+                        WriteLocalAttribute(output, "i", "1");
+                    }
+                    os(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName, bold, italic);
+                    output.WriteEndElement();
+                    output.WriteEndElement();
+                    break;
                 case 8: og(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
                 case 9: nr(runtime, style, vmlPageNo, smId, masterName, masterOutlineName); break;
                 default: WriteMasterLevelStyle(runtime, level, style, null); break;
             }
+        }
+    }
+
+    /// <summary>
+    /// Writes the indents of outline level level of the master into the a:lvlNpPr the caller has
+    /// open: marL from hi (the level's space before in the list style of the master's "-outline1"
+    /// style, else the left margin of its own style), indent from the first-line indent of style.
+    /// </summary>
+    private static void WriteMasterLevelIndent(XmlQueryRuntime runtime, XPathNavigator style, double level, IList<XPathNavigator> masterName) {
+        XmlQueryOutput output = runtime.Output;
+        runtime.StartRtfConstruction(OdfToOoxUri, out output);
+        hi(runtime, style, level, masterName);
+        string margin = runtime.EndRtfConstruction(out output).Value;
+        if (margin.Length != 0) {
+            WriteLocalAttribute(output, "marL", margin);
+        }
+        string indent = ReadChildAttribute(runtime, style, 53, 6, 167, 71);
+        if (indent != null) {
+            WriteLocalAttribute(output, "indent", CmToEmuText(LengthInCm(indent)));
         }
     }
 
@@ -1007,12 +1056,19 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    /// <summary>A frame holding an image, a table or text.</summary>
+    /// <summary>A frame holding an embedded object, an image, a table or text.</summary>
     private static void WriteSlideFrame(XmlQueryRuntime runtime, XPathNavigator frame, double slideNumber, int position, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         string frameName = ReadOwnAttribute(runtime, frame, 40, 9);
         string presentationClass = ReadOwnAttribute(runtime, frame, 119, 26) ?? "";
-        ElementContentIterator images = default(ElementContentIterator), tables = default(ElementContentIterator);
+        ElementContentIterator images = default(ElementContentIterator), tables = default(ElementContentIterator), objects = default(ElementContentIterator);
+        foreach (int objectName in new[] { 373, 374 }) {
+            objects.Create(frame, runtime.GetAtomizedName(objectName), runtime.GetAtomizedName(9));
+            if (objects.MoveNext()) {
+                WriteSlideObject(runtime, frame, objects.Current, slideNumber, ref shapeId);
+                return;
+            }
+        }
         images.Create(frame, runtime.GetAtomizedName(118), runtime.GetAtomizedName(9));
         if (images.MoveNext() && !string.IsNullOrEmpty(ReadOwnAttribute(runtime, images.Current, 29, 30))) {
             shapeId++;
@@ -1141,17 +1197,59 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
 
+    /// <summary>Opens a p:graphicFrame with its non-visual properties and its p:xfrm from the frame's position and size.</summary>
+    private static void WriteStartGraphicFrame(XmlQueryRuntime runtime, XPathNavigator frame, int shapeId, string kind) {
+        XmlQueryOutput output = runtime.Output;
+        output.WriteStartElement("p", "graphicFrame", PresentationMlNs);
+        WriteNonVisualShapeProperties(output, "nvGraphicFramePr", "cNvGraphicFramePr", shapeId, ReadOwnAttribute(runtime, frame, 40, 9) ?? (kind + " " + (shapeId - 1)), null, null);
+        output.WriteStartElement("p", "xfrm", PresentationMlNs);
+        WriteEmptyDrawingElement(output, "a", "off", DrawingMainNs, "x", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 310, 12) ?? "0")), "y", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 311, 12) ?? "0")));
+        WriteEmptyDrawingElement(output, "a", "ext", DrawingMainNs, "cx", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 312, 12) ?? "0")), "cy", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 313, 12) ?? "0")));
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The frame of an embedded object: a p:graphicFrame whose p:oleObj (uq) points at the object
+    /// that uo copies into ppt/embeddings/ (a sub-document by its content.xml, a binary OLE object
+    /// as it is), with its preview copied by up. The object is numbered among the page's object
+    /// frames, as the VML drawing (g) numbers its shapes.
+    /// </summary>
+    private static void WriteSlideObject(XmlQueryRuntime runtime, XPathNavigator frame, XPathNavigator embedded, double slideNumber, ref int shapeId) {
+        XmlQueryOutput output = runtime.Output;
+        shapeId++;
+        WriteStartGraphicFrame(runtime, frame, shapeId, "Object");
+        XPathNavigator page = frame.Clone();
+        page.MoveToParent();
+        int count = 0;
+        ElementContentIterator frames = default(ElementContentIterator), objects = default(ElementContentIterator);
+        frames.Create(page, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+        while (frames.MoveNext()) {
+            foreach (int objectName in new[] { 373, 374 }) {
+                objects.Create(frames.Current, runtime.GetAtomizedName(objectName), runtime.GetAtomizedName(9));
+                if (objects.MoveNext()) {
+                    count++;
+                    break;
+                }
+            }
+            if (frames.Current.IsSamePosition(frame)) {
+                break;
+            }
+        }
+        XPathNavigator shapeCount = runtime.TextRtfConstruction(XsltConvert.ToString((double)count), OdfToOoxUri);
+        XPathNavigator content = runtime.TextRtfConstruction("content.xml", OdfToOoxUri);
+        string asXml = string.Equals(embedded.LocalName, runtime.GetAtomizedName(373)) ? "true" : "";
+        XmlQueryItemSequence pageNo = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(slideNumber, 2, runtime));
+        uq(runtime, embedded, content, asXml, "", "", shapeCount, pageNo);
+        output.WriteEndElement();
+        uo(runtime, embedded, runtime.TextRtfConstruction("", OdfToOoxUri), content, asXml, "", "", shapeCount, pageNo);
+    }
+
     /// <summary>A table frame: a p:graphicFrame holding an a:tbl with its grid and rows (wc).</summary>
     private static void WriteSlideTable(XmlQueryRuntime runtime, XPathNavigator frame, XPathNavigator table, double slideNumber, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         shapeId++;
-        output.WriteStartElement("p", "graphicFrame", PresentationMlNs);
-        WriteNonVisualShapeProperties(output, "nvGraphicFramePr", "cNvGraphicFramePr", shapeId, ReadOwnAttribute(runtime, frame, 40, 9) ?? ("Table " + (shapeId - 1)), null, null);
-        output.WriteStartElement("p", "xfrm", PresentationMlNs);
-        WriteEmptyDrawingElement(output, "a", "off", DrawingMainNs, "x", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 310, 12) ?? "0")), "y", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 311, 12) ?? "0")));
+        WriteStartGraphicFrame(runtime, frame, shapeId, "Table");
         double width = LengthInCm(ReadOwnAttribute(runtime, frame, 312, 12) ?? "0");
-        WriteEmptyDrawingElement(output, "a", "ext", DrawingMainNs, "cx", CmToEmuText(width), "cy", CmToEmuText(LengthInCm(ReadOwnAttribute(runtime, frame, 313, 12) ?? "0")));
-        output.WriteEndElement();
         output.WriteStartElement("a", "graphic", DrawingMainNs);
         output.WriteStartElement("a", "graphicData", DrawingMainNs);
         WriteLocalAttribute(output, "uri", "http://schemas.openxmlformats.org/drawingml/2006/table");
