@@ -71,9 +71,11 @@ public class PresentationConverter2OoxTests
                 }
             }
             XDocument slide = Load(package, "ppt/slides/slide3.xml");
-            // The formula object: a p:oleObj whose relationship leads to its copy in ppt/embeddings, its preview beside it.
+            // The formula object: a p:oleObj whose relationship leads to its copy in ppt/embeddings, its preview shown through the slide's VML drawing.
             string oleId = (string)slide.Descendants(Presentation + "oleObj").Single().Attribute(RelationshipId + "id");
-            Assert.Equal("../embeddings/Object1.bin", (string)Load(package, "ppt/slides/_rels/slide3.xml.rels").Root.Elements().Single(r => (string)r.Attribute("Id") == oleId).Attribute("Target"));
+            XElement[] slideRelationships = Load(package, "ppt/slides/_rels/slide3.xml.rels").Root.Elements().ToArray();
+            Assert.Equal("../embeddings/Object1.bin", (string)slideRelationships.Single(r => (string)r.Attribute("Id") == oleId).Attribute("Target"));
+            Assert.Contains(slideRelationships, r => ((string)r.Attribute("Type")).EndsWith("/vmlDrawing"));
             Assert.Contains(package.Entries, entry => entry.FullName.StartsWith("ppt/media/oleObjectImage_"));
             XElement shape = slide.Descendants(Drawing + "prstGeom").Last().Parent;
 

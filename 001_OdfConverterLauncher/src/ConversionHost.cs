@@ -61,6 +61,10 @@ namespace OdfConverterLauncher
 
             public override Uri ResolveUri(Uri baseUri, string relativeUri)
             {
+                // A rooted name ("/content.xml", from an empty href) names no entry of the package:
+                // outside its scheme, GetEntity gives null for it.
+                if (relativeUri.StartsWith("/"))
+                    return new Uri(new Uri("file:///"), relativeUri);
                 return new Uri(Root, relativeUri);
             }
 
