@@ -97,4 +97,24 @@ public class SpreadsheetConverter2OoxTests
             Assert.Equal("External", (string)target.Attribute("TargetMode"));
         }
     }
+
+    [Fact]
+    public void ACommentKeepsItsCellAndItsNoteShape()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XNamespace r = "http://schemas.openxmlformats.org/officeDocument/2006/relationships", x = "urn:schemas-microsoft-com:office:excel";
+            XElement comment = Part(package, "xl/comments2.xml").Descendants(Main + "comment").Single();
+            XElement legacy = Part(package, "xl/worksheets/sheet2.xml").Root.Element(Main + "legacyDrawing");
+            XElement drawing = Part(package, "xl/worksheets/_rels/sheet2.xml.rels").Root.Elements()
+                .Single(relationship => (string)relationship.Attribute("Id") == (string)legacy.Attribute(r + "id"));
+            XElement note = Part(package, "xl/drawings/vmlDrawing2.vml").Descendants(x + "ClientData").Single();
+
+            Assert.Equal("A4", (string)comment.Attribute("ref"));
+            Assert.Equal("Checked by hand", comment.Value);
+            Assert.Equal("../drawings/vmlDrawing2.vml", (string)drawing.Attribute("Target"));
+            Assert.Equal("3", (string)note.Element(x + "Row"));
+            Assert.Equal("0", (string)note.Element(x + "Column"));
+        }
+    }
 }

@@ -773,14 +773,14 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         List<string> authors = new List<string>();
-        List<string[]> comments = new List<string[]>();
+        List<XPathNavigator> comments = new List<XPathNavigator>();
+        List<int> commentAuthors = new List<int>();
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl");
         if (content != null) {
             ElementContentIterator documents = default(ElementContentIterator), bodies = default(ElementContentIterator), spreadsheets = default(ElementContentIterator), tables = default(ElementContentIterator);
             DescendantIterator rows = default(DescendantIterator);
             ContentIterator cells = default(ContentIterator);
-            ElementContentIterator annotations = default(ElementContentIterator), creators = default(ElementContentIterator), paragraphs = default(ElementContentIterator);
-            XPathNavigator attribute = null;
+            ElementContentIterator annotations = default(ElementContentIterator), creators = default(ElementContentIterator);
             documents.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
             while (documents.MoveNext()) {
                 bodies.Create(documents.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
@@ -794,25 +794,13 @@ public static partial class SpreadsheetConverter2Oox {
                             if (XsltConvert.ToDouble(tablePosition) != sheetId) {
                                 continue;
                             }
-                            double rowNumber = 0d;
                             rows.Create(tables.Current, runtime.GetNameFilter(5), false);
                             while (rows.MoveNext()) {
-                                attribute = SyncToNavigator(attribute, rows.Current);
-                                double rowsRepeated = attribute.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)) ? XsltConvert.ToDouble(attribute.Value) : 1d;
-                                if (double.IsNaN(rowsRepeated) || rowsRepeated < 1d) {
-                                    rowsRepeated = 1d;
-                                }
-                                double columnNumber = 0d;
                                 cells.Create(rows.Current);
                                 while (cells.MoveNext()) {
                                     XPathNavigator cell = cells.Current;
                                     if (cell.NodeType != XPathNodeType.Element || !(runtime.IsQNameEqual(cell, 32, 8) || runtime.IsQNameEqual(cell, 610, 8))) {
                                         continue;
-                                    }
-                                    attribute = SyncToNavigator(attribute, cell);
-                                    double columnsRepeated = attribute.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)) ? XsltConvert.ToDouble(attribute.Value) : 1d;
-                                    if (double.IsNaN(columnsRepeated) || columnsRepeated < 1d) {
-                                        columnsRepeated = 1d;
                                     }
                                     annotations.Create(cell, runtime.GetAtomizedName(54), runtime.GetAtomizedName(1));
                                     while (annotations.MoveNext()) {
@@ -826,21 +814,10 @@ public static partial class SpreadsheetConverter2Oox {
                                             authors.Add(author);
                                             authorId = authors.Count - 1;
                                         }
-                                        string text = "";
-                                        int paragraphCount = 0;
-                                        paragraphs.Create(annotations.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
-                                        while (paragraphs.MoveNext()) {
-                                            paragraphCount++;
-                                            text = paragraphCount == 1 ? paragraphs.Current.Value : string.Concat(text, "\n", paragraphs.Current.Value);
-                                        }
-                                        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl", out output);
-                                        ms(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(columnNumber, 2, runtime)));
-                                        string column = runtime.EndRtfConstruction(out output).Value;
-                                        comments.Add(new string[] { string.Concat(column, XsltConvert.ToString(rowNumber + 1d)), XsltConvert.ToString(XsltConvert.ToDouble(authorId)), text });
+                                        comments.Add(annotations.Current.Clone());
+                                        commentAuthors.Add(authorId);
                                     }
-                                    columnNumber = columnNumber + columnsRepeated;
                                 }
-                                rowNumber = rowNumber + rowsRepeated;
                             }
                         }
                     }
@@ -859,25 +836,9 @@ public static partial class SpreadsheetConverter2Oox {
         }
         output.WriteEndElement();
         output.WriteStartElement("", "commentList", MainNs);
+        // Each comment through the comments mode, with its author's position as the author id.
         for (int index = 0; index < comments.Count; index++) {
-            output.WriteStartElement("", "comment", MainNs);
-            output.WriteStartAttributeUnchecked("ref");
-            output.WriteStringUnchecked(comments[index][0]);
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("authorId");
-            output.WriteStringUnchecked(comments[index][1]);
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartElement("", "text", MainNs);
-            output.WriteStartElement("", "r", MainNs);
-            output.WriteStartElement("", "t", MainNs);
-            output.WriteStartAttribute("xml", "space", "http://www.w3.org/XML/1998/namespace");
-            output.WriteString("preserve");
-            output.WriteEndAttribute();
-            output.WriteString(comments[index][2]);
-            output.WriteEndElement();
-            output.WriteEndElement();
-            output.WriteEndElement();
-            output.WriteEndElement();
+            acs(runtime, comments[index], runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(commentAuthors[index])), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl"));
         }
         output.WriteEndElement();
         output.WriteEndElement();

@@ -566,8 +566,12 @@ public static partial class SpreadsheetConverter2Oox {
         bool hasAnnotation = false;
         annotationIter.Create(table, runtime.GetNameFilter(140), false);
         hasAnnotation = annotationIter.MoveNext();
+        // The comments, their VML drawing (the notes, then the shapes of the sheet's objects) and
+        // that drawing's relationships.
         if (hasAnnotation) {
             WriteCommentsEntry(runtime, sheetNumber);
+            WriteCommentDrawingEntry(runtime, table, sheetNumber);
+            WriteVmlDrawingRelsEntry(runtime, table, sheetNumber, runtime.TextRtfConstruction(XsltConvert.ToString(sheetNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
         }
         // The drawing of the sheet's pictures, its relationships, and each picture of the package
         // copied to the media folder where those relationships point.
@@ -667,6 +671,18 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStringUnchecked(string.Concat("../comments", XsltConvert.ToString(sheetNumber), ".xml"));
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
+                // The comments' VML drawing, which the worksheet's legacyDrawing element (xy) names.
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked("rIdVml1");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/vmlDrawing");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../drawings/vmlDrawing", XsltConvert.ToString(sheetNumber), ".vml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
             }
             if (hasDrawing) {
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
@@ -720,6 +736,154 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
+    }
+
+    /// <summary>
+    /// xl/drawings/vmlDrawing{sheetNumber}.vml: one note shape per office:annotation of the
+    /// table, beside the cell that holds it and hidden unless the annotation is displayed
+    /// (office:display), numbered after the shape ids that yp gives the table's frames; then the
+    /// shapes of the table's objects (yp).
+    /// </summary>
+    private static void WriteCommentDrawingEntry(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
+        XmlQueryOutput output = runtime.Output;
+        const string VmlNs = "urn:schemas-microsoft-com:vml", OfficeNs = "urn:schemas-microsoft-com:office:office", ExcelNs = "urn:schemas-microsoft-com:office:excel";
+        DescendantIterator frameIter = default(DescendantIterator), annotationIter = default(DescendantIterator);
+        double shapeId = sheetNumber * 1024d;
+        frameIter.Create(table, runtime.GetNameFilter(30), false);
+        while (frameIter.MoveNext()) {
+            shapeId++;
+        }
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, string.Concat("xl/drawings/vmlDrawing", XsltConvert.ToString(sheetNumber), ".vml"));
+        output.WriteStartElement("", "xml", "");
+        output.WriteNamespaceDeclaration("v", VmlNs);
+        output.WriteNamespaceDeclaration("o", OfficeNs);
+        output.WriteNamespaceDeclaration("x", ExcelNs);
+        output.WriteStartElement("o", "shapelayout", OfficeNs);
+        output.WriteStartAttribute("v", "ext", VmlNs);
+        output.WriteString("edit");
+        output.WriteEndAttribute();
+        output.WriteStartElement("o", "idmap", OfficeNs);
+        output.WriteStartAttribute("v", "ext", VmlNs);
+        output.WriteString("edit");
+        output.WriteEndAttribute();
+        output.WriteStartAttributeUnchecked("data");
+        output.WriteStringUnchecked(XsltConvert.ToString(sheetNumber));
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        // The note shape type (a text box) and the picture frame type that yp's shapes name.
+        output.WriteStartElement("v", "shapetype", VmlNs);
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("_x0000_t202");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("coordsize");
+        output.WriteStringUnchecked("21600,21600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttribute("o", "spt", OfficeNs);
+        output.WriteString("202");
+        output.WriteEndAttribute();
+        output.WriteStartAttributeUnchecked("path");
+        output.WriteStringUnchecked("m,l,21600r21600,l21600,xe");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("v", "path", VmlNs);
+        output.WriteStartAttributeUnchecked("gradientshapeok");
+        output.WriteStringUnchecked("t");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttribute("o", "connecttype", OfficeNs);
+        output.WriteString("rect");
+        output.WriteEndAttribute();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("v", "shapetype", VmlNs);
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("_x0000_t75");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("coordsize");
+        output.WriteStringUnchecked("21600,21600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttribute("o", "spt", OfficeNs);
+        output.WriteString("75");
+        output.WriteEndAttribute();
+        output.WriteStartAttributeUnchecked("path");
+        output.WriteStringUnchecked("m,l,21600r21600,l21600,xe");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("filled");
+        output.WriteStringUnchecked("f");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("stroked");
+        output.WriteStringUnchecked("f");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        annotationIter.Create(table, runtime.GetNameFilter(140), false);
+        while (annotationIter.MoveNext()) {
+            XPathNavigator cell = annotationIter.Current.Clone();
+            cell.MoveToParent();
+            XPathNavigator row = cell.Clone();
+            double rowNumber = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
+            double columnNumber = ColumnNumberOfCell(runtime, cell);
+            bool shown = string.Equals(AttributeValue(runtime, annotationIter.Current, 99, 1), "true");
+            shapeId++;
+            output.WriteStartElement("v", "shape", VmlNs);
+            output.WriteStartAttributeUnchecked("id");
+            output.WriteStringUnchecked(string.Concat("_x0000_s", XsltConvert.ToString(shapeId)));
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("type");
+            output.WriteStringUnchecked("#_x0000_t202");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked(shown ? "position:absolute;visibility:visible" : "position:absolute;visibility:hidden");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("fillcolor");
+            output.WriteStringUnchecked("#ffffe1");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttribute("o", "insetmode", OfficeNs);
+            output.WriteString("auto");
+            output.WriteEndAttribute();
+            output.WriteStartElement("v", "fill", VmlNs);
+            output.WriteStartAttributeUnchecked("color2");
+            output.WriteStringUnchecked("#ffffe1");
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteStartElement("v", "path", VmlNs);
+            output.WriteStartAttribute("o", "connecttype", OfficeNs);
+            output.WriteString("none");
+            output.WriteEndAttribute();
+            output.WriteEndElement();
+            output.WriteStartElement("v", "textbox", VmlNs);
+            output.WriteEndElement();
+            output.WriteStartElement("x", "ClientData", ExcelNs);
+            output.WriteStartAttributeUnchecked("ObjectType");
+            output.WriteStringUnchecked("Note");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElement("x", "MoveWithCells", ExcelNs);
+            output.WriteEndElement();
+            output.WriteStartElement("x", "SizeWithCells", ExcelNs);
+            output.WriteEndElement();
+            // Left column, offset, top row, offset, right column, offset, bottom row, offset
+            // (zero-based): two columns wide and four rows high, right of the cell.
+            output.WriteStartElement("x", "Anchor", ExcelNs);
+            output.WriteString(string.Concat(XsltConvert.ToString(columnNumber), ", 15, ", XsltConvert.ToString(rowNumber - 1d), ", 10, ", XsltConvert.ToString(columnNumber + 2d), ", 15, ", XsltConvert.ToString(rowNumber + 3d), ", 4"));
+            output.WriteEndElement();
+            output.WriteStartElement("x", "AutoFill", ExcelNs);
+            output.WriteString("False");
+            output.WriteEndElement();
+            output.WriteStartElement("x", "Row", ExcelNs);
+            output.WriteString(XsltConvert.ToString(rowNumber - 1d));
+            output.WriteEndElement();
+            output.WriteStartElement("x", "Column", ExcelNs);
+            output.WriteString(XsltConvert.ToString(columnNumber - 1d));
+            output.WriteEndElement();
+            if (shown) {
+                output.WriteStartElement("x", "Visible", ExcelNs);
+                output.WriteEndElement();
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        yp(runtime, sheetNumber);
+        output.WriteEndElement();
+        output.WriteEndElement();
     }
 
     /// <summary>

@@ -1157,6 +1157,16 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttribute();
             output.WriteEndElement();
         }
+        // The comments' VML drawing (ys relates it when the table has an annotation).
+        DescendantIterator annotations = default(DescendantIterator);
+        annotations.Create(current, runtime.GetNameFilter(140), false);
+        if (annotations.MoveNext()) {
+            output.WriteStartElement("", "legacyDrawing", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            output.WriteStartAttribute("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+            output.WriteStringUnchecked("rIdVml1");
+            output.WriteEndAttribute();
+            output.WriteEndElement();
+        }
     }
 
     // ---- scenarios ----
