@@ -893,7 +893,6 @@ public static partial class SpreadsheetConverter2Oox {
     /// </summary>
     private static void yr(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
-        ElementContentIterator documentIter = default(ElementContentIterator), metaIter = default(ElementContentIterator);
         ElementContentIterator contentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), changesIter = default(ElementContentIterator);
 
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
@@ -918,13 +917,7 @@ public static partial class SpreadsheetConverter2Oox {
             WriteZipTarget(output, "docProps/custom.xml");
             XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common-meta.xsl");
             if (meta != null) {
-                documentIter.Create(meta, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
-                while (documentIter.MoveNext()) {
-                    metaIter.Create(documentIter.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
-                    while (metaIter.MoveNext()) {
-                        Create_Properties(runtime, metaIter.Current);
-                    }
-                }
+                aby(runtime, meta);
             }
             output.WriteEndElement();
         }
