@@ -117,4 +117,22 @@ public class SpreadsheetConverter2OoxTests
             Assert.Equal("0", (string)note.Element(x + "Column"));
         }
     }
+
+    [Fact]
+    public void ATrackedDeletionGetsItsRevisionHeaderAndLog()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XNamespace r = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
+            XElement header = Part(package, "xl/revisions/revisionHeaders.xml").Descendants(Main + "header").Single();
+            XElement log = Part(package, "xl/revisions/_rels/revisionHeaders.xml.rels").Root.Elements()
+                .Single(relationship => (string)relationship.Attribute("Id") == (string)header.Attribute(r + "id"));
+            XElement deletion = Part(package, "xl/revisions/" + (string)log.Attribute("Target")).Descendants(Main + "rrc").Single();
+
+            Assert.Contains(Part(package, "xl/_rels/workbook.xml.rels").Root.Elements(), relationship => (string)relationship.Attribute("Target") == "revisions/revisionHeaders.xml");
+            Assert.Equal("Ann", (string)header.Attribute("userName"));
+            Assert.Equal("deleteRow", (string)deletion.Attribute("action"));
+            Assert.Equal("A5:XFD5", (string)deletion.Attribute("ref"));
+        }
+    }
 }

@@ -208,9 +208,9 @@ public static partial class SpreadsheetConverter2Oox {
 			if (string.Equals(prefix.Length != 0 ? (prefix + ":" + localName) : localName, @"table:deletion"))
 			{
 				xPathNavigator = SyncToNavigator(xPathNavigator, current);
-				// Row number is read as written, with no conversion, and used straight in the row
-				// references below. A missing attribute leaves it empty, giving "A:XFD".
-				var rowNumber = runtime.TextRtfConstruction(xPathNavigator.MoveToAttribute(runtime.GetAtomizedName(372), runtime.GetAtomizedName(8)) ? xPathNavigator.Value : "", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl");
+				// Row number is the zero-based position plus one, used in the row references below
+				// (position 0 gives "A1:XFD1").
+				var rowNumber = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(xPathNavigator.MoveToAttribute(runtime.GetAtomizedName(372), runtime.GetAtomizedName(8)) ? xPathNavigator.Value : "") + 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl");
 				// Builds the column reference by passing the same attribute value to ms inside a
 				// temporary fragment. The result, rtfNav, is used only by the column branch.
 				runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl", out xo);

@@ -678,6 +678,19 @@ public static partial class SpreadsheetConverter2Oox {
                 while (bodies.MoveNext()) {
                     spreadsheets.Create(bodies.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
                     while (spreadsheets.MoveNext()) {
+                        // The revision headers and the revision log of each tracked change (yr).
+                        ElementContentIterator trackedChanges = default(ElementContentIterator);
+                        trackedChanges.Create(spreadsheets.Current, runtime.GetAtomizedName(118), runtime.GetAtomizedName(8));
+                        if (trackedChanges.MoveNext()) {
+                            overrides.Add(new string[] { "/xl/revisions/revisionHeaders.xml", "application/vnd.openxmlformats-officedocument.spreadsheetml.revisionHeaders+xml" });
+                            ContentIterator changes = default(ContentIterator);
+                            changes.Create(trackedChanges.Current);
+                            while (changes.MoveNext()) {
+                                if (changes.Current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(changes.Current, 397, 8) || runtime.IsQNameEqual(changes.Current, 398, 8) || runtime.IsQNameEqual(changes.Current, 11, 8) || runtime.IsQNameEqual(changes.Current, 396, 8))) {
+                                    overrides.Add(new string[] { string.Concat("/xl/revisions/revisionLog", runtime.GenerateId(changes.Current), ".xml"), "application/vnd.openxmlformats-officedocument.spreadsheetml.revisionLog+xml" });
+                                }
+                            }
+                        }
                         int sheetNumber = 0;
                         tables.Create(spreadsheets.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
                         while (tables.MoveNext()) {

@@ -388,7 +388,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
         XPathNavigator firstTable = null;
         int sheetCount = 0;
-        bool hasConnections = false;
+        bool hasConnections = false, hasChanges = false;
         List<int> sheetNumbers = new List<int>();
         if (content != null) {
             documentIter.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
@@ -397,6 +397,11 @@ public static partial class SpreadsheetConverter2Oox {
                 while (bodyIter.MoveNext()) {
                     spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
                     while (spreadsheetIter.MoveNext()) {
+                        if (!hasChanges) {
+                            ElementContentIterator changesIter = default(ElementContentIterator);
+                            changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(118), runtime.GetAtomizedName(8));
+                            hasChanges = changesIter.MoveNext();
+                        }
                         tableIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
                         while (tableIter.MoveNext()) {
                             sheetCount++;
@@ -460,6 +465,20 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("Target");
             output.WriteStringUnchecked(packageParts[partIndex][1]);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        // The revision headers of the tracked changes (yr writes them).
+        if (hasChanges) {
+            output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked("rIdRevisionHeaders");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/revisionHeaders");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked("revisions/revisionHeaders.xml");
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -888,8 +907,9 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The package parts written once, after all sheets: the package relationships, the core,
-    /// extended and (when there are user-defined properties) custom document properties, and the
-    /// revision headers relationships when the document tracks changes.
+    /// extended and (when there are user-defined properties) custom document properties, and,
+    /// when the document tracks changes, the revision headers, the revision logs and the headers'
+    /// relationships.
     /// </summary>
     private static void yr(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
@@ -931,13 +951,49 @@ public static partial class SpreadsheetConverter2Oox {
                 while (!hasChanges && bodyIter.MoveNext()) {
                     spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
                     while (!hasChanges && spreadsheetIter.MoveNext()) {
-                        changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(729), runtime.GetAtomizedName(8));
+                        changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(118), runtime.GetAtomizedName(8));
                         hasChanges = changesIter.MoveNext();
                     }
                 }
             }
         }
         if (hasChanges) {
+            // xl/revisions/revisionHeaders.xml: the revision header of the first tracked change,
+            // which hands on to each change after it, with the document's cell count.
+            string cellCount = "";
+            XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common-meta.xsl");
+            if (meta != null) {
+                ElementContentIterator documentIter = default(ElementContentIterator), metaIter = default(ElementContentIterator), statisticIter = default(ElementContentIterator);
+                documentIter.Create(meta, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
+                while (cellCount.Length == 0 && documentIter.MoveNext()) {
+                    metaIter.Create(documentIter.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
+                    while (cellCount.Length == 0 && metaIter.MoveNext()) {
+                        statisticIter.Create(metaIter.Current, runtime.GetAtomizedName(701), runtime.GetAtomizedName(4));
+                        while (cellCount.Length == 0 && statisticIter.MoveNext()) {
+                            cellCount = AttributeValue(runtime, statisticIter.Current, 74, 4) ?? "";
+                        }
+                    }
+                }
+            }
+            output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+            WriteZipTarget(output, "xl/revisions/revisionHeaders.xml");
+            output.WriteStartElement("", "headers", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+            output.WriteStartAttributeUnchecked("guid");
+            output.WriteStringUnchecked("{sonataRevisionHeaderGuid}");
+            output.WriteEndAttributeUnchecked();
+            ContentIterator changeIter = default(ContentIterator);
+            changeIter.Create(changesIter.Current);
+            while (changeIter.MoveNext()) {
+                if (changeIter.Current.NodeType == XPathNodeType.Element) {
+                    Template_replacement_insertion_index_k_pos_1_from_param_flags(runtime, changeIter.Current, runtime.TextRtfConstruction(cellCount, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/part_relationships.xsl"));
+                    break;
+                }
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+            // One revision log part per tracked change.
+            abv(runtime, changesIter.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
             WriteRevisionHeadersRelsEntry(runtime);
         }
     }

@@ -79,7 +79,7 @@ public static partial class SpreadsheetConverter2Oox {
     "condition", // 71: table:condition, style:condition
     "shapes", // 72: table:shapes (filter 52)
     "", // 73
-    "", // 74
+    "cell-count", // 74: meta:cell-count
     "", // 75
     "", // 76
     "filter", // 77: table:filter
@@ -734,7 +734,7 @@ public static partial class SpreadsheetConverter2Oox {
     "", // 726
     "", // 727
     "", // 728
-    "tracked-changes", // 729: table:tracked-changes
+    "", // 729
     "", // 730
     "orientation", // 731: table:orientation
     "function", // 732: table:function
