@@ -388,7 +388,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
         XPathNavigator firstTable = null;
         int sheetCount = 0;
-        bool hasConnections = false;
+        bool hasConnections = false, hasChanges = false;
         List<int> sheetNumbers = new List<int>();
         if (content != null) {
             documentIter.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
@@ -397,6 +397,11 @@ public static partial class SpreadsheetConverter2Oox {
                 while (bodyIter.MoveNext()) {
                     spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
                     while (spreadsheetIter.MoveNext()) {
+                        if (!hasChanges) {
+                            ElementContentIterator changesIter = default(ElementContentIterator);
+                            changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(118), runtime.GetAtomizedName(8));
+                            hasChanges = changesIter.MoveNext();
+                        }
                         tableIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
                         while (tableIter.MoveNext()) {
                             sheetCount++;
@@ -460,6 +465,20 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("Target");
             output.WriteStringUnchecked(packageParts[partIndex][1]);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        // The revision headers of the tracked changes (yr writes them).
+        if (hasChanges) {
+            output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+            output.WriteStartAttributeUnchecked("Id");
+            output.WriteStringUnchecked("rIdRevisionHeaders");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Type");
+            output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/revisionHeaders");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("Target");
+            output.WriteStringUnchecked("revisions/revisionHeaders.xml");
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -566,8 +585,12 @@ public static partial class SpreadsheetConverter2Oox {
         bool hasAnnotation = false;
         annotationIter.Create(table, runtime.GetNameFilter(140), false);
         hasAnnotation = annotationIter.MoveNext();
+        // The comments, their VML drawing (the notes, then the shapes of the sheet's objects) and
+        // that drawing's relationships.
         if (hasAnnotation) {
             WriteCommentsEntry(runtime, sheetNumber);
+            WriteCommentDrawingEntry(runtime, table, sheetNumber);
+            WriteVmlDrawingRelsEntry(runtime, table, sheetNumber, runtime.TextRtfConstruction(XsltConvert.ToString(sheetNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
         }
         // The drawing of the sheet's pictures, its relationships, and each picture of the package
         // copied to the media folder where those relationships point.
@@ -667,6 +690,18 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStringUnchecked(string.Concat("../comments", XsltConvert.ToString(sheetNumber), ".xml"));
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
+                // The comments' VML drawing, which the worksheet's legacyDrawing element (xy) names.
+                output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked("rIdVml1");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/vmlDrawing");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../drawings/vmlDrawing", XsltConvert.ToString(sheetNumber), ".vml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
             }
             if (hasDrawing) {
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
@@ -723,13 +758,161 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
+    /// xl/drawings/vmlDrawing{sheetNumber}.vml: one note shape per office:annotation of the
+    /// table, beside the cell that holds it and hidden unless the annotation is displayed
+    /// (office:display), numbered after the shape ids that yp gives the table's frames; then the
+    /// shapes of the table's objects (yp).
+    /// </summary>
+    private static void WriteCommentDrawingEntry(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
+        XmlQueryOutput output = runtime.Output;
+        const string VmlNs = "urn:schemas-microsoft-com:vml", OfficeNs = "urn:schemas-microsoft-com:office:office", ExcelNs = "urn:schemas-microsoft-com:office:excel";
+        DescendantIterator frameIter = default(DescendantIterator), annotationIter = default(DescendantIterator);
+        double shapeId = sheetNumber * 1024d;
+        frameIter.Create(table, runtime.GetNameFilter(30), false);
+        while (frameIter.MoveNext()) {
+            shapeId++;
+        }
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, string.Concat("xl/drawings/vmlDrawing", XsltConvert.ToString(sheetNumber), ".vml"));
+        output.WriteStartElement("", "xml", "");
+        output.WriteNamespaceDeclaration("v", VmlNs);
+        output.WriteNamespaceDeclaration("o", OfficeNs);
+        output.WriteNamespaceDeclaration("x", ExcelNs);
+        output.WriteStartElement("o", "shapelayout", OfficeNs);
+        output.WriteStartAttribute("v", "ext", VmlNs);
+        output.WriteString("edit");
+        output.WriteEndAttribute();
+        output.WriteStartElement("o", "idmap", OfficeNs);
+        output.WriteStartAttribute("v", "ext", VmlNs);
+        output.WriteString("edit");
+        output.WriteEndAttribute();
+        output.WriteStartAttributeUnchecked("data");
+        output.WriteStringUnchecked(XsltConvert.ToString(sheetNumber));
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        // The note shape type (a text box) and the picture frame type that yp's shapes name.
+        output.WriteStartElement("v", "shapetype", VmlNs);
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("_x0000_t202");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("coordsize");
+        output.WriteStringUnchecked("21600,21600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttribute("o", "spt", OfficeNs);
+        output.WriteString("202");
+        output.WriteEndAttribute();
+        output.WriteStartAttributeUnchecked("path");
+        output.WriteStringUnchecked("m,l,21600r21600,l21600,xe");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("v", "path", VmlNs);
+        output.WriteStartAttributeUnchecked("gradientshapeok");
+        output.WriteStringUnchecked("t");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttribute("o", "connecttype", OfficeNs);
+        output.WriteString("rect");
+        output.WriteEndAttribute();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("v", "shapetype", VmlNs);
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked("_x0000_t75");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("coordsize");
+        output.WriteStringUnchecked("21600,21600");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttribute("o", "spt", OfficeNs);
+        output.WriteString("75");
+        output.WriteEndAttribute();
+        output.WriteStartAttributeUnchecked("path");
+        output.WriteStringUnchecked("m,l,21600r21600,l21600,xe");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("filled");
+        output.WriteStringUnchecked("f");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("stroked");
+        output.WriteStringUnchecked("f");
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        annotationIter.Create(table, runtime.GetNameFilter(140), false);
+        while (annotationIter.MoveNext()) {
+            XPathNavigator cell = annotationIter.Current.Clone();
+            cell.MoveToParent();
+            XPathNavigator row = cell.Clone();
+            double rowNumber = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
+            double columnNumber = ColumnNumberOfCell(runtime, cell);
+            bool shown = string.Equals(AttributeValue(runtime, annotationIter.Current, 99, 1), "true");
+            shapeId++;
+            output.WriteStartElement("v", "shape", VmlNs);
+            output.WriteStartAttributeUnchecked("id");
+            output.WriteStringUnchecked(string.Concat("_x0000_s", XsltConvert.ToString(shapeId)));
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("type");
+            output.WriteStringUnchecked("#_x0000_t202");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("style");
+            output.WriteStringUnchecked(shown ? "position:absolute;visibility:visible" : "position:absolute;visibility:hidden");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("fillcolor");
+            output.WriteStringUnchecked("#ffffe1");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttribute("o", "insetmode", OfficeNs);
+            output.WriteString("auto");
+            output.WriteEndAttribute();
+            output.WriteStartElement("v", "fill", VmlNs);
+            output.WriteStartAttributeUnchecked("color2");
+            output.WriteStringUnchecked("#ffffe1");
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteStartElement("v", "path", VmlNs);
+            output.WriteStartAttribute("o", "connecttype", OfficeNs);
+            output.WriteString("none");
+            output.WriteEndAttribute();
+            output.WriteEndElement();
+            output.WriteStartElement("v", "textbox", VmlNs);
+            output.WriteEndElement();
+            output.WriteStartElement("x", "ClientData", ExcelNs);
+            output.WriteStartAttributeUnchecked("ObjectType");
+            output.WriteStringUnchecked("Note");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElement("x", "MoveWithCells", ExcelNs);
+            output.WriteEndElement();
+            output.WriteStartElement("x", "SizeWithCells", ExcelNs);
+            output.WriteEndElement();
+            // Left column, offset, top row, offset, right column, offset, bottom row, offset
+            // (zero-based): two columns wide and four rows high, right of the cell.
+            output.WriteStartElement("x", "Anchor", ExcelNs);
+            output.WriteString(string.Concat(XsltConvert.ToString(columnNumber), ", 15, ", XsltConvert.ToString(rowNumber - 1d), ", 10, ", XsltConvert.ToString(columnNumber + 2d), ", 15, ", XsltConvert.ToString(rowNumber + 3d), ", 4"));
+            output.WriteEndElement();
+            output.WriteStartElement("x", "AutoFill", ExcelNs);
+            output.WriteString("False");
+            output.WriteEndElement();
+            output.WriteStartElement("x", "Row", ExcelNs);
+            output.WriteString(XsltConvert.ToString(rowNumber - 1d));
+            output.WriteEndElement();
+            output.WriteStartElement("x", "Column", ExcelNs);
+            output.WriteString(XsltConvert.ToString(columnNumber - 1d));
+            output.WriteEndElement();
+            if (shown) {
+                output.WriteStartElement("x", "Visible", ExcelNs);
+                output.WriteEndElement();
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        yp(runtime, sheetNumber);
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
+    /// <summary>
     /// The package parts written once, after all sheets: the package relationships, the core,
-    /// extended and (when there are user-defined properties) custom document properties, and the
-    /// revision headers relationships when the document tracks changes.
+    /// extended and (when there are user-defined properties) custom document properties, and,
+    /// when the document tracks changes, the revision headers, the revision logs and the headers'
+    /// relationships.
     /// </summary>
     private static void yr(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
-        ElementContentIterator documentIter = default(ElementContentIterator), metaIter = default(ElementContentIterator);
         ElementContentIterator contentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), changesIter = default(ElementContentIterator);
 
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
@@ -754,13 +937,7 @@ public static partial class SpreadsheetConverter2Oox {
             WriteZipTarget(output, "docProps/custom.xml");
             XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common-meta.xsl");
             if (meta != null) {
-                documentIter.Create(meta, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
-                while (documentIter.MoveNext()) {
-                    metaIter.Create(documentIter.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
-                    while (metaIter.MoveNext()) {
-                        Create_Properties(runtime, metaIter.Current);
-                    }
-                }
+                aby(runtime, meta);
             }
             output.WriteEndElement();
         }
@@ -774,13 +951,49 @@ public static partial class SpreadsheetConverter2Oox {
                 while (!hasChanges && bodyIter.MoveNext()) {
                     spreadsheetIter.Create(bodyIter.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
                     while (!hasChanges && spreadsheetIter.MoveNext()) {
-                        changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(729), runtime.GetAtomizedName(8));
+                        changesIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(118), runtime.GetAtomizedName(8));
                         hasChanges = changesIter.MoveNext();
                     }
                 }
             }
         }
         if (hasChanges) {
+            // xl/revisions/revisionHeaders.xml: the revision header of the first tracked change,
+            // which hands on to each change after it, with the document's cell count.
+            string cellCount = "";
+            XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common-meta.xsl");
+            if (meta != null) {
+                ElementContentIterator documentIter = default(ElementContentIterator), metaIter = default(ElementContentIterator), statisticIter = default(ElementContentIterator);
+                documentIter.Create(meta, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
+                while (cellCount.Length == 0 && documentIter.MoveNext()) {
+                    metaIter.Create(documentIter.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
+                    while (cellCount.Length == 0 && metaIter.MoveNext()) {
+                        statisticIter.Create(metaIter.Current, runtime.GetAtomizedName(701), runtime.GetAtomizedName(4));
+                        while (cellCount.Length == 0 && statisticIter.MoveNext()) {
+                            cellCount = AttributeValue(runtime, statisticIter.Current, 74, 4) ?? "";
+                        }
+                    }
+                }
+            }
+            output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+            WriteZipTarget(output, "xl/revisions/revisionHeaders.xml");
+            output.WriteStartElement("", "headers", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+            output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+            output.WriteStartAttributeUnchecked("guid");
+            output.WriteStringUnchecked("{sonataRevisionHeaderGuid}");
+            output.WriteEndAttributeUnchecked();
+            ContentIterator changeIter = default(ContentIterator);
+            changeIter.Create(changesIter.Current);
+            while (changeIter.MoveNext()) {
+                if (changeIter.Current.NodeType == XPathNodeType.Element) {
+                    Template_replacement_insertion_index_k_pos_1_from_param_flags(runtime, changeIter.Current, runtime.TextRtfConstruction(cellCount, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/part_relationships.xsl"));
+                    break;
+                }
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+            // One revision log part per tracked change.
+            abv(runtime, changesIter.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
             WriteRevisionHeadersRelsEntry(runtime);
         }
     }
