@@ -666,11 +666,9 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", BaseUri);
         if (content != null) {
             ElementContentIterator documents = default(ElementContentIterator), bodies = default(ElementContentIterator), spreadsheets = default(ElementContentIterator);
-            ElementContentIterator tables = default(ElementContentIterator), scenarios = default(ElementContentIterator), sources = default(ElementContentIterator);
+            ElementContentIterator tables = default(ElementContentIterator), scenarios = default(ElementContentIterator);
             DescendantIterator annotations = default(DescendantIterator), rows = default(DescendantIterator);
             ElementContentIterator cells = default(ElementContentIterator), cellSources = default(ElementContentIterator);
-            PrecedingSiblingDocOrderIterator precedingPivots = default(PrecedingSiblingDocOrderIterator);
-            XPathNavigator attribute = null;
             bool hasConnections = false;
             documents.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
             while (documents.MoveNext()) {
@@ -706,46 +704,6 @@ public static partial class SpreadsheetConverter2Oox {
                                     }
                                 }
                             }
-                            // The pivot tables whose source range lies on this sheet, numbered per
-                            // sheet; a cache is written for the first pivot table of a source range.
-                            attribute = SyncToNavigator(attribute, table);
-                            string tableName = attribute.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? attribute.Value : "";
-                            IList<XPathNavigator> pivots = e(runtime, table, "");
-                            int pivotIndex = 0;
-                            for (int index = 0; index < pivots.Count; index++) {
-                                XPathNavigator pivot = pivots[index];
-                                string source = null;
-                                sources.Create(pivot, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                                while (sources.MoveNext()) {
-                                    attribute = SyncToNavigator(attribute, sources.Current);
-                                    if (attribute.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
-                                        source = attribute.Value;
-                                        break;
-                                    }
-                                }
-                                if (source == null || tableName != XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", "")) {
-                                    continue;
-                                }
-                                pivotIndex++;
-                                overrides.Add(new string[] { string.Concat("/xl/pivotTables/pivotTable", number, "_", XsltConvert.ToString(XsltConvert.ToDouble(pivotIndex)), ".xml"), "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotTable+xml" });
-                                bool sharedCache = false;
-                                precedingPivots.Create(pivot, runtime.GetNameFilter(2));
-                                while (!sharedCache && precedingPivots.MoveNext()) {
-                                    sources.Create(precedingPivots.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                                    while (sources.MoveNext()) {
-                                        attribute = SyncToNavigator(attribute, sources.Current);
-                                        if (attribute.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
-                                            sharedCache = attribute.Value == source;
-                                            break;
-                                        }
-                                    }
-                                }
-                                if (!sharedCache) {
-                                    string id = runtime.GenerateId(pivot);
-                                    overrides.Add(new string[] { string.Concat("/xl/pivotCache/pivotCacheDefinition_", id, ".xml"), "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheDefinition+xml" });
-                                    overrides.Add(new string[] { string.Concat("/xl/pivotCache/pivotCacheRecords_", id, ".xml"), "application/vnd.openxmlformats-officedocument.spreadsheetml.pivotCacheRecords+xml" });
-                                }
-                            }
                         }
                     }
                 }
@@ -763,6 +721,10 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStringUnchecked(overrides[index][1]);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
+        }
+        // The pivot tables of each sheet they are placed on, and the caches of their sources.
+        if (content != null) {
+            qg(runtime, content);
         }
         output.WriteEndElement();
     }

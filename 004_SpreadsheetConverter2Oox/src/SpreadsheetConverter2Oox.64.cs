@@ -258,10 +258,8 @@ public static partial class SpreadsheetConverter2Oox {
     /// </summary>
     private static void qu(XmlQueryRuntime runtime) {
         ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator), scenarioIter = default(ElementContentIterator);
-        ElementContentIterator sourceIter = default(ElementContentIterator);
         PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
-        XPathNavigator nameNav = null, sourceNav = null;
-        List<string> tableNames = new List<string>();
+        XPathNavigator nameNav = null;
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "workbook", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -285,10 +283,6 @@ public static partial class SpreadsheetConverter2Oox {
                         tableIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
                         while (tableIter.MoveNext()) {
                             sheetNumber++;
-                            nameNav = SyncToNavigator(nameNav, tableIter.Current);
-                            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
-                                tableNames.Add(nameNav.Value);
-                            }
                             scenarioIter.Create(tableIter.Current, runtime.GetAtomizedName(55), runtime.GetAtomizedName(8));
                             if (scenarioIter.MoveNext()) {
                                 continue;
@@ -317,40 +311,22 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         output.WriteEndElement();
-        // Every pivot cache that ys writes (the first data pilot table of each source range whose
-        // sheet exists) is listed with the cache id that ng gives the tables using it: the
-        // number of data pilot tables before that first one.
+        // Every pivot cache that ys writes (those that qg gives content types: the first data
+        // pilot table of each source range) is listed with the cache id that ng gives the tables
+        // using it: the number of data pilot tables before that first one.
         if (content != null) {
+            string pivotTypes = PivotContentTypes(runtime, content);
             IList<XPathNavigator> pivots = e(runtime, content, "");
             bool cachesOpen = false;
             for (int i = 0; i < pivots.Count; i++) {
                 XPathNavigator pivot = pivots[i];
-                sourceIter.Create(pivot, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                string source = null;
-                while (source == null && sourceIter.MoveNext()) {
-                    sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
-                    if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
-                        source = sourceNav.Value;
-                    }
-                }
-                if (source == null || !tableNames.Contains(XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", ""))) {
+                if (!XsltFunctions.Contains(pivotTypes, string.Concat("/xl/pivotCache/pivotCacheDefinition_", runtime.GenerateId(pivot), ".xml"))) {
                     continue;
                 }
-                bool shared = false;
                 int cacheId = 0;
                 precedingIter.Create(pivot, runtime.GetNameFilter(2));
                 while (precedingIter.MoveNext()) {
                     cacheId++;
-                    sourceIter.Create(precedingIter.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                    while (sourceIter.MoveNext()) {
-                        sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
-                        if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)) && sourceNav.Value == source) {
-                            shared = true;
-                        }
-                    }
-                }
-                if (shared) {
-                    continue;
                 }
                 if (!cachesOpen) {
                     output.WriteStartElement("", "pivotCaches", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
@@ -381,9 +357,7 @@ public static partial class SpreadsheetConverter2Oox {
     private static void qy(XmlQueryRuntime runtime) {
         ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator);
         ElementContentIterator rowIter = default(ElementContentIterator), cellIter = default(ElementContentIterator), sourceIter = default(ElementContentIterator), scenarioIter = default(ElementContentIterator);
-        PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
-        XPathNavigator nameNav = null, sourceNav = null;
-        List<string> tableNames = new List<string>();
+        XPathNavigator nameNav = null;
         XmlQueryOutput output = runtime.Output;
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
         XPathNavigator firstTable = null;
@@ -400,10 +374,6 @@ public static partial class SpreadsheetConverter2Oox {
                         tableIter.Create(spreadsheetIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
                         while (tableIter.MoveNext()) {
                             sheetCount++;
-                            nameNav = SyncToNavigator(nameNav, tableIter.Current);
-                            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
-                                tableNames.Add(nameNav.Value);
-                            }
                             if (firstTable == null) {
                                 firstTable = tableIter.Current.Clone();
                             }
@@ -463,34 +433,13 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        // The pivot caches that qu lists, under the same ids.
+        // The pivot caches that qu lists, under the same ids: those that qg gives content types.
         if (content != null) {
+            string pivotTypes = PivotContentTypes(runtime, content);
             IList<XPathNavigator> pivots = e(runtime, content, "");
             for (int i = 0; i < pivots.Count; i++) {
                 XPathNavigator pivot = pivots[i];
-                sourceIter.Create(pivot, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                string source = null;
-                while (source == null && sourceIter.MoveNext()) {
-                    sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
-                    if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
-                        source = sourceNav.Value;
-                    }
-                }
-                if (source == null || !tableNames.Contains(XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", ""))) {
-                    continue;
-                }
-                bool shared = false;
-                precedingIter.Create(pivot, runtime.GetNameFilter(2));
-                while (!shared && precedingIter.MoveNext()) {
-                    sourceIter.Create(precedingIter.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                    while (sourceIter.MoveNext()) {
-                        sourceNav = SyncToNavigator(sourceNav, sourceIter.Current);
-                        if (sourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)) && sourceNav.Value == source) {
-                            shared = true;
-                        }
-                    }
-                }
-                if (shared) {
+                if (!XsltFunctions.Contains(pivotTypes, string.Concat("/xl/pivotCache/pivotCacheDefinition_", runtime.GenerateId(pivot), ".xml"))) {
                     continue;
                 }
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
@@ -550,10 +499,21 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
+    /// The Override elements that qg writes for the pivot tables and pivot caches of the content
+    /// document, as text: a pivot table or cache is written when its part is named there.
+    /// </summary>
+    private static string PivotContentTypes(XmlQueryRuntime runtime, XPathNavigator content) {
+        XmlQueryOutput output;
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl", out output);
+        qg(runtime, content);
+        return XsltFunctions.OuterXml(runtime.EndRtfConstruction(out output));
+    }
+
+    /// <summary>
     /// The parts that belong to one sheet, after its worksheet: the comments part when a cell of
     /// the sheet carries an annotation, the drawing when a frame holds a picture, and the pivot
-    /// tables whose source is this sheet, named pivotTable{sheet}_{n} as the content types name
-    /// them, each with its relationships; a pivot cache is written once, for the first pivot table
+    /// tables placed on this sheet, named pivotTable{sheet}_{n} as the content types name them
+    /// (qg), each with its relationships; a pivot cache is written once, for the first pivot table
     /// of a source range. The sheet's relationships part then lists its comments, its drawing,
     /// its pivot tables and the targets of its hyperlinks.
     /// </summary>
@@ -561,8 +521,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator annotationIter = default(DescendantIterator);
         ElementContentIterator sourceIter = default(ElementContentIterator);
-        PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
-        XPathNavigator nameNav = null, sourceNav = null, precedingSourceNav = null;
+        XPathNavigator nameNav = null, sourceNav = null;
         bool hasAnnotation = false;
         annotationIter.Create(table, runtime.GetNameFilter(140), false);
         hasAnnotation = annotationIter.MoveNext();
@@ -592,7 +551,12 @@ public static partial class SpreadsheetConverter2Oox {
         nameNav = SyncToNavigator(nameNav, table);
         string tableName = nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
         XPathNavigator sheetNum = runtime.TextRtfConstruction(XsltConvert.ToString(sheetNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
+        // The pivot tables and caches are those that qg gives content types.
+        XPathNavigator root = table.Clone();
+        root.MoveToRoot();
+        string pivotTypes = PivotContentTypes(runtime, root);
         IList<XPathNavigator> pivots = e(runtime, table, "");
+        List<string> pivotNumbers = new List<string>();
         int pivotIndex = 0;
         for (int i = 0; i < pivots.Count; i++) {
             XPathNavigator pivot = pivots[i];
@@ -608,25 +572,20 @@ public static partial class SpreadsheetConverter2Oox {
             if (source == null) {
                 continue;
             }
-            if (tableName != XsltFunctions.Translate(XsltFunctions.SubstringBefore(source, "."), "'", "")) {
+            nameNav = SyncToNavigator(nameNav, pivot);
+            string target = nameNav.MoveToAttribute(runtime.GetAtomizedName(79), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
+            if (tableName != XsltFunctions.Translate(XsltFunctions.SubstringBefore(target, "."), "'", "")) {
                 continue;
             }
             pivotIndex++;
+            string number = XsltConvert.ToString(XsltConvert.ToDouble(pivotIndex));
+            if (!XsltFunctions.Contains(pivotTypes, string.Concat("/xl/pivotTables/pivotTable", sheetNum.Value, "_", number, ".xml"))) {
+                continue;
+            }
+            pivotNumbers.Add(number);
             WritePivotTableEntry(runtime, pivot, XsltConvert.ToDouble(pivotIndex), sheetNum);
             WritePivotTableRelsEntry(runtime, pivot, XsltConvert.ToDouble(pivotIndex), sheetNum);
-            bool sharedCache = false;
-            precedingIter.Create(pivot, runtime.GetNameFilter(2));
-            while (!sharedCache && precedingIter.MoveNext()) {
-                sourceIter.Create(precedingIter.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
-                while (sourceIter.MoveNext()) {
-                    precedingSourceNav = SyncToNavigator(precedingSourceNav, sourceIter.Current);
-                    if (precedingSourceNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8))) {
-                        sharedCache = precedingSourceNav.Value == source;
-                        break;
-                    }
-                }
-            }
-            if (!sharedCache) {
+            if (XsltFunctions.Contains(pivotTypes, string.Concat("/xl/pivotCache/pivotCacheDefinition_", runtime.GenerateId(pivot), ".xml"))) {
                 WritePivotCacheDefinitionEntry(runtime, pivot);
                 WritePivotCacheDefinitionRelsEntry(runtime, pivot);
                 WritePivotCacheRecordsEntry(runtime, pivot);
@@ -651,7 +610,7 @@ public static partial class SpreadsheetConverter2Oox {
         // The sheet's relationships reach its comments, its drawing (the worksheet's drawing
         // element, xy), its pivot tables (a worksheet names them nowhere else) and each link's
         // target under the generated id that the link's r:id names.
-        if (pivotIndex > 0 || hasAnnotation || hasDrawing || links.Count > 0) {
+        if (pivotNumbers.Count > 0 || hasAnnotation || hasDrawing || links.Count > 0) {
             output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
             WriteZipTarget(output, string.Concat("xl/worksheets/_rels/sheet", XsltConvert.ToString(sheetNumber), ".xml.rels"));
             output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
@@ -681,8 +640,7 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
             }
-            for (int i = 1; i <= pivotIndex; i++) {
-                string index = XsltConvert.ToString(XsltConvert.ToDouble(i));
+            foreach (string index in pivotNumbers) {
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
                 output.WriteStartAttributeUnchecked("Id");
                 output.WriteStringUnchecked(string.Concat("rIdPivotTable", index));

@@ -370,19 +370,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// xsl:copy-of for a sequence: nodes are copied whole, atomic values written as text.
+    /// The column letters of a column number counted from 0 (ms): CheckPivotTableRow names a
+    /// cell by them and its row number, in the form of the range's end cell ("C7").
     /// </summary>
     private static void XsltCopyOf(XmlQueryRuntime runtime, IList<XPathItem> items) {
-        XmlQueryOutput output = runtime.Output;
-        for (int i = 0; i < items.Count; i++) {
-            XPathItem item = items[i];
-            if (item.IsNode) {
-                output.XsltCopyOf((XPathNavigator)item);
-            }
-            else {
-                output.WriteString(item.Value);
-            }
-        }
+        ms(runtime, items);
     }
 
     /// <summary>
