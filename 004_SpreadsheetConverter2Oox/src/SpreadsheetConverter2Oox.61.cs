@@ -1335,7 +1335,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The worksheet element of one sheet: gathers the sheet's merge lists (mf, mk), its master
-    /// page and page layout, default font size, column count and pivot ranges, and writes the
+    /// page and page layout, default font size, column count and pivot cells, and writes the
     /// sheet parts through xw.
     /// </summary>
     private static void dg(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator ConditionalCellStyle, IList<XPathItem> strSheetName) {
@@ -1380,15 +1380,30 @@ public static partial class SpreadsheetConverter2Oox {
         if (baseFontSize.Length == 0) {
             baseFontSize = defaultFontSize;
         }
-        // Target ranges of the pivot tables placed on this sheet, each followed by ";".
-        System.Text.StringBuilder pivotRanges = new System.Text.StringBuilder();
+        // The cells of the pivot tables placed on this sheet, "column:row;" each (numbers).
         string sheetName = AttributeValue(runtime, table, 10, 8) ?? "";
+        runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
         foreach (XPathNavigator pivot in e(runtime, table, "")) {
             string address = AttributeValue(runtime, pivot, 79, 8);
-            if (address != null && RangeSheet(address) == sheetName) {
-                pivotRanges.Append(RangeCells(address)).Append(';');
+            if (address != null && XsltFunctions.Contains(address, ":") && RangeSheet(address) == sheetName) {
+                string first = XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(address, "."), ":");
+                string last = XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(address, ":"), ".");
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                mx(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)));
+                XPathNavigator rowStart = runtime.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                mx(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)));
+                XPathNavigator rowEnd = runtime.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                my(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)), "");
+                XPathNavigator colStart = runtime.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                my(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)), "");
+                XPathNavigator colEnd = runtime.EndRtfConstruction(out output);
+                WriteCellRangeRows(runtime, rowStart, rowEnd, colStart, colEnd, AsSequence(rowStart));
             }
         }
+        XPathNavigator pivotCells = runtime.EndRtfConstruction(out output);
         xw(runtime, table,
             runtime.TextRtfConstruction("", WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(XsltConvert.ToString(DeclaredColumnCount(runtime, table)), WorksheetsStylesheetUri),
@@ -1396,7 +1411,7 @@ public static partial class SpreadsheetConverter2Oox {
             runtime.TextRtfConstruction(baseFontSize, WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(pageLayoutName, WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(masterPageName, WorksheetsStylesheetUri),
-            runtime.TextRtfConstruction(pivotRanges.ToString(), WorksheetsStylesheetUri),
+            pivotCells,
             mergeCellStyle, mergeCell, strSheetName, ConditionalCellStyle, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, sheetId, cellNumber);
         output.WriteEndElement();
     }
