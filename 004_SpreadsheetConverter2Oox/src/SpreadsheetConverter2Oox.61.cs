@@ -1418,8 +1418,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// sheetFormatPr, then cols, sheetData and the parts after them (xp): works out the default
-    /// row height, whether rows or columns are hidden and whether the default cell style has a
-    /// border, which the row and column steps read.
+    /// row height, whether rows are hidden, whether hidden columns run to column 256 and whether
+    /// the default cell style has a border, which the row and column steps read.
     /// </summary>
     private static void di(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> sheetId, string sheetNum, IList<XPathItem> cellNumber, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator pivotCells) {
         XmlQueryOutput output = runtime.Output;
@@ -1437,12 +1437,14 @@ public static partial class SpreadsheetConverter2Oox {
         if (rowHeight.Length == 0) {
             rowHeight = "12.75";
         }
-        bool columnHidden = false;
+        // Whether a collapsed run of columns ends at column 256 (the column walk of ej).
+        runtime.StartRtfConstruction(CellStylesheetUri, out output);
         DescendantIterator columns = default(DescendantIterator);
         columns.Create(table, runtime.GetNameFilter(42), false);
-        while (columns.MoveNext() && !columnHidden) {
-            columnHidden = AttributeValue(runtime, columns.Current, 137, 8) == "collapse";
+        if (columns.MoveNext()) {
+            zt(runtime, columns.Current, runtime.TextRtfConstruction("1", CellStylesheetUri), runtime.TextRtfConstruction("false", CellStylesheetUri));
         }
+        bool columnHidden = string.Equals(runtime.EndRtfConstruction(out output).Value, "true");
         string border = StylesTextPropertyOfCell(runtime, 539);
         bool defaultBorder = border != null && border != "none";
         string fontName = StylesTextProperty(runtime, null, 534, 15) ?? "";
@@ -1583,7 +1585,7 @@ public static partial class SpreadsheetConverter2Oox {
         double digitShare = XsltFunctions.Contains(fontName, "Mono") || XsltFunctions.Contains(fontName, "Courier") ? 0.6 : XsltFunctions.Contains(fontName, "Serif") || XsltFunctions.Contains(fontName, "Times") ? 0.5 : XsltFunctions.Contains(fontName, "Calibri") ? 0.507 : 0.556;
         double digitPixels = fontSize * digitShare * 96d / 72d;
         XPathNavigator current = column;
-        while (current != null && first <= 16384d) {
+        if (first <= 16384d) {
             double repeat = RepeatCount(AttributeValue(runtime, current, 62, 8), 16384d, 256d);
             double last = Math.Min(16384d, first + repeat - 1d);
             string width = null;
@@ -1622,8 +1624,10 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 output.WriteEndElement();
             }
-            first = last + 1d;
-            current = NextColumnOfTable(runtime, current);
+            XPathNavigator next = NextColumnOfTable(runtime, current);
+            if (next != null) {
+                acw(runtime, next, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), defaultFontSize, baseFontSize, defaultFontStyle);
+            }
         }
     }
 
@@ -1638,15 +1642,17 @@ public static partial class SpreadsheetConverter2Oox {
             first = 1d;
         }
         XPathNavigator current = column;
-        while (current != null && first <= 16384d) {
+        if (first <= 16384d) {
             double repeat = RepeatCount(AttributeValue(runtime, current, 62, 8), 16384d, 256d);
             double last = Math.Min(16384d, first + repeat - 1d);
             string style = AttributeValue(runtime, current, 567, 8);
             if (style != null) {
                 output.WriteString(string.Concat(XsltConvert.ToString(first), ":", XsltConvert.ToString(last), ":", style, ";"));
             }
-            first = last + 1d;
-            current = NextColumnOfTable(runtime, current);
+            XPathNavigator next = NextColumnOfTable(runtime, current);
+            if (next != null) {
+                aak(runtime, next, position + 1d, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(setting), CellStylesheetUri));
+            }
         }
     }
 
@@ -2120,8 +2126,9 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Row breaks of a table, from this row on: "id;" for each row whose style breaks the page
-    /// before it, id being the number of the row before the break. tableId (a generated id)
-    /// keeps the walk in its table.
+    /// before it, id being the number of the row before the break; each row of a repeated row
+    /// breaks the page (dv lists the ids after the first). tableId (a generated id) keeps the
+    /// walk in its table.
     /// </summary>
     private static void adb(XmlQueryRuntime runtime, XPathNavigator row, string tableId) {
         XmlQueryOutput output = runtime.Output;
@@ -2132,10 +2139,15 @@ public static partial class SpreadsheetConverter2Oox {
             if (table != null && !string.Equals(runtime.GenerateId(table), tableId)) {
                 return;
             }
+            double repeat = RepeatCount(AttributeValue(runtime, current, 60, 8), 1048576d, 65536d);
             if (number > 1d && RowBreaksBefore(runtime, current)) {
-                output.WriteString(XsltConvert.ToString(number - 1d) + ";");
+                output.WriteString(XsltConvert.ToString(number - 1d));
+                if (repeat > 1d) {
+                    dv(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime)));
+                }
+                output.WriteString(";");
             }
-            number += RepeatCount(AttributeValue(runtime, current, 60, 8), 1048576d, 65536d);
+            number += repeat;
             current = NextRowOfTable(runtime, current);
         }
     }

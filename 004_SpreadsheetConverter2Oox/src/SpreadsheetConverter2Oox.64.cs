@@ -459,7 +459,6 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
 
         if (firstTable != null) {
-            XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             XmlQueryNodeSequence sheetName = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null);
             nameNav = firstTable.Clone();
             if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
@@ -494,7 +493,8 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                 }
             }
-            zp(runtime, firstTable, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), 1d, AsSequence(runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl")), empty, empty, empty, AsSequence(CountAsFragment(runtime, cellFormats)), empty, empty, sheetName);
+            XPathNavigator none = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
+            acg(runtime, firstTable, 0d, 1d, runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), none, none, none, CountAsFragment(runtime, cellFormats), none, none, sheetName);
         }
     }
 

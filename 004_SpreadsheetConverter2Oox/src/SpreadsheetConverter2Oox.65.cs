@@ -1075,8 +1075,9 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The column page breaks of a worksheet: one manual break before each column whose style
-    /// has fo:break-before="page" (table-column-properties), counting repeated columns. The
-    /// colBreaks element follows rowBreaks; the sheet's drawing element, when it has pictures,
+    /// has fo:break-before="page" (table-column-properties), each column of a repeated column
+    /// breaking the page (dy lists the ids after the first, dz writes them). The colBreaks
+    /// element follows rowBreaks; the sheet's drawing element, when it has pictures,
     /// comes last.
     /// </summary>
     private static void xy(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator ignoreFilter, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator baseFontSize, XPathNavigator pageStyle, XPathNavigator masterPage, XPathNavigator pivotCells, XPathNavigator MergeCellStyle, XPathNavigator MergeCell, IList<XPathItem> strSheetName, XPathNavigator ConditionalCellStyle, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> sheetId, IList<XPathItem> cellNumber) {
@@ -1084,8 +1085,8 @@ public static partial class SpreadsheetConverter2Oox {
         DescendantIterator columns = default(DescendantIterator);
         ElementContentIterator properties = default(ElementContentIterator);
         XPathNavigator attribute = null;
-        List<double> breaks = new List<double>();
         double column = 0d;
+        runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
         columns.Create(current, runtime.GetNameFilter(42), false);
         while (columns.MoveNext()) {
             attribute = SyncToNavigator(attribute, columns.Current);
@@ -1114,31 +1115,26 @@ public static partial class SpreadsheetConverter2Oox {
             }
             // A break before the first column has no meaning in the sheet.
             if (pageBreak && column > 0d) {
-                breaks.Add(column);
+                output.WriteString(XsltConvert.ToString(column));
+                if (repeat > 1d) {
+                    dy(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(column + 1d, 2, runtime)));
+                }
+                output.WriteString(";");
             }
             column += repeat;
         }
-        if (breaks.Count != 0) {
+        XPathNavigator breaks = runtime.EndRtfConstruction(out output);
+        if (!string.Equals(breaks.Value, "")) {
+            // One break per ";" of the list ("2;5;6;" gives 3).
+            string count = XsltConvert.ToString(XsltConvert.ToDouble(breaks.Value.Length) - XsltConvert.ToDouble(XsltFunctions.Translate(breaks.Value, ";", "").Length));
             output.WriteStartElement("", "colBreaks", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
             output.WriteStartAttributeUnchecked("count");
-            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
+            output.WriteStringUnchecked(count);
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("manualBreakCount");
-            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
+            output.WriteStringUnchecked(count);
             output.WriteEndAttributeUnchecked();
-            foreach (double id in breaks) {
-                output.WriteStartElement("", "brk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-                output.WriteStartAttributeUnchecked("id");
-                output.WriteStringUnchecked(XsltConvert.ToString(id));
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("max");
-                output.WriteStringUnchecked("1048575");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("man");
-                output.WriteStringUnchecked("1");
-                output.WriteEndAttributeUnchecked();
-                output.WriteEndElement();
-            }
+            dz(runtime, breaks);
             output.WriteEndElement();
         }
         // The drawing element follows the page breaks; its relationship is written by ys.
