@@ -371,29 +371,21 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Cell template of a row: writes a c element for this table-cell when it holds a value,
-    /// at column colNumber + 1, then goes on with the following cells, each moved on by the
-    /// repeat count of the one before. A cell of a merged range that holds no value (a covered
-    /// cell) is written without one, in the merge style that MergeCell gives it, so that the
-    /// range keeps its borders and fill; multilines and cellFormats place the formats of the
-    /// cells with several paragraphs.
+    /// Cell mode of a row, applied to the row's first child: the first table-cell or covered
+    /// cell from there goes to eq at column colNumber + 1 with the row's settings (ignoreFilter
+    /// is not one of them); eq goes on with the following cells (aal).
     /// </summary>
     private static void acv(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> ignoreFilter, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
         double column = XsltConvert.ToDouble(colNumber.Value);
         if (double.IsNaN(column)) {
             column = 0d;
         }
-        string row = XsltConvert.ToString(rowNumber);
         XPathNavigator current = cell.Clone();
         do {
-            if (current.NodeType != XPathNodeType.Element) {
-                continue;
+            if (current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(current, 32, 8) || runtime.IsQNameEqual(current, 152, 8))) {
+                eq(runtime, current, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(column + 1d), CellStylesheetUri)), rowNumber, cellNumber, AsSequence(TableColumnTagNum), AsSequence(MergeCell), AsSequence(MergeCellStyle), AsSequence(multilines), AsSequence(hyperlinkStyle), AsSequence(contentFontsCount), AsSequence(styleFontsCount), AsSequence(cellFormats), AsSequence(cellStyles), AsSequence(CheckIfConditional), AsSequence(pivotCells));
+                return;
             }
-            bool isCell = runtime.IsQNameEqual(current, 32, 8);
-            if (!isCell && !runtime.IsQNameEqual(current, 152, 8)) {
-                continue;
-            }
-            column += WriteTableCell(runtime, current, column, row, MergeCell.Value, multilines.Value, cellFormats.Value);
         } while (current.MoveToNext());
     }
 
@@ -1659,23 +1651,46 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Row template of the default mode: writes the row element of this table-row (with its
     /// cells) at rowNumber, or at its place in the table when rowNumber is not given, handing the
-    /// row's settings on to its cells.
+    /// row's settings on to its cells; then the next row of the same table (acu), the row number
+    /// moved on by the repeat count. (The rows of sheetData are walked by acy.)
     /// </summary>
     private static void eo(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> defaultRowHeight, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> CheckRowHidden, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double number = XsltConvert.ToDouble(rowNumber);
         if (double.IsNaN(number) || number < 1d) {
             number = RowNumberOf(runtime, row);
         }
-        if (AttributeValue(runtime, row, 60, 8) != null && !RowHasContent(runtime, row)) {
-            return;
+        string repeated = AttributeValue(runtime, row, 60, 8);
+        if (repeated == null || RowHasContent(runtime, row)) {
+            WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), CellStylesheetUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
         }
-        WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), CellStylesheetUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
+        XPathNavigator next = NextRowOfTable(runtime, row);
+        if (next != null) {
+            acu(runtime, next,
+                runtime.TextRtfConstruction(XsltConvert.ToString(number + RepeatCount(repeated, 1048576d, 65536d)), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), CellStylesheetUri),
+                defaultRowHeight,
+                runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(MergeCell), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(MergeCellStyle), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckRowHidden), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfDefaultBorder), CellStylesheetUri),
+                ignoreFilter,
+                runtime.TextRtfConstruction(XsltConvert.ToString(tableId), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(multilines), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(hyperlinkStyle), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellFormats), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellStyles), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfConditional), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(pivotCells), CellStylesheetUri));
+        }
     }
 
     /// <summary>
     /// Cell template of the default mode: writes the c element of this table-cell or covered
     /// cell (WriteTableCell) at colNumber (or its place in the row) in rowNumber (or the row's
-    /// number).
+    /// number); then the next cell of the row (aal), the column moved on by the repeat count.
     /// </summary>
     private static void eq(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double column = XsltConvert.ToDouble(colNumber);
@@ -1687,7 +1702,29 @@ public static partial class SpreadsheetConverter2Oox {
         if (double.IsNaN(number) || number < 1d) {
             number = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
         }
-        WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
+        double repeat = WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
+        XPathNavigator next = cell.Clone();
+        while (next.MoveToNext()) {
+            if (next.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(next, 32, 8) || runtime.IsQNameEqual(next, 152, 8))) {
+                aal(runtime, next,
+                    runtime.TextRtfConstruction(XsltConvert.ToString(column + repeat), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(MergeCell), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(MergeCellStyle), CellStylesheetUri),
+                    runtime.TextRtfConstruction("", CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(multilines), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(hyperlinkStyle), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(cellFormats), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(cellStyles), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfConditional), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(pivotCells), CellStylesheetUri));
+                return;
+            }
+        }
     }
 
     /// <summary>
