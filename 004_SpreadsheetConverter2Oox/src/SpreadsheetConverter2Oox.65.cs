@@ -339,34 +339,18 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the number of a one-letter column: "A" gives 1, "Z" gives 26 (either case).
-    /// Anything that is not a single letter gives NaN.
+    /// Writes the number of a one-letter column: "A" gives 1, "Z" gives 26 (mu).
     /// </summary>
     private static void WriteColumnNumber(XmlQueryRuntime runtime, XPathNavigator column) {
-        XmlQueryOutput output = runtime.Output;
-        string letter = column.Value;
-        int index = letter.Length == 1 ? "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(char.ToUpperInvariant(letter[0])) : -1;
-        output.WriteString(XsltConvert.ToString(index < 0 ? double.NaN : (double)(index + 1)));
+        mu(runtime, column);
     }
 
     /// <summary>
-    /// Writes the number of a column of several letters, one letter per call: each call takes the
-    /// first letter's value times 26 to the power of the letters after it, adds it to the running
-    /// value and passes the rest on; the empty rest writes the total. "AB" from 0 gives 28.
+    /// Writes the number of a column of several letters added to the running value (ne): "AB"
+    /// from 0 gives 28.
     /// </summary>
     private static void WriteMultiLetterColumnNumber(XmlQueryRuntime runtime, XPathNavigator columnName, XPathNavigator currentValue) {
-        XmlQueryOutput output = runtime.Output;
-        string name = columnName.Value;
-        if (name.Length > 0) {
-            XPathNavigator rest = runtime.TextRtfConstruction(XsltFunctions.Substring(name, 2d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
-            runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
-            WriteColumnNumber(runtime, runtime.TextRtfConstruction(XsltFunctions.Substring(name, 1d, 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
-            double letterValue = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
-            double total = letterValue * Math.Pow(26d, name.Length - 1) + XsltConvert.ToDouble(currentValue.Value);
-            WriteMultiLetterColumnNumber(runtime, rest, runtime.TextRtfConstruction(XsltConvert.ToString(total), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
-            return;
-        }
-        output.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(currentValue.Value)));
+        ne(runtime, columnName, currentValue);
     }
 
     /// <summary>
