@@ -97,4 +97,29 @@ public class SpreadsheetConverter2OoxTests
             Assert.Equal("External", (string)target.Attribute("TargetMode"));
         }
     }
+
+    [Fact]
+    public void APivotTableComesOutOnTheSheetItIsPlacedOn()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XNamespace types = "http://schemas.openxmlformats.org/package/2006/content-types";
+            XElement relationship = Part(package, "xl/worksheets/_rels/sheet3.xml.rels").Root.Elements().Single();
+
+            Assert.Equal("../pivotTables/pivotTable3_1.xml", (string)relationship.Attribute("Target"));
+            Assert.Contains(Part(package, "[Content_Types].xml").Root.Elements(types + "Override"), type => (string)type.Attribute("PartName") == "/xl/pivotTables/pivotTable3_1.xml");
+        }
+    }
+
+    [Fact]
+    public void EachRowAndColumnOfARepeatedRunWithAPageBreakBreaksThePage()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XDocument summary = Part(package, "xl/worksheets/sheet3.xml");
+
+            Assert.Equal(new[] { "1", "2" }, summary.Descendants(Main + "rowBreaks").Single().Elements(Main + "brk").Select(brk => (string)brk.Attribute("id")));
+            Assert.Equal(new[] { "1", "2" }, summary.Descendants(Main + "colBreaks").Single().Elements(Main + "brk").Select(brk => (string)brk.Attribute("id")));
+        }
+    }
 }
