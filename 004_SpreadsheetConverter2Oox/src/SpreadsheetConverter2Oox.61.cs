@@ -371,29 +371,21 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Cell template of a row: writes a c element for this table-cell when it holds a value,
-    /// at column colNumber + 1, then goes on with the following cells, each moved on by the
-    /// repeat count of the one before. A cell of a merged range that holds no value (a covered
-    /// cell) is written without one, in the merge style that MergeCell gives it, so that the
-    /// range keeps its borders and fill; multilines and cellFormats place the formats of the
-    /// cells with several paragraphs.
+    /// Cell mode of a row, applied to the row's first child: the first table-cell or covered
+    /// cell from there goes to eq at column colNumber + 1 with the row's settings (ignoreFilter
+    /// is not one of them); eq goes on with the following cells (aal).
     /// </summary>
     private static void acv(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> ignoreFilter, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
         double column = XsltConvert.ToDouble(colNumber.Value);
         if (double.IsNaN(column)) {
             column = 0d;
         }
-        string row = XsltConvert.ToString(rowNumber);
         XPathNavigator current = cell.Clone();
         do {
-            if (current.NodeType != XPathNodeType.Element) {
-                continue;
+            if (current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(current, 32, 8) || runtime.IsQNameEqual(current, 152, 8))) {
+                eq(runtime, current, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(column + 1d), CellStylesheetUri)), rowNumber, cellNumber, AsSequence(TableColumnTagNum), AsSequence(MergeCell), AsSequence(MergeCellStyle), AsSequence(multilines), AsSequence(hyperlinkStyle), AsSequence(contentFontsCount), AsSequence(styleFontsCount), AsSequence(cellFormats), AsSequence(cellStyles), AsSequence(CheckIfConditional), AsSequence(pivotCells));
+                return;
             }
-            bool isCell = runtime.IsQNameEqual(current, 32, 8);
-            if (!isCell && !runtime.IsQNameEqual(current, 152, 8)) {
-                continue;
-            }
-            column += WriteTableCell(runtime, current, column, row, MergeCell.Value, multilines.Value, cellFormats.Value);
         } while (current.MoveToNext());
     }
 
@@ -1335,7 +1327,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The worksheet element of one sheet: gathers the sheet's merge lists (mf, mk), its master
-    /// page and page layout, default font size, column count and pivot ranges, and writes the
+    /// page and page layout, default font size, column count and pivot cells, and writes the
     /// sheet parts through xw.
     /// </summary>
     private static void dg(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator ConditionalCellStyle, IList<XPathItem> strSheetName) {
@@ -1380,15 +1372,30 @@ public static partial class SpreadsheetConverter2Oox {
         if (baseFontSize.Length == 0) {
             baseFontSize = defaultFontSize;
         }
-        // Target ranges of the pivot tables placed on this sheet, each followed by ";".
-        System.Text.StringBuilder pivotRanges = new System.Text.StringBuilder();
+        // The cells of the pivot tables placed on this sheet, "column:row;" each (numbers).
         string sheetName = AttributeValue(runtime, table, 10, 8) ?? "";
+        runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
         foreach (XPathNavigator pivot in e(runtime, table, "")) {
             string address = AttributeValue(runtime, pivot, 79, 8);
-            if (address != null && RangeSheet(address) == sheetName) {
-                pivotRanges.Append(RangeCells(address)).Append(';');
+            if (address != null && XsltFunctions.Contains(address, ":") && RangeSheet(address) == sheetName) {
+                string first = XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(address, "."), ":");
+                string last = XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(address, ":"), ".");
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                mx(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)));
+                XPathNavigator rowStart = runtime.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                mx(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)));
+                XPathNavigator rowEnd = runtime.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                my(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)), "");
+                XPathNavigator colStart = runtime.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
+                my(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)), "");
+                XPathNavigator colEnd = runtime.EndRtfConstruction(out output);
+                WriteCellRangeRows(runtime, rowStart, rowEnd, colStart, colEnd, AsSequence(rowStart));
             }
         }
+        XPathNavigator pivotCells = runtime.EndRtfConstruction(out output);
         xw(runtime, table,
             runtime.TextRtfConstruction("", WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(XsltConvert.ToString(DeclaredColumnCount(runtime, table)), WorksheetsStylesheetUri),
@@ -1396,15 +1403,15 @@ public static partial class SpreadsheetConverter2Oox {
             runtime.TextRtfConstruction(baseFontSize, WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(pageLayoutName, WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(masterPageName, WorksheetsStylesheetUri),
-            runtime.TextRtfConstruction(pivotRanges.ToString(), WorksheetsStylesheetUri),
+            pivotCells,
             mergeCellStyle, mergeCell, strSheetName, ConditionalCellStyle, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, sheetId, cellNumber);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// sheetFormatPr, then cols, sheetData and the parts after them (xp): works out the default
-    /// row height, whether rows or columns are hidden and whether the default cell style has a
-    /// border, which the row and column steps read.
+    /// row height, whether rows are hidden, whether hidden columns run to column 256 and whether
+    /// the default cell style has a border, which the row and column steps read.
     /// </summary>
     private static void di(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> sheetId, string sheetNum, IList<XPathItem> cellNumber, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator pivotCells) {
         XmlQueryOutput output = runtime.Output;
@@ -1422,12 +1429,14 @@ public static partial class SpreadsheetConverter2Oox {
         if (rowHeight.Length == 0) {
             rowHeight = "12.75";
         }
-        bool columnHidden = false;
+        // Whether a collapsed run of columns ends at column 256 (the column walk of ej).
+        runtime.StartRtfConstruction(CellStylesheetUri, out output);
         DescendantIterator columns = default(DescendantIterator);
         columns.Create(table, runtime.GetNameFilter(42), false);
-        while (columns.MoveNext() && !columnHidden) {
-            columnHidden = AttributeValue(runtime, columns.Current, 137, 8) == "collapse";
+        if (columns.MoveNext()) {
+            zt(runtime, columns.Current, runtime.TextRtfConstruction("1", CellStylesheetUri), runtime.TextRtfConstruction("false", CellStylesheetUri));
         }
+        bool columnHidden = string.Equals(runtime.EndRtfConstruction(out output).Value, "true");
         string border = StylesTextPropertyOfCell(runtime, 539);
         bool defaultBorder = border != null && border != "none";
         string fontName = StylesTextProperty(runtime, null, 534, 15) ?? "";
@@ -1568,7 +1577,7 @@ public static partial class SpreadsheetConverter2Oox {
         double digitShare = XsltFunctions.Contains(fontName, "Mono") || XsltFunctions.Contains(fontName, "Courier") ? 0.6 : XsltFunctions.Contains(fontName, "Serif") || XsltFunctions.Contains(fontName, "Times") ? 0.5 : XsltFunctions.Contains(fontName, "Calibri") ? 0.507 : 0.556;
         double digitPixels = fontSize * digitShare * 96d / 72d;
         XPathNavigator current = column;
-        while (current != null && first <= 16384d) {
+        if (first <= 16384d) {
             double repeat = RepeatCount(AttributeValue(runtime, current, 62, 8), 16384d, 256d);
             double last = Math.Min(16384d, first + repeat - 1d);
             string width = null;
@@ -1607,8 +1616,10 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 output.WriteEndElement();
             }
-            first = last + 1d;
-            current = NextColumnOfTable(runtime, current);
+            XPathNavigator next = NextColumnOfTable(runtime, current);
+            if (next != null) {
+                acw(runtime, next, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), defaultFontSize, baseFontSize, defaultFontStyle);
+            }
         }
     }
 
@@ -1623,38 +1634,63 @@ public static partial class SpreadsheetConverter2Oox {
             first = 1d;
         }
         XPathNavigator current = column;
-        while (current != null && first <= 16384d) {
+        if (first <= 16384d) {
             double repeat = RepeatCount(AttributeValue(runtime, current, 62, 8), 16384d, 256d);
             double last = Math.Min(16384d, first + repeat - 1d);
             string style = AttributeValue(runtime, current, 567, 8);
             if (style != null) {
                 output.WriteString(string.Concat(XsltConvert.ToString(first), ":", XsltConvert.ToString(last), ":", style, ";"));
             }
-            first = last + 1d;
-            current = NextColumnOfTable(runtime, current);
+            XPathNavigator next = NextColumnOfTable(runtime, current);
+            if (next != null) {
+                aak(runtime, next, position + 1d, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(setting), CellStylesheetUri));
+            }
         }
     }
 
     /// <summary>
     /// Row template of the default mode: writes the row element of this table-row (with its
     /// cells) at rowNumber, or at its place in the table when rowNumber is not given, handing the
-    /// row's settings on to its cells.
+    /// row's settings on to its cells; then the next row of the same table (acu), the row number
+    /// moved on by the repeat count. (The rows of sheetData are walked by acy.)
     /// </summary>
     private static void eo(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> defaultRowHeight, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> CheckRowHidden, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double number = XsltConvert.ToDouble(rowNumber);
         if (double.IsNaN(number) || number < 1d) {
             number = RowNumberOf(runtime, row);
         }
-        if (AttributeValue(runtime, row, 60, 8) != null && !RowHasContent(runtime, row)) {
-            return;
+        string repeated = AttributeValue(runtime, row, 60, 8);
+        if (repeated == null || RowHasContent(runtime, row)) {
+            WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), CellStylesheetUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
         }
-        WriteRow(runtime, row, number, runtime.TextRtfConstruction(RowHeightPoints(runtime, row), CellStylesheetUri), pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber);
+        XPathNavigator next = NextRowOfTable(runtime, row);
+        if (next != null) {
+            acu(runtime, next,
+                runtime.TextRtfConstruction(XsltConvert.ToString(number + RepeatCount(repeated, 1048576d, 65536d)), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), CellStylesheetUri),
+                defaultRowHeight,
+                runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(MergeCell), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(MergeCellStyle), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckRowHidden), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfDefaultBorder), CellStylesheetUri),
+                ignoreFilter,
+                runtime.TextRtfConstruction(XsltConvert.ToString(tableId), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(multilines), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(hyperlinkStyle), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellFormats), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(cellStyles), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfConditional), CellStylesheetUri),
+                runtime.TextRtfConstruction(XsltConvert.ToString(pivotCells), CellStylesheetUri));
+        }
     }
 
     /// <summary>
     /// Cell template of the default mode: writes the c element of this table-cell or covered
     /// cell (WriteTableCell) at colNumber (or its place in the row) in rowNumber (or the row's
-    /// number).
+    /// number); then the next cell of the row (aal), the column moved on by the repeat count.
     /// </summary>
     private static void eq(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double column = XsltConvert.ToDouble(colNumber);
@@ -1666,7 +1702,29 @@ public static partial class SpreadsheetConverter2Oox {
         if (double.IsNaN(number) || number < 1d) {
             number = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
         }
-        WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
+        double repeat = WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
+        XPathNavigator next = cell.Clone();
+        while (next.MoveToNext()) {
+            if (next.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(next, 32, 8) || runtime.IsQNameEqual(next, 152, 8))) {
+                aal(runtime, next,
+                    runtime.TextRtfConstruction(XsltConvert.ToString(column + repeat), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(MergeCell), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(MergeCellStyle), CellStylesheetUri),
+                    runtime.TextRtfConstruction("", CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(multilines), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(hyperlinkStyle), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(cellFormats), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(cellStyles), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(CheckIfConditional), CellStylesheetUri),
+                    runtime.TextRtfConstruction(XsltConvert.ToString(pivotCells), CellStylesheetUri));
+                return;
+            }
+        }
     }
 
     /// <summary>
@@ -2105,8 +2163,9 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Row breaks of a table, from this row on: "id;" for each row whose style breaks the page
-    /// before it, id being the number of the row before the break. tableId (a generated id)
-    /// keeps the walk in its table.
+    /// before it, id being the number of the row before the break; each row of a repeated row
+    /// breaks the page (dv lists the ids after the first). tableId (a generated id) keeps the
+    /// walk in its table.
     /// </summary>
     private static void adb(XmlQueryRuntime runtime, XPathNavigator row, string tableId) {
         XmlQueryOutput output = runtime.Output;
@@ -2117,10 +2176,15 @@ public static partial class SpreadsheetConverter2Oox {
             if (table != null && !string.Equals(runtime.GenerateId(table), tableId)) {
                 return;
             }
+            double repeat = RepeatCount(AttributeValue(runtime, current, 60, 8), 1048576d, 65536d);
             if (number > 1d && RowBreaksBefore(runtime, current)) {
-                output.WriteString(XsltConvert.ToString(number - 1d) + ";");
+                output.WriteString(XsltConvert.ToString(number - 1d));
+                if (repeat > 1d) {
+                    dv(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime)));
+                }
+                output.WriteString(";");
             }
-            number += RepeatCount(AttributeValue(runtime, current, 60, 8), 1048576d, 65536d);
+            number += repeat;
             current = NextRowOfTable(runtime, current);
         }
     }

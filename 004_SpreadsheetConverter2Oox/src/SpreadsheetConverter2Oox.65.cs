@@ -339,50 +339,26 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the number of a one-letter column: "A" gives 1, "Z" gives 26 (either case).
-    /// Anything that is not a single letter gives NaN.
+    /// Writes the number of a one-letter column: "A" gives 1, "Z" gives 26 (mu).
     /// </summary>
     private static void WriteColumnNumber(XmlQueryRuntime runtime, XPathNavigator column) {
-        XmlQueryOutput output = runtime.Output;
-        string letter = column.Value;
-        int index = letter.Length == 1 ? "ABCDEFGHIJKLMNOPQRSTUVWXYZ".IndexOf(char.ToUpperInvariant(letter[0])) : -1;
-        output.WriteString(XsltConvert.ToString(index < 0 ? double.NaN : (double)(index + 1)));
+        mu(runtime, column);
     }
 
     /// <summary>
-    /// Writes the number of a column of several letters, one letter per call: each call takes the
-    /// first letter's value times 26 to the power of the letters after it, adds it to the running
-    /// value and passes the rest on; the empty rest writes the total. "AB" from 0 gives 28.
+    /// Writes the number of a column of several letters added to the running value (ne): "AB"
+    /// from 0 gives 28.
     /// </summary>
     private static void WriteMultiLetterColumnNumber(XmlQueryRuntime runtime, XPathNavigator columnName, XPathNavigator currentValue) {
-        XmlQueryOutput output = runtime.Output;
-        string name = columnName.Value;
-        if (name.Length > 0) {
-            XPathNavigator rest = runtime.TextRtfConstruction(XsltFunctions.Substring(name, 2d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
-            runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
-            WriteColumnNumber(runtime, runtime.TextRtfConstruction(XsltFunctions.Substring(name, 1d, 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
-            double letterValue = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
-            double total = letterValue * Math.Pow(26d, name.Length - 1) + XsltConvert.ToDouble(currentValue.Value);
-            WriteMultiLetterColumnNumber(runtime, rest, runtime.TextRtfConstruction(XsltConvert.ToString(total), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
-            return;
-        }
-        output.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(currentValue.Value)));
+        ne(runtime, columnName, currentValue);
     }
 
     /// <summary>
-    /// xsl:copy-of for a sequence: nodes are copied whole, atomic values written as text.
+    /// The column letters of a column number counted from 0 (ms): CheckPivotTableRow names a
+    /// cell by them and its row number, in the form of the range's end cell ("C7").
     /// </summary>
     private static void XsltCopyOf(XmlQueryRuntime runtime, IList<XPathItem> items) {
-        XmlQueryOutput output = runtime.Output;
-        for (int i = 0; i < items.Count; i++) {
-            XPathItem item = items[i];
-            if (item.IsNode) {
-                output.XsltCopyOf((XPathNavigator)item);
-            }
-            else {
-                output.WriteString(item.Value);
-            }
-        }
+        ms(runtime, items);
     }
 
     /// <summary>
@@ -1083,8 +1059,9 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The column page breaks of a worksheet: one manual break before each column whose style
-    /// has fo:break-before="page" (table-column-properties), counting repeated columns. The
-    /// colBreaks element follows rowBreaks; the sheet's drawing element, when it has pictures,
+    /// has fo:break-before="page" (table-column-properties), each column of a repeated column
+    /// breaking the page (dy lists the ids after the first, dz writes them). The colBreaks
+    /// element follows rowBreaks; the sheet's drawing element, when it has pictures,
     /// comes last.
     /// </summary>
     private static void xy(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator ignoreFilter, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator baseFontSize, XPathNavigator pageStyle, XPathNavigator masterPage, XPathNavigator pivotCells, XPathNavigator MergeCellStyle, XPathNavigator MergeCell, IList<XPathItem> strSheetName, XPathNavigator ConditionalCellStyle, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> sheetId, IList<XPathItem> cellNumber) {
@@ -1092,8 +1069,8 @@ public static partial class SpreadsheetConverter2Oox {
         DescendantIterator columns = default(DescendantIterator);
         ElementContentIterator properties = default(ElementContentIterator);
         XPathNavigator attribute = null;
-        List<double> breaks = new List<double>();
         double column = 0d;
+        runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
         columns.Create(current, runtime.GetNameFilter(42), false);
         while (columns.MoveNext()) {
             attribute = SyncToNavigator(attribute, columns.Current);
@@ -1122,31 +1099,26 @@ public static partial class SpreadsheetConverter2Oox {
             }
             // A break before the first column has no meaning in the sheet.
             if (pageBreak && column > 0d) {
-                breaks.Add(column);
+                output.WriteString(XsltConvert.ToString(column));
+                if (repeat > 1d) {
+                    dy(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(column + 1d, 2, runtime)));
+                }
+                output.WriteString(";");
             }
             column += repeat;
         }
-        if (breaks.Count != 0) {
+        XPathNavigator breaks = runtime.EndRtfConstruction(out output);
+        if (!string.Equals(breaks.Value, "")) {
+            // One break per ";" of the list ("2;5;6;" gives 3).
+            string count = XsltConvert.ToString(XsltConvert.ToDouble(breaks.Value.Length) - XsltConvert.ToDouble(XsltFunctions.Translate(breaks.Value, ";", "").Length));
             output.WriteStartElement("", "colBreaks", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
             output.WriteStartAttributeUnchecked("count");
-            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
+            output.WriteStringUnchecked(count);
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("manualBreakCount");
-            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(breaks.Count)));
+            output.WriteStringUnchecked(count);
             output.WriteEndAttributeUnchecked();
-            foreach (double id in breaks) {
-                output.WriteStartElement("", "brk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-                output.WriteStartAttributeUnchecked("id");
-                output.WriteStringUnchecked(XsltConvert.ToString(id));
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("max");
-                output.WriteStringUnchecked("1048575");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("man");
-                output.WriteStringUnchecked("1");
-                output.WriteEndAttributeUnchecked();
-                output.WriteEndElement();
-            }
+            dz(runtime, breaks);
             output.WriteEndElement();
         }
         // The drawing element follows the page breaks; its relationship is written by ys.
