@@ -234,10 +234,15 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Writes a length (the text of the given nodes) converted into the unit named by unit,
-    /// for example "1cm" with "twips" gives 567. A length that cannot be read writes nothing.
+    /// for example "1cm" with "twips" gives 567 (fi writes twips). A length that cannot be read
+    /// in another unit writes nothing.
     /// </summary>
     private static void fh(XmlQueryRuntime runtime, IList<XPathItem> length, XPathNavigator unit) {
         XmlQueryOutput output = runtime.Output;
+        if (string.Equals(unit.Value, "twips")) {
+            fi(runtime, XmlILStorageConverter.ItemsToNavigators(length));
+            return;
+        }
         double converted = ConvertLength(XsltConvert.ToString(length), unit.Value);
         if (!double.IsNaN(converted)) {
             output.WriteString(XsltConvert.ToString(converted));
@@ -553,15 +558,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (runtime.IsQNameEqual(node, 511, 27)) { ka(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 512, 27)) { kb(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 514, 27)) { kc(runtime); return; }
-            if (runtime.IsQNameEqual(node, 513, 27)) {
-                string style = AttributeValue(runtime, node, 14, 27);
-                output.WriteString(string.Equals(style, "long") ? "ss" : "s");
-                double places = XsltConvert.ToDouble(AttributeValue(runtime, node, 516, 27) ?? "");
-                if (places > 0) {
-                    output.WriteString("." + new string('0', (int)Math.Min(places, 9)));
-                }
-                return;
-            }
+            if (runtime.IsQNameEqual(node, 513, 27)) { kd(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 515, 27)) {
                 string text = node.Value;
                 if (text.Length > 0) {

@@ -194,13 +194,8 @@ public static partial class SpreadsheetConverter2Oox {
                     continue;
                 }
                 // number:display-factor (1000, 1000000, ...) scales by one "," per thousand.
-                attribute = SyncToNavigator(attribute, child);
-                if (attribute.MoveToAttribute(runtime.GetAtomizedName(259), runtime.GetAtomizedName(27)) && !string.Equals(attribute.Value, "")) {
-                    iu(runtime, runtime.TextRtfConstruction(attribute.Value, BaseUri), runtime.TextRtfConstruction(numberPart, BaseUri));
-                }
-                else {
-                    output.WriteString(numberPart);
-                }
+                output.WriteString(numberPart);
+                te(runtime, context, runtime.TextRtfConstruction(numberPart, BaseUri), currencyCode);
             }
             else if (runtime.IsQNameEqual(child, 249, 27)) {
                 string code = XsltConvert.ToString(currencyCode);

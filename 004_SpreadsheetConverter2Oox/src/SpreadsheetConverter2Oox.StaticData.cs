@@ -521,7 +521,7 @@ public static partial class SpreadsheetConverter2Oox {
     "seconds", // 513: number:seconds
     "am-pm", // 514: number:am-pm
     "text", // 515: number:text
-    "decimal-places", // 516: number:decimal-places
+    "", // 516
     "", // 517
     "", // 518
     "", // 519
