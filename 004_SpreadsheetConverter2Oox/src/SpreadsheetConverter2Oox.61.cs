@@ -1202,40 +1202,30 @@ public static partial class SpreadsheetConverter2Oox {
         if (styles == null) {
             return;
         }
-        ElementContentIterator documents = default(ElementContentIterator), sections = default(ElementContentIterator), layouts = default(ElementContentIterator), properties = default(ElementContentIterator);
-        documents.Create(styles, runtime.GetAtomizedName(126), runtime.GetAtomizedName(1));
-        while (documents.MoveNext()) {
-            sections.Create(documents.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
-            while (sections.MoveNext()) {
-                layouts.Create(sections.Current, runtime.GetAtomizedName(555), runtime.GetAtomizedName(15));
-                while (layouts.MoveNext()) {
-                    if (!string.Equals(AttributeValue(runtime, layouts.Current, 10, 15), pageStyle.Value)) {
-                        continue;
-                    }
-                    properties.Create(layouts.Current, runtime.GetAtomizedName(556), runtime.GetAtomizedName(15));
-                    if (!properties.MoveNext()) {
-                        return;
-                    }
-                    XPathNavigator layoutProperties = properties.Current.Clone();
-                    string print = AttributeValue(runtime, layoutProperties, 557, 15) ?? "";
-                    string centering = AttributeValue(runtime, layoutProperties, 558, 15) ?? "";
-                    bool grid = XsltFunctions.Contains(print, "grid");
-                    bool headings = XsltFunctions.Contains(print, "headers");
-                    bool horizontal = centering == "horizontal" || centering == "both";
-                    bool vertical = centering == "vertical" || centering == "both";
-                    if (grid || headings || horizontal || vertical) {
-                        output.WriteStartElement("", "printOptions", SpreadsheetMainNs);
-                        if (horizontal) { output.WriteStartAttribute("", "horizontalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        if (vertical) { output.WriteStartAttribute("", "verticalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        if (headings) { output.WriteStartAttribute("", "headings", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        if (grid) { output.WriteStartAttribute("", "gridLines", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        output.WriteEndElement();
-                    }
-                    WritePageMargins(runtime, layoutProperties, pageStyle);
-                    xo(runtime, layoutProperties, pageStyle);
-                    return;
-                }
+        ElementContentIterator properties = default(ElementContentIterator);
+        foreach (XPathNavigator layout in ao(runtime, styles, pageStyle.Value)) {
+            properties.Create(layout, runtime.GetAtomizedName(556), runtime.GetAtomizedName(15));
+            if (!properties.MoveNext()) {
+                return;
             }
+            XPathNavigator layoutProperties = properties.Current.Clone();
+            string print = AttributeValue(runtime, layoutProperties, 557, 15) ?? "";
+            string centering = AttributeValue(runtime, layoutProperties, 558, 15) ?? "";
+            bool grid = XsltFunctions.Contains(print, "grid");
+            bool headings = XsltFunctions.Contains(print, "headers");
+            bool horizontal = centering == "horizontal" || centering == "both";
+            bool vertical = centering == "vertical" || centering == "both";
+            if (grid || headings || horizontal || vertical) {
+                output.WriteStartElement("", "printOptions", SpreadsheetMainNs);
+                if (horizontal) { output.WriteStartAttribute("", "horizontalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                if (vertical) { output.WriteStartAttribute("", "verticalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                if (headings) { output.WriteStartAttribute("", "headings", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                if (grid) { output.WriteStartAttribute("", "gridLines", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                output.WriteEndElement();
+            }
+            WritePageMargins(runtime, layoutProperties, pageStyle);
+            xo(runtime, layoutProperties, pageStyle);
+            return;
         }
     }
 
@@ -1349,7 +1339,8 @@ public static partial class SpreadsheetConverter2Oox {
 
         // Master page from the table's style, page layout from the master page.
         string masterPageName = "";
-        XPathNavigator tableStyle = FindContentStyle(runtime, table, "table", AttributeValue(runtime, table, 33, 8));
+        IList<XPathNavigator> tableStyles = k(runtime, table, AttributeValue(runtime, table, 33, 8) ?? "");
+        XPathNavigator tableStyle = tableStyles.Count > 0 ? tableStyles[0] : null;
         if (tableStyle != null) {
             masterPageName = AttributeValue(runtime, tableStyle, 562, 15) ?? "";
         }

@@ -962,19 +962,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         if (content != null) {
-            documents.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
-            while (documents.MoveNext()) {
-                groups.Create(documents.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
-                while (groups.MoveNext()) {
-                    styleElements.Create(groups.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
-                    while (styleElements.MoveNext()) {
-                        attribute = SyncToNavigator(attribute, styleElements.Current);
-                        if (attribute.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(attribute.Value, "table-cell")) {
-                            automaticCellStyles.Add(styleElements.Current.Clone());
-                        }
-                    }
-                }
-            }
+            automaticCellStyles.AddRange(j(runtime, content, "table-cell"));
         }
 
         output.WriteStartElement("", "styleSheet", MainNs);

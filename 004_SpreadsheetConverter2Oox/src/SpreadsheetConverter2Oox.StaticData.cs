@@ -560,7 +560,7 @@ public static partial class SpreadsheetConverter2Oox {
     "file-name", // 552: text:file-name
     "title", // 553: text:title
     "", // 554
-    "page-layout", // 555: style:page-layout
+    "", // 555
     "page-layout-properties", // 556: style:page-layout-properties
     "print", // 557: style:print
     "table-centering", // 558: style:table-centering
