@@ -929,8 +929,6 @@ public static partial class SpreadsheetConverter2Oox {
         ElementContentIterator documents = default(ElementContentIterator), groups = default(ElementContentIterator), styleElements = default(ElementContentIterator);
         ElementContentIterator textProperties = default(ElementContentIterator);
         XPathNavigator attribute = null;
-        XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        XmlQueryItemSequence falseValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
 
         // The cell styles of styles.xml (office:styles) and of content.xml (office:automatic-styles).
         List<XPathNavigator> namedCellStyles = new List<XPathNavigator>();
@@ -977,7 +975,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteStartElement("", "font", MainNs);
         if (defaultTextProperties != null) {
-            lf(runtime, defaultTextProperties, empty, empty, empty);
+            acc(runtime, defaultTextProperties);
         }
         else {
             output.WriteStartElement("", "sz", MainNs);
@@ -993,10 +991,10 @@ public static partial class SpreadsheetConverter2Oox {
         }
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            le(runtime, namedCellStyles[index], empty, empty, falseValue);
+            acc(runtime, namedCellStyles[index]);
         }
         for (int index = 0; index < automaticCellStyles.Count; index++) {
-            le(runtime, automaticCellStyles[index], empty, empty, falseValue);
+            acc(runtime, automaticCellStyles[index]);
         }
         output.WriteEndElement();
 
@@ -1015,10 +1013,6 @@ public static partial class SpreadsheetConverter2Oox {
             if (kind < 4) {
                 formatCounts[2 * kind + 1] = CountAsFragment(runtime, CountStylesNumberFormats(runtime, formatKinds[kind]));
             }
-        }
-        IList<XPathItem>[] countSequences = new IList<XPathItem>[9];
-        for (int index = 0; index < countSequences.Length; index++) {
-            countSequences[index] = XmlQueryNodeSequence.CreateOrReuse(null, formatCounts[index]);
         }
         // The settings of kz: not a cell with several lines, the part of the styles, the fonts of
         // content.xml and of styles.xml, and the fills that ko writes for content.xml.
@@ -1045,7 +1039,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator contentFontsCount = CountAsFragment(runtime, automaticCellStyles.Count);
         XPathNavigator namedFontsCount = CountAsFragment(runtime, namedCellStyles.Count);
         XPathNavigator contentFillCount = CountAsFragment(runtime, contentFills);
-        IList<XPathItem> stylesPart = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction("styles.xml", BaseUri));
+        XPathNavigator emptyText = runtime.TextRtfConstruction("", BaseUri);
 
         // Named cell styles: the default one, then one per cell style of styles.xml.
         output.WriteStartElement("", "cellStyleXfs", MainNs);
@@ -1067,7 +1061,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            kz(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), countSequences[0], countSequences[1], countSequences[2], countSequences[3], countSequences[4], countSequences[5], countSequences[6], countSequences[7], countSequences[8], falseValue, stylesPart, AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), empty, empty, empty, empty);
+            abi(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], contentFontsCount, namedFontsCount, contentFillCount, emptyText, emptyText, emptyText, emptyText);
         }
         output.WriteEndElement();
 
@@ -1175,8 +1169,8 @@ public static partial class SpreadsheetConverter2Oox {
     // and border (ko and ks write one of each per table-cell-properties, those of content.xml
     // first: after the two default fills and the default border come the p14 ones of content.xml
     // before those of a named style) and its alignment (la). p10 is "true" for a format of a
-    // cell with several lines, p11 the part the style is in ("styles.xml" for a named style),
-    // p12 the number of fonts of content.xml, p15 "true" for a hyperlink format, p16 its
+    // cell with several lines, p11 the part the style is in (a named style is one of
+    // office:styles), p12 the number of fonts of content.xml, p15 "true" for a hyperlink format, p16 its
     // hyperlink id; p17 and p18 hold only their defaults from the callers that reach kz.
     private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
@@ -1190,7 +1184,8 @@ public static partial class SpreadsheetConverter2Oox {
                 number = number + 1d;
             }
         }
-        bool named = string.Equals(XsltConvert.ToString(p11), "styles.xml");
+        XPathNavigator group = style.Clone();
+        bool named = group.MoveToParent() && runtime.IsQNameEqual(group, 128, 1);
         double fontOffset = XsltConvert.ToDouble(XsltConvert.ToString(p13));
         if (double.IsNaN(fontOffset) || named) {
             fontOffset = 0d;
