@@ -1352,6 +1352,7 @@ public static partial class SpreadsheetConverter2Oox {
     private static void lg(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator mode, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> hyperlink) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+        const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
         XPathNavigator properties = node;
         if (!runtime.IsQNameEqual(node, 106, 15)) {
             ElementContentIterator textProperties = default(ElementContentIterator);
@@ -1363,13 +1364,24 @@ public static partial class SpreadsheetConverter2Oox {
         }
         XPathNavigator attribute = null;
         bool isHyperlink = string.Equals(XsltConvert.ToString(hyperlink), "true");
-        attribute = SyncToNavigator(attribute, properties);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(109), runtime.GetAtomizedName(93)) && (string.Equals(attribute.Value, "bold") || XsltConvert.ToDouble(attribute.Value) >= 600d)) {
+        // Weight, posture and font name as the style inherits them (lo, lq, lp follow its parent
+        // styles when its own text properties leave them out).
+        XPathNavigator style = properties.Clone();
+        style.MoveToParent();
+        runtime.StartRtfConstruction(BaseUri, out output);
+        lo(runtime, style);
+        string weight = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(BaseUri, out output);
+        lq(runtime, style);
+        string posture = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(BaseUri, out output);
+        lp(runtime, style);
+        string fontName = runtime.EndRtfConstruction(out output).Value;
+        if (string.Equals(weight, "bold") || XsltConvert.ToDouble(weight) >= 600d) {
             output.WriteStartElement("", "b", MainNs);
             output.WriteEndElement();
         }
-        attribute = SyncToNavigator(attribute, properties);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(108), runtime.GetAtomizedName(93)) && (string.Equals(attribute.Value, "italic") || string.Equals(attribute.Value, "oblique"))) {
+        if (string.Equals(posture, "italic") || string.Equals(posture, "oblique")) {
             output.WriteStartElement("", "i", MainNs);
             output.WriteEndElement();
         }
@@ -1411,11 +1423,10 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        attribute = SyncToNavigator(attribute, properties);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(612), runtime.GetAtomizedName(15)) && !string.Equals(attribute.Value, "")) {
+        if (!string.Equals(fontName, "")) {
             output.WriteStartElement("", "name", MainNs);
             output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(attribute.Value);
+            output.WriteStringUnchecked(fontName);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }

@@ -617,7 +617,7 @@ public static partial class SpreadsheetConverter2Oox {
     "text-content", // 609: number:text-content
     "covered-table-cell", // 610: table:covered-table-cell
     "color", // 611: fo:color
-    "font-name", // 612: style:font-name
+    "", // 612
     "text-line-through-style", // 613: style:text-line-through-style
     "default-style", // 614: style:default-style
     "table-cell-properties", // 615: style:table-cell-properties
