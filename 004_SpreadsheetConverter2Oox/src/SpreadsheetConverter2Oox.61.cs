@@ -118,13 +118,17 @@ public static partial class SpreadsheetConverter2Oox {
 
     // The cellXfs index of a cell at the given column: its own format when it has several
     // paragraphs (multilines holds the generated ids of those cells, each followed by ";", whose
-    // formats lh writes after the cellFormats ones of the styles), else that of its style (the
-    // merge style of a merged range, table:style-name, or the default cell style of its column);
-    // 0 for a named or unknown style.
-    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats) {
+    // formats lh writes after the cellFormats ones of the styles), its link format when it holds a
+    // link (hyperlinkStyle lists those cells in the same way; mc writes their formats after lh's),
+    // else that of its style (the merge style of a merged range, table:style-name, or the default
+    // cell style of its column); 0 for a named or unknown style.
+    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
         string id = string.Concat(";", runtime.GenerateId(cell), ";");
         if (XsltFunctions.Contains(";" + multilines, id)) {
             return (int)XsltConvert.ToDouble(cellFormats) + XsltFunctions.SubstringBefore(";" + multilines, id).Split(';').Length - 1;
+        }
+        if (XsltFunctions.Contains(";" + hyperlinkStyle, id)) {
+            return (int)XsltConvert.ToDouble(cellFormats) + multilines.Split(';').Length - 1 + XsltFunctions.SubstringBefore(";" + hyperlinkStyle, id).Split(';').Length - 1;
         }
         Dictionary<string, Dictionary<string, int>> byDocument = cellFormatPositions.GetOrCreateValue(runtime);
         XPathNavigator root = cell.Clone();
@@ -381,7 +385,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// repeat count of the one before. A cell of a merged range that holds no value (a covered
     /// cell) is written without one, in the merge style that MergeCell gives it, so that the
     /// range keeps its borders and fill; multilines and cellFormats place the formats of the
-    /// cells with several paragraphs.
+    /// cells with several paragraphs, hyperlinkStyle those of the cells holding a link.
     /// </summary>
     private static void acv(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> ignoreFilter, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
         double column = XsltConvert.ToDouble(colNumber.Value);
@@ -398,7 +402,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (!isCell && !runtime.IsQNameEqual(current, 152, 8)) {
                 continue;
             }
-            column += WriteTableCell(runtime, current, column, row, MergeCell.Value, multilines.Value, cellFormats.Value);
+            column += WriteTableCell(runtime, current, column, row, MergeCell.Value, multilines.Value, cellFormats.Value, hyperlinkStyle.Value);
         } while (current.MoveToNext());
     }
 
@@ -406,7 +410,7 @@ public static partial class SpreadsheetConverter2Oox {
     // content as WriteCell writes it, an empty one only where a merge covers it ("B1:style;" in
     // mergeCell for each cell of a merged range, with the style of the range's first cell).
     // Gives back its repeat count.
-    private static double WriteTableCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeCell, string multilines, string cellFormats) {
+    private static double WriteTableCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeCell, string multilines, string cellFormats, string hyperlinkStyle) {
         double repeat = RepeatCount(AttributeValue(runtime, cell, 62, 8), 16384d, 256d);
         bool hasContent = runtime.IsQNameEqual(cell, 32, 8) && HasCellValue(runtime, cell);
         bool merged = XsltFunctions.Contains(mergeCell, string.Concat(row, ":"));
@@ -414,7 +418,7 @@ public static partial class SpreadsheetConverter2Oox {
             string reference = string.Concat(";", ColumnLetters(column + i), row, ":");
             string mergeStyle = XsltFunctions.Contains(";" + mergeCell, reference) ? XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(";" + mergeCell, reference), ";") : null;
             if (hasContent || mergeStyle != null) {
-                WriteCell(runtime, cell, column + i, row, mergeStyle, multilines, cellFormats);
+                WriteCell(runtime, cell, column + i, row, mergeStyle, multilines, cellFormats, hyperlinkStyle);
             }
         }
         return repeat;
@@ -432,7 +436,7 @@ public static partial class SpreadsheetConverter2Oox {
     // Writes <c r="B3" [s="format"] [t="s|b|str"]><v>value</v></c> for one cell; a cell without
     // a value in a merged range (mergeStyle not null) as <c r="B3" s="format"/> when it has a
     // format.
-    private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeStyle, string multilines, string cellFormats) {
+    private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
         XmlQueryOutput output = runtime.Output;
         string valueType = AttributeValue(runtime, cell, 124, 1);
         string type = null;
@@ -476,7 +480,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
         }
-        int format = CellFormatIndex(runtime, cell, column, mergeStyle, multilines, cellFormats);
+        int format = CellFormatIndex(runtime, cell, column, mergeStyle, multilines, cellFormats, hyperlinkStyle);
         if (value == null && (mergeStyle == null || format == 0)) {
             return;
         }
@@ -1654,7 +1658,7 @@ public static partial class SpreadsheetConverter2Oox {
         if (double.IsNaN(number) || number < 1d) {
             number = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
         }
-        WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
+        WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats), XsltConvert.ToString(hyperlinkStyle));
     }
 
     /// <summary>

@@ -918,7 +918,8 @@ public static partial class SpreadsheetConverter2Oox {
     // ---- xl/styles.xml ----
 
     // xl/styles.xml: number formats, fonts (the default font, then one per cell style of
-    // styles.xml, then one per automatic cell style of content.xml), fills, borders, the named cell
+    // styles.xml, then one per automatic cell style of content.xml, then the fonts of the links
+    // that md writes), fills, borders, the named cell
     // styles (cellStyleXfs and cellStyles), the cell formats and the conditional formats.
     private static void kj(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
@@ -971,7 +972,7 @@ public static partial class SpreadsheetConverter2Oox {
 
         output.WriteStartElement("", "fonts", MainNs);
         output.WriteStartAttributeUnchecked("count");
-        output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(1 + namedCellStyles.Count + automaticCellStyles.Count)));
+        output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(1 + namedCellStyles.Count + automaticCellStyles.Count) + (content != null ? LinkFontCount(runtime, content, null) : 0d)));
         output.WriteEndAttributeUnchecked();
         output.WriteStartElement("", "font", MainNs);
         if (defaultTextProperties != null) {
@@ -996,6 +997,7 @@ public static partial class SpreadsheetConverter2Oox {
         for (int index = 0; index < automaticCellStyles.Count; index++) {
             acc(runtime, automaticCellStyles[index]);
         }
+        md(runtime);
         output.WriteEndElement();
 
         if (content != null) {
@@ -1067,7 +1069,8 @@ public static partial class SpreadsheetConverter2Oox {
 
         // Cell formats: the default one, one per automatic cell style of content.xml (abe, in
         // their order, so that a cell's s is its style's position), then the formats of the cells
-        // with several paragraphs (lh). Their fonts follow the default and the named styles' ones.
+        // with several paragraphs (lh), then those of the cells holding a link (mc, from the first
+        // such cell on). Their fonts follow the default and the named styles' ones.
         output.WriteStartElement("", "cellXfs", MainNs);
         output.WriteStartElement("", "xf", MainNs);
         output.WriteStartAttributeUnchecked("numFmtId");
@@ -1091,6 +1094,17 @@ public static partial class SpreadsheetConverter2Oox {
         }
         if (styles != null) {
             lh(runtime, styles);
+        }
+        if (content != null) {
+            DescendantIterator cells = default(DescendantIterator), links = default(DescendantIterator);
+            cells.Create(content, runtime.GetNameFilter(19), false);
+            while (cells.MoveNext()) {
+                links.Create(cells.Current, runtime.GetNameFilter(26), false);
+                if (links.MoveNext()) {
+                    mc(runtime, cells.Current, AsSequence(formatCounts[0]), AsSequence(formatCounts[1]), AsSequence(formatCounts[2]), AsSequence(formatCounts[3]), AsSequence(formatCounts[4]), AsSequence(formatCounts[5]), AsSequence(formatCounts[6]), AsSequence(formatCounts[7]), AsSequence(formatCounts[8]), "content.xml", "", AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), XmlQueryNodeSequence.CreateOrReuse(null), AsSequence(emptyText));
+                    break;
+                }
+            }
         }
         output.WriteEndElement();
 
@@ -1170,8 +1184,10 @@ public static partial class SpreadsheetConverter2Oox {
     // first: after the two default fills and the default border come the p14 ones of content.xml
     // before those of a named style) and its alignment (la). p10 is "true" for a format of a
     // cell with several lines, p11 the part the style is in (a named style is one of
-    // office:styles), p12 the number of fonts of content.xml, p15 "true" for a hyperlink format, p16 its
-    // hyperlink id; p17 and p18 hold only their defaults from the callers that reach kz.
+    // office:styles), p12 the number of fonts of content.xml, p15 "true" for a hyperlink format
+    // (its font is the one md writes for the first cell of the style holding a link, after the
+    // fonts of the styles), p16 its hyperlink id; p17 and p18 hold only their defaults from the
+    // callers that reach kz.
     private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
@@ -1224,6 +1240,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStringUnchecked(numberFormat);
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fontId");
+        if (string.Equals(XsltConvert.ToString(p15), "true")) {
+            fontOffset = 1d + XsltConvert.ToDouble(XsltConvert.ToString(p12)) + XsltConvert.ToDouble(XsltConvert.ToString(p13));
+            number = LinkFontCount(runtime, style, AttributeValue(runtime, style, 10, 15));
+        }
         output.WriteStringUnchecked(XsltConvert.ToString(fontOffset + number));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fillId");
@@ -1250,6 +1270,28 @@ public static partial class SpreadsheetConverter2Oox {
         }
         la(runtime, style, p10, p15, p14, p13, p12, p11, p16);
         output.WriteEndElement();
+    }
+
+    // The number of fonts that md writes (one per text:a of each cell holding a link, in document
+    // order) in the content document of node: all of them, or those before the first cell of the
+    // style named styleName that holds a link.
+    private static double LinkFontCount(XmlQueryRuntime runtime, XPathNavigator node, string styleName) {
+        DescendantIterator cells = default(DescendantIterator), links = default(DescendantIterator);
+        XPathNavigator root = node.Clone();
+        root.MoveToRoot();
+        double count = 0d;
+        cells.Create(root, runtime.GetNameFilter(19), false);
+        while (cells.MoveNext()) {
+            double before = count;
+            links.Create(cells.Current, runtime.GetNameFilter(26), false);
+            while (links.MoveNext()) {
+                count = count + 1d;
+            }
+            if (count > before && styleName != null && string.Equals(AttributeValue(runtime, cells.Current, 33, 8), styleName)) {
+                return before;
+            }
+        }
+        return count;
     }
 
     // Alignment of a cell style: reads wrapping, text direction, rotation, repeat, vertical and
@@ -1335,14 +1377,10 @@ public static partial class SpreadsheetConverter2Oox {
         lg(runtime, textProperties, runtime.TextRtfConstruction("fonts", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), first, second, third);
     }
 
-    // A text-properties element in the hyperlink pass (abl): a font element of its own, with the
-    // hyperlink underline.
+    // A text-properties element in the hyperlink pass (abl): a font element of its own (km), with
+    // the hyperlink underline.
     private static void kx(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> hyperlink) {
-        XmlQueryOutput output = runtime.Output;
-        XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        output.WriteStartElement("", "font", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-        lg(runtime, textProperties, runtime.TextRtfConstruction("fonts", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), empty, empty, hyperlink);
-        output.WriteEndElement();
+        km(runtime, textProperties, XsltConvert.ToString(hyperlink));
     }
 
     // The children of a font element (b, i, strike, u, sz, color, name in schema order) from

@@ -948,15 +948,17 @@ public static partial class SpreadsheetConverter2Oox {
     // ---- cell formats ----
 
     /// <summary>
-    /// Goes on with the next style of the styles part (the following style:style sibling),
+    /// Goes on with the next cell holding a link (a table-cell after navitem with a text:a),
     /// handing it the same counts in mc's own order.
     /// </summary>
     private static void sj(XmlQueryRuntime runtime, XPathNavigator navitem, XPathNavigator styleName, IList<XPathItem> hyperlinkId, IList<XPathNavigator> postStyleName, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, string AtributeName, string FileName, IList<XPathItem> timeStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> numStyleCount) {
-        FollowingSiblingIterator siblings = default(FollowingSiblingIterator);
-        siblings.Create(navitem, runtime.GetTypeFilter(XPathNodeType.Element));
-        while (siblings.MoveNext()) {
-            if (runtime.IsQNameEqual(siblings.Current, 14, 15)) {
-                mc(runtime, siblings.Current, numStyleCount, styleNumStyleCount, percentStyleCount, stylePercentStyleCount, currencyStyleCount, styleCurrencyStyleCount, dateStyleCount, styleDateStyleCount, timeStyleCount, FileName, AtributeName, contentFontsCount, styleFontsCount, contentFillCount, postStyleName, hyperlinkId);
+        XPathFollowingIterator cells = default(XPathFollowingIterator);
+        DescendantIterator links = default(DescendantIterator);
+        cells.Create(navitem, runtime.GetNameFilter(19));
+        while (cells.MoveNext()) {
+            links.Create(cells.Current, runtime.GetNameFilter(26), false);
+            if (links.MoveNext()) {
+                mc(runtime, cells.Current, numStyleCount, styleNumStyleCount, percentStyleCount, stylePercentStyleCount, currencyStyleCount, styleCurrencyStyleCount, dateStyleCount, styleDateStyleCount, timeStyleCount, FileName, AtributeName, contentFontsCount, styleFontsCount, contentFillCount, postStyleName, hyperlinkId);
                 return;
             }
         }
