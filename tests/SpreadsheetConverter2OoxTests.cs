@@ -83,7 +83,7 @@ public class SpreadsheetConverter2OoxTests
     }
 
     [Fact]
-    public void AHyperlinkReachesItsExternalTarget()
+    public void AHyperlinkReachesItsExternalTargetInAnUnderlinedFont()
     {
         using (ZipArchive package = Converted())
         {
@@ -91,6 +91,11 @@ public class SpreadsheetConverter2OoxTests
             XElement link = Part(package, "xl/worksheets/sheet2.xml").Descendants(Main + "hyperlink").Single();
             XElement target = Part(package, "xl/worksheets/_rels/sheet2.xml.rels").Root.Elements()
                 .Single(relationship => (string)relationship.Attribute("Id") == (string)link.Attribute(r + "id"));
+            XElement cell = Part(package, "xl/worksheets/sheet2.xml").Descendants(Main + "c").Single(c => (string)c.Attribute("r") == "B3");
+            XDocument styles = Part(package, "xl/styles.xml");
+            XElement format = styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf").ElementAt((int)cell.Attribute("s"));
+
+            Assert.Equal("single", (string)styles.Descendants(Main + "font").ElementAt((int)format.Attribute("fontId")).Element(Main + "u").Attribute("val"));
 
             Assert.Equal("B3", (string)link.Attribute("ref"));
             Assert.Equal("https://example.com/", (string)target.Attribute("Target"));
