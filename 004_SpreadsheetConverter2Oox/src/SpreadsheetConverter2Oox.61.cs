@@ -1794,19 +1794,6 @@ public static partial class SpreadsheetConverter2Oox {
 
     private const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
 
-    // A dash length in inches; a percentage (of the line width) is read as that share of a
-    // point-wide line.
-    private static double DashLength(string length) {
-        if (length == null) {
-            return double.NaN;
-        }
-        if (length.EndsWith("%")) {
-            double percent = XsltConvert.ToDouble(length.Substring(0, length.Length - 1));
-            return percent / 100d / 72d;
-        }
-        return ConvertLength(length, "in");
-    }
-
     /// <summary>
     /// The preset dash (a:prstDash/@val) of a stroke dash: the draw:stroke-dash named by the
     /// attribute, looked up in the chart's styles document (or styles.xml), measured against the
@@ -1846,7 +1833,10 @@ public static partial class SpreadsheetConverter2Oox {
             double dotLength = XsltConvert.ToDouble(dot(runtime).Value);
             double dashLength = XsltConvert.ToDouble(SpreadsheetConverter2Oox.dash(runtime).Value);
             double longDashLength = XsltConvert.ToDouble(longDash(runtime).Value);
-            double length1 = DashLength(AttributeValue(runtime, dash, 572, 52));
+            // The first dash's length in inches; a percentage (of the line width) is read as that
+            // share of a point-wide line.
+            string dots1Length = AttributeValue(runtime, dash, 572, 52) ?? "";
+            double length1 = dots1Length.EndsWith("%") ? XsltConvert.ToDouble(dots1Length.Substring(0, dots1Length.Length - 1)) / 100d / 72d : ConvertLength(dots1Length, "in");
             double dots2 = XsltConvert.ToDouble(AttributeValue(runtime, dash, 573, 52) ?? "0");
             if (double.IsNaN(length1)) {
                 length1 = dotLength;
@@ -1907,16 +1897,19 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
         output.WriteStartElement("a", "lstStyle", DrawingMainNs);
         output.WriteEndElement();
+        // One a:p per text:p of the title, or one for its whole text when it has none.
         ElementContentIterator paragraphs = default(ElementContentIterator);
         paragraphs.Create(title, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
-        bool any = false;
-        while (paragraphs.MoveNext()) {
-            any = true;
-            WriteTitleParagraph(output, paragraphs.Current.Value);
-        }
-        if (!any) {
-            WriteTitleParagraph(output, title.Value);
-        }
+        bool any = paragraphs.MoveNext();
+        do {
+            output.WriteStartElement("a", "p", DrawingMainNs);
+            output.WriteStartElement("a", "r", DrawingMainNs);
+            output.WriteStartElement("a", "t", DrawingMainNs);
+            output.WriteString(any ? paragraphs.Current.Value : title.Value);
+            output.WriteEndElement();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        } while (any && paragraphs.MoveNext());
         output.WriteEndElement();
         output.WriteEndElement();
         double width = XsltConvert.ToDouble(chartWidth.Value);
@@ -1942,16 +1935,6 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttribute("", "val", "");
         output.WriteString("0");
         output.WriteEndAttribute();
-        output.WriteEndElement();
-        output.WriteEndElement();
-    }
-
-    private static void WriteTitleParagraph(XmlQueryOutput output, string text) {
-        output.WriteStartElement("a", "p", DrawingMainNs);
-        output.WriteStartElement("a", "r", DrawingMainNs);
-        output.WriteStartElement("a", "t", DrawingMainNs);
-        output.WriteString(text);
-        output.WriteEndElement();
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -2045,22 +2028,16 @@ public static partial class SpreadsheetConverter2Oox {
         acr(runtime, style, runtime.TextRtfConstruction("", NumberStylesheetUri), "", seq);
     }
 
-    private static double Percent(string value, double fallback) {
-        if (value == null) {
-            return fallback;
-        }
-        double number = XsltConvert.ToDouble(value.TrimEnd('%'));
-        return double.IsNaN(number) ? fallback : number;
-    }
-
     /// <summary>
     /// fillToRect of a radial, ellipsoid, square or rectangular gradient, around its centre
     /// (draw:cx, draw:cy, in percent; 50% when absent), in thousandths of a percent.
     /// </summary>
     private static void fe(XmlQueryRuntime runtime, XPathNavigator gradient) {
         XmlQueryOutput output = runtime.Output;
-        double cx = Percent(AttributeValue(runtime, gradient, 584, 52), 50d);
-        double cy = Percent(AttributeValue(runtime, gradient, 585, 52), 50d);
+        double cx = XsltConvert.ToDouble((AttributeValue(runtime, gradient, 584, 52) ?? "50").TrimEnd('%'));
+        double cy = XsltConvert.ToDouble((AttributeValue(runtime, gradient, 585, 52) ?? "50").TrimEnd('%'));
+        cx = double.IsNaN(cx) ? 50d : cx;
+        cy = double.IsNaN(cy) ? 50d : cy;
         output.WriteStartElement("a", "fillToRect", DrawingMainNs);
         string[] names = { "l", "t", "r", "b" };
         double[] values = { cx, cy, 100d - cx, 100d - cy };

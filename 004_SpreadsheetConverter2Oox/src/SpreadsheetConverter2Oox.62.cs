@@ -1583,13 +1583,17 @@ public static partial class SpreadsheetConverter2Oox {
 
     // ---- charts (chart.xsl) ----
 
-    // c:spPr from a chart style (style:graphic-properties of the style named styleName, found
-    // through the "style" key): fill colour (unless lineOnly) and line colour and width.
+    // c:spPr of a chart element (major or minor gridlines, a series, a data point) from its
+    // chart:style-name (style:graphic-properties of that style, found through the "style" key):
+    // fill colour (mode "fill"; gridlines and lines take none) and line colour and width.
     // Nothing is written when the style sets neither.
-    private static void WriteChartStyleShapeProperties(XmlQueryRuntime runtime, XPathNavigator context, string styleName, bool lineOnly) {
+    private static void hl(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator chartDirectory, string mode) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         const string DrawingNs = "http://schemas.openxmlformats.org/drawingml/2006/main";
+        XPathNavigator styleAttribute = SyncToNavigator(null, context);
+        string styleName = styleAttribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6)) ? styleAttribute.Value : "";
+        bool lineOnly = !string.Equals(mode, "fill");
         if (string.Equals(styleName, "")) {
             return;
         }
@@ -1875,18 +1879,11 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // c:spPr of major or minor gridlines, from the chart:grid element's style (line only).
-    private static void hl(XmlQueryRuntime runtime, XPathNavigator grid, XPathNavigator chartDirectory, string mode) {
-        XPathNavigator attribute = SyncToNavigator(null, grid);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6))) {
-            WriteChartStyleShapeProperties(runtime, grid, attribute.Value, true);
-        }
-    }
-
     // c:dPt for the data points of a series that have a style of their own, starting at point:
     // forward through the following data points, or (reverse "true", reversed categories) backward
     // from the last one. index is the index of the first point written; chart:repeated counts.
     private static void hn(XmlQueryRuntime runtime, XPathNavigator point, XPathNavigator styleName, string reverse, double index, XPathNavigator chartDirectory) {
+        XmlQueryOutput output = runtime.Output;
         bool backward = string.Equals(reverse, "true");
         XPathNavigator current = point.Clone();
         XPathNavigator attribute = null;
@@ -1902,7 +1899,10 @@ public static partial class SpreadsheetConverter2Oox {
                 string pointStyle = attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6)) ? attribute.Value : "";
                 if (!string.Equals(pointStyle, "") && !string.Equals(pointStyle, styleName.Value)) {
                     for (double i = 0d; i < repeated; i = i + 1d) {
-                        WriteChartDataPoint(runtime, current, number + i, pointStyle);
+                        output.WriteStartElement("c", "dPt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+                        WriteDataLabelElement(output, "idx", XsltConvert.ToString(number + i));
+                        hl(runtime, current, chartDirectory, "fill");
+                        output.WriteEndElement();
                     }
                 }
                 number = number + repeated;
@@ -1916,6 +1916,7 @@ public static partial class SpreadsheetConverter2Oox {
     // Ring (doughnut) chart: c:dPt for the styled data points of the series, up to numPoints.
     // index is the index of the first point; position is the series' position.
     private static void hs(XmlQueryRuntime runtime, XPathNavigator series, XPathNavigator numPoints, XPathNavigator number, double index, XPathNavigator chartDirectory, double position) {
+        XmlQueryOutput output = runtime.Output;
         ElementContentIterator points = default(ElementContentIterator);
         XPathNavigator attribute = null;
         double total = XsltConvert.ToDouble(numPoints.Value);
@@ -1934,25 +1935,14 @@ public static partial class SpreadsheetConverter2Oox {
                     return;
                 }
                 if (!string.Equals(pointStyle, "")) {
-                    WriteChartDataPoint(runtime, points.Current, pointIndex, pointStyle);
+                    output.WriteStartElement("c", "dPt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+                    WriteDataLabelElement(output, "idx", XsltConvert.ToString(pointIndex));
+                    hl(runtime, points.Current, chartDirectory, "fill");
+                    output.WriteEndElement();
                 }
                 pointIndex = pointIndex + 1d;
             }
         }
-    }
-
-    // One c:dPt: index and the point style's shape properties.
-    private static void WriteChartDataPoint(XmlQueryRuntime runtime, XPathNavigator point, double index, string styleName) {
-        XmlQueryOutput output = runtime.Output;
-        const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
-        output.WriteStartElement("c", "dPt", ChartNs);
-        output.WriteStartElement("c", "idx", ChartNs);
-        output.WriteStartAttributeUnchecked("val");
-        output.WriteStringUnchecked(XsltConvert.ToString(index));
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        WriteChartStyleShapeProperties(runtime, point, styleName, false);
-        output.WriteEndElement();
     }
 
     // A chart-type group (c:barChart, c:lineChart, c:pieChart, ...) for the primary or the
@@ -2016,41 +2006,32 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("c", groupName, ChartNs);
         switch (groupName) {
             case "barChart":
-                WriteChartValue(output, "barDir", vertical ? "bar" : "col");
-                WriteChartValue(output, "grouping", percentage ? "percentStacked" : (stacked ? "stacked" : "clustered"));
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "barDir", vertical ? "bar" : "col");
+                WriteDataLabelElement(output, "grouping", percentage ? "percentStacked" : (stacked ? "stacked" : "clustered"));
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "lineChart":
             case "areaChart":
-                WriteChartValue(output, "grouping", grouping);
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "grouping", grouping);
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "pieChart":
             case "doughnutChart":
-                WriteChartValue(output, "varyColors", "1");
+                WriteDataLabelElement(output, "varyColors", "1");
                 break;
             case "scatterChart":
-                WriteChartValue(output, "scatterStyle", "lineMarker");
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "scatterStyle", "lineMarker");
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "radarChart":
-                WriteChartValue(output, "radarStyle", "marker");
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "radarStyle", "marker");
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "bubbleChart":
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
         }
         hp(runtime, chart, chartDirectory, string.Equals(axisName, "secondary") ? "secondary" : "primary");
-        output.WriteEndElement();
-    }
-
-    // An element of the chart namespace with a val attribute.
-    private static void WriteChartValue(XmlQueryOutput output, string localName, string value) {
-        output.WriteStartElement("c", localName, "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartAttributeUnchecked("val");
-        output.WriteStringUnchecked(value);
-        output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
     }
 
@@ -2106,19 +2087,19 @@ public static partial class SpreadsheetConverter2Oox {
         }
         string type = chartType.Value;
         if (string.Equals(type, "chart:bar")) {
-            WriteChartValue(output, "gapWidth", "150");
+            WriteDataLabelElement(output, "gapWidth", "150");
         }
         if (string.Equals(type, "chart:ring")) {
-            WriteChartValue(output, "firstSliceAng", "0");
-            WriteChartValue(output, "holeSize", "50");
+            WriteDataLabelElement(output, "firstSliceAng", "0");
+            WriteDataLabelElement(output, "holeSize", "50");
         }
         else if (string.Equals(type, "chart:circle")) {
-            WriteChartValue(output, "firstSliceAng", "0");
+            WriteDataLabelElement(output, "firstSliceAng", "0");
         }
         else {
             bool secondary = string.Equals(mode, "secondary");
-            WriteChartValue(output, "axId", secondary ? "3" : "1");
-            WriteChartValue(output, "axId", secondary ? "4" : "2");
+            WriteDataLabelElement(output, "axId", secondary ? "3" : "1");
+            WriteDataLabelElement(output, "axId", secondary ? "4" : "2");
         }
     }
 
@@ -2146,8 +2127,8 @@ public static partial class SpreadsheetConverter2Oox {
         string styleName = attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6)) ? attribute.Value : "";
         string index = XsltConvert.ToString(count);
         output.WriteStartElement("c", "ser", ChartNs);
-        WriteChartValue(output, "idx", index);
-        WriteChartValue(output, "order", index);
+        WriteDataLabelElement(output, "idx", index);
+        WriteDataLabelElement(output, "order", index);
 
         // The series name: the cell of the series' column (count + 2) in the first row of the
         // chart's table, the header row.
@@ -2175,7 +2156,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        WriteChartStyleShapeProperties(runtime, seriesNode, styleName, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar"));
+        hl(runtime, seriesNode, chartDirectory, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar") ? "" : "fill");
 
         XPathNavigator label = runtime.TextRtfConstruction(styleName, BaseUri);
         XPathNavigator localTable = runtime.TextRtfConstruction(hasLocalTable ? "true" : "false", BaseUri);
