@@ -118,17 +118,20 @@ public static partial class SpreadsheetConverter2Oox {
 
     // The cellXfs index of a cell at the given column: its own format when it has several
     // paragraphs (multilines holds the generated ids of those cells, each followed by ";", whose
-    // formats lh writes after the cellFormats ones of the styles), its link format when it holds a
-    // link (hyperlinkStyle lists those cells in the same way; mc writes their formats after lh's),
-    // else that of its style (the merge style of a merged range, table:style-name, or the default
+    // formats lh writes after the cellFormats ones of the styles), its style's link format when it
+    // holds a link (hyperlinkStyle lists those styles in the same way; mc writes their formats
+    // after lh's), else that of its style (the merge style of a merged range, table:style-name, or the default
     // cell style of its column); 0 for a named or unknown style.
     private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
         string id = string.Concat(";", runtime.GenerateId(cell), ";");
         if (XsltFunctions.Contains(";" + multilines, id)) {
             return (int)XsltConvert.ToDouble(cellFormats) + XsltFunctions.SubstringBefore(";" + multilines, id).Split(';').Length - 1;
         }
-        if (XsltFunctions.Contains(";" + hyperlinkStyle, id)) {
-            return (int)XsltConvert.ToDouble(cellFormats) + multilines.Split(';').Length - 1 + XsltFunctions.SubstringBefore(";" + hyperlinkStyle, id).Split(';').Length - 1;
+        string linkStyle = string.Concat(";", AttributeValue(runtime, cell, 33, 8), ";");
+        DescendantIterator links = default(DescendantIterator);
+        links.Create(cell, runtime.GetNameFilter(26), false);
+        if (XsltFunctions.Contains(";" + hyperlinkStyle, linkStyle) && links.MoveNext()) {
+            return (int)XsltConvert.ToDouble(cellFormats) + multilines.Split(';').Length - 1 + XsltFunctions.SubstringBefore(";" + hyperlinkStyle, linkStyle).Split(';').Length - 1;
         }
         Dictionary<string, Dictionary<string, int>> byDocument = cellFormatPositions.GetOrCreateValue(runtime);
         XPathNavigator root = cell.Clone();

@@ -545,15 +545,16 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                 }
             }
-            // The cells holding a link (text:a) whose style is an automatic cell style, in the same
-            // form, in the order mc writes their formats after lh's.
+            // The automatic cell styles of the cells holding a link (text:a), each name once and
+            // followed by ";", in the order mc writes their link formats after lh's.
             System.Text.StringBuilder hyperlinkStyle = new System.Text.StringBuilder();
             DescendantIterator linkCells = default(DescendantIterator), links = default(DescendantIterator);
             linkCells.Create(content, runtime.GetNameFilter(19), false);
             while (linkCells.MoveNext()) {
                 links.Create(linkCells.Current, runtime.GetNameFilter(26), false);
-                if (links.MoveNext() && FindContentStyle(runtime, linkCells.Current, "table-cell", AttributeValue(runtime, linkCells.Current, 33, 8)) != null) {
-                    hyperlinkStyle.Append(runtime.GenerateId(linkCells.Current)).Append(';');
+                string linkStyle = AttributeValue(runtime, linkCells.Current, 33, 8);
+                if (links.MoveNext() && FindContentStyle(runtime, linkCells.Current, "table-cell", linkStyle) != null && !XsltFunctions.Contains(";" + hyperlinkStyle, ";" + linkStyle + ";")) {
+                    hyperlinkStyle.Append(linkStyle).Append(';');
                 }
             }
             zp(runtime, firstTable, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), 1d, AsSequence(runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl")), AsSequence(runtime.TextRtfConstruction(hyperlinkStyle.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl")), empty, empty, AsSequence(CountAsFragment(runtime, cellFormats)), empty, empty, sheetName);

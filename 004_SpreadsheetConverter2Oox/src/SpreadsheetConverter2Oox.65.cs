@@ -948,17 +948,27 @@ public static partial class SpreadsheetConverter2Oox {
     // ---- cell formats ----
 
     /// <summary>
-    /// Goes on with the next cell holding a link (a table-cell after navitem with a text:a),
-    /// handing it the same counts in mc's own order.
+    /// Goes on with the next cell holding a link (a table-cell after navitem with a text:a) whose
+    /// style has no link format yet: neither styleName (navitem's) nor one of postStyleName, which
+    /// it hands on with styleName added, with the same counts in mc's own order.
     /// </summary>
     private static void sj(XmlQueryRuntime runtime, XPathNavigator navitem, XPathNavigator styleName, IList<XPathItem> hyperlinkId, IList<XPathNavigator> postStyleName, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, string AtributeName, string FileName, IList<XPathItem> timeStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> numStyleCount) {
         XPathFollowingIterator cells = default(XPathFollowingIterator);
         DescendantIterator links = default(DescendantIterator);
+        XmlQueryNodeSequence posted = XmlQueryNodeSequence.CreateOrReuse(null, styleName);
+        for (int index = 0; index < postStyleName.Count; index++) {
+            posted.AddClone(postStyleName[index]);
+        }
         cells.Create(navitem, runtime.GetNameFilter(19));
         while (cells.MoveNext()) {
             links.Create(cells.Current, runtime.GetNameFilter(26), false);
-            if (links.MoveNext()) {
-                mc(runtime, cells.Current, numStyleCount, styleNumStyleCount, percentStyleCount, stylePercentStyleCount, currencyStyleCount, styleCurrencyStyleCount, dateStyleCount, styleDateStyleCount, timeStyleCount, FileName, AtributeName, contentFontsCount, styleFontsCount, contentFillCount, postStyleName, hyperlinkId);
+            string cellStyle = AttributeValue(runtime, cells.Current, 33, 8) ?? "";
+            bool done = false;
+            for (int index = 0; index < posted.Count; index++) {
+                done = done || string.Equals(posted[index].Value, cellStyle);
+            }
+            if (!done && links.MoveNext()) {
+                mc(runtime, cells.Current, numStyleCount, styleNumStyleCount, percentStyleCount, stylePercentStyleCount, currencyStyleCount, styleCurrencyStyleCount, dateStyleCount, styleDateStyleCount, timeStyleCount, FileName, AtributeName, contentFontsCount, styleFontsCount, contentFillCount, posted, hyperlinkId);
                 return;
             }
         }
