@@ -120,8 +120,8 @@ public static partial class SpreadsheetConverter2Oox {
     // paragraphs (multilines holds the generated ids of those cells, each followed by ";", whose
     // formats lh writes after the cellFormats ones of the styles), its style's link format when it
     // holds a link (hyperlinkStyle lists those styles in the same way; mc writes their formats
-    // after lh's), else that of its style (the merge style of a merged range, table:style-name, or the default
-    // cell style of its column); 0 for a named or unknown style.
+    // after lh's), else that of its style (the merge style of a merged range, table:style-name,
+    // or the default cell style of its column); 0 for a named or unknown style.
     private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
         string id = string.Concat(";", runtime.GenerateId(cell), ";");
         if (XsltFunctions.Contains(";" + multilines, id)) {

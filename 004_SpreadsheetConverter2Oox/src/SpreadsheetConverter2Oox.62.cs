@@ -919,8 +919,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     // xl/styles.xml: number formats, fonts (the default font, then one per cell style of
     // styles.xml, then one per automatic cell style of content.xml, then the fonts of the links
-    // that md writes), fills, borders, the named cell
-    // styles (cellStyleXfs and cellStyles), the cell formats and the conditional formats.
+    // that md writes), fills, borders, the named cell styles (cellStyleXfs and cellStyles), the
+    // cell formats and the conditional formats.
     private static void kj(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
