@@ -118,13 +118,20 @@ public static partial class SpreadsheetConverter2Oox {
 
     // The cellXfs index of a cell at the given column: its own format when it has several
     // paragraphs (multilines holds the generated ids of those cells, each followed by ";", whose
-    // formats lh writes after the cellFormats ones of the styles), else that of its style (the
-    // merge style of a merged range, table:style-name, or the default cell style of its column);
-    // 0 for a named or unknown style.
-    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats) {
+    // formats lh writes after the cellFormats ones of the styles), its style's link format when it
+    // holds a link (hyperlinkStyle lists those styles in the same way; mc writes their formats
+    // after lh's), else that of its style (the merge style of a merged range, table:style-name,
+    // or the default cell style of its column); 0 for a named or unknown style.
+    private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
         string id = string.Concat(";", runtime.GenerateId(cell), ";");
         if (XsltFunctions.Contains(";" + multilines, id)) {
             return (int)XsltConvert.ToDouble(cellFormats) + XsltFunctions.SubstringBefore(";" + multilines, id).Split(';').Length - 1;
+        }
+        string linkStyle = string.Concat(";", AttributeValue(runtime, cell, 33, 8), ";");
+        DescendantIterator links = default(DescendantIterator);
+        links.Create(cell, runtime.GetNameFilter(26), false);
+        if (XsltFunctions.Contains(";" + hyperlinkStyle, linkStyle) && links.MoveNext()) {
+            return (int)XsltConvert.ToDouble(cellFormats) + multilines.Split(';').Length - 1 + XsltFunctions.SubstringBefore(";" + hyperlinkStyle, linkStyle).Split(';').Length - 1;
         }
         Dictionary<string, Dictionary<string, int>> byDocument = cellFormatPositions.GetOrCreateValue(runtime);
         XPathNavigator root = cell.Clone();
@@ -234,10 +241,15 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Writes a length (the text of the given nodes) converted into the unit named by unit,
-    /// for example "1cm" with "twips" gives 567. A length that cannot be read writes nothing.
+    /// for example "1cm" with "twips" gives 567 (fi writes twips). A length that cannot be read
+    /// in another unit writes nothing.
     /// </summary>
     private static void fh(XmlQueryRuntime runtime, IList<XPathItem> length, XPathNavigator unit) {
         XmlQueryOutput output = runtime.Output;
+        if (string.Equals(unit.Value, "twips")) {
+            fi(runtime, XmlILStorageConverter.ItemsToNavigators(length));
+            return;
+        }
         double converted = ConvertLength(XsltConvert.ToString(length), unit.Value);
         if (!double.IsNaN(converted)) {
             output.WriteString(XsltConvert.ToString(converted));
@@ -393,7 +405,7 @@ public static partial class SpreadsheetConverter2Oox {
     // content as WriteCell writes it, an empty one only where a merge covers it ("B1:style;" in
     // mergeCell for each cell of a merged range, with the style of the range's first cell).
     // Gives back its repeat count.
-    private static double WriteTableCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeCell, string multilines, string cellFormats) {
+    private static double WriteTableCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeCell, string multilines, string cellFormats, string hyperlinkStyle) {
         double repeat = RepeatCount(AttributeValue(runtime, cell, 62, 8), 16384d, 256d);
         bool hasContent = runtime.IsQNameEqual(cell, 32, 8) && HasCellValue(runtime, cell);
         bool merged = XsltFunctions.Contains(mergeCell, string.Concat(row, ":"));
@@ -401,7 +413,7 @@ public static partial class SpreadsheetConverter2Oox {
             string reference = string.Concat(";", ColumnLetters(column + i), row, ":");
             string mergeStyle = XsltFunctions.Contains(";" + mergeCell, reference) ? XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(";" + mergeCell, reference), ";") : null;
             if (hasContent || mergeStyle != null) {
-                WriteCell(runtime, cell, column + i, row, mergeStyle, multilines, cellFormats);
+                WriteCell(runtime, cell, column + i, row, mergeStyle, multilines, cellFormats, hyperlinkStyle);
             }
         }
         return repeat;
@@ -419,7 +431,7 @@ public static partial class SpreadsheetConverter2Oox {
     // Writes <c r="B3" [s="format"] [t="s|b|str"]><v>value</v></c> for one cell; a cell without
     // a value in a merged range (mergeStyle not null) as <c r="B3" s="format"/> when it has a
     // format.
-    private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeStyle, string multilines, string cellFormats) {
+    private static void WriteCell(XmlQueryRuntime runtime, XPathNavigator cell, double column, string row, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
         XmlQueryOutput output = runtime.Output;
         string valueType = AttributeValue(runtime, cell, 124, 1);
         string type = null;
@@ -463,7 +475,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
         }
-        int format = CellFormatIndex(runtime, cell, column, mergeStyle, multilines, cellFormats);
+        int format = CellFormatIndex(runtime, cell, column, mergeStyle, multilines, cellFormats, hyperlinkStyle);
         if (value == null && (mergeStyle == null || format == 0)) {
             return;
         }
@@ -545,15 +557,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (runtime.IsQNameEqual(node, 511, 27)) { ka(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 512, 27)) { kb(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 514, 27)) { kc(runtime); return; }
-            if (runtime.IsQNameEqual(node, 513, 27)) {
-                string style = AttributeValue(runtime, node, 14, 27);
-                output.WriteString(string.Equals(style, "long") ? "ss" : "s");
-                double places = XsltConvert.ToDouble(AttributeValue(runtime, node, 516, 27) ?? "");
-                if (places > 0) {
-                    output.WriteString("." + new string('0', (int)Math.Min(places, 9)));
-                }
-                return;
-            }
+            if (runtime.IsQNameEqual(node, 513, 27)) { kd(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 515, 27)) {
                 string text = node.Value;
                 if (text.Length > 0) {
@@ -1197,40 +1201,30 @@ public static partial class SpreadsheetConverter2Oox {
         if (styles == null) {
             return;
         }
-        ElementContentIterator documents = default(ElementContentIterator), sections = default(ElementContentIterator), layouts = default(ElementContentIterator), properties = default(ElementContentIterator);
-        documents.Create(styles, runtime.GetAtomizedName(126), runtime.GetAtomizedName(1));
-        while (documents.MoveNext()) {
-            sections.Create(documents.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
-            while (sections.MoveNext()) {
-                layouts.Create(sections.Current, runtime.GetAtomizedName(555), runtime.GetAtomizedName(15));
-                while (layouts.MoveNext()) {
-                    if (!string.Equals(AttributeValue(runtime, layouts.Current, 10, 15), pageStyle.Value)) {
-                        continue;
-                    }
-                    properties.Create(layouts.Current, runtime.GetAtomizedName(556), runtime.GetAtomizedName(15));
-                    if (!properties.MoveNext()) {
-                        return;
-                    }
-                    XPathNavigator layoutProperties = properties.Current.Clone();
-                    string print = AttributeValue(runtime, layoutProperties, 557, 15) ?? "";
-                    string centering = AttributeValue(runtime, layoutProperties, 558, 15) ?? "";
-                    bool grid = XsltFunctions.Contains(print, "grid");
-                    bool headings = XsltFunctions.Contains(print, "headers");
-                    bool horizontal = centering == "horizontal" || centering == "both";
-                    bool vertical = centering == "vertical" || centering == "both";
-                    if (grid || headings || horizontal || vertical) {
-                        output.WriteStartElement("", "printOptions", SpreadsheetMainNs);
-                        if (horizontal) { output.WriteStartAttribute("", "horizontalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        if (vertical) { output.WriteStartAttribute("", "verticalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        if (headings) { output.WriteStartAttribute("", "headings", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        if (grid) { output.WriteStartAttribute("", "gridLines", ""); output.WriteString("1"); output.WriteEndAttribute(); }
-                        output.WriteEndElement();
-                    }
-                    WritePageMargins(runtime, layoutProperties, pageStyle);
-                    xo(runtime, layoutProperties, pageStyle);
-                    return;
-                }
+        ElementContentIterator properties = default(ElementContentIterator);
+        foreach (XPathNavigator layout in ao(runtime, styles, pageStyle.Value)) {
+            properties.Create(layout, runtime.GetAtomizedName(556), runtime.GetAtomizedName(15));
+            if (!properties.MoveNext()) {
+                return;
             }
+            XPathNavigator layoutProperties = properties.Current.Clone();
+            string print = AttributeValue(runtime, layoutProperties, 557, 15) ?? "";
+            string centering = AttributeValue(runtime, layoutProperties, 558, 15) ?? "";
+            bool grid = XsltFunctions.Contains(print, "grid");
+            bool headings = XsltFunctions.Contains(print, "headers");
+            bool horizontal = centering == "horizontal" || centering == "both";
+            bool vertical = centering == "vertical" || centering == "both";
+            if (grid || headings || horizontal || vertical) {
+                output.WriteStartElement("", "printOptions", SpreadsheetMainNs);
+                if (horizontal) { output.WriteStartAttribute("", "horizontalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                if (vertical) { output.WriteStartAttribute("", "verticalCentered", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                if (headings) { output.WriteStartAttribute("", "headings", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                if (grid) { output.WriteStartAttribute("", "gridLines", ""); output.WriteString("1"); output.WriteEndAttribute(); }
+                output.WriteEndElement();
+            }
+            WritePageMargins(runtime, layoutProperties, pageStyle);
+            xo(runtime, layoutProperties, pageStyle);
+            return;
         }
     }
 
@@ -1344,7 +1338,8 @@ public static partial class SpreadsheetConverter2Oox {
 
         // Master page from the table's style, page layout from the master page.
         string masterPageName = "";
-        XPathNavigator tableStyle = FindContentStyle(runtime, table, "table", AttributeValue(runtime, table, 33, 8));
+        IList<XPathNavigator> tableStyles = k(runtime, table, AttributeValue(runtime, table, 33, 8) ?? "");
+        XPathNavigator tableStyle = tableStyles.Count > 0 ? tableStyles[0] : null;
         if (tableStyle != null) {
             masterPageName = AttributeValue(runtime, tableStyle, 562, 15) ?? "";
         }
@@ -1702,7 +1697,7 @@ public static partial class SpreadsheetConverter2Oox {
         if (double.IsNaN(number) || number < 1d) {
             number = row.MoveToParent() ? RowNumberOf(runtime, row) : 1d;
         }
-        double repeat = WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats));
+        double repeat = WriteTableCell(runtime, cell, column - 1d, XsltConvert.ToString(number), XsltConvert.ToString(MergeCell), XsltConvert.ToString(multilines), XsltConvert.ToString(cellFormats), XsltConvert.ToString(hyperlinkStyle));
         XPathNavigator next = cell.Clone();
         while (next.MoveToNext()) {
             if (next.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(next, 32, 8) || runtime.IsQNameEqual(next, 152, 8))) {
@@ -1860,19 +1855,6 @@ public static partial class SpreadsheetConverter2Oox {
 
     private const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
 
-    // A dash length in inches; a percentage (of the line width) is read as that share of a
-    // point-wide line.
-    private static double DashLength(string length) {
-        if (length == null) {
-            return double.NaN;
-        }
-        if (length.EndsWith("%")) {
-            double percent = XsltConvert.ToDouble(length.Substring(0, length.Length - 1));
-            return percent / 100d / 72d;
-        }
-        return ConvertLength(length, "in");
-    }
-
     /// <summary>
     /// The preset dash (a:prstDash/@val) of a stroke dash: the draw:stroke-dash named by the
     /// attribute, looked up in the chart's styles document (or styles.xml), measured against the
@@ -1912,7 +1894,10 @@ public static partial class SpreadsheetConverter2Oox {
             double dotLength = XsltConvert.ToDouble(dot(runtime).Value);
             double dashLength = XsltConvert.ToDouble(SpreadsheetConverter2Oox.dash(runtime).Value);
             double longDashLength = XsltConvert.ToDouble(longDash(runtime).Value);
-            double length1 = DashLength(AttributeValue(runtime, dash, 572, 52));
+            // The first dash's length in inches; a percentage (of the line width) is read as that
+            // share of a point-wide line.
+            string dots1Length = AttributeValue(runtime, dash, 572, 52) ?? "";
+            double length1 = dots1Length.EndsWith("%") ? XsltConvert.ToDouble(dots1Length.Substring(0, dots1Length.Length - 1)) / 100d / 72d : ConvertLength(dots1Length, "in");
             double dots2 = XsltConvert.ToDouble(AttributeValue(runtime, dash, 573, 52) ?? "0");
             if (double.IsNaN(length1)) {
                 length1 = dotLength;
@@ -1973,16 +1958,19 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
         output.WriteStartElement("a", "lstStyle", DrawingMainNs);
         output.WriteEndElement();
+        // One a:p per text:p of the title, or one for its whole text when it has none.
         ElementContentIterator paragraphs = default(ElementContentIterator);
         paragraphs.Create(title, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
-        bool any = false;
-        while (paragraphs.MoveNext()) {
-            any = true;
-            WriteTitleParagraph(output, paragraphs.Current.Value);
-        }
-        if (!any) {
-            WriteTitleParagraph(output, title.Value);
-        }
+        bool any = paragraphs.MoveNext();
+        do {
+            output.WriteStartElement("a", "p", DrawingMainNs);
+            output.WriteStartElement("a", "r", DrawingMainNs);
+            output.WriteStartElement("a", "t", DrawingMainNs);
+            output.WriteString(any ? paragraphs.Current.Value : title.Value);
+            output.WriteEndElement();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        } while (any && paragraphs.MoveNext());
         output.WriteEndElement();
         output.WriteEndElement();
         double width = XsltConvert.ToDouble(chartWidth.Value);
@@ -2008,16 +1996,6 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttribute("", "val", "");
         output.WriteString("0");
         output.WriteEndAttribute();
-        output.WriteEndElement();
-        output.WriteEndElement();
-    }
-
-    private static void WriteTitleParagraph(XmlQueryOutput output, string text) {
-        output.WriteStartElement("a", "p", DrawingMainNs);
-        output.WriteStartElement("a", "r", DrawingMainNs);
-        output.WriteStartElement("a", "t", DrawingMainNs);
-        output.WriteString(text);
-        output.WriteEndElement();
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -2111,22 +2089,16 @@ public static partial class SpreadsheetConverter2Oox {
         acr(runtime, style, runtime.TextRtfConstruction("", NumberStylesheetUri), "", seq);
     }
 
-    private static double Percent(string value, double fallback) {
-        if (value == null) {
-            return fallback;
-        }
-        double number = XsltConvert.ToDouble(value.TrimEnd('%'));
-        return double.IsNaN(number) ? fallback : number;
-    }
-
     /// <summary>
     /// fillToRect of a radial, ellipsoid, square or rectangular gradient, around its centre
     /// (draw:cx, draw:cy, in percent; 50% when absent), in thousandths of a percent.
     /// </summary>
     private static void fe(XmlQueryRuntime runtime, XPathNavigator gradient) {
         XmlQueryOutput output = runtime.Output;
-        double cx = Percent(AttributeValue(runtime, gradient, 584, 52), 50d);
-        double cy = Percent(AttributeValue(runtime, gradient, 585, 52), 50d);
+        double cx = XsltConvert.ToDouble((AttributeValue(runtime, gradient, 584, 52) ?? "50").TrimEnd('%'));
+        double cy = XsltConvert.ToDouble((AttributeValue(runtime, gradient, 585, 52) ?? "50").TrimEnd('%'));
+        cx = double.IsNaN(cx) ? 50d : cx;
+        cy = double.IsNaN(cy) ? 50d : cy;
         output.WriteStartElement("a", "fillToRect", DrawingMainNs);
         string[] names = { "l", "t", "r", "b" };
         double[] values = { cx, cy, 100d - cx, 100d - cy };

@@ -194,13 +194,8 @@ public static partial class SpreadsheetConverter2Oox {
                     continue;
                 }
                 // number:display-factor (1000, 1000000, ...) scales by one "," per thousand.
-                attribute = SyncToNavigator(attribute, child);
-                if (attribute.MoveToAttribute(runtime.GetAtomizedName(259), runtime.GetAtomizedName(27)) && !string.Equals(attribute.Value, "")) {
-                    iu(runtime, runtime.TextRtfConstruction(attribute.Value, BaseUri), runtime.TextRtfConstruction(numberPart, BaseUri));
-                }
-                else {
-                    output.WriteString(numberPart);
-                }
+                output.WriteString(numberPart);
+                te(runtime, context, runtime.TextRtfConstruction(numberPart, BaseUri), currencyCode);
             }
             else if (runtime.IsQNameEqual(child, 249, 27)) {
                 string code = XsltConvert.ToString(currencyCode);
@@ -859,8 +854,9 @@ public static partial class SpreadsheetConverter2Oox {
     // ---- xl/styles.xml ----
 
     // xl/styles.xml: number formats, fonts (the default font, then one per cell style of
-    // styles.xml, then one per automatic cell style of content.xml), fills, borders, the named cell
-    // styles (cellStyleXfs and cellStyles), the cell formats and the conditional formats.
+    // styles.xml, then one per automatic cell style of content.xml, then the fonts of the links
+    // that md writes), fills, borders, the named cell styles (cellStyleXfs and cellStyles), the
+    // cell formats and the conditional formats.
     private static void kj(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
@@ -870,8 +866,6 @@ public static partial class SpreadsheetConverter2Oox {
         ElementContentIterator documents = default(ElementContentIterator), groups = default(ElementContentIterator), styleElements = default(ElementContentIterator);
         ElementContentIterator textProperties = default(ElementContentIterator);
         XPathNavigator attribute = null;
-        XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        XmlQueryItemSequence falseValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
 
         // The cell styles of styles.xml (office:styles) and of content.xml (office:automatic-styles).
         List<XPathNavigator> namedCellStyles = new List<XPathNavigator>();
@@ -903,19 +897,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         if (content != null) {
-            documents.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
-            while (documents.MoveNext()) {
-                groups.Create(documents.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
-                while (groups.MoveNext()) {
-                    styleElements.Create(groups.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
-                    while (styleElements.MoveNext()) {
-                        attribute = SyncToNavigator(attribute, styleElements.Current);
-                        if (attribute.MoveToAttribute(runtime.GetAtomizedName(16), runtime.GetAtomizedName(15)) && string.Equals(attribute.Value, "table-cell")) {
-                            automaticCellStyles.Add(styleElements.Current.Clone());
-                        }
-                    }
-                }
-            }
+            automaticCellStyles.AddRange(j(runtime, content, "table-cell"));
         }
 
         output.WriteStartElement("", "styleSheet", MainNs);
@@ -926,11 +908,11 @@ public static partial class SpreadsheetConverter2Oox {
 
         output.WriteStartElement("", "fonts", MainNs);
         output.WriteStartAttributeUnchecked("count");
-        output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(1 + namedCellStyles.Count + automaticCellStyles.Count)));
+        output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(1 + namedCellStyles.Count + automaticCellStyles.Count) + (content != null ? LinkFontCount(runtime, content, null) : 0d)));
         output.WriteEndAttributeUnchecked();
         output.WriteStartElement("", "font", MainNs);
         if (defaultTextProperties != null) {
-            lf(runtime, defaultTextProperties, empty, empty, empty);
+            acc(runtime, defaultTextProperties);
         }
         else {
             output.WriteStartElement("", "sz", MainNs);
@@ -946,11 +928,12 @@ public static partial class SpreadsheetConverter2Oox {
         }
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            le(runtime, namedCellStyles[index], empty, empty, falseValue);
+            acc(runtime, namedCellStyles[index]);
         }
         for (int index = 0; index < automaticCellStyles.Count; index++) {
-            le(runtime, automaticCellStyles[index], empty, empty, falseValue);
+            acc(runtime, automaticCellStyles[index]);
         }
+        md(runtime);
         output.WriteEndElement();
 
         if (content != null) {
@@ -968,10 +951,6 @@ public static partial class SpreadsheetConverter2Oox {
             if (kind < 4) {
                 formatCounts[2 * kind + 1] = CountAsFragment(runtime, CountStylesNumberFormats(runtime, formatKinds[kind]));
             }
-        }
-        IList<XPathItem>[] countSequences = new IList<XPathItem>[9];
-        for (int index = 0; index < countSequences.Length; index++) {
-            countSequences[index] = XmlQueryNodeSequence.CreateOrReuse(null, formatCounts[index]);
         }
         // The settings of kz: not a cell with several lines, the part of the styles, the fonts of
         // content.xml and of styles.xml, and the fills that ko writes for content.xml.
@@ -998,7 +977,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator contentFontsCount = CountAsFragment(runtime, automaticCellStyles.Count);
         XPathNavigator namedFontsCount = CountAsFragment(runtime, namedCellStyles.Count);
         XPathNavigator contentFillCount = CountAsFragment(runtime, contentFills);
-        IList<XPathItem> stylesPart = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction("styles.xml", BaseUri));
+        XPathNavigator emptyText = runtime.TextRtfConstruction("", BaseUri);
 
         // Named cell styles: the default one, then one per cell style of styles.xml.
         output.WriteStartElement("", "cellStyleXfs", MainNs);
@@ -1020,13 +999,14 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            kz(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), countSequences[0], countSequences[1], countSequences[2], countSequences[3], countSequences[4], countSequences[5], countSequences[6], countSequences[7], countSequences[8], falseValue, stylesPart, AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), empty, empty, empty, empty);
+            abi(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], contentFontsCount, namedFontsCount, contentFillCount, emptyText, emptyText, emptyText, emptyText);
         }
         output.WriteEndElement();
 
         // Cell formats: the default one, one per automatic cell style of content.xml (abe, in
         // their order, so that a cell's s is its style's position), then the formats of the cells
-        // with several paragraphs (lh). Their fonts follow the default and the named styles' ones.
+        // with several paragraphs (lh), then those of the cells holding a link (mc, from the first
+        // such cell on). Their fonts follow the default and the named styles' ones.
         output.WriteStartElement("", "cellXfs", MainNs);
         output.WriteStartElement("", "xf", MainNs);
         output.WriteStartAttributeUnchecked("numFmtId");
@@ -1050,6 +1030,17 @@ public static partial class SpreadsheetConverter2Oox {
         }
         if (styles != null) {
             lh(runtime, styles);
+        }
+        if (content != null) {
+            DescendantIterator cells = default(DescendantIterator), links = default(DescendantIterator);
+            cells.Create(content, runtime.GetNameFilter(19), false);
+            while (cells.MoveNext()) {
+                links.Create(cells.Current, runtime.GetNameFilter(26), false);
+                if (links.MoveNext()) {
+                    mc(runtime, cells.Current, AsSequence(formatCounts[0]), AsSequence(formatCounts[1]), AsSequence(formatCounts[2]), AsSequence(formatCounts[3]), AsSequence(formatCounts[4]), AsSequence(formatCounts[5]), AsSequence(formatCounts[6]), AsSequence(formatCounts[7]), AsSequence(formatCounts[8]), "content.xml", "", AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), XmlQueryNodeSequence.CreateOrReuse(null), AsSequence(emptyText));
+                    break;
+                }
+            }
         }
         output.WriteEndElement();
 
@@ -1128,9 +1119,11 @@ public static partial class SpreadsheetConverter2Oox {
     // and border (ko and ks write one of each per table-cell-properties, those of content.xml
     // first: after the two default fills and the default border come the p14 ones of content.xml
     // before those of a named style) and its alignment (la). p10 is "true" for a format of a
-    // cell with several lines, p11 the part the style is in ("styles.xml" for a named style),
-    // p12 the number of fonts of content.xml, p15 "true" for a hyperlink format, p16 its
-    // hyperlink id; p17 and p18 hold only their defaults from the callers that reach kz.
+    // cell with several lines, p11 the part the style is in (a named style is one of
+    // office:styles), p12 the number of fonts of content.xml, p15 "true" for a hyperlink format
+    // (its font is the one md writes for the first cell of the style holding a link, after the
+    // fonts of the styles), p16 its hyperlink id; p17 and p18 hold only their defaults from the
+    // callers that reach kz.
     private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
@@ -1143,7 +1136,8 @@ public static partial class SpreadsheetConverter2Oox {
                 number = number + 1d;
             }
         }
-        bool named = string.Equals(XsltConvert.ToString(p11), "styles.xml");
+        XPathNavigator group = style.Clone();
+        bool named = group.MoveToParent() && runtime.IsQNameEqual(group, 128, 1);
         double fontOffset = XsltConvert.ToDouble(XsltConvert.ToString(p13));
         if (double.IsNaN(fontOffset) || named) {
             fontOffset = 0d;
@@ -1182,6 +1176,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStringUnchecked(numberFormat);
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fontId");
+        if (string.Equals(XsltConvert.ToString(p15), "true")) {
+            fontOffset = 1d + XsltConvert.ToDouble(XsltConvert.ToString(p12)) + XsltConvert.ToDouble(XsltConvert.ToString(p13));
+            number = LinkFontCount(runtime, style, AttributeValue(runtime, style, 10, 15));
+        }
         output.WriteStringUnchecked(XsltConvert.ToString(fontOffset + number));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("fillId");
@@ -1208,6 +1206,28 @@ public static partial class SpreadsheetConverter2Oox {
         }
         la(runtime, style, p10, p15, p14, p13, p12, p11, p16);
         output.WriteEndElement();
+    }
+
+    // The number of fonts that md writes (one per text:a of each cell holding a link, in document
+    // order) in the content document of node: all of them, or those before the first cell of the
+    // style named styleName that holds a link.
+    private static double LinkFontCount(XmlQueryRuntime runtime, XPathNavigator node, string styleName) {
+        DescendantIterator cells = default(DescendantIterator), links = default(DescendantIterator);
+        XPathNavigator root = node.Clone();
+        root.MoveToRoot();
+        double count = 0d;
+        cells.Create(root, runtime.GetNameFilter(19), false);
+        while (cells.MoveNext()) {
+            double before = count;
+            links.Create(cells.Current, runtime.GetNameFilter(26), false);
+            while (links.MoveNext()) {
+                count = count + 1d;
+            }
+            if (count > before && styleName != null && string.Equals(AttributeValue(runtime, cells.Current, 33, 8), styleName)) {
+                return before;
+            }
+        }
+        return count;
     }
 
     // Alignment of a cell style: reads wrapping, text direction, rotation, repeat, vertical and
@@ -1293,14 +1313,10 @@ public static partial class SpreadsheetConverter2Oox {
         lg(runtime, textProperties, runtime.TextRtfConstruction("fonts", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), first, second, third);
     }
 
-    // A text-properties element in the hyperlink pass (abl): a font element of its own, with the
-    // hyperlink underline.
+    // A text-properties element in the hyperlink pass (abl): a font element of its own (km), with
+    // the hyperlink underline.
     private static void kx(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> hyperlink) {
-        XmlQueryOutput output = runtime.Output;
-        XmlQueryItemSequence empty = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        output.WriteStartElement("", "font", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-        lg(runtime, textProperties, runtime.TextRtfConstruction("fonts", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), empty, empty, hyperlink);
-        output.WriteEndElement();
+        km(runtime, textProperties, XsltConvert.ToString(hyperlink));
     }
 
     // The children of a font element (b, i, strike, u, sz, color, name in schema order) from
@@ -1310,6 +1326,7 @@ public static partial class SpreadsheetConverter2Oox {
     private static void lg(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator mode, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> hyperlink) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
+        const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
         XPathNavigator properties = node;
         if (!runtime.IsQNameEqual(node, 106, 15)) {
             ElementContentIterator textProperties = default(ElementContentIterator);
@@ -1321,13 +1338,24 @@ public static partial class SpreadsheetConverter2Oox {
         }
         XPathNavigator attribute = null;
         bool isHyperlink = string.Equals(XsltConvert.ToString(hyperlink), "true");
-        attribute = SyncToNavigator(attribute, properties);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(109), runtime.GetAtomizedName(93)) && (string.Equals(attribute.Value, "bold") || XsltConvert.ToDouble(attribute.Value) >= 600d)) {
+        // Weight, posture and font name as the style inherits them (lo, lq, lp follow its parent
+        // styles when its own text properties leave them out).
+        XPathNavigator style = properties.Clone();
+        style.MoveToParent();
+        runtime.StartRtfConstruction(BaseUri, out output);
+        lo(runtime, style);
+        string weight = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(BaseUri, out output);
+        lq(runtime, style);
+        string posture = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(BaseUri, out output);
+        lp(runtime, style);
+        string fontName = runtime.EndRtfConstruction(out output).Value;
+        if (string.Equals(weight, "bold") || XsltConvert.ToDouble(weight) >= 600d) {
             output.WriteStartElement("", "b", MainNs);
             output.WriteEndElement();
         }
-        attribute = SyncToNavigator(attribute, properties);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(108), runtime.GetAtomizedName(93)) && (string.Equals(attribute.Value, "italic") || string.Equals(attribute.Value, "oblique"))) {
+        if (string.Equals(posture, "italic") || string.Equals(posture, "oblique")) {
             output.WriteStartElement("", "i", MainNs);
             output.WriteEndElement();
         }
@@ -1369,11 +1397,10 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        attribute = SyncToNavigator(attribute, properties);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(612), runtime.GetAtomizedName(15)) && !string.Equals(attribute.Value, "")) {
+        if (!string.Equals(fontName, "")) {
             output.WriteStartElement("", "name", MainNs);
             output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(attribute.Value);
+            output.WriteStringUnchecked(fontName);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -1492,13 +1519,17 @@ public static partial class SpreadsheetConverter2Oox {
 
     // ---- charts (chart.xsl) ----
 
-    // c:spPr from a chart style (style:graphic-properties of the style named styleName, found
-    // through the "style" key): fill colour (unless lineOnly) and line colour and width.
+    // c:spPr of a chart element (major or minor gridlines, a series, a data point) from its
+    // chart:style-name (style:graphic-properties of that style, found through the "style" key):
+    // fill colour (mode "fill"; gridlines and lines take none) and line colour and width.
     // Nothing is written when the style sets neither.
-    private static void WriteChartStyleShapeProperties(XmlQueryRuntime runtime, XPathNavigator context, string styleName, bool lineOnly) {
+    private static void hl(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator chartDirectory, string mode) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         const string DrawingNs = "http://schemas.openxmlformats.org/drawingml/2006/main";
+        XPathNavigator styleAttribute = SyncToNavigator(null, context);
+        string styleName = styleAttribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6)) ? styleAttribute.Value : "";
+        bool lineOnly = !string.Equals(mode, "fill");
         if (string.Equals(styleName, "")) {
             return;
         }
@@ -1784,18 +1815,11 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // c:spPr of major or minor gridlines, from the chart:grid element's style (line only).
-    private static void hl(XmlQueryRuntime runtime, XPathNavigator grid, XPathNavigator chartDirectory, string mode) {
-        XPathNavigator attribute = SyncToNavigator(null, grid);
-        if (attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6))) {
-            WriteChartStyleShapeProperties(runtime, grid, attribute.Value, true);
-        }
-    }
-
     // c:dPt for the data points of a series that have a style of their own, starting at point:
     // forward through the following data points, or (reverse "true", reversed categories) backward
     // from the last one. index is the index of the first point written; chart:repeated counts.
     private static void hn(XmlQueryRuntime runtime, XPathNavigator point, XPathNavigator styleName, string reverse, double index, XPathNavigator chartDirectory) {
+        XmlQueryOutput output = runtime.Output;
         bool backward = string.Equals(reverse, "true");
         XPathNavigator current = point.Clone();
         XPathNavigator attribute = null;
@@ -1811,7 +1835,10 @@ public static partial class SpreadsheetConverter2Oox {
                 string pointStyle = attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6)) ? attribute.Value : "";
                 if (!string.Equals(pointStyle, "") && !string.Equals(pointStyle, styleName.Value)) {
                     for (double i = 0d; i < repeated; i = i + 1d) {
-                        WriteChartDataPoint(runtime, current, number + i, pointStyle);
+                        output.WriteStartElement("c", "dPt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+                        WriteDataLabelElement(output, "idx", XsltConvert.ToString(number + i));
+                        hl(runtime, current, chartDirectory, "fill");
+                        output.WriteEndElement();
                     }
                 }
                 number = number + repeated;
@@ -1825,6 +1852,7 @@ public static partial class SpreadsheetConverter2Oox {
     // Ring (doughnut) chart: c:dPt for the styled data points of the series, up to numPoints.
     // index is the index of the first point; position is the series' position.
     private static void hs(XmlQueryRuntime runtime, XPathNavigator series, XPathNavigator numPoints, XPathNavigator number, double index, XPathNavigator chartDirectory, double position) {
+        XmlQueryOutput output = runtime.Output;
         ElementContentIterator points = default(ElementContentIterator);
         XPathNavigator attribute = null;
         double total = XsltConvert.ToDouble(numPoints.Value);
@@ -1843,25 +1871,14 @@ public static partial class SpreadsheetConverter2Oox {
                     return;
                 }
                 if (!string.Equals(pointStyle, "")) {
-                    WriteChartDataPoint(runtime, points.Current, pointIndex, pointStyle);
+                    output.WriteStartElement("c", "dPt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+                    WriteDataLabelElement(output, "idx", XsltConvert.ToString(pointIndex));
+                    hl(runtime, points.Current, chartDirectory, "fill");
+                    output.WriteEndElement();
                 }
                 pointIndex = pointIndex + 1d;
             }
         }
-    }
-
-    // One c:dPt: index and the point style's shape properties.
-    private static void WriteChartDataPoint(XmlQueryRuntime runtime, XPathNavigator point, double index, string styleName) {
-        XmlQueryOutput output = runtime.Output;
-        const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
-        output.WriteStartElement("c", "dPt", ChartNs);
-        output.WriteStartElement("c", "idx", ChartNs);
-        output.WriteStartAttributeUnchecked("val");
-        output.WriteStringUnchecked(XsltConvert.ToString(index));
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        WriteChartStyleShapeProperties(runtime, point, styleName, false);
-        output.WriteEndElement();
     }
 
     // A chart-type group (c:barChart, c:lineChart, c:pieChart, ...) for the primary or the
@@ -1925,41 +1942,32 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("c", groupName, ChartNs);
         switch (groupName) {
             case "barChart":
-                WriteChartValue(output, "barDir", vertical ? "bar" : "col");
-                WriteChartValue(output, "grouping", percentage ? "percentStacked" : (stacked ? "stacked" : "clustered"));
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "barDir", vertical ? "bar" : "col");
+                WriteDataLabelElement(output, "grouping", percentage ? "percentStacked" : (stacked ? "stacked" : "clustered"));
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "lineChart":
             case "areaChart":
-                WriteChartValue(output, "grouping", grouping);
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "grouping", grouping);
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "pieChart":
             case "doughnutChart":
-                WriteChartValue(output, "varyColors", "1");
+                WriteDataLabelElement(output, "varyColors", "1");
                 break;
             case "scatterChart":
-                WriteChartValue(output, "scatterStyle", "lineMarker");
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "scatterStyle", "lineMarker");
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "radarChart":
-                WriteChartValue(output, "radarStyle", "marker");
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "radarStyle", "marker");
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
             case "bubbleChart":
-                WriteChartValue(output, "varyColors", "0");
+                WriteDataLabelElement(output, "varyColors", "0");
                 break;
         }
         hp(runtime, chart, chartDirectory, string.Equals(axisName, "secondary") ? "secondary" : "primary");
-        output.WriteEndElement();
-    }
-
-    // An element of the chart namespace with a val attribute.
-    private static void WriteChartValue(XmlQueryOutput output, string localName, string value) {
-        output.WriteStartElement("c", localName, "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartAttributeUnchecked("val");
-        output.WriteStringUnchecked(value);
-        output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
     }
 
@@ -2015,19 +2023,19 @@ public static partial class SpreadsheetConverter2Oox {
         }
         string type = chartType.Value;
         if (string.Equals(type, "chart:bar")) {
-            WriteChartValue(output, "gapWidth", "150");
+            WriteDataLabelElement(output, "gapWidth", "150");
         }
         if (string.Equals(type, "chart:ring")) {
-            WriteChartValue(output, "firstSliceAng", "0");
-            WriteChartValue(output, "holeSize", "50");
+            WriteDataLabelElement(output, "firstSliceAng", "0");
+            WriteDataLabelElement(output, "holeSize", "50");
         }
         else if (string.Equals(type, "chart:circle")) {
-            WriteChartValue(output, "firstSliceAng", "0");
+            WriteDataLabelElement(output, "firstSliceAng", "0");
         }
         else {
             bool secondary = string.Equals(mode, "secondary");
-            WriteChartValue(output, "axId", secondary ? "3" : "1");
-            WriteChartValue(output, "axId", secondary ? "4" : "2");
+            WriteDataLabelElement(output, "axId", secondary ? "3" : "1");
+            WriteDataLabelElement(output, "axId", secondary ? "4" : "2");
         }
     }
 
@@ -2055,8 +2063,8 @@ public static partial class SpreadsheetConverter2Oox {
         string styleName = attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6)) ? attribute.Value : "";
         string index = XsltConvert.ToString(count);
         output.WriteStartElement("c", "ser", ChartNs);
-        WriteChartValue(output, "idx", index);
-        WriteChartValue(output, "order", index);
+        WriteDataLabelElement(output, "idx", index);
+        WriteDataLabelElement(output, "order", index);
 
         // The series name: the cell of the series' column (count + 2) in the first row of the
         // chart's table, the header row.
@@ -2084,7 +2092,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        WriteChartStyleShapeProperties(runtime, seriesNode, styleName, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar"));
+        hl(runtime, seriesNode, chartDirectory, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar") ? "" : "fill");
 
         XPathNavigator label = runtime.TextRtfConstruction(styleName, BaseUri);
         XPathNavigator localTable = runtime.TextRtfConstruction(hasLocalTable ? "true" : "false", BaseUri);

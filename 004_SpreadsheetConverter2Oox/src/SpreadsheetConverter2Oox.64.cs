@@ -512,8 +512,20 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                 }
             }
+            // The automatic cell styles of the cells holding a link (text:a), each name once and
+            // followed by ";", in the order mc writes their link formats after lh's.
+            System.Text.StringBuilder hyperlinkStyle = new System.Text.StringBuilder();
+            DescendantIterator linkCells = default(DescendantIterator), links = default(DescendantIterator);
+            linkCells.Create(content, runtime.GetNameFilter(19), false);
+            while (linkCells.MoveNext()) {
+                links.Create(linkCells.Current, runtime.GetNameFilter(26), false);
+                string linkStyle = AttributeValue(runtime, linkCells.Current, 33, 8);
+                if (links.MoveNext() && FindContentStyle(runtime, linkCells.Current, "table-cell", linkStyle) != null && !XsltFunctions.Contains(";" + hyperlinkStyle, ";" + linkStyle + ";")) {
+                    hyperlinkStyle.Append(linkStyle).Append(';');
+                }
+            }
             XPathNavigator none = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
-            acg(runtime, firstTable, 0d, 1d, runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), none, none, none, CountAsFragment(runtime, cellFormats), none, none, sheetName);
+            acg(runtime, firstTable, 0d, 1d, runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction(hyperlinkStyle.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), none, none, CountAsFragment(runtime, cellFormats), none, none, sheetName);
         }
     }
 

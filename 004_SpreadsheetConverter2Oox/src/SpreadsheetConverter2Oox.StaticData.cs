@@ -521,7 +521,7 @@ public static partial class SpreadsheetConverter2Oox {
     "seconds", // 513: number:seconds
     "am-pm", // 514: number:am-pm
     "text", // 515: number:text
-    "decimal-places", // 516: number:decimal-places
+    "", // 516
     "", // 517
     "", // 518
     "", // 519
@@ -560,7 +560,7 @@ public static partial class SpreadsheetConverter2Oox {
     "file-name", // 552: text:file-name
     "title", // 553: text:title
     "", // 554
-    "page-layout", // 555: style:page-layout
+    "", // 555
     "page-layout-properties", // 556: style:page-layout-properties
     "print", // 557: style:print
     "table-centering", // 558: style:table-centering
@@ -617,7 +617,7 @@ public static partial class SpreadsheetConverter2Oox {
     "text-content", // 609: number:text-content
     "covered-table-cell", // 610: table:covered-table-cell
     "color", // 611: fo:color
-    "font-name", // 612: style:font-name
+    "", // 612
     "text-line-through-style", // 613: style:text-line-through-style
     "default-style", // 614: style:default-style
     "table-cell-properties", // 615: style:table-cell-properties
