@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.IO.Compression;
 using System.Reflection;
@@ -101,6 +102,7 @@ namespace OdfConverterLauncher
             private WriteState state = WriteState.Start;
             private readonly Stack<string> zipElements = new Stack<string>();
             private readonly HashSet<string> copied = new HashSet<string>();
+            private bool transformAttribute;
 
             public ZipArchiveWriter(ZipArchive package)
             {
@@ -263,6 +265,9 @@ namespace OdfConverterLauncher
                 }
                 else if (InEntry)
                 {
+                    // A draw:transform value is gathered whole, to be written in its ODF form.
+                    transformAttribute = localName == "transform" && ns == "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0";
+                    attributeValue.Clear();
                     Entry.WriteStartAttribute(prefix, localName, ns);
                 }
             }
@@ -278,13 +283,16 @@ namespace OdfConverterLauncher
                 }
                 else if (InEntry)
                 {
+                    if (transformAttribute)
+                        Entry.WriteString(OdfTransform(attributeValue.ToString()));
+                    transformAttribute = false;
                     Entry.WriteEndAttribute();
                 }
             }
 
             public override void WriteString(string text)
             {
-                if (zipElement != null && state == WriteState.Attribute)
+                if ((zipElement != null || transformAttribute) && state == WriteState.Attribute)
                 {
                     attributeValue.Append(text);
                     return;
@@ -296,6 +304,28 @@ namespace OdfConverterLauncher
                     entryText.Append(text);
                 else
                     Entry.WriteString(text);
+            }
+
+            /// <summary>
+            /// Turns "draw-transform:x:y:width:height:flipH:flipV:rotation" (EMU; rotation in 60000ths of
+            /// a degree, clockwise) into "rotate (angle) translate (x y)" (radians, counter-clockwise;
+            /// cm). ODF turns the shape about its top-left corner, then moves it: the corner goes where
+            /// the shape's centre, turned about that corner, lands on the centre of the PPTX box.
+            /// Any other value is kept.
+            /// </summary>
+            private static string OdfTransform(string value)
+            {
+                string[] fields = value.Split(':');
+                if (fields.Length != 8 || fields[0] != "draw-transform")
+                    return value;
+                double[] numbers = new double[fields.Length];
+                for (int index = 1; index < fields.Length; index++)
+                    double.TryParse(fields[index], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[index]);
+                double angle = -numbers[7] / 60000d * Math.PI / 180d;
+                double halfWidth = numbers[3] / 2d, halfHeight = numbers[4] / 2d;
+                double x = numbers[1] + halfWidth - (halfWidth * Math.Cos(angle) + halfHeight * Math.Sin(angle));
+                double y = numbers[2] + halfHeight - (halfHeight * Math.Cos(angle) - halfWidth * Math.Sin(angle));
+                return string.Format(CultureInfo.InvariantCulture, "rotate ({0}) translate ({1:0.###}cm {2:0.###}cm)", angle, x / 360000d, y / 360000d);
             }
 
             public override void WriteRaw(string data)
