@@ -487,6 +487,9 @@ public static partial class PresentationConverter2Odf {
         if (dash.Length != 0 && dash != "solid") {
             attribute = SyncToNavigator(attribute, line);
             string cap = attribute.MoveToAttribute(runtime.GetAtomizedName(126), runtime.GetAtomizedName(9)) ? attribute.Value : "";
+            output.WriteStartAttribute("draw", "stroke", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+            output.WriteString("dash");
+            output.WriteEndAttribute();
             output.WriteStartAttribute("draw", "stroke-dash", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             output.WriteString(StrokeDashName(dash, cap));
             output.WriteEndAttribute();

@@ -139,15 +139,23 @@ public static partial class PresentationConverter2Odf {
         }
     }
 
+    // The names of the stroke dashes and markers that styles.xml holds already: fm and fl write each once.
+    private static HashSet<string> StyleNames(XmlQueryRuntime runtime) {
+        if (!runtime.IsGlobalComputed(821)) {
+            runtime.SetGlobalValue(821, new HashSet<string>());
+        }
+        return (HashSet<string>)(runtime.GetGlobalValue(821));
+    }
+
     /// <summary>The name of the draw:stroke-dash that fm writes for a preset dash and line cap.</summary>
     private static string StrokeDashName(string dash, string cap) {
         return cap == "rnd" ? string.Concat(dash, "_round") : dash;
     }
 
     /// <summary>
-    /// Writes one draw:stroke-dash per preset dash of prstDash (a:prstDash/@val) other than solid,
-    /// from the dot, dash, long dash and distance lengths; a round line cap (cap "rnd") makes round
-    /// dashes.
+    /// Writes one draw:stroke-dash per preset dash of prstDash (a:prstDash/@val) other than solid
+    /// and not written yet, from the dot, dash, long dash and distance lengths; a round line cap
+    /// (cap "rnd") makes round dashes.
     /// </summary>
     private static void fm(XmlQueryRuntime w, IList<XPathNavigator> prstDash, IList<XPathNavigator> cap) {
         XmlQueryOutput output = w.Output;
@@ -193,6 +201,9 @@ public static partial class PresentationConverter2Odf {
                 default:
                     continue;
             }
+            if (!StyleNames(w).Add(StrokeDashName(dash, capValue))) {
+                continue;
+            }
             output.WriteStartElement("draw", "stroke-dash", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
             WriteOdfAttribute(output, "draw", "name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", StrokeDashName(dash, capValue));
             WriteOdfAttribute(output, "draw", "style", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", capValue == "rnd" ? "round" : "rect");
@@ -230,12 +241,15 @@ public static partial class PresentationConverter2Odf {
         }
     }
 
-    /// <summary>Writes one draw:marker per line end type of types (a:headEnd or a:tailEnd /@type) that draws one.</summary>
+    /// <summary>
+    /// Writes one draw:marker per line end type of types (a:headEnd or a:tailEnd /@type) that draws
+    /// one and is not written yet.
+    /// </summary>
     private static void fl(XmlQueryRuntime w, IList<XPathNavigator> types) {
         XmlQueryOutput output = w.Output;
         for (int index = 0; index < types.Count; index++) {
             string[] path = MarkerPath(types[index].Value);
-            if (path == null) {
+            if (path == null || !StyleNames(w).Add(MarkerName(types[index].Value))) {
                 continue;
             }
             output.WriteStartElement("draw", "marker", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");

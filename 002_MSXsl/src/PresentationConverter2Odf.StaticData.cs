@@ -1273,6 +1273,7 @@ public static partial class PresentationConverter2Odf {
         "od", // 818
         "oe", // 819
         "wy", // 820
+        "StyleNames", // 821
     };
 
     private static readonly string[] earlyBound = new string[0];
