@@ -350,7 +350,7 @@ public static partial class PresentationConverter2Odf {
             }
             m(runtime, shapeIterator.Current);
             output.WriteEndElement();
-            WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor");
+            WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor", presentationClass == "outline");
         }
         groupIterator.Create(shapeTree, runtime.GetAtomizedName(248), runtime.GetAtomizedName(1));
         while (groupIterator.MoveNext()) {
@@ -363,15 +363,21 @@ public static partial class PresentationConverter2Odf {
     /// generated id of the a:pPr) with n's paragraph properties and ex's tab stops, per run or field
     /// with a:rPr a text style ("T" and the id of the a:rPr) with o's text properties in the colours
     /// and fonts of the slide master SMName, the theme font being fontType ("major" for titles).
+    /// A bulleted paragraph's style leaves the indent to its list (BulletLevel; outline: a body
+    /// placeholder's text); outside a body placeholder, bulleted paragraphs make the text body's own
+    /// list style, "L" and the generated id of the a:txBody.
     /// </summary>
-    private static void WriteTextAutomaticStyles(XmlQueryRuntime runtime, XPathNavigator textBody, string SMName, string fontType) {
+    private static void WriteTextAutomaticStyles(XmlQueryRuntime runtime, XPathNavigator textBody, string SMName, string fontType, bool outline) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator paragraphIterator = default(ElementContentIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator runIterator = default(ElementContentIterator);
         ElementContentIterator runPropertiesIterator = default(ElementContentIterator);
+        bool bulleted = false;
         paragraphIterator.Create(textBody, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
         while (paragraphIterator.MoveNext()) {
+            bool listed = BulletLevel(runtime, paragraphIterator.Current, outline) > 0;
+            bulleted = bulleted || listed;
             propertiesIterator.Create(paragraphIterator.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
             if (propertiesIterator.MoveNext()) {
                 output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
@@ -379,6 +385,9 @@ public static partial class PresentationConverter2Odf {
                 WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "paragraph");
                 output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
                 n(runtime, propertiesIterator.Current, "0");
+                if (listed) {
+                    WriteListedParagraphIndent(output);
+                }
                 ex(runtime, paragraphIterator.Current);
                 output.WriteEndElement();
                 output.WriteEndElement();
@@ -400,6 +409,9 @@ public static partial class PresentationConverter2Odf {
                     output.WriteEndElement();
                 }
             }
+        }
+        if (bulleted && !outline) {
+            WriteBodyListStyle(runtime, textBody, string.Concat("L", runtime.GenerateId(textBody)));
         }
     }
 
@@ -598,6 +610,9 @@ public static partial class PresentationConverter2Odf {
             if (level != null) {
                 output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
                 n(runtime, level, "0");
+                if (presentationClass == "outline") {
+                    WriteListedParagraphIndent(output);
+                }
                 output.WriteEndElement();
                 output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
                 o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), presentationClass == "title" ? "major" : "minor");
@@ -627,6 +642,7 @@ public static partial class PresentationConverter2Odf {
     /// character in the font of a:buFont, the label at marL + indent and the text at marL (EMU).
     /// Unnamed inside the body's presentation style; named (name: "slideMaster1-list") among the
     /// automatic styles of content.xml, for the text:list elements of the slides' outline text.
+    /// For an a:txBody, each level is the a:pPr of its first paragraph at that level with a:buChar.
     /// </summary>
     private static void WriteBodyListStyle(XmlQueryRuntime runtime, XPathNavigator bodyStyle, string name) {
         XmlQueryOutput output = runtime.Output;
@@ -639,11 +655,27 @@ public static partial class PresentationConverter2Odf {
             WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", name);
         }
         for (int index = 0; index < levels.Length; index++) {
-            levelIterator.Create(bodyStyle, runtime.GetAtomizedName(levels[index]), runtime.GetAtomizedName(12));
-            if (!levelIterator.MoveNext()) {
+            XPathNavigator level = null;
+            if (runtime.IsQNameEqual(bodyStyle, 10, 1)) {
+                levelIterator.Create(bodyStyle, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
+                while (level == null && levelIterator.MoveNext()) {
+                    bulletIterator.Create(levelIterator.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
+                    if (bulletIterator.MoveNext() && ParagraphLevel(runtime, bulletIterator.Current) == index + 1) {
+                        XPathNavigator properties = bulletIterator.Current.Clone();
+                        bulletIterator.Create(properties, runtime.GetAtomizedName(379), runtime.GetAtomizedName(12));
+                        level = bulletIterator.MoveNext() ? properties : null;
+                    }
+                }
+            }
+            else {
+                levelIterator.Create(bodyStyle, runtime.GetAtomizedName(levels[index]), runtime.GetAtomizedName(12));
+                if (levelIterator.MoveNext()) {
+                    level = levelIterator.Current.Clone();
+                }
+            }
+            if (level == null) {
                 continue;
             }
-            XPathNavigator level = levelIterator.Current.Clone();
             string bullet = null;
             bulletIterator.Create(level, runtime.GetAtomizedName(379), runtime.GetAtomizedName(12));
             if (bulletIterator.MoveNext()) {
@@ -681,6 +713,13 @@ public static partial class PresentationConverter2Odf {
             output.WriteEndElement();
         }
         output.WriteEndElement();
+    }
+
+    // A listed paragraph takes its indent from its list level (WriteBodyListStyle): LibreOffice adds
+    // the paragraph's own margin and first-line indent to it, so these are nothing.
+    private static void WriteListedParagraphIndent(XmlQueryOutput output) {
+        WriteOdfAttribute(output, "fo", "margin-left", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
+        WriteOdfAttribute(output, "fo", "text-indent", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
     }
 
     private static string MasterStyleSuffix(string presentationClass) {

@@ -80,21 +80,38 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// The shapes of a shape tree or group, counted as CreateGraphicsStyles counts them so that each
-    /// frame names its own graphic style: shapes, then connectors, then pictures, then groups (as draw:g).
+    /// The shapes, connectors, pictures and groups (as draw:g) of a shape tree or group in their
+    /// drawing order; shapes and connectors are each counted as CreateGraphicsStyles counts them, so
+    /// that each names its own graphic style.
     /// </summary>
     private static void WriteSlideShapes(XmlQueryRuntime runtime, XPathNavigator shapeTree, XPathNavigator slideId, string grID) {
         XmlQueryOutput output = runtime.Output;
-        ElementContentIterator shapeIterator = default(ElementContentIterator);
         ElementContentIterator textBodyIterator = default(ElementContentIterator);
-        ElementContentIterator connectorIterator = default(ElementContentIterator);
-        ElementContentIterator pictureIterator = default(ElementContentIterator);
-        ElementContentIterator groupIterator = default(ElementContentIterator);
+        ContentIterator childIterator = default(ContentIterator);
         int position = 0;
-        shapeIterator.Create(shapeTree, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
-        while (shapeIterator.MoveNext()) {
+        int linePosition = 0;
+        childIterator.Create(shapeTree);
+        while (childIterator.MoveNext()) {
+            XPathNavigator shape = childIterator.Current;
+            if (runtime.IsQNameEqual(shape, 247, 1)) {
+                linePosition++;
+                WriteConnector(runtime, shape, ShapeStyleName(slideId, grID, "Line", linePosition));
+                continue;
+            }
+            if (runtime.IsQNameEqual(shape, 383, 1)) {
+                WritePicture(runtime, shape, slideId.Value);
+                continue;
+            }
+            if (runtime.IsQNameEqual(shape, 248, 1)) {
+                output.WriteStartElement("draw", "g", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+                WriteSlideShapes(runtime, shape, slideId, string.Concat("grp", runtime.GenerateId(shape)));
+                output.WriteEndElement();
+                continue;
+            }
+            if (!runtime.IsQNameEqual(shape, 4, 1)) {
+                continue;
+            }
             position++;
-            XPathNavigator shape = shapeIterator.Current;
             string placeholder = PlaceholderType(runtime, shape);
             string presentationClass = placeholder == null ? null : PresentationClass(placeholder);
             output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
@@ -122,42 +139,37 @@ public static partial class PresentationConverter2Odf {
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        connectorIterator.Create(shapeTree, runtime.GetAtomizedName(247), runtime.GetAtomizedName(1));
-        position = 0;
-        while (connectorIterator.MoveNext()) {
-            position++;
-            WriteConnector(runtime, connectorIterator.Current, ShapeStyleName(slideId, grID, "Line", position));
-        }
-        pictureIterator.Create(shapeTree, runtime.GetAtomizedName(383), runtime.GetAtomizedName(1));
-        while (pictureIterator.MoveNext()) {
-            WritePicture(runtime, pictureIterator.Current, slideId.Value);
-        }
-        groupIterator.Create(shapeTree, runtime.GetAtomizedName(248), runtime.GetAtomizedName(1));
-        while (groupIterator.MoveNext()) {
-            output.WriteStartElement("draw", "g", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
-            WriteSlideShapes(runtime, groupIterator.Current, slideId, string.Concat("grp", runtime.GenerateId(groupIterator.Current)));
-            output.WriteEndElement();
-        }
     }
 
     /// <summary>
     /// One text:p per a:p, in the paragraph style of its a:pPr; runs write their text through af, in
     /// a text:span of the style of their a:rPr; a:br is a line break; a slide number field becomes
-    /// text:page-number, a date field text:date in the data style that cm names. With a list style
-    /// (a body placeholder), a bulleted paragraph stands in text:list/text:list-item, nested once
-    /// per level (BulletLevel).
+    /// text:page-number, a date field text:date in the data style that cm names. A bulleted paragraph
+    /// (BulletLevel) stands in a text:list-item, nested once per level; consecutive bulleted
+    /// paragraphs share their list. The list style is listStyleName (a body placeholder's: its
+    /// master's) or, when null, the text body's own ("L" and its generated id).
     /// </summary>
     private static void WriteTextBody(XmlQueryRuntime runtime, XPathNavigator textBody, string listStyleName) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator paragraphIterator = default(ElementContentIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
+        int open = 0;
         paragraphIterator.Create(textBody, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
         while (paragraphIterator.MoveNext()) {
-            int depth = listStyleName == null ? 0 : BulletLevel(runtime, paragraphIterator.Current);
-            for (int level = 0; level < depth; level++) {
+            int depth = BulletLevel(runtime, paragraphIterator.Current, listStyleName != null);
+            // Lists deeper than the paragraph end; at an open level it is the next item; deeper, it nests.
+            for (; open > depth; open--) {
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+            if (open > 0 && open == depth) {
+                output.WriteEndElement();
+                output.WriteStartElement("text", "list-item", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
+            }
+            for (; open < depth; open++) {
                 output.WriteStartElement("text", "list", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
-                if (level == 0) {
-                    WriteOdfAttribute(output, "text", "style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", listStyleName);
+                if (open == 0) {
+                    WriteOdfAttribute(output, "text", "style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", listStyleName ?? string.Concat("L", runtime.GenerateId(textBody)));
                 }
                 output.WriteStartElement("text", "list-item", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             }
@@ -184,21 +196,21 @@ public static partial class PresentationConverter2Odf {
                 } while (child.MoveToNext());
             }
             output.WriteEndElement();
-            for (int level = 0; level < depth; level++) {
-                output.WriteEndElement();
-                output.WriteEndElement();
-            }
+        }
+        for (; open > 0; open--) {
+            output.WriteEndElement();
+            output.WriteEndElement();
         }
     }
 
     /// <summary>
     /// The level (1 to 9: a:pPr/@lvl + 1) of a paragraph that shows a bullet, or 0: a paragraph
     /// without text, one whose a:pPr has a:buNone, or one whose level the shape's list style
-    /// turns off (hr, from the paragraph's first child) shows none.
+    /// turns off (hr, from the paragraph's first child) shows none; outside a body placeholder
+    /// (outline false) only a paragraph whose a:pPr has a:buChar shows one.
     /// </summary>
-    private static int BulletLevel(XmlQueryRuntime runtime, XPathNavigator paragraph) {
+    private static int BulletLevel(XmlQueryRuntime runtime, XPathNavigator paragraph, bool outline) {
         ElementContentIterator childIterator = default(ElementContentIterator);
-        XPathNavigator attribute = null;
         XmlQueryOutput output;
         bool hasText = false;
         int[] runs = { 330, 332 };
@@ -213,6 +225,7 @@ public static partial class PresentationConverter2Odf {
         while (first.NodeType != XPathNodeType.Element && first.MoveToNext()) {
         }
         int level = 1;
+        bool ownBullet = false;
         childIterator.Create(paragraph, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
         if (childIterator.MoveNext()) {
             XPathNavigator properties = childIterator.Current.Clone();
@@ -220,15 +233,26 @@ public static partial class PresentationConverter2Odf {
             if (childIterator.MoveNext()) {
                 return 0;
             }
-            attribute = SyncToNavigator(attribute, properties);
-            if (attribute.MoveToAttribute(runtime.GetAtomizedName(382), runtime.GetAtomizedName(9))) {
-                double value = XsltConvert.ToDouble(attribute.Value);
-                level = double.IsNaN(value) ? 1 : System.Math.Max(1, System.Math.Min(9, (int)value + 1));
-            }
+            childIterator.Create(properties, runtime.GetAtomizedName(379), runtime.GetAtomizedName(12));
+            ownBullet = childIterator.MoveNext();
+            level = ParagraphLevel(runtime, properties);
+        }
+        if (!outline && !ownBullet) {
+            return 0;
         }
         runtime.StartRtfConstruction(OdfBaseUri, out output);
         hr(runtime, first, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString(XsltConvert.ToDouble(level)), 1, runtime)));
         return runtime.EndRtfConstruction(out output).Value == "true" ? level : 0;
+    }
+
+    // The level of a paragraph's a:pPr: @lvl + 1, from 1 to 9.
+    private static int ParagraphLevel(XmlQueryRuntime runtime, XPathNavigator properties) {
+        XPathNavigator attribute = SyncToNavigator(null, properties);
+        if (!attribute.MoveToAttribute(runtime.GetAtomizedName(382), runtime.GetAtomizedName(9))) {
+            return 1;
+        }
+        double value = XsltConvert.ToDouble(attribute.Value);
+        return double.IsNaN(value) ? 1 : System.Math.Max(1, System.Math.Min(9, (int)value + 1));
     }
 
     private static void WriteTextRun(XmlQueryRuntime runtime, XPathNavigator run) {
