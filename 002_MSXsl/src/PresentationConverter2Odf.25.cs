@@ -571,7 +571,7 @@ public static partial class PresentationConverter2Odf {
     /// "-outline9" from p:bodyStyle/a:lvl1pPr to a:lvl9pPr, each level below the first on the
     /// nearest one above it. The first style holds the placeholder's graphic properties (j) and, for the body,
     /// its bullets; every level its paragraph properties (n) and text properties (o, in the
-    /// master's colours and theme fonts: major for the title, minor for the body).
+    /// master's colours and theme fonts).
     /// </summary>
     private static void WriteMasterTextStyles(XmlQueryRuntime runtime, XPathNavigator master, XPathNavigator shape, string masterFile, string presentationClass) {
         XmlQueryOutput output = runtime.Output;
@@ -615,7 +615,7 @@ public static partial class PresentationConverter2Odf {
                 }
                 output.WriteEndElement();
                 output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), presentationClass == "title" ? "major" : "minor");
+                o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), "minor");
                 output.WriteEndElement();
             }
             output.WriteEndElement();

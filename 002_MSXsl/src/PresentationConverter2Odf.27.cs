@@ -160,12 +160,21 @@ public static partial class PresentationConverter2Odf {
     /// or "tx1", "bg1", "tx2", "bg2" for dk1, lt1, dk2, lt2), lumMod and lumOff change its luminance
     /// (in thousandths of a percent: 75000 is 75%), shade darkens it (a percentage, 50 is half). A
     /// name that is itself six hex digits is taken as the colour. Nothing is written for an unknown name.
+    /// A scheme colour first goes through the colour map that WriteSchemeColorFromNodes finds above
+    /// context (that of the master of a master's shape or of a notes master's text level).
     /// </summary>
     private static void bv(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> color, IList<XPathItem> lumMod, IList<XPathItem> lumOff, IList<XPathItem> shade) {
         XmlQueryOutput output = runtime.Output;
+        XmlQueryOutput mapOutput;
         string name = XsltFunctions.NormalizeSpace(XsltConvert.ToString(color));
         if (name.StartsWith("#")) {
             name = name.Substring(1);
+        }
+        runtime.StartRtfConstruction(OdfBaseUri, out mapOutput);
+        WriteSchemeColorFromNodes(runtime, context, XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(name, OdfBaseUri)));
+        string mapped = runtime.EndRtfConstruction(out mapOutput).Value;
+        if (mapped.Length != 0) {
+            name = mapped;
         }
         string rgb = ThemeColor(runtime, name);
         if (rgb == null) {
@@ -333,9 +342,9 @@ public static partial class PresentationConverter2Odf {
 
     /// <summary>
     /// The "#rrggbb" of the first colour element (a:srgbClr or a:schemeClr) among the children of
-    /// parent, or null. A scheme colour goes through the colour map first: that of the slide master
-    /// SMName when one is named (fa), else the one above the shape (WriteSchemeColorFromNodes), then
-    /// through the theme (bv) with its luminance and shade modifiers.
+    /// parent, or null. A scheme colour goes through the colour map of the slide master SMName first
+    /// when one is named (fa), then through bv (the colour map above context, the theme) with its
+    /// luminance and shade modifiers.
     /// </summary>
     private static string ResolveColor(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator parent, string SMName) {
         ElementContentIterator colorIterator = default(ElementContentIterator);
@@ -357,18 +366,13 @@ public static partial class PresentationConverter2Odf {
             }
             XmlQueryNodeSequence schemeValue = XmlQueryNodeSequence.CreateOrReuse(null, value.Clone());
             runtime.StartRtfConstruction(OdfBaseUri, out output);
-            if (SMName.Length != 0) {
-                XPathNavigator slideMaster = runtime.ExternalContext.GetDataSource("ppt/slideMasters/" + SMName, OdfBaseUri);
-                if (slideMaster != null) {
-                    DescendantIterator colorMaps = default(DescendantIterator);
-                    colorMaps.Create(slideMaster, runtime.GetNameFilter(19), false);
-                    while (colorMaps.MoveNext()) {
-                        fa(runtime, colorMaps.Current, schemeValue);
-                    }
+            XPathNavigator slideMaster = SMName.Length == 0 ? null : runtime.ExternalContext.GetDataSource("ppt/slideMasters/" + SMName, OdfBaseUri);
+            if (slideMaster != null) {
+                DescendantIterator colorMaps = default(DescendantIterator);
+                colorMaps.Create(slideMaster, runtime.GetNameFilter(19), false);
+                while (colorMaps.MoveNext()) {
+                    fa(runtime, colorMaps.Current, schemeValue);
                 }
-            }
-            else {
-                WriteSchemeColorFromNodes(runtime, context, schemeValue);
             }
             string mapped = runtime.EndRtfConstruction(out output).Value;
             if (mapped.Length == 0) {
@@ -678,9 +682,11 @@ public static partial class PresentationConverter2Odf {
     /// The text properties of a paragraph level (its a:defRPr) or of a run's a:rPr: size (scaled by
     /// fontScale, in thousandths of a percent, when given), bold, italic, underline (ev), colour (in
     /// the colours of slide master SMName when one is named) and Latin font; a theme font (+mj, +mn)
-    /// or a level's missing font takes the major or minor font of the theme (that of the slide master
-    /// SMName, through ag, when one is named; else theme1, through q), fontType saying which when
-    /// missing. A run without a font of its own keeps that of its paragraph's style.
+    /// takes the major or minor font of the theme (that of the slide master SMName, through ag, when
+    /// one is named; else theme1, through q). A level of a master's text style (presentationClass
+    /// and level name it: "title", "outline" or "notes", "1" to "9") without a font takes the major
+    /// font for the title, else the one fontType names; other text without a font of its own (a run,
+    /// a shape's own list style) keeps the font it inherits.
     /// </summary>
     private static void o(XmlQueryRuntime runtime, XPathNavigator context, string fontScale, string SMName, string presentationClass, string level, string fontType) {
         XmlQueryOutput output = runtime.Output;
@@ -740,9 +746,9 @@ public static partial class PresentationConverter2Odf {
                 }
             }
         }
-        bool isRun = runtime.IsQNameEqual(context, 73, 12) || runtime.IsQNameEqual(context, 369, 12);
-        if ((typeface == null && !isRun) || (typeface != null && (typeface.StartsWith("+mj") || typeface.StartsWith("+mn")))) {
-            string themeFont = typeface == null ? fontType : (typeface.StartsWith("+mj") ? "major" : "minor");
+        bool masterLevel = presentationClass.Length != 0 && level.Length != 0;
+        if ((typeface == null && masterLevel) || (typeface != null && (typeface.StartsWith("+mj") || typeface.StartsWith("+mn")))) {
+            string themeFont = typeface == null ? (presentationClass == "title" ? "major" : fontType) : (typeface.StartsWith("+mj") ? "major" : "minor");
             XmlQueryOutput fontOutput;
             runtime.StartRtfConstruction(OdfBaseUri, out fontOutput);
             if (SMName.Length != 0) {
