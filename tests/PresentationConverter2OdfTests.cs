@@ -12,6 +12,7 @@ public class PresentationConverter2OdfTests
     private static readonly XNamespace Presentation = "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0";
     private static readonly XNamespace Style = "urn:oasis:names:tc:opendocument:xmlns:style:1.0";
     private static readonly XNamespace Fo = "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0";
+    private static readonly XNamespace Svg = "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0";
 
     private static ZipArchive Convert()
     {
@@ -32,7 +33,7 @@ public class PresentationConverter2OdfTests
         using (ZipArchive odp = Convert())
         {
             string[][] pages = Part(odp, "content.xml").Descendants(Draw + "page")
-                .Select(page => page.Descendants(Text + "p").Select(p => p.Value).ToArray()).ToArray();
+                .Select(page => page.Elements(Draw + "frame").Descendants(Text + "p").Select(p => p.Value).ToArray()).ToArray();
 
             Assert.Equal(new[] { "Welcome", "Opening remarks", "Agenda for today" }, pages[0]);
             Assert.Equal(new[] { "Results", "Revenue up ten percent", "New customers in three regions" }, pages[1]);
@@ -61,6 +62,37 @@ public class PresentationConverter2OdfTests
             Assert.Equal(new[] { "Opening remarks", "Agenda for today" }, frames[1].Descendants(Text + "list-item").Select(item => item.Value));
             Assert.Equal("25.4cm", (string)page.Attribute(Fo + "page-width"));
             Assert.Equal("19.05cm", (string)page.Attribute(Fo + "page-height"));
+        }
+    }
+
+    [Fact]
+    public void ARotatedShapeTurnsAboutItsCentreWhereTheSlidePutsIt()
+    {
+        using (ZipArchive odp = Convert())
+        {
+            XElement frame = Part(odp, "content.xml").Descendants(Draw + "page").Last().Elements(Draw + "frame").Last();
+
+            // 30 degrees clockwise about the centre of a 5.08cm by 2.54cm box at 2.54cm, 2.54cm: the
+            // top-left corner, turned about that centre, lies at 3.515cm, 1.44cm.
+            Assert.Equal("rotate (-0.5235987755982988) translate (3.515cm 1.44cm)", (string)frame.Attribute(Draw + "transform"));
+            Assert.Equal("5.08cm", (string)frame.Attribute(Svg + "width"));
+            Assert.Null(frame.Attribute(Svg + "x"));
+        }
+    }
+
+    [Fact]
+    public void ASlidesNotesSlideBecomesItsNotesInTheMastersNotesStyle()
+    {
+        using (ZipArchive odp = Convert())
+        {
+            XElement[] pages = Part(odp, "content.xml").Descendants(Draw + "page").ToArray();
+            XElement notes = pages[1].Element(Presentation + "notes").Element(Draw + "frame");
+
+            Assert.Equal("notes", (string)notes.Attribute(Presentation + "class"));
+            Assert.Equal("slideMaster1-notes", (string)notes.Attribute(Presentation + "style-name"));
+            Assert.Equal("Thank the regional teams", notes.Value);
+            Assert.Null(pages[0].Element(Presentation + "notes"));
+            Assert.Contains(Part(odp, "styles.xml").Descendants(Style + "style"), style => (string)style.Attribute(Style + "name") == "slideMaster1-notes");
         }
     }
 }

@@ -310,6 +310,15 @@ public static partial class PresentationConverter2Odf {
                     }
                 }
             }
+            // The text styles of the slide's notes (InsertSlide).
+            string notesSlide = RelationshipTarget(runtime, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"), "notesSlide");
+            XPathNavigator notes = notesSlide == null ? null : Placeholder(runtime, notesSlide, "outline", false);
+            if (notes != null) {
+                slideIterator.Create(notes, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
+                while (slideIterator.MoveNext()) {
+                    WriteTextAutomaticStyles(runtime, slideIterator.Current, "", "minor", false);
+                }
+            }
         }
         output.WriteEndElement();
 

@@ -7,7 +7,10 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// Writes one draw:page for the slide part at slidePath ("ppt/slides/slide2.xml"), named after
     /// slideName ("slide2.xml"), on the master page of its layout's master, holding one frame per
-    /// shape of its shape tree with the shape's text. slideType is "S" for a slide.
+    /// shape of its shape tree with the shape's text, and its notes slide. slideType is "S" for a
+    /// slide, "N" for the notes slide of slide slideName at slidePath: a presentation:notes holding
+    /// the text of its body placeholder, placed as the notes master places it when it has no place
+    /// of its own, in the notes style of the slide's master ("slideMaster1-notes").
     /// </summary>
     private static void InsertSlide(XmlQueryRuntime runtime, IList<XPathItem> slidePath, IList<XPathItem> slideName, IList<XPathItem> slideType) {
         XmlQueryOutput output = runtime.Output;
@@ -17,6 +20,26 @@ public static partial class PresentationConverter2Odf {
         string fileName = XsltConvert.ToString(slideName);
         XPathNavigator slide = runtime.ExternalContext.GetDataSource(XsltConvert.ToString(slidePath), OdfBaseUri);
         if (slide == null) {
+            return;
+        }
+        if (XsltConvert.ToString(slideType) == "N") {
+            XPathNavigator notes = Placeholder(runtime, XsltConvert.ToString(slidePath), "outline", false);
+            output.WriteStartElement("presentation", "notes", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0");
+            if (notes != null) {
+                output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+                WriteOdfAttribute(output, "presentation", "style-name", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", string.Concat(SlideMasterPageName(runtime, fileName), "-notes"));
+                WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "layout");
+                WriteOdfAttribute(output, "presentation", "class", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", "notes");
+                WriteShapeGeometry(runtime, XfrmValue(runtime, notes, 239, 240) > 0d ? notes : (Placeholder(runtime, "ppt/notesMasters/notesMaster1.xml", "outline", true) ?? notes), "notes", null);
+                output.WriteStartElement("draw", "text-box", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+                slideIterator.Create(notes, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
+                while (slideIterator.MoveNext()) {
+                    WriteTextBody(runtime, slideIterator.Current, null);
+                }
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+            output.WriteEndElement();
             return;
         }
         XPathNavigator slideId = runtime.TextRtfConstruction(fileName, OdfBaseUri);
@@ -35,6 +58,10 @@ public static partial class PresentationConverter2Odf {
                 }
             }
             WriteSlideTiming(runtime, slideIterator.Current, XsltConvert.ToDouble(SlideNumber(fileName)));
+        }
+        string notesSlide = RelationshipTarget(runtime, string.Concat("ppt/slides/_rels/", fileName, ".rels"), "notesSlide");
+        if (notesSlide != null) {
+            InsertSlide(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(notesSlide, 1, runtime)), slideName, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("N", 1, runtime)));
         }
         output.WriteEndElement();
     }
@@ -355,6 +382,8 @@ public static partial class PresentationConverter2Odf {
                 return "header";
             case "pic":
                 return "graphic";
+            case "sldImg":
+                return "page";
             case "chart":
                 return "chart";
             case "tbl":
@@ -388,9 +417,9 @@ public static partial class PresentationConverter2Odf {
         }
         if (slideFileName != null && presentationClass != null) {
             string layout = RelationshipTarget(runtime, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"), "slideLayout");
-            XPathNavigator inherited = layout == null ? null : PlaceholderWithTransform(runtime, layout, presentationClass);
+            XPathNavigator inherited = layout == null ? null : Placeholder(runtime, layout, presentationClass, true);
             if (inherited == null) {
-                inherited = PlaceholderWithTransform(runtime, string.Concat("ppt/slideMasters/", SlideMasterPageName(runtime, slideFileName), ".xml"), presentationClass);
+                inherited = Placeholder(runtime, string.Concat("ppt/slideMasters/", SlideMasterPageName(runtime, slideFileName), ".xml"), presentationClass, true);
             }
             if (inherited != null) {
                 eh(runtime, inherited);
@@ -421,9 +450,9 @@ public static partial class PresentationConverter2Odf {
         WriteOdfAttribute(output, "svg", "height", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", geometry[3]);
     }
 
-    // The first placeholder of the given class in the shape tree of a layout or master part that has
-    // its own p:spPr/a:xfrm, or null.
-    private static XPathNavigator PlaceholderWithTransform(XmlQueryRuntime runtime, string part, string presentationClass) {
+    // The first placeholder of the given class in the shape tree of a slide, layout, master or notes
+    // part (that has its own p:spPr/a:xfrm, when placed), or null.
+    private static XPathNavigator Placeholder(XmlQueryRuntime runtime, string part, string presentationClass, bool placed) {
         ElementContentIterator slideDataIterator = default(ElementContentIterator);
         ElementContentIterator shapeTreeIterator = default(ElementContentIterator);
         ElementContentIterator shapeIterator = default(ElementContentIterator);
@@ -438,7 +467,7 @@ public static partial class PresentationConverter2Odf {
                 shapeIterator.Create(shapeTreeIterator.Current, runtime.GetAtomizedName(4), runtime.GetAtomizedName(1));
                 while (shapeIterator.MoveNext()) {
                     string placeholder = PlaceholderType(runtime, shapeIterator.Current);
-                    if (placeholder != null && PresentationClass(placeholder) == presentationClass && XfrmValue(runtime, shapeIterator.Current, 239, 240) > 0d) {
+                    if (placeholder != null && PresentationClass(placeholder) == presentationClass && (!placed || XfrmValue(runtime, shapeIterator.Current, 239, 240) > 0d)) {
                         return shapeIterator.Current.Clone();
                     }
                 }

@@ -110,8 +110,9 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// The paragraph and text properties of the notes master's first level
-    /// (p:notesMaster/p:notesStyle/a:lvl1pPr of the part slideMasterPath), through n and o.
+    /// The graphic properties of the notes master's body placeholder (j), then the paragraph and
+    /// text properties of its first level (p:notesMaster/p:notesStyle/a:lvl1pPr of the part
+    /// slideMasterPath), through n and o.
     /// </summary>
     private static void f(XmlQueryRuntime runtime, string slideMasterPath) {
         XmlQueryOutput output = runtime.Output;
@@ -121,6 +122,12 @@ public static partial class PresentationConverter2Odf {
         XPathNavigator master = runtime.ExternalContext.GetDataSource(slideMasterPath, OdfBaseUri);
         if (master == null) {
             return;
+        }
+        XPathNavigator body = Placeholder(runtime, slideMasterPath, "outline", false);
+        if (body != null) {
+            output.WriteStartElement("style", "graphic-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            j(runtime, body, "");
+            output.WriteEndElement();
         }
         masterIterator.Create(master, runtime.GetAtomizedName(356), runtime.GetAtomizedName(1));
         while (masterIterator.MoveNext()) {
