@@ -83,7 +83,8 @@ namespace OdfConverterLauncher
         /// <summary>
         /// Turns the pzip:archive that a converter writes into a zip file: each pzip:entry becomes the part
         /// at its pzip:target, each pzip:copy copies its pzip:source (an entry of the input package, or
-        /// #CER#assembly#resource# for an embedded resource) to its pzip:target.
+        /// #CER#assembly#resource# for an embedded resource) to its pzip:target. A draw:transform
+        /// written as "draw-transform:…" goes into the part in its ODF form (OdfTransform).
         /// </summary>
         public class ZipArchiveWriter : XmlWriter
         {
