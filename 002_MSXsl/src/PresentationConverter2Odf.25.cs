@@ -1,72 +1,3 @@
-// New atomized names taken by the members of files .25 to .28 (namespace URIs are names too):
-// 320 = "Relationship" (http://schemas.openxmlformats.org/package/2006/relationships is 323)
-// 321 = "Id"
-// 322 = "sldMasterIdLst" (PresentationML is 1)
-// 323 = "http://schemas.openxmlformats.org/package/2006/relationships"
-// 324 = "Relationships"
-// 325 = "sldMasterId"
-// 326 = "sldSz"
-// 327 = "presentation" and 328 = PresentationML: the top element that hs hands to b (already read by hs)
-// 329 = "t" (DrawingML is 12)
-// 330 = "r"
-// 331 = "br"
-// 332 = "fld"
-// 333 = "id"
-// 334 = "b"
-// 335 = "i"
-// 336 = "anchor"
-// 337 = "lIns"
-// 338 = "tIns"
-// 339 = "rIns"
-// 340 = "bIns"
-// 341 = "w"
-// 342 = "clrScheme"
-// 343 = "sysClr"
-// 344 = "lastClr"
-// 345 = "effectLst"
-// 346 = "outerShdw"
-// 347 = "dist"
-// 348 = "dir"
-// 349 = "gs"
-// 350 = "fillRef"
-// 351 = "ins" (WordprocessingML is 303)
-// 352 = "del"
-// 353 = "moveFrom"
-// 354 = "moveTo"
-// 355 = "presetID"
-// 356 = "notesMaster"
-// 357 = "notesStyle"
-// 358 = "title" (http://purl.org/dc/elements/1.1/ is 359)
-// 359 = "http://purl.org/dc/elements/1.1/"
-// 360 = "creator"
-// 361 = "coreProperties" (http://schemas.openxmlformats.org/package/2006/metadata/core-properties is 362)
-// 362 = "http://schemas.openxmlformats.org/package/2006/metadata/core-properties"
-// 363 = "set"
-// 364 = "animEffect"
-// 365 = "anim"
-// 366 = "transition"
-// 367 = "filter"
-// 368 = "idx"
-// 369 = "endParaRPr"
-// 370 = "sldMaster"
-// 371 = "grpFill"
-// 372 = "timing"
-// 373 = "tnLst"
-// 374 = "seq"
-// 375 = "dur"
-// 376 = "txStyles" (PresentationML is 1)
-// 377 = "titleStyle"
-// 378 = "bodyStyle"
-// 379 = "buChar" (DrawingML is 12)
-// 380 = "char"
-// 381 = "buFont"
-// 382 = "lvl"
-// 383 = "pic" (PresentationML is 1)
-// New name filter: 47 = pic (PresentationML), read by WriteManifest.
-// New name filters: 43 = ins, 44 = del, 45 = moveFrom, 46 = moveTo (all WordprocessingML), read by
-// WriteDocumentSettings; 4 = lvl1pPr (DrawingML); 19 = clrMap (PresentationML).
-// New global slots: 810 to 819 = the decimal formats of nv, nw, nx, ny, nz, oa, ob, oc, od, oe; 820 = wy.
-
 using System.Collections.Generic;
 using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
@@ -310,6 +241,15 @@ public static partial class PresentationConverter2Odf {
                     }
                 }
             }
+            // The text styles of the slide's notes (InsertSlide).
+            string notesSlide = RelationshipTarget(runtime, string.Concat("ppt/slides/_rels/", slideFileName, ".rels"), "notesSlide");
+            XPathNavigator notes = notesSlide == null ? null : Placeholder(runtime, notesSlide, "outline", false);
+            if (notes != null) {
+                slideIterator.Create(notes, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
+                while (slideIterator.MoveNext()) {
+                    WriteTextAutomaticStyles(runtime, slideIterator.Current, "", "minor", false);
+                }
+            }
         }
         output.WriteEndElement();
 
@@ -350,7 +290,7 @@ public static partial class PresentationConverter2Odf {
             }
             m(runtime, shapeIterator.Current);
             output.WriteEndElement();
-            WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor");
+            WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor", presentationClass == "outline");
         }
         groupIterator.Create(shapeTree, runtime.GetAtomizedName(248), runtime.GetAtomizedName(1));
         while (groupIterator.MoveNext()) {
@@ -363,15 +303,21 @@ public static partial class PresentationConverter2Odf {
     /// generated id of the a:pPr) with n's paragraph properties and ex's tab stops, per run or field
     /// with a:rPr a text style ("T" and the id of the a:rPr) with o's text properties in the colours
     /// and fonts of the slide master SMName, the theme font being fontType ("major" for titles).
+    /// A bulleted paragraph's style leaves the indent to its list (BulletLevel; outline: a body
+    /// placeholder's text); outside a body placeholder, bulleted paragraphs make the text body's own
+    /// list style, "L" and the generated id of the a:txBody.
     /// </summary>
-    private static void WriteTextAutomaticStyles(XmlQueryRuntime runtime, XPathNavigator textBody, string SMName, string fontType) {
+    private static void WriteTextAutomaticStyles(XmlQueryRuntime runtime, XPathNavigator textBody, string SMName, string fontType, bool outline) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator paragraphIterator = default(ElementContentIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator runIterator = default(ElementContentIterator);
         ElementContentIterator runPropertiesIterator = default(ElementContentIterator);
+        bool bulleted = false;
         paragraphIterator.Create(textBody, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
         while (paragraphIterator.MoveNext()) {
+            bool listed = BulletLevel(runtime, paragraphIterator.Current, outline) > 0;
+            bulleted = bulleted || listed;
             propertiesIterator.Create(paragraphIterator.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
             if (propertiesIterator.MoveNext()) {
                 output.WriteStartElement("style", "style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
@@ -379,6 +325,9 @@ public static partial class PresentationConverter2Odf {
                 WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "paragraph");
                 output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
                 n(runtime, propertiesIterator.Current, "0");
+                if (listed) {
+                    WriteListedParagraphIndent(output);
+                }
                 ex(runtime, paragraphIterator.Current);
                 output.WriteEndElement();
                 output.WriteEndElement();
@@ -400,6 +349,9 @@ public static partial class PresentationConverter2Odf {
                     output.WriteEndElement();
                 }
             }
+        }
+        if (bulleted && !outline) {
+            WriteBodyListStyle(runtime, textBody, string.Concat("L", runtime.GenerateId(textBody)));
         }
     }
 
@@ -559,7 +511,7 @@ public static partial class PresentationConverter2Odf {
     /// "-outline9" from p:bodyStyle/a:lvl1pPr to a:lvl9pPr, each level below the first on the
     /// nearest one above it. The first style holds the placeholder's graphic properties (j) and, for the body,
     /// its bullets; every level its paragraph properties (n) and text properties (o, in the
-    /// master's colours and theme fonts: major for the title, minor for the body).
+    /// master's colours and theme fonts).
     /// </summary>
     private static void WriteMasterTextStyles(XmlQueryRuntime runtime, XPathNavigator master, XPathNavigator shape, string masterFile, string presentationClass) {
         XmlQueryOutput output = runtime.Output;
@@ -598,9 +550,12 @@ public static partial class PresentationConverter2Odf {
             if (level != null) {
                 output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
                 n(runtime, level, "0");
+                if (presentationClass == "outline") {
+                    WriteListedParagraphIndent(output);
+                }
                 output.WriteEndElement();
                 output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), presentationClass == "title" ? "major" : "minor");
+                o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), "minor");
                 output.WriteEndElement();
             }
             output.WriteEndElement();
@@ -627,6 +582,7 @@ public static partial class PresentationConverter2Odf {
     /// character in the font of a:buFont, the label at marL + indent and the text at marL (EMU).
     /// Unnamed inside the body's presentation style; named (name: "slideMaster1-list") among the
     /// automatic styles of content.xml, for the text:list elements of the slides' outline text.
+    /// For an a:txBody, each level is the a:pPr of its first paragraph at that level with a:buChar.
     /// </summary>
     private static void WriteBodyListStyle(XmlQueryRuntime runtime, XPathNavigator bodyStyle, string name) {
         XmlQueryOutput output = runtime.Output;
@@ -639,11 +595,27 @@ public static partial class PresentationConverter2Odf {
             WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", name);
         }
         for (int index = 0; index < levels.Length; index++) {
-            levelIterator.Create(bodyStyle, runtime.GetAtomizedName(levels[index]), runtime.GetAtomizedName(12));
-            if (!levelIterator.MoveNext()) {
+            XPathNavigator level = null;
+            if (runtime.IsQNameEqual(bodyStyle, 10, 1)) {
+                levelIterator.Create(bodyStyle, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
+                while (level == null && levelIterator.MoveNext()) {
+                    bulletIterator.Create(levelIterator.Current, runtime.GetAtomizedName(18), runtime.GetAtomizedName(12));
+                    if (bulletIterator.MoveNext() && ParagraphLevel(runtime, bulletIterator.Current) == index + 1) {
+                        XPathNavigator properties = bulletIterator.Current.Clone();
+                        bulletIterator.Create(properties, runtime.GetAtomizedName(379), runtime.GetAtomizedName(12));
+                        level = bulletIterator.MoveNext() ? properties : null;
+                    }
+                }
+            }
+            else {
+                levelIterator.Create(bodyStyle, runtime.GetAtomizedName(levels[index]), runtime.GetAtomizedName(12));
+                if (levelIterator.MoveNext()) {
+                    level = levelIterator.Current.Clone();
+                }
+            }
+            if (level == null) {
                 continue;
             }
-            XPathNavigator level = levelIterator.Current.Clone();
             string bullet = null;
             bulletIterator.Create(level, runtime.GetAtomizedName(379), runtime.GetAtomizedName(12));
             if (bulletIterator.MoveNext()) {
@@ -681,6 +653,13 @@ public static partial class PresentationConverter2Odf {
             output.WriteEndElement();
         }
         output.WriteEndElement();
+    }
+
+    // A listed paragraph takes its indent from its list level (WriteBodyListStyle): LibreOffice adds
+    // the paragraph's own margin and first-line indent to it, so these are nothing.
+    private static void WriteListedParagraphIndent(XmlQueryOutput output) {
+        WriteOdfAttribute(output, "fo", "margin-left", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
+        WriteOdfAttribute(output, "fo", "text-indent", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0", "0cm");
     }
 
     private static string MasterStyleSuffix(string presentationClass) {
