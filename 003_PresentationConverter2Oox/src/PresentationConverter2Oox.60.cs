@@ -1,27 +1,4 @@
 // Package-level parts: presentation, masters, layouts, slides, notes, drawings, package rels.
-// Names taken here (the list of the others is at the top of PresentationConverter2Oox.61.cs):
-// 358 = "x1" (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
-// 359 = "y1" (svg, 12)
-// 360 = "x2" (svg, 12)
-// 361 = "y2" (svg, 12)
-// 362 = "page-layout"            (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
-// 363 = "page-layout-properties" (style, 6)
-// 364 = "page-width"             (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 365 = "page-height"            (fo, 71)
-// 366 = "title"                  (dc, 368)
-// 367 = "creator"                (dc, 368)
-// 368 = "http://purl.org/dc/elements/1.1/"
-// 369 = "table-column"           (urn:oasis:names:tc:opendocument:xmlns:table:1.0 is 46)
-// 370 = "number-columns-repeated" (table, 46)
-// 371 = "table"                  (table, 46)
-// 372 = "drawing-page-properties" (style, 6)
-// 373 = "object"                 (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
-// 374 = "object-ole"             (draw, 9)
-// 375 = "use-footer-name"        (urn:oasis:names:tc:opendocument:xmlns:presentation:1.0 is 26)
-// 376 = "use-date-time-name"     (presentation, 26)
-// Existing: 5 master-page, 7 master-styles, 43 document-styles, 49 body, 139 document-content,
-// 176 presentation, 177 page, 189 frame, 118 image, 120 text-box, 119 class, 40 name, 27 style-name,
-// 0 document-meta, 2 meta (office 1), 357 page-layout-name (style 6), 351 notes (presentation 26).
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -404,8 +381,8 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the indents of outline level level of the master into the a:lvlNpPr the caller has
-    /// open: marL from hi (the level's space before in the list style of the master's "-outline1"
-    /// style, else the left margin of its own style), indent from the first-line indent of style.
+    /// open: marL from hi, which gives the level's space before in the list style of the master's
+    /// "-outline1" style, else the left margin of its own style; indent from the first-line indent of style.
     /// </summary>
     private static void WriteMasterLevelIndent(XmlQueryRuntime runtime, XPathNavigator style, double level, IList<XPathNavigator> masterName) {
         XmlQueryOutput output = runtime.Output;
@@ -832,8 +809,8 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- slides
 
     /// <summary>
-    /// Writes the p:sld of one draw:page: its background, then its shapes (the apply-templates of
-    /// the page children: frames, shapes, lines, groups), then the colour map override.
+    /// Writes the p:sld of one draw:page: its background, then its shapes (frames, shapes, lines,
+    /// groups), then the colour map override.
     /// </summary>
     private static void aak(XmlQueryRuntime runtime, XPathNavigator page, double slideNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -1166,7 +1143,7 @@ public static partial class PresentationConverter2Oox
         ae(runtime, graphic, parentStyle);
     }
 
-    /// <summary>A line or connector: a p:cxnSp with a straight line from (x1, y1) to (x2, y2).</summary>
+    /// <summary>A line or connector: a p:cxnSp with a straight line from x1, y1 to x2, y2.</summary>
     private static void WriteSlideLine(XmlQueryRuntime runtime, XPathNavigator line, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         shapeId++;

@@ -1,55 +1,4 @@
-// Names taken for this file and PresentationConverter2Oox.60.cs (the names table is built later):
-// 300 = "margin-top"              (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 301 = "margin-bottom"           (fo, 71)
-// 302 = "line-height"             (fo, 71)
-// 303 = "tab-stops"               (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
-// 304 = "tab-stop"                (style, 6)
-// 305 = "position"                (style, 6)
-// 306 = "type"                    (style, 6 and draw, 9)
-// 307 = "letter-spacing"          (fo, 71)
-// 308 = "cx"                      (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
-// 309 = "cy"                      (draw, 9)
-// 310 = "x"                       (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
-// 311 = "y"                       (svg, 12)
-// 312 = "width"                   (svg, 12)
-// 313 = "height"                  (svg, 12)
-// 314 = "stroke-dash"             (draw, 9)
-// 315 = "dots1"                   (draw, 9)
-// 316 = "dots1-length"            (draw, 9)
-// 317 = "dots2"                   (draw, 9)
-// 318 = "dots2-length"            (draw, 9)
-// 320 = "marker-start-width"      (draw, 9)
-// 329 = "action"                  (urn:oasis:names:tc:opendocument:xmlns:presentation:1.0 is 26)
-// 330 = "preset-class"            (presentation, 26)
-// 331 = "preset-id"               (presentation, 26)
-// 332 = "list-style"              (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 333 = "list-level-style-bullet" (text, 17)
-// 334 = "bullet-char"             (text, 17)
-// 335 = "enhanced-geometry"       (draw, 9)
-// 337 = "row-height"              (style, 6)
-// 338 = "table-row-properties"    (style, 6)
-// 339 = "language"                (fo, 71)
-// 340 = "country"                 (fo, 71)
-// 343 = "c"                       (text, 17)
-// 346 = "font-name"               (style, 6)
-// 348 = "border"                  (fo, 71)
-// 349 = "table-cell-properties"   (style, 6)
-// 350 = "padding"                 (fo, 71)
-// 351 = "notes"                   (presentation, 26)
-// 352 = "master-page-name"        (draw, 9)
-// 357 = "page-layout-name"        (style, 6)
-// Name filter taken: 50 = text:list-style (local name 332, namespace 17).
-// Global slots taken: 70 = abc, 71 = abd, 72 = abe, 73 = abf, 74 = abr (decimal formats "#").
-// Existing indices read here: 6 style, 9 draw, 12 svg, 17 text, 26 presentation, 30 xlink, 46 table,
-// 71 fo, 1 office; 41 parent-style-name, 79 wrap-option, 80 auto-grow-height, 90-93 padding-left/top/right/bottom,
-// 197 textarea-vertical-align, 163 text-shadow; 27 style-name, 29 href, 37 graphic-properties, 38 style, 39 automatic-styles,
-// 40 name, 43 document-styles, 44 styles, 53 paragraph-properties, 60 fill, 61 fill-color,
-// 66 stroke, 67 stroke-color, 69 stroke-dash (attribute), 78 writing-mode, 84 text-properties,
-// 85 font-size, 86 a, 87 list-item, 88 list, 94 span, 119 class, 120 text-box, 135 color,
-// 139 document-content, 149 margin-left, 157 font-family, 160 font-weight, 161 font-style,
-// 24 event-listeners, 25 event-listener, 162 letter-kerning, 164/165 line-through, 167 text-indent, 168 text-align,
-// 181 line-break, 189 frame, 16 p, 272 marker-start, 134 level, 59 opacity (draw), 65 opacity (svg), 68 stroke-width,
-// 118 image (the names table reads 65 as svg:stroke-opacity, 272 as draw:stroke-linejoin); 169 underline type, 170 underline style, 171 underline width (as fo in PresentationConverter2Oox.9.cs).
+// Shared lookups, measures, lines, text bodies, paragraph and run properties, shapes and animations.
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -435,7 +384,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- text bodies
 
     /// <summary>
-    /// Writes a:bodyPr for the text of context: vertical text for tb-rl (anchor from zb), insets
+    /// Writes a:bodyPr for the text of context: vertical text for tb-rl with its anchor from zb, insets
     /// from the padding, wrapping, the anchor from the text area alignment, and shape auto-fit
     /// when the shape grows with its text. Values missing from the style named in styleNames (in
     /// fileName) are taken from its parent style through ar.
@@ -538,7 +487,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// The apply-templates dispatcher for the text content of a shape or table cell: every text:p
+    /// Writes the text content of a shape or table cell: every text:p
     /// or text:h below child becomes one a:p whose runs yv writes; text:list children are walked
     /// one level deeper per nested list. A child holding no paragraph gives one empty a:p.
     /// </summary>

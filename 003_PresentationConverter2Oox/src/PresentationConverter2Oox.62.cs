@@ -1,19 +1,4 @@
-// New atomized-name indices taken by this file (h003b):
-// 400 = "letter-spacing" (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 401 = "list-level-style-bullet" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 403 = "bullet-char" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 404 = "list-style" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 406 = "tab" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 407 = "s" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 408 = "c" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// Existing indices read here, as the neighbouring files use them: 1 office ns, 6 style ns, 9 draw ns,
-// 78 writing-mode (style), 134 level (text), 136 list-level-style-number (text), 181 line-break (text),
-// 17 text ns, 26 presentation ns, 71 fo ns, 16 p, 27 style-name, 37 graphic-properties,
-// 38 style, 40 name, 43 document-styles, 44 styles, 53 paragraph-properties, 79 wrap-option,
-// 80 auto-grow-height, 84 text-properties, 85 font-size, 89 enable-numbering, 90-93 padding-left/top/right/bottom,
-// 94 span, 119 class, 120 text-box, 135 color, 157 font-family, 160 font-weight, 161 font-style,
-// 162 letter-kerning, 163 text-shadow, 164/165 line-through style/type, 166 underline colour,
-// 168 text-align, 170 underline style, 197 textarea-vertical-align; name filter 4 = style:style.
+// Master outline levels, master title and body text, body and run properties, notes text defaults.
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;

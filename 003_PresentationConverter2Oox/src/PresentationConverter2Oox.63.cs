@@ -1,32 +1,4 @@
-// New atomized-name indices taken by this file (h003b), continuing PresentationConverter2Oox.62.cs:
-// 411 = "x" (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
-// 412 = "y" (svg, 12)
-// 413 = "width" (svg, 12)
-// 414 = "height" (svg, 12)
-// 415 = "targetElement" (urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0 is 416)
-// 416 = "urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0"
-// 417 = "marker-end" (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
-// 418 = "marker-end-width" (draw, 9)
-// 419 = "enhanced-geometry" (draw, 9)
-// 420 = "type" (draw, 9)
-// 421 = "object-ole" (draw, 9)
-// 422 = "table-cell-properties" (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
-// 423 = "vertical-align" (style, 6)
-// 424 = "background-color" (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 425 = "master-page-name" (draw, 9)
-// 428 = "ellipse" (draw, 9)
-// 429 = "custom-shape" (draw, 9)
-// 431 = "date" (text, 17)
-// 433 = "num-format" (style, 6)
-// 434 = "num-suffix" (style, 6)
-// 435 = "object" (draw, 9)
-// New name filter: 60 = descendant elements named "list-style" (404) in the text namespace (17).
-// Existing indices read here as their neighbours use them: 12 svg ns, 16 p, 17 text ns, 18 id, 24 event-listeners,
-// 25 event-listener, 26 presentation ns, 27 style-name, 29/30 xlink:href, 37 graphic-properties,
-// 40 name (style:name, draw:name and presentation:name), 43 document-styles, 44 styles, 5 master-page, 7 master-styles, 86 a, 94 span, 118 image,
-// 87 list-item, 88 list, 119 class, 120 text-box, 247 page-number (text), 177 page, 189 frame, 197 textarea-vertical-align, 226 sound,
-// 60 fill, 61 fill-color (draw), 90-93 padding-left/top/right/bottom (fo), 135 color, 273/274 marker-start and its width, 285-288 start/end shape and glue point; name filters
-// 0 (style:master-page), 4 (style:style) and 22 (footer declarations).
+// Slide text frames and runs, slide and master relationships, layout placeholders and animations.
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -2283,8 +2255,8 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes, as text, the DrawingML preset of the shape a connector end refers to (shapeIds holds
-    /// the connector's start-shape or end-shape attribute): the shape on the same page whose id
+    /// Writes, as text, the DrawingML preset of the shape a connector end refers to, shapeIds holding
+    /// the connector's start-shape or end-shape attribute: the shape on the same page whose id
     /// matches. A rect gives "rect", an ellipse or circle "ellipse", a custom shape the preset of
     /// its enhanced-geometry type (for example "octagon", "hexagon", "can"), and any other shape
     /// "rect". No matching shape writes nothing.
@@ -2346,7 +2318,7 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes, as text, the shape id (cNvPr id) that the slide gives the shape whose draw:id is
+    /// Writes, as text, the shape id, the cNvPr id, that the slide gives the shape whose draw:id is
     /// shapeId, on the page of the connector y. Shapes are numbered in document order from 2 (1
     /// is the slide's shape tree), counting frames, rectangles, ellipses, circles, custom shapes,
     /// lines, connectors and groups, and the shapes inside a group after the group itself. No

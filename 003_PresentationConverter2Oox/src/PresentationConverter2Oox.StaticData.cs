@@ -3,11 +3,6 @@ using System;
 // The static data of the compiled query (see build/QueryStaticData.cs): the names table behind
 // GetAtomizedName(i), the name filters behind GetNameFilter(i), the query types, the global slots
 // and the early-bound objects. Each entry's index is in its comment; namespace URIs are names too.
-// Indices 300-376 were taken by PresentationConverter2Oox.60.cs/.61.cs, 400-435 by .62.cs/.63.cs
-// (each lists them at its top); 500-502 are taken here, for names only the name filters use:
-// 500 = "footer" (presentation, 26), 501 = "footer-decl" (presentation, 26), 502 = "gradient" (draw, 9).
-// Name filters taken here: 2 = text:p, 22 = presentation:footer-decl, 33 = draw:object,
-// 34 = draw:object-ole, 37 = presentation:footer, 46 = draw:gradient (0, 4, 50 and 60 as their readers say).
 public static partial class PresentationConverter2Oox {
 
     private static readonly string[] names = {
