@@ -70,7 +70,7 @@ public static partial class PresentationConverter2Oox {
                                     && (XsltFunctions.Contains(attribute.Value, "title")
                                     || XsltFunctions.Contains(attribute.Value, "subtitle")
                                     || XsltFunctions.Contains(attribute.Value, "outline"))) {
-                            effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+                            effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                             bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                         }
                         else {
@@ -78,7 +78,7 @@ public static partial class PresentationConverter2Oox {
                             // is absent. A frame whose attribute holds another value is skipped.
                             children.Create(siblings.Current, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
                             if (children.MoveNext() && !hasClass) {
-                                effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+                                effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                                 bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             }
                         }
@@ -115,7 +115,7 @@ public static partial class PresentationConverter2Oox {
                                 }
                             }
                             if (!relativeLink) {
-                                effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+                                effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                                 bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             }
                         }
@@ -130,13 +130,13 @@ public static partial class PresentationConverter2Oox {
                             "ation.xsl", out output);
                         em(runtime, siblings.Current);
                         if (!string.Equals(runtime.EndRtfConstruction(out output).Value, "")) {
-                            effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+                            effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                             bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                         }
                     }
                     else {
                         if (string.Equals(name, "draw:g")) {
-                            effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+                            effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                             bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                         }
                         else {
@@ -144,7 +144,7 @@ public static partial class PresentationConverter2Oox {
                                         || string.Equals(name, "draw:ellipse")
                                         || string.Equals(name, "draw:line")
                                         || string.Equals(name, "draw:connector")) {
-                                effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
+                                effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                                 bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             }
                         }

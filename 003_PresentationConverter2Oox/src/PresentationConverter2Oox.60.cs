@@ -839,19 +839,6 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
 
-    /// <summary>The element children of node with the given qualified name.</summary>
-    private static List<XPathNavigator> ChildrenNamed(XPathNavigator node, string qualifiedName) {
-        List<XPathNavigator> children = new List<XPathNavigator>();
-        ContentIterator iterator = default(ContentIterator);
-        iterator.Create(node);
-        while (iterator.MoveNext()) {
-            if (iterator.Current.NodeType == XPathNodeType.Element && string.Equals(GetQualifiedName(iterator.Current), qualifiedName)) {
-                children.Add(iterator.Current.Clone());
-            }
-        }
-        return children;
-    }
-
     /// <summary>True when bx will turn at least one child of effectGroup into a timing node.</summary>
     private static bool HasConvertibleEffect(XmlQueryRuntime runtime, XPathNavigator effectGroup) {
         ContentIterator effects = default(ContentIterator);
@@ -886,13 +873,18 @@ public static partial class PresentationConverter2Oox
     private static void WriteSlideTiming(XmlQueryRuntime runtime, XPathNavigator page) {
         XmlQueryOutput output = runtime.Output;
         List<XPathNavigator[]> groups = new List<XPathNavigator[]>();
-        foreach (XPathNavigator root in ChildrenNamed(page, "anim:par")) {
-            foreach (XPathNavigator sequence in ChildrenNamed(root, "anim:seq")) {
-                foreach (XPathNavigator click in ChildrenNamed(sequence, "anim:par")) {
+        ElementContentIterator roots = default(ElementContentIterator), sequences = default(ElementContentIterator), clicks = default(ElementContentIterator), effects = default(ElementContentIterator);
+        roots.Create(page, runtime.GetAtomizedName(503), runtime.GetAtomizedName(505));
+        while (roots.MoveNext()) {
+            sequences.Create(roots.Current, runtime.GetAtomizedName(504), runtime.GetAtomizedName(505));
+            while (sequences.MoveNext()) {
+                clicks.Create(sequences.Current, runtime.GetAtomizedName(503), runtime.GetAtomizedName(505));
+                while (clicks.MoveNext()) {
                     List<XPathNavigator> effectGroups = new List<XPathNavigator>();
-                    foreach (XPathNavigator effectGroup in ChildrenNamed(click, "anim:par")) {
-                        if (HasConvertibleEffect(runtime, effectGroup)) {
-                            effectGroups.Add(effectGroup);
+                    effects.Create(clicks.Current, runtime.GetAtomizedName(503), runtime.GetAtomizedName(505));
+                    while (effects.MoveNext()) {
+                        if (HasConvertibleEffect(runtime, effects.Current)) {
+                            effectGroups.Add(effects.Current.Clone());
                         }
                     }
                     if (effectGroups.Count != 0) {

@@ -2577,8 +2577,9 @@ public static partial class PresentationConverter2Oox {
     /// Writes the content of an effect's p:cTn: its start condition (the effect's begin delay in
     /// milliseconds, 0 by default) and the behaviour that shows or hides the target shape, a
     /// p:set of style.visibility to "visible" for entrance effects and "hidden" for exit effects,
-    /// lasting one millisecond. The target is the shape id (from m) of the effect's target
-    /// element. A disabled effect (enabled is "false") gets only its start condition.
+    /// lasting one millisecond. The target is the shape that bu finds for the effect's target
+    /// element, with the paragraph range that bv finds when the target is a paragraph. A disabled
+    /// effect (enabled is "false") gets only its start condition.
     /// </summary>
     private static void xu(XmlQueryRuntime x, XPathNavigator y, XPathNavigator presetSubtype, XPathNavigator presetId, XPathNavigator presetClass, XPathNavigator enabled) {
         DescendantIterator targets = default(DescendantIterator);
@@ -2610,9 +2611,9 @@ public static partial class PresentationConverter2Oox {
         }
         // The target element id of the first animation child names the shape.
         string target = null;
-        XPathNodeIterator descendants = y.SelectDescendants(XPathNodeType.Element, false);
-        while (target == null && descendants.MoveNext()) {
-            attributeNav = SyncToNavigator(attributeNav, descendants.Current);
+        targets.Create(y, x.GetTypeFilter(XPathNodeType.Element), false);
+        while (target == null && targets.MoveNext()) {
+            attributeNav = SyncToNavigator(attributeNav, targets.Current);
             if (attributeNav.MoveToAttribute(x.GetAtomizedName(415), x.GetAtomizedName(416))) {
                 target = attributeNav.Value;
             }
@@ -2620,13 +2621,16 @@ public static partial class PresentationConverter2Oox {
         if (target == null) {
             return;
         }
+        XPathNavigator targetId = x.TextRtfConstruction(target, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl");
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-        // The target is named by the shape id the slide gives that shape, which m works out.
-        m(x, y, 1d, x.TextRtfConstruction(target, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl"));
-        string spid = x.EndRtfConstruction(out output).Value;
+        bu(x, y, targetId);
+        string spid = XsltFunctions.SubstringBefore(x.EndRtfConstruction(out output).Value, "$");
         if (string.Equals(spid, "")) {
             return;
         }
+        x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
+        bv(x, y, targetId);
+        string paragraph = x.EndRtfConstruction(out output).Value;
         string visibility = string.Equals(presetClass.Value, "exit") ? "hidden" : "visible";
         output.WriteStartElement("p", "childTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteStartElement("p", "set", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -2654,6 +2658,18 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("spid");
         output.WriteStringUnchecked(spid);
         output.WriteEndAttributeUnchecked();
+        if (!string.Equals(paragraph, "")) {
+            output.WriteStartElement("p", "txEl", "http://schemas.openxmlformats.org/presentationml/2006/main");
+            output.WriteStartElement("p", "pRg", "http://schemas.openxmlformats.org/presentationml/2006/main");
+            output.WriteStartAttributeUnchecked("st");
+            output.WriteStringUnchecked(paragraph);
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("end");
+            output.WriteStringUnchecked(paragraph);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
         output.WriteEndElement();
         output.WriteEndElement();
         output.WriteStartElement("p", "attrNameLst", "http://schemas.openxmlformats.org/presentationml/2006/main");

@@ -509,6 +509,9 @@ public static partial class PresentationConverter2Oox {
         "footer", // 500
         "footer-decl", // 501
         "gradient", // 502
+        "par", // 503
+        "seq", // 504
+        "urn:oasis:names:tc:opendocument:xmlns:animation:1.0", // 505
     };
 
     // Per name filter, the index of its local name and of its namespace URI in names.
