@@ -1129,7 +1129,7 @@ public static partial class PresentationConverter2Oox
         }
         XPathNavigator graphic = properties.Current.Clone();
         if (withFill) {
-            WriteAreaFill(runtime, graphic, "");
+            WriteStyleFill(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         }
         XmlQueryItemSequence parentStyle = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(ReadOwnAttribute(runtime, style, 41, 6) ?? "", 1, runtime));
         ae(runtime, graphic, parentStyle);

@@ -1050,12 +1050,14 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the fill and line of a placeholder from its graphic properties: draw:fill none or
-    /// solid (with its colour), and a:ln with no fill when the stroke is none.
+    /// Writes the fill and line of a placeholder from its graphic properties: the fill that cz
+    /// writes for their style, and a:ln with no fill when the stroke is none.
     /// </summary>
     private static void eo(XmlQueryRuntime x, XPathNavigator properties, IList<XPathNavigator> position, string fill, string stroke) {
         XmlQueryOutput output = x.Output;
-        WriteAreaFill(x, properties, fill);
+        XPathNavigator style = SyncToNavigator(null, properties);
+        style.MoveToParent();
+        WriteStyleFill(x, style, XmlILStorageConverter.NavigatorsToItems(position));
         string strokeKind = ReadOwnAttribute(x, properties, 66, 9) ?? stroke;
         if (string.Equals(strokeKind, "none")) {
             output.WriteStartElement("a", "ln", DrawingMainNs);
@@ -1072,15 +1074,17 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    /// <summary>Writes a:noFill or a:solidFill for the area fill (draw:fill, draw:fill-color) of graphic properties.</summary>
-    private static void WriteAreaFill(XmlQueryRuntime x, XPathNavigator properties, string fill) {
-        XmlQueryOutput output = x.Output;
-        string fillKind = ReadOwnAttribute(x, properties, 60, 9) ?? fill;
-        if (string.Equals(fillKind, "none")) {
-            WriteEmptyDrawingElement(output, "a", "noFill", DrawingMainNs);
-        } else if (string.Equals(fillKind, "solid")) {
-            WriteSolidColor(output, ReadOwnAttribute(x, properties, 61, 9) ?? "ffffff");
-        }
+    /// <summary>
+    /// Writes the area fill of style through cz: solid, none, gradient or bitmap, or the fill of
+    /// its parent style when it sets none. cz looks for the style in the file that holds it.
+    /// </summary>
+    private static void WriteStyleFill(XmlQueryRuntime x, XPathNavigator style, IList<XPathItem> position) {
+        XPathNavigator root = SyncToNavigator(null, style);
+        root.MoveToRoot();
+        ElementContentIterator documentStyles = default(ElementContentIterator);
+        documentStyles.Create(root, x.GetAtomizedName(43), x.GetAtomizedName(1));
+        XmlQueryNodeSequence styleName = XmlQueryNodeSequence.CreateOrReuse(null, x.TextRtfConstruction(ReadOwnAttribute(x, style, 40, 6) ?? "", CommonXslUri));
+        cz(x, styleName, position, documentStyles.MoveNext() ? "styles.xml" : "", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, x)));
     }
 
     /// <summary>Writes a:fillToRect for a radial or rectangular gradient from its centre (draw:cx, draw:cy).</summary>
@@ -1099,14 +1103,15 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the a:blip of an image fill: its relationship id, named after the fill image, and an
-    /// alpha when opacity is given.
+    /// Writes the a:blip of an image fill: its relationship id, kind + "FillImg" + the fill image's
+    /// name with spaces as "_" (the Id that WriteFillImageRelationships gives it), and an alpha
+    /// when opacity is given.
     /// </summary>
     private static void cd(XmlQueryRuntime x, XPathNavigator y, string fileName, IList<XPathNavigator> imageName, string kind, string opacity) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "blip", DrawingMainNs);
         output.WriteStartAttribute("r", "embed", RelationshipsNs);
-        output.WriteString(string.Concat(kind, "FillImg", XsltFunctions.Translate(FirstValue(imageName), " ", "_"), x.GenerateId(y)));
+        output.WriteString(string.Concat(kind, "FillImg", XsltFunctions.Translate(FirstValue(imageName), " ", "_")));
         output.WriteEndAttribute();
         double percent = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(opacity, "%"));
         if (!double.IsNaN(percent) && percent < 100d) {

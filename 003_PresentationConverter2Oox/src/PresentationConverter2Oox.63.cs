@@ -697,9 +697,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes the remaining relationships of a slide: its notes slide (notesSlideN.xml with the
     /// slide's number), the picture of each frame that shows one, the embedded object of each
-    /// object frame, the links of its text and shapes, and
-    /// for each shape event listener of the page the sound relationship that wg writes. Shape types are passed in the upper-case form the
-    /// duplicate checks expect, with the shape's position among siblings of its kind.
+    /// object frame, the links of its text and shapes, for each shape event listener of the page
+    /// the sound relationship that wg writes, and the images of bitmap fills. Shape types are
+    /// passed in the upper-case form the duplicate checks expect, with the shape's position among
+    /// siblings of its kind.
     /// </summary>
     private static void jp(XmlQueryRuntime x, XPathNavigator y, XPathNavigator styleName, XPathNavigator layoutNo, XPathNavigator layoutTemplate, XPathNavigator slMasterLink, XPathNavigator slMasterName, IList<XPathItem> slideNo, XPathNavigator dpName) {
         ContentIterator shapes = default(ContentIterator);
@@ -826,6 +827,43 @@ public static partial class PresentationConverter2Oox {
                 break;
             }
         }
+        WriteFillImageRelationships(x);
+    }
+
+    /// <summary>
+    /// Writes one image relationship per fill image of styles.xml, the bitmap fills that cd names
+    /// "shapeFillImg" + the image's name with spaces as "_", with a copy of the image into
+    /// ppt/media (a file is copied once, however many parts name it).
+    /// </summary>
+    private static void WriteFillImageRelationships(XmlQueryRuntime runtime) {
+        XmlQueryOutput output = runtime.Output;
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", OdfToOoxUri);
+        if (styles == null) {
+            return;
+        }
+        ElementContentIterator documentStyles = default(ElementContentIterator), officeStyles = default(ElementContentIterator), fillImages = default(ElementContentIterator);
+        documentStyles.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
+        while (documentStyles.MoveNext()) {
+            officeStyles.Create(documentStyles.Current, runtime.GetAtomizedName(44), runtime.GetAtomizedName(1));
+            while (officeStyles.MoveNext()) {
+                fillImages.Create(officeStyles.Current, runtime.GetAtomizedName(131), runtime.GetAtomizedName(9));
+                while (fillImages.MoveNext()) {
+                    string href = ReadOwnAttribute(runtime, fillImages.Current, 29, 30) ?? "";
+                    if (href.Length == 0) {
+                        continue;
+                    }
+                    WriteRelationship(output, string.Concat("shapeFillImg", XsltFunctions.Translate(ReadOwnAttribute(runtime, fillImages.Current, 40, 9) ?? "", " ", "_")), OfficeRelTypes + "image", string.Concat("../media/", XsltFunctions.SubstringAfter(href, "/")));
+                    output.WriteStartElement("pzip", "copy", PackageZipNs);
+                    output.WriteStartAttribute("pzip", "source", PackageZipNs);
+                    output.WriteString(href);
+                    output.WriteEndAttribute();
+                    output.WriteStartAttribute("pzip", "target", PackageZipNs);
+                    output.WriteString(string.Concat("ppt/media/", XsltFunctions.SubstringAfter(href, "/")));
+                    output.WriteEndAttribute();
+                    output.WriteEndElement();
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -870,7 +908,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Finishes the slide master's relationships after rId1 to rId9: rId10 and rId11 link the last
     /// two of its eleven layouts (StartLayoutNo + 9 and + 10), rId12 links its theme
-    /// (themeN.xml with N = ThemeId), and lp adds the background picture of the master page.
+    /// (themeN.xml with N = ThemeId), lp adds the background picture of the master page, and
+    /// WriteFillImageRelationships the images of bitmap fills.
     /// </summary>
     private static void ln(XmlQueryRuntime runtime, double vmlPageNo, string pos, IList<XPathNavigator> slideMasterName, IList<XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
         XmlQueryOutput output = runtime.Output;
@@ -892,6 +931,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElementUnchecked("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
         }
         lp(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
+        WriteFillImageRelationships(runtime);
     }
 
     /// <summary>

@@ -84,10 +84,11 @@
                 // An absent or empty angle leaves out ang.
                 if (angle != null && !string.Equals(angle, "")) {
                     output.WriteStartAttributeUnchecked("ang");
-                    // The attribute is read as tenths of a degree and written in 60000ths of a
+                    // The attribute is read as tenths of a degree ("30deg" as 300) and written in 60000ths of a
                     // degree, turned by 90 degrees with the direction reversed. For "300": (-300 +
                     // 900) % 3600 = 600, then 600 / 10 * 60000 = 3600000.
-                    double rotation = XsltFunctions.Round((XsltConvert.ToDouble(angle) * -1d + 900d) % 3600d / 10d * 60000d);
+                    double tenths = angle.EndsWith("deg", StringComparison.Ordinal) ? XsltConvert.ToDouble(XsltFunctions.SubstringBefore(angle, "deg")) * 10d : XsltConvert.ToDouble(angle);
+                    double rotation = XsltFunctions.Round((tenths * -1d + 900d) % 3600d / 10d * 60000d);
                     // The remainder keeps the sign of its left operand, so inputs above 900 come
                     // out negative and only the magnitude is written. For "1200": -300 becomes
                     // -1800000, which is written as 1800000.
