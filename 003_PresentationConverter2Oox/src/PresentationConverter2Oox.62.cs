@@ -766,7 +766,6 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator graphicIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
         XPathNavigator styleNav = default(XPathNavigator);
-        XPathNavigator anchorNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         string styleName = (0 < nameSequence.Count) ? nameSequence[0].Value : "";
@@ -782,18 +781,9 @@ public static partial class PresentationConverter2Oox {
                 }
                 graphicIterator.Create(styleIterator.Current, x.GetAtomizedName(37), x.GetAtomizedName(6));
                 if (graphicIterator.MoveNext()) {
-                    // Only the first matching style counts, and its anchor goes on before the
-                    // insets, which InsertBodyPropertiesContent adds with the autofit child.
-                    anchorNav = SyncToNavigator(anchorNav, graphicIterator.Current);
-                    if (anchorNav.MoveToAttribute(x.GetAtomizedName(197), x.GetAtomizedName(9))) {
-                        string anchor = string.Equals(anchorNav.Value, "middle") ? "ctr" : string.Equals(anchorNav.Value, "bottom") ? "b" : string.Equals(anchorNav.Value, "top") ? "t" : null;
-                        if (anchor != null) {
-                            output.WriteStartAttributeLocalName("anchor");
-                            output.WriteStringUnchecked(anchor);
-                            output.WriteEndAttribute();
-                        }
-                    }
-                    InsertBodyPropertiesContent(x, graphicIterator.Current);
+                    // Only the first matching style counts.
+                    XPathNavigator empty = x.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+                    ApplyCaptionBodyProperties(x, graphicIterator.Current, empty, empty, empty, x.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), empty, nameSequence);
                     done = true;
                 }
             }

@@ -8,9 +8,9 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes the a:bodyPr of a slide frame's text body from the graphic properties of its
-    /// presentation style (styleNames holds the frame's style-name attribute, or nothing): anchor
-    /// from the vertical text alignment, then the insets, wrap and autofit that
-    /// InsertBodyPropertiesContent adds. The style is looked up in the document of the frame and
+    /// presentation style (styleNames holds the frame's style-name attribute, or nothing), through
+    /// ApplyCaptionBodyProperties: anchor and anchorCtr from the text area alignment, then the
+    /// insets, wrap and autofit. The style is looked up in the document of the frame and
     /// then in styles.xml; without one the a:bodyPr stays empty.
     /// </summary>
     private static void ic(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> styleNames) {
@@ -18,7 +18,6 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator graphicIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
         XPathNavigator styleNav = default(XPathNavigator);
-        XPathNavigator anchorNav = default(XPathNavigator);
         XPathNavigator graphics = null;
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -45,16 +44,8 @@ public static partial class PresentationConverter2Oox {
             }
         }
         if (graphics != null) {
-            anchorNav = SyncToNavigator(anchorNav, graphics);
-            if (anchorNav.MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9))) {
-                string anchor = string.Equals(anchorNav.Value, "middle") ? "ctr" : string.Equals(anchorNav.Value, "bottom") ? "b" : string.Equals(anchorNav.Value, "top") ? "t" : null;
-                if (anchor != null) {
-                    output.WriteStartAttributeLocalName("anchor");
-                    output.WriteStringUnchecked(anchor);
-                    output.WriteEndAttribute();
-                }
-            }
-            InsertBodyPropertiesContent(runtime, graphics);
+            XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+            ApplyCaptionBodyProperties(runtime, graphics, empty, empty, empty, runtime.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), empty, styleNames);
         }
         output.WriteEndElement();
     }
