@@ -50,7 +50,7 @@ public static partial class PresentationConverter2Oox {
                         _2temp.MoveNext()) {
                         _3temp.Create(
                             #line 50 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-                            _2temp.Current);
+                            _1temp.Current);
                         #line 51 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                         while (
                             #line 52 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"

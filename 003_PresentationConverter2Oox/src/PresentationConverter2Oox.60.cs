@@ -315,17 +315,33 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the nine levels of the master's body text style from its "-outline1" to
-    /// "-outline9" styles, each through the level's own template (py for level 1 inside a:lvl1pPr,
-    /// then ps, pm, pg, pa, ou, og and nr; level 7 through the plain level properties with the
-    /// a:defRPr end that os writes); levels whose style is missing get the plain level properties.
+    /// "-outline9" styles: level 1 through py inside a:lvl1pPr, then ps, pm, pg, pa, ou, og and
+    /// nr; level 7 from its indents, spacing, bullet and run size here, with the rest of its
+    /// a:defRPr from os. A master whose outline styles end before level 4 takes the default levels
+    /// 4 to 9 from no, one whose styles end at level 4 the default levels 5 to 9 from nm; any
+    /// other missing level gets the plain level properties.
     /// </summary>
     private static void WriteMasterBodyStyle(XmlQueryRuntime runtime, string name, IList<XPathNavigator> masterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         string prefix = name + "-outline";
         XPathNavigator masterOutlineName = runtime.TextRtfConstruction(prefix, OdfToOoxUri);
         XPathNavigator outlineName = runtime.TextRtfConstruction(prefix + "1", OdfToOoxUri);
+        int lastLevel = 0;
+        for (int level = 1; level <= 9; level++) {
+            if (FindStyleByName(runtime, "styles.xml", prefix + level) != null) {
+                lastLevel = level;
+            }
+        }
         for (int level = 1; level <= 9; level++) {
             XPathNavigator style = FindStyleByName(runtime, "styles.xml", prefix + level);
+            if (style == null && level > lastLevel && level == 4) {
+                no(runtime, masterOutlineName, masterName, smId, vmlPageNo);
+                break;
+            }
+            if (style == null && level > lastLevel && level == 5) {
+                nm(runtime, masterOutlineName, masterName, smId, vmlPageNo);
+                break;
+            }
             if (style == null) {
                 WriteMasterLevelStyle(runtime, level, null, null);
                 continue;

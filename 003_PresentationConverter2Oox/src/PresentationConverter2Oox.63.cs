@@ -2015,9 +2015,10 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the p:txBody of a date placeholder: one paragraph holding a date field whose
-    /// shown text is the text of the date-time frame on the first listed master page (empty when
-    /// there is none). startNo is the shape number of the placeholder.
+    /// Writes the p:txBody of a date placeholder from the date-time frame of the first listed
+    /// master page: its list style through hf and its paragraphs, with their date fields, through
+    /// hd. Without such a frame, or with a frame holding no text box, the body holds one empty
+    /// paragraph. startNo is the shape number of the placeholder.
     /// </summary>
     private static void qq(XmlQueryRuntime runtime, double startNo, IList<XPathNavigator> smasterName) {
         ElementContentIterator documentIter = default(ElementContentIterator);
@@ -2026,25 +2027,25 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator frameIter = default(ElementContentIterator);
         XPathNavigator nameNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
-        string dateText = null;
+        XPathNavigator dateFrame = null;
         string master = (0 < smasterName.Count) ? smasterName[0].Value : "";
         XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideLayouts.xsl");
         if (styles != null) {
             documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
-            while (dateText == null && documentIter.MoveNext()) {
+            while (dateFrame == null && documentIter.MoveNext()) {
                 masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
-                while (dateText == null && masterStylesIter.MoveNext()) {
+                while (dateFrame == null && masterStylesIter.MoveNext()) {
                     masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
-                    while (dateText == null && masterPageIter.MoveNext()) {
+                    while (dateFrame == null && masterPageIter.MoveNext()) {
                         nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
                         if (!(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, master))) {
                             continue;
                         }
                         frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
-                        while (dateText == null && frameIter.MoveNext()) {
+                        while (dateFrame == null && frameIter.MoveNext()) {
                             nameNav = SyncToNavigator(nameNav, frameIter.Current);
                             if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, "date-time")) {
-                                dateText = frameIter.Current.Value;
+                                dateFrame = frameIter.Current.Clone();
                             }
                         }
                     }
@@ -2054,31 +2055,18 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
-        output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteEndElement();
-        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("id");
-        output.WriteStringUnchecked("{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}");
-        output.WriteEndAttributeUnchecked();
-        output.WriteStartAttributeUnchecked("type");
-        output.WriteStringUnchecked("datetimeFigureOut");
-        output.WriteEndAttributeUnchecked();
-        output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteString(dateText ?? "");
-        output.WriteEndElement();
-        output.WriteEndElement();
-        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteEndElement();
+        if (dateFrame != null && HasChildElement(runtime, dateFrame, 120, 9)) {
+            XmlQueryNodeSequence prId = XmlQueryNodeSequence.CreateOrReuse(null);
+            nameNav = SyncToNavigator(nameNav, dateFrame);
+            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
+                prId.AddClone(nameNav);
+            }
+            hf(runtime, dateFrame, prId);
+            hd(runtime, dateFrame);
+        } else {
+            output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteEndElement();
+        }
         output.WriteEndElement();
     }
 
