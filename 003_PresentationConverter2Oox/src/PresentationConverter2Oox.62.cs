@@ -1501,44 +1501,42 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the text of a span or paragraph node into the a:t the caller has open. Text nodes
-    /// are copied, text:s gives as many spaces as its text:c count (one by default), text:tab a tab
-    /// character, and nested elements such as spans and links give their own text the same way. A
-    /// line break cannot sit inside a:t, so it adds nothing here.
+    /// Writes the text of a node into the a:t the caller has open. A text node gives its value,
+    /// text:s as many spaces as its text:c count (one by default), text:tab a tab character, and
+    /// other elements, such as paragraphs, spans and links, the text of their children the same
+    /// way. A line break cannot sit inside a:t, so it adds nothing here.
     /// </summary>
     private static void InsertText(XmlQueryRuntime runtime, XPathNavigator current) {
         ContentIterator children = default(ContentIterator);
         XPathNavigator countNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
-        children.Create(current);
-        while (children.MoveNext()) {
-            XPathNavigator child = children.Current;
-            if (child.NodeType == XPathNodeType.Text || child.NodeType == XPathNodeType.SignificantWhitespace || child.NodeType == XPathNodeType.Whitespace) {
-                output.WriteString(child.Value);
-                continue;
-            }
-            if (child.NodeType != XPathNodeType.Element) {
-                continue;
-            }
-            if (string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(child.LocalName, runtime.GetAtomizedName(407))) {
+        if (current.NodeType == XPathNodeType.Text || current.NodeType == XPathNodeType.SignificantWhitespace || current.NodeType == XPathNodeType.Whitespace) {
+            output.WriteString(current.Value);
+            return;
+        }
+        if (current.NodeType == XPathNodeType.Element && string.Equals(current.NamespaceURI, runtime.GetAtomizedName(17))) {
+            if (string.Equals(current.LocalName, runtime.GetAtomizedName(407))) {
                 double count = 1;
-                countNav = SyncToNavigator(countNav, child);
+                countNav = SyncToNavigator(countNav, current);
                 if (countNav.MoveToAttribute(runtime.GetAtomizedName(408), runtime.GetAtomizedName(17))) {
                     count = XsltConvert.ToDouble(countNav.Value);
                 }
                 for (int index = 0; index < count; index++) {
                     output.WriteString(" ");
                 }
+                return;
             }
-            else if (string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(child.LocalName, runtime.GetAtomizedName(406))) {
+            if (string.Equals(current.LocalName, runtime.GetAtomizedName(406))) {
                 output.WriteString("\t");
+                return;
             }
-            else if (string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(child.LocalName, runtime.GetAtomizedName(181))) {
-                continue;
+            if (string.Equals(current.LocalName, runtime.GetAtomizedName(181))) {
+                return;
             }
-            else {
-                InsertText(runtime, child);
-            }
+        }
+        children.Create(current);
+        while (children.MoveNext()) {
+            InsertText(runtime, children.Current);
         }
     }
 }

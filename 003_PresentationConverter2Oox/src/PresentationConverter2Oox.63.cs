@@ -273,40 +273,13 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the content of the footer paragraph the caller has open for textBox: one run holding
-    /// the text of all its paragraphs, then a:endParaRPr. An empty text box gives only the end.
+    /// Writes the content of the footer paragraph the caller has open for textBox: the runs and
+    /// date fields of its paragraphs through WriteParagraphRuns, then a:endParaRPr.
     /// </summary>
     private static void kg(XmlQueryRuntime runtime, XPathNavigator textBox) {
-        ElementContentIterator paragraphs = default(ElementContentIterator);
-        XmlQueryOutput output = runtime.Output;
-        bool hasText = false;
-        paragraphs.Create(textBox, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
-        while (!hasText && paragraphs.MoveNext()) {
-            hasText = !string.Equals(paragraphs.Current.Value, "");
-        }
-        if (hasText) {
-            output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("lang");
-            output.WriteStringUnchecked("en-US");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("dirty");
-            output.WriteStringUnchecked("0");
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            paragraphs.Create(textBox, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
-            while (paragraphs.MoveNext()) {
-                InsertText(runtime, paragraphs.Current);
-            }
-            output.WriteEndElement();
-            output.WriteEndElement();
-        }
-        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
+        XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        WriteParagraphRuns(runtime, textBox);
+        ApplyEndParagraphProperties(runtime, empty, empty);
     }
 
     /// <summary>
@@ -459,10 +432,10 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the p:txBody of a slide's footer placeholder. Its one paragraph holds the footer
-    /// text: the text of the footer declaration named footerId in content.xml, or, when there is
-    /// none and the master frame is not empty (isEmpty is not "true"), the text of the footer
-    /// frame of the master page SMName.
+    /// Writes the p:txBody of a slide's footer placeholder. When the footer frame of the master
+    /// page SMName holds no footer field (isEmpty is "true"), its own paragraphs, through ia;
+    /// otherwise one paragraph holding the text of the footer declaration named footerId in
+    /// content.xml.
     /// </summary>
     private static void kn(XmlQueryRuntime runtime, XPathNavigator isEmpty, XPathNavigator SMName, XPathNavigator footerId) {
         DescendantIterator declarations = default(DescendantIterator);
@@ -473,8 +446,9 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator nameNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         string text = null;
+        XPathNavigator footerFrame = null;
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
-        if (content != null) {
+        if (content != null && !string.Equals(isEmpty.Value, "true")) {
             declarations.Create(content, runtime.GetNameFilter(22), false);
             while (text == null && declarations.MoveNext()) {
                 nameNav = SyncToNavigator(nameNav, declarations.Current);
@@ -483,24 +457,24 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        if (text == null && !string.Equals(isEmpty.Value, "true")) {
+        if (string.Equals(isEmpty.Value, "true")) {
             XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
             if (styles != null) {
                 documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
-                while (text == null && documentIter.MoveNext()) {
+                while (footerFrame == null && documentIter.MoveNext()) {
                     masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
-                    while (text == null && masterStylesIter.MoveNext()) {
+                    while (footerFrame == null && masterStylesIter.MoveNext()) {
                         masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
-                        while (text == null && masterPageIter.MoveNext()) {
+                        while (footerFrame == null && masterPageIter.MoveNext()) {
                             nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
                             if (!(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, SMName.Value))) {
                                 continue;
                             }
                             frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
-                            while (text == null && frameIter.MoveNext()) {
+                            while (footerFrame == null && frameIter.MoveNext()) {
                                 nameNav = SyncToNavigator(nameNav, frameIter.Current);
                                 if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, "footer")) {
-                                    text = frameIter.Current.Value;
+                                    footerFrame = frameIter.Current.Clone();
                                 }
                             }
                         }
@@ -513,28 +487,28 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElement();
         output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
-        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        if (text != null && !string.Equals(text, "")) {
-            output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("lang");
-            output.WriteStringUnchecked("en-US");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("dirty");
-            output.WriteStringUnchecked("0");
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteString(text);
-            output.WriteEndElement();
+        if (footerFrame != null && HasChildElement(runtime, footerFrame, 120, 9)) {
+            ia(runtime, footerFrame);
+        } else {
+            output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            if (text != null && !string.Equals(text, "")) {
+                output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("lang");
+                output.WriteStringUnchecked("en-US");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("dirty");
+                output.WriteStringUnchecked("0");
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteString(text);
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+            ApplyEndParagraphProperties(runtime, footerId, SMName);
             output.WriteEndElement();
         }
-        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteEndElement();
         output.WriteEndElement();
     }
 
