@@ -555,7 +555,8 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the a:p for one text:p: its properties from the paragraph style (and the bullet
-    /// elements of bullet, when given), then its runs through yv, with the link of za.
+    /// elements of bullet, when given), then its runs with the link of za: through yv for the text
+    /// of a shape, through WriteListItemRuns for a list item's paragraph (bullet given).
     /// </summary>
     private static void WriteTextParagraph(XmlQueryRuntime runtime, XPathNavigator paragraph, int level, ShapeTextContext text, IList<XPathItem> bullet) {
         XmlQueryOutput output = runtime.Output;
@@ -585,8 +586,37 @@ public static partial class PresentationConverter2Oox
             }
         }
         output.WriteEndElement();
-        yv(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        if (bullet == null) {
+            yv(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        } else {
+            WriteListItemRuns(runtime, paragraph, XmlQueryNodeSequence.CreateOrReuse(null, hyperlinkClick), runtime.TextRtfConstruction(XsltConvert.ToString((double)level), CommonXslUri), text);
+        }
         output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the runs of a list item's paragraph: each child, and each child of its spans, through
+    /// vj (which gives a link its a:hlinkClick from links), and each line break as the a:br of ds.
+    /// </summary>
+    private static void WriteListItemRuns(XmlQueryRuntime runtime, XPathNavigator paragraph, IList<XPathItem> links, XPathNavigator lvl, ShapeTextContext text) {
+        ContentIterator children = default(ContentIterator), spanChildren = default(ContentIterator);
+        children.Create(paragraph);
+        while (children.MoveNext()) {
+            if (string.Equals(GetQualifiedName(children.Current), "text:span")) {
+                spanChildren.Create(children.Current);
+                while (spanChildren.MoveNext()) {
+                    if (string.Equals(GetQualifiedName(spanChildren.Current), "text:line-break")) {
+                        ds(runtime, spanChildren.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
+                    } else {
+                        vj(runtime, spanChildren.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
+                    }
+                }
+            } else if (string.Equals(GetQualifiedName(children.Current), "text:line-break")) {
+                ds(runtime, children.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
+            } else {
+                vj(runtime, children.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
+            }
+        }
     }
 
     /// <summary>
@@ -673,7 +703,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from yv, and
+    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from vj, and
     /// its nested lists go through kp one level deeper. The elements of the bullet fragment, when
     /// given, are copied into each paragraph's pPr.
     /// </summary>

@@ -51,19 +51,21 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ht and ku (lists through kp), with
-    /// number as the slide number that page-number fields show. A frame without paragraphs
-    /// still gets one a:p, because a text body needs at least one; for a frame of class
-    /// "page-number" that paragraph holds the slide-number field.
+    /// Writes the paragraphs of a slide frame's text box: one a:p per text:p through ht and ku,
+    /// and its lists through kp, or through ko when their first paragraph's style turns numbering
+    /// off. A frame without paragraphs still gets one a:p, because a text body needs at least one.
+    /// A frame of class "page-number" gets that one a:p, holding the slide-number field that shows
+    /// number.
     /// </summary>
     private static void hw(XmlQueryRuntime runtime, XPathNavigator context, double number, IList<XPathNavigator> classNames, string FrameCount, XPathNavigator var_pos, IList<XPathNavigator> masterPageName) {
-        ElementContentIterator textBoxes = default(ElementContentIterator);
+        ElementContentIterator textBoxes = default(ElementContentIterator), items = default(ElementContentIterator), paragraphs = default(ElementContentIterator);
         XmlQueryItemSequence pageNo = default(XmlQueryItemSequence);
         XmlQueryOutput output = runtime.Output;
         pageNo = XmlQueryItemSequence.CreateOrReuse(pageNo, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime));
         bool anyParagraph = false;
+        bool isPageNumber = 0 < classNames.Count && string.Equals(classNames[0].Value, "page-number");
         textBoxes.Create(context, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
-        while (textBoxes.MoveNext()) {
+        while (!isPageNumber && textBoxes.MoveNext()) {
             // The text box's paragraphs, and its lists through kp.
             ContentIterator children = default(ContentIterator);
             children.Create(textBoxes.Current);
@@ -78,14 +80,27 @@ public static partial class PresentationConverter2Oox {
                 } else if (string.Equals(child.LocalName, runtime.GetAtomizedName(88))) {
                     anyParagraph = true;
                     XPathNavigator empty = runtime.TextRtfConstruction("", OdfToOoxUri);
-                    kp(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                    // A list whose first paragraph's style turns numbering off goes through ko,
+                    // which writes no bullets.
+                    XPathNavigator firstStyle = null;
+                    items.Create(child, runtime.GetAtomizedName(87), runtime.GetAtomizedName(17));
+                    if (items.MoveNext()) {
+                        paragraphs.Create(items.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
+                        if (paragraphs.MoveNext()) {
+                            firstStyle = FindStyleByName(runtime, "", ReadOwnAttribute(runtime, paragraphs.Current, 27, 17));
+                        }
+                    }
+                    if (firstStyle != null && HasChildAttribute(runtime, firstStyle, 53, 6, 89, 17, "false")) {
+                        ko(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                    } else {
+                        kp(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                    }
                 }
             }
         }
         if (!anyParagraph) {
             output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            // An empty slide-number frame still shows the number.
-            if (0 < classNames.Count && string.Equals(classNames[0].Value, "page-number")) {
+            if (isPageNumber) {
                 output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
                 output.WriteStartAttributeUnchecked("id");
                 output.WriteStringUnchecked("{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
@@ -254,13 +269,14 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes what follows the a:r of a span: every text:line-break inside the span becomes an
-    /// a:br, so the next run starts on a new line.
+    /// Writes what follows the a:r of a span after the a:br that ds gives its first line break:
+    /// one a:br for each further text:line-break inside the span.
     /// </summary>
     private static void kt(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator pos, XPathNavigator isNumberingEnabled, IList<XPathNavigator> paraId, XPathNavigator linkCount, XPathNavigator prClsName, XPathNavigator varFrameHyperLinks, XPathNavigator varRprHyperLinks, XPathNavigator PostionCount, XPathNavigator defFontSize, IList<XPathNavigator> masterPageName, XPathNavigator ShapePos, string FrameCount, IList<XPathNavigator> layoutName) {
         ElementContentIterator breaks = default(ElementContentIterator);
         XmlQueryOutput output = runtime.Output;
         breaks.Create(node, runtime.GetAtomizedName(181), runtime.GetAtomizedName(17));
+        breaks.MoveNext();
         while (breaks.MoveNext()) {
             output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -283,15 +299,12 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Converts one text:p of a slide into an a:p: plain text becomes a run of its own, a span
-    /// becomes runs carrying the span style's properties (split where the span holds a line
-    /// break, which becomes an a:br), a line break an a:br, a slide-number field an a:fld showing
-    /// pageNo and a date field an a:fld showing the date as saved. The paragraph ends with
-    /// a:endParaRPr.
+    /// Converts one text:p of a slide text box into an a:p: its properties from the paragraph's
+    /// style through dv, then its runs, links and line breaks through kq, then a:endParaRPr. The
+    /// link ids of the runs are named after the frame and this paragraph, as jp names their
+    /// relationships through au and ax.
     /// </summary>
     private static void ku(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
-        ContentIterator children = default(ContentIterator);
-        ContentIterator spanChildren = default(ContentIterator);
         XPathNavigator styleNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -304,125 +317,17 @@ public static partial class PresentationConverter2Oox {
         }
         dv(runtime, paragraphStyles);
         output.WriteEndElement();
-        // The link relationships (au, ax in jp) are named after the frame and this paragraph, and
-        // the position of the child among the paragraph's nodes.
-        XPathNavigator frame = context.Clone();
-        while (!(string.Equals(frame.LocalName, runtime.GetAtomizedName(189)) && string.Equals(frame.NamespaceURI, runtime.GetAtomizedName(9))) && frame.MoveToParent()) {
-        }
-        XPathNavigator shapePos = runtime.TextRtfConstruction(string.Concat(frame.NodeType == XPathNodeType.Element ? runtime.GenerateId(frame) : "", runtime.GenerateId(context)), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
-        int childPosition = 0;
-        children.Create(context);
-        while (children.MoveNext()) {
-            childPosition++;
-            XPathNavigator child = children.Current;
-            bool isElement = child.NodeType == XPathNodeType.Element;
-            bool isTextNs = isElement && string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17));
-            if (!isElement && child.NodeType != XPathNodeType.Text && child.NodeType != XPathNodeType.SignificantWhitespace && child.NodeType != XPathNodeType.Whitespace) {
-                continue;
-            }
-            if (isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(181))) {
-                output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteEndElement();
-                continue;
-            }
-            bool isPageNumber = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(247));
-            bool isDate = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(431));
-            if (isPageNumber || isDate) {
-                // The field ids are the fixed ones the other slide fields use.
-                output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("id");
-                output.WriteStringUnchecked(isDate ? "{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}" : "{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("type");
-                output.WriteStringUnchecked(isDate ? "datetime1" : "slidenum");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("lang");
-                output.WriteStringUnchecked("en-US");
-                output.WriteEndAttributeUnchecked();
-                output.WriteEndElement();
-                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteString(isDate ? child.Value : XsltConvert.ToString(pageNo));
-                output.WriteEndElement();
-                output.WriteEndElement();
-                continue;
-            }
-            string styleName = null;
-            styleNav = SyncToNavigator(styleNav, child);
-            if (isElement && styleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
-                styleName = styleNav.Value;
-            }
-            // The pieces of a span between its line breaks each become a run; a line break
-            // between them becomes an a:br. Anything else is one run.
-            bool isSpan = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(94));
-            List<XPathNavigator> piece = new List<XPathNavigator>();
-            List<List<XPathNavigator>> pieces = new List<List<XPathNavigator>>();
-            if (isSpan) {
-                spanChildren.Create(child);
-                while (spanChildren.MoveNext()) {
-                    XPathNavigator part = spanChildren.Current;
-                    if (part.NodeType == XPathNodeType.Element && string.Equals(part.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(part.LocalName, runtime.GetAtomizedName(181))) {
-                        pieces.Add(piece);
-                        piece = new List<XPathNavigator>();
-                    }
-                    else {
-                        piece.Add(part.Clone());
-                    }
-                }
-            }
-            else {
-                piece.Add(child.Clone());
-            }
-            pieces.Add(piece);
-            for (int pieceIndex = 0; pieceIndex < pieces.Count; pieceIndex++) {
-                if (pieceIndex > 0) {
-                    output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                    output.WriteEndElement();
-                }
-                if (pieces[pieceIndex].Count == 0) {
-                    continue;
-                }
-                output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("lang");
-                output.WriteStringUnchecked("en-US");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("dirty");
-                output.WriteStringUnchecked("0");
-                output.WriteEndAttributeUnchecked();
-                if (styleName != null) {
-                    InsertRunProperties(runtime, runtime.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "");
-                }
-                if (isSpan) {
-                    id(runtime, child, shapePos, "span", shapePos, shapePos, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString((double)childPosition), 1, runtime)));
-                }
-                output.WriteEndElement();
-                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                foreach (XPathNavigator part in pieces[pieceIndex]) {
-                    bool partIsTextElement = part.NodeType == XPathNodeType.Element && string.Equals(part.NamespaceURI, runtime.GetAtomizedName(17));
-                    if (part.NodeType != XPathNodeType.Element) {
-                        output.WriteString(part.Value);
-                    }
-                    else if (partIsTextElement && string.Equals(part.LocalName, runtime.GetAtomizedName(407))) {
-                        // text:s stands for text:c spaces, one by default.
-                        styleNav = SyncToNavigator(styleNav, part);
-                        double count = styleNav.MoveToAttribute(runtime.GetAtomizedName(408), runtime.GetAtomizedName(17)) ? XsltConvert.ToDouble(styleNav.Value) : 1;
-                        for (int index = 0; index < count; index++) {
-                            output.WriteString(" ");
-                        }
-                    }
-                    else if (partIsTextElement && string.Equals(part.LocalName, runtime.GetAtomizedName(406))) {
-                        output.WriteString("\t");
-                    }
-                    else {
-                        // Links, nested spans and other elements give their own text.
-                        InsertText(runtime, part);
-                    }
-                }
-                output.WriteEndElement();
-                output.WriteEndElement();
-            }
-        }
+        // The paragraph's frame is two levels up, past its text box; the page one more.
+        XPathNavigator frame = SyncToNavigator(null, context);
+        frame.MoveToParent();
+        frame.MoveToParent();
+        XPathNavigator page = SyncToNavigator(null, frame);
+        page.MoveToParent();
+        XPathNavigator shapePos = runtime.TextRtfConstruction(string.Concat(runtime.GenerateId(frame), runtime.GenerateId(context)), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        XPathNavigator prClsName = runtime.TextRtfConstruction(ReadOwnAttribute(runtime, frame, 119, 26) ?? "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        XmlQueryNodeSequence masterPageName = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 352, 9) ?? "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"));
+        kq(runtime, context, empty, paragraphStyles, shapePos, prClsName, empty, empty, empty, empty, masterPageName, shapePos, "", XmlQueryNodeSequence.CreateOrReuse(null));
         output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartAttributeUnchecked("lang");
         output.WriteStringUnchecked("en-US");
