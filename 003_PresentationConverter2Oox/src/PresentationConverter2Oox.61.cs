@@ -596,7 +596,7 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the runs of a list item's paragraph: each child, and each child of its spans, through
-    /// vj (which gives a link its a:hlinkClick from links), and each line break as the a:br of ds.
+    /// vj, which gives a link its a:hlinkClick from links; each line break becomes the a:br of ds.
     /// </summary>
     private static void WriteListItemRuns(XmlQueryRuntime runtime, XPathNavigator paragraph, IList<XPathItem> links, XPathNavigator lvl, ShapeTextContext text) {
         ContentIterator children = default(ContentIterator), spanChildren = default(ContentIterator);
@@ -1167,7 +1167,7 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes the hyperlink relationships of one paragraph: one Relationship per text:a (directly
     /// in the paragraph, or inside its spans when inSpans is "true"), Id shapeId + the paragraph's
-    /// generated id + "Link" + the position of the link's paragraph child (the r:id that ku hands
+    /// generated id + "Link" + the position of the link's paragraph child (the r:id that kq hands
     /// to id), with Type and Target from wf.
     /// </summary>
     private static void ax(XmlQueryRuntime runtime, XPathNavigator paragraph, XPathNavigator shapeId, XPathNavigator bulletLevel, string listItemCount, string inSpans) {

@@ -644,7 +644,7 @@ public static partial class PresentationConverter2Oox {
             }
         }
         // The links of the page (groups included): those in the text of each text box through au,
-        // with the frame's generated id as shapeId (the r:ids that ku gives the runs), and
+        // with the frame's generated id as shapeId (the r:ids that kq gives the runs), and
         DescendantIterator elements = default(DescendantIterator);
         elements.Create(y, x.GetTypeFilter(XPathNodeType.Element), false);
         while (elements.MoveNext()) {
