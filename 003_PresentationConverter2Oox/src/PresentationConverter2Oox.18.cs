@@ -75,8 +75,9 @@ public static partial class PresentationConverter2Oox {
     
     /// <summary>
     /// Turns each child of a paragraph node into output. A text:span becomes an a:r run followed by
-    /// the output of ks. A text:line-break goes to ds. Any other child becomes a run without the
-    /// position value. After the loop, kr copies varFrameHyperLinks.
+    /// the output of ks. A text:line-break goes to ds, a page-number, date or time field to
+    /// WriteTextField. Any other child becomes a run without the position value. After the loop,
+    /// kr copies varFrameHyperLinks.
     /// </summary>
     private static void kq(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator linkCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
         XmlQueryOutput output = runtime.Output;
@@ -222,10 +223,14 @@ public static partial class PresentationConverter2Oox {
                         // the attribute if the element has one.
                         ds(runtime, nav_node.Current, sum_position, "");
                     }
+                    else if (string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:page-number") || string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:date") || string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:time")) {
+                        // A slide-number, date or time field becomes an a:fld showing its saved text.
+                        WriteTextField(output, nav_node.Current.Prefix+":"+nav_node.Current.LocalName, nav_node.Current.Value);
+                    }
                     else {
                         // Always true at this point, because text:span was handled above. All
-                        // children other than spans and line breaks reach here, including bare
-                        // text nodes.
+                        // children other than spans, line breaks and fields reach here, including
+                        // bare text nodes.
                         if (!(string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:span"))) {
                             output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
                             output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");

@@ -101,17 +101,7 @@ public static partial class PresentationConverter2Oox {
         if (!anyParagraph) {
             output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
             if (isPageNumber) {
-                output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("id");
-                output.WriteStringUnchecked("{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("type");
-                output.WriteStringUnchecked("slidenum");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteString(XsltConvert.ToString(number));
-                output.WriteEndElement();
-                output.WriteEndElement();
+                WriteTextField(output, "text:page-number", XsltConvert.ToString(number));
             }
             output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteStartAttributeUnchecked("lang");
@@ -120,6 +110,26 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
+    }
+
+    /// <summary>
+    /// Writes the a:fld of the text field named name (text:page-number, text:date or text:time)
+    /// showing text: a slide-number field "slidenum", a time field "datetime13" (for example
+    /// "10:17:30 PM") and a date field "datetime1".
+    /// </summary>
+    private static void WriteTextField(XmlQueryOutput output, string name, string text) {
+        bool isPageNumber = string.Equals(name, "text:page-number");
+        output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked(isPageNumber ? "{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}" : "{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("type");
+        output.WriteStringUnchecked(isPageNumber ? "slidenum" : string.Equals(name, "text:time") ? "datetime13" : "datetime1");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteString(text);
+        output.WriteEndElement();
+        output.WriteEndElement();
     }
 
     /// <summary>
@@ -300,9 +310,9 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Converts one text:p of a slide text box into an a:p: its properties from the paragraph's
-    /// style through dv, then its runs, links and line breaks through kq, then a:endParaRPr. The
-    /// link ids of the runs are named after the frame and this paragraph, as jp names their
-    /// relationships through au and ax.
+    /// style through dv, then its runs, fields, links and line breaks through kq, then
+    /// a:endParaRPr. The link ids of the runs are named after the frame and this paragraph, as jp
+    /// names their relationships through au and ax.
     /// </summary>
     private static void ku(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
         XPathNavigator styleNav = default(XPathNavigator);
