@@ -15,6 +15,11 @@ public static partial class PresentationConverter2Oox {
         ".tif", ".tiff", ".cdr", ".cgm", ".eps", ".pct", ".pict", ".wpg", ".jpeg", ".gif", ".png", ".jpg"
     };
 
+    /// <summary>The shapes that the slide writes, each with the next shape id.</summary>
+    private static readonly string[] slideShapeNames = new string[] {
+        "draw:frame", "draw:rect", "draw:ellipse", "draw:circle", "draw:custom-shape", "draw:line", "draw:connector", "draw:g"
+    };
+
     /// <summary>
     /// Walks the children of the fifth ancestor of the context node and calls bw for each child
     /// that qualifies as an animation target. All output is gathered into one fragment and written
@@ -24,6 +29,7 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator ancestor = default(XPathNavigator);
         ContentIterator siblings = default(ContentIterator);
         ElementContentIterator children = default(ElementContentIterator);
+        DescendantIterator descendants = default(DescendantIterator);
         XPathNavigator attribute = default(XPathNavigator);
         XmlQueryItemSequence effectArgument = default(XmlQueryItemSequence);
         XmlQueryOutput output = runtime.Output;
@@ -42,13 +48,15 @@ public static partial class PresentationConverter2Oox {
             int position = 0;
             siblings.Create(ancestor);
             while (siblings.MoveNext()) {
-                // The counter rises for every child before the name filter, so skipped nodes still
-                // take a position. For example, children (text, draw:rect) give the rect position
-                // 2.
-                position = position + 1;
                 string prefix = siblings.Current.Prefix;
                 string localName = siblings.Current.LocalName;
                 string name = (prefix.Length != 0) ? string.Concat(prefix, ":", localName) : localName;
+                // The counter rises for every shape before the name filter, as the shape ids of the
+                // slide do, so a circle or connector still takes a position. For example, children
+                // (text, draw:connector, draw:rect) give the rect position 2.
+                if (Array.IndexOf(slideShapeNames, name) >= 0) {
+                    position = position + 1;
+                }
                 if (!(string.Equals(name, "draw:rect")
                             || string.Equals(name, "draw:ellipse")
                             || string.Equals(name, "draw:custom-shape")
@@ -138,6 +146,13 @@ public static partial class PresentationConverter2Oox {
                         if (string.Equals(name, "draw:g")) {
                             effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
                             bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                            // The shapes inside the group take the positions after it.
+                            descendants.Create(siblings.Current, runtime.GetTypeFilter(XPathNodeType.Element), false);
+                            while (descendants.MoveNext()) {
+                                if (Array.IndexOf(slideShapeNames, GetQualifiedName(descendants.Current)) >= 0) {
+                                    position = position + 1;
+                                }
+                            }
                         }
                         else {
                             if (string.Equals(name, "draw:rect")
