@@ -1,27 +1,4 @@
 // Package-level parts: presentation, masters, layouts, slides, notes, drawings, package rels.
-// Names taken here (the list of the others is at the top of PresentationConverter2Oox.61.cs):
-// 358 = "x1" (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
-// 359 = "y1" (svg, 12)
-// 360 = "x2" (svg, 12)
-// 361 = "y2" (svg, 12)
-// 362 = "page-layout"            (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
-// 363 = "page-layout-properties" (style, 6)
-// 364 = "page-width"             (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 365 = "page-height"            (fo, 71)
-// 366 = "title"                  (dc, 368)
-// 367 = "creator"                (dc, 368)
-// 368 = "http://purl.org/dc/elements/1.1/"
-// 369 = "table-column"           (urn:oasis:names:tc:opendocument:xmlns:table:1.0 is 46)
-// 370 = "number-columns-repeated" (table, 46)
-// 371 = "table"                  (table, 46)
-// 372 = "drawing-page-properties" (style, 6)
-// 373 = "object"                 (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
-// 374 = "object-ole"             (draw, 9)
-// 375 = "use-footer-name"        (urn:oasis:names:tc:opendocument:xmlns:presentation:1.0 is 26)
-// 376 = "use-date-time-name"     (presentation, 26)
-// Existing: 5 master-page, 7 master-styles, 43 document-styles, 49 body, 139 document-content,
-// 176 presentation, 177 page, 189 frame, 118 image, 120 text-box, 119 class, 40 name, 27 style-name,
-// 0 document-meta, 2 meta (office 1), 357 page-layout-name (style 6), 351 notes (presentation 26).
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -338,17 +315,33 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the nine levels of the master's body text style from its "-outline1" to
-    /// "-outline9" styles, each through the level's own template (py for level 1 inside a:lvl1pPr,
-    /// then ps, pm, pg, pa, ou, og and nr; level 7 through the plain level properties with the
-    /// a:defRPr end that os writes); levels whose style is missing get the plain level properties.
+    /// "-outline9" styles: level 1 through py inside a:lvl1pPr, then ps, pm, pg, pa, ou, og and
+    /// nr; level 7 from its indents, spacing, bullet and run size here, with the rest of its
+    /// a:defRPr from os. A master whose outline styles end before level 4 takes the default levels
+    /// 4 to 9 from no, one whose styles end at level 4 the default levels 5 to 9 from nm; any
+    /// other missing level gets the plain level properties.
     /// </summary>
     private static void WriteMasterBodyStyle(XmlQueryRuntime runtime, string name, IList<XPathNavigator> masterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         string prefix = name + "-outline";
         XPathNavigator masterOutlineName = runtime.TextRtfConstruction(prefix, OdfToOoxUri);
         XPathNavigator outlineName = runtime.TextRtfConstruction(prefix + "1", OdfToOoxUri);
+        int lastLevel = 0;
+        for (int level = 1; level <= 9; level++) {
+            if (FindStyleByName(runtime, "styles.xml", prefix + level) != null) {
+                lastLevel = level;
+            }
+        }
         for (int level = 1; level <= 9; level++) {
             XPathNavigator style = FindStyleByName(runtime, "styles.xml", prefix + level);
+            if (style == null && level > lastLevel && level == 4) {
+                no(runtime, masterOutlineName, masterName, smId, vmlPageNo);
+                break;
+            }
+            if (style == null && level > lastLevel && level == 5) {
+                nm(runtime, masterOutlineName, masterName, smId, vmlPageNo);
+                break;
+            }
             if (style == null) {
                 WriteMasterLevelStyle(runtime, level, null, null);
                 continue;
@@ -404,8 +397,8 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the indents of outline level level of the master into the a:lvlNpPr the caller has
-    /// open: marL from hi (the level's space before in the list style of the master's "-outline1"
-    /// style, else the left margin of its own style), indent from the first-line indent of style.
+    /// open: marL from hi, which gives the level's space before in the list style of the master's
+    /// "-outline1" style, else the left margin of its own style; indent from the first-line indent of style.
     /// </summary>
     private static void WriteMasterLevelIndent(XmlQueryRuntime runtime, XPathNavigator style, double level, IList<XPathNavigator> masterName) {
         XmlQueryOutput output = runtime.Output;
@@ -832,8 +825,8 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- slides
 
     /// <summary>
-    /// Writes the p:sld of one draw:page: its background, then its shapes (the apply-templates of
-    /// the page children: frames, shapes, lines, groups), then the colour map override.
+    /// Writes the p:sld of one draw:page: its background, then its shapes (frames, shapes, lines,
+    /// groups), then the colour map override.
     /// </summary>
     private static void aak(XmlQueryRuntime runtime, XPathNavigator page, double slideNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -860,19 +853,6 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
         WriteSlideTiming(runtime, page);
         output.WriteEndElement();
-    }
-
-    /// <summary>The element children of node with the given qualified name.</summary>
-    private static List<XPathNavigator> ChildrenNamed(XPathNavigator node, string qualifiedName) {
-        List<XPathNavigator> children = new List<XPathNavigator>();
-        ContentIterator iterator = default(ContentIterator);
-        iterator.Create(node);
-        while (iterator.MoveNext()) {
-            if (iterator.Current.NodeType == XPathNodeType.Element && string.Equals(GetQualifiedName(iterator.Current), qualifiedName)) {
-                children.Add(iterator.Current.Clone());
-            }
-        }
-        return children;
     }
 
     /// <summary>True when bx will turn at least one child of effectGroup into a timing node.</summary>
@@ -909,13 +889,18 @@ public static partial class PresentationConverter2Oox
     private static void WriteSlideTiming(XmlQueryRuntime runtime, XPathNavigator page) {
         XmlQueryOutput output = runtime.Output;
         List<XPathNavigator[]> groups = new List<XPathNavigator[]>();
-        foreach (XPathNavigator root in ChildrenNamed(page, "anim:par")) {
-            foreach (XPathNavigator sequence in ChildrenNamed(root, "anim:seq")) {
-                foreach (XPathNavigator click in ChildrenNamed(sequence, "anim:par")) {
+        ElementContentIterator roots = default(ElementContentIterator), sequences = default(ElementContentIterator), clicks = default(ElementContentIterator), effects = default(ElementContentIterator);
+        roots.Create(page, runtime.GetAtomizedName(503), runtime.GetAtomizedName(505));
+        while (roots.MoveNext()) {
+            sequences.Create(roots.Current, runtime.GetAtomizedName(504), runtime.GetAtomizedName(505));
+            while (sequences.MoveNext()) {
+                clicks.Create(sequences.Current, runtime.GetAtomizedName(503), runtime.GetAtomizedName(505));
+                while (clicks.MoveNext()) {
                     List<XPathNavigator> effectGroups = new List<XPathNavigator>();
-                    foreach (XPathNavigator effectGroup in ChildrenNamed(click, "anim:par")) {
-                        if (HasConvertibleEffect(runtime, effectGroup)) {
-                            effectGroups.Add(effectGroup);
+                    effects.Create(clicks.Current, runtime.GetAtomizedName(503), runtime.GetAtomizedName(505));
+                    while (effects.MoveNext()) {
+                        if (HasConvertibleEffect(runtime, effects.Current)) {
+                            effectGroups.Add(effects.Current.Clone());
                         }
                     }
                     if (effectGroups.Count != 0) {
@@ -1160,13 +1145,13 @@ public static partial class PresentationConverter2Oox
         }
         XPathNavigator graphic = properties.Current.Clone();
         if (withFill) {
-            WriteAreaFill(runtime, graphic, "");
+            WriteStyleFill(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         }
         XmlQueryItemSequence parentStyle = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(ReadOwnAttribute(runtime, style, 41, 6) ?? "", 1, runtime));
         ae(runtime, graphic, parentStyle);
     }
 
-    /// <summary>A line or connector: a p:cxnSp with a straight line from (x1, y1) to (x2, y2).</summary>
+    /// <summary>A line or connector: a p:cxnSp with a straight line from x1, y1 to x2, y2.</summary>
     private static void WriteSlideLine(XmlQueryRuntime runtime, XPathNavigator line, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         shapeId++;

@@ -1,55 +1,4 @@
-// Names taken for this file and PresentationConverter2Oox.60.cs (the names table is built later):
-// 300 = "margin-top"              (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 301 = "margin-bottom"           (fo, 71)
-// 302 = "line-height"             (fo, 71)
-// 303 = "tab-stops"               (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
-// 304 = "tab-stop"                (style, 6)
-// 305 = "position"                (style, 6)
-// 306 = "type"                    (style, 6 and draw, 9)
-// 307 = "letter-spacing"          (fo, 71)
-// 308 = "cx"                      (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
-// 309 = "cy"                      (draw, 9)
-// 310 = "x"                       (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
-// 311 = "y"                       (svg, 12)
-// 312 = "width"                   (svg, 12)
-// 313 = "height"                  (svg, 12)
-// 314 = "stroke-dash"             (draw, 9)
-// 315 = "dots1"                   (draw, 9)
-// 316 = "dots1-length"            (draw, 9)
-// 317 = "dots2"                   (draw, 9)
-// 318 = "dots2-length"            (draw, 9)
-// 320 = "marker-start-width"      (draw, 9)
-// 329 = "action"                  (urn:oasis:names:tc:opendocument:xmlns:presentation:1.0 is 26)
-// 330 = "preset-class"            (presentation, 26)
-// 331 = "preset-id"               (presentation, 26)
-// 332 = "list-style"              (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 333 = "list-level-style-bullet" (text, 17)
-// 334 = "bullet-char"             (text, 17)
-// 335 = "enhanced-geometry"       (draw, 9)
-// 337 = "row-height"              (style, 6)
-// 338 = "table-row-properties"    (style, 6)
-// 339 = "language"                (fo, 71)
-// 340 = "country"                 (fo, 71)
-// 343 = "c"                       (text, 17)
-// 346 = "font-name"               (style, 6)
-// 348 = "border"                  (fo, 71)
-// 349 = "table-cell-properties"   (style, 6)
-// 350 = "padding"                 (fo, 71)
-// 351 = "notes"                   (presentation, 26)
-// 352 = "master-page-name"        (draw, 9)
-// 357 = "page-layout-name"        (style, 6)
-// Name filter taken: 50 = text:list-style (local name 332, namespace 17).
-// Global slots taken: 70 = abc, 71 = abd, 72 = abe, 73 = abf, 74 = abr (decimal formats "#").
-// Existing indices read here: 6 style, 9 draw, 12 svg, 17 text, 26 presentation, 30 xlink, 46 table,
-// 71 fo, 1 office; 41 parent-style-name, 79 wrap-option, 80 auto-grow-height, 90-93 padding-left/top/right/bottom,
-// 197 textarea-vertical-align, 163 text-shadow; 27 style-name, 29 href, 37 graphic-properties, 38 style, 39 automatic-styles,
-// 40 name, 43 document-styles, 44 styles, 53 paragraph-properties, 60 fill, 61 fill-color,
-// 66 stroke, 67 stroke-color, 69 stroke-dash (attribute), 78 writing-mode, 84 text-properties,
-// 85 font-size, 86 a, 87 list-item, 88 list, 94 span, 119 class, 120 text-box, 135 color,
-// 139 document-content, 149 margin-left, 157 font-family, 160 font-weight, 161 font-style,
-// 24 event-listeners, 25 event-listener, 162 letter-kerning, 164/165 line-through, 167 text-indent, 168 text-align,
-// 181 line-break, 189 frame, 16 p, 272 marker-start, 134 level, 59 opacity (draw), 65 opacity (svg), 68 stroke-width,
-// 118 image (the names table reads 65 as svg:stroke-opacity, 272 as draw:stroke-linejoin); 169 underline type, 170 underline style, 171 underline width (as fo in PresentationConverter2Oox.9.cs).
+// Shared lookups, measures, lines, text bodies, paragraph and run properties, shapes and animations.
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -435,7 +384,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- text bodies
 
     /// <summary>
-    /// Writes a:bodyPr for the text of context: vertical text for tb-rl (anchor from zb), insets
+    /// Writes a:bodyPr for the text of context: vertical text for tb-rl with its anchor from zb, insets
     /// from the padding, wrapping, the anchor from the text area alignment, and shape auto-fit
     /// when the shape grows with its text. Values missing from the style named in styleNames (in
     /// fileName) are taken from its parent style through ar.
@@ -538,7 +487,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// The apply-templates dispatcher for the text content of a shape or table cell: every text:p
+    /// Writes the text content of a shape or table cell: every text:p
     /// or text:h below child becomes one a:p whose runs yv writes; text:list children are walked
     /// one level deeper per nested list. A child holding no paragraph gives one empty a:p.
     /// </summary>
@@ -606,7 +555,8 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the a:p for one text:p: its properties from the paragraph style (and the bullet
-    /// elements of bullet, when given), then its runs through yv, with the link of za.
+    /// elements of bullet, when given), then its runs with the link of za: through yv for the text
+    /// of a shape, through WriteListItemRuns for a list item's paragraph (bullet given).
     /// </summary>
     private static void WriteTextParagraph(XmlQueryRuntime runtime, XPathNavigator paragraph, int level, ShapeTextContext text, IList<XPathItem> bullet) {
         XmlQueryOutput output = runtime.Output;
@@ -636,8 +586,37 @@ public static partial class PresentationConverter2Oox
             }
         }
         output.WriteEndElement();
-        yv(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        if (bullet == null) {
+            yv(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        } else {
+            WriteListItemRuns(runtime, paragraph, XmlQueryNodeSequence.CreateOrReuse(null, hyperlinkClick), runtime.TextRtfConstruction(XsltConvert.ToString((double)level), CommonXslUri), text);
+        }
         output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// Writes the runs of a list item's paragraph: each child, and each child of its spans, through
+    /// vj, which gives a link its a:hlinkClick from links; each line break becomes the a:br of ds.
+    /// </summary>
+    private static void WriteListItemRuns(XmlQueryRuntime runtime, XPathNavigator paragraph, IList<XPathItem> links, XPathNavigator lvl, ShapeTextContext text) {
+        ContentIterator children = default(ContentIterator), spanChildren = default(ContentIterator);
+        children.Create(paragraph);
+        while (children.MoveNext()) {
+            if (string.Equals(GetQualifiedName(children.Current), "text:span")) {
+                spanChildren.Create(children.Current);
+                while (spanChildren.MoveNext()) {
+                    if (string.Equals(GetQualifiedName(spanChildren.Current), "text:line-break")) {
+                        ds(runtime, spanChildren.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
+                    } else {
+                        vj(runtime, spanChildren.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
+                    }
+                }
+            } else if (string.Equals(GetQualifiedName(children.Current), "text:line-break")) {
+                ds(runtime, children.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
+            } else {
+                vj(runtime, children.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
+            }
+        }
     }
 
     /// <summary>
@@ -724,7 +703,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from yv, and
+    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from vj, and
     /// its nested lists go through kp one level deeper. The elements of the bullet fragment, when
     /// given, are copied into each paragraph's pPr.
     /// </summary>
@@ -1101,12 +1080,14 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the fill and line of a placeholder from its graphic properties: draw:fill none or
-    /// solid (with its colour), and a:ln with no fill when the stroke is none.
+    /// Writes the fill and line of a placeholder from its graphic properties: the fill that cz
+    /// writes for their style, and a:ln with no fill when the stroke is none.
     /// </summary>
     private static void eo(XmlQueryRuntime x, XPathNavigator properties, IList<XPathNavigator> position, string fill, string stroke) {
         XmlQueryOutput output = x.Output;
-        WriteAreaFill(x, properties, fill);
+        XPathNavigator style = SyncToNavigator(null, properties);
+        style.MoveToParent();
+        WriteStyleFill(x, style, XmlILStorageConverter.NavigatorsToItems(position));
         string strokeKind = ReadOwnAttribute(x, properties, 66, 9) ?? stroke;
         if (string.Equals(strokeKind, "none")) {
             output.WriteStartElement("a", "ln", DrawingMainNs);
@@ -1123,15 +1104,17 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    /// <summary>Writes a:noFill or a:solidFill for the area fill (draw:fill, draw:fill-color) of graphic properties.</summary>
-    private static void WriteAreaFill(XmlQueryRuntime x, XPathNavigator properties, string fill) {
-        XmlQueryOutput output = x.Output;
-        string fillKind = ReadOwnAttribute(x, properties, 60, 9) ?? fill;
-        if (string.Equals(fillKind, "none")) {
-            WriteEmptyDrawingElement(output, "a", "noFill", DrawingMainNs);
-        } else if (string.Equals(fillKind, "solid")) {
-            WriteSolidColor(output, ReadOwnAttribute(x, properties, 61, 9) ?? "ffffff");
-        }
+    /// <summary>
+    /// Writes the area fill of style through cz: solid, none, gradient or bitmap, or the fill of
+    /// its parent style when it sets none. cz looks for the style in the file that holds it.
+    /// </summary>
+    private static void WriteStyleFill(XmlQueryRuntime x, XPathNavigator style, IList<XPathItem> position) {
+        XPathNavigator root = SyncToNavigator(null, style);
+        root.MoveToRoot();
+        ElementContentIterator documentStyles = default(ElementContentIterator);
+        documentStyles.Create(root, x.GetAtomizedName(43), x.GetAtomizedName(1));
+        XmlQueryNodeSequence styleName = XmlQueryNodeSequence.CreateOrReuse(null, x.TextRtfConstruction(ReadOwnAttribute(x, style, 40, 6) ?? "", CommonXslUri));
+        cz(x, styleName, position, documentStyles.MoveNext() ? "styles.xml" : "", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, x)));
     }
 
     /// <summary>Writes a:fillToRect for a radial or rectangular gradient from its centre (draw:cx, draw:cy).</summary>
@@ -1150,14 +1133,15 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the a:blip of an image fill: its relationship id, named after the fill image, and an
-    /// alpha when opacity is given.
+    /// Writes the a:blip of an image fill: its relationship id, kind + "FillImg" + the fill image's
+    /// name with spaces as "_" (the Id that WriteFillImageRelationships gives it), and an alpha
+    /// when opacity is given.
     /// </summary>
     private static void cd(XmlQueryRuntime x, XPathNavigator y, string fileName, IList<XPathNavigator> imageName, string kind, string opacity) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "blip", DrawingMainNs);
         output.WriteStartAttribute("r", "embed", RelationshipsNs);
-        output.WriteString(string.Concat(kind, "FillImg", XsltFunctions.Translate(FirstValue(imageName), " ", "_"), x.GenerateId(y)));
+        output.WriteString(string.Concat(kind, "FillImg", XsltFunctions.Translate(FirstValue(imageName), " ", "_")));
         output.WriteEndAttribute();
         double percent = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(opacity, "%"));
         if (!double.IsNaN(percent) && percent < 100d) {
@@ -1183,7 +1167,7 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes the hyperlink relationships of one paragraph: one Relationship per text:a (directly
     /// in the paragraph, or inside its spans when inSpans is "true"), Id shapeId + the paragraph's
-    /// generated id + "Link" + the position of the link's paragraph child (the r:id that ku hands
+    /// generated id + "Link" + the position of the link's paragraph child (the r:id that kq hands
     /// to id), with Type and Target from wf.
     /// </summary>
     private static void ax(XmlQueryRuntime runtime, XPathNavigator paragraph, XPathNavigator shapeId, XPathNavigator bulletLevel, string listItemCount, string inSpans) {

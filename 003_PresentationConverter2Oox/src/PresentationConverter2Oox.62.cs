@@ -1,19 +1,4 @@
-// New atomized-name indices taken by this file (h003b):
-// 400 = "letter-spacing" (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 401 = "list-level-style-bullet" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 403 = "bullet-char" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 404 = "list-style" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 406 = "tab" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 407 = "s" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// 408 = "c" (urn:oasis:names:tc:opendocument:xmlns:text:1.0 is 17)
-// Existing indices read here, as the neighbouring files use them: 1 office ns, 6 style ns, 9 draw ns,
-// 78 writing-mode (style), 134 level (text), 136 list-level-style-number (text), 181 line-break (text),
-// 17 text ns, 26 presentation ns, 71 fo ns, 16 p, 27 style-name, 37 graphic-properties,
-// 38 style, 40 name, 43 document-styles, 44 styles, 53 paragraph-properties, 79 wrap-option,
-// 80 auto-grow-height, 84 text-properties, 85 font-size, 89 enable-numbering, 90-93 padding-left/top/right/bottom,
-// 94 span, 119 class, 120 text-box, 135 color, 157 font-family, 160 font-weight, 161 font-style,
-// 162 letter-kerning, 163 text-shadow, 164/165 line-through style/type, 166 underline colour,
-// 168 text-align, 170 underline style, 197 textarea-vertical-align; name filter 4 = style:style.
+// Master outline levels, master title and body text, body and run properties, notes text defaults.
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -781,7 +766,6 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator graphicIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
         XPathNavigator styleNav = default(XPathNavigator);
-        XPathNavigator anchorNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         string styleName = (0 < nameSequence.Count) ? nameSequence[0].Value : "";
@@ -797,18 +781,9 @@ public static partial class PresentationConverter2Oox {
                 }
                 graphicIterator.Create(styleIterator.Current, x.GetAtomizedName(37), x.GetAtomizedName(6));
                 if (graphicIterator.MoveNext()) {
-                    // Only the first matching style counts, and its anchor goes on before the
-                    // insets, which InsertBodyPropertiesContent adds with the autofit child.
-                    anchorNav = SyncToNavigator(anchorNav, graphicIterator.Current);
-                    if (anchorNav.MoveToAttribute(x.GetAtomizedName(197), x.GetAtomizedName(9))) {
-                        string anchor = string.Equals(anchorNav.Value, "middle") ? "ctr" : string.Equals(anchorNav.Value, "bottom") ? "b" : string.Equals(anchorNav.Value, "top") ? "t" : null;
-                        if (anchor != null) {
-                            output.WriteStartAttributeLocalName("anchor");
-                            output.WriteStringUnchecked(anchor);
-                            output.WriteEndAttribute();
-                        }
-                    }
-                    InsertBodyPropertiesContent(x, graphicIterator.Current);
+                    // Only the first matching style counts.
+                    XPathNavigator empty = x.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+                    ApplyCaptionBodyProperties(x, graphicIterator.Current, empty, empty, empty, x.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), empty, nameSequence);
                     done = true;
                 }
             }
@@ -1526,44 +1501,42 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the text of a span or paragraph node into the a:t the caller has open. Text nodes
-    /// are copied, text:s gives as many spaces as its text:c count (one by default), text:tab a tab
-    /// character, and nested elements such as spans and links give their own text the same way. A
-    /// line break cannot sit inside a:t, so it adds nothing here.
+    /// Writes the text of a node into the a:t the caller has open. A text node gives its value,
+    /// text:s as many spaces as its text:c count (one by default), text:tab a tab character, and
+    /// other elements, such as paragraphs, spans and links, the text of their children the same
+    /// way. A line break cannot sit inside a:t, so it adds nothing here.
     /// </summary>
     private static void InsertText(XmlQueryRuntime runtime, XPathNavigator current) {
         ContentIterator children = default(ContentIterator);
         XPathNavigator countNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
-        children.Create(current);
-        while (children.MoveNext()) {
-            XPathNavigator child = children.Current;
-            if (child.NodeType == XPathNodeType.Text || child.NodeType == XPathNodeType.SignificantWhitespace || child.NodeType == XPathNodeType.Whitespace) {
-                output.WriteString(child.Value);
-                continue;
-            }
-            if (child.NodeType != XPathNodeType.Element) {
-                continue;
-            }
-            if (string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(child.LocalName, runtime.GetAtomizedName(407))) {
+        if (current.NodeType == XPathNodeType.Text || current.NodeType == XPathNodeType.SignificantWhitespace || current.NodeType == XPathNodeType.Whitespace) {
+            output.WriteString(current.Value);
+            return;
+        }
+        if (current.NodeType == XPathNodeType.Element && string.Equals(current.NamespaceURI, runtime.GetAtomizedName(17))) {
+            if (string.Equals(current.LocalName, runtime.GetAtomizedName(407))) {
                 double count = 1;
-                countNav = SyncToNavigator(countNav, child);
+                countNav = SyncToNavigator(countNav, current);
                 if (countNav.MoveToAttribute(runtime.GetAtomizedName(408), runtime.GetAtomizedName(17))) {
                     count = XsltConvert.ToDouble(countNav.Value);
                 }
                 for (int index = 0; index < count; index++) {
                     output.WriteString(" ");
                 }
+                return;
             }
-            else if (string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(child.LocalName, runtime.GetAtomizedName(406))) {
+            if (string.Equals(current.LocalName, runtime.GetAtomizedName(406))) {
                 output.WriteString("\t");
+                return;
             }
-            else if (string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(child.LocalName, runtime.GetAtomizedName(181))) {
-                continue;
+            if (string.Equals(current.LocalName, runtime.GetAtomizedName(181))) {
+                return;
             }
-            else {
-                InsertText(runtime, child);
-            }
+        }
+        children.Create(current);
+        while (children.MoveNext()) {
+            InsertText(runtime, children.Current);
         }
     }
 }

@@ -1,32 +1,4 @@
-// New atomized-name indices taken by this file (h003b), continuing PresentationConverter2Oox.62.cs:
-// 411 = "x" (urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0 is 12)
-// 412 = "y" (svg, 12)
-// 413 = "width" (svg, 12)
-// 414 = "height" (svg, 12)
-// 415 = "targetElement" (urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0 is 416)
-// 416 = "urn:oasis:names:tc:opendocument:xmlns:smil-compatible:1.0"
-// 417 = "marker-end" (urn:oasis:names:tc:opendocument:xmlns:drawing:1.0 is 9)
-// 418 = "marker-end-width" (draw, 9)
-// 419 = "enhanced-geometry" (draw, 9)
-// 420 = "type" (draw, 9)
-// 421 = "object-ole" (draw, 9)
-// 422 = "table-cell-properties" (urn:oasis:names:tc:opendocument:xmlns:style:1.0 is 6)
-// 423 = "vertical-align" (style, 6)
-// 424 = "background-color" (urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0 is 71)
-// 425 = "master-page-name" (draw, 9)
-// 428 = "ellipse" (draw, 9)
-// 429 = "custom-shape" (draw, 9)
-// 431 = "date" (text, 17)
-// 433 = "num-format" (style, 6)
-// 434 = "num-suffix" (style, 6)
-// 435 = "object" (draw, 9)
-// New name filter: 60 = descendant elements named "list-style" (404) in the text namespace (17).
-// Existing indices read here as their neighbours use them: 12 svg ns, 16 p, 17 text ns, 18 id, 24 event-listeners,
-// 25 event-listener, 26 presentation ns, 27 style-name, 29/30 xlink:href, 37 graphic-properties,
-// 40 name (style:name, draw:name and presentation:name), 43 document-styles, 44 styles, 5 master-page, 7 master-styles, 86 a, 94 span, 118 image,
-// 87 list-item, 88 list, 119 class, 120 text-box, 247 page-number (text), 177 page, 189 frame, 197 textarea-vertical-align, 226 sound,
-// 60 fill, 61 fill-color (draw), 90-93 padding-left/top/right/bottom (fo), 135 color, 273/274 marker-start and its width, 285-288 start/end shape and glue point; name filters
-// 0 (style:master-page), 4 (style:style) and 22 (footer declarations).
+// Slide text frames and runs, slide and master relationships, layout placeholders and animations.
 using System;
 using System.Collections.Generic;
 using System.Xml.XPath;
@@ -36,9 +8,9 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes the a:bodyPr of a slide frame's text body from the graphic properties of its
-    /// presentation style (styleNames holds the frame's style-name attribute, or nothing): anchor
-    /// from the vertical text alignment, then the insets, wrap and autofit that
-    /// InsertBodyPropertiesContent adds. The style is looked up in the document of the frame and
+    /// presentation style (styleNames holds the frame's style-name attribute, or nothing), through
+    /// ApplyCaptionBodyProperties: anchor and anchorCtr from the text area alignment, then the
+    /// insets, wrap and autofit. The style is looked up in the document of the frame and
     /// then in styles.xml; without one the a:bodyPr stays empty.
     /// </summary>
     private static void ic(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> styleNames) {
@@ -46,7 +18,6 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator graphicIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
         XPathNavigator styleNav = default(XPathNavigator);
-        XPathNavigator anchorNav = default(XPathNavigator);
         XPathNavigator graphics = null;
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -73,34 +44,28 @@ public static partial class PresentationConverter2Oox {
             }
         }
         if (graphics != null) {
-            anchorNav = SyncToNavigator(anchorNav, graphics);
-            if (anchorNav.MoveToAttribute(runtime.GetAtomizedName(197), runtime.GetAtomizedName(9))) {
-                string anchor = string.Equals(anchorNav.Value, "middle") ? "ctr" : string.Equals(anchorNav.Value, "bottom") ? "b" : string.Equals(anchorNav.Value, "top") ? "t" : null;
-                if (anchor != null) {
-                    output.WriteStartAttributeLocalName("anchor");
-                    output.WriteStringUnchecked(anchor);
-                    output.WriteEndAttribute();
-                }
-            }
-            InsertBodyPropertiesContent(runtime, graphics);
+            XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+            ApplyCaptionBodyProperties(runtime, graphics, empty, empty, empty, runtime.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), empty, styleNames);
         }
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Writes the paragraphs of a slide frame's text box, one a:p per text:p through ht and ku (lists through kp), with
-    /// number as the slide number that page-number fields show. A frame without paragraphs
-    /// still gets one a:p, because a text body needs at least one; for a frame of class
-    /// "page-number" that paragraph holds the slide-number field.
+    /// Writes the paragraphs of a slide frame's text box: one a:p per text:p through ht and ku,
+    /// and its lists through kp, or through ko when their first paragraph's style turns numbering
+    /// off. A frame without paragraphs still gets one a:p, because a text body needs at least one.
+    /// A frame of class "page-number" gets that one a:p, holding the slide-number field that shows
+    /// number.
     /// </summary>
     private static void hw(XmlQueryRuntime runtime, XPathNavigator context, double number, IList<XPathNavigator> classNames, string FrameCount, XPathNavigator var_pos, IList<XPathNavigator> masterPageName) {
-        ElementContentIterator textBoxes = default(ElementContentIterator);
+        ElementContentIterator textBoxes = default(ElementContentIterator), items = default(ElementContentIterator), paragraphs = default(ElementContentIterator);
         XmlQueryItemSequence pageNo = default(XmlQueryItemSequence);
         XmlQueryOutput output = runtime.Output;
         pageNo = XmlQueryItemSequence.CreateOrReuse(pageNo, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime));
         bool anyParagraph = false;
+        bool isPageNumber = 0 < classNames.Count && string.Equals(classNames[0].Value, "page-number");
         textBoxes.Create(context, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
-        while (textBoxes.MoveNext()) {
+        while (!isPageNumber && textBoxes.MoveNext()) {
             // The text box's paragraphs, and its lists through kp.
             ContentIterator children = default(ContentIterator);
             children.Create(textBoxes.Current);
@@ -115,25 +80,28 @@ public static partial class PresentationConverter2Oox {
                 } else if (string.Equals(child.LocalName, runtime.GetAtomizedName(88))) {
                     anyParagraph = true;
                     XPathNavigator empty = runtime.TextRtfConstruction("", OdfToOoxUri);
-                    kp(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                    // A list whose first paragraph's style turns numbering off goes through ko,
+                    // which writes no bullets.
+                    XPathNavigator firstStyle = null;
+                    items.Create(child, runtime.GetAtomizedName(87), runtime.GetAtomizedName(17));
+                    if (items.MoveNext()) {
+                        paragraphs.Create(items.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
+                        if (paragraphs.MoveNext()) {
+                            firstStyle = FindStyleByName(runtime, "", ReadOwnAttribute(runtime, paragraphs.Current, 27, 17));
+                        }
+                    }
+                    if (firstStyle != null && HasChildAttribute(runtime, firstStyle, 53, 6, 89, 17, "false")) {
+                        ko(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                    } else {
+                        kp(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                    }
                 }
             }
         }
         if (!anyParagraph) {
             output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            // An empty slide-number frame still shows the number.
-            if (0 < classNames.Count && string.Equals(classNames[0].Value, "page-number")) {
-                output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("id");
-                output.WriteStringUnchecked("{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("type");
-                output.WriteStringUnchecked("slidenum");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteString(XsltConvert.ToString(number));
-                output.WriteEndElement();
-                output.WriteEndElement();
+            if (isPageNumber) {
+                WriteTextField(output, "text:page-number", XsltConvert.ToString(number));
             }
             output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteStartAttributeUnchecked("lang");
@@ -142,6 +110,26 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
+    }
+
+    /// <summary>
+    /// Writes the a:fld of the text field named name (text:page-number, text:date or text:time)
+    /// showing text: a slide-number field "slidenum", a time field "datetime13" (for example
+    /// "10:17:30 PM") and a date field "datetime1".
+    /// </summary>
+    private static void WriteTextField(XmlQueryOutput output, string name, string text) {
+        bool isPageNumber = string.Equals(name, "text:page-number");
+        output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteStartAttributeUnchecked("id");
+        output.WriteStringUnchecked(isPageNumber ? "{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}" : "{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("type");
+        output.WriteStringUnchecked(isPageNumber ? "slidenum" : string.Equals(name, "text:time") ? "datetime13" : "datetime1");
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteString(text);
+        output.WriteEndElement();
+        output.WriteEndElement();
     }
 
     /// <summary>
@@ -291,13 +279,14 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes what follows the a:r of a span: every text:line-break inside the span becomes an
-    /// a:br, so the next run starts on a new line.
+    /// Writes what follows the a:r of a span after the a:br that ds gives its first line break:
+    /// one a:br for each further text:line-break inside the span.
     /// </summary>
     private static void kt(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator pos, XPathNavigator isNumberingEnabled, IList<XPathNavigator> paraId, XPathNavigator linkCount, XPathNavigator prClsName, XPathNavigator varFrameHyperLinks, XPathNavigator varRprHyperLinks, XPathNavigator PostionCount, XPathNavigator defFontSize, IList<XPathNavigator> masterPageName, XPathNavigator ShapePos, string FrameCount, IList<XPathNavigator> layoutName) {
         ElementContentIterator breaks = default(ElementContentIterator);
         XmlQueryOutput output = runtime.Output;
         breaks.Create(node, runtime.GetAtomizedName(181), runtime.GetAtomizedName(17));
+        breaks.MoveNext();
         while (breaks.MoveNext()) {
             output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -310,52 +299,22 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the content of the footer paragraph the caller has open for textBox: one run holding
-    /// the text of all its paragraphs, then a:endParaRPr. An empty text box gives only the end.
+    /// Writes the content of the footer paragraph the caller has open for textBox: the runs and
+    /// date fields of its paragraphs through WriteParagraphRuns, then a:endParaRPr.
     /// </summary>
     private static void kg(XmlQueryRuntime runtime, XPathNavigator textBox) {
-        ElementContentIterator paragraphs = default(ElementContentIterator);
-        XmlQueryOutput output = runtime.Output;
-        bool hasText = false;
-        paragraphs.Create(textBox, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
-        while (!hasText && paragraphs.MoveNext()) {
-            hasText = !string.Equals(paragraphs.Current.Value, "");
-        }
-        if (hasText) {
-            output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("lang");
-            output.WriteStringUnchecked("en-US");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("dirty");
-            output.WriteStringUnchecked("0");
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            paragraphs.Create(textBox, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
-            while (paragraphs.MoveNext()) {
-                InsertText(runtime, paragraphs.Current);
-            }
-            output.WriteEndElement();
-            output.WriteEndElement();
-        }
-        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
+        XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        WriteParagraphRuns(runtime, textBox);
+        ApplyEndParagraphProperties(runtime, empty, empty);
     }
 
     /// <summary>
-    /// Converts one text:p of a slide into an a:p: plain text becomes a run of its own, a span
-    /// becomes runs carrying the span style's properties (split where the span holds a line
-    /// break, which becomes an a:br), a line break an a:br, a slide-number field an a:fld showing
-    /// pageNo and a date field an a:fld showing the date as saved. The paragraph ends with
-    /// a:endParaRPr.
+    /// Converts one text:p of a slide text box into an a:p: its properties from the paragraph's
+    /// style through dv, then its runs, fields, links and line breaks through kq, then
+    /// a:endParaRPr. The link ids of the runs are named after the frame and this paragraph, as jp
+    /// names their relationships through au and ax.
     /// </summary>
     private static void ku(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
-        ContentIterator children = default(ContentIterator);
-        ContentIterator spanChildren = default(ContentIterator);
         XPathNavigator styleNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -368,125 +327,17 @@ public static partial class PresentationConverter2Oox {
         }
         dv(runtime, paragraphStyles);
         output.WriteEndElement();
-        // The link relationships (au, ax in jp) are named after the frame and this paragraph, and
-        // the position of the child among the paragraph's nodes.
-        XPathNavigator frame = context.Clone();
-        while (!(string.Equals(frame.LocalName, runtime.GetAtomizedName(189)) && string.Equals(frame.NamespaceURI, runtime.GetAtomizedName(9))) && frame.MoveToParent()) {
-        }
-        XPathNavigator shapePos = runtime.TextRtfConstruction(string.Concat(frame.NodeType == XPathNodeType.Element ? runtime.GenerateId(frame) : "", runtime.GenerateId(context)), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
-        int childPosition = 0;
-        children.Create(context);
-        while (children.MoveNext()) {
-            childPosition++;
-            XPathNavigator child = children.Current;
-            bool isElement = child.NodeType == XPathNodeType.Element;
-            bool isTextNs = isElement && string.Equals(child.NamespaceURI, runtime.GetAtomizedName(17));
-            if (!isElement && child.NodeType != XPathNodeType.Text && child.NodeType != XPathNodeType.SignificantWhitespace && child.NodeType != XPathNodeType.Whitespace) {
-                continue;
-            }
-            if (isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(181))) {
-                output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteEndElement();
-                continue;
-            }
-            bool isPageNumber = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(247));
-            bool isDate = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(431));
-            if (isPageNumber || isDate) {
-                // The field ids are the fixed ones the other slide fields use.
-                output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("id");
-                output.WriteStringUnchecked(isDate ? "{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}" : "{763D1470-AB83-4C4C-B3B3-7F0C9DC8E8D6}");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("type");
-                output.WriteStringUnchecked(isDate ? "datetime1" : "slidenum");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("lang");
-                output.WriteStringUnchecked("en-US");
-                output.WriteEndAttributeUnchecked();
-                output.WriteEndElement();
-                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteString(isDate ? child.Value : XsltConvert.ToString(pageNo));
-                output.WriteEndElement();
-                output.WriteEndElement();
-                continue;
-            }
-            string styleName = null;
-            styleNav = SyncToNavigator(styleNav, child);
-            if (isElement && styleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
-                styleName = styleNav.Value;
-            }
-            // The pieces of a span between its line breaks each become a run; a line break
-            // between them becomes an a:br. Anything else is one run.
-            bool isSpan = isTextNs && string.Equals(child.LocalName, runtime.GetAtomizedName(94));
-            List<XPathNavigator> piece = new List<XPathNavigator>();
-            List<List<XPathNavigator>> pieces = new List<List<XPathNavigator>>();
-            if (isSpan) {
-                spanChildren.Create(child);
-                while (spanChildren.MoveNext()) {
-                    XPathNavigator part = spanChildren.Current;
-                    if (part.NodeType == XPathNodeType.Element && string.Equals(part.NamespaceURI, runtime.GetAtomizedName(17)) && string.Equals(part.LocalName, runtime.GetAtomizedName(181))) {
-                        pieces.Add(piece);
-                        piece = new List<XPathNavigator>();
-                    }
-                    else {
-                        piece.Add(part.Clone());
-                    }
-                }
-            }
-            else {
-                piece.Add(child.Clone());
-            }
-            pieces.Add(piece);
-            for (int pieceIndex = 0; pieceIndex < pieces.Count; pieceIndex++) {
-                if (pieceIndex > 0) {
-                    output.WriteStartElement("a", "br", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                    output.WriteEndElement();
-                }
-                if (pieces[pieceIndex].Count == 0) {
-                    continue;
-                }
-                output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                output.WriteStartAttributeUnchecked("lang");
-                output.WriteStringUnchecked("en-US");
-                output.WriteEndAttributeUnchecked();
-                output.WriteStartAttributeUnchecked("dirty");
-                output.WriteStringUnchecked("0");
-                output.WriteEndAttributeUnchecked();
-                if (styleName != null) {
-                    InsertRunProperties(runtime, runtime.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "");
-                }
-                if (isSpan) {
-                    id(runtime, child, shapePos, "span", shapePos, shapePos, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString((double)childPosition), 1, runtime)));
-                }
-                output.WriteEndElement();
-                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                foreach (XPathNavigator part in pieces[pieceIndex]) {
-                    bool partIsTextElement = part.NodeType == XPathNodeType.Element && string.Equals(part.NamespaceURI, runtime.GetAtomizedName(17));
-                    if (part.NodeType != XPathNodeType.Element) {
-                        output.WriteString(part.Value);
-                    }
-                    else if (partIsTextElement && string.Equals(part.LocalName, runtime.GetAtomizedName(407))) {
-                        // text:s stands for text:c spaces, one by default.
-                        styleNav = SyncToNavigator(styleNav, part);
-                        double count = styleNav.MoveToAttribute(runtime.GetAtomizedName(408), runtime.GetAtomizedName(17)) ? XsltConvert.ToDouble(styleNav.Value) : 1;
-                        for (int index = 0; index < count; index++) {
-                            output.WriteString(" ");
-                        }
-                    }
-                    else if (partIsTextElement && string.Equals(part.LocalName, runtime.GetAtomizedName(406))) {
-                        output.WriteString("\t");
-                    }
-                    else {
-                        // Links, nested spans and other elements give their own text.
-                        InsertText(runtime, part);
-                    }
-                }
-                output.WriteEndElement();
-                output.WriteEndElement();
-            }
-        }
+        // The paragraph's frame is two levels up, past its text box; the page one more.
+        XPathNavigator frame = SyncToNavigator(null, context);
+        frame.MoveToParent();
+        frame.MoveToParent();
+        XPathNavigator page = SyncToNavigator(null, frame);
+        page.MoveToParent();
+        XPathNavigator shapePos = runtime.TextRtfConstruction(string.Concat(runtime.GenerateId(frame), runtime.GenerateId(context)), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        XPathNavigator prClsName = runtime.TextRtfConstruction(ReadOwnAttribute(runtime, frame, 119, 26) ?? "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
+        XmlQueryNodeSequence masterPageName = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 352, 9) ?? "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"));
+        kq(runtime, context, empty, paragraphStyles, shapePos, prClsName, empty, empty, empty, empty, masterPageName, shapePos, "", XmlQueryNodeSequence.CreateOrReuse(null));
         output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartAttributeUnchecked("lang");
         output.WriteStringUnchecked("en-US");
@@ -496,10 +347,10 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the p:txBody of a slide's footer placeholder. Its one paragraph holds the footer
-    /// text: the text of the footer declaration named footerId in content.xml, or, when there is
-    /// none and the master frame is not empty (isEmpty is not "true"), the text of the footer
-    /// frame of the master page SMName.
+    /// Writes the p:txBody of a slide's footer placeholder. When the footer frame of the master
+    /// page SMName holds no footer field (isEmpty is "true"), its own paragraphs, through ia;
+    /// otherwise one paragraph holding the text of the footer declaration named footerId in
+    /// content.xml.
     /// </summary>
     private static void kn(XmlQueryRuntime runtime, XPathNavigator isEmpty, XPathNavigator SMName, XPathNavigator footerId) {
         DescendantIterator declarations = default(DescendantIterator);
@@ -510,8 +361,9 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator nameNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         string text = null;
+        XPathNavigator footerFrame = null;
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
-        if (content != null) {
+        if (content != null && !string.Equals(isEmpty.Value, "true")) {
             declarations.Create(content, runtime.GetNameFilter(22), false);
             while (text == null && declarations.MoveNext()) {
                 nameNav = SyncToNavigator(nameNav, declarations.Current);
@@ -520,24 +372,24 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        if (text == null && !string.Equals(isEmpty.Value, "true")) {
+        if (string.Equals(isEmpty.Value, "true")) {
             XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
             if (styles != null) {
                 documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
-                while (text == null && documentIter.MoveNext()) {
+                while (footerFrame == null && documentIter.MoveNext()) {
                     masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
-                    while (text == null && masterStylesIter.MoveNext()) {
+                    while (footerFrame == null && masterStylesIter.MoveNext()) {
                         masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
-                        while (text == null && masterPageIter.MoveNext()) {
+                        while (footerFrame == null && masterPageIter.MoveNext()) {
                             nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
                             if (!(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, SMName.Value))) {
                                 continue;
                             }
                             frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
-                            while (text == null && frameIter.MoveNext()) {
+                            while (footerFrame == null && frameIter.MoveNext()) {
                                 nameNav = SyncToNavigator(nameNav, frameIter.Current);
                                 if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, "footer")) {
-                                    text = frameIter.Current.Value;
+                                    footerFrame = frameIter.Current.Clone();
                                 }
                             }
                         }
@@ -550,28 +402,28 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElement();
         output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
-        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        if (text != null && !string.Equals(text, "")) {
-            output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteStartAttributeUnchecked("lang");
-            output.WriteStringUnchecked("en-US");
-            output.WriteEndAttributeUnchecked();
-            output.WriteStartAttributeUnchecked("dirty");
-            output.WriteStringUnchecked("0");
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-            output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            output.WriteString(text);
-            output.WriteEndElement();
+        if (footerFrame != null && HasChildElement(runtime, footerFrame, 120, 9)) {
+            ia(runtime, footerFrame);
+        } else {
+            output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            if (text != null && !string.Equals(text, "")) {
+                output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("lang");
+                output.WriteStringUnchecked("en-US");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("dirty");
+                output.WriteStringUnchecked("0");
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+                output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteString(text);
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
+            ApplyEndParagraphProperties(runtime, footerId, SMName);
             output.WriteEndElement();
         }
-        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteEndElement();
         output.WriteEndElement();
     }
 
@@ -725,9 +577,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes the remaining relationships of a slide: its notes slide (notesSlideN.xml with the
     /// slide's number), the picture of each frame that shows one, the embedded object of each
-    /// object frame, the links of its text and shapes, and
-    /// for each shape event listener of the page the sound relationship that wg writes. Shape types are passed in the upper-case form the
-    /// duplicate checks expect, with the shape's position among siblings of its kind.
+    /// object frame, the links of its text and shapes, for each shape event listener of the page
+    /// the sound relationship that wg writes, and the images of bitmap fills. Shape types are
+    /// passed in the upper-case form the duplicate checks expect, with the shape's position among
+    /// siblings of its kind.
     /// </summary>
     private static void jp(XmlQueryRuntime x, XPathNavigator y, XPathNavigator styleName, XPathNavigator layoutNo, XPathNavigator layoutTemplate, XPathNavigator slMasterLink, XPathNavigator slMasterName, IList<XPathItem> slideNo, XPathNavigator dpName) {
         ContentIterator shapes = default(ContentIterator);
@@ -801,7 +654,7 @@ public static partial class PresentationConverter2Oox {
             }
         }
         // The links of the page (groups included): those in the text of each text box through au,
-        // with the frame's generated id as shapeId (the r:ids that ku gives the runs), and
+        // with the frame's generated id as shapeId (the r:ids that kq gives the runs), and
         DescendantIterator elements = default(DescendantIterator);
         elements.Create(y, x.GetTypeFilter(XPathNodeType.Element), false);
         while (elements.MoveNext()) {
@@ -854,6 +707,43 @@ public static partial class PresentationConverter2Oox {
                 break;
             }
         }
+        WriteFillImageRelationships(x);
+    }
+
+    /// <summary>
+    /// Writes one image relationship per fill image of styles.xml, the bitmap fills that cd names
+    /// "shapeFillImg" + the image's name with spaces as "_", with a copy of the image into
+    /// ppt/media (a file is copied once, however many parts name it).
+    /// </summary>
+    private static void WriteFillImageRelationships(XmlQueryRuntime runtime) {
+        XmlQueryOutput output = runtime.Output;
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", OdfToOoxUri);
+        if (styles == null) {
+            return;
+        }
+        ElementContentIterator documentStyles = default(ElementContentIterator), officeStyles = default(ElementContentIterator), fillImages = default(ElementContentIterator);
+        documentStyles.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
+        while (documentStyles.MoveNext()) {
+            officeStyles.Create(documentStyles.Current, runtime.GetAtomizedName(44), runtime.GetAtomizedName(1));
+            while (officeStyles.MoveNext()) {
+                fillImages.Create(officeStyles.Current, runtime.GetAtomizedName(131), runtime.GetAtomizedName(9));
+                while (fillImages.MoveNext()) {
+                    string href = ReadOwnAttribute(runtime, fillImages.Current, 29, 30) ?? "";
+                    if (href.Length == 0) {
+                        continue;
+                    }
+                    WriteRelationship(output, string.Concat("shapeFillImg", XsltFunctions.Translate(ReadOwnAttribute(runtime, fillImages.Current, 40, 9) ?? "", " ", "_")), OfficeRelTypes + "image", string.Concat("../media/", XsltFunctions.SubstringAfter(href, "/")));
+                    output.WriteStartElement("pzip", "copy", PackageZipNs);
+                    output.WriteStartAttribute("pzip", "source", PackageZipNs);
+                    output.WriteString(href);
+                    output.WriteEndAttribute();
+                    output.WriteStartAttribute("pzip", "target", PackageZipNs);
+                    output.WriteString(string.Concat("ppt/media/", XsltFunctions.SubstringAfter(href, "/")));
+                    output.WriteEndAttribute();
+                    output.WriteEndElement();
+                }
+            }
+        }
     }
 
     /// <summary>
@@ -898,7 +788,8 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Finishes the slide master's relationships after rId1 to rId9: rId10 and rId11 link the last
     /// two of its eleven layouts (StartLayoutNo + 9 and + 10), rId12 links its theme
-    /// (themeN.xml with N = ThemeId), and lp adds the background picture of the master page.
+    /// (themeN.xml with N = ThemeId), lp adds the background picture of the master page, and
+    /// WriteFillImageRelationships the images of bitmap fills.
     /// </summary>
     private static void ln(XmlQueryRuntime runtime, double vmlPageNo, string pos, IList<XPathNavigator> slideMasterName, IList<XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
         XmlQueryOutput output = runtime.Output;
@@ -920,6 +811,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElementUnchecked("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
         }
         lp(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
+        WriteFillImageRelationships(runtime);
     }
 
     /// <summary>
@@ -2012,9 +1904,10 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the p:txBody of a date placeholder: one paragraph holding a date field whose
-    /// shown text is the text of the date-time frame on the first listed master page (empty when
-    /// there is none). startNo is the shape number of the placeholder.
+    /// Writes the p:txBody of a date placeholder from the date-time frame of the first listed
+    /// master page: its list style through hf and its paragraphs, with their date fields, through
+    /// hd. Without such a frame, or with a frame holding no text box, the body holds one empty
+    /// paragraph. startNo is the shape number of the placeholder.
     /// </summary>
     private static void qq(XmlQueryRuntime runtime, double startNo, IList<XPathNavigator> smasterName) {
         ElementContentIterator documentIter = default(ElementContentIterator);
@@ -2023,25 +1916,25 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator frameIter = default(ElementContentIterator);
         XPathNavigator nameNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
-        string dateText = null;
+        XPathNavigator dateFrame = null;
         string master = (0 < smasterName.Count) ? smasterName[0].Value : "";
         XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideLayouts.xsl");
         if (styles != null) {
             documentIter.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
-            while (dateText == null && documentIter.MoveNext()) {
+            while (dateFrame == null && documentIter.MoveNext()) {
                 masterStylesIter.Create(documentIter.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
-                while (dateText == null && masterStylesIter.MoveNext()) {
+                while (dateFrame == null && masterStylesIter.MoveNext()) {
                     masterPageIter.Create(masterStylesIter.Current, runtime.GetAtomizedName(5), runtime.GetAtomizedName(6));
-                    while (dateText == null && masterPageIter.MoveNext()) {
+                    while (dateFrame == null && masterPageIter.MoveNext()) {
                         nameNav = SyncToNavigator(nameNav, masterPageIter.Current);
                         if (!(nameNav.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(nameNav.Value, master))) {
                             continue;
                         }
                         frameIter.Create(masterPageIter.Current, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
-                        while (dateText == null && frameIter.MoveNext()) {
+                        while (dateFrame == null && frameIter.MoveNext()) {
                             nameNav = SyncToNavigator(nameNav, frameIter.Current);
                             if (nameNav.MoveToAttribute(runtime.GetAtomizedName(119), runtime.GetAtomizedName(26)) && string.Equals(nameNav.Value, "date-time")) {
-                                dateText = frameIter.Current.Value;
+                                dateFrame = frameIter.Current.Clone();
                             }
                         }
                     }
@@ -2051,31 +1944,18 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
-        output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteEndElement();
-        output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartElement("a", "fld", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("id");
-        output.WriteStringUnchecked("{11859447-1FF1-4571-A7A1-75F1CAF7F5D9}");
-        output.WriteEndAttributeUnchecked();
-        output.WriteStartAttributeUnchecked("type");
-        output.WriteStringUnchecked("datetimeFigureOut");
-        output.WriteEndAttributeUnchecked();
-        output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteString(dateText ?? "");
-        output.WriteEndElement();
-        output.WriteEndElement();
-        output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        output.WriteStartAttributeUnchecked("lang");
-        output.WriteStringUnchecked("en-US");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteEndElement();
+        if (dateFrame != null && HasChildElement(runtime, dateFrame, 120, 9)) {
+            XmlQueryNodeSequence prId = XmlQueryNodeSequence.CreateOrReuse(null);
+            nameNav = SyncToNavigator(nameNav, dateFrame);
+            if (nameNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
+                prId.AddClone(nameNav);
+            }
+            hf(runtime, dateFrame, prId);
+            hd(runtime, dateFrame);
+        } else {
+            output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
+            output.WriteEndElement();
+        }
         output.WriteEndElement();
     }
 
@@ -2283,8 +2163,8 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes, as text, the DrawingML preset of the shape a connector end refers to (shapeIds holds
-    /// the connector's start-shape or end-shape attribute): the shape on the same page whose id
+    /// Writes, as text, the DrawingML preset of the shape a connector end refers to, shapeIds holding
+    /// the connector's start-shape or end-shape attribute: the shape on the same page whose id
     /// matches. A rect gives "rect", an ellipse or circle "ellipse", a custom shape the preset of
     /// its enhanced-geometry type (for example "octagon", "hexagon", "can"), and any other shape
     /// "rect". No matching shape writes nothing.
@@ -2346,7 +2226,7 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes, as text, the shape id (cNvPr id) that the slide gives the shape whose draw:id is
+    /// Writes, as text, the shape id, the cNvPr id, that the slide gives the shape whose draw:id is
     /// shapeId, on the page of the connector y. Shapes are numbered in document order from 2 (1
     /// is the slide's shape tree), counting frames, rectangles, ellipses, circles, custom shapes,
     /// lines, connectors and groups, and the shapes inside a group after the group itself. No
@@ -2605,8 +2485,9 @@ public static partial class PresentationConverter2Oox {
     /// Writes the content of an effect's p:cTn: its start condition (the effect's begin delay in
     /// milliseconds, 0 by default) and the behaviour that shows or hides the target shape, a
     /// p:set of style.visibility to "visible" for entrance effects and "hidden" for exit effects,
-    /// lasting one millisecond. The target is the shape id (from m) of the effect's target
-    /// element. A disabled effect (enabled is "false") gets only its start condition.
+    /// lasting one millisecond. The target is the shape that bu finds for the effect's target
+    /// element, with the paragraph range that bv finds when the target is a paragraph. A disabled
+    /// effect (enabled is "false") gets only its start condition.
     /// </summary>
     private static void xu(XmlQueryRuntime x, XPathNavigator y, XPathNavigator presetSubtype, XPathNavigator presetId, XPathNavigator presetClass, XPathNavigator enabled) {
         DescendantIterator targets = default(DescendantIterator);
@@ -2638,9 +2519,9 @@ public static partial class PresentationConverter2Oox {
         }
         // The target element id of the first animation child names the shape.
         string target = null;
-        XPathNodeIterator descendants = y.SelectDescendants(XPathNodeType.Element, false);
-        while (target == null && descendants.MoveNext()) {
-            attributeNav = SyncToNavigator(attributeNav, descendants.Current);
+        targets.Create(y, x.GetTypeFilter(XPathNodeType.Element), false);
+        while (target == null && targets.MoveNext()) {
+            attributeNav = SyncToNavigator(attributeNav, targets.Current);
             if (attributeNav.MoveToAttribute(x.GetAtomizedName(415), x.GetAtomizedName(416))) {
                 target = attributeNav.Value;
             }
@@ -2648,13 +2529,16 @@ public static partial class PresentationConverter2Oox {
         if (target == null) {
             return;
         }
+        XPathNavigator targetId = x.TextRtfConstruction(target, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl");
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-        // The target is named by the shape id the slide gives that shape, which m works out.
-        m(x, y, 1d, x.TextRtfConstruction(target, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl"));
-        string spid = x.EndRtfConstruction(out output).Value;
+        bu(x, y, targetId);
+        string spid = XsltFunctions.SubstringBefore(x.EndRtfConstruction(out output).Value, "$");
         if (string.Equals(spid, "")) {
             return;
         }
+        x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
+        bv(x, y, targetId);
+        string paragraph = x.EndRtfConstruction(out output).Value;
         string visibility = string.Equals(presetClass.Value, "exit") ? "hidden" : "visible";
         output.WriteStartElement("p", "childTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteStartElement("p", "set", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -2682,6 +2566,18 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("spid");
         output.WriteStringUnchecked(spid);
         output.WriteEndAttributeUnchecked();
+        if (!string.Equals(paragraph, "")) {
+            output.WriteStartElement("p", "txEl", "http://schemas.openxmlformats.org/presentationml/2006/main");
+            output.WriteStartElement("p", "pRg", "http://schemas.openxmlformats.org/presentationml/2006/main");
+            output.WriteStartAttributeUnchecked("st");
+            output.WriteStringUnchecked(paragraph);
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartAttributeUnchecked("end");
+            output.WriteStringUnchecked(paragraph);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
         output.WriteEndElement();
         output.WriteEndElement();
         output.WriteStartElement("p", "attrNameLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
