@@ -26,7 +26,7 @@ public class PresentationConverter2OoxTests
         string[] lines = Launched.Lines("slides.odp");
 
         Assert.Equal(new[] { "slide 1:", "Product launch", "Ships in spring", "Small and large", "Three models", "slide 2:", "Market",
-            "Schools and offices", "slide 3:", "Next steps", "Launch party", "PowerPoint: window shown" },
+            "Schools and offices", "slide 3:", "Next steps", "Launch party", "slide 4:", "Page <number>", "Left", "Right", "Animated", "PowerPoint: window shown" },
             lines.SkipWhile(line => line != "slide 1:").TakeWhile(line => line.Length > 0));
     }
 
@@ -47,6 +47,21 @@ public class PresentationConverter2OoxTests
             Assert.Equal("1", (string)nested.Element(Drawing + "pPr").Attribute("lvl"));
             Assert.Equal("–", (string)nested.Element(Drawing + "pPr").Element(Drawing + "buChar").Attribute("char"));
             Assert.DoesNotContain(nested.Descendants(Drawing + "rPr").Concat(Load(package, "ppt/slides/slide3.xml").Descendants(Drawing + "rPr")), run => run.Attribute("sz") != null);
+        }
+    }
+
+    [Fact]
+    public void ASlideNumberFieldStaysAFieldAndAnAnimationAfterAGroupNamesItsShape()
+    {
+        string pptx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "slides.pptx");
+        ConversionHost.Convert(typeof(PresentationConverter2Oox), "content.xml", TestPackage.Make("slides.odp"), pptx);
+        using (ZipArchive package = ZipFile.OpenRead(pptx))
+        {
+            XDocument slide = Load(package, "ppt/slides/slide4.xml");
+            XElement animated = slide.Descendants(Presentation + "sp").Single(shape => shape.Value == "Animated");
+
+            Assert.Equal("slidenum", (string)slide.Descendants(Drawing + "fld").Single().Attribute("type"));
+            Assert.Equal((string)animated.Descendants(Presentation + "cNvPr").Single().Attribute("id"), (string)slide.Descendants(Presentation + "spTgt").Single().Attribute("spid"));
         }
     }
 
