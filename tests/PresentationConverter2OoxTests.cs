@@ -85,6 +85,12 @@ public class PresentationConverter2OoxTests
                     Assert.True(package.GetEntry(target) != null, entry.FullName + " points at a missing " + target);
                 }
             }
+            // The handout master, reached from presentation.xml, with its header placeholder and text.
+            string handoutId = (string)Load(package, "ppt/presentation.xml").Descendants(Presentation + "handoutMasterId").Single().Attribute(RelationshipId + "id");
+            Assert.Equal("handoutMasters/handoutMaster1.xml", (string)Load(package, "ppt/_rels/presentation.xml.rels").Root.Elements().Single(r => (string)r.Attribute("Id") == handoutId).Attribute("Target"));
+            XElement header = Load(package, "ppt/handoutMasters/handoutMaster1.xml").Descendants(Presentation + "sp").Single();
+            Assert.Equal("hdr", (string)header.Descendants(Presentation + "ph").Single().Attribute("type"));
+            Assert.Equal("Product handout", header.Descendants(Drawing + "t").Single().Value);
             XDocument slide = Load(package, "ppt/slides/slide3.xml");
             // The formula object: a p:oleObj whose relationship leads to its copy in ppt/embeddings, its preview shown through the slide's VML drawing.
             string oleId = (string)slide.Descendants(Presentation + "oleObj").Single().Attribute(RelationshipId + "id");

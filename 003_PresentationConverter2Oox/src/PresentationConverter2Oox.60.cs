@@ -87,6 +87,26 @@ public static partial class PresentationConverter2Oox
         return null;
     }
 
+    /// <summary>The style:handout-master of styles.xml, or null.</summary>
+    private static XPathNavigator FindHandoutMaster(XmlQueryRuntime runtime) {
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", OdfToOoxUri);
+        if (styles == null) {
+            return null;
+        }
+        ElementContentIterator roots = default(ElementContentIterator), sections = default(ElementContentIterator), handouts = default(ElementContentIterator);
+        roots.Create(styles, runtime.GetAtomizedName(43), runtime.GetAtomizedName(1));
+        while (roots.MoveNext()) {
+            sections.Create(roots.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(1));
+            while (sections.MoveNext()) {
+                handouts.Create(sections.Current, runtime.GetAtomizedName(506), runtime.GetAtomizedName(6));
+                if (handouts.MoveNext()) {
+                    return handouts.Current.Clone();
+                }
+            }
+        }
+        return null;
+    }
+
     /// <summary>The first direct draw:frame child of page whose presentation:class is presentationClass.</summary>
     private static XPathNavigator FindClassFrame(XmlQueryRuntime runtime, XPathNavigator page, string presentationClass) {
         if (page == null) {
@@ -565,8 +585,9 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes, once after the masters, the parts that tie the package together: the presentation
-    /// and its relationships, the notes master with its relationships and theme, the presentation
-    /// and view properties, the table styles, the document properties and the content types.
+    /// and its relationships, the notes master with its relationships and theme, the handout
+    /// master with its relationships and theme when styles.xml has one, the presentation and view
+    /// properties, the table styles, the document properties and the content types.
     /// </summary>
     private static void aac(XmlQueryRuntime runtime, XPathNavigator noOfMaster) {
         XmlQueryOutput output = runtime.Output;
@@ -574,6 +595,7 @@ public static partial class PresentationConverter2Oox
         List<XPathNavigator> pages = CollectSlidePages(runtime);
         int masterCount = masters.Count;
         string notesTheme = XsltConvert.ToString((double)(masterCount + 1));
+        XPathNavigator handoutMaster = FindHandoutMaster(runtime);
 
         WriteStartPackageEntry(output, "ppt/presentation.xml");
         WriteStartPresentationRoot(output, "presentation");
@@ -595,6 +617,15 @@ public static partial class PresentationConverter2Oox
         output.WriteEndAttribute();
         output.WriteEndElement();
         output.WriteEndElement();
+        if (handoutMaster != null) {
+            output.WriteStartElement("p", "handoutMasterIdLst", PresentationMlNs);
+            output.WriteStartElement("p", "handoutMasterId", PresentationMlNs);
+            output.WriteStartAttribute("r", "id", RelationshipsNs);
+            output.WriteString("hmId1");
+            output.WriteEndAttribute();
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
         if (pages.Count != 0) {
             output.WriteStartElement("p", "sldIdLst", PresentationMlNs);
             for (int s = 1; s <= pages.Count; s++) {
@@ -625,6 +656,9 @@ public static partial class PresentationConverter2Oox
             WriteRelationship(output, "sId" + s, OfficeRelTypes + "slide", "slides/slide" + s + ".xml");
         }
         WriteRelationship(output, "nmId1", OfficeRelTypes + "notesMaster", "notesMasters/notesMaster1.xml");
+        if (handoutMaster != null) {
+            WriteRelationship(output, "hmId1", OfficeRelTypes + "handoutMaster", "handoutMasters/handoutMaster1.xml");
+        }
         WriteRelationship(output, "thId1", OfficeRelTypes + "theme", "theme/theme1.xml");
         WriteRelationship(output, "ppId1", OfficeRelTypes + "presProps", "presProps.xml");
         WriteRelationship(output, "vpId1", OfficeRelTypes + "viewProps", "viewProps.xml");
@@ -659,6 +693,10 @@ public static partial class PresentationConverter2Oox
         WriteStartPackageEntry(output, "ppt/theme/theme" + notesTheme + ".xml");
         ho(runtime);
         output.WriteEndElement();
+        // The handout master, after the notes master: its theme takes the number after the notes master's.
+        if (handoutMaster != null) {
+            WriteHandoutMaster(runtime, handoutMaster, XsltConvert.ToString((double)(masterCount + 2)));
+        }
 
         WriteStartPackageEntry(output, "ppt/presProps.xml");
         WriteStartPresentationRoot(output, "presentationPr");
@@ -676,7 +714,55 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
 
         WriteDocumentProperties(runtime, pages.Count);
-        WriteContentTypes(runtime, masterCount, pages.Count);
+        WriteContentTypes(runtime, masterCount, pages.Count, handoutMaster != null);
+    }
+
+    /// <summary>
+    /// Writes ppt/handoutMasters/handoutMaster1.xml from the style:handout-master: its background,
+    /// the header, date, footer and slide number placeholders of its frames, each with the text
+    /// body that fz writes from the frame and its text, and the colour map; then its relationship
+    /// to ppt/theme/theme{theme}.xml and that theme.
+    /// </summary>
+    private static void WriteHandoutMaster(XmlQueryRuntime runtime, XPathNavigator handoutMaster, string theme) {
+        XmlQueryOutput output = runtime.Output;
+        WriteStartPackageEntry(output, "ppt/handoutMasters/handoutMaster1.xml");
+        WriteStartPresentationRoot(output, "handoutMaster");
+        output.WriteStartElement("p", "cSld", PresentationMlNs);
+        WritePageBackground(runtime, handoutMaster, "styles.xml");
+        output.WriteStartElement("p", "spTree", PresentationMlNs);
+        WriteShapeTreeGroupProperties(output);
+        int id = 1;
+        ElementContentIterator frames = default(ElementContentIterator);
+        frames.Create(handoutMaster, runtime.GetAtomizedName(189), runtime.GetAtomizedName(9));
+        while (frames.MoveNext()) {
+            string presentationClass = ReadOwnAttribute(runtime, frames.Current, 119, 26) ?? "";
+            int kind = Array.IndexOf(new[] { "header", "date-time", "footer", "page-number" }, presentationClass);
+            if (kind < 0) {
+                continue;
+            }
+            output.WriteStartElement("p", "sp", PresentationMlNs);
+            WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", ++id, new[] { "Header", "Date", "Footer", "Slide Number" }[kind] + " Placeholder " + (id - 1), new[] { "hdr", "dt", "ftr", "sldNum" }[kind], XsltConvert.ToString((double)kind));
+            output.WriteStartElement("p", "spPr", PresentationMlNs);
+            ej(runtime, frames.Current, "", "");
+            output.WriteEndElement();
+            output.WriteStartElement("p", "txBody", PresentationMlNs);
+            fz(runtime, frames.Current, XmlQueryNodeSequence.Empty, frames.Current);
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
+        output.WriteEndElement();
+        WriteColorMap(output);
+        output.WriteEndElement();
+        output.WriteEndElement();
+        WriteStartPackageEntry(output, "ppt/handoutMasters/_rels/handoutMaster1.xml.rels");
+        output.WriteStartElement("", "Relationships", PackageRelationshipsNs);
+        WriteRelationship(output, "rId1", OfficeRelTypes + "theme", "../theme/theme" + theme + ".xml");
+        output.WriteEndElement();
+        output.WriteEndElement();
+        WriteStartPackageEntry(output, "ppt/theme/theme" + theme + ".xml");
+        ho(runtime);
+        output.WriteEndElement();
     }
 
     /// <summary>
@@ -779,7 +865,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes [Content_Types].xml for every part this converter produces.</summary>
-    private static void WriteContentTypes(XmlQueryRuntime runtime, int masterCount, int slideCount) {
+    private static void WriteContentTypes(XmlQueryRuntime runtime, int masterCount, int slideCount, bool withHandoutMaster) {
         XmlQueryOutput output = runtime.Output;
         const string typesNs = "http://schemas.openxmlformats.org/package/2006/content-types";
         const string pml = "application/vnd.openxmlformats-officedocument.presentationml.";
@@ -809,6 +895,10 @@ public static partial class PresentationConverter2Oox
         }
         addOverride("/ppt/theme/theme" + (masterCount + 1) + ".xml", "application/vnd.openxmlformats-officedocument.theme+xml");
         addOverride("/ppt/notesMasters/notesMaster1.xml", pml + "notesMaster+xml");
+        if (withHandoutMaster) {
+            addOverride("/ppt/theme/theme" + (masterCount + 2) + ".xml", "application/vnd.openxmlformats-officedocument.theme+xml");
+            addOverride("/ppt/handoutMasters/handoutMaster1.xml", pml + "handoutMaster+xml");
+        }
         for (int s = 1; s <= slideCount; s++) {
             addOverride("/ppt/slides/slide" + s + ".xml", pml + "slide+xml");
             addOverride("/ppt/notesSlides/notesSlide" + s + ".xml", pml + "notesSlide+xml");

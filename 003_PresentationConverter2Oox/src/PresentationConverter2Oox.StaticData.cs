@@ -512,6 +512,7 @@ public static partial class PresentationConverter2Oox {
         "par", // 503
         "seq", // 504
         "urn:oasis:names:tc:opendocument:xmlns:animation:1.0", // 505
+        "handout-master", // 506
     };
 
     // Per name filter, the index of its local name and of its namespace URI in names.
