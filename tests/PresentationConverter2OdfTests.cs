@@ -81,6 +81,21 @@ public class PresentationConverter2OdfTests
     }
 
     [Fact]
+    public void TheShapesOfAResizedGroupLandWhereTheGroupPutsThem()
+    {
+        using (ZipArchive odp = Convert())
+        {
+            XElement[] frames = Part(odp, "content.xml").Descendants(Draw + "page").Last().Element(Draw + "g").Elements(Draw + "frame").ToArray();
+
+            // The group at 10cm, 10cm draws its child space of 1,000,000 EMU at twice its size: the
+            // square at child 0, 0 lands at 10cm, 10cm, the one at child 500,000 at 12.778cm.
+            Assert.Equal(new[] { "scale (2 2) rotate (0) translate (10cm 10cm)", "scale (2 2) rotate (0) translate (12.778cm 12.778cm)" }, frames.Select(frame => (string)frame.Attribute(Draw + "transform")));
+            Assert.Equal(new[] { "2.778cm", "1.389cm" }, frames.Select(frame => (string)frame.Attribute(Svg + "width")));
+            Assert.All(frames, frame => Assert.Null(frame.Attribute(Svg + "x")));
+        }
+    }
+
+    [Fact]
     public void ASlidesNotesSlideBecomesItsNotesInTheMastersNotesStyle()
     {
         using (ZipArchive odp = Convert())

@@ -316,21 +316,82 @@ namespace OdfConverterLauncher
             /// a degree, clockwise) into "rotate (angle) translate (x y)" (radians, counter-clockwise;
             /// cm). ODF turns the shape about its top-left corner, then moves it: the corner goes where
             /// the shape's centre, turned about that corner, lands on the centre of the PPTX box.
-            /// Any other value is kept.
+            /// Ahead of x may stand one record per enclosing group, outermost first, each
+            /// "off x:off y:ext cx:ext cy:chOff x:chOff y:chExt cx:chExt cy:rot:flipH:flipV:tag@"
+            /// (tag YESROTATION or NOROTATION). From the innermost group out, the box is mapped from
+            /// the group's child space into its box (x' = off x + (x - chOff x) * ext cx / chExt cx, the
+            /// size scaled by ext / chExt), its centre mirrored about the group's centre by the group's
+            /// flips and turned about it by the group's rotation, which adds to the shape's. As
+            /// svg:width and svg:height keep the shape's own size, "scale (x y)" then goes ahead of the
+            /// rotation. Any other value is kept.
             /// </summary>
             private static string OdfTransform(string value)
             {
-                string[] fields = value.Split(':');
-                if (fields.Length != 8 || fields[0] != "draw-transform")
+                if (!value.StartsWith("draw-transform:"))
                     return value;
-                double[] numbers = new double[fields.Length];
-                for (int index = 1; index < fields.Length; index++)
+                string[] records = value.Substring("draw-transform:".Length).Split('@');
+                double[] numbers = Numbers(records[records.Length - 1], 7);
+                if (numbers == null)
+                    return value;
+                double x = numbers[0], y = numbers[1], width = numbers[2], height = numbers[3], rotation = numbers[6];
+                double scaleX = 1d, scaleY = 1d;
+                for (int index = records.Length - 2; index >= 0; index--)
+                {
+                    double[] group = Numbers(records[index], 12);
+                    if (group == null)
+                        return value;
+                    string[] fields = records[index].Split(':');
+                    double groupScaleX = group[6] != 0d ? group[2] / group[6] : 1d;
+                    double groupScaleY = group[7] != 0d ? group[3] / group[7] : 1d;
+                    x = group[0] + (x - group[4]) * groupScaleX;
+                    y = group[1] + (y - group[5]) * groupScaleY;
+                    width *= groupScaleX;
+                    height *= groupScaleY;
+                    scaleX *= groupScaleX;
+                    scaleY *= groupScaleY;
+                    double centreX = group[0] + group[2] / 2d, centreY = group[1] + group[3] / 2d;
+                    double dx = x + width / 2d - centreX, dy = y + height / 2d - centreY;
+                    if (fields[9] == "1" || fields[9] == "true")
+                    {
+                        dx = -dx;
+                        rotation = -rotation;
+                    }
+                    if (fields[10] == "1" || fields[10] == "true")
+                    {
+                        dy = -dy;
+                        rotation = -rotation;
+                    }
+                    if (fields[11] == "YESROTATION")
+                    {
+                        // Clockwise on the slide, whose y axis points down.
+                        double turn = group[8] / 60000d * Math.PI / 180d;
+                        double turnedX = dx * Math.Cos(turn) - dy * Math.Sin(turn);
+                        dy = dx * Math.Sin(turn) + dy * Math.Cos(turn);
+                        dx = turnedX;
+                        rotation += group[8];
+                    }
+                    x = centreX + dx - width / 2d;
+                    y = centreY + dy - height / 2d;
+                }
+                double angle = rotation == 0d ? 0d : -rotation / 60000d * Math.PI / 180d;
+                double halfWidth = width / 2d, halfHeight = height / 2d;
+                x += halfWidth - (halfWidth * Math.Cos(angle) + halfHeight * Math.Sin(angle));
+                y += halfHeight - (halfHeight * Math.Cos(angle) - halfWidth * Math.Sin(angle));
+                string scale = scaleX != 1d || scaleY != 1d ? string.Format(CultureInfo.InvariantCulture, "scale ({0} {1}) ", scaleX, scaleY) : "";
+                return scale + string.Format(CultureInfo.InvariantCulture, "rotate ({0}) translate ({1:0.###}cm {2:0.###}cm)", angle, x / 360000d, y / 360000d);
+            }
+
+            // The colon-separated fields of a record as numbers (an empty or unreadable field is 0);
+            // null when the record has not the given count of fields.
+            private static double[] Numbers(string record, int count)
+            {
+                string[] fields = record.Split(':');
+                if (fields.Length != count)
+                    return null;
+                double[] numbers = new double[count];
+                for (int index = 0; index < count; index++)
                     double.TryParse(fields[index], NumberStyles.Float, CultureInfo.InvariantCulture, out numbers[index]);
-                double angle = -numbers[7] / 60000d * Math.PI / 180d;
-                double halfWidth = numbers[3] / 2d, halfHeight = numbers[4] / 2d;
-                double x = numbers[1] + halfWidth - (halfWidth * Math.Cos(angle) + halfHeight * Math.Sin(angle));
-                double y = numbers[2] + halfHeight - (halfHeight * Math.Cos(angle) - halfWidth * Math.Sin(angle));
-                return string.Format(CultureInfo.InvariantCulture, "rotate ({0}) translate ({1:0.###}cm {2:0.###}cm)", angle, x / 360000d, y / 360000d);
+                return numbers;
             }
 
             public override void WriteRaw(string data)

@@ -3,8 +3,8 @@ public static partial class PresentationConverter2Odf
 	/// <summary>
 	/// For each child element of the context that matches the name pair tested at line 23, writes
 	/// the shape's geometry attributes onto the element currently open in the output. When a shape
-	/// is rotated, this is draw:transform and no svg:x or svg:y are written. Otherwise svg:x and
-	/// svg:y are written. svg:width and svg:height are always written after either branch.
+	/// is rotated or stands in a group, this is draw:transform and no svg:x or svg:y are written.
+	/// Otherwise svg:x and svg:y are written. svg:width and svg:height are always written after either branch.
 	/// </summary>
 	private static void eh(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator context)
 	{
@@ -17,6 +17,7 @@ public static partial class PresentationConverter2Odf
 		System.Xml.Xsl.Runtime.ElementContentIterator xfrmIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
 		System.Xml.Xsl.Runtime.ElementContentIterator childIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
 		System.Xml.Xsl.Runtime.ElementContentIterator siblingIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
+		System.Xml.Xsl.Runtime.AncestorDocOrderIterator groupIterator = default(System.Xml.Xsl.Runtime.AncestorDocOrderIterator);
 		System.Xml.XPath.XPathNavigator nav = null;
 		System.Xml.XPath.XPathNavigator parent = null;
 		System.Xml.Xsl.Runtime.StringConcat transform = new System.Xml.Xsl.Runtime.StringConcat();
@@ -41,9 +42,11 @@ public static partial class PresentationConverter2Odf
 					break;
 				}
 			}
-			// Plain positioning is the default and is dropped only for rotated shapes. The bent-up
-			// arrow check below can restore it.
-			bool usePosition = !hasRotation;
+			// Plain positioning is the default and is dropped for rotated shapes and for shapes in a
+			// group, whose place is in the group's child space. The bent-up arrow check below can
+			// restore it.
+			groupIterator.Create(context, w.GetNameFilter(48), false);
+			bool usePosition = !hasRotation && !groupIterator.MoveNext();
 			if (hasRotation)
 			{
 				parent = SyncToNavigator(parent, shapeIterator.Current);
@@ -101,8 +104,17 @@ public static partial class PresentationConverter2Odf
 				// The value built here has the form
 				// draw-transform:x:y:width:height:flipH:flipV:rotation, with colons between
 				// fields. For example, offsets 10 and 20, size 300 by 400, no flips and rotation
-				// 60000 give "draw-transform:10:20:300:400:0:0:60000".
+				// 60000 give "draw-transform:10:20:300:400:0:0:60000". Ahead of the shape's own
+				// fields stands one record (fc, ending in "@") per enclosing group, outermost first.
 				transform.Concat("draw-transform:");
+
+				w.StartRtfConstruction("file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl", out output);
+				groupIterator.Create(context, w.GetNameFilter(48), false);
+				while (groupIterator.MoveNext())
+				{
+					fc(w, groupIterator.Current);
+				}
+				transform.Concat(w.EndRtfConstruction(out output).Value);
 
 				w.StartRtfConstruction("file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl", out output);
 				string offsetX = null;

@@ -548,9 +548,14 @@ public static partial class PresentationConverter2Odf {
         return null;
     }
 
-    /// <summary>A connector as a draw:line from the offset of its a:xfrm to the far corner, flips applied.</summary>
+    /// <summary>
+    /// A connector as a draw:line from the offset of its a:xfrm to the far corner, flips applied. In a
+    /// group the line is drawn in its own box, which its draw:transform places: the records of the
+    /// enclosing groups (fc), outermost first, then the box.
+    /// </summary>
     private static void WriteConnector(XmlQueryRuntime runtime, XPathNavigator connector, string styleName) {
         XmlQueryOutput output = runtime.Output;
+        AncestorDocOrderIterator groupIterator = default(AncestorDocOrderIterator);
         double x = XfrmValue(runtime, connector, 182, 225);
         double y = XfrmValue(runtime, connector, 182, 226);
         double cx = XfrmValue(runtime, connector, 239, 240);
@@ -560,6 +565,19 @@ public static partial class PresentationConverter2Odf {
         output.WriteStartElement("draw", "line", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
         WriteOdfAttribute(output, "draw", "style-name", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", styleName);
         WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "layout");
+        groupIterator.Create(connector, runtime.GetNameFilter(48), false);
+        if (groupIterator.MoveNext()) {
+            output.WriteStartAttribute("draw", "transform", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
+            output.WriteString("draw-transform:");
+            groupIterator.Create(connector, runtime.GetNameFilter(48), false);
+            while (groupIterator.MoveNext()) {
+                fc(runtime, groupIterator.Current);
+            }
+            output.WriteString(string.Concat(XsltConvert.ToString(x), ":", XsltConvert.ToString(y), ":", XsltConvert.ToString(cx), ":", XsltConvert.ToString(cy), ":0:0:0"));
+            output.WriteEndAttribute();
+            x = 0d;
+            y = 0d;
+        }
         WriteOdfAttribute(output, "svg", "x1", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", EmuToCentimetres(runtime, XsltConvert.ToString(flipH ? x + cx : x)));
         WriteOdfAttribute(output, "svg", "y1", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", EmuToCentimetres(runtime, XsltConvert.ToString(flipV ? y + cy : y)));
         WriteOdfAttribute(output, "svg", "x2", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0", EmuToCentimetres(runtime, XsltConvert.ToString(flipH ? x : x + cx)));

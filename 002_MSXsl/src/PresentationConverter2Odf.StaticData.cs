@@ -442,6 +442,7 @@ public static partial class PresentationConverter2Odf {
         { 353, 303 }, // 45 = moveFrom in http://schemas.openxmlformats.org/wordprocessingml/2006/main
         { 354, 303 }, // 46 = moveTo in http://schemas.openxmlformats.org/wordprocessingml/2006/main
         { 383, 1 }, // 47 = pic in http://schemas.openxmlformats.org/presentationml/2006/main
+        { 248, 1 }, // 48 = grpSp in http://schemas.openxmlformats.org/presentationml/2006/main
     };
 
     private static readonly string[] types = {
