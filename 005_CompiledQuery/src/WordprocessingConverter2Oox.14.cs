@@ -274,9 +274,6 @@ public static partial class WordprocessingConverter2Oox {
     }
     private static void je(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double offset) {
         System.Xml.XPath.XPathNavigator ownStyleCheck = null, parentNavigator = null, grandparentNavigator = null, grandparentStyle = null, ownStyle = null;
-        System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator precedingSiblings = new System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator();
-        System.Xml.Xsl.Runtime.ElementContentIterator siblingChildren = new System.Xml.Xsl.Runtime.ElementContentIterator();
-        System.Xml.XPath.XPathNavigator siblingChild = null;
         System.Xml.Xsl.Runtime.XmlQueryOutput output;
         output = runtime.Output;
         System.Xml.Xsl.Runtime.XmlQueryRuntime styleNameRuntime;
@@ -312,18 +309,13 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartAttributeUnchecked("w", "abstractNumId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         System.Xml.Xsl.Runtime.XmlQueryOutput abstractNumIdOutput;
         abstractNumIdOutput = output;
+        // The restarting lists (ab) before this one in document order, wherever they stand.
         int precedingCount;
         precedingCount = 0;
-        precedingSiblings.Create(current, runtime.GetNameFilter(14));
-        while (precedingSiblings.MoveNext()) {
-            siblingChildren.Create(precedingSiblings.Current, runtime.GetAtomizedName(56), runtime.GetAtomizedName(21));
-            while (siblingChildren.MoveNext()) {
-                siblingChild = SyncToNavigator(siblingChild, siblingChildren.Current);
-                if (siblingChild.MoveToAttribute(runtime.GetAtomizedName(57), runtime.GetAtomizedName(21))) {
-                    precedingCount = precedingCount + 1;
-                    break;
-                }
-            }
+        System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> restartingLists;
+        restartingLists = ab(runtime, current, "");
+        while (precedingCount < restartingLists.Count && !restartingLists[precedingCount].IsSamePosition(current)) {
+            precedingCount = precedingCount + 1;
         }
         abstractNumIdOutput.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(precedingCount) + 2) + offset)));
         output.WriteEndAttributeUnchecked();

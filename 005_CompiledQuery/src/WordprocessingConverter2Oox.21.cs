@@ -10,6 +10,224 @@ using System.CodeDom.Compiler;
 
 public static partial class WordprocessingConverter2Oox {
 
+    /// <summary>
+    /// table:table: a w:tbl where the table stands. w:tblPr holds the width of the table's style,
+    /// w:tblGrid a w:gridCol per column (table:number-columns-repeated counted) with the
+    /// style:column-width of its style in twips, and each row (those of table:table-header-rows
+    /// too) is a w:tr. A table:table-cell is a w:tc (its w:tcPr through oq) whose content goes
+    /// through the default mode and which ends with a paragraph. A table:covered-table-cell
+    /// covered by a column span writes nothing; one covered by a row span continues the merge of
+    /// the cell above that starts in its column.
+    /// </summary>
+    private static void ou(XmlQueryRuntime runtime, XPathNavigator current) {
+        XmlQueryOutput output = runtime.Output;
+        const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+        IList<XPathNavigator> tableProp = ox(runtime, ow(runtime, current), 728);
+        List<double> widths = new List<double>();
+        List<XPathNavigator> rows = new List<XPathNavigator>();
+        NodeKindContentIterator children = default(NodeKindContentIterator);
+        children.Create(current, XPathNodeType.Element);
+        while (children.MoveNext()) {
+            if (runtime.IsQNameEqual(children.Current, 720, 718)) {
+                double width = oy(runtime, ow(runtime, children.Current), "style:column-width");
+                for (double repeated = oo(runtime, children.Current, 725); repeated > 0d; repeated--) {
+                    widths.Add(width);
+                }
+            } else if (runtime.IsQNameEqual(children.Current, 721, 718)) {
+                rows.Add(children.Current.Clone());
+            } else if (runtime.IsQNameEqual(children.Current, 722, 718)) {
+                ElementContentIterator headerRows = default(ElementContentIterator);
+                headerRows.Create(children.Current, runtime.GetAtomizedName(721), runtime.GetAtomizedName(718));
+                while (headerRows.MoveNext()) {
+                    rows.Add(headerRows.Current.Clone());
+                }
+            }
+        }
+        output.WriteStartElement("w", "tbl", w);
+        output.WriteStartElement("w", "tblPr", w);
+        output.WriteStartElement("w", "tblW", w);
+        output.WriteStartAttributeUnchecked("w", "w", w);
+        output.WriteStringUnchecked(XsltConvert.ToString(oy(runtime, ow(runtime, current), "style:width")));
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("w", "type", w);
+        output.WriteStringUnchecked(type(runtime).Value);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        output.WriteEndElement();
+        output.WriteStartElement("w", "tblGrid", w);
+        for (int index = 0; index < widths.Count; index++) {
+            output.WriteStartElement("w", "gridCol", w);
+            output.WriteStartAttributeUnchecked("w", "w", w);
+            output.WriteStringUnchecked(XsltConvert.ToString(widths[index]));
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
+        for (int row = 0; row < rows.Count; row++) {
+            IList<XPathNavigator> rowProp = ox(runtime, ow(runtime, rows[row]), 729);
+            output.WriteStartElement("w", "tr", w);
+            // column is where the next cell starts; spanEnd is the column after the span of the
+            // last table:table-cell of the row.
+            double column = 0d, spanEnd = 0d;
+            NodeKindContentIterator cells = default(NodeKindContentIterator);
+            cells.Create(rows[row], XPathNodeType.Element);
+            while (cells.MoveNext()) {
+                for (double repeated = oo(runtime, cells.Current, 725); repeated > 0d; repeated--, column++) {
+                    if (runtime.IsQNameEqual(cells.Current, 723, 718)) {
+                        spanEnd = column + oo(runtime, cells.Current, 726);
+                        output.WriteStartElement("w", "tc", w);
+                        oq(runtime, cells.Current, widths, column, rowProp, tableProp, oo(runtime, cells.Current, 727) > 1d ? "restart" : null);
+                        int position = 0;
+                        XPathNavigator last = null;
+                        ContentIterator content = default(ContentIterator);
+                        content.Create(cells.Current);
+                        while (content.MoveNext()) {
+                            position++;
+                            if (content.Current.NodeType == XPathNodeType.Element) {
+                                last = SyncToNavigator(last, content.Current);
+                            }
+                            ui(runtime, content.Current, XsltConvert.ToDouble(position));
+                        }
+                        // A cell must end with a paragraph: an empty cell or one that ends with a
+                        // table gets an empty one.
+                        if (last == null || runtime.IsQNameEqual(last, 719, 718)) {
+                            output.WriteStartElement("w", "p", w);
+                            output.WriteEndElement();
+                        }
+                        output.WriteEndElement();
+                    } else if (runtime.IsQNameEqual(cells.Current, 724, 718) && column >= spanEnd) {
+                        // The nearest row above whose element in this column is a table:table-cell
+                        // holds the cell that spans down to here.
+                        for (int above = row - 1; above >= 0; above--) {
+                            XPathNavigator found = null;
+                            double start = 0d;
+                            NodeKindContentIterator aboveCells = default(NodeKindContentIterator);
+                            aboveCells.Create(rows[above], XPathNodeType.Element);
+                            while (found == null && aboveCells.MoveNext()) {
+                                double next = start + oo(runtime, aboveCells.Current, 725);
+                                if (column < next) {
+                                    found = aboveCells.Current.Clone();
+                                } else {
+                                    start = next;
+                                }
+                            }
+                            if (found == null || runtime.IsQNameEqual(found, 724, 718)) {
+                                continue;
+                            }
+                            if (start == column) {
+                                output.WriteStartElement("w", "tc", w);
+                                oq(runtime, found, widths, column, rowProp, tableProp, "");
+                                output.WriteStartElement("w", "p", w);
+                                output.WriteEndElement();
+                                output.WriteEndElement();
+                            }
+                            break;
+                        }
+                    }
+                }
+            }
+            output.WriteEndElement();
+        }
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// The w:tcPr of a cell starting at column: w:tcW (the widths of the columns it spans),
+    /// w:gridSpan (table:number-columns-spanned), w:vMerge with the value merge ("restart", or
+    /// "" where the merge goes on; none when merge is null), then the borders (ot), shading (ov)
+    /// and text direction (oz) of the style:table-cell-properties of its style.
+    /// </summary>
+    private static void oq(XmlQueryRuntime runtime, XPathNavigator cell, List<double> widths, double column, IList<XPathNavigator> rowProp, IList<XPathNavigator> tableProp, string merge) {
+        XmlQueryOutput output = runtime.Output;
+        const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+        IList<XPathNavigator> cellProp = ox(runtime, ow(runtime, cell), 730);
+        double span = oo(runtime, cell, 726);
+        double width = 0d;
+        for (int index = (int)column; index < column + span && index < widths.Count; index++) {
+            width += widths[index];
+        }
+        output.WriteStartElement("w", "tcPr", w);
+        output.WriteStartElement("w", "tcW", w);
+        output.WriteStartAttributeUnchecked("w", "w", w);
+        output.WriteStringUnchecked(XsltConvert.ToString(width));
+        output.WriteEndAttributeUnchecked();
+        output.WriteStartAttributeUnchecked("w", "type", w);
+        output.WriteStringUnchecked(type(runtime).Value);
+        output.WriteEndAttributeUnchecked();
+        output.WriteEndElement();
+        if (span > 1d) {
+            output.WriteStartElement("w", "gridSpan", w);
+            output.WriteStartAttributeUnchecked("w", "val", w);
+            output.WriteStringUnchecked(XsltConvert.ToString(span));
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+        }
+        if (merge != null) {
+            output.WriteStartElement("w", "vMerge", w);
+            if (!string.Equals(merge, "")) {
+                output.WriteStartAttributeUnchecked("w", "val", w);
+                output.WriteStringUnchecked(merge);
+                output.WriteEndAttributeUnchecked();
+            }
+            output.WriteEndElement();
+        }
+        ot(runtime, cell, cellProp);
+        ov(runtime, cellProp, rowProp, tableProp);
+        oz(runtime, cellProp, tableProp);
+        output.WriteEndElement();
+    }
+
+    /// <summary>
+    /// A whole-number table attribute of node (table:number-columns-repeated, -spanned,
+    /// table:number-rows-spanned), 1 when it is missing.
+    /// </summary>
+    private static double oo(XmlQueryRuntime runtime, XPathNavigator node, int name) {
+        XPathNavigator attribute = SyncToNavigator(null, node);
+        return attribute.MoveToAttribute(runtime.GetAtomizedName(name), runtime.GetAtomizedName(718)) ? XsltConvert.ToDouble(attribute.Value) : 1d;
+    }
+
+    /// <summary>
+    /// The style:style that the table:style-name of node names.
+    /// </summary>
+    private static IList<XPathNavigator> ow(XmlQueryRuntime runtime, XPathNavigator node) {
+        XPathNavigator name = SyncToNavigator(null, node);
+        if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(718))) {
+            return XmlQueryNodeSequence.Empty;
+        }
+        return p(runtime, node, name.Value);
+    }
+
+    /// <summary>
+    /// The properties elements (style:table-properties, style:table-row-properties,
+    /// style:table-cell-properties: the name at index properties) of the styles.
+    /// </summary>
+    private static IList<XPathNavigator> ox(XmlQueryRuntime runtime, IList<XPathNavigator> styles, int properties) {
+        XmlQueryNodeSequence result = XmlQueryNodeSequence.CreateOrReuse(null);
+        for (int index = 0; index < styles.Count; index++) {
+            ElementContentIterator children = default(ElementContentIterator);
+            children.Create(styles[index], runtime.GetAtomizedName(properties), runtime.GetAtomizedName(8));
+            while (children.MoveNext()) {
+                result.AddClone(children.Current);
+            }
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// A length property of the styles (read through eq) in whole twips (rc), 0 when no style
+    /// sets it.
+    /// </summary>
+    private static double oy(XmlQueryRuntime runtime, IList<XPathNavigator> styles, string property) {
+        XmlQueryOutput output;
+        const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-tables.xsl";
+        runtime.StartRtfConstruction(baseUri, out output);
+        eq(runtime, runtime.TextRtfConstruction(property, baseUri), styles);
+        XPathNavigator measure = runtime.EndRtfConstruction(out output);
+        runtime.StartRtfConstruction(baseUri, out output);
+        rc(runtime, XmlQueryNodeSequence.CreateOrReuse(null, measure), XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction("true", baseUri)));
+        return XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
+    }
+
     private static void ot(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> cellProp) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "tcBorders", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");

@@ -98,6 +98,8 @@ public static partial class WordprocessingConverter2Oox {
                         }
                     }
                 }
+            } else if (runtime.IsQNameEqual(current, 719, 718)) {
+                state = 39;
             } else if (runtime.IsQNameEqual(current, 56, 21)) {
                 state = 25;
             } else if (runtime.IsQNameEqual(current, 103, 21)) {
@@ -308,6 +310,9 @@ public static partial class WordprocessingConverter2Oox {
                 return;
             case 38:
                 al(runtime, current);
+                return;
+            case 39:
+                ou(runtime, current);
                 return;
             default:
                 // Mask 508 covers every node type from Attribute to Comment. A zero result means

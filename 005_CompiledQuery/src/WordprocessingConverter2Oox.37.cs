@@ -148,7 +148,9 @@ public static partial class WordprocessingConverter2Oox {
         return LookupKey24(runtime, context, key);
     }
 
-    // restarting-lists: text:list whose items restart numbering, under "".
+    // restarting-lists: text:list that restarts numbering, under "": one outside a list item
+    // that does not continue the list before it (text:continue-numbering, text:continue-list),
+    // or one whose item sets where numbering starts (text:start-value).
     private static IList<XPathNavigator> ab(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey25(runtime, context, key);
     }

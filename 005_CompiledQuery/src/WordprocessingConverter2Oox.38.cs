@@ -539,12 +539,19 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Ends the body with the section properties of the document: header and footer references
-    /// (ii), page size and orientation, and margins, from the master page that the first
-    /// paragraph asks for (style:master-page-name of its style), else "Standard", else the first
-    /// master page, and its page layout.
+    /// Ends the body with the section properties of the document (bo).
     /// </summary>
     private static void bp(XmlQueryRuntime runtime) {
+        bo(runtime, null);
+    }
+
+    /// <summary>
+    /// The section properties of the document: header and footer references (ii), a continuous
+    /// section start, page size and orientation, and margins, from the master page that the first
+    /// paragraph asks for (style:master-page-name of its style), else "Standard", else the first
+    /// master page, and its page layout; for a text:section, the columns of its style (ul).
+    /// </summary>
+    private static void bo(XmlQueryRuntime runtime, XPathNavigator section) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-sections.xsl";
@@ -628,6 +635,12 @@ public static partial class WordprocessingConverter2Oox {
         if (masterPage != null) {
             ii(runtime, masterPage);
         }
+        // The text after a text:section goes on on the same page.
+        output.WriteStartElement("w", "type", w);
+        output.WriteStartAttribute("w", "val", w);
+        output.WriteString("continuous");
+        output.WriteEndAttribute();
+        output.WriteEndElement();
         output.WriteStartElement("w", "pgSz", w);
         output.WriteStartAttribute("w", "w", w);
         output.WriteString(XsltConvert.ToString(System.Math.Round(width * 20d)));
@@ -654,6 +667,17 @@ public static partial class WordprocessingConverter2Oox {
             sb(runtime, layoutProperties[0], XmlQueryNodeSequence.Empty, headerProperties, XmlQueryNodeSequence.Empty, XmlQueryNodeSequence.Empty);
         }
         output.WriteEndElement();
+        XPathNavigator sectionStyle = section == null ? null : SyncToNavigator(null, section);
+        if (sectionStyle != null && sectionStyle.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
+            IList<XPathNavigator> styles = f(runtime, section, sectionStyle.Value);
+            for (int index = 0; index < styles.Count; index++) {
+                ElementContentIterator properties = default(ElementContentIterator);
+                properties.Create(styles[index], runtime.GetAtomizedName(107), runtime.GetAtomizedName(8));
+                while (properties.MoveNext()) {
+                    ul(runtime, properties.Current);
+                }
+            }
+        }
         output.WriteEndElement();
     }
 

@@ -66,9 +66,11 @@ public static partial class WordprocessingConverter2Oox {
 
         bool hasFootnotes = false;
         bool hasEndnotes = false;
+        bool hasComments = false;
         if (content != null) {
             hasFootnotes = s(runtime, content, "").Count > 0;
             hasEndnotes = r(runtime, content, "").Count > 0;
+            hasComments = y(runtime, content, "").Count > 0;
         }
         bool hasCustom = false;
         bool hasStatistics = false;
@@ -130,6 +132,9 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (hasEndnotes) {
             overrides.Add("/word/endnotes.xml"); overrides.Add("application/vnd.openxmlformats-officedocument.wordprocessingml.endnotes+xml");
+        }
+        if (hasComments) {
+            overrides.Add("/word/comments.xml"); overrides.Add("application/vnd.openxmlformats-officedocument.wordprocessingml.comments+xml");
         }
         for (int index = 0; index < headers.Count; index++) {
             overrides.Add(string.Concat("/word/header", XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), ".xml"));
@@ -279,6 +284,9 @@ public static partial class WordprocessingConverter2Oox {
         if (hasEndnotes) {
             partRels.Add("rId6"); partRels.Add("http://schemas.openxmlformats.org/officeDocument/2006/relationships/endnotes"); partRels.Add("endnotes.xml");
         }
+        if (hasComments) {
+            partRels.Add("rId7"); partRels.Add("http://schemas.openxmlformats.org/officeDocument/2006/relationships/comments"); partRels.Add("comments.xml");
+        }
         // The sections refer to each header and footer by the generated id of its element.
         for (int index = 0; index < headers.Count; index++) {
             partRels.Add(runtime.GenerateId(headers[index]));
@@ -340,7 +348,9 @@ public static partial class WordprocessingConverter2Oox {
 
         // word/numbering.xml: the outline numbering first (ids 1), then one abstract numbering and
         // one numbering per list style, the automatic ones of content.xml before those of
-        // styles.xml, whose ids follow after the automatic ones.
+        // styles.xml, whose ids follow after the automatic ones, then one of each for every list
+        // of content.xml that restarts numbering (ab), whose ids follow after those of the list
+        // styles and whose numbering starts again at its first number.
         WriteStartZipEntry(output, "word/numbering.xml");
         output.WriteStartElement("w", "numbering", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         WriteDocumentNamespaces(output);
@@ -390,11 +400,70 @@ public static partial class WordprocessingConverter2Oox {
         for (int index = 0; index < listStyles.Count; index++) {
             iz(runtime, listStyles[index], offsets[index]);
         }
+        IList<XPathNavigator> restarting = content != null ? ab(runtime, content, "") : XmlQueryNodeSequence.Empty;
+        double listStylesCount = automaticListStylesCount(runtime) + stylesListOfficeStyleCount(runtime);
+        for (int index = 0; index < restarting.Count; index++) {
+            je(runtime, restarting[index], listStylesCount);
+        }
         if (outlineStyles.Count > 0) {
             jc(runtime);
         }
         for (int index = 0; index < listStyles.Count; index++) {
             ja(runtime, listStyles[index], offsets[index]);
+        }
+        for (int index = 0; index < restarting.Count; index++) {
+            // The first number: that of the list's first item that sets one, else that of the
+            // first level of its list style, else 1.
+            string start = null;
+            XPathNavigator attribute = null;
+            ElementContentIterator items = default(ElementContentIterator);
+            items.Create(restarting[index], runtime.GetAtomizedName(56), runtime.GetAtomizedName(21));
+            while (start == null && items.MoveNext()) {
+                attribute = SyncToNavigator(attribute, items.Current);
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(57), runtime.GetAtomizedName(21))) {
+                    start = attribute.Value;
+                }
+            }
+            attribute = SyncToNavigator(attribute, restarting[index]);
+            string listStyle = attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21)) ? attribute.Value : "";
+            for (int style = 0; start == null && style < listStyles.Count; style++) {
+                attribute = SyncToNavigator(attribute, listStyles[style]);
+                if (!attribute.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)) || !string.Equals(attribute.Value, listStyle)) {
+                    continue;
+                }
+                NodeKindContentIterator levels = default(NodeKindContentIterator);
+                levels.Create(listStyles[style], XPathNodeType.Element);
+                while (levels.MoveNext()) {
+                    attribute = SyncToNavigator(attribute, levels.Current);
+                    if (attribute.MoveToAttribute(runtime.GetAtomizedName(196), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, "1")) {
+                        attribute = SyncToNavigator(attribute, levels.Current);
+                        start = attribute.MoveToAttribute(runtime.GetAtomizedName(57), runtime.GetAtomizedName(21)) ? attribute.Value : "1";
+                        break;
+                    }
+                }
+            }
+            string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
+            string id = XsltConvert.ToString(XsltConvert.ToDouble(index) + 2d + listStylesCount);
+            output.WriteStartElement("w", "num", w);
+            output.WriteStartAttributeUnchecked("w", "numId", w);
+            output.WriteStringUnchecked(id);
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElement("w", "abstractNumId", w);
+            output.WriteStartAttributeUnchecked("w", "val", w);
+            output.WriteStringUnchecked(id);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteStartElement("w", "lvlOverride", w);
+            output.WriteStartAttributeUnchecked("w", "ilvl", w);
+            output.WriteStringUnchecked("0");
+            output.WriteEndAttributeUnchecked();
+            output.WriteStartElement("w", "startOverride", w);
+            output.WriteStartAttributeUnchecked("w", "val", w);
+            output.WriteStringUnchecked(start == null ? "1" : start);
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+            output.WriteEndElement();
         }
         output.WriteEndElement();
         output.WriteEndElement();
@@ -483,6 +552,18 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
                 output.WriteEndElement();
+            }
+            output.WriteEndElement();
+            output.WriteEndElement();
+        }
+
+        // word/comments.xml: each annotation of content.xml through the comment mode (uj).
+        if (hasComments) {
+            WriteStartZipEntry(output, "word/comments.xml");
+            output.WriteStartElement("w", "comments", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
+            IList<XPathNavigator> annotations = y(runtime, content, "");
+            for (int index = 0; index < annotations.Count; index++) {
+                uj(runtime, annotations[index]);
             }
             output.WriteEndElement();
             output.WriteEndElement();
@@ -745,8 +826,9 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// w:numPr of a paragraph that opens a list item: the item's level and the numbering that
-    /// the list's style became (the same ids as ja gives: preceding list styles + 2, after the
+    /// w:numPr of a paragraph that opens a list item: the item's level and the numbering of its
+    /// list: that of the list that restarts numbering it counts in, else the one that the
+    /// list's style became (the same ids as ja gives: preceding list styles + 2, after the
     /// automatic ones for a list style of styles.xml). Other paragraphs of an item carry none.
     /// </summary>
     private static void kg(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level) {
@@ -802,6 +884,21 @@ public static partial class WordprocessingConverter2Oox {
         siblings.Create(styles[0], n.GetNameFilter(13));
         while (siblings.MoveNext()) {
             preceding++;
+        }
+        // A list that restarts numbering (ab) has a numbering of its own, after those of the list
+        // styles: the paragraph takes that of the last such list of its list style that starts
+        // before it, the list it stands in or the one that its list continues.
+        XPathNavigator contentDocument = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+        if (contentDocument != null) {
+            IList<XPathNavigator> restarting = ab(n, contentDocument, "");
+            for (int index = 0; index < restarting.Count; index++) {
+                attribute = SyncToNavigator(attribute, restarting[index]);
+                if (restarting[index].ComparePosition(context) == XmlNodeOrder.Before
+                        && attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21)) && string.Equals(attribute.Value, listStyle)) {
+                    preceding = index;
+                    offset = automaticListStylesCount(n) + stylesListOfficeStyleCount(n);
+                }
+            }
         }
         double ilvl = XsltConvert.ToDouble(level);
         if (double.IsNaN(ilvl) || ilvl < 0d) {
@@ -1015,70 +1112,74 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// The w:sectPr that ends a text:section inside the body: the paragraph that closes the
-    /// section (its last paragraph, when more content follows the section) carries a continuous
-    /// section break.
+    /// The w:sectPr (bo) of a paragraph that ends a section of the body: the paragraph just before
+    /// a text:section ends the text before it, in the columns of the page; the paragraph that
+    /// closes a text:section (its last paragraph, when more content follows the section) ends the
+    /// section, in the columns of the section's style.
     /// </summary>
     private static void ns(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator section = SyncToNavigator(null, o);
-        bool inSection = false;
-        while (section.MoveToParent() && section.NodeType == XPathNodeType.Element) {
-            if (runtime.IsQNameEqual(section, 24, 21)) {
-                inSection = true;
+        bool beforeSection = false;
+        while (section.MoveToNext()) {
+            if (section.NodeType == XPathNodeType.Element) {
+                beforeSection = runtime.IsQNameEqual(section, 24, 21);
                 break;
             }
-            if (!(runtime.IsQNameEqual(section, 56, 21) || runtime.IsQNameEqual(section, 103, 21) || runtime.IsQNameEqual(section, 49, 21))) {
+        }
+        if (!beforeSection) {
+            section = SyncToNavigator(section, o);
+            bool inSection = false;
+            while (section.MoveToParent() && section.NodeType == XPathNodeType.Element) {
+                if (runtime.IsQNameEqual(section, 24, 21)) {
+                    inSection = true;
+                    break;
+                }
+                if (!(runtime.IsQNameEqual(section, 56, 21) || runtime.IsQNameEqual(section, 103, 21) || runtime.IsQNameEqual(section, 49, 21))) {
+                    return;
+                }
+            }
+            if (!inSection) {
                 return;
             }
-        }
-        if (!inSection) {
-            return;
-        }
-        // The paragraph must be the last paragraph of the section in document order.
-        DescendantIterator paragraphs = default(DescendantIterator);
-        paragraphs.Create(section, runtime.GetTypeFilter(XPathNodeType.Element), false);
-        XPathNavigator last = null;
-        XPathNavigator step = null;
-        while (paragraphs.MoveNext()) {
-            if (!(runtime.IsQNameEqual(paragraphs.Current, 27, 21) || runtime.IsQNameEqual(paragraphs.Current, 28, 21))) {
-                continue;
+            // The paragraph must be the last paragraph of the section in document order.
+            DescendantIterator paragraphs = default(DescendantIterator);
+            paragraphs.Create(section, runtime.GetTypeFilter(XPathNodeType.Element), false);
+            XPathNavigator last = null;
+            XPathNavigator step = null;
+            while (paragraphs.MoveNext()) {
+                if (!(runtime.IsQNameEqual(paragraphs.Current, 27, 21) || runtime.IsQNameEqual(paragraphs.Current, 28, 21))) {
+                    continue;
+                }
+                // Paragraphs in frames, notes or nested sections are not paragraphs of this section.
+                bool own = true;
+                step = SyncToNavigator(step, paragraphs.Current);
+                while (step.MoveToParent() && !step.IsSamePosition(section)) {
+                    if (!(runtime.IsQNameEqual(step, 56, 21) || runtime.IsQNameEqual(step, 103, 21) || runtime.IsQNameEqual(step, 49, 21))) {
+                        own = false;
+                        break;
+                    }
+                }
+                if (own) {
+                    last = SyncToNavigator(last, paragraphs.Current);
+                }
             }
-            // Paragraphs in frames, notes or nested sections are not paragraphs of this section.
-            bool own = true;
-            step = SyncToNavigator(step, paragraphs.Current);
-            while (step.MoveToParent() && !step.IsSamePosition(section)) {
-                if (!(runtime.IsQNameEqual(step, 56, 21) || runtime.IsQNameEqual(step, 103, 21) || runtime.IsQNameEqual(step, 49, 21))) {
-                    own = false;
+            if (last == null || !last.IsSamePosition(o)) {
+                return;
+            }
+            XPathNavigator following = section.Clone();
+            bool hasFollowing = false;
+            while (following.MoveToNext()) {
+                if (following.NodeType == XPathNodeType.Element) {
+                    hasFollowing = true;
                     break;
                 }
             }
-            if (own) {
-                last = SyncToNavigator(last, paragraphs.Current);
+            if (!hasFollowing) {
+                return;
             }
         }
-        if (last == null || !last.IsSamePosition(o)) {
-            return;
-        }
-        XPathNavigator following = section.Clone();
-        bool hasFollowing = false;
-        while (following.MoveToNext()) {
-            if (following.NodeType == XPathNodeType.Element) {
-                hasFollowing = true;
-                break;
-            }
-        }
-        if (!hasFollowing) {
-            return;
-        }
-        string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-        output.WriteStartElement("w", "sectPr", w);
-        output.WriteStartElement("w", "type", w);
-        output.WriteStartAttributeUnchecked("w", "val", w);
-        output.WriteStringUnchecked("continuous");
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        output.WriteEndElement();
+        bo(runtime, beforeSection ? null : section);
     }
 
     /// <summary>

@@ -255,6 +255,23 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndElement();
             return;
         }
+        if (runtime.IsQNameEqual(current, 54, 1)) {
+            // office:annotation: the reference run of the comment that uj writes into the comments
+            // part, under the number that bc gives it (its place among the annotations).
+            IList<XPathNavigator> annotations = y(runtime, current, "");
+            int number = 0;
+            while (number < annotations.Count && !annotations[number].IsSamePosition(current)) {
+                number++;
+            }
+            output.WriteStartElement("w", "r", w);
+            output.WriteStartElement("w", "commentReference", w);
+            output.WriteStartAttributeUnchecked("w", "id", w);
+            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(number)));
+            output.WriteEndAttributeUnchecked();
+            output.WriteEndElement();
+            output.WriteEndElement();
+            return;
+        }
         if (runtime.IsQNameEqual(current, 38, 37)) {
             // draw:frame: a VML text box run (ce) when it holds a text box, else a picture run when
             // it holds an image: a VML picture (WritePictureRun) inside a text box, as the box

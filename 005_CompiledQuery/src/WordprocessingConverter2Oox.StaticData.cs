@@ -725,6 +725,21 @@ public static partial class WordprocessingConverter2Oox {
         "font-weight-complex", // 715: style:font-weight-complex
         "list-level-label-alignment", // 716: style:list-level-label-alignment
         "control", // 717: draw:control (element and attribute)
+        "urn:oasis:names:tc:opendocument:xmlns:table:1.0", // 718: table namespace
+        "table", // 719: table:table
+        "table-column", // 720: table:table-column
+        "table-row", // 721: table:table-row
+        "table-header-rows", // 722: table:table-header-rows
+        "table-cell", // 723: table:table-cell
+        "covered-table-cell", // 724: table:covered-table-cell
+        "number-columns-repeated", // 725: table:number-columns-repeated
+        "number-columns-spanned", // 726: table:number-columns-spanned
+        "number-rows-spanned", // 727: table:number-rows-spanned
+        "table-properties", // 728: style:table-properties
+        "table-row-properties", // 729: style:table-row-properties
+        "table-cell-properties", // 730: style:table-cell-properties
+        "continue-numbering", // 731: text:continue-numbering
+        "continue-list", // 732: text:continue-list
     };
 
     // Per name filter: the index of its local name, then of its namespace URI, in names. A filter

@@ -340,6 +340,17 @@ public static partial class WordprocessingConverter2Oox {
             root.MoveToRoot();
             descendants.Create(root, runtime.GetNameFilter(14), false);
             while (descendants.MoveNext()) {
+                // A list outside a list item that does not continue the list before it.
+                attribute = SyncToNavigator(attribute, descendants.Current);
+                if (!(attribute.MoveToParent() && (runtime.IsQNameEqual(attribute, 56, 21) || runtime.IsQNameEqual(attribute, 103, 21)))) {
+                    attribute = SyncToNavigator(attribute, descendants.Current);
+                    bool continues = attribute.MoveToAttribute(runtime.GetAtomizedName(731), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, "true");
+                    attribute = SyncToNavigator(attribute, descendants.Current);
+                    if (!continues && !attribute.MoveToAttribute(runtime.GetAtomizedName(732), runtime.GetAtomizedName(21))) {
+                        index.Add("", descendants.Current);
+                        continue;
+                    }
+                }
                 children.Create(descendants.Current, runtime.GetAtomizedName(56), runtime.GetAtomizedName(21));
                 while (children.MoveNext()) {
                     attribute = SyncToNavigator(attribute, children.Current);
