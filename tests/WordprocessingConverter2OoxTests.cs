@@ -25,7 +25,7 @@ public class WordprocessingConverter2OoxTests
 
         Assert.Equal(new[] { "paragraph: Quarterly report", "paragraph: Sales grew strongly this quarter.", "paragraph: Costs were flat, see all year.",
             "paragraph: First point", "paragraph: Second point", "paragraph: Region", "paragraph: Total", "paragraph: North",
-            "paragraph: 42", "paragraph: The end.", "Word: window shown" },
+            "paragraph: 42", "paragraph: All regions", "paragraph: The end.", "Word: window shown" },
             lines.SkipWhile(line => !line.StartsWith("paragraph:")).TakeWhile(line => line.Length > 0));
     }
 
@@ -52,6 +52,49 @@ public class WordprocessingConverter2OoxTests
             Assert.Equal(new[] { "i=1", "color=C9211E" }, Properties("see"));
             Assert.Equal(new[] { "b=1", "i=1", "color=C9211E" }, Properties("year"));
             Assert.Equal("1", (string)heading.Element(W + "rPr").Element(W + "b").Attribute(W + "val"));
+        }
+    }
+
+    [Fact]
+    public void ATableBecomesAWordTableWithItsGridSpansAndCellProperties()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XElement body = Part(package, "word/document.xml").Root.Element(W + "body");
+            XElement table = body.Element(W + "tbl");
+            XElement[] rows = table.Elements(W + "tr").ToArray();
+            XElement first = rows[0].Element(W + "tc").Element(W + "tcPr");
+            XElement spanning = rows[2].Elements(W + "tc").Single();
+
+            Assert.Equal("The end.", (string)table.ElementsAfterSelf(W + "p").First());
+            Assert.Equal("5760", (string)table.Element(W + "tblPr").Element(W + "tblW").Attribute(W + "w"));
+            Assert.Equal(new[] { "2880", "2880" }, table.Element(W + "tblGrid").Elements(W + "gridCol").Select(column => (string)column.Attribute(W + "w")));
+            Assert.Equal("2880", (string)first.Element(W + "tcW").Attribute(W + "w"));
+            Assert.Equal("ffff00", (string)first.Element(W + "shd").Attribute(W + "fill"));
+            Assert.Equal("single", (string)first.Element(W + "tcBorders").Element(W + "top").Attribute(W + "val"));
+            Assert.Equal("2", (string)spanning.Element(W + "tcPr").Element(W + "gridSpan").Attribute(W + "val"));
+            Assert.Equal("5760", (string)spanning.Element(W + "tcPr").Element(W + "tcW").Attribute(W + "w"));
+            Assert.Equal("All regions", spanning.Element(W + "p").Value);
+        }
+    }
+
+    [Fact]
+    public void AnAnnotationBecomesACommentInTheCommentsPart()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XElement paragraph = Part(package, "word/document.xml").Root.Element(W + "body").Elements(W + "p").Last();
+            XElement comment = Part(package, "word/comments.xml").Root.Elements(W + "comment").Single();
+            XNamespace types = "http://schemas.openxmlformats.org/package/2006/content-types";
+
+            Assert.Equal("The end.", paragraph.Value);
+            Assert.Equal((string)comment.Attribute(W + "id"), (string)paragraph.Descendants(W + "commentReference").Single().Attribute(W + "id"));
+            Assert.Equal("Ann", (string)comment.Attribute(W + "author"));
+            Assert.Equal("Check the total", comment.Value);
+            Assert.Contains(Part(package, "word/_rels/document.xml.rels").Root.Elements(Relationships + "Relationship"), relationship =>
+                (string)relationship.Attribute("Type") == "http://schemas.openxmlformats.org/officeDocument/2006/relationships/comments"
+                && (string)relationship.Attribute("Target") == "comments.xml");
+            Assert.Contains(Part(package, "[Content_Types].xml").Root.Elements(types + "Override"), type => (string)type.Attribute("PartName") == "/word/comments.xml");
         }
     }
 

@@ -96,25 +96,24 @@ public static partial class WordprocessingConverter2Oox {
                         }
                         output.WriteEndElement();
                     } else if (runtime.IsQNameEqual(cells.Current, 724, 718) && column >= spanEnd) {
-                        // The nearest row above whose element in this column is a table:table-cell
-                        // holds the cell that spans down to here.
+                        // The cell that spans down to here: in the nearest row above where the last
+                        // table:table-cell starting at or before this column reaches it.
                         for (int above = row - 1; above >= 0; above--) {
                             XPathNavigator found = null;
-                            double start = 0d;
+                            double start = 0d, foundStart = 0d;
                             NodeKindContentIterator aboveCells = default(NodeKindContentIterator);
                             aboveCells.Create(rows[above], XPathNodeType.Element);
-                            while (found == null && aboveCells.MoveNext()) {
-                                double next = start + oo(runtime, aboveCells.Current, 725);
-                                if (column < next) {
-                                    found = aboveCells.Current.Clone();
-                                } else {
-                                    start = next;
+                            while (start <= column && aboveCells.MoveNext()) {
+                                if (runtime.IsQNameEqual(aboveCells.Current, 723, 718)) {
+                                    found = SyncToNavigator(found, aboveCells.Current);
+                                    foundStart = start;
                                 }
+                                start += oo(runtime, aboveCells.Current, 725);
                             }
-                            if (found == null || runtime.IsQNameEqual(found, 724, 718)) {
+                            if (found == null || foundStart + oo(runtime, found, 726) <= column) {
                                 continue;
                             }
-                            if (start == column) {
+                            if (foundStart == column) {
                                 output.WriteStartElement("w", "tc", w);
                                 oq(runtime, found, widths, column, rowProp, tableProp, "");
                                 output.WriteStartElement("w", "p", w);

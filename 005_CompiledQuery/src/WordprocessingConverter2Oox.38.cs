@@ -635,7 +635,7 @@ public static partial class WordprocessingConverter2Oox {
         if (masterPage != null) {
             ii(runtime, masterPage);
         }
-        // The text after a text:section goes on on the same page.
+        // Every section break is continuous: the text after a text:section stays on its page.
         output.WriteStartElement("w", "type", w);
         output.WriteStartAttribute("w", "val", w);
         output.WriteString("continuous");
