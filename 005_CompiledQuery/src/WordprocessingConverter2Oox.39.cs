@@ -1120,66 +1120,66 @@ public static partial class WordprocessingConverter2Oox {
     private static void ns(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator section = SyncToNavigator(null, o);
-        bool beforeSection = false;
         while (section.MoveToNext()) {
             if (section.NodeType == XPathNodeType.Element) {
-                beforeSection = runtime.IsQNameEqual(section, 24, 21);
+                if (runtime.IsQNameEqual(section, 24, 21)) {
+                    bo(runtime, null);
+                    return;
+                }
                 break;
             }
         }
-        if (!beforeSection) {
-            section = SyncToNavigator(section, o);
-            bool inSection = false;
-            while (section.MoveToParent() && section.NodeType == XPathNodeType.Element) {
-                if (runtime.IsQNameEqual(section, 24, 21)) {
-                    inSection = true;
-                    break;
-                }
-                if (!(runtime.IsQNameEqual(section, 56, 21) || runtime.IsQNameEqual(section, 103, 21) || runtime.IsQNameEqual(section, 49, 21))) {
-                    return;
-                }
+        section = SyncToNavigator(section, o);
+        bool inSection = false;
+        while (section.MoveToParent() && section.NodeType == XPathNodeType.Element) {
+            if (runtime.IsQNameEqual(section, 24, 21)) {
+                inSection = true;
+                break;
             }
-            if (!inSection) {
-                return;
-            }
-            // The paragraph must be the last paragraph of the section in document order.
-            DescendantIterator paragraphs = default(DescendantIterator);
-            paragraphs.Create(section, runtime.GetTypeFilter(XPathNodeType.Element), false);
-            XPathNavigator last = null;
-            XPathNavigator step = null;
-            while (paragraphs.MoveNext()) {
-                if (!(runtime.IsQNameEqual(paragraphs.Current, 27, 21) || runtime.IsQNameEqual(paragraphs.Current, 28, 21))) {
-                    continue;
-                }
-                // Paragraphs in frames, notes or nested sections are not paragraphs of this section.
-                bool own = true;
-                step = SyncToNavigator(step, paragraphs.Current);
-                while (step.MoveToParent() && !step.IsSamePosition(section)) {
-                    if (!(runtime.IsQNameEqual(step, 56, 21) || runtime.IsQNameEqual(step, 103, 21) || runtime.IsQNameEqual(step, 49, 21))) {
-                        own = false;
-                        break;
-                    }
-                }
-                if (own) {
-                    last = SyncToNavigator(last, paragraphs.Current);
-                }
-            }
-            if (last == null || !last.IsSamePosition(o)) {
-                return;
-            }
-            XPathNavigator following = section.Clone();
-            bool hasFollowing = false;
-            while (following.MoveToNext()) {
-                if (following.NodeType == XPathNodeType.Element) {
-                    hasFollowing = true;
-                    break;
-                }
-            }
-            if (!hasFollowing) {
+            if (!(runtime.IsQNameEqual(section, 56, 21) || runtime.IsQNameEqual(section, 103, 21) || runtime.IsQNameEqual(section, 49, 21))) {
                 return;
             }
         }
-        bo(runtime, beforeSection ? null : section);
+        if (!inSection) {
+            return;
+        }
+        // The paragraph must be the last paragraph of the section in document order.
+        DescendantIterator paragraphs = default(DescendantIterator);
+        paragraphs.Create(section, runtime.GetTypeFilter(XPathNodeType.Element), false);
+        XPathNavigator last = null;
+        XPathNavigator step = null;
+        while (paragraphs.MoveNext()) {
+            if (!(runtime.IsQNameEqual(paragraphs.Current, 27, 21) || runtime.IsQNameEqual(paragraphs.Current, 28, 21))) {
+                continue;
+            }
+            // Paragraphs in frames, notes or nested sections are not paragraphs of this section.
+            bool own = true;
+            step = SyncToNavigator(step, paragraphs.Current);
+            while (step.MoveToParent() && !step.IsSamePosition(section)) {
+                if (!(runtime.IsQNameEqual(step, 56, 21) || runtime.IsQNameEqual(step, 103, 21) || runtime.IsQNameEqual(step, 49, 21))) {
+                    own = false;
+                    break;
+                }
+            }
+            if (own) {
+                last = SyncToNavigator(last, paragraphs.Current);
+            }
+        }
+        if (last == null || !last.IsSamePosition(o)) {
+            return;
+        }
+        XPathNavigator following = section.Clone();
+        bool hasFollowing = false;
+        while (following.MoveToNext()) {
+            if (following.NodeType == XPathNodeType.Element) {
+                hasFollowing = true;
+                break;
+            }
+        }
+        if (!hasFollowing) {
+            return;
+        }
+        bo(runtime, section);
     }
 
     /// <summary>
