@@ -219,6 +219,25 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
+    // xl/charts/chart<n>.xml: the chart of a chart frame's sub-document (gv on its chart:chart),
+    // with the object's folder as the chart directory, then the chart's own fill and line (hl).
+    private static void WriteChartEntry(XmlQueryRuntime runtime, XPathNavigator frame) {
+        XmlQueryOutput output = runtime.Output;
+        string href = ChartHref(runtime, frame);
+        XPathNavigator content = runtime.ExternalContext.GetDataSource(string.Concat(href, "/content.xml"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
+        output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
+        WriteZipTarget(output, string.Concat("xl/charts/chart", XsltConvert.ToString(ChartNumber(runtime, frame)), ".xml"));
+        output.WriteStartElement("c", "chartSpace", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+        output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
+        output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+        XPathNavigator chart = b(runtime, content, "")[0];
+        XPathNavigator chartDirectory = runtime.TextRtfConstruction(XsltFunctions.StartsWith(href, "./") ? href.Substring(2) : href, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
+        gv(runtime, chart, chartDirectory);
+        hl(runtime, chart, chartDirectory, "fill");
+        output.WriteEndElement();
+        output.WriteEndElement();
+    }
+
     private static void WriteDrawingRelationshipsEntry(XmlQueryRuntime runtime, XPathNavigator context, double drawingId) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");

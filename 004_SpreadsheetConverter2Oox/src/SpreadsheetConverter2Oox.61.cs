@@ -1958,17 +1958,28 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
         output.WriteStartElement("a", "lstStyle", DrawingMainNs);
         output.WriteEndElement();
-        // One a:p per text:p of the title, or one for its whole text when it has none.
+        // One a:p per text:p of the title, or one for its whole text when it has none, its text
+        // as the drawing text writes it: gg for text, gh for the spaces of a text:s, and gi's end.
         ElementContentIterator paragraphs = default(ElementContentIterator);
+        ContentIterator content = default(ContentIterator);
         paragraphs.Create(title, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
         bool any = paragraphs.MoveNext();
         do {
             output.WriteStartElement("a", "p", DrawingMainNs);
             output.WriteStartElement("a", "r", DrawingMainNs);
             output.WriteStartElement("a", "t", DrawingMainNs);
-            output.WriteString(any ? paragraphs.Current.Value : title.Value);
+            content.Create(any ? paragraphs.Current : title);
+            while (content.MoveNext()) {
+                if (runtime.IsQNameEqual(content.Current, 185, 41)) {
+                    gh(runtime, content.Current);
+                }
+                else {
+                    gg(runtime, content.Current);
+                }
+            }
             output.WriteEndElement();
             output.WriteEndElement();
+            gi(runtime);
             output.WriteEndElement();
         } while (any && paragraphs.MoveNext());
         output.WriteEndElement();

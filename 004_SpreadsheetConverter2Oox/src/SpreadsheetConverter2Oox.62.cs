@@ -619,7 +619,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // [Content_Types].xml: the defaults by extension and one override per part the archive holds:
     // workbook, styles, shared strings, document properties, connections, and per sheet the
-    // worksheet, its comments, its drawing and its pivot tables with their caches.
+    // worksheet, its comments, its drawing, its charts and its pivot tables with their caches.
     private static void px(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string TypesNs = "http://schemas.openxmlformats.org/package/2006/content-types";
@@ -701,6 +701,13 @@ public static partial class SpreadsheetConverter2Oox {
                             }
                             if (HasPictureFrame(runtime, table)) {
                                 overrides.Add(new string[] { string.Concat("/xl/drawings/drawing", number, ".xml"), "application/vnd.openxmlformats-officedocument.drawing+xml" });
+                            }
+                            DescendantIterator frames = default(DescendantIterator);
+                            frames.Create(table, runtime.GetNameFilter(141), false);
+                            while (frames.MoveNext()) {
+                                if (ChartHref(runtime, frames.Current) != null) {
+                                    overrides.Add(new string[] { string.Concat("/xl/charts/chart", XsltConvert.ToString(ChartNumber(runtime, frames.Current)), ".xml"), "application/vnd.openxmlformats-officedocument.drawingml.chart+xml" });
+                                }
                             }
                             if (!hasConnections) {
                                 rows.Create(table, runtime.GetNameFilter(5), false);
@@ -817,7 +824,7 @@ public static partial class SpreadsheetConverter2Oox {
     // xl/drawings/_rels/drawing<drawingId>.xml.rels: one image relationship per picture frame of
     // the sheet (as WriteDrawing writes them), with the frame's generated id, the id that wz gives
     // the picture's r:embed / r:link. A picture of the package goes to the media folder (ys copies
-    // it there); any other link stays external.
+    // it there); any other link stays external. A chart frame's id reaches its chart part.
     private static void oi(XmlQueryRuntime runtime, XPathNavigator context, double drawingId) {
         XmlQueryOutput output = runtime.Output;
         const string RelsNs = "http://schemas.openxmlformats.org/package/2006/relationships";
@@ -827,6 +834,19 @@ public static partial class SpreadsheetConverter2Oox {
         while (frames.MoveNext()) {
             XPathNavigator frame = frames.Current;
             string href = PictureHref(runtime, frame);
+            if (ChartHref(runtime, frame) != null) {
+                output.WriteStartElement("", "Relationship", RelsNs);
+                output.WriteStartAttributeUnchecked("Id");
+                output.WriteStringUnchecked(runtime.GenerateId(frame));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Type");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/chart");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("Target");
+                output.WriteStringUnchecked(string.Concat("../charts/chart", XsltConvert.ToString(ChartNumber(runtime, frame)), ".xml"));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+            }
             if (href == null) {
                 continue;
             }
@@ -1519,9 +1539,10 @@ public static partial class SpreadsheetConverter2Oox {
 
     // ---- charts (chart.xsl) ----
 
-    // c:spPr of a chart element (major or minor gridlines, a series, a data point) from its
-    // chart:style-name (style:graphic-properties of that style, found through the "style" key):
-    // fill colour (mode "fill"; gridlines and lines take none) and line colour and width.
+    // c:spPr of a chart element (major or minor gridlines, a series, a data point, the wall, the
+    // chart) from its chart:style-name (style:graphic-properties of that style, found through the
+    // "style" key): fill (mode "fill", through gm; gridlines and lines take none) and line colour
+    // and width.
     // Nothing is written when the style sets neither.
     private static void hl(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator chartDirectory, string mode) {
         XmlQueryOutput output = runtime.Output;
@@ -1548,17 +1569,19 @@ public static partial class SpreadsheetConverter2Oox {
         }
         string fill = "", fillColor = "", stroke = "", strokeColor = "", strokeWidth = "";
         ElementContentIterator properties = default(ElementContentIterator);
-        XPathNavigator attribute = null;
+        XPathNavigator attribute = null, fillProperties = null;
         foreach (XPathNavigator style in runtime.DocOrderDistinct(styleNodes)) {
             properties.Create(style, runtime.GetAtomizedName(625), runtime.GetAtomizedName(15));
             while (properties.MoveNext()) {
                 attribute = SyncToNavigator(attribute, properties.Current);
                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(635), runtime.GetAtomizedName(52))) {
                     fill = attribute.Value;
+                    fillProperties = properties.Current.Clone();
                 }
                 attribute = SyncToNavigator(attribute, properties.Current);
                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(626), runtime.GetAtomizedName(52))) {
                     fillColor = attribute.Value;
+                    fillProperties = properties.Current.Clone();
                 }
                 attribute = SyncToNavigator(attribute, properties.Current);
                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(636), runtime.GetAtomizedName(52))) {
@@ -1580,20 +1603,9 @@ public static partial class SpreadsheetConverter2Oox {
             return;
         }
         output.WriteStartElement("c", "spPr", ChartNs);
+        // The fill as gm writes it from the graphic properties that set it.
         if (writeFill) {
-            if (string.Equals(fill, "none")) {
-                output.WriteStartElement("a", "noFill", DrawingNs);
-                output.WriteEndElement();
-            }
-            else {
-                output.WriteStartElement("a", "solidFill", DrawingNs);
-                output.WriteStartElement("a", "srgbClr", DrawingNs);
-                output.WriteStartAttributeUnchecked("val");
-                output.WriteStringUnchecked(XsltFunctions.Translate(fillColor.Substring(1), "abcdef", "ABCDEF"));
-                output.WriteEndAttributeUnchecked();
-                output.WriteEndElement();
-                output.WriteEndElement();
-            }
+            gm(runtime, fillProperties, new XmlQueryNodeSequence(chartDirectory), "");
         }
         if (writeLine) {
             output.WriteStartElement("a", "ln", DrawingNs);
@@ -1634,24 +1646,33 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // A point of a series cache: c:pt with the row's position among the chart table's rows as
-    // index and the value of its column-th cell (office:value when set, else the cell text).
-    private static void hg(XmlQueryRuntime runtime, XPathNavigator row, double column, XPathNavigator seriesFrom) {
-        XmlQueryOutput output = runtime.Output;
-        PrecedingSiblingIterator precedingRows = default(PrecedingSiblingIterator);
+    // The points of a series cache from the chart table's rows (key rows gives their
+    // table:table-rows): one c:pt per row, with the row's position among them as index and the
+    // value of its column-th cell (counted from 0, the categories).
+    private static void hg(XmlQueryRuntime runtime, XPathNavigator rows, double column, XPathNavigator seriesFrom) {
+        ElementContentIterator row = default(ElementContentIterator);
         double index = 0d;
-        precedingRows.Create(row, runtime.GetNameFilter(5));
-        while (precedingRows.MoveNext()) {
+        row.Create(rows, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+        while (row.MoveNext()) {
+            hh(runtime, row.Current, column, runtime.TextRtfConstruction(XsltConvert.ToString(index), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), -1d, null);
             index = index + 1d;
         }
-        hh(runtime, row, column, runtime.TextRtfConstruction(XsltConvert.ToString(index), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), -1d, null);
     }
 
     // A point of a series cache in reverse category order: the index counts from the last row
-    // (numPoints - 1 - position). With counter -1 the third argument is the index itself (hg).
+    // (numPoints - 1 - position); given the table:table-rows, each of its rows. With counter -1
+    // the third argument is the index itself (hg).
     private static void hh(XmlQueryRuntime runtime, XPathNavigator row, double column, XPathNavigator numPoints, double counter, IList<XPathItem> numPointsList) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
+        if (!runtime.IsQNameEqual(row, 13, 8)) {
+            ElementContentIterator rows = default(ElementContentIterator);
+            rows.Create(row, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+            while (rows.MoveNext()) {
+                hh(runtime, rows.Current, column, numPoints, counter, numPointsList);
+            }
+            return;
+        }
         double index;
         if (counter < 0d) {
             index = XsltConvert.ToDouble(numPoints.Value);
@@ -1690,7 +1711,7 @@ public static partial class SpreadsheetConverter2Oox {
                 repeated = 1d;
             }
             position2 = position2 + repeated;
-            if (position2 >= column) {
+            if (position2 > column) {
                 found = cell.Clone();
             }
         }
@@ -1996,7 +2017,15 @@ public static partial class SpreadsheetConverter2Oox {
         foreach (XPathNavigator node in z(runtime, chart, "")) {
             rowNodes.AddClone(node);
         }
-        int pointCount = runtime.DocOrderDistinct(rowNodes).Count;
+        // The points: the rows of the chart table's table:table-rows.
+        int pointCount = 0;
+        ElementContentIterator rows = default(ElementContentIterator);
+        foreach (XPathNavigator node in runtime.DocOrderDistinct(rowNodes)) {
+            rows.Create(node, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+            while (rows.MoveNext()) {
+                pointCount++;
+            }
+        }
         XPathNavigator numSeries = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(series.Count)), BaseUri);
         XPathNavigator numPoints = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(pointCount)), BaseUri);
         XPathNavigator notReversed = runtime.TextRtfConstruction("false", BaseUri);
@@ -2066,7 +2095,7 @@ public static partial class SpreadsheetConverter2Oox {
         WriteDataLabelElement(output, "idx", index);
         WriteDataLabelElement(output, "order", index);
 
-        // The series name: the cell of the series' column (count + 2) in the first row of the
+        // The series name: the cell of the series' column (count + 1) in the first row of the
         // chart's table, the header row.
         DescendantIterator tables = default(DescendantIterator);
         DescendantIterator rows = default(DescendantIterator);
@@ -2080,21 +2109,50 @@ public static partial class SpreadsheetConverter2Oox {
             rows.Create(tables.Current, runtime.GetNameFilter(5), false);
             if (rows.MoveNext()) {
                 runtime.StartRtfConstruction(BaseUri, out output);
-                hh(runtime, rows.Current, count + 2d, runtime.TextRtfConstruction("0", BaseUri), -1d, null);
+                hh(runtime, rows.Current, count + 1d, runtime.TextRtfConstruction("0", BaseUri), -1d, null);
                 XPathNavigator cache = runtime.EndRtfConstruction(out output);
                 name = cache.Value;
             }
         }
+        // Named by its chart:label-cell-address when it has one, with the name as its cache.
+        string labelAddress = AttributeValue(runtime, seriesNode, 223, 6);
         if (!string.Equals(name, "")) {
             output.WriteStartElement("c", "tx", ChartNs);
+            if (labelAddress != null) {
+                output.WriteStartElement("c", "strRef", ChartNs);
+                output.WriteStartElement("c", "f", ChartNs);
+                output.WriteString(ChartRangeFormula(runtime, labelAddress));
+                output.WriteEndElement();
+                output.WriteStartElement("c", "strCache", ChartNs);
+                WriteDataLabelElement(output, "ptCount", "1");
+                output.WriteStartElement("c", "pt", ChartNs);
+                output.WriteStartAttributeUnchecked("idx");
+                output.WriteStringUnchecked("0");
+                output.WriteEndAttributeUnchecked();
+            }
             output.WriteStartElement("c", "v", ChartNs);
             output.WriteString(name);
             output.WriteEndElement();
+            if (labelAddress != null) {
+                output.WriteEndElement();
+                output.WriteEndElement();
+                output.WriteEndElement();
+            }
             output.WriteEndElement();
         }
         hl(runtime, seriesNode, chartDirectory, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar") ? "" : "fill");
 
-        XPathNavigator label = runtime.TextRtfConstruction(styleName, BaseUri);
+        // The style whose data labels vk writes: the series' own, when its chart properties show
+        // a value, a percentage or the category (as tj tests them); none otherwise.
+        bool labelShown = false;
+        ElementContentIterator labelProperties = default(ElementContentIterator);
+        foreach (XPathNavigator labelStyle in n(runtime, seriesNode, styleName)) {
+            labelProperties.Create(labelStyle, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
+            while (labelProperties.MoveNext()) {
+                labelShown |= MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 326, "value") || MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 326, "percentage") || MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 326, "value-and-percentage") || MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 327, "true");
+            }
+        }
+        XPathNavigator label = runtime.TextRtfConstruction(labelShown ? styleName : "", BaseUri);
         XPathNavigator localTable = runtime.TextRtfConstruction(hasLocalTable ? "true" : "false", BaseUri);
         XPathNavigator style = runtime.TextRtfConstruction(styleName, BaseUri);
         XPathNavigator number = runtime.TextRtfConstruction(XsltConvert.ToString(count + 1d), BaseUri);

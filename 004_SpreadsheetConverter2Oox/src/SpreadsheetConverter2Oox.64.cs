@@ -563,8 +563,8 @@ public static partial class SpreadsheetConverter2Oox {
             WriteCommentDrawingEntry(runtime, table, sheetNumber);
             WriteVmlDrawingRelsEntry(runtime, table, sheetNumber, runtime.TextRtfConstruction(XsltConvert.ToString(sheetNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
         }
-        // The drawing of the sheet's pictures, its relationships, and each picture of the package
-        // copied to the media folder where those relationships point.
+        // The drawing of the sheet's pictures and charts, its relationships, each chart's part and
+        // each picture of the package copied to the media folder where those relationships point.
         bool hasDrawing = HasPictureFrame(runtime, table);
         if (hasDrawing) {
             WriteDrawingEntry(runtime, table, sheetNumber);
@@ -572,6 +572,9 @@ public static partial class SpreadsheetConverter2Oox {
             DescendantIterator frameIter = default(DescendantIterator);
             frameIter.Create(table, runtime.GetNameFilter(141), false);
             while (frameIter.MoveNext()) {
+                if (ChartHref(runtime, frameIter.Current) != null) {
+                    WriteChartEntry(runtime, frameIter.Current);
+                }
                 string href = PictureHref(runtime, frameIter.Current);
                 if (href != null && (XsltFunctions.StartsWith(href, "Pictures/") || XsltFunctions.StartsWith(href, "media/"))) {
                     output.WriteStartElement("pzip", "copy", "urn:lanlebex:xmlns:post-processings:zip");

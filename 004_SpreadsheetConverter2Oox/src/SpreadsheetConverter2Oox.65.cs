@@ -8,10 +8,11 @@ using System.Xml.Xsl.Runtime;
 public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
-    /// Writes the drawing part of a sheet: one anchor per frame that holds a picture (PictureHref):
-    /// a frame anchored in a cell spans from that cell to its end cell; any other is placed
-    /// absolutely by its svg:x / svg:y and sized by svg:width / svg:height (converted to EMU).
-    /// The picture's fill and shape properties are written by wz.
+    /// Writes the drawing part of a sheet: one anchor per frame that holds a picture (PictureHref)
+    /// or a chart (ChartHref): a frame anchored in a cell spans from that cell to its end cell;
+    /// any other is placed absolutely by its svg:x / svg:y and sized by svg:width / svg:height
+    /// (converted to EMU). The picture's fill and shape properties are written by wz; a chart is a
+    /// graphic frame naming its chart part by the frame's generated id, as oi relates it.
     /// </summary>
     private static void WriteDrawing(XmlQueryRuntime runtime, XPathNavigator odfData) {
         XmlQueryOutput output = runtime.Output;
@@ -23,7 +24,8 @@ public static partial class SpreadsheetConverter2Oox {
         int pictureCount = 0;
         frames.Create(odfData, runtime.GetNameFilter(141), false);
         while (frames.MoveNext()) {
-            if (PictureHref(runtime, frames.Current) == null) {
+            string chart = ChartHref(runtime, frames.Current);
+            if (PictureHref(runtime, frames.Current) == null && chart == null) {
                 continue;
             }
             pictureCount++;
@@ -86,6 +88,51 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
             }
+            if (chart != null) {
+                output.WriteStartElement("xdr", "graphicFrame", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartElement("xdr", "nvGraphicFramePr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartElement("xdr", "cNvPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteStartAttributeUnchecked("id");
+                output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(pictureCount + 1)));
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartAttributeUnchecked("name");
+                output.WriteStringUnchecked(string.Concat("Chart ", XsltConvert.ToString(XsltConvert.ToDouble(pictureCount))));
+                output.WriteEndAttributeUnchecked();
+                output.WriteEndElement();
+                output.WriteStartElement("xdr", "cNvGraphicFramePr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteEndElement();
+                output.WriteEndElement();
+                output.WriteStartElement("xdr", "xfrm", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                string[] corner = { "off", "x", "y", "ext", "cx", "cy" };
+                for (int i = 0; i < corner.Length; i += 3) {
+                    output.WriteStartElement("a", corner[i], "http://schemas.openxmlformats.org/drawingml/2006/main");
+                    output.WriteStartAttributeUnchecked(corner[i + 1]);
+                    output.WriteStringUnchecked("0");
+                    output.WriteEndAttributeUnchecked();
+                    output.WriteStartAttributeUnchecked(corner[i + 2]);
+                    output.WriteStringUnchecked("0");
+                    output.WriteEndAttributeUnchecked();
+                    output.WriteEndElement();
+                }
+                output.WriteEndElement();
+                output.WriteStartElement("a", "graphic", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartElement("a", "graphicData", "http://schemas.openxmlformats.org/drawingml/2006/main");
+                output.WriteStartAttributeUnchecked("uri");
+                output.WriteStringUnchecked("http://schemas.openxmlformats.org/drawingml/2006/chart");
+                output.WriteEndAttributeUnchecked();
+                output.WriteStartElement("c", "chart", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+                output.WriteStartAttribute("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
+                output.WriteStringUnchecked(runtime.GenerateId(frames.Current));
+                output.WriteEndAttribute();
+                output.WriteEndElement();
+                output.WriteEndElement();
+                output.WriteEndElement();
+                output.WriteEndElement();
+                output.WriteStartElement("xdr", "clientData", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
+                output.WriteEndElement();
+                output.WriteEndElement();
+                continue;
+            }
             output.WriteStartElement("xdr", "pic", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteStartElement("xdr", "nvPicPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteStartElement("xdr", "cNvPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
@@ -111,7 +158,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// The link of the picture a frame holds: its draw:image's xlink:href, or null when the frame
     /// has no linked image or is an object's frame (a chart keeps only its replacement image
-    /// there, and no chart part is written).
+    /// there; ChartHref finds its chart).
     /// </summary>
     private static string PictureHref(XmlQueryRuntime runtime, XPathNavigator frame) {
         ElementContentIterator children = default(ElementContentIterator);
@@ -130,13 +177,51 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Whether a sheet has a drawing part: a frame under the table that holds a picture.
+    /// The object a frame holds when it is a chart: its draw:object's xlink:href ("./Object 1"),
+    /// whose sub-document (href + "/content.xml") has a chart:chart (key chart), or null.
+    /// </summary>
+    private static string ChartHref(XmlQueryRuntime runtime, XPathNavigator frame) {
+        ElementContentIterator objects = default(ElementContentIterator);
+        objects.Create(frame, runtime.GetAtomizedName(51), runtime.GetAtomizedName(52));
+        while (objects.MoveNext()) {
+            string href = AttributeValue(runtime, objects.Current, 42, 43);
+            XPathNavigator content = href == null ? null : runtime.ExternalContext.GetDataSource(string.Concat(href, "/content.xml"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
+            if (content != null && b(runtime, content, "").Count != 0) {
+                return href;
+            }
+        }
+        return null;
+    }
+
+    /// <summary>
+    /// The number of a chart frame's part (xl/charts/chart{n}.xml): its position among the chart
+    /// frames of the whole document, so that the charts of all sheets are numbered in one run.
+    /// </summary>
+    private static double ChartNumber(XmlQueryRuntime runtime, XPathNavigator frame) {
+        DescendantIterator frames = default(DescendantIterator);
+        XPathNavigator root = frame.Clone();
+        root.MoveToRoot();
+        double number = 0d;
+        frames.Create(root, runtime.GetNameFilter(141), false);
+        while (frames.MoveNext()) {
+            if (ChartHref(runtime, frames.Current) != null) {
+                number = number + 1d;
+            }
+            if (frames.Current.IsSamePosition(frame)) {
+                break;
+            }
+        }
+        return number;
+    }
+
+    /// <summary>
+    /// Whether a sheet has a drawing part: a frame under the table that holds a picture or a chart.
     /// </summary>
     private static bool HasPictureFrame(XmlQueryRuntime runtime, XPathNavigator table) {
         DescendantIterator frames = default(DescendantIterator);
         frames.Create(table, runtime.GetNameFilter(141), false);
         while (frames.MoveNext()) {
-            if (PictureHref(runtime, frames.Current) != null) {
+            if (PictureHref(runtime, frames.Current) != null || ChartHref(runtime, frames.Current) != null) {
                 return true;
             }
         }
@@ -1307,12 +1392,32 @@ public static partial class SpreadsheetConverter2Oox {
 
 
     /// <summary>
-    /// The categories of a series: the first column of the chart's table.
+    /// The categories of a series: the range of the x axis' chart:categories, with the first
+    /// column of the chart's table as its cache (that column alone when the chart has no
+    /// categories range).
     /// </summary>
     private static void vv(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryOutput output = runtime.Output;
+        ElementContentIterator plotAreas = default(ElementContentIterator), axes = default(ElementContentIterator), categories = default(ElementContentIterator);
+        string address = null;
+        plotAreas.Create(node, runtime.GetAtomizedName(219), runtime.GetAtomizedName(6));
+        while (address == null && plotAreas.MoveNext()) {
+            axes.Create(plotAreas.Current, runtime.GetAtomizedName(31), runtime.GetAtomizedName(6));
+            while (address == null && axes.MoveNext()) {
+                categories.Create(axes.Current, runtime.GetAtomizedName(224), runtime.GetAtomizedName(6));
+                if (categories.MoveNext()) {
+                    address = AttributeValue(runtime, categories.Current, 240, 8);
+                }
+            }
+        }
         output.WriteStartElement("c", "cat", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartElement("c", "strLit", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+        if (address != null) {
+            output.WriteStartElement("c", "strRef", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            output.WriteStartElement("c", "f", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            output.WriteString(ChartRangeFormula(runtime, address));
+            output.WriteEndElement();
+        }
+        output.WriteStartElement("c", address != null ? "strCache" : "strLit", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.WriteStartElement("c", "ptCount", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.WriteStartAttributeUnchecked("val");
         output.WriteStringUnchecked(numPoints.Value);
@@ -1322,36 +1427,50 @@ public static partial class SpreadsheetConverter2Oox {
         foreach (XPathNavigator point in y(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
-            hg(runtime, point, 1d, seriesFrom);
+            hg(runtime, point, 0d, seriesFrom);
+        }
+        if (address != null) {
+            output.WriteEndElement();
         }
         output.WriteEndElement();
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// The values of a series: the column after the categories that belongs to the series
-    /// (count + 1), as wd takes the y values.
+    /// A cell range of a chart's sheet ("Sales.A2:Sales.A4") as a chart formula
+    /// ('Sales'!$A$2:$A$4), as WriteSeriesValues writes a series' values: the sheet's name as qz
+    /// gives it (key table), the cells through ChartRangeColumnText and ChartRangeRowText.
+    /// </summary>
+    private static string ChartRangeFormula(XmlQueryRuntime runtime, string address) {
+        const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
+        XmlQueryOutput output;
+        string range = XsltFunctions.Translate(address, ".", "!");
+        string sheetName = XsltFunctions.Translate(XsltFunctions.SubstringBefore(range, "!"), "'", "");
+        XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", BaseUri);
+        runtime.StartRtfConstruction(BaseUri, out output);
+        foreach (XPathNavigator table in content == null ? new List<XPathNavigator>() : g(runtime, content, sheetName)) {
+            PrecedingSiblingIterator tables = default(PrecedingSiblingIterator);
+            double position = 1d;
+            tables.Create(table, runtime.GetNameFilter(3));
+            while (tables.MoveNext()) {
+                position = position + 1d;
+            }
+            qz(runtime, table, runtime.TextRtfConstruction(XsltFunctions.Substring(XsltFunctions.Translate(sheetName, "*\\/[]:'?", ""), 1d, 31d), BaseUri), runtime.TextRtfConstruction(XsltConvert.ToString(position), BaseUri));
+        }
+        string sheet = runtime.EndRtfConstruction(out output).Value;
+        XPathNavigator start = runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(XsltFunctions.SubstringBefore(range, ":"), "!"), BaseUri);
+        XPathNavigator end = runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(range, ":"), "!"), BaseUri);
+        return string.Concat("'", sheet, "'!$", ChartRangeColumnText(runtime, start), "$", ChartRangeRowText(runtime, start), string.Concat(":$", ChartRangeColumnText(runtime, end), "$", ChartRangeRowText(runtime, end)));
+    }
+
+    /// <summary>
+    /// The values of a series: its c:val in the series-values mode (uh), the range of the
+    /// series' chart:values-cell-range-address with the cache of the column after the categories
+    /// that belongs to the series (count + 1), as wd takes the y values.
     /// </summary>
     private static void vy(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
-        XmlQueryOutput output = runtime.Output;
-        output.WriteStartElement("c", "val", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartElement("c", "numLit", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartElement("c", "formatCode", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteString("General");
-        output.WriteEndElement();
-        output.WriteStartElement("c", "ptCount", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartAttributeUnchecked("val");
-        output.WriteStringUnchecked(numPoints.Value);
-        output.WriteEndAttributeUnchecked();
-        output.WriteEndElement();
-        XmlQueryNodeSequence points = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null);
-        foreach (XPathNavigator point in y(runtime, node, "")) points.AddClone(point);
-        foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
-        foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
-            hg(runtime, point, count + 1d, seriesFrom);
-        }
-        output.WriteEndElement();
-        output.WriteEndElement();
+        const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
+        InvokeSeriesTemplate(runtime, node, lableAttributes, numSeries, new XmlQueryNodeSequence(numPoints), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(count + 1d), BaseUri)), new XmlQueryNodeSequence(reverseSeries), new XmlQueryNodeSequence(reverseCategories), new XmlQueryNodeSequence(chartDirectory), new XmlQueryNodeSequence(seriesFrom), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(primarySeries), BaseUri)), new XmlQueryNodeSequence(chartType), new XmlQueryNodeSequence(runtime.TextRtfConstruction(seriesFrmCache, BaseUri)), number, styleName, IsLocalTablePresent, label, japaneseCandle);
     }
 
     /// <summary>
@@ -1373,7 +1492,7 @@ public static partial class SpreadsheetConverter2Oox {
         foreach (XPathNavigator point in y(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
-            hg(runtime, point, 1d, seriesFrom);
+            hg(runtime, point, 0d, seriesFrom);
         }
         output.WriteEndElement();
         output.WriteEndElement();
@@ -1385,40 +1504,22 @@ public static partial class SpreadsheetConverter2Oox {
     /// </summary>
     private static void vl(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator labels, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label) {
         XmlQueryOutput output = runtime.Output;
-        XPathNavigator child = labels.Clone();
-        if (!child.MoveToFirstChild()) {
+        if (XsltFunctions.OuterXml(labels).Length == 0) {
             return;
         }
         output.WriteStartElement("c", "dLbls", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        do {
-            output.XsltCopyOf(child);
-        } while (child.MoveToNext());
+        output.XsltCopyOf(labels);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// The label switches of a series from its chart properties: legend key
-    /// (chart:data-label-symbol), value and percentage (chart:data-label-number), category name
-    /// (chart:data-label-text); series names are not shown.
+    /// The label switches of a series: tj on the style that holds these chart properties (delete,
+    /// or which of value, percentage, category name and legend key show; then tk).
     /// </summary>
     private static void we(XmlQueryRuntime runtime, XPathNavigator labelNode, IList<XPathNavigator> labelStyleAttributes, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries) {
-        XmlQueryOutput output = runtime.Output;
-        XPathNavigator attribute = null;
-        attribute = SyncToNavigator(attribute, labelNode);
-        string numberLabel = attribute.MoveToAttribute(runtime.GetAtomizedName(326), runtime.GetAtomizedName(6)) ? attribute.Value : "none";
-        attribute = SyncToNavigator(attribute, labelNode);
-        bool text = attribute.MoveToAttribute(runtime.GetAtomizedName(327), runtime.GetAtomizedName(6)) && string.Equals(attribute.Value, "true");
-        attribute = SyncToNavigator(attribute, labelNode);
-        bool symbol = attribute.MoveToAttribute(runtime.GetAtomizedName(328), runtime.GetAtomizedName(6)) && string.Equals(attribute.Value, "true");
-        string[] names = { "showLegendKey", "showVal", "showCatName", "showSerName", "showPercent" };
-        bool[] values = { symbol, numberLabel == "value" || numberLabel == "value-and-percentage", text, false, numberLabel == "percentage" || numberLabel == "value-and-percentage" };
-        for (int i = 0; i < names.Length; i++) {
-            output.WriteStartElement("c", names[i], "http://schemas.openxmlformats.org/drawingml/2006/chart");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(values[i] ? "1" : "0");
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
-        }
+        XPathNavigator style = labelNode.Clone();
+        style.MoveToParent();
+        tj(runtime, style, labelStyleAttributes, new XmlQueryNodeSequence(styleName), numPoints, new XmlQueryNodeSequence(chartType), new XmlQueryNodeSequence(chartDirectory), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(count), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl")), new XmlQueryNodeSequence(reverseCategories), new XmlQueryNodeSequence(label));
     }
 
     /// <summary>
@@ -1456,11 +1557,19 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The end of an axis, as uq, for wl's axes: category settings from wo, or crossBetween.
+    /// The end of an axis, as uq, for wl's axes: its tick marks and labels, the axis it crosses
+    /// (the ids that wq gives: x 1 and y 2, secondary 3 and 4; a secondary y axis crosses at the
+    /// maximum), then category settings from wo, or crossBetween.
     /// </summary>
     private static void wm(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator type, XPathNavigator priority, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth, XPathNavigator direction) {
         XmlQueryOutput output = runtime.Output;
-        if (string.Equals(direction.Value, "x") || string.Equals(type.Value, "category")) {
+        bool secondary = string.Equals(priority.Value, "secondary"), x = string.Equals(direction.Value, "x");
+        WriteDataLabelElement(output, "majorTickMark", "out");
+        WriteDataLabelElement(output, "minorTickMark", "none");
+        WriteDataLabelElement(output, "tickLblPos", "nextTo");
+        WriteDataLabelElement(output, "crossAx", x ? (secondary ? "4" : "2") : (secondary ? "3" : "1"));
+        WriteDataLabelElement(output, "crosses", secondary && !x ? "max" : "autoZero");
+        if (string.Equals(type.Value, "category")) {
             wo(runtime, type, priority, chartDirectory, chartHeight, chartWidth, direction);
             return;
         }
@@ -1472,43 +1581,39 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The manual layout of the plot area inside the chart: x and y are the plot area's
-    /// svg:x / svg:y over the chart width and height (given), w and h its svg:width /
-    /// svg:height over the same (all in cm).
+    /// The axes of the plot area, after its chart groups: per x or y chart:axis a c:catAx (the x
+    /// axis of a chart with categories) or c:valAx, with the id that hp's axId names (x 1, y 2;
+    /// secondary 3, 4), its orientation and side, and its body through wl; then the plot area's
+    /// fill and line from its chart:wall (hl). A pie or ring chart has no axes. y and x are the
+    /// plot area's position over the chart's height and width.
     /// </summary>
     private static void wq(XmlQueryRuntime runtime, XPathNavigator plotArea, XPathNavigator y, XPathNavigator x, XPathNavigator chartClass, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth) {
         XmlQueryOutput output = runtime.Output;
-        XPathNavigator attribute = null;
-        attribute = SyncToNavigator(attribute, plotArea);
-        double width = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(attribute.MoveToAttribute(runtime.GetAtomizedName(177), runtime.GetAtomizedName(111)) ? attribute.Value : "", "cm")) / XsltConvert.ToDouble(chartWidth.Value);
-        attribute = SyncToNavigator(attribute, plotArea);
-        double height = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(attribute.MoveToAttribute(runtime.GetAtomizedName(178), runtime.GetAtomizedName(111)) ? attribute.Value : "", "cm")) / XsltConvert.ToDouble(chartHeight.Value);
-        double[] values = { XsltConvert.ToDouble(x.Value), XsltConvert.ToDouble(y.Value), width, height };
-        // Without a usable size the chart program places the plot area itself.
-        foreach (double value in values) {
-            if (double.IsNaN(value) || double.IsInfinity(value)) {
-                return;
+        const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
+        string chartType = chartClass.Value;
+        ElementContentIterator axes = default(ElementContentIterator);
+        axes.Create(plotArea, runtime.GetAtomizedName(31), runtime.GetAtomizedName(6));
+        while (!string.Equals(chartType, "chart:circle") && !string.Equals(chartType, "chart:ring") && axes.MoveNext()) {
+            string direction = AttributeValue(runtime, axes.Current, 221, 6) ?? "";
+            bool secondary = XsltFunctions.StartsWith(AttributeValue(runtime, axes.Current, 10, 6) ?? "", "secondary");
+            if (!string.Equals(direction, "x") && !string.Equals(direction, "y")) {
+                continue;
             }
-        }
-        output.WriteStartElement("c", "layout", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartElement("c", "manualLayout", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        string[] modes = { "layoutTarget", "inner", "xMode", "edge", "yMode", "edge" };
-        for (int i = 0; i < modes.Length; i += 2) {
-            output.WriteStartElement("c", modes[i], "http://schemas.openxmlformats.org/drawingml/2006/chart");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(modes[i + 1]);
-            output.WriteEndAttributeUnchecked();
+            bool category = string.Equals(direction, "x") && !string.Equals(chartType, "chart:scatter") && !string.Equals(chartType, "chart:bubble");
+            output.WriteStartElement("c", category ? "catAx" : "valAx", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            WriteDataLabelElement(output, "axId", string.Equals(direction, "x") ? (secondary ? "3" : "1") : (secondary ? "4" : "2"));
+            output.WriteStartElement("c", "scaling", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            WriteDataLabelElement(output, "orientation", "minMax");
+            output.WriteEndElement();
+            WriteDataLabelElement(output, "delete", "0");
+            WriteDataLabelElement(output, "axPos", string.Equals(direction, "x") ? "b" : (secondary ? "r" : "l"));
+            wl(runtime, axes.Current, runtime.TextRtfConstruction(direction, BaseUri), chartWidth, chartHeight, chartDirectory, runtime.TextRtfConstruction(secondary ? "secondary" : "primary", BaseUri), runtime.TextRtfConstruction(category ? "category" : "value", BaseUri));
             output.WriteEndElement();
         }
-        string[] names = { "x", "y", "w", "h" };
-        for (int i = 0; i < names.Length; i++) {
-            output.WriteStartElement("c", names[i], "http://schemas.openxmlformats.org/drawingml/2006/chart");
-            output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(XsltConvert.ToString(values[i]));
-            output.WriteEndAttributeUnchecked();
-            output.WriteEndElement();
+        ElementContentIterator walls = default(ElementContentIterator);
+        walls.Create(plotArea, runtime.GetAtomizedName(222), runtime.GetAtomizedName(6));
+        if (walls.MoveNext()) {
+            hl(runtime, walls.Current, chartDirectory, "fill");
         }
-        output.WriteEndElement();
-        output.WriteEndElement();
     }
 }

@@ -226,10 +226,10 @@ public static partial class SpreadsheetConverter2Oox {
     "class", // 218: chart:class
     "plot-area", // 219: chart:plot-area
     "attached-axis", // 220: chart:attached-axis
-    "", // 221
-    "", // 222
-    "", // 223
-    "", // 224
+    "dimension", // 221: chart:dimension
+    "wall", // 222: chart:wall
+    "label-cell-address", // 223: chart:label-cell-address
+    "categories", // 224: chart:categories
     "", // 225
     "", // 226
     "", // 227
