@@ -124,6 +124,28 @@ public class SpreadsheetConverter2OoxTests
     }
 
     [Fact]
+    public void AChartObjectBecomesAChartPartOfItsSheetsDrawing()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XNamespace r = "http://schemas.openxmlformats.org/officeDocument/2006/relationships", c = "http://schemas.openxmlformats.org/drawingml/2006/chart";
+            XNamespace types = "http://schemas.openxmlformats.org/package/2006/content-types";
+            XElement frame = Part(package, "xl/drawings/drawing1.xml").Descendants(c + "chart").Single();
+            XElement relationship = Part(package, "xl/drawings/_rels/drawing1.xml.rels").Root.Elements()
+                .Single(element => (string)element.Attribute("Id") == (string)frame.Attribute(r + "id"));
+            XElement series = Part(package, "xl/charts/chart1.xml").Descendants(c + "barChart").Single().Element(c + "ser");
+
+            Assert.Equal("../charts/chart1.xml", (string)relationship.Attribute("Target"));
+            Assert.Contains(Part(package, "[Content_Types].xml").Root.Elements(types + "Override"), type => (string)type.Attribute("PartName") == "/xl/charts/chart1.xml"
+                && (string)type.Attribute("ContentType") == "application/vnd.openxmlformats-officedocument.drawingml.chart+xml");
+            Assert.Equal("'Sales'!$B$1:$B$1", (string)series.Element(c + "tx").Descendants(c + "f").Single());
+            Assert.Equal("'Sales'!$A$2:$A$3", (string)series.Element(c + "cat").Descendants(c + "f").Single());
+            Assert.Equal("'Sales'!$B$2:$B$3", (string)series.Element(c + "val").Descendants(c + "f").Single());
+            Assert.Equal(new[] { "12.5", "7" }, series.Element(c + "val").Descendants(c + "v").Select(v => v.Value));
+        }
+    }
+
+    [Fact]
     public void APivotTableComesOutOnTheSheetItIsPlacedOn()
     {
         using (ZipArchive package = Converted())

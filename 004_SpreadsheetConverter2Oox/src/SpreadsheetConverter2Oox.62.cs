@@ -1541,8 +1541,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     // c:spPr of a chart element (major or minor gridlines, a series, a data point, the wall, the
     // chart) from its chart:style-name (style:graphic-properties of that style, found through the
-    // "style" key): fill (mode "fill", through gm; gridlines and lines take none) and line colour
-    // and width.
+    // "style" key): fill (mode "fill", through gm; gridlines and lines take none) and line colour,
+    // width and dash.
     // Nothing is written when the style sets neither.
     private static void hl(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator chartDirectory, string mode) {
         XmlQueryOutput output = runtime.Output;
@@ -1569,7 +1569,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         string fill = "", fillColor = "", stroke = "", strokeColor = "", strokeWidth = "";
         ElementContentIterator properties = default(ElementContentIterator);
-        XPathNavigator attribute = null, fillProperties = null;
+        XPathNavigator attribute = null, fillProperties = null, strokeProperties = null;
         foreach (XPathNavigator style in runtime.DocOrderDistinct(styleNodes)) {
             properties.Create(style, runtime.GetAtomizedName(625), runtime.GetAtomizedName(15));
             while (properties.MoveNext()) {
@@ -1586,6 +1586,7 @@ public static partial class SpreadsheetConverter2Oox {
                 attribute = SyncToNavigator(attribute, properties.Current);
                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(636), runtime.GetAtomizedName(52))) {
                     stroke = attribute.Value;
+                    strokeProperties = properties.Current.Clone();
                 }
                 attribute = SyncToNavigator(attribute, properties.Current);
                 if (attribute.MoveToAttribute(runtime.GetAtomizedName(627), runtime.GetAtomizedName(111))) {
@@ -1640,6 +1641,10 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
                 output.WriteEndElement();
+                // A dashed line's preset (wu), its dash named in the chart's styles.xml.
+                if (strokeProperties != null) {
+                    wu(runtime, strokeProperties, runtime.TextRtfConstruction(string.Concat(chartDirectory.Value, "/styles.xml"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), new XmlQueryNodeSequence(chartDirectory), "");
+                }
             }
             output.WriteEndElement();
         }

@@ -1500,7 +1500,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The data labels of a series: when the label part built by vk holds anything, it is
-    /// written inside c:dLbls.
+    /// written inside c:dLbls, followed by the label position (wf) of the series style's chart
+    /// properties.
     /// </summary>
     private static void vl(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator labels, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label) {
         XmlQueryOutput output = runtime.Output;
@@ -1509,6 +1510,13 @@ public static partial class SpreadsheetConverter2Oox {
         }
         output.WriteStartElement("c", "dLbls", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.XsltCopyOf(labels);
+        ElementContentIterator properties = default(ElementContentIterator);
+        foreach (XPathNavigator style in n(runtime, node, styleName.Value)) {
+            properties.Create(style, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
+            while (properties.MoveNext()) {
+                wf(runtime, properties.Current, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label, new XmlQueryNodeSequence());
+            }
+        }
         output.WriteEndElement();
     }
 
