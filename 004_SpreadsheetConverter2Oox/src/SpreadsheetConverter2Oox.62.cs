@@ -2075,7 +2075,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     // One series (c:ser) of a chart-type group: index and order, its name (the header cell of its
     // column in the chart's table), its shape properties, then the styled data points and data
-    // labels (vk) and its categories and values (x and y values for scatter and bubble charts).
+    // labels (vk) and its categories and values (x and y values for scatter and bubble charts, the
+    // y values by their range, wc).
     private static void hf(XmlQueryRuntime runtime, XPathNavigator chart, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
@@ -2165,7 +2166,7 @@ public static partial class SpreadsheetConverter2Oox {
         vk(runtime, chart, label, localTable, style, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
         if (string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:bubble")) {
             vs(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
-            vu(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
+            vt(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
         }
         else {
             vq(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);

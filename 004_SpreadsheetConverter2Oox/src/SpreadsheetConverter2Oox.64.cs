@@ -542,7 +542,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The parts that belong to one sheet, after its worksheet: the comments part when a cell of
-    /// the sheet carries an annotation, the drawing when a frame holds a picture, and the pivot
+    /// the sheet carries an annotation, the drawing when a frame holds a picture or a chart (with
+    /// each chart's part), and the pivot
     /// tables placed on this sheet, named pivotTable{sheet}_{n} as the content types name them
     /// (qg), each with its relationships; a pivot cache is written once, for the first pivot table
     /// of a source range. The sheet's relationships part then lists its comments, its drawing,

@@ -1474,12 +1474,22 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The x values of a scatter series: the first column of the chart's table.
+    /// The x values of a scatter series: the range of its chart:domain, with the first column of
+    /// the chart's table as its cache (that column alone when the series has no domain).
     /// </summary>
     private static void vz(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryOutput output = runtime.Output;
+        ElementContentIterator domains = default(ElementContentIterator);
+        domains.Create(lableAttributes, runtime.GetAtomizedName(225), runtime.GetAtomizedName(6));
+        string address = domains.MoveNext() ? AttributeValue(runtime, domains.Current, 240, 8) : null;
         output.WriteStartElement("c", "xVal", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.WriteStartElement("c", "numLit", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+        if (address != null) {
+            output.WriteStartElement("c", "numRef", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            output.WriteStartElement("c", "f", "http://schemas.openxmlformats.org/drawingml/2006/chart");
+            output.WriteString(ChartRangeFormula(runtime, address));
+            output.WriteEndElement();
+        }
+        output.WriteStartElement("c", address != null ? "numCache" : "numLit", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.WriteStartElement("c", "formatCode", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.WriteString("General");
         output.WriteEndElement();
@@ -1493,6 +1503,9 @@ public static partial class SpreadsheetConverter2Oox {
         foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
             hg(runtime, point, 0d, seriesFrom);
+        }
+        if (address != null) {
+            output.WriteEndElement();
         }
         output.WriteEndElement();
         output.WriteEndElement();

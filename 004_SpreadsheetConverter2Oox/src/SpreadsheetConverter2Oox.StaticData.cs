@@ -230,7 +230,7 @@ public static partial class SpreadsheetConverter2Oox {
     "wall", // 222: chart:wall
     "label-cell-address", // 223: chart:label-cell-address
     "categories", // 224: chart:categories
-    "", // 225
+    "domain", // 225: chart:domain
     "", // 226
     "", // 227
     "", // 228
