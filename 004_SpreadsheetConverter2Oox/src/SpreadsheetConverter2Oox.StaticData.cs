@@ -226,11 +226,11 @@ public static partial class SpreadsheetConverter2Oox {
     "class", // 218: chart:class
     "plot-area", // 219: chart:plot-area
     "attached-axis", // 220: chart:attached-axis
-    "", // 221
-    "", // 222
-    "", // 223
-    "", // 224
-    "", // 225
+    "dimension", // 221: chart:dimension
+    "wall", // 222: chart:wall
+    "label-cell-address", // 223: chart:label-cell-address
+    "categories", // 224: chart:categories
+    "domain", // 225: chart:domain
     "", // 226
     "", // 227
     "", // 228
