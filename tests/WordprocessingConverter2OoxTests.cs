@@ -24,7 +24,7 @@ public class WordprocessingConverter2OoxTests
         string[] lines = Launched.Lines("text.odt");
 
         Assert.Equal(new[] { "paragraph: Quarterly report", "paragraph: Sales grew strongly this quarter.", "paragraph: Costs were flat, see all year.",
-            "paragraph: First point", "paragraph: Second point", "paragraph: Region", "paragraph: Total", "paragraph: North",
+            "paragraph: First point", "paragraph: Second point", "paragraph: Own point", "paragraph: Third point", "paragraph: Region", "paragraph: Total", "paragraph: North",
             "paragraph: 42", "paragraph: All regions", "paragraph: The end.", "Word: window shown" },
             lines.SkipWhile(line => !line.StartsWith("paragraph:")).TakeWhile(line => line.Length > 0));
     }
@@ -114,6 +114,8 @@ public class WordprocessingConverter2OoxTests
             Assert.Equal("0", (string)paragraphs[0].Descendants(W + "outlineLvl").Single().Attribute(W + "val"));
             Assert.Contains(paragraphs[2].Elements(W + "r"), run => run.Value == "flat" && run.Descendants(W + "i").Any());
             Assert.Equal(numId, (string)paragraphs[4].Descendants(W + "numId").Single().Attribute(W + "val"));
+            Assert.NotEqual(numId, (string)paragraphs[5].Descendants(W + "numId").Single().Attribute(W + "val"));
+            Assert.Equal(numId, (string)paragraphs[6].Descendants(W + "numId").Single().Attribute(W + "val"));
             Assert.Contains(Part(package, "word/numbering.xml").Root.Elements(W + "num"), num => (string)num.Attribute(W + "numId") == numId);
             Assert.Contains(Part(package, "word/numbering.xml").Descendants(W + "ind"),
                 indent => (string)indent.Attribute(W + "left") == "720" && (string)indent.Attribute(W + "hanging") == "360");

@@ -539,10 +539,24 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Ends the body with the section properties of the document (bo).
+    /// Ends the body with the section properties of the document (bo), in the columns of the
+    /// text:section that ends the body, if one does.
     /// </summary>
     private static void bp(XmlQueryRuntime runtime) {
-        bo(runtime, null);
+        XPathNavigator section = null;
+        IList<XPathNavigator> bodies = body(runtime);
+        if (bodies.Count > 0) {
+            ElementContentIterator texts = default(ElementContentIterator);
+            texts.Create(bodies[0], runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
+            if (texts.MoveNext()) {
+                NodeKindContentIterator children = default(NodeKindContentIterator);
+                children.Create(texts.Current, XPathNodeType.Element);
+                while (children.MoveNext()) {
+                    section = runtime.IsQNameEqual(children.Current, 24, 21) ? children.Current.Clone() : null;
+                }
+            }
+        }
+        bo(runtime, section);
     }
 
     /// <summary>

@@ -887,13 +887,35 @@ public static partial class WordprocessingConverter2Oox {
         }
         // A list that restarts numbering (ab) has a numbering of its own, after those of the list
         // styles: the paragraph takes that of the last such list of its list style that starts
-        // before it, the list it stands in or the one that its list continues.
+        // before it, the list it stands in or the one that its list continues; a list that names
+        // the list it continues (text:continue-list) counts from that list's place.
         XPathNavigator contentDocument = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
         if (contentDocument != null) {
+            XPathNavigator place = context;
+            XPathNavigator outermost = list.Clone();
+            while (list.MoveToParent() && list.NodeType == XPathNodeType.Element) {
+                if (n.IsQNameEqual(list, 49, 21)) {
+                    outermost = SyncToNavigator(outermost, list);
+                }
+            }
+            attribute = SyncToNavigator(attribute, outermost);
+            if (attribute.MoveToAttribute(n.GetAtomizedName(732), n.GetAtomizedName(21))) {
+                string continued = attribute.Value;
+                DescendantIterator lists = default(DescendantIterator);
+                lists.Create(contentDocument, n.GetNameFilter(14), false);
+                while (lists.MoveNext()) {
+                    attribute = SyncToNavigator(attribute, lists.Current);
+                    if (attribute.MoveToAttribute("id", "http://www.w3.org/XML/1998/namespace") && string.Equals(attribute.Value, continued)) {
+                        place = lists.Current.Clone();
+                        break;
+                    }
+                }
+            }
             IList<XPathNavigator> restarting = ab(n, contentDocument, "");
             for (int index = 0; index < restarting.Count; index++) {
                 attribute = SyncToNavigator(attribute, restarting[index]);
-                if (restarting[index].ComparePosition(context) == XmlNodeOrder.Before
+                XmlNodeOrder order = restarting[index].ComparePosition(place);
+                if ((order == XmlNodeOrder.Before || order == XmlNodeOrder.Same)
                         && attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21)) && string.Equals(attribute.Value, listStyle)) {
                     preceding = index;
                     offset = automaticListStylesCount(n) + stylesListOfficeStyleCount(n);
