@@ -1135,21 +1135,30 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// The w:sectPr (bo) of a paragraph that ends a section of the body: the paragraph just before
-    /// a text:section ends the text before it, in the columns of the page; the paragraph that
+    /// a text:section (also the last one of a list just before it) ends the text before it, in the
+    /// columns of the page; the paragraph that
     /// closes a text:section (its last paragraph, when more content follows the section) ends the
     /// section, in the columns of the section's style.
     /// </summary>
     private static void ns(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
-        XPathNavigator section = SyncToNavigator(null, o);
-        while (section.MoveToNext()) {
-            if (section.NodeType == XPathNodeType.Element) {
-                if (runtime.IsQNameEqual(section, 24, 21)) {
-                    bo(runtime, null);
-                    return;
+        // The text:section follows the paragraph, or the list that the paragraph ends.
+        XPathNavigator section = null;
+        XPathNavigator enclosing = SyncToNavigator(null, o);
+        bool isLast = true;
+        while (isLast) {
+            section = SyncToNavigator(section, enclosing);
+            while (section.MoveToNext()) {
+                if (section.NodeType == XPathNodeType.Element) {
+                    if (runtime.IsQNameEqual(section, 24, 21)) {
+                        bo(runtime, null);
+                        return;
+                    }
+                    isLast = false;
+                    break;
                 }
-                break;
             }
+            isLast = isLast && enclosing.MoveToParent() && (runtime.IsQNameEqual(enclosing, 56, 21) || runtime.IsQNameEqual(enclosing, 103, 21) || runtime.IsQNameEqual(enclosing, 49, 21));
         }
         section = SyncToNavigator(section, o);
         bool inSection = false;
