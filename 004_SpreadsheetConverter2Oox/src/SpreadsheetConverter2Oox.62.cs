@@ -2101,8 +2101,10 @@ public static partial class SpreadsheetConverter2Oox {
         WriteDataLabelElement(output, "idx", index);
         WriteDataLabelElement(output, "order", index);
 
-        // The series name: the cell of the series' column (count + 1) in the first row of the
-        // chart's table, the header row.
+        // The series name: the cell of the series' column (count + 1, after the x values of a
+        // scatter chart, ChartDomain) in the first row of the chart's table, the header row.
+        double xColumn, domainColumns;
+        ChartDomain(runtime, seriesNode, out xColumn, out domainColumns);
         DescendantIterator tables = default(DescendantIterator);
         DescendantIterator rows = default(DescendantIterator);
         XPathNavigator root = SyncToNavigator(null, chart);
@@ -2115,7 +2117,7 @@ public static partial class SpreadsheetConverter2Oox {
             rows.Create(tables.Current, runtime.GetNameFilter(5), false);
             if (rows.MoveNext()) {
                 runtime.StartRtfConstruction(BaseUri, out output);
-                hh(runtime, rows.Current, count + 1d, runtime.TextRtfConstruction("0", BaseUri), -1d, null);
+                hh(runtime, rows.Current, count + 1d + (string.Equals(chartType.Value, "chart:scatter") ? domainColumns : 0d), runtime.TextRtfConstruction("0", BaseUri), -1d, null);
                 XPathNavigator cache = runtime.EndRtfConstruction(out output);
                 name = cache.Value;
             }

@@ -1437,6 +1437,37 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
+    /// The chart:domain range of a scatter series: its own or, when it has none, that of the
+    /// nearest series before it that has one (null when none has). The chart's table holds each
+    /// domain in a column ahead of the values of the series that names it: the domain is in
+    /// column xColumn (0, the row numbers, without one), and domainColumns of them come before
+    /// the series' values (count + 1 + domainColumns).
+    /// </summary>
+    private static string ChartDomain(XmlQueryRuntime runtime, XPathNavigator seriesNode, out double xColumn, out double domainColumns) {
+        ElementContentIterator series = default(ElementContentIterator), domains = default(ElementContentIterator);
+        XPathNavigator plotArea = seriesNode.Clone();
+        string address = null;
+        double position = 0d;
+        xColumn = 0d;
+        domainColumns = 0d;
+        plotArea.MoveToParent();
+        series.Create(plotArea, runtime.GetAtomizedName(30), runtime.GetAtomizedName(6));
+        while (series.MoveNext()) {
+            domains.Create(series.Current, runtime.GetAtomizedName(225), runtime.GetAtomizedName(6));
+            if (domains.MoveNext()) {
+                domainColumns = domainColumns + 1d;
+                xColumn = position + domainColumns;
+                address = AttributeValue(runtime, domains.Current, 240, 8);
+            }
+            if (series.Current.IsSamePosition(seriesNode)) {
+                break;
+            }
+            position = position + 1d;
+        }
+        return address;
+    }
+
+    /// <summary>
     /// A cell range of a chart's sheet ("Sales.A2:Sales.A4") as a chart formula
     /// ('Sales'!$A$2:$A$4), as WriteSeriesValues writes a series' values: the sheet's name as qz
     /// gives it (key table), the cells through ChartRangeColumnText and ChartRangeRowText.
@@ -1474,14 +1505,14 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The x values of a scatter series: the range of its chart:domain, with the first column of
-    /// the chart's table as its cache (that column alone when the series has no domain).
+    /// The x values of a scatter series: the range of its chart:domain (ChartDomain), with that
+    /// domain's column of the chart's table as its cache (the first column, the row numbers, as
+    /// a literal when no series has a domain).
     /// </summary>
     private static void vz(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryOutput output = runtime.Output;
-        ElementContentIterator domains = default(ElementContentIterator);
-        domains.Create(lableAttributes, runtime.GetAtomizedName(225), runtime.GetAtomizedName(6));
-        string address = domains.MoveNext() ? AttributeValue(runtime, domains.Current, 240, 8) : null;
+        double column, domainColumns;
+        string address = ChartDomain(runtime, lableAttributes, out column, out domainColumns);
         output.WriteStartElement("c", "xVal", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         if (address != null) {
             output.WriteStartElement("c", "numRef", "http://schemas.openxmlformats.org/drawingml/2006/chart");
@@ -1502,7 +1533,7 @@ public static partial class SpreadsheetConverter2Oox {
         foreach (XPathNavigator point in y(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
-            hg(runtime, point, 0d, seriesFrom);
+            hg(runtime, point, column, seriesFrom);
         }
         if (address != null) {
             output.WriteEndElement();
