@@ -142,6 +142,7 @@ public class SpreadsheetConverter2OoxTests
             Assert.Equal("'Sales'!$A$2:$A$3", (string)series.Element(c + "cat").Descendants(c + "f").Single());
             Assert.Equal("'Sales'!$B$2:$B$3", (string)series.Element(c + "val").Descendants(c + "f").Single());
             Assert.Equal(new[] { "12.5", "7" }, series.Element(c + "val").Descendants(c + "v").Select(v => v.Value));
+            Assert.Equal(new[] { "txPr", "showLegendKey", "showVal", "showCatName", "showSerName", "showPercent" }, series.Element(c + "dLbls").Elements().Select(e => e.Name.LocalName));
             XElement x = Part(package, "xl/charts/chart2.xml").Descendants(c + "scatterChart").Single().Elements(c + "ser").Last().Element(c + "xVal");
             Assert.Equal("'Sales'!$B$2:$B$3", (string)x.Descendants(c + "f").Single());
             Assert.Equal(new[] { "12.5", "7" }, x.Descendants(c + "v").Select(v => v.Value));

@@ -1544,21 +1544,34 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The data labels of a series: when the label part built by vk holds anything, it is
-    /// written inside c:dLbls, followed by the label position (wf) of the series style's chart
-    /// properties.
+    /// written inside c:dLbls in the order of the chart schema: its delete or text properties,
+    /// the label position (wf) of the series style's chart properties, then its switches.
     /// </summary>
     private static void vl(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator labels, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label) {
         XmlQueryOutput output = runtime.Output;
+        const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         if (XsltFunctions.OuterXml(labels).Length == 0) {
             return;
         }
-        output.WriteStartElement("c", "dLbls", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-        output.XsltCopyOf(labels);
-        ElementContentIterator properties = default(ElementContentIterator);
-        foreach (XPathNavigator style in n(runtime, node, styleName.Value)) {
-            properties.Create(style, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
-            while (properties.MoveNext()) {
-                wf(runtime, properties.Current, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label, new XmlQueryNodeSequence());
+        output.WriteStartElement("c", "dLbls", ChartNs);
+        // The parts of the label fragment by name; the label position stands at the empty name.
+        string[] parts = { "delete", "txPr", "", "showLegendKey", "showVal", "showCatName", "showSerName", "showPercent" };
+        XPathNavigator tree = XsltConvert.ToNode(labels);
+        foreach (string part in parts) {
+            XPathNavigator child = tree.Clone();
+            if (part.Length != 0 && child.MoveToChild(part, ChartNs)) {
+                do {
+                    output.XsltCopyOf(child);
+                } while (child.MoveToNext(part, ChartNs));
+            }
+            else if (part.Length == 0) {
+                ElementContentIterator properties = default(ElementContentIterator);
+                foreach (XPathNavigator style in n(runtime, node, styleName.Value)) {
+                    properties.Create(style, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
+                    while (properties.MoveNext()) {
+                        wf(runtime, properties.Current, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label, new XmlQueryNodeSequence());
+                    }
+                }
             }
         }
         output.WriteEndElement();
