@@ -299,6 +299,9 @@ public static partial class PresentationConverter2Odf {
             output.WriteStringUnchecked("auto");
             output.WriteEndAttribute();
         } else if (string.Equals(underlineType, "sng")) {
+            output.WriteStartAttribute("style", "text-underline-style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
+            output.WriteStringUnchecked("solid");
+            output.WriteEndAttribute();
             output.WriteStartAttribute("style", "text-underline-type", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             output.WriteStringUnchecked("single");
             output.WriteEndAttribute();
