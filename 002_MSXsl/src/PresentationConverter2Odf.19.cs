@@ -223,7 +223,7 @@ public static partial class PresentationConverter2Odf {
         x0.WriteStringUnchecked("5.838cm");
         x0.WriteEndAttributeUnchecked();
         x0.WriteStartAttributeUnchecked("svg", "width", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
-        x0.WriteStringUnchecked("-0.585cm");
+        x0.WriteStringUnchecked("11.67cm");
         x0.WriteEndAttributeUnchecked();
         x0.WriteStartAttributeUnchecked("svg", "height", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
         x0.WriteStringUnchecked("13.23cm");
