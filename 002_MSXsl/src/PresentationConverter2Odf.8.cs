@@ -12,7 +12,7 @@ public static partial class PresentationConverter2Odf {
             output.WriteStringUnchecked("font-family");
         }
         else if (HasSetting(runtime, contextNode, "fill.on")) {
-            output.WriteStringUnchecked("font-family");
+            output.WriteStringUnchecked("fill");
         }
         else if (HasSetting(runtime, contextNode, "fill.type")) {
             output.WriteStringUnchecked("fill");
