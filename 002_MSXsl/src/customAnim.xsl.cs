@@ -192,10 +192,16 @@ public static partial class PresentationConverter2Odf {
             return;
         }
 
-        // This fallback runs only when none of the earlier steps matched or returned. It tests for
-        // a yName child directly under the context node.
+        // This fallback runs only when none of the earlier steps matched or returned. When the
+        // context node has a yName child, the first fill on such a child is written with a "#" prefix.
         positionIterator.Create(context, yName, positionNamespace);
         if (positionIterator.MoveNext()) {
+            do {
+                fill = SyncToNavigator(fill, positionIterator.Current);
+                if (fill.MoveToAttribute(fillName, fillNamespace)) {
+                    yFill = fill.Value;
+                }
+            } while (yFill == null && positionIterator.MoveNext());
             output.WriteStringUnchecked(("#" + yFill));
         }
     }
