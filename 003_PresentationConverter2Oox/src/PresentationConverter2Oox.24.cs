@@ -50,7 +50,7 @@ public static partial class PresentationConverter2Oox {
 		iter.Create(current, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
 		while (iter.MoveNext()) {
 			nav = SyncToNavigator(nav, iter.Current);
-			if (nav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && (XsltFunctions.Contains(nav.Value, "http://") || XsltFunctions.Contains(nav.Value, "mailto:"))) {
+			if (nav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && (XsltFunctions.Contains(nav.Value, "http://") || XsltFunctions.Contains(nav.Value, "https://") || XsltFunctions.Contains(nav.Value, "mailto:"))) {
 				found = true;
 				break;
 			}
