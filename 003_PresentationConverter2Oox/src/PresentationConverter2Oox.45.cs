@@ -134,7 +134,7 @@ public static partial class PresentationConverter2Oox {
             WriteLocalAttribute(output, "Type", "http://schemas.openxmlformats.org/officeDocument/2006/relationships/slide");
             WriteLocalAttribute(output, "Target", string.Concat("slide", XsltFunctions.SubstringAfter(href, "Slide "), ".xml"));
         }
-        else if (FindNestedHref(runtime, current, value => XsltFunctions.Contains(value, "http://") || XsltFunctions.Contains(value, "mailto:")) != null) {
+        else if (FindNestedHref(runtime, current, value => XsltFunctions.Contains(value, "http://") || XsltFunctions.Contains(value, "https://") || XsltFunctions.Contains(value, "mailto:")) != null) {
             WriteLocalAttribute(output, "Type", HyperlinkRelationshipType);
             WriteLocalAttribute(output, "Target", href);
             WriteLocalAttribute(output, "TargetMode", "External");
