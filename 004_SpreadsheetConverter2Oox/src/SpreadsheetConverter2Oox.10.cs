@@ -92,14 +92,15 @@ public static partial class SpreadsheetConverter2Oox
       contentOutput.WriteNamespaceDeclarationUnchecked("meta", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
       contentOutput.WriteNamespaceDeclarationUnchecked("svg", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
       contentOutput.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-      // The second pass skips only two of the three ancestor kinds that the probe skipped. Links
-      // under the third kind can still produce a hyperlink element here.
+      // The second pass skips the same three ancestor kinds that the probe skipped.
       hyperlinkIterator.Create(contextNode, runtime.GetNameFilter(26), false);
       while (hyperlinkIterator.MoveNext()) {
         firstHyperlinkExcluded.Create(hyperlinkIterator.Current, runtime.GetNameFilter(45), false);
         if (firstHyperlinkExcluded.MoveNext()) continue;
         secondHyperlinkExcluded.Create(hyperlinkIterator.Current, runtime.GetNameFilter(31), false);
         if (secondHyperlinkExcluded.MoveNext()) continue;
+        thirdExcludedAncestors.Create(hyperlinkIterator.Current, runtime.GetNameFilter(46), false);
+        if (thirdExcludedAncestors.MoveNext()) continue;
         // Each link is emitted only if it has a parent node. The check goes through a text buffer
         // so it uses the same "true"-contains test as the probe.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out contentOutput);
