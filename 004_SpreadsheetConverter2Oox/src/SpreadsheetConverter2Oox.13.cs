@@ -6,8 +6,8 @@ public static partial class SpreadsheetConverter2Oox {
       System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
       System.String result;
       // Units are tested by substring in this order, so the first match wins: a value holding both
-      // "cm" and "mm" is read as centimetres, and "dpt" also contains "pt", so didot points always
-      // take the point branch.
+      // "cm" and "mm" is read as centimetres; "dpt" also contains "pt", so the point branch skips
+      // values holding "dpt" and leaves them to the didot branch.
       if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(FirstValueInDocOrder(runtime, nodes), "cm")) {
         // One inch is 1440 twips and 2.54 cm, so 1cm gives round(566.93), which is 567.
         result = System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltFunctions.Round(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(FirstValueInDocOrder(runtime, nodes), "cm")) * 1440d / 2.54));
@@ -18,7 +18,7 @@ public static partial class SpreadsheetConverter2Oox {
       else if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(FirstValueInDocOrder(runtime, nodes), "in")) {
         result = System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltFunctions.Round(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(FirstValueInDocOrder(runtime, nodes), "in")) * 1440d));
       }
-      else if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(FirstValueInDocOrder(runtime, nodes), "pt")) {
+      else if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(FirstValueInDocOrder(runtime, nodes), "pt") && !System.Xml.Xsl.Runtime.XsltFunctions.Contains(FirstValueInDocOrder(runtime, nodes), "dpt")) {
         // One point is 20 twips, so 12pt gives 240.
         result = System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltFunctions.Round(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(FirstValueInDocOrder(runtime, nodes), "pt")) * 20d));
       }
