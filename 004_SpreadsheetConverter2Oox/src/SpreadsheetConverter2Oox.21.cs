@@ -379,10 +379,9 @@ public static partial class SpreadsheetConverter2Oox
                                 if (runtime.DocOrderDistinct(cellMatches).Count == 0)
                                 {
                                     ElementContentIterator sections = new ElementContentIterator();
-                                    // This searches children of the cell itself, not of
-                                    // content.xml or the styles part. Nothing is written unless
-                                    // such children exist under the cell.
-                                    sections.Create(cell, runtime.GetAtomizedName(128), runtime.GetAtomizedName(1));
+                                    // This searches the styles part, not content.xml. Nothing is
+                                    // written unless a style there matches.
+                                    sections.Create(stylesRoot, runtime.GetAtomizedName(128), runtime.GetAtomizedName(1));
                                     while (sections.MoveNext())
                                     {
                                         ElementContentIterator styles = new ElementContentIterator();
