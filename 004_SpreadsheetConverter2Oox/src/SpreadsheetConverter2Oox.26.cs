@@ -370,10 +370,10 @@ public static partial class SpreadsheetConverter2Oox
               output.WriteStringUnchecked(attribute.Value);
             }
 
-            // The next row number is the current number plus the adjusted repeat count plus one,
+            // The next row number is the current number plus the adjusted repeat count,
             // and it is read back from the fragment built above. For example, row 5 with a count
-            // of 3 gives 9.
-            nextRowNumber = XsltConvert.ToString(num + XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) + 1d);
+            // of 3 gives 8.
+            nextRowNumber = XsltConvert.ToString(num + XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value));
           }
 
           abt(runtime, nextRow, runtime.TextRtfConstruction(nextRowNumber, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"), cellStart, cellEnd);
