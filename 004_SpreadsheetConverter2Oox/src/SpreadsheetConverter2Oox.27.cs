@@ -261,9 +261,9 @@ public static partial class SpreadsheetConverter2Oox
 	private static void WriteRevisionLogRelationship(XmlQueryRuntime runtime, XPathNavigator change)
 	{
 		XmlQueryOutput xmlQueryOutput = runtime.Output;
-		// Unlike the list writer above, this single relationship is written in the spreadsheetml
-		// main namespace.
-		xmlQueryOutput.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
+		// Like the list writer above, this single relationship is written in the package
+		// relationships namespace.
+		xmlQueryOutput.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
 		xmlQueryOutput.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
 		xmlQueryOutput.WriteNamespaceDeclarationUnchecked("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 		xmlQueryOutput.WriteStartAttributeUnchecked("Id");
