@@ -218,7 +218,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
             output.WriteNamespaceDeclarationUnchecked("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(height.Value) / XsltConvert.ToDouble(chartHeight)));
+            output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(height.Value) / XsltConvert.ToDouble(chartHeight) - XsltConvert.ToDouble(runtime.TextRtfConstruction((!string.Equals(by.Prefix.Length != 0 ? by.Prefix + ":" + by.LocalName : by.LocalName, "chart:plot-area")) ? "0" : plotHeightCorrection.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl").Value)));
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
