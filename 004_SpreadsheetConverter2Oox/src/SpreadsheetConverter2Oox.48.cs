@@ -22,14 +22,14 @@ public static partial class SpreadsheetConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
         System.Xml.XPath.XPathNavigator cursorX = FindViewCursorSetting(runtime, strSheetName, "CursorPositionX");
         // When the settings part or the CursorPositionX item is absent, the column falls back to
-        // "1". That value is only the input to ms, which builds the column text inside the
-        // surrounding RTF construction.
-        string columnNumber = cursorX != null ? cursorX.Value : "1";
+        // "0", the first column. That value is only the input to ms, which builds the column text
+        // inside the surrounding RTF construction.
+        string columnNumber = cursorX != null ? cursorX.Value : "0";
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence columnNumberSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(columnNumber, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
         ms(runtime, columnNumberSequence);
         System.Xml.XPath.XPathNavigator col = runtime.EndRtfConstruction(out output);
         System.Xml.XPath.XPathNavigator cursorY = FindViewCursorSetting(runtime, strSheetName, "CursorPositionY");
-        string rowNumber = cursorY != null ? cursorY.Value : "1";
+        string rowNumber = cursorY != null ? cursorY.Value : "0";
         System.Xml.XPath.XPathNavigator row = runtime.TextRtfConstruction(rowNumber, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
         // A zero-based row from the view settings is shifted to one-based for the cell reference,
         // e.g. 4 becomes "5". When the parsed value is 0 or not a number, "1" is used. A stored 0
