@@ -157,7 +157,7 @@ public static partial class SpreadsheetConverter2Oox {
                 rangeEnd2 = XmlQueryItemSequence.CreateOrReuse(rangeEnd2, XmlILStorageConverter.DoubleToAtomicValue((XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(repeatRtf.Value)), 2, runtime));
                 if (library2.RelationalOperator(operator2, rangeStart, rangeEnd2)) {
                     XsltLibrary library3 = runtime.XsltFunctions;
-                    double operator3 = 2d;
+                    double operator3 = 3d;
                     rangeEnd3 = XmlQueryItemSequence.CreateOrReuse(rangeEnd3, XmlILStorageConverter.DoubleToAtomicValue((XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(repeatRtf.Value)), 2, runtime));
                     if (library3.RelationalOperator(operator3, rangeEnd3, endCol)) {
                         // The upper bound here is colNumber + repeat - 1, the last repeated
@@ -170,7 +170,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             // This branch compares startCol with colNumber, and endCol with colNumber, before
             // testing the end of the run. It writes from colNumber instead of startCol.
-            if (!handled && runtime.XsltFunctions.RelationalOperator(2d, startCol, colNumber) && runtime.XsltFunctions.RelationalOperator(5d, endCol, colNumber)) {
+            if (!handled && runtime.XsltFunctions.RelationalOperator(3d, startCol, colNumber) && runtime.XsltFunctions.RelationalOperator(5d, endCol, colNumber)) {
                 XsltLibrary library4 = runtime.XsltFunctions;
                 double operator4 = 4d;
                 rangeEnd4 = XmlQueryItemSequence.CreateOrReuse(rangeEnd4, XmlILStorageConverter.DoubleToAtomicValue((XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(repeatRtf.Value)), 2, runtime));
