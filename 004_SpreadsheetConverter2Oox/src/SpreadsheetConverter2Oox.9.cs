@@ -113,21 +113,23 @@ public static partial class SpreadsheetConverter2Oox
 
 							// Which of left header, left footer, header and footer are switched off.
 							bool[] hidden = new bool[pageParts.Length];
+							bool[] present = new bool[pageParts.Length];
 							for (int i = 0; i < pageParts.Length; i++)
 							{
 								eval_iter03.Create(eval_iter02.Current, runtime.GetAtomizedName(pageParts[i]), runtime.GetAtomizedName(15));
 								while (!hidden[i] && eval_iter03.MoveNext())
 								{
 									navCtxt_1 = SyncToNavigator(navCtxt_1, eval_iter03.Current);
+									present[i] = true;
 									// An absent part stays false here, which treats it as not
 									// switched off.
 									hidden[i] = navCtxt_1.MoveToAttribute(runtime.GetAtomizedName(99), runtime.GetAtomizedName(15)) && String.Equals(navCtxt_1.Value, "false");
 								}
 							}
-							// If either left part is not switched off, the pages get separate odd
+							// If either left part exists and is not switched off, the pages get separate odd
 							// and even contents. This attribute must be written before any child
 							// content.
-							if (!hidden[0] || !hidden[1])
+							if ((present[0] && !hidden[0]) || (present[1] && !hidden[1]))
 							{
 								output.WriteStartAttribute("", "differentOddEven", "");
 								output.WriteString("1");
