@@ -467,9 +467,6 @@ public static partial class SpreadsheetConverter2Oox
 		output.WriteNamespaceDeclarationUnchecked("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
 		output.WriteNamespaceDeclarationUnchecked("pxsi", "urn:lanlebex:xmlns:post-processings:pivotTable");
 		output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-		output.WriteStartAttributeUnchecked("val");
-		output.WriteStringUnchecked("3");
-		output.WriteEndAttributeUnchecked();
 		attribute = SyncToNavigator(attribute, varAutoFilter);
 		// An operator attribute is written only when the condition's operator is present and is
 		// not "=".
