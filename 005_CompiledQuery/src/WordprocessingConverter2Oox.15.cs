@@ -99,7 +99,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if (!((@as.NodeType == System.Xml.XPath.XPathNodeType.Element) && n.IsQNameEqual(@as, 56, 21))) {
           System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator precedingSiblings = new System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator();
-          precedingSiblings.Create(@as, n.GetTypeFilter(System.Xml.XPath.XPathNodeType.Attribute));
+          precedingSiblings.Create(@as, n.GetTypeFilter(System.Xml.XPath.XPathNodeType.Element));
           if (precedingSiblings.MoveNext()) {
             plainIndent = true;
           }
