@@ -7,8 +7,8 @@ public static partial class WordprocessingConverter2Oox {
     private static void InsertOlePictureRelationship(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator olePicture, string olePictureId, System.Xml.XPath.XPathNavigator olePictureType) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // A GDIMetaFile preview is never copied as is: the stock placeholder PNG is used instead,
-        // even when olePictureId is empty.
-        if (string.Equals(olePictureType.Value, "GDIMetaFile")) {
+        // provided olePictureId is not empty.
+        if (string.Equals(olePictureType.Value, "GDIMetaFile") && !string.Equals(olePictureId, "")) {
             output.WriteStartElement("pzip", "copy", "urn:lanlebex:xmlns:post-processings:zip");
             output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
             output.WriteStartAttributeUnchecked("pzip", "source", "urn:lanlebex:xmlns:post-processings:zip");
