@@ -322,15 +322,16 @@ public static partial class WordprocessingConverter2Oox {
     /// </summary>
     private static void nk(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> entryTemplate, IList<XPathNavigator> bibliographyConfiguration) {
         XmlQueryNodeSequence leading = null;
-        PrecedingSiblingDocOrderIterator leadingSiblings = new PrecedingSiblingDocOrderIterator();
         XmlQueryNodeSequence remaining = null;
         PrecedingSiblingDocOrderIterator remainingSiblings = new PrecedingSiblingDocOrderIterator();
         XmlQueryOutput output = runtime.Output;
         bool hasTab = false;
+        int tabIndex = -1;
         for (int i = 0; i < entryTemplate.Count; i++) {
             XPathNavigator item = entryTemplate[i];
             if (item.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(item, 232, 21)) {
                 hasTab = true;
+                tabIndex = i;
                 break;
             }
         }
@@ -344,19 +345,10 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         leading = XmlQueryNodeSequence.CreateOrReuse(leading);
-        for (int i = 0; i < entryTemplate.Count; i++) {
-            XPathNavigator item = entryTemplate[i];
-            if (item.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(item, 232, 21)) {
-                continue;
-            }
-            // An item counts as leading only if it has no preceding sibling that matches filter
-            // 95. The same test reversed picks the remaining items below, so the two sets never
-            // overlap.
-            leadingSiblings.Create(item, runtime.GetNameFilter(95));
-            if (leadingSiblings.MoveNext()) {
-                continue;
-            }
-            leading.AddClone(item);
+        // The leading items are those before the first tab of this template and the remaining
+        // ones those after it, so the two sets never overlap.
+        for (int i = 0; i < tabIndex; i++) {
+            leading.AddClone(entryTemplate[i]);
         }
         nl(runtime, context, bibliographyConfiguration, leading);
         output.WriteEndElement();
@@ -364,7 +356,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.WriteEndElement();
         remaining = XmlQueryNodeSequence.CreateOrReuse(remaining);
-        for (int i = 0; i < entryTemplate.Count; i++) {
+        for (int i = tabIndex + 1; i < entryTemplate.Count; i++) {
             XPathNavigator item = entryTemplate[i];
             remainingSiblings.Create(item, runtime.GetNameFilter(95));
             if (remainingSiblings.MoveNext()) {
