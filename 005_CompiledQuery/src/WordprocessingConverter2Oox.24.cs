@@ -93,9 +93,11 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
 
+        bool complexItalicWritten = false;
         complexStyleCheck = SyncToNavigator(complexStyleCheck, node);
 
         if (complexStyleCheck.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8))) {
+            complexItalicWritten = true;
             complexItalicCheck = SyncToNavigator(complexItalicCheck, node);
             bool italic = complexItalicCheck.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8)) && string.Equals(complexItalicCheck.Value, "italic");
             if (!italic) {
@@ -138,6 +140,7 @@ public static partial class WordprocessingConverter2Oox {
                 }
 
                 if (hasComplexItalic) {
+                    complexItalicWritten = true;
                     output.WriteStartElement("w", "iCs", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                     output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
                     output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -155,7 +158,7 @@ public static partial class WordprocessingConverter2Oox {
 
         secondComplexStyleCheck = SyncToNavigator(secondComplexStyleCheck, node);
 
-        if (secondComplexStyleCheck.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8))) {
+        if (!complexItalicWritten && secondComplexStyleCheck.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8))) {
             secondComplexItalicCheck = SyncToNavigator(secondComplexItalicCheck, node);
             bool italic = secondComplexItalicCheck.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8)) && string.Equals(secondComplexItalicCheck.Value, "italic");
             if (!italic) {
@@ -186,11 +189,14 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
 
-                if (hasComplexStyle) {
+                if (hasComplexStyle && !complexItalicWritten) {
                     for (int index = 0; index < textProp.Count; index++) {
                         XPathNavigator item = textProp[index];
                         secondItemComplexItalic = SyncToNavigator(secondItemComplexItalic, item);
-                        bool italic = secondItemComplexItalic.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8)) && string.Equals(secondItemComplexItalic.Value, "italic");
+                        if (!secondItemComplexItalic.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8))) {
+                            continue;
+                        }
+                        bool italic = string.Equals(secondItemComplexItalic.Value, "italic");
                         if (!italic) {
                             secondItemComplexOblique = SyncToNavigator(secondItemComplexOblique, item);
                             italic = secondItemComplexOblique.MoveToAttribute(runtime.GetAtomizedName(333), runtime.GetAtomizedName(8)) && string.Equals(secondItemComplexOblique.Value, "oblique");
@@ -206,6 +212,7 @@ public static partial class WordprocessingConverter2Oox {
                         output.WriteStringUnchecked(italic ? "1" : "0");
                         output.WriteEndAttributeUnchecked();
                         output.WriteEndElement();
+                        break;
                     }
                 }
             }
