@@ -14,22 +14,21 @@ public static partial class WordprocessingConverter2Oox {
         }
         else {
             bool hasBackground = false;
-            // This only scans for whether any text property carries the attribute. Nothing is
+            int bgIndex = -1;
+            // This scans for the first text property that carries the attribute. Nothing is
             // written until the scan is done.
             for (int i = 0; i < textProp.Count; i++) {
                 propCur = SyncToNavigator(propCur, textProp[i]);
                 if (propCur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
                     hasBackground = true;
+                    bgIndex = i;
                     break;
                 }
             }
             if (hasBackground) {
-                // Once any entry has the attribute, every entry is passed on, including those
-                // without it. WriteBackground then emits an empty-fill shading for the ones that
-                // lack it.
-                for (int i = 0; i < textProp.Count; i++) {
-                    WriteBackground(n, textProp[i]);
-                }
+                // Only the first entry that has the attribute is passed on, so a single
+                // highlight or shading element is written.
+                WriteBackground(n, textProp[bgIndex]);
             }
         }
         // The remaining paragraph properties are written after the background, so a highlight or
