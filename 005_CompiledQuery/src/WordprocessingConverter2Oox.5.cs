@@ -416,9 +416,9 @@ public static partial class WordprocessingConverter2Oox {
                                 if (!styleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8))) {
                                     continue;
                                 }
-                                // A style in styles.xml is kept only when its own two name
-                                // attributes are equal. The current node is not consulted here.
-                                ownStyleName = SyncToNavigator(ownStyleName, styles.Current);
+                                // A style in styles.xml is kept only when its name equals the
+                                // current node's style name.
+                                ownStyleName = SyncToNavigator(ownStyleName, current);
                                 if (!ownStyleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(37))
                                  || !string.Equals(styleNameAttribute.Value, ownStyleName.Value)) {
                                     continue;
