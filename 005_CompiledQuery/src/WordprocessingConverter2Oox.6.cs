@@ -297,9 +297,9 @@ public static partial class WordprocessingConverter2Oox {
                                     "margin");
         output.WriteEndAttributeUnchecked();
         // A named alignment such as "center" is copied through unchanged into wp:align. An empty
-        // value, "from-left" or "from-outside" means an explicit distance, so the computed offset
+        // value, "from-left" or "from-inside" means an explicit distance, so the computed offset
         // is written instead.
-        if (!string.Equals(horizontalPos.Value, "") && !string.Equals(horizontalPos.Value, @"from-left") && !string.Equals(horizontalPos.Value, @"from-outside")) {
+        if (!string.Equals(horizontalPos.Value, "") && !string.Equals(horizontalPos.Value, @"from-left") && !string.Equals(horizontalPos.Value, @"from-inside")) {
             // StartElementContentUnchecked closes the attribute list of positionH before the child
             // element is written.
             output.StartElementContentUnchecked();
