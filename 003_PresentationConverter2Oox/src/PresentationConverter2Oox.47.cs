@@ -267,7 +267,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteStartAttributeLocalName("Target");
             output.WriteStringUnchecked("slide" + XsltFunctions.SubstringAfter(XsltConvert.ToString(xhrefValue), "Slide ") + ".xml");
             output.WriteEndAttribute();
-        } else if (XsltFunctions.Contains(XsltConvert.ToString(xhrefValue), "http://")||XsltFunctions.Contains(XsltConvert.ToString(xhrefValue), "mailto:")) {
+        } else if (XsltFunctions.Contains(XsltConvert.ToString(xhrefValue), "http://")||XsltFunctions.Contains(XsltConvert.ToString(xhrefValue), "https://")||XsltFunctions.Contains(XsltConvert.ToString(xhrefValue), "mailto:")) {
             output.WriteStartAttributeLocalName("Type");
             output.WriteStringUnchecked("http://schemas.openxmlformats.org/officeDocument/2006/relationships/hyperlink");
             output.WriteEndAttribute();
