@@ -66,6 +66,25 @@ public class PresentationConverter2OoxTests
     }
 
     [Fact]
+    public void AnHttpsLinkInATextBoxOrAShapeStaysAWebLink()
+    {
+        string pptx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "slides.pptx");
+        ConversionHost.Convert(typeof(PresentationConverter2Oox), "content.xml", TestPackage.Make("slides.odp"), pptx);
+        using (ZipArchive package = ZipFile.OpenRead(pptx))
+        {
+            // The title's text box on slide 2 and the shape on slide 3 each hold a link in a span.
+            foreach ((int slide, string target) in new[] { (2, "https://example.org/market"), (3, "https://example.org/party") })
+            {
+                string linkId = (string)Load(package, $"ppt/slides/slide{slide}.xml").Descendants(Drawing + "hlinkClick").Single().Attribute(RelationshipId + "id");
+                XElement link = Load(package, $"ppt/slides/_rels/slide{slide}.xml.rels").Root.Elements().Single(r => (string)r.Attribute("Id") == linkId);
+
+                Assert.Equal(target, (string)link.Attribute("Target"));
+                Assert.Equal("External", (string)link.Attribute("TargetMode"));
+            }
+        }
+    }
+
+    [Fact]
     public void EveryPartIsWellFormedAndEveryRelationshipFindsItsPart()
     {
         string pptx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "slides.pptx");
