@@ -66,6 +66,20 @@ public class PresentationConverter2OdfTests
     }
 
     [Fact]
+    public void ASingleUnderlinedRunGetsASolidSingleUnderline()
+    {
+        using (ZipArchive odp = Convert())
+        {
+            XDocument content = Part(odp, "content.xml");
+            string runStyle = (string)content.Descendants(Text + "span").Single(span => span.Value == "Agenda for today").Attribute(Text + "style-name");
+            XElement properties = content.Descendants(Style + "style").Single(style => (string)style.Attribute(Style + "name") == runStyle).Element(Style + "text-properties");
+
+            Assert.Equal("solid", (string)properties.Attribute(Style + "text-underline-style"));
+            Assert.Equal("single", (string)properties.Attribute(Style + "text-underline-type"));
+        }
+    }
+
+    [Fact]
     public void ARotatedShapeTurnsAboutItsCentreWhereTheSlidePutsIt()
     {
         using (ZipArchive odp = Convert())
