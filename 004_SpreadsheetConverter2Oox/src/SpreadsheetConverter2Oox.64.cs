@@ -630,8 +630,8 @@ public static partial class SpreadsheetConverter2Oox {
                 WritePivotCacheRecordsEntry(runtime, pivot);
             }
         }
-        // The links that the sheet's hyperlinks element (ds) writes: those outside shapes and
-        // comments.
+        // The links that the sheet's hyperlinks element (ds) writes: those outside shapes,
+        // comments and text boxes.
         List<XPathNavigator> links = new List<XPathNavigator>();
         DescendantIterator linkIter = default(DescendantIterator);
         AncestorIterator excludedIter = default(AncestorIterator);
@@ -642,6 +642,10 @@ public static partial class SpreadsheetConverter2Oox {
                 continue;
             }
             excludedIter.Create(linkIter.Current, runtime.GetNameFilter(31), false);
+            if (excludedIter.MoveNext()) {
+                continue;
+            }
+            excludedIter.Create(linkIter.Current, runtime.GetNameFilter(46), false);
             if (!excludedIter.MoveNext()) {
                 links.Add(linkIter.Current.Clone());
             }
