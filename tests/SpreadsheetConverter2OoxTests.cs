@@ -191,4 +191,33 @@ public class SpreadsheetConverter2OoxTests
             Assert.Equal(new[] { "1", "2" }, summary.Descendants(Main + "colBreaks").Single().Elements(Main + "brk").Select(brk => (string)brk.Attribute("id")));
         }
     }
+
+    [Fact]
+    public void ALinkInATextBoxGetsNoHyperlinkOfItsSheet()
+    {
+        string xlsx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "links.xlsx");
+        ConversionHost.Convert(typeof(SpreadsheetConverter2Oox), "content.xml", TestPackage.Make("links.ods"), xlsx);
+        using (ZipArchive package = ZipFile.OpenRead(xlsx))
+        {
+            XElement link = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "hyperlink").Single();
+            XElement target = Part(package, "xl/worksheets/_rels/sheet1.xml.rels").Root.Elements().Single();
+
+            Assert.Equal("A1", (string)link.Attribute("ref"));
+            Assert.Equal("https://example.com/", (string)target.Attribute("Target"));
+        }
+    }
+
+    [Fact]
+    public void AScenarioOfMoreThan32CellsIsLeftOut()
+    {
+        string xlsx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "scenarios.xlsx");
+        ConversionHost.Convert(typeof(SpreadsheetConverter2Oox), "content.xml", TestPackage.Make("scenarios.ods"), xlsx);
+        using (ZipArchive package = ZipFile.OpenRead(xlsx))
+        {
+            XElement fits = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "scenario").Single();
+
+            Assert.Equal("Fits", (string)fits.Attribute("name"));
+            Assert.Empty(Part(package, "xl/worksheets/sheet3.xml").Descendants(Main + "scenarios"));
+        }
+    }
 }
