@@ -220,4 +220,29 @@ public class SpreadsheetConverter2OoxTests
             Assert.Empty(Part(package, "xl/worksheets/sheet3.xml").Descendants(Main + "scenarios"));
         }
     }
+
+    [Fact]
+    public void WithoutViewSettingsTheCursorStandsInTheFirstCell()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XElement selection = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "selection").Single();
+
+            Assert.Equal("A1", (string)selection.Attribute("activeCell"));
+            Assert.Equal("A1", (string)selection.Attribute("sqref"));
+        }
+    }
+
+    [Fact]
+    public void AHeaderWithoutALeftPageVersionIsPrintedOnEveryPage()
+    {
+        using (ZipArchive package = Converted())
+        {
+            XElement headerFooter = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "headerFooter").Single();
+
+            Assert.Null(headerFooter.Attribute("differentOddEven"));
+            Assert.Equal("&CSales report", (string)headerFooter.Element(Main + "oddHeader"));
+            Assert.Equal("&CPage &P", (string)headerFooter.Element(Main + "oddFooter"));
+        }
+    }
 }
