@@ -129,4 +129,31 @@ public class WordprocessingConverter2OoxTests
                     XDocument.Load(stream);
         }
     }
+
+    [Fact]
+    public void ListParagraphsOfADocumentWithIndentedXmlKeepTheIndentOfTheirListLevel()
+    {
+        // The test document with each list item's paragraph on a line of its own: a whitespace
+        // text node then comes before the paragraph, and is no earlier paragraph of the item.
+        string odt = TestPackage.Make("text.odt");
+        using (ZipArchive package = ZipFile.Open(odt, ZipArchiveMode.Update))
+        {
+            ZipArchiveEntry entry = package.GetEntry("content.xml");
+            string content;
+            using (StreamReader reader = new StreamReader(entry.Open()))
+                content = reader.ReadToEnd();
+            entry.Delete();
+            using (StreamWriter writer = new StreamWriter(package.CreateEntry("content.xml").Open()))
+                writer.Write(content.Replace("<text:list-item><text:p", "<text:list-item>\n     <text:p"));
+        }
+        string docx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "text.docx");
+        ConversionHost.Convert(typeof(WordprocessingConverter2Oox), "META-INF/manifest.xml", odt, docx);
+        using (ZipArchive package = ZipFile.OpenRead(docx))
+        {
+            XElement[] points = Part(package, "word/document.xml").Descendants(W + "p").Where(paragraph => paragraph.Value.EndsWith(" point")).ToArray();
+
+            Assert.Equal(4, points.Length);
+            Assert.All(points, point => Assert.Null(point.Element(W + "pPr").Element(W + "ind")));
+        }
+    }
 }
