@@ -53,11 +53,13 @@ public static partial class WordprocessingConverter2Oox
                 ownTypeNav = SyncToNavigator(ownTypeNav, context);
                 if ((ownTypeNav.MoveToAttribute(runtime.GetAtomizedName(409), runtime.GetAtomizedName(8)) == false)) {
                     bool inheritedLineThrough = false;
+                    int lineThroughIndex = -1;
                     for (int i = 0; i < textProp.Count; i++) {
                         propStyleNav = SyncToNavigator(propStyleNav, textProp[i]);
                         if ((propStyleNav.MoveToAttribute(runtime.GetAtomizedName(408), runtime.GetAtomizedName(8)) 
                                     && (string.Equals(propStyleNav.Value, "none") == false))) {
                             inheritedLineThrough = true;
+                            lineThroughIndex = i;
                             break;
                         }
                     }
@@ -67,27 +69,27 @@ public static partial class WordprocessingConverter2Oox
                             if ((propTypeNav.MoveToAttribute(runtime.GetAtomizedName(409), runtime.GetAtomizedName(8)) 
                                         && (string.Equals(propTypeNav.Value, "none") == false))) {
                                 inheritedLineThrough = true;
+                                lineThroughIndex = i;
                                 break;
                             }
                         }
                     }
                     if (inheritedLineThrough) {
-                        for (int i = 0; i < textProp.Count; i++) {
-                            System.Xml.XPath.XPathNavigator textProperty = textProp[i];
-                            propDoubleNav = SyncToNavigator(propDoubleNav, textProperty);
-                            if ((propDoubleNav.MoveToAttribute(runtime.GetAtomizedName(409), runtime.GetAtomizedName(8)) 
-                                        && string.Equals(propDoubleNav.Value, "double"))) {
-                                WriteWordToggle(output, "dstrike", "1");
+                        // Only the entry found above is written, so the run gets one strike element.
+                        System.Xml.XPath.XPathNavigator textProperty = textProp[lineThroughIndex];
+                        propDoubleNav = SyncToNavigator(propDoubleNav, textProperty);
+                        if ((propDoubleNav.MoveToAttribute(runtime.GetAtomizedName(409), runtime.GetAtomizedName(8)) 
+                                    && string.Equals(propDoubleNav.Value, "double"))) {
+                            WriteWordToggle(output, "dstrike", "1");
+                        }
+                        else {
+                            propNoneNav = SyncToNavigator(propNoneNav, textProperty);
+                            if ((propNoneNav.MoveToAttribute(runtime.GetAtomizedName(409), runtime.GetAtomizedName(8)) 
+                                        && string.Equals(propNoneNav.Value, "none"))) {
+                                WriteWordToggle(output, "strike", "0");
                             }
                             else {
-                                propNoneNav = SyncToNavigator(propNoneNav, textProperty);
-                                if ((propNoneNav.MoveToAttribute(runtime.GetAtomizedName(409), runtime.GetAtomizedName(8)) 
-                                            && string.Equals(propNoneNav.Value, "none"))) {
-                                    WriteWordToggle(output, "strike", "0");
-                                }
-                                else {
-                                    WriteWordToggle(output, "strike", "1");
-                                }
+                                WriteWordToggle(output, "strike", "1");
                             }
                         }
                     }
