@@ -215,11 +215,14 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
                 if (emphasisFound) {
-                    // Once any entry has the attribute, every entry writes a w:em element. Entries
-                    // without the attribute get "none". For example, three entries where only the
-                    // second says "dot above" produce none, dot, none.
+                    // Only the first entry that has the attribute writes a w:em element. For
+                    // example, three entries where only the second says "dot above" produce dot.
                     for (int i = 0; i < textProp.Count; i++) {
                         System.Xml.XPath.XPathNavigator prop = textProp[i];
+                        emphasisSearchNav = SyncToNavigator(emphasisSearchNav, prop);
+                        if (!emphasisSearchNav.MoveToAttribute(runtime.GetAtomizedName(423), runtime.GetAtomizedName(8))) {
+                            continue;
+                        }
                         output.WriteStartElement("w", "em", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
                         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -259,6 +262,7 @@ public static partial class WordprocessingConverter2Oox {
                         output.WriteStringUnchecked(propEmphasis);
                         output.WriteEndAttributeUnchecked();
                         output.WriteEndElement();
+                        break;
                     }
                 }
             }
