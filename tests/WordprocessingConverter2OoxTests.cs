@@ -156,4 +156,26 @@ public class WordprocessingConverter2OoxTests
             Assert.All(points, point => Assert.Null(point.Element(W + "pPr").Element(W + "ind")));
         }
     }
+
+    private static string[] RunProperties(string document, string text)
+    {
+        string docx = Path.Combine(Directory.CreateTempSubdirectory().FullName, Path.ChangeExtension(document, ".docx"));
+        ConversionHost.Convert(typeof(WordprocessingConverter2Oox), "META-INF/manifest.xml", TestPackage.Make(document), docx);
+        using (ZipArchive package = ZipFile.OpenRead(docx))
+            return Part(package, "word/document.xml").Descendants(W + "r").Single(run => run.Value == text).Element(W + "rPr").Elements()
+                .Select(property => property.Name.LocalName + "=" + (string)property.Attribute(W + "val")).ToArray();
+    }
+
+    [Fact]
+    public void AnItalicRunGetsOneComplexScriptItalicFromItsSpanOrItsParagraph()
+    {
+        Assert.Equal(new[] { "i=1", "iCs=1" }, RunProperties("runs.odt", "slanted"));
+        Assert.Equal(new[] { "b=1", "bCs=1", "i=1", "iCs=1" }, RunProperties("runs.odt", "heavy"));
+    }
+
+    [Fact]
+    public void ARunTakesTheBackgroundOfItsParagraphOnceWithoutAnEmptyShading()
+    {
+        Assert.Equal(new[] { "b=1", "bCs=1", "highlight=yellow" }, RunProperties("runs.odt", "strong"));
+    }
 }
