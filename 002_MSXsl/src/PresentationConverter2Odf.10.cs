@@ -20,7 +20,7 @@ public static partial class PresentationConverter2Odf
 		return navigatorThatPointsToTheNextNode.Clone();
 	}
 	
-	private static void dm(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> SMName)
+	private static void WriteLineStroke(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> SMName)
 	{
 		ElementContentIterator level1 = default(ElementContentIterator);
 		ElementContentIterator level2 = default(ElementContentIterator);
@@ -175,7 +175,7 @@ public static partial class PresentationConverter2Odf
 					descendants.Create(slideMaster, runtime.GetNameFilter(19), false);
 					while (descendants.MoveNext())
 					{
-						fa(runtime, descendants.Current, colorNodes);
+						ApplyColorMapTemplates(runtime, descendants.Current, colorNodes);
 					}
 				}
 			}
@@ -264,7 +264,7 @@ public static partial class PresentationConverter2Odf
 				}
 			}
 			shadeValue = XmlQueryNodeSequence.CreateOrReuse(shadeValue, runtime.EndRtfConstruction(out output));
-			bv(runtime, current, colorValue, lumModValue, lumOffValue, shadeValue);
+			WriteThemeColor(runtime, current, colorValue, lumModValue, lumOffValue, shadeValue);
 			output.WriteEndAttribute();
 
 			found = false;
@@ -429,7 +429,7 @@ public static partial class PresentationConverter2Odf
 				}
 			}
 			shadeValue = XmlQueryNodeSequence.CreateOrReuse(shadeValue, runtime.EndRtfConstruction(out output));
-			bv(runtime, current, colorValue, lumModValue, lumOffValue, shadeValue);
+			WriteThemeColor(runtime, current, colorValue, lumModValue, lumOffValue, shadeValue);
 			output.WriteEndAttribute();
 			return;
 		}

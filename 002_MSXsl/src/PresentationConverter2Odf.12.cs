@@ -6,7 +6,7 @@ public static partial class PresentationConverter2Odf
 	/// is rotated or stands in a group, this is draw:transform and no svg:x or svg:y are written.
 	/// Otherwise svg:x and svg:y are written. svg:width and svg:height are always written after either branch.
 	/// </summary>
-	private static void eh(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator context)
+	private static void WriteShapePositionAndSize(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator context)
 	{
 		System.Xml.Xsl.Runtime.XmlQueryOutput output = w.Output;
 		// Progress markers go out as XSLT messages before any output is written, so a listener
@@ -105,14 +105,14 @@ public static partial class PresentationConverter2Odf
 				// draw-transform:x:y:width:height:flipH:flipV:rotation, with colons between
 				// fields. For example, offsets 10 and 20, size 300 by 400, no flips and rotation
 				// 60000 give "draw-transform:10:20:300:400:0:0:60000". Ahead of the shape's own
-				// fields stands one record (fc, ending in "@") per enclosing group, outermost first.
+				// fields stands one record (WriteGroupTransformRecord, ending in "@") per enclosing group, outermost first.
 				transform.Concat("draw-transform:");
 
 				w.StartRtfConstruction("file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl", out output);
 				groupIterator.Create(context, w.GetNameFilter(48), false);
 				while (groupIterator.MoveNext())
 				{
-					fc(w, groupIterator.Current);
+					WriteGroupTransformRecord(w, groupIterator.Current);
 				}
 				transform.Concat(w.EndRtfConstruction(out output).Value);
 
@@ -291,7 +291,7 @@ public static partial class PresentationConverter2Odf
 			{
 				output.WriteStartAttribute("svg", "x", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 				// Every matching offset attribute across all transform children is collected, not
-				// just the first, and the whole sequence is passed to dx together with the unit
+				// just the first, and the whole sequence is passed to WriteEmuLength together with the unit
 				// "cm". CreateOrReuse empties the sequence left from the previous shape before it
 				// is refilled.
 				offsetXNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(offsetXNodes);
@@ -308,7 +308,7 @@ public static partial class PresentationConverter2Odf
 						}
 					}
 				}
-				dx(w, offsetXNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
+				WriteEmuLength(w, offsetXNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
 				output.WriteEndAttribute();
 
 				output.WriteStartAttribute("svg", "y", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
@@ -326,12 +326,12 @@ public static partial class PresentationConverter2Odf
 						}
 					}
 				}
-				dx(w, offsetYNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
+				WriteEmuLength(w, offsetYNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
 				output.WriteEndAttribute();
 			}
 
 			// Width and height are written for every shape whatever branch ran above. Unlike the
-			// transform path, they are converted by dx with the unit "cm" rather than copied raw.
+			// transform path, they are converted by WriteEmuLength with the unit "cm" rather than copied raw.
 			output.WriteStartAttribute("svg", "width", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 			widthNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(widthNodes);
 			xfrmIterator.Create(shapeIterator.Current, w.GetAtomizedName(181), w.GetAtomizedName(12));
@@ -347,7 +347,7 @@ public static partial class PresentationConverter2Odf
 					}
 				}
 			}
-			dx(w, widthNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
+			WriteEmuLength(w, widthNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
 			output.WriteEndAttribute();
 
 			output.WriteStartAttribute("svg", "height", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
@@ -365,7 +365,7 @@ public static partial class PresentationConverter2Odf
 					}
 				}
 			}
-			dx(w, heightNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
+			WriteEmuLength(w, heightNodes, w.TextRtfConstruction("cm", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
 			output.WriteEndAttribute();
 		}
 	}

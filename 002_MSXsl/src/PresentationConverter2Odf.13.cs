@@ -5,7 +5,7 @@ public static partial class PresentationConverter2Odf {
     /// so it must run while attributes can still be added. The colour comes first, then style, type
     /// and width.
     /// </summary>
-    private static void ev(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+    private static void WriteUnderlineAttributes(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // Sends a progress message before any output. It does not change what is written.
         runtime.SendMessage(System.Xml.Xsl.Runtime.XsltFunctions.OuterXml(runtime.TextRtfConstruction("progress:p:cSld", "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl")));
@@ -86,7 +86,7 @@ public static partial class PresentationConverter2Odf {
         }
 
         // A theme colour cannot be written directly. Its value and two modifier values are
-        // collected, each as a text fragment, and bv writes the resolved colour inside the open
+        // collected, each as a text fragment, and WriteThemeColor writes the resolved colour inside the open
         // attribute.
         if (hasSchemeColor) {
             output.WriteStartAttribute("style", "text-underline-color", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
@@ -109,7 +109,7 @@ public static partial class PresentationConverter2Odf {
             }
             string schemeColorValue = schemeColorFound ? schemeColor.Value : "";
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence schemeColorSequence = null;
-            // The scheme value is wrapped as a text fragment, which is the form bv takes for this
+            // The scheme value is wrapped as a text fragment, which is the form WriteThemeColor takes for this
             // argument. An empty value still produces a fragment, not a null.
             schemeColorSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(schemeColorSequence, runtime.TextRtfConstruction(schemeColorValue, "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
 
@@ -136,7 +136,7 @@ public static partial class PresentationConverter2Odf {
                     }
                 }
             }
-            // An absent modifier gives an empty string, so bv always receives three fragments even
+            // An absent modifier gives an empty string, so WriteThemeColor always receives three fragments even
             // when there are no modifiers.
             string firstModifierValue = firstModifierFound ? firstModifier.Value : "";
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence firstModifierSequence = null;
@@ -168,12 +168,12 @@ public static partial class PresentationConverter2Odf {
             secondModifierSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(secondModifierSequence, runtime.TextRtfConstruction(secondModifierValue, "file:///d:/work/29febSF1/Presentation/Converter/resources/oox2odf/common.xsl"));
 
             System.Xml.Xsl.Runtime.XmlQueryItemSequence emptyArgument = null;
-            // The last argument to bv is an empty string turned into an atomic value. It is passed
+            // The last argument to WriteThemeColor is an empty string turned into an atomic value. It is passed
             // as a one-item sequence, not an empty one.
             emptyArgument = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptyArgument, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            // bv writes the colour text into the attribute that is still open, so the end call
+            // WriteThemeColor writes the colour text into the attribute that is still open, so the end call
             // below must come after it.
-            bv(runtime, context, schemeColorSequence, firstModifierSequence, secondModifierSequence, emptyArgument);
+            WriteThemeColor(runtime, context, schemeColorSequence, firstModifierSequence, secondModifierSequence, emptyArgument);
             output.WriteEndAttribute();
         }
 

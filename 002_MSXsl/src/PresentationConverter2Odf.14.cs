@@ -4,7 +4,7 @@ public static partial class PresentationConverter2Odf {
     /// Writes one style:tab-stops element for the context node, holding a style:tab-stop for every
     /// tab found under it, in document order.
     /// </summary>
-    private static void ex(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+    private static void WriteTabStops(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
         System.Xml.Xsl.Runtime.ElementContentIterator listIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator), tabListIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator), tabIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator positionNavigator = null;
         System.Xml.XPath.XPathNavigator alignNavigator = null;
@@ -48,7 +48,7 @@ public static partial class PresentationConverter2Odf {
                     positionNavigator = SyncToNavigator(positionNavigator, tabIterator.Current);
                     // 360000 units per centimetre, e.g. 720000 gives "2cm". A missing position
                     // attribute converts an empty string, which XPath number rules turn into NaN.
-                    output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(((positionNavigator.MoveToAttribute(runtime.GetAtomizedName(271), runtime.GetAtomizedName(9))) ? (positionNavigator.Value) : (""))) / 360000.0), wy(runtime)) + "cm");
+                    output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(((positionNavigator.MoveToAttribute(runtime.GetAtomizedName(271), runtime.GetAtomizedName(9))) ? (positionNavigator.Value) : (""))) / 360000.0), TabPositionFormat(runtime)) + "cm");
                     output.WriteEndAttributeUnchecked();
                     alignNavigator = SyncToNavigator(alignNavigator, tabIterator.Current);
                     // style:type is written only when the align attribute exists; otherwise the

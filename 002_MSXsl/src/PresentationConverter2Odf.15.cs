@@ -5,7 +5,7 @@ public static partial class PresentationConverter2Odf {
     /// and a trailing "@"; fields read from absent attributes are left empty, except the last
     /// three, which fall back to "0".
     /// </summary>
-    private static void fc(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator context) {
+    private static void WriteGroupTransformRecord(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator context) {
         System.Xml.Xsl.Runtime.ElementContentIterator ei0 = new System.Xml.Xsl.Runtime.ElementContentIterator();
         System.Xml.Xsl.Runtime.ElementContentIterator ei1 = new System.Xml.Xsl.Runtime.ElementContentIterator();
         System.Xml.Xsl.Runtime.ElementContentIterator ei2 = new System.Xml.Xsl.Runtime.ElementContentIterator();

@@ -6,11 +6,11 @@ public static partial class PresentationConverter2Odf
 {
 	/// <summary>
 	/// Walks every slide entry of the presentation part in document order and, for each paragraph
-	/// of each shape's text body, writes style data: run-level properties through fm and
-	/// paragraph-level properties through fl. Emits nothing when the presentation part or a slide
+	/// of each shape's text body, writes style data: run-level properties through WriteStrokeDashes and
+	/// paragraph-level properties through WriteLineEndMarkers. Emits nothing when the presentation part or a slide
 	/// part cannot be loaded.
 	/// </summary>
-	private static void fj(XmlQueryRuntime w)
+	private static void WriteLineDashesAndMarkers(XmlQueryRuntime w)
 	{
 		XmlQueryOutput output = w.Output;
 		int slideNumber = 0;
@@ -72,7 +72,7 @@ public static partial class PresentationConverter2Odf
 													// First scan only decides whether any run in the
 													// paragraph carries the attribute; it stops at the
 													// first match so paragraphs without one cost a
-													// single walk and never call fm.
+													// single walk and never call WriteStrokeDashes.
 													ElementContentIterator runIterator = default(ElementContentIterator);
 													runIterator.Create(paragraphIterator.Current, w.GetAtomizedName(251), w.GetAtomizedName(12));
 													XPathNavigator runNavigator = null;
@@ -91,7 +91,7 @@ public static partial class PresentationConverter2Odf
 															break;
 														}
 													}
-													// fm is called once per paragraph, not once per run,
+													// WriteStrokeDashes is called once per paragraph, not once per run,
 													// with every matching run attribute gathered into
 													// one sequence.
 													if (hasRunAttribute)
@@ -113,8 +113,8 @@ public static partial class PresentationConverter2Odf
 															}
 														}
 														// The paragraph attribute is optional; when absent
-														// fm receives an empty sequence rather than being
-														// skipped, so fm must handle an empty second
+														// WriteStrokeDashes receives an empty sequence rather than being
+														// skipped, so WriteStrokeDashes must handle an empty second
 														// argument.
 														XmlQueryNodeSequence parent_local_names = XmlQueryNodeSequence.CreateOrReuse(null);
 														XPathNavigator paragraphNavigator = SyncToNavigator(null, paragraphIterator.Current);
@@ -122,10 +122,10 @@ public static partial class PresentationConverter2Odf
 														{
 															parent_local_names.AddClone(paragraphNavigator);
 														}
-														fm(w, parent_target_element, parent_local_names);
+														WriteStrokeDashes(w, parent_target_element, parent_local_names);
 													}
 													// The existence check and the collecting loop run
-													// separate iterators over the same children: fl is
+													// separate iterators over the same children: WriteLineEndMarkers is
 													// called only when at least one such child exists,
 													// yet its sequence may still be empty if none of
 													// them carries the attribute.
@@ -145,10 +145,10 @@ public static partial class PresentationConverter2Odf
 																firstChildAttributes.AddClone(firstChildNavigator);
 															}
 														}
-														fl(w, firstChildAttributes);
+														WriteLineEndMarkers(w, firstChildAttributes);
 													}
 													// Same handling as above for children named 257;
-													// both fl calls can fire for one paragraph, the 255
+													// both WriteLineEndMarkers calls can fire for one paragraph, the 255
 													// children always before the 257 children.
 													ElementContentIterator secondChildIterator = default(ElementContentIterator);
 													secondChildIterator.Create(paragraphIterator.Current, w.GetAtomizedName(257), w.GetAtomizedName(12));
@@ -166,7 +166,7 @@ public static partial class PresentationConverter2Odf
 																secondChildAttributes.AddClone(secondChildNavigator);
 															}
 														}
-														fl(w, secondChildAttributes);
+														WriteLineEndMarkers(w, secondChildAttributes);
 													}
 												}
 											}
@@ -242,7 +242,7 @@ public static partial class PresentationConverter2Odf
 														{
 															parent_local_names2.AddClone(paragraphNavigator2);
 														}
-														fm(w, parent_target_element2, parent_local_names2);
+														WriteStrokeDashes(w, parent_target_element2, parent_local_names2);
 													}
 													ElementContentIterator firstChildIterator2 = default(ElementContentIterator);
 													firstChildIterator2.Create(paragraphIterator2.Current, w.GetAtomizedName(255), w.GetAtomizedName(12));
@@ -260,7 +260,7 @@ public static partial class PresentationConverter2Odf
 																firstChildAttributes2.AddClone(firstChildNavigator2);
 															}
 														}
-														fl(w, firstChildAttributes2);
+														WriteLineEndMarkers(w, firstChildAttributes2);
 													}
 													ElementContentIterator secondChildIterator2 = default(ElementContentIterator);
 													secondChildIterator2.Create(paragraphIterator2.Current, w.GetAtomizedName(257), w.GetAtomizedName(12));
@@ -278,7 +278,7 @@ public static partial class PresentationConverter2Odf
 																secondChildAttributes2.AddClone(secondChildNavigator2);
 															}
 														}
-														fl(w, secondChildAttributes2);
+														WriteLineEndMarkers(w, secondChildAttributes2);
 													}
 												}
 											}

@@ -13,7 +13,7 @@ public static partial class PresentationConverter2Odf {
     /// footer text itself is not copied here; the field only marks where a viewer shows the
     /// presentation footer.
     /// </summary>
-    private static void fv(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
+    private static void WriteFooterTextBox(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = w.Output;
         output.WriteStartElement("draw", "text-box", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
         // The full prefix set is declared on this root even though only draw, text and
@@ -65,10 +65,10 @@ public static partial class PresentationConverter2Odf {
     
     /// <summary>
     /// Writes a draw:text-box containing one paragraph with a text:page-number field. It has the
-    /// same root and namespace declarations as fv, so any change to one prefix list should also be
+    /// same root and namespace declarations as WriteFooterTextBox, so any change to one prefix list should also be
     /// made in the other to keep the two templates consistent.
     /// </summary>
-    private static void fw(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
+    private static void WritePageNumberTextBox(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = w.Output;
         output.WriteStartElement("draw", "text-box", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
         output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");

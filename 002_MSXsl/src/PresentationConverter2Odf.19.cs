@@ -7,7 +7,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
 public static partial class PresentationConverter2Odf {
-    private static void fx(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
+    private static void WritePresentationPageLayouts(System.Xml.Xsl.Runtime.XmlQueryRuntime w) {
         System.Xml.Xsl.Runtime.XmlQueryOutput x0 = w.Output;
         x0.WriteStartElement("style", "presentation-page-layout", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
         x0.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");

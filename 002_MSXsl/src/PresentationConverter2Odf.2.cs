@@ -15,7 +15,7 @@ public static partial class PresentationConverter2Odf
     /// This must run while a start element is open and before any child content is written, because
     /// attributes cannot follow content.
     /// </summary>
-    private static void n(XmlQueryRuntime runtime, XPathNavigator current, string lnSpcReduction) {
+    private static void WriteParagraphPropertyAttributes(XmlQueryRuntime runtime, XPathNavigator current, string lnSpcReduction) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator parentNav = null;
         XPathNavigator grandParentNav = null;
@@ -118,7 +118,7 @@ public static partial class PresentationConverter2Odf
             output.WriteStartAttribute("fo", "margin-left", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             // Dividing by 360000 turns EMU into centimetres. For example, 457200 / 360000 =
             // 1.27cm.
-            output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(marginLeftNav.Value) / 360000d, nv(runtime)), "cm"));
+            output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(marginLeftNav.Value) / 360000d, MarginLeftFormat(runtime)), "cm"));
             output.WriteEndAttribute();
         }
 
@@ -128,7 +128,7 @@ public static partial class PresentationConverter2Odf
             output.WriteStartAttribute("fo", "margin-right", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             // This uses the same EMU-to-cm scaling as the left margin. For example, 360000 becomes
             // 1cm.
-            output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(marginRightNav.Value) / 360000d, nw(runtime)), "cm"));
+            output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(marginRightNav.Value) / 360000d, MarginRightFormat(runtime)), "cm"));
             output.WriteEndAttribute();
         }
 
@@ -138,7 +138,7 @@ public static partial class PresentationConverter2Odf
             output.WriteStartAttribute("fo", "text-indent", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
             // A negative indent stays negative after scaling. For example, -228600 becomes
             // -0.635cm, a hanging indent.
-            output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(indentNav.Value) / 360000d, nx(runtime)), "cm"));
+            output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(indentNav.Value) / 360000d, TextIndentFormat(runtime)), "cm"));
             output.WriteEndAttribute();
         }
 
@@ -180,7 +180,7 @@ public static partial class PresentationConverter2Odf
                         // (hundredths of a point per cm), then multiplied by 1.2 for line leading.
                         // For example, a size of 1800 at 50000 gives 1800 * 0.5 / 2835 * 1.2 ≈
                         // 0.381cm.
-                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(size * (XsltConvert.ToDouble(valueNav.Value) / 100000d) / 2835d * 1.2, ny(runtime)), "cm"));
+                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(size * (XsltConvert.ToDouble(valueNav.Value) / 100000d) / 2835d * 1.2, SpaceBeforePercentFormat(runtime)), "cm"));
                         output.WriteEndAttribute();
                     }
                 }
@@ -194,7 +194,7 @@ public static partial class PresentationConverter2Odf
                     if (valueNav.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                         output.WriteStartAttribute("fo", "margin-bottom", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
                         double size = XsltConvert.ToDouble(fontSizeRtf.Value);
-                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(size * (XsltConvert.ToDouble(valueNav.Value) / 100000d) / 2835d * 1.2, nz(runtime)), "cm"));
+                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(size * (XsltConvert.ToDouble(valueNav.Value) / 100000d) / 2835d * 1.2, SpaceAfterPercentFormat(runtime)), "cm"));
                         output.WriteEndAttribute();
                     }
                 }
@@ -212,7 +212,7 @@ public static partial class PresentationConverter2Odf
                     output.WriteStartAttribute("fo", "margin-bottom", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
                     // Dividing by 2835 turns hundredths of a point into cm. For example, 1200 /
                     // 2835 ≈ 0.423cm.
-                    output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(valueNav.Value) / 2835d, oa(runtime)), "cm"));
+                    output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(valueNav.Value) / 2835d, SpaceAfterPointsFormat(runtime)), "cm"));
                     output.WriteEndAttribute();
                 }
             }
@@ -225,7 +225,7 @@ public static partial class PresentationConverter2Odf
                 valueNav = SyncToNavigator(valueNav, valueIterator.Current);
                 if (valueNav.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9))) {
                     output.WriteStartAttribute("fo", "margin-top", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
-                    output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(valueNav.Value) / 2835d, ob(runtime)), "cm"));
+                    output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(valueNav.Value) / 2835d, SpaceBeforePointsFormat(runtime)), "cm"));
                     output.WriteEndAttribute();
                 }
             }
@@ -261,14 +261,14 @@ public static partial class PresentationConverter2Odf
                         output.WriteStartAttribute("fo", "line-height", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
                         // Dividing by 1000 turns thousandths of a percent into a percentage. For
                         // example, 100000 becomes 100%.
-                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(lineSpacing) / 1000d, od(runtime)), "%"));
+                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(lineSpacing) / 1000d, LineHeightFormat(runtime)), "%"));
                         output.WriteEndAttribute();
                     }
                     else {
                         output.WriteStartAttribute("fo", "line-height", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
                         // The reduction is subtracted before scaling. For example, a spacing of
                         // 90000 with a reduction of 10000 gives (90000 - 10000) / 1000 = 80%.
-                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic((XsltConvert.ToDouble(lineSpacing) - XsltConvert.ToDouble(lnSpcReduction)) / 1000d, oc(runtime)), "%"));
+                        output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic((XsltConvert.ToDouble(lineSpacing) - XsltConvert.ToDouble(lnSpcReduction)) / 1000d, ReducedLineHeightFormat(runtime)), "%"));
                         output.WriteEndAttribute();
                     }
                 }
@@ -295,7 +295,7 @@ public static partial class PresentationConverter2Odf
                     valueNav = SyncToNavigator(valueNav, valueIterator.Current);
                     // This is the same hundredths-of-a-point-to-cm scaling as the spacing above.
                     // For example, 2835 becomes 1cm.
-                    output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(!valueNav.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9)) ? "" : valueNav.Value) / 2835d, oe(runtime)), "cm"));
+                    output.WriteStringUnchecked(string.Concat(runtime.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(!valueNav.MoveToAttribute(runtime.GetAtomizedName(39), runtime.GetAtomizedName(9)) ? "" : valueNav.Value) / 2835d, LineHeightAtLeastFormat(runtime)), "cm"));
                     output.WriteEndAttribute();
                 }
             }

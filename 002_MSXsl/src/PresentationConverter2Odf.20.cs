@@ -12,7 +12,7 @@ public static partial class PresentationConverter2Odf {
     /// besides the writer, so every call emits the same markup. The caller must call this where
     /// data-style elements are allowed, because nothing here opens or checks a parent.
     /// </summary>
-    private static void gl(XmlQueryRuntime runtime) {
+    private static void WriteDateTimeDataStyles(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         // Each style opens with the checked WriteStartElement, which binds the number prefix to
         // the datastyle namespace. The unchecked child writes below reuse that prefix without any

@@ -9,7 +9,7 @@ public static partial class PresentationConverter2Odf {
     
     // Functions
     
-    private static void hr(XmlQueryRuntime w, XPathNavigator n17, IList<XPathItem> level) {
+    private static void WriteListLevelHasBullet(XmlQueryRuntime w, XPathNavigator n17, IList<XPathItem> level) {
         XmlQueryItemSequence seqTmp3 = null;
         XPathNavigator nod2 = null;
         XPathNavigator nod3 = null;
@@ -378,7 +378,7 @@ public static partial class PresentationConverter2Odf {
     /// Elements and roots recurse into their children. Text-like nodes write their value. Other
     /// nodes write nothing.
     /// </summary>
-    private static void hs(XmlQueryRuntime w, XPathNavigator n17) {
+    private static void ApplyRootTemplates(XmlQueryRuntime w, XPathNavigator n17) {
         XPathNavigator nod17 = null;
         ContentIterator iterCurr22 = new ContentIterator();
         XmlQueryOutput output39 = w.Output;
@@ -396,7 +396,7 @@ public static partial class PresentationConverter2Odf {
         // When the top element matches, b takes over for the whole subtree and nothing is walked
         // here.
         if ((num3 == 0)) {
-            b(w, n17);
+            WritePackageArchive(w, n17);
             return;
         }
         else {
@@ -405,10 +405,10 @@ public static partial class PresentationConverter2Odf {
             // visited.
             if (((1 << (int)(n17.NodeType)) & 508) == 0) {
                 // Recursion depth follows the depth of the tree. Each child is passed back through
-                // hs, so the top-element check runs again at every node.
+                // ApplyRootTemplates, so the top-element check runs again at every node.
                 iterCurr22.Create(n17);
                 while (iterCurr22.MoveNext()) {
-                    hs(w, iterCurr22.Current);
+                    ApplyRootTemplates(w, iterCurr22.Current);
                 }
             }
             else {
@@ -418,7 +418,7 @@ public static partial class PresentationConverter2Odf {
                 // comments produce no output.
                 if (((1 << (int)(n17.NodeType)) & 395) == 0) {
                     // WriteString is the checked writer. The string is escaped as text, unlike the
-                    // unchecked write used in hr.
+                    // unchecked write used in WriteListLevelHasBullet.
                     output39.WriteString(n17.Value);
                 }
             }
@@ -429,7 +429,7 @@ public static partial class PresentationConverter2Odf {
     /// Global slot 1 holds a fixed text value. It is built once per runtime on first use and then
     /// served from the cache.
     /// </summary>
-    private static XPathNavigator ht(XmlQueryRuntime w) {
+    private static XPathNavigator ConverterVersion(XmlQueryRuntime w) {
         // IsGlobalComputed guards the slot so TextRtfConstruction runs at most once per transform.
         // Later calls return the same navigator.
         if ((w.IsGlobalComputed(1) == false)) {

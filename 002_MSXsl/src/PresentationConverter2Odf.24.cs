@@ -6,7 +6,7 @@ using System.Xml.XPath;
 public static partial class PresentationConverter2Odf {
 
 	// Global Variables and Parameters
-	private static double amc(XmlQueryRuntime runtime) {
+	private static double ThreeDecimalsFormat(XmlQueryRuntime runtime) {
 		// Each formatter is registered once per runtime and the cached result is reused; the slot
 		// number must stay distinct from every other global.
 		if (!runtime.IsGlobalComputed(788)) {

@@ -16,7 +16,7 @@ public static partial class PresentationConverter2Odf {
     private static void Root(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartRoot();
-        hs(runtime, runtime.ExternalContext.DefaultDataSource);
+        ApplyRootTemplates(runtime, runtime.ExternalContext.DefaultDataSource);
         output.WriteEndRoot();
     }
 
@@ -25,7 +25,7 @@ public static partial class PresentationConverter2Odf {
     /// package. mimetype comes first and stays uncompressed; then content.xml, styles.xml, meta.xml,
     /// settings.xml and META-INF/manifest.xml, each filled from the parts of the PPTX.
     /// </summary>
-    private static void b(XmlQueryRuntime runtime, XPathNavigator presentation) {
+    private static void WritePackageArchive(XmlQueryRuntime runtime, XPathNavigator presentation) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("pzip", "archive", ZipNamespace);
         output.WriteStartAttribute("pzip", "target", ZipNamespace);
@@ -102,7 +102,7 @@ public static partial class PresentationConverter2Odf {
 
     /// <summary>
     /// The file names of the slides, in the order of p:sldIdLst: the n-th p:sldId is slide n, the
-    /// same count that fj and AddNotesSlidePhGen use.
+    /// same count that WriteLineDashesAndMarkers and AddNotesSlidePhGen use.
     /// </summary>
     private static List<string> SlideFileNames(XmlQueryRuntime runtime) {
         List<string> slides = new List<string>();
@@ -288,7 +288,7 @@ public static partial class PresentationConverter2Odf {
             if (presentationClass == "title" || presentationClass == "outline") {
                 WriteOdfAttribute(output, "style", "parent-style-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat(SlideMasterPageName(runtime, slideId.Value), MasterStyleSuffix(presentationClass)));
             }
-            m(runtime, shapeIterator.Current);
+            WriteShapeStyleProperties(runtime, shapeIterator.Current);
             output.WriteEndElement();
             WriteTextAutomaticStyles(runtime, textBodyIterator.Current, string.Concat(SlideMasterPageName(runtime, slideId.Value), ".xml"), placeholder == "title" || placeholder == "ctrTitle" ? "major" : "minor", presentationClass == "outline");
         }
@@ -324,11 +324,11 @@ public static partial class PresentationConverter2Odf {
                 WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat("P", runtime.GenerateId(propertiesIterator.Current)));
                 WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "paragraph");
                 output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                n(runtime, propertiesIterator.Current, "0");
+                WriteParagraphPropertyAttributes(runtime, propertiesIterator.Current, "0");
                 if (listed) {
                     WriteListedParagraphIndent(output);
                 }
-                ex(runtime, paragraphIterator.Current);
+                WriteTabStops(runtime, paragraphIterator.Current);
                 output.WriteEndElement();
                 output.WriteEndElement();
             }
@@ -344,7 +344,7 @@ public static partial class PresentationConverter2Odf {
                     WriteOdfAttribute(output, "style", "name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", string.Concat("T", runtime.GenerateId(runPropertiesIterator.Current)));
                     WriteOdfAttribute(output, "style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0", "text");
                     output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                    o(runtime, runPropertiesIterator.Current, "", SMName, "", "", fontType);
+                    WriteTextPropertyAttributes(runtime, runPropertiesIterator.Current, "", SMName, "", "", fontType);
                     output.WriteEndElement();
                     output.WriteEndElement();
                 }
@@ -378,10 +378,10 @@ public static partial class PresentationConverter2Odf {
         WriteOdfAttribute(output, "office", "version", "urn:oasis:names:tc:opendocument:xmlns:office:1.0", "1.1");
 
         output.WriteStartElement("office", "styles", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-        fi(runtime);
-        fj(runtime);
-        fx(runtime);
-        gl(runtime);
+        WriteStandardStyleAndHandoutLayout(runtime);
+        WriteLineDashesAndMarkers(runtime);
+        WritePresentationPageLayouts(runtime);
+        WriteDateTimeDataStyles(runtime);
         bool hasNotesMaster = runtime.ExternalContext.GetDataSource("ppt/notesMasters/notesMaster1.xml", OdfBaseUri) != null;
         foreach (string master in masters) {
             WriteMasterPlaceholders(runtime, master, true);
@@ -446,7 +446,7 @@ public static partial class PresentationConverter2Odf {
     /// The placeholders of a slide master. With styles true, the presentation styles of the title and
     /// body placeholders ("slideMaster1-title", "slideMaster1-outline1"...: WriteMasterTextStyles); otherwise the
     /// master page's frames: title and outline frames that AddBookmark marks as placeholders, and
-    /// the footer and slide number fields of fv and fw.
+    /// the footer and slide number fields of WriteFooterTextBox and WritePageNumberTextBox.
     /// </summary>
     private static void WriteMasterPlaceholders(XmlQueryRuntime runtime, string masterFile, bool styles) {
         XmlQueryOutput output = runtime.Output;
@@ -492,10 +492,10 @@ public static partial class PresentationConverter2Odf {
                             WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "backgroundobjects");
                             WriteShapeGeometry(runtime, shapeIterator.Current, presentationClass, null);
                             if (presentationClass == "footer") {
-                                fv(runtime);
+                                WriteFooterTextBox(runtime);
                             }
                             else {
-                                fw(runtime);
+                                WritePageNumberTextBox(runtime);
                             }
                             output.WriteEndElement();
                         }
@@ -541,7 +541,7 @@ public static partial class PresentationConverter2Odf {
             }
             else {
                 output.WriteStartElement("style", "graphic-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                j(runtime, shape, masterFile);
+                WriteShapeGraphicProperties(runtime, shape, masterFile);
                 if (presentationClass == "outline" && textStyle != null) {
                     WriteBodyListStyle(runtime, textStyle, null);
                 }
@@ -549,13 +549,13 @@ public static partial class PresentationConverter2Odf {
             }
             if (level != null) {
                 output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                n(runtime, level, "0");
+                WriteParagraphPropertyAttributes(runtime, level, "0");
                 if (presentationClass == "outline") {
                     WriteListedParagraphIndent(output);
                 }
                 output.WriteEndElement();
                 output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                o(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), "minor");
+                WriteTextPropertyAttributes(runtime, level, "", masterFile, presentationClass, XsltConvert.ToString(XsltConvert.ToDouble(index + 1)), "minor");
                 output.WriteEndElement();
             }
             output.WriteEndElement();
@@ -676,7 +676,7 @@ public static partial class PresentationConverter2Odf {
         WriteOdfAttribute(output, "office", "version", "urn:oasis:names:tc:opendocument:xmlns:office:1.0", "1.1");
         output.WriteStartElement("office", "meta", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
         output.WriteStartElement("meta", "generator", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
-        output.WriteString(string.Concat("PresentationConverter2Odf/", ht(runtime).Value));
+        output.WriteString(string.Concat("PresentationConverter2Odf/", ConverterVersion(runtime).Value));
         output.WriteEndElement();
         XPathNavigator core = runtime.ExternalContext.GetDataSource("docProps/core.xml", OdfBaseUri);
         if (core != null) {

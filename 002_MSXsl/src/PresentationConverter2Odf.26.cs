@@ -73,7 +73,7 @@ public static partial class PresentationConverter2Odf {
 
     /// <summary>
     /// The animations of a slide (p:timing/p:tnLst/p:par/p:cTn/p:childTnLst/p:seq, the main
-    /// sequence): a timing root holding the main sequence, with one group per click (co), each on
+    /// sequence): a timing root holding the main sequence, with one group per click (AnimWriteClickGroup), each on
     /// the shapes' draw:id "sldraw" slide "an" shape id.
     /// </summary>
     private static void WriteSlideTiming(XmlQueryRuntime runtime, XPathNavigator slide, double slideNo) {
@@ -100,7 +100,7 @@ public static partial class PresentationConverter2Odf {
         foreach (XPathNavigator group in groups) {
             // The preset of the group's first effect gives the animation type.
             string presetId = AnimFindAttribute(runtime, AnimPath(runtime, group, CustomAnim.CTn, CustomAnim.ChildTnLst, CustomAnim.Par, CustomAnim.CTn, CustomAnim.ChildTnLst, CustomAnim.Par, CustomAnim.CTn), 355, value => true) ?? "0";
-            co(runtime, group, runtime.TextRtfConstruction(presetId, CustomAnim.BaseUri), slideNo);
+            AnimWriteClickGroup(runtime, group, runtime.TextRtfConstruction(presetId, CustomAnim.BaseUri), slideNo);
         }
         output.WriteEndElement();
         output.WriteEndElement();
@@ -169,7 +169,7 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// One text:p per a:p, in the paragraph style of its a:pPr; runs write their text through af, in
+    /// One text:p per a:p, in the paragraph style of its a:pPr; runs write their text through WriteCapitalizedRunText, in
     /// a text:span of the style of their a:rPr; a:br is a line break; a slide number field becomes
     /// text:page-number, a date field text:date in the data style that cm names. A bulleted paragraph
     /// (BulletLevel) stands in a text:list-item, nested once per level; consecutive bulleted
@@ -205,7 +205,7 @@ public static partial class PresentationConverter2Odf {
             if (propertiesIterator.MoveNext()) {
                 WriteOdfAttribute(output, "text", "style-name", "urn:oasis:names:tc:opendocument:xmlns:text:1.0", string.Concat("P", runtime.GenerateId(propertiesIterator.Current)));
             }
-            // af writes its text unchecked: the paragraph's content must have started.
+            // WriteCapitalizedRunText writes its text unchecked: the paragraph's content must have started.
             output.StartElementContentUnchecked();
             XPathNavigator child = paragraphIterator.Current.Clone();
             if (child.MoveToFirstChild()) {
@@ -233,7 +233,7 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// The level (1 to 9: a:pPr/@lvl + 1) of a paragraph that shows a bullet, or 0: a paragraph
     /// without text, one whose a:pPr has a:buNone, or one whose level the shape's list style
-    /// turns off (hr, from the paragraph's first child) shows none; outside a body placeholder
+    /// turns off (WriteListLevelHasBullet, from the paragraph's first child) shows none; outside a body placeholder
     /// (outline false) only a paragraph whose a:pPr has a:buChar shows one.
     /// </summary>
     private static int BulletLevel(XmlQueryRuntime runtime, XPathNavigator paragraph, bool outline) {
@@ -268,7 +268,7 @@ public static partial class PresentationConverter2Odf {
             return 0;
         }
         runtime.StartRtfConstruction(OdfBaseUri, out output);
-        hr(runtime, first, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString(XsltConvert.ToDouble(level)), 1, runtime)));
+        WriteListLevelHasBullet(runtime, first, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString(XsltConvert.ToDouble(level)), 1, runtime)));
         return runtime.EndRtfConstruction(out output).Value == "true" ? level : 0;
     }
 
@@ -303,20 +303,20 @@ public static partial class PresentationConverter2Odf {
         if (fieldType == "slidenum") {
             output.WriteStartElement("text", "page-number", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             output.StartElementContentUnchecked();
-            af(runtime, run);
+            WriteCapitalizedRunText(runtime, run);
             output.WriteEndElement();
         }
         else if (fieldType.StartsWith("datetime")) {
             output.WriteStartElement("text", "date", "urn:oasis:names:tc:opendocument:xmlns:text:1.0");
             output.WriteStartAttribute("style", "data-style-name", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-            cm(runtime, XmlQueryNodeSequence.CreateOrReuse(null, type.Clone()));
+            WriteDateDataStyleName(runtime, XmlQueryNodeSequence.CreateOrReuse(null, type.Clone()));
             output.WriteEndAttribute();
             output.StartElementContentUnchecked();
-            af(runtime, run);
+            WriteCapitalizedRunText(runtime, run);
             output.WriteEndElement();
         }
         else {
-            af(runtime, run);
+            WriteCapitalizedRunText(runtime, run);
         }
         if (hasSpan) {
             output.WriteEndElement();
@@ -396,10 +396,10 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// The position and size of a shape: those of its p:spPr/a:xfrm through eh; for a slide's
+    /// The position and size of a shape: those of its p:spPr/a:xfrm through WriteShapePositionAndSize; for a slide's
     /// placeholder (slideFileName "slide2.xml") without one, those of the placeholder of its class on
     /// the slide's layout, else on the layout's master; else the place that the standard layouts
-    /// (fx) give its class.
+    /// (WritePresentationPageLayouts) give its class.
     /// </summary>
     private static void WriteShapeGeometry(XmlQueryRuntime runtime, XPathNavigator shape, string presentationClass, string slideFileName) {
         XmlQueryOutput output = runtime.Output;
@@ -412,7 +412,7 @@ public static partial class PresentationConverter2Odf {
             hasTransform = transformIterator.MoveNext();
         }
         if (hasTransform) {
-            eh(runtime, shape);
+            WriteShapePositionAndSize(runtime, shape);
             return;
         }
         if (slideFileName != null && presentationClass != null) {
@@ -422,7 +422,7 @@ public static partial class PresentationConverter2Odf {
                 inherited = Placeholder(runtime, string.Concat("ppt/slideMasters/", SlideMasterPageName(runtime, slideFileName), ".xml"), presentationClass, true);
             }
             if (inherited != null) {
-                eh(runtime, inherited);
+                WriteShapePositionAndSize(runtime, inherited);
                 return;
             }
         }
@@ -477,7 +477,7 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// A picture (p:pic) as a frame holding a draw:image, at the place of its p:spPr/a:xfrm (eh).
+    /// A picture (p:pic) as a frame holding a draw:image, at the place of its p:spPr/a:xfrm (WriteShapePositionAndSize).
     /// The image, the target of p:blipFill/a:blip/@r:embed in the slide's relationships
     /// ("../media/image1.png"), is copied into the package as "Pictures/image1.png" (PictureTarget).
     /// </summary>
@@ -490,7 +490,7 @@ public static partial class PresentationConverter2Odf {
         string href = string.Concat("Pictures/", XsltFunctions.SubstringAfter(target, "media/"));
         output.WriteStartElement("draw", "frame", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
         WriteOdfAttribute(output, "draw", "layer", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0", "layout");
-        eh(runtime, picture);
+        WriteShapePositionAndSize(runtime, picture);
         output.WriteStartElement("draw", "image", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
         WriteOdfAttribute(output, "xlink", "href", "http://www.w3.org/1999/xlink", href);
         WriteOdfAttribute(output, "xlink", "type", "http://www.w3.org/1999/xlink", "simple");
@@ -551,7 +551,7 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// A connector as a draw:line from the offset of its a:xfrm to the far corner, flips applied. In a
     /// group the line is drawn in its own box, which its draw:transform places: the records of the
-    /// enclosing groups (fc), outermost first, then the box.
+    /// enclosing groups (WriteGroupTransformRecord), outermost first, then the box.
     /// </summary>
     private static void WriteConnector(XmlQueryRuntime runtime, XPathNavigator connector, string styleName) {
         XmlQueryOutput output = runtime.Output;
@@ -571,7 +571,7 @@ public static partial class PresentationConverter2Odf {
             output.WriteString("draw-transform:");
             groupIterator.Create(connector, runtime.GetNameFilter(48), false);
             while (groupIterator.MoveNext()) {
-                fc(runtime, groupIterator.Current);
+                WriteGroupTransformRecord(runtime, groupIterator.Current);
             }
             output.WriteString(string.Concat(XsltConvert.ToString(x), ":", XsltConvert.ToString(y), ":", XsltConvert.ToString(cx), ":", XsltConvert.ToString(cy), ":0:0:0"));
             output.WriteEndAttribute();
@@ -633,7 +633,7 @@ public static partial class PresentationConverter2Odf {
         if (double.IsNaN(value)) {
             value = 0d;
         }
-        string number = runtime.XsltFunctions.FormatNumberStatic(value / 360000d, amc(runtime));
+        string number = runtime.XsltFunctions.FormatNumberStatic(value / 360000d, ThreeDecimalsFormat(runtime));
         // "#.###" leaves nothing before the separator for |value| < 1 and nothing at all for 0.
         if (number.Length == 0 || number == "-") {
             number = "0";

@@ -6,49 +6,49 @@ using System.Xml.Xsl.Runtime;
 public static partial class PresentationConverter2Odf {
 
     // Global Variables and Parameters: the decimal formats of the paragraph properties that n writes.
-    private static double nv(XmlQueryRuntime runtime) {
+    private static double MarginLeftFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(810)) {
             runtime.SetGlobalValue(810, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(810));
     }
 
-    private static double nw(XmlQueryRuntime runtime) {
+    private static double MarginRightFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(811)) {
             runtime.SetGlobalValue(811, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(811));
     }
 
-    private static double nx(XmlQueryRuntime runtime) {
+    private static double TextIndentFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(812)) {
             runtime.SetGlobalValue(812, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(812));
     }
 
-    private static double ny(XmlQueryRuntime runtime) {
+    private static double SpaceBeforePercentFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(813)) {
             runtime.SetGlobalValue(813, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(813));
     }
 
-    private static double nz(XmlQueryRuntime runtime) {
+    private static double SpaceAfterPercentFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(814)) {
             runtime.SetGlobalValue(814, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(814));
     }
 
-    private static double oa(XmlQueryRuntime runtime) {
+    private static double SpaceAfterPointsFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(815)) {
             runtime.SetGlobalValue(815, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(815));
     }
 
-    private static double ob(XmlQueryRuntime runtime) {
+    private static double SpaceBeforePointsFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(816)) {
             runtime.SetGlobalValue(816, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
@@ -56,29 +56,29 @@ public static partial class PresentationConverter2Odf {
     }
 
     // Line heights are percentages: two decimals are enough.
-    private static double oc(XmlQueryRuntime runtime) {
+    private static double ReducedLineHeightFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(817)) {
             runtime.SetGlobalValue(817, runtime.XsltFunctions.RegisterDecimalFormatter("0.##", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(817));
     }
 
-    private static double od(XmlQueryRuntime runtime) {
+    private static double LineHeightFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(818)) {
             runtime.SetGlobalValue(818, runtime.XsltFunctions.RegisterDecimalFormatter("0.##", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(818));
     }
 
-    private static double oe(XmlQueryRuntime runtime) {
+    private static double LineHeightAtLeastFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(819)) {
             runtime.SetGlobalValue(819, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
         return (double)(runtime.GetGlobalValue(819));
     }
 
-    // The decimal format of the tab stop positions that ex writes.
-    private static double wy(XmlQueryRuntime runtime) {
+    // The decimal format of the tab stop positions that WriteTabStops writes.
+    private static double TabPositionFormat(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(820)) {
             runtime.SetGlobalValue(820, runtime.XsltFunctions.RegisterDecimalFormatter("0.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
@@ -89,7 +89,7 @@ public static partial class PresentationConverter2Odf {
     /// Converts an EMU length (the first node of emu) into unit ("cm", "mm", "in" or "pt") and writes
     /// it with the unit: 914400 in "cm" gives "2.54cm". An absent or non-numeric length gives 0.
     /// </summary>
-    private static void dx(XmlQueryRuntime w, IList<XPathNavigator> emu, XPathNavigator unit) {
+    private static void WriteEmuLength(XmlQueryRuntime w, IList<XPathNavigator> emu, XPathNavigator unit) {
         XmlQueryOutput output = w.Output;
         double value = emu.Count == 0 ? 0d : XsltConvert.ToDouble(emu[0].Value);
         if (double.IsNaN(value)) {
@@ -115,7 +115,7 @@ public static partial class PresentationConverter2Odf {
 
     // format-number(value, '#.###') with a leading zero kept ("0.5", "0" rather than ".5", "").
     private static string FormatDecimal(XmlQueryRuntime runtime, double value) {
-        string number = runtime.XsltFunctions.FormatNumberStatic(value, amc(runtime));
+        string number = runtime.XsltFunctions.FormatNumberStatic(value, ThreeDecimalsFormat(runtime));
         if (number.Length == 0 || number == "-") {
             return "0";
         }
@@ -128,26 +128,26 @@ public static partial class PresentationConverter2Odf {
         return number;
     }
 
-    /// <summary>Writes "tb-rl" when one of the collected writing modes is vertical (through dr).</summary>
+    /// <summary>Writes "tb-rl" when one of the collected writing modes is vertical (through WriteVerticalWritingMode).</summary>
     private static void WriteWritingModeValues(XmlQueryRuntime runtime, IList<XPathNavigator> writingModes) {
-        dr(runtime, writingModes);
+        WriteVerticalWritingMode(runtime, writingModes);
     }
 
     /// <summary>
     /// apply-templates in the colour-map mode: a p:clrMap writes the colour that it maps the given
     /// scheme colour to (p); other elements and the root pass on to their children, text is copied.
     /// </summary>
-    private static void fa(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathNavigator> schemeColor) {
+    private static void ApplyColorMapTemplates(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathNavigator> schemeColor) {
         XmlQueryOutput output = runtime.Output;
         ContentIterator children = default(ContentIterator);
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 77, 1)) {
-            p(runtime, node, schemeColor);
+            WriteMappedSchemeColor(runtime, node, schemeColor);
             return;
         }
         if (node.NodeType == XPathNodeType.Element || node.NodeType == XPathNodeType.Root) {
             children.Create(node);
             while (children.MoveNext()) {
-                fa(runtime, children.Current, schemeColor);
+                ApplyColorMapTemplates(runtime, children.Current, schemeColor);
             }
         }
         else if (node.NodeType == XPathNodeType.Text || node.NodeType == XPathNodeType.SignificantWhitespace || node.NodeType == XPathNodeType.Whitespace || node.NodeType == XPathNodeType.Attribute) {
@@ -163,7 +163,7 @@ public static partial class PresentationConverter2Odf {
     /// A scheme colour first goes through the colour map that WriteSchemeColorFromNodes finds above
     /// context (that of the master of a master's shape or of a notes master's text level).
     /// </summary>
-    private static void bv(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> color, IList<XPathItem> lumMod, IList<XPathItem> lumOff, IList<XPathItem> shade) {
+    private static void WriteThemeColor(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> color, IList<XPathItem> lumMod, IList<XPathItem> lumOff, IList<XPathItem> shade) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryOutput mapOutput;
         string name = XsltFunctions.NormalizeSpace(XsltConvert.ToString(color));
@@ -343,7 +343,7 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// The "#rrggbb" of the first colour element (a:srgbClr or a:schemeClr) among the children of
     /// parent, or null. A scheme colour goes through the colour map of the slide master SMName first
-    /// when one is named (fa), then through bv (the colour map above context, the theme) with its
+    /// when one is named (ApplyColorMapTemplates), then through WriteThemeColor (the colour map above context, the theme) with its
     /// luminance and shade modifiers.
     /// </summary>
     private static string ResolveColor(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator parent, string SMName) {
@@ -371,7 +371,7 @@ public static partial class PresentationConverter2Odf {
                 DescendantIterator colorMaps = default(DescendantIterator);
                 colorMaps.Create(slideMaster, runtime.GetNameFilter(19), false);
                 while (colorMaps.MoveNext()) {
-                    fa(runtime, colorMaps.Current, schemeValue);
+                    ApplyColorMapTemplates(runtime, colorMaps.Current, schemeValue);
                 }
             }
             string mapped = runtime.EndRtfConstruction(out output).Value;
@@ -379,7 +379,7 @@ public static partial class PresentationConverter2Odf {
                 mapped = value.Value;
             }
             runtime.StartRtfConstruction(OdfBaseUri, out output);
-            bv(runtime, context,
+            WriteThemeColor(runtime, context,
                 XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(mapped, OdfBaseUri)),
                 XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(ChildValue(runtime, schemeColor, 45), OdfBaseUri)),
                 XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(ChildValue(runtime, schemeColor, 46), OdfBaseUri)),
@@ -469,14 +469,14 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>
-    /// Writes the line of a shape: stroke and colour through dm, then svg:stroke-width from a:ln/@w,
-    /// the draw:stroke-dash that fm names after a:prstDash, and the draw:marker-start / marker-end
-    /// that fl names after a:headEnd / a:tailEnd.
+    /// Writes the line of a shape: stroke and colour through WriteLineStroke, then svg:stroke-width from a:ln/@w,
+    /// the draw:stroke-dash that WriteStrokeDashes names after a:prstDash, and the draw:marker-start / marker-end
+    /// that WriteLineEndMarkers names after a:headEnd / a:tailEnd.
     /// </summary>
     private static void WriteOdfLineStyle(XmlQueryRuntime runtime, XPathNavigator shape, IList<XPathItem> SMName) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
-        dm(runtime, shape, SMName);
+        WriteLineStroke(runtime, shape, SMName);
         XPathNavigator line = ShapePropertiesChild(runtime, shape, 51);
         if (line == null) {
             return;
@@ -641,7 +641,7 @@ public static partial class PresentationConverter2Odf {
     /// The graphic properties of a shape's presentation style (m): fill and line (in the colours of
     /// the slide master SMName when one is named), the text anchor and the insets of a:bodyPr.
     /// </summary>
-    private static void j(XmlQueryRuntime runtime, XPathNavigator shape, string SMName) {
+    private static void WriteShapeGraphicProperties(XmlQueryRuntime runtime, XPathNavigator shape, string SMName) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator textBodyIterator = default(ElementContentIterator);
         ElementContentIterator bodyIterator = default(ElementContentIterator);
@@ -680,15 +680,15 @@ public static partial class PresentationConverter2Odf {
 
     /// <summary>
     /// The text properties of a paragraph level (its a:defRPr) or of a run's a:rPr: size (scaled by
-    /// fontScale, in thousandths of a percent, when given), bold, italic, underline (ev), colour (in
+    /// fontScale, in thousandths of a percent, when given), bold, italic, underline (WriteUnderlineAttributes), colour (in
     /// the colours of slide master SMName when one is named) and Latin font; a theme font (+mj, +mn)
-    /// takes the major or minor font of the theme (that of the slide master SMName, through ag, when
+    /// takes the major or minor font of the theme (that of the slide master SMName, through WriteMasterThemeFont, when
     /// one is named; else theme1, through q). A level of a master's text style (presentationClass
     /// and level name it: "title", "outline" or "notes", "1" to "9") without a font takes the major
     /// font for the title, else the one fontType names; other text without a font of its own (a run,
     /// a shape's own list style) keeps the font it inherits.
     /// </summary>
-    private static void o(XmlQueryRuntime runtime, XPathNavigator context, string fontScale, string SMName, string presentationClass, string level, string fontType) {
+    private static void WriteTextPropertyAttributes(XmlQueryRuntime runtime, XPathNavigator context, string fontScale, string SMName, string presentationClass, string level, string fontType) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator fontIterator = default(ElementContentIterator);
@@ -727,7 +727,7 @@ public static partial class PresentationConverter2Odf {
                 output.WriteString(attribute.Value == "1" || attribute.Value == "true" ? "italic" : "normal");
                 output.WriteEndAttribute();
             }
-            ev(runtime, properties);
+            WriteUnderlineAttributes(runtime, properties);
             ElementContentIterator fillIterator = default(ElementContentIterator);
             fillIterator.Create(properties, runtime.GetAtomizedName(44), runtime.GetAtomizedName(12));
             if (fillIterator.MoveNext()) {
@@ -753,10 +753,10 @@ public static partial class PresentationConverter2Odf {
             runtime.StartRtfConstruction(OdfBaseUri, out fontOutput);
             if (SMName.Length != 0) {
                 // The theme of the slide master, through its relationships.
-                ag(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(themeFont, 1, runtime)), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(SMName, 1, runtime)));
+                WriteMasterThemeFont(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(themeFont, 1, runtime)), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(SMName, 1, runtime)));
             }
             else {
-                q(runtime, runtime.TextRtfConstruction(themeFont, OdfBaseUri));
+                WriteDefaultThemeFont(runtime, runtime.TextRtfConstruction(themeFont, OdfBaseUri));
             }
             typeface = runtime.EndRtfConstruction(out fontOutput).Value;
         }

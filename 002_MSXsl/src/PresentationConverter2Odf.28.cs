@@ -8,7 +8,7 @@ public static partial class PresentationConverter2Odf {
     /// Writes text as ODF text, keeping runs of spaces: in "a   b" the first space stays a space and
     /// the two others become &lt;text:s text:c="2"/&gt;. length is the number of characters to write.
     /// </summary>
-    private static void dy(XmlQueryRuntime w, XPathNavigator context, IList<XPathItem> text, IList<XPathItem> length) {
+    private static void WriteTextKeepingSpaces(XmlQueryRuntime w, XPathNavigator context, IList<XPathItem> text, IList<XPathItem> length) {
         XmlQueryOutput output = w.Output;
         string value = XsltConvert.ToString(text);
         double count = XsltConvert.ToDouble(XsltConvert.ToString(length));
@@ -43,7 +43,7 @@ public static partial class PresentationConverter2Odf {
     /// copied from the PPTX to pictureFolder ("Pictures" when empty) as imageName, position and the
     /// extension ("slideMaster1-grpshapeImg3-5.png"), or the given extension when there is one.
     /// </summary>
-    private static void dv(XmlQueryRuntime w, XPathNavigator shapeProperties, string relsFile, IList<XPathItem> pictureFolder, string imageName, IList<XPathItem> extension, IList<XPathItem> position) {
+    private static void CopyFillPicture(XmlQueryRuntime w, XPathNavigator shapeProperties, string relsFile, IList<XPathItem> pictureFolder, string imageName, IList<XPathItem> extension, IList<XPathItem> position) {
         XmlQueryOutput output = w.Output;
         ElementContentIterator fillIterator = default(ElementContentIterator);
         ElementContentIterator pictureIterator = default(ElementContentIterator);
@@ -114,7 +114,7 @@ public static partial class PresentationConverter2Odf {
     /// text properties of its first level (p:notesMaster/p:notesStyle/a:lvl1pPr of the part
     /// slideMasterPath), through n and o.
     /// </summary>
-    private static void f(XmlQueryRuntime runtime, string slideMasterPath) {
+    private static void WriteNotesStyleProperties(XmlQueryRuntime runtime, string slideMasterPath) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator masterIterator = default(ElementContentIterator);
         ElementContentIterator styleIterator = default(ElementContentIterator);
@@ -126,7 +126,7 @@ public static partial class PresentationConverter2Odf {
         XPathNavigator body = Placeholder(runtime, slideMasterPath, "outline", false);
         if (body != null) {
             output.WriteStartElement("style", "graphic-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-            j(runtime, body, "");
+            WriteShapeGraphicProperties(runtime, body, "");
             output.WriteEndElement();
         }
         masterIterator.Create(master, runtime.GetAtomizedName(356), runtime.GetAtomizedName(1));
@@ -136,17 +136,17 @@ public static partial class PresentationConverter2Odf {
                 levelIterator.Create(styleIterator.Current, runtime.GetAtomizedName(23), runtime.GetAtomizedName(12));
                 while (levelIterator.MoveNext()) {
                     output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                    n(runtime, levelIterator.Current, "0");
+                    WriteParagraphPropertyAttributes(runtime, levelIterator.Current, "0");
                     output.WriteEndElement();
                     output.WriteStartElement("style", "text-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
-                    o(runtime, levelIterator.Current, "", "", "notes", "1", "minor");
+                    WriteTextPropertyAttributes(runtime, levelIterator.Current, "", "", "notes", "1", "minor");
                     output.WriteEndElement();
                 }
             }
         }
     }
 
-    // The names of the stroke dashes and markers that styles.xml holds already: fm and fl write each once.
+    // The names of the stroke dashes and markers that styles.xml holds already: WriteStrokeDashes and WriteLineEndMarkers write each once.
     private static HashSet<string> StyleNames(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(821)) {
             runtime.SetGlobalValue(821, new HashSet<string>());
@@ -154,7 +154,7 @@ public static partial class PresentationConverter2Odf {
         return (HashSet<string>)(runtime.GetGlobalValue(821));
     }
 
-    /// <summary>The name of the draw:stroke-dash that fm writes for a preset dash and line cap.</summary>
+    /// <summary>The name of the draw:stroke-dash that WriteStrokeDashes writes for a preset dash and line cap.</summary>
     private static string StrokeDashName(string dash, string cap) {
         return cap == "rnd" ? string.Concat(dash, "_round") : dash;
     }
@@ -164,7 +164,7 @@ public static partial class PresentationConverter2Odf {
     /// and not written yet, from the dot, dash, long dash and distance lengths; a round line cap
     /// (cap "rnd") makes round dashes.
     /// </summary>
-    private static void fm(XmlQueryRuntime w, IList<XPathNavigator> prstDash, IList<XPathNavigator> cap) {
+    private static void WriteStrokeDashes(XmlQueryRuntime w, IList<XPathNavigator> prstDash, IList<XPathNavigator> cap) {
         XmlQueryOutput output = w.Output;
         string capValue = cap.Count == 0 ? "" : cap[0].Value;
         for (int index = 0; index < prstDash.Count; index++) {
@@ -225,7 +225,7 @@ public static partial class PresentationConverter2Odf {
         }
     }
 
-    /// <summary>The name of the draw:marker that fl writes for a line end type.</summary>
+    /// <summary>The name of the draw:marker that WriteLineEndMarkers writes for a line end type.</summary>
     private static string MarkerName(string type) {
         return string.Concat("Arrow-", type);
     }
@@ -252,7 +252,7 @@ public static partial class PresentationConverter2Odf {
     /// Writes one draw:marker per line end type of types (a:headEnd or a:tailEnd /@type) that draws
     /// one and is not written yet.
     /// </summary>
-    private static void fl(XmlQueryRuntime w, IList<XPathNavigator> types) {
+    private static void WriteLineEndMarkers(XmlQueryRuntime w, IList<XPathNavigator> types) {
         XmlQueryOutput output = w.Output;
         for (int index = 0; index < types.Count; index++) {
             string[] path = MarkerPath(types[index].Value);
@@ -268,7 +268,7 @@ public static partial class PresentationConverter2Odf {
     }
 
     /// <summary>Writes the first node's text with every occurrence of find replaced by replace.</summary>
-    private static void cu(XmlQueryRuntime runtime, IList<XPathNavigator> text, string find, string replace) {
+    private static void WriteReplacedText(XmlQueryRuntime runtime, IList<XPathNavigator> text, string find, string replace) {
         XmlQueryOutput output = runtime.Output;
         string value = text.Count == 0 ? "" : text[0].Value;
         output.WriteString(find.Length == 0 ? value : value.Replace(find, replace));
@@ -278,7 +278,7 @@ public static partial class PresentationConverter2Odf {
     /// Writes presentation:preset-id of an effect: its p:cTn/@presetID (or animType when it has
     /// none) in its preset class, as the ODF preset of the same effect.
     /// </summary>
-    private static void db(XmlQueryRuntime w, XPathNavigator effect, XPathNavigator animType) {
+    private static void WriteEffectPresetId(XmlQueryRuntime w, XPathNavigator effect, XPathNavigator animType) {
         XmlQueryOutput output = w.Output;
         ElementContentIterator timeNodeIterator = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -319,10 +319,10 @@ public static partial class PresentationConverter2Odf {
     /// <summary>
     /// Writes the preset class of an effect (presentation:preset-class, when presetClass holds one)
     /// and its behaviours, each on the target element: p:set as anim:set (attribute from
-    /// WriteAnimationAttributeName, value from cw), p:animEffect as anim:transitionFilter (fade or
+    /// WriteAnimationAttributeName, value from WriteAnimationToValue), p:animEffect as anim:transitionFilter (fade or
     /// wipe, in or out), p:anim as anim:animate.
     /// </summary>
-    private static void cp(XmlQueryRuntime w, XPathNavigator effect, XPathNavigator target, XPathNavigator presetClass) {
+    private static void WriteEffectClassAndBehaviours(XmlQueryRuntime w, XPathNavigator effect, XPathNavigator target, XPathNavigator presetClass) {
         XmlQueryOutput output = w.Output;
         ElementContentIterator timeNodeIterator = default(ElementContentIterator);
         ElementContentIterator childListIterator = default(ElementContentIterator);
@@ -355,7 +355,7 @@ public static partial class PresentationConverter2Odf {
                         string attributeName = w.EndRtfConstruction(out fragment).Value;
                         WriteOdfAttribute(output, "smil", "attributeName", smil, attributeName.Length != 0 ? attributeName : "visibility");
                         w.StartRtfConstruction(CustomAnim.BaseUri, out fragment);
-                        cw(w, behaviour);
+                        WriteAnimationToValue(w, behaviour);
                         string value = w.EndRtfConstruction(out fragment).Value;
                         WriteOdfAttribute(output, "smil", "to", smil, value.Length != 0 ? value : (presetClass.Value == "exit" ? "hidden" : "visible"));
                         WriteOdfAttribute(output, "smil", "dur", smil, "0.001s");

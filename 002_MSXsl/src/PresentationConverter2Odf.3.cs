@@ -3,7 +3,7 @@ public static partial class PresentationConverter2Odf {
   /// Writes one string: the context's attribute for the highest-priority token found among the
   /// ClrMap values, else the first ClrMap value as given, else an empty string.
   /// </summary>
-  static void p(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ClrMap) {
+  static void WriteMappedSchemeColor(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ClrMap) {
     System.Xml.XPath.XPathNavigator b=null;
     System.Xml.Xsl.Runtime.XmlQueryOutput output=runtime.Output;
     string[] tokens={"tx1","tx2","dk2","dk1","lt1","lt2","bg1","bg2","accent1","accent2","accent3","accent4","accent5","accent6","hlink","folHlink"};
@@ -37,7 +37,7 @@ public static partial class PresentationConverter2Odf {
   /// Writes the Latin typeface of the theme's major font when fontType is "major", or of the minor
   /// font when it is "minor"; any other value writes nothing at all.
   /// </summary>
-  static void q(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator fontType) {
+  static void WriteDefaultThemeFont(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator fontType) {
     System.Xml.Xsl.Runtime.ElementContentIterator indexQ=new System.Xml.Xsl.Runtime.ElementContentIterator();
     System.Xml.Xsl.Runtime.ElementContentIterator indexR=new System.Xml.Xsl.Runtime.ElementContentIterator();
     System.Xml.Xsl.Runtime.ElementContentIterator indexS=new System.Xml.Xsl.Runtime.ElementContentIterator();

@@ -5,7 +5,7 @@ public static partial class PresentationConverter2Odf {
     /// attribute: "all" uppercases, "small" goes through its own branch, anything else leaves the
     /// text as it is.
     /// </summary>
-    private static void af(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator node3) {
+    private static void WriteCapitalizedRunText(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator node3) {
         System.Xml.Xsl.Runtime.ElementContentIterator var10_To = new System.Xml.Xsl.Runtime.ElementContentIterator();
         System.Xml.XPath.XPathNavigator node4 = null;
         System.Xml.Xsl.Runtime.ElementContentIterator var11_To = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -74,7 +74,7 @@ public static partial class PresentationConverter2Odf {
                 output0.WriteEndElement();
             }
             else {
-                // Runs containing two consecutive spaces go to dy, which handles the space runs.
+                // Runs containing two consecutive spaces go to WriteTextKeepingSpaces, which handles the space runs.
                 // Runs without a double space are written directly as text.
                 if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(node3.Value, "  ")) {
                     if (string.Equals(node3.Value, " ")) {
@@ -105,7 +105,7 @@ public static partial class PresentationConverter2Odf {
                         // passed as an XPath number (a double), so "A  B" passes 4.0.
                         seq4 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq4, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(System.Xml.Xsl.Runtime.XsltFunctions.Translate(node3.Value, navigator0.Value, navigator1.Value), 1, w));
                         seq5 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq5, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(node3.Value.Length), 2, w));
-                        dy(w, node3, seq4, seq5);
+                        WriteTextKeepingSpaces(w, node3, seq4, seq5);
                     }
                 }
                 else {
@@ -168,7 +168,7 @@ public static partial class PresentationConverter2Odf {
                         // same way as in the all-caps path.
                         seq2 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq2, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(System.Xml.Xsl.Runtime.XsltFunctions.Translate(node3.Value, navigator0.Value, navigator1.Value), 1, w));
                         seq3 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq3, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(node3.Value.Length), 2, w));
-                        dy(w, node3, seq2, seq3);
+                        WriteTextKeepingSpaces(w, node3, seq2, seq3);
                     }
                 }
                 else {
@@ -205,12 +205,12 @@ public static partial class PresentationConverter2Odf {
             else {
                 if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(node3.Value, "  ")) {
                     // Without a capitalization setting, the node itself is passed instead of a
-                    // string, so dy receives the untranslated value.
+                    // string, so WriteTextKeepingSpaces receives the untranslated value.
                     seq0 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seq0, node3);
                     // The length is the character count of the raw value as a double, for example
                     // "x  y" gives 4.0.
                     seq1 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq1, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(node3.Value.Length), 2, w));
-                    dy(w, node3, seq0, seq1);
+                    WriteTextKeepingSpaces(w, node3, seq0, seq1);
                 }
                 else {
                     output0.WriteStringUnchecked(node3.Value);
@@ -223,7 +223,7 @@ public static partial class PresentationConverter2Odf {
     /// Writes the major or minor font name from the theme linked to slide master SMName. Any
     /// fontType other than "major" or "minor" writes nothing.
     /// </summary>
-    private static void ag(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> fontType, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> SMName) {
+    private static void WriteMasterThemeFont(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> fontType, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> SMName) {
         System.Xml.Xsl.Runtime.DescendantIterator var18_iter = new System.Xml.Xsl.Runtime.DescendantIterator();
         System.Xml.XPath.XPathNavigator node9 = null;
         System.Xml.Xsl.Runtime.XmlQueryItemSequence seq12 = null;
@@ -350,7 +350,7 @@ public static partial class PresentationConverter2Odf {
     /// nested shape groups. var_pos is the position path of node8 and grows by one segment per
     /// nesting level.
     /// </summary>
-    private static void ak(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator node8, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> FileName, System.Xml.XPath.XPathNavigator var_FileType, string var_shapeType, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> var_pos) {
+    private static void CopyGroupShapePictures(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Xml.XPath.XPathNavigator node8, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> FileName, System.Xml.XPath.XPathNavigator var_FileType, string var_shapeType, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> var_pos) {
         System.Xml.Xsl.Runtime.ContentIterator var62_iter = new System.Xml.Xsl.Runtime.ContentIterator();
         System.Xml.Xsl.Runtime.ElementContentIterator var81_To = new System.Xml.Xsl.Runtime.ElementContentIterator();
         System.Xml.Xsl.Runtime.ElementContentIterator var82_To = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -403,7 +403,7 @@ public static partial class PresentationConverter2Odf {
                         }
                     }
                     if (hasLinkAttribute) {
-                        // Every matching child is passed to dv. All of them share the same
+                        // Every matching child is passed to CopyFillPicture. All of them share the same
                         // relationships file and position string.
                         var87_To.Create(var62_iter.Current, w.GetAtomizedName(50), w.GetAtomizedName(1));
                         while (var87_To.MoveNext()) {
@@ -427,7 +427,7 @@ public static partial class PresentationConverter2Odf {
                             // 5th child give "3-5". The double 5.0 converts to "5" with no decimal
                             // part.
                             seq18 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq18, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(var_pos), "-", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(var88_pos))), 1, w));
-                            dv(w, var87_To.Current, var99_file, seq16, var100_imageName, seq17, seq18);
+                            CopyFillPicture(w, var87_To.Current, var99_file, seq16, var100_imageName, seq17, seq18);
                         }
                     }
                 }
@@ -444,7 +444,7 @@ public static partial class PresentationConverter2Odf {
                     System.Xml.XPath.XPathNavigator var116_var_FileType = var_FileType;
                     string var117_var_shapeType = "";
                     seq19 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seq19, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(var_pos), "-", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(var88_pos))), 1, w));
-                    ak(var113_node8, node8: var114_node8, FileName: var115_FileName, var_FileType: var116_var_FileType, var_shapeType: var117_var_shapeType, var_pos: seq19);
+                    CopyGroupShapePictures(var113_node8, node8: var114_node8, FileName: var115_FileName, var_FileType: var116_var_FileType, var_shapeType: var117_var_shapeType, var_pos: seq19);
                 }
             }
         }

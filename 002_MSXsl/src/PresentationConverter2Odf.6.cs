@@ -1,6 +1,6 @@
 public static partial class PresentationConverter2Odf {
 
-    private static void cm(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> d) {
+    private static void WriteDateDataStyleName(System.Xml.Xsl.Runtime.XmlQueryRuntime w, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> d) {
         System.Xml.Xsl.Runtime.XmlQueryOutput wr = w.Output;
         string code;
         // Checks run in this fixed order, so when several names are present the earliest one in

@@ -33,7 +33,7 @@ public static partial class PresentationConverter2Odf
 		public const int Fill = 205;
 	}
 
-	private static void co(XmlQueryRuntime w, XPathNavigator current, XPathNavigator animType, double slideNo)
+	private static void AnimWriteClickGroup(XmlQueryRuntime w, XPathNavigator current, XPathNavigator animType, double slideNo)
 	{
 		XmlQueryOutput output = w.Output;
 		output.WriteStartElement("anim", "par", "urn:oasis:names:tc:opendocument:xmlns:animation:1.0");
@@ -129,8 +129,8 @@ public static partial class PresentationConverter2Odf
 				nodeType = "on-click";
 			AnimWriteAttribute(output, "presentation", "node-type", "urn:oasis:names:tc:opendocument:xmlns:presentation:1.0", nodeType);
 
-			db(w, effect, animType);
-			cp(w, effect, target, AnimPresetClass(w, ref output, timeNodes));
+			WriteEffectPresetId(w, effect, animType);
+			WriteEffectClassAndBehaviours(w, effect, target, AnimPresetClass(w, ref output, timeNodes));
 			output.WriteEndElement();
 		}
 		else
@@ -151,15 +151,15 @@ public static partial class PresentationConverter2Odf
 				output.WriteStringUnchecked("after-previous");
 			output.WriteEndAttributeUnchecked();
 
-			db(w, effect, animType);
-			cp(w, effect, target, AnimPresetClass(w, ref output, timeNodes));
+			WriteEffectPresetId(w, effect, animType);
+			WriteEffectClassAndBehaviours(w, effect, target, AnimPresetClass(w, ref output, timeNodes));
 			output.WriteEndElement();
 		}
 	}
 
 	/// <summary>
 	/// This call also swaps output for a fragment writer and restores it before returning. That is
-	/// why it must be evaluated before cp can write.
+	/// why it must be evaluated before WriteEffectClassAndBehaviours can write.
 	/// </summary>
 	private static XPathNavigator AnimPresetClass(XmlQueryRuntime w, ref XmlQueryOutput output, IEnumerable<XPathNavigator> timeNodes)
 	{

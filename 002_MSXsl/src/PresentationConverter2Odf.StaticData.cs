@@ -454,7 +454,7 @@ public static partial class PresentationConverter2Odf {
     // The names of the global slots (for debugging only; the count must exceed the highest slot).
     private static readonly string[] globals = {
         "outputFile", // 0
-        "ht", // 1
+        "ConverterVersion", // 1
         "hu", // 2
         "hv", // 3
         "hw", // 4
@@ -1241,7 +1241,7 @@ public static partial class PresentationConverter2Odf {
         "", // 785
         "", // 786
         "", // 787
-        "amc", // 788
+        "ThreeDecimalsFormat", // 788
         "amd", // 789
         "ame", // 790
         "amf", // 791
@@ -1263,17 +1263,17 @@ public static partial class PresentationConverter2Odf {
         "", // 807
         "", // 808
         "", // 809
-        "nv", // 810
-        "nw", // 811
-        "nx", // 812
-        "ny", // 813
-        "nz", // 814
-        "oa", // 815
-        "ob", // 816
-        "oc", // 817
-        "od", // 818
-        "oe", // 819
-        "wy", // 820
+        "MarginLeftFormat", // 810
+        "MarginRightFormat", // 811
+        "TextIndentFormat", // 812
+        "SpaceBeforePercentFormat", // 813
+        "SpaceAfterPercentFormat", // 814
+        "SpaceAfterPointsFormat", // 815
+        "SpaceBeforePointsFormat", // 816
+        "ReducedLineHeightFormat", // 817
+        "LineHeightFormat", // 818
+        "LineHeightAtLeastFormat", // 819
+        "TabPositionFormat", // 820
         "StyleNames", // 821
     };
 

@@ -6,7 +6,7 @@ public static partial class PresentationConverter2Odf {
     /// tests drive all three passes over the context node, so the paragraph and text passes visit
     /// the same descendants.
     /// </summary>
-    private static void m(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+    private static void WriteShapeStyleProperties(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
         System.Xml.Xsl.Runtime.ElementContentIterator childIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.DescendantIterator descendantIterator = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator verticalChildIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -42,7 +42,7 @@ public static partial class PresentationConverter2Odf {
         output.WriteNamespaceDeclaration("anim", "urn:oasis:names:tc:opendocument:xmlns:animation:1.0");
         output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         // The contents of graphic-properties come entirely from j, run on the shape node itself.
-        PresentationConverter2Odf.j(runtime, context, "");
+        PresentationConverter2Odf.WriteShapeGraphicProperties(runtime, context, "");
         output.WriteEndElement();
         output.WriteStartElement("style", "paragraph-properties", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -74,7 +74,7 @@ public static partial class PresentationConverter2Odf {
         while (childIterator.MoveNext()) {
             descendantIterator.Create(childIterator.Current, runtime.GetNameFilter(4), false);
             while (descendantIterator.MoveNext()) {
-                PresentationConverter2Odf.n(runtime, descendantIterator.Current, "");
+                PresentationConverter2Odf.WriteParagraphPropertyAttributes(runtime, descendantIterator.Current, "");
             }
         }
         bool isVertical = false;
@@ -139,7 +139,7 @@ public static partial class PresentationConverter2Odf {
                 output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
                 // The four empty strings and the literal "minor" are passed unchanged on every
                 // call. Each run is styled only from its own node.
-                PresentationConverter2Odf.o(runtime, textDescendantIterator.Current, "", "", "", "", "minor");
+                PresentationConverter2Odf.WriteTextPropertyAttributes(runtime, textDescendantIterator.Current, "", "", "", "", "minor");
                 output.WriteEndElement();
             }
         }

@@ -8,7 +8,7 @@ public static partial class PresentationConverter2Odf
     /// Unchecked writer calls are for callers that already keep nesting correct, so each Unchecked
     /// start must be matched by hand with an Unchecked end, in reverse order of opening.
     /// </summary>
-    private static void fi(System.Xml.Xsl.Runtime.XmlQueryRuntime w)
+    private static void WriteStandardStyleAndHandoutLayout(System.Xml.Xsl.Runtime.XmlQueryRuntime w)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput wr = w.Output;
         // The style is opened with the checked WriteStartElement and closed by the checked

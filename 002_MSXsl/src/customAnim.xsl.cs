@@ -1,7 +1,7 @@
 public static partial class PresentationConverter2Odf {
     
     // Funcs
-    private static void cw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
+    private static void WriteAnimationToValue(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context)
     {
         System.Xml.Xsl.Runtime.ElementContentIterator timingIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
         System.Xml.Xsl.Runtime.ElementContentIterator childIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -109,7 +109,7 @@ public static partial class PresentationConverter2Odf {
 
         // This checks only whether some timing node has at least one offsetName child. When none
         // do, every fill attribute on childName children is gathered in document order and handed
-        // to cz, and nothing else is written. With no such attributes, cz receives an empty list.
+        // to WriteTranslatedStringValue, and nothing else is written. With no such attributes, WriteTranslatedStringValue receives an empty list.
         bool hasOffset = false;
         timingIterator.Create(context, timingName, elementNamespace);
         while (!hasOffset && timingIterator.MoveNext()) {
@@ -128,7 +128,7 @@ public static partial class PresentationConverter2Odf {
                     }
                 }
             }
-            cz(runtime, fills);
+            WriteTranslatedStringValue(runtime, fills);
             return;
         }
 
@@ -147,7 +147,7 @@ public static partial class PresentationConverter2Odf {
             }
         }
         // The full collection repeats the search without stopping early, so every matching
-        // attribute is passed to bv, not just the first one.
+        // attribute is passed to WriteThemeColor, not just the first one.
         if (hasXFill) {
             fills = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(fills);
             timingIterator.Create(context, timingName, elementNamespace);
@@ -167,7 +167,7 @@ public static partial class PresentationConverter2Odf {
             System.Xml.Xsl.Runtime.XmlQueryItemSequence firstValue = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(null, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             System.Xml.Xsl.Runtime.XmlQueryItemSequence secondValue = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(null, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             System.Xml.Xsl.Runtime.XmlQueryItemSequence thirdValue = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(null, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            bv(runtime, context, fills, firstValue, secondValue, thirdValue);
+            WriteThemeColor(runtime, context, fills, firstValue, secondValue, thirdValue);
             return;
         }
 
@@ -208,11 +208,11 @@ public static partial class PresentationConverter2Odf {
     
     /// <summary>
     /// Five result-tree fragments are opened before any is closed and are closed in reverse order.
-    /// The innermost holds the cu call with the "#" pair, and each closed fragment becomes the
-    /// input of the next cu call: "ppt_x", then "ppt_y", then "ppt_h", then "ppt_w". Adding,
+    /// The innermost holds the WriteReplacedText call with the "#" pair, and each closed fragment becomes the
+    /// input of the next WriteReplacedText call: "ppt_x", then "ppt_y", then "ppt_h", then "ppt_w". Adding,
     /// removing or reordering a StartRtfConstruction breaks this pairing with EndRtfConstruction.
     /// </summary>
-    private static void cz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> strVal)
+    private static void WriteTranslatedStringValue(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> strVal)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.Runtime.XmlQueryOutput outerOutput = output;
@@ -248,17 +248,17 @@ public static partial class PresentationConverter2Odf {
             valuesTarget.AddClone(strVal[index]);
             valuesTarget = values;
         }
-        // The cu calls run from the innermost fragment outwards. The "#" pair is handled first and
+        // The WriteReplacedText calls run from the innermost fragment outwards. The "#" pair is handled first and
         // the "ppt_w" pair last.
-        cu(hashRuntime, values, "#", "");
+        WriteReplacedText(hashRuntime, values, "#", "");
         xInput = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(xReuse, runtime.EndRtfConstruction(out output));
-        cu(xRuntime, xInput, "ppt_x", "x");
+        WriteReplacedText(xRuntime, xInput, "ppt_x", "x");
         yInput = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(yReuse, runtime.EndRtfConstruction(out output));
-        cu(yRuntime, yInput, "ppt_y", "y");
+        WriteReplacedText(yRuntime, yInput, "ppt_y", "y");
         heightInput = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(heightReuse, runtime.EndRtfConstruction(out output));
-        cu(heightRuntime, heightInput, "ppt_h", "height");
+        WriteReplacedText(heightRuntime, heightInput, "ppt_h", "height");
         widthInput = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(widthReuse, runtime.EndRtfConstruction(out output));
-        cu(widthRuntime, widthInput, "ppt_w", "width");
+        WriteReplacedText(widthRuntime, widthInput, "ppt_w", "width");
         // Only the string value of the outermost fragment reaches the caller's output, and it is
         // written as text through WriteString.
         outerOutput.WriteString(runtime.EndRtfConstruction(out output).Value);

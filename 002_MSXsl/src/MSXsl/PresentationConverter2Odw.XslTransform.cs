@@ -33,7 +33,7 @@
             output.WriteStartAttributeUnchecked("style", "family", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             output.WriteStringUnchecked("presentation");
             output.WriteEndAttributeUnchecked();
-            f(runtime, slideMasterPath);
+            WriteNotesStyleProperties(runtime, slideMasterPath);
             output.WriteEndElement();
         }
     }
