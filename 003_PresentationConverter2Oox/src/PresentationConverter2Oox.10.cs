@@ -8,7 +8,7 @@ using System.Xml.XPath;
 
 public static partial class PresentationConverter2Oox
 {
-    private static void fz(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> Id, XPathNavigator headerFooterText)
+    private static void WriteHandoutPlaceholderTextBody(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> Id, XPathNavigator headerFooterText)
     {
         ElementContentIterator frameIter = default(ElementContentIterator), listIter = default(ElementContentIterator);
         ElementContentIterator textPropsIter = default(ElementContentIterator), paraPropsIter = default(ElementContentIterator);
@@ -101,7 +101,7 @@ public static partial class PresentationConverter2Oox
                                 if (string.Equals(alignValue, x.TextRtfConstruction(styleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/handOut.xsl").Value))
                                 {
                                     // algn is an attribute of lvl1pPr, which is still open and has
-                                    // no content yet. This block must stay ahead of rm, because
+                                    // no content yet. This block must stay ahead of WriteHandoutDefRPr, because
                                     // attributes cannot be written once element content has
                                     // started.
                                     output.WriteStartAttributeUnchecked("algn");
@@ -164,20 +164,20 @@ public static partial class PresentationConverter2Oox
             }
         }
 
-        // rm writes inside lvl1pPr. The two end calls then close lvl1pPr and lstStyle, so rl emits
+        // WriteHandoutDefRPr writes inside lvl1pPr. The two end calls then close lvl1pPr and lstStyle, so WriteHandoutPlaceholderParagraph emits
         // whatever follows lstStyle.
-        rm(x, y, headerFooterText, Id);
+        WriteHandoutDefRPr(x, y, headerFooterText, Id);
         output.WriteEndElement();
         output.WriteEndElement();
-        rl(x, y, headerFooterText, Id);
+        WriteHandoutPlaceholderParagraph(x, y, headerFooterText, Id);
     }
 
     /// <summary>
     /// Writes indent, algn and marL onto the element already open in the output. Each is written
     /// only when some matching child of y carries the source attribute. These writes must stay
-    /// ahead of cy, cw, cx and dl, because an attribute cannot follow element content.
+    /// ahead of WriteLineSpacing, WriteSpaceBefore, WriteSpaceAfter and WriteTabStops, because an attribute cannot follow element content.
     /// </summary>
-    private static void ga(XmlQueryRuntime x, XPathNavigator y)
+    private static void WriteParagraphIndentAndAlignment(XmlQueryRuntime x, XPathNavigator y)
     {
         ElementContentIterator indentCheckIter = default(ElementContentIterator), indentIter = default(ElementContentIterator);
         ElementContentIterator alignCheckIter = default(ElementContentIterator), centerIter = default(ElementContentIterator), endIter = default(ElementContentIterator);
@@ -215,12 +215,12 @@ public static partial class PresentationConverter2Oox
                     indentNodes.AddClone(indentNav);
                 }
             }
-            // cr writes the collected nodes into the fragment. cq then receives the unit cm and
-            // the finished fragment and writes the attribute text. cq must run only after
+            // WriteLengthInUnit writes the collected nodes into the fragment. WriteLengthInEmu then receives the unit cm and
+            // the finished fragment and writes the attribute text. WriteLengthInEmu must run only after
             // EndRtfConstruction has restored output.
-            cr(x, "", indentNodes);
+            WriteLengthInUnit(x, "", indentNodes);
             indentRtf = XmlQueryNodeSequence.CreateOrReuse(indentRtf, x.EndRtfConstruction(out output));
-            cq(x, indentUnit, indentRtf);
+            WriteLengthInEmu(x, indentUnit, indentRtf);
             output.WriteEndAttribute();
         }
 
@@ -236,7 +236,7 @@ public static partial class PresentationConverter2Oox
             output.WriteStartAttributeLocalName("algn");
             string alignment = null;
 
-            // Same fixed priority as in fz, but right is also mapped. The order is center, then
+            // Same fixed priority as in WriteHandoutPlaceholderTextBody, but right is also mapped. The order is center, then
             // end, then right (both end and right give r), then justify; any other value gives l.
             // For example, children saying justify and right give r.
             centerIter.Create(y, x.GetAtomizedName(53), x.GetAtomizedName(6));
@@ -321,19 +321,19 @@ public static partial class PresentationConverter2Oox
                     marginNodes.AddClone(marginNav);
                 }
             }
-            cr(x, "", marginNodes);
+            WriteLengthInUnit(x, "", marginNodes);
             marginRtf = XmlQueryNodeSequence.CreateOrReuse(marginRtf, x.EndRtfConstruction(out output));
-            cq(x, marginUnit, marginRtf);
+            WriteLengthInEmu(x, marginUnit, marginRtf);
             output.WriteEndAttribute();
         }
 
-        cy(x, y);
-        cw(x, y);
-        cx(x, y);
-        dl(x, y);
+        WriteLineSpacing(x, y);
+        WriteSpaceBefore(x, y);
+        WriteSpaceAfter(x, y);
+        WriteTabStops(x, y);
     }
 
-    private static void gc(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> MasterName)
+    private static void WriteTitleSlideLayout(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> MasterName)
     {
         var output = x.Output;
         output.WriteStartElement("p", "sldLayout", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -357,8 +357,8 @@ public static partial class PresentationConverter2Oox
         output.WriteStartAttributeUnchecked("name");
         output.WriteStringUnchecked("Title Slide");
         output.WriteEndAttributeUnchecked();
-        // spTree is opened with the checked writer and stays open across rg. The plain
-        // WriteEndElement after rg closes it, so shapes that rg writes land inside the tree.
+        // spTree is opened with the checked writer and stays open across WriteTitleSlideSubtitlePlaceholder. The plain
+        // WriteEndElement after WriteTitleSlideSubtitlePlaceholder closes it, so shapes that WriteTitleSlideSubtitlePlaceholder writes land inside the tree.
         output.WriteStartElement("p", "spTree", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.StartElementContentUnchecked();
         output.WriteStartElementUnchecked("p", "nvGrpSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -519,10 +519,10 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteEndElementUnchecked("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         // An empty MasterName yields "-subtitle". Otherwise only the first node's value counts;
-        // for example, master Blue gives "Blue-subtitle". rg receives this name as a text
+        // for example, master Blue gives "Blue-subtitle". WriteTitleSlideSubtitlePlaceholder receives this name as a text
         // fragment, together with the full MasterName list.
         string masterName = MasterName.Count > 0 ? MasterName[0].Value : "";
-        rg(x, y, x.TextRtfConstruction(string.Concat(masterName, "-subtitle"), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideLayouts.xsl"), MasterName);
+        WriteTitleSlideSubtitlePlaceholder(x, y, x.TextRtfConstruction(string.Concat(masterName, "-subtitle"), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideLayouts.xsl"), MasterName);
         output.WriteEndElement();
         output.WriteEndElementUnchecked("p", "cSld", "http://schemas.openxmlformats.org/presentationml/2006/main");
         // An empty masterClrMapping keeps the master's colour mapping for this layout.

@@ -5,7 +5,7 @@ public static partial class PresentationConverter2Oox {
     /// placeholder and whatever the call made before the tree closes adds, then the color map
     /// override.
     /// </summary>
-    static void  gm(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> MasterName) {
+    static void  WriteVerticalTitleAndTextLayout(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> MasterName) {
         global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("p", "sldLayout", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -170,7 +170,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         // Called while p:spTree is still open, so whatever it writes follows the title shape
         // inside the shape tree. The p:spTree end on the next line must stay after this call.
-        qr(runtime, context, MasterName);
+        WriteVertTitleLayoutTextPlaceholder(runtime, context, MasterName);
         // Closes p:spTree, which was opened with the checked WriteStartElement above.
         output.WriteEndElement();
         output.WriteEndElementUnchecked("p", "cSld", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -188,7 +188,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes the layout's relationships part with a single slideMaster relationship whose Id is
     /// fixed at rId1. Any relationship added here needs a different Id.
     /// </summary>
-    static void  gn(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double slideMaasterNo) {
+    static void  WriteLayoutMasterRelationships(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double slideMaasterNo) {
         global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
         output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -219,9 +219,9 @@ public static partial class PresentationConverter2Oox {
     
     /// <summary>
     /// Writes a date placeholder shape only when context has a child marked "date-time", then
-    /// always calls qn.
+    /// always calls WriteFooterAndSlideNumberPlaceholders.
     /// </summary>
-    static void  go(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> smasterName, double startNo) {
+    static void  WriteLayoutDatePlaceholder(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> smasterName, double startNo) {
         global::System.Xml.Xsl.Runtime.ElementContentIterator children = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
         global::System.Xml.XPath.XPathNavigator child = default(global::System.Xml.XPath.XPathNavigator);
         global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -291,11 +291,11 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElementUnchecked("p", "spPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
             // Called after spPr and before the shape is closed, so whatever it writes lands inside
             // this p:sp.
-            qq(runtime, startNo, smasterName);
+            WriteDatePlaceholderTextBody(runtime, startNo, smasterName);
             output.WriteEndElement();
         }
         // Runs whether or not the date shape was written, with startNo unchanged in both cases.
-        qn(runtime, context, startNo, smasterName);
+        WriteFooterAndSlideNumberPlaceholders(runtime, context, startNo, smasterName);
     }
     
     /// <summary>
@@ -303,7 +303,7 @@ public static partial class PresentationConverter2Oox {
     /// a master outline style. outlineNo should lie between 1 and 9. If no style matches, nothing
     /// is written.
     /// </summary>
-    static void  gq(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, double outlineNo, string paramName, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> smName) {
+    static void  WriteOutlineFontWeightOrStyle(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator context, double outlineNo, string paramName, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> smName) {
         global::System.Xml.Xsl.Runtime.ElementContentIterator documents = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
         global::System.Xml.Xsl.Runtime.ElementContentIterator masters = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
         global::System.Xml.Xsl.Runtime.ElementContentIterator styles = default(global::System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -389,7 +389,7 @@ public static partial class PresentationConverter2Oox {
                                             // context passed here only selects the document. Each
                                             // property element that misses starts its own
                                             // fallback, so the output can repeat.
-                                            gq(runtime, properties.Current, (outlineNo - 1), paramName, smName);
+                                            WriteOutlineFontWeightOrStyle(runtime, properties.Current, (outlineNo - 1), paramName, smName);
                                         }
                                     }
                                 }

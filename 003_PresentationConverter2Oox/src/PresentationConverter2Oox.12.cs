@@ -4,9 +4,9 @@ public static partial class PresentationConverter2Oox {
     /// Writes the slide master's relationships part: nine slideLayout links with fixed Ids rId1 to
     /// rId9. rIdN points at layout StartLayoutNo + N - 1, so with StartLayoutNo 10 the targets run
     /// from slideLayout10.xml to slideLayout18.xml. ThemeId, slideNo, slideMasterName, pos and
-    /// vmlPageNo are not used here; they are only passed on to ln.
+    /// vmlPageNo are not used here; they are only passed on to WriteMasterLayoutThemeRelationships.
     /// </summary>
-    private static void hm(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double StartLayoutNo, double ThemeId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideNo, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
+    private static void WriteSlideMasterRelationships(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double StartLayoutNo, double ThemeId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideNo, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // Opened with the checked call, so the default namespace is declared on the root. The
         // unchecked child writes that follow rely on it being in scope.
@@ -129,10 +129,10 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
-        // ln runs while Relationships is still open, so whatever it writes lands inside this part
+        // WriteMasterLayoutThemeRelationships runs while Relationships is still open, so whatever it writes lands inside this part
         // after rId9. Ids must be unique within a relationships part, so nothing added there may
         // reuse rId1 to rId9.
-        ln(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
+        WriteMasterLayoutThemeRelationships(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
         // Closes Relationships; this checked end pairs with the checked start above.
         output.WriteEndElement();
     }
@@ -144,7 +144,7 @@ public static partial class PresentationConverter2Oox {
     /// When no branch applies, no attribute is written. Attributes must precede content, so call
     /// this before anything is written into that element.
     /// </summary>
-    private static void hn(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+    private static void WriteBaselineFromTextPosition(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
         System.Xml.Xsl.Runtime.ElementContentIterator existsIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator existsNavigator = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.ElementContentIterator superCheckIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -305,9 +305,9 @@ public static partial class PresentationConverter2Oox {
     
     /// <summary>
     /// Writes a fixed default theme named "Office Theme" with a colour scheme named "Office". It
-    /// takes no input from the document, and apart from li it writes the same elements every time.
+    /// takes no input from the document, and apart from WriteThemeFontScheme it writes the same elements every time.
     /// </summary>
-    private static void ho(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+    private static void WriteThemePart(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // The checked start declares the a prefix. The unchecked writes below assume it is already
         // in scope.
@@ -443,9 +443,9 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("a", "folHlink", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("a", "clrScheme", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        // li runs inside themeElements right after clrScheme, so whatever it writes follows the
+        // WriteThemeFontScheme runs inside themeElements right after clrScheme, so whatever it writes follows the
         // colour scheme within themeElements.
-        li(runtime);
+        WriteThemeFontScheme(runtime);
         // Closes themeElements, which was opened with the checked call above.
         output.WriteEndElement();
         // objectDefaults and extraClrSchemeLst are written empty but present, after themeElements,

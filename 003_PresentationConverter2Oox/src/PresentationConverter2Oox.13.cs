@@ -9,7 +9,7 @@ public static partial class PresentationConverter2Oox {
     /// 1 in document order. The list element is written even when content.xml is unavailable or
     /// holds no shows.
     /// </summary>
-    private static void hr(XmlQueryRuntime runtime) {
+    private static void WriteCustomShowList(XmlQueryRuntime runtime) {
         ElementContentIterator documentIter = default(ElementContentIterator);
         ElementContentIterator bodyIter = default(ElementContentIterator);
         ElementContentIterator presentationIter = default(ElementContentIterator);
@@ -70,9 +70,9 @@ public static partial class PresentationConverter2Oox {
                                 if (pagesNav.MoveToAttribute(runtime.GetAtomizedName(215), runtime.GetAtomizedName(26))) {
                                     pagesSeq.AddClone(pagesNav);
                                 }
-                                // Called while p:sldLst is open, so the p:sld elements hs writes
+                                // Called while p:sldLst is open, so the p:sld elements WriteCustomShowSlides writes
                                 // become its children.
-                                hs(runtime, pagesSeq);
+                                WriteCustomShowSlides(runtime, pagesSeq);
                                 output.WriteEndElement();
                                 output.WriteEndElement();
                             }
@@ -91,7 +91,7 @@ public static partial class PresentationConverter2Oox {
     /// the first recursive call, and c in the second, which has no comma left. Every entry rescans
     /// all pages.
     /// </summary>
-    private static void hs(XmlQueryRuntime runtime, IList<XPathItem> pages) {
+    private static void WriteCustomShowSlides(XmlQueryRuntime runtime, IList<XPathItem> pages) {
         ElementContentIterator documentIter = default(ElementContentIterator);
         ElementContentIterator bodyIter = default(ElementContentIterator);
         ElementContentIterator presentationIter = default(ElementContentIterator);
@@ -159,7 +159,7 @@ public static partial class PresentationConverter2Oox {
         // list order.
         if (remainingPages.Length != 0) {
             restPages = XmlQueryItemSequence.CreateOrReuse(restPages, XmlILStorageConverter.StringToAtomicValue(remainingPages, 1, runtime));
-            hs(runtime, restPages);
+            WriteCustomShowSlides(runtime, restPages);
         }
         // Only the innermost call, whose list has no comma left, runs the tail pass. The outer
         // calls have already written their own entries.
@@ -215,13 +215,13 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Reports progress before handing context and pageNo to ku.
+    /// Reports progress before handing context and pageNo to WriteSlideTextParagraph.
     /// </summary>
-    private static void ht(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
+    private static void ReportProgressAndWriteSlideParagraph(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
         // Sent as an xsl:message rather than written to the output tree. It reaches the host's
         // message handler and leaves the markup unchanged.
         runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction(@"progress:text:p", @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl")));
-        ku(runtime, context, pageNo);
+        WriteSlideTextParagraph(runtime, context, pageNo);
     }
 
     /// <summary>
@@ -231,7 +231,7 @@ public static partial class PresentationConverter2Oox {
     /// then 5, then 5 + 4 + 1, and writes "10". Under XPath conversion, a segment that is not a
     /// number makes the total NaN.
     /// </summary>
-    private static void hv(XmlQueryRuntime runtime, IList<XPathItem> strVal, IList<XPathItem> intSum, Double var_pos) {
+    private static void WriteColonSeparatedSum(XmlQueryRuntime runtime, IList<XPathItem> strVal, IList<XPathItem> intSum, Double var_pos) {
         XmlQueryItemSequence emptyValue = default(XmlQueryItemSequence);
         XmlQueryItemSequence restValue = default(XmlQueryItemSequence);
         XmlQueryNodeSequence sumValue = default(XmlQueryNodeSequence);
@@ -250,7 +250,7 @@ public static partial class PresentationConverter2Oox {
                 // The running sum travels as a text node and is converted back to a number on the
                 // next call, passing through XPath number formatting at each step.
                 sumValue = XmlQueryNodeSequence.CreateOrReuse(sumValue, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(intSum) + XsltConvert.ToDouble(XsltFunctions.SubstringBefore(XsltConvert.ToString(strVal), ":"))), @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"));
-                hv(runtime, restValue, sumValue, var_pos);
+                WriteColonSeparatedSum(runtime, restValue, sumValue, var_pos);
                 return;
             }
         }
@@ -265,7 +265,7 @@ public static partial class PresentationConverter2Oox {
     /// content.xml has an element whose attribute equals footerId. A frame without text is always
     /// written.
     /// </summary>
-    private static void hx(XmlQueryRuntime runtime, XPathNavigator footerId, XPathNavigator SMName) {
+    private static void WriteSlideFooterPlaceholder(XmlQueryRuntime runtime, XPathNavigator footerId, XPathNavigator SMName) {
         ElementContentIterator documentIter = default(ElementContentIterator);
         ElementContentIterator masterStylesIter = default(ElementContentIterator);
         ElementContentIterator masterPageIter = default(ElementContentIterator);
@@ -311,7 +311,7 @@ public static partial class PresentationConverter2Oox {
                                     hasText = paragraphContentIter.MoveNext();
                                 }
                             }
-                            // Built as a text node holding "true" or "false" because kn receives
+                            // Built as a text node holding "true" or "false" because WriteSlideFooterTextBody receives
                             // it as a node. The test below compares that string.
                             XPathNavigator isEmpty = runtime.TextRtfConstruction(hasText ? "false" : "true", @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
                             if (!String.Equals(isEmpty.Value, "true")) {
@@ -409,13 +409,13 @@ public static partial class PresentationConverter2Oox {
                                 }
                                 if (footerFound) {
                                     footerArgs = XmlQueryItemSequence.CreateOrReuse(footerArgs, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                                    ib(runtime, "footer", footerArgs);
+                                    WritePlaceholderTransformFromMaster(runtime, "footer", footerArgs);
                                 }
                             }
                             output.WriteEndElement();
-                            // Called after p:spPr closes and before p:sp ends, so whatever kn
+                            // Called after p:spPr closes and before p:sp ends, so whatever WriteSlideFooterTextBody
                             // writes follows the shape properties inside the shape.
-                            kn(runtime, isEmpty, SMName, footerId);
+                            WriteSlideFooterTextBody(runtime, isEmpty, SMName, footerId);
                             output.WriteEndElement();
                         }
                     }
@@ -426,10 +426,10 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes one a:p per child element picked by textBoxIter. Each a:p holds an empty a:pPr
-    /// followed by whatever kg writes for that child. A context with no such children produces no
+    /// followed by whatever WriteFooterParagraphContent writes for that child. A context with no such children produces no
     /// output.
     /// </summary>
-    private static void ia(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteFooterTextBoxParagraph(XmlQueryRuntime runtime, XPathNavigator context) {
         ElementContentIterator textBoxIter = default(ElementContentIterator);
         XmlQueryOutput output = runtime.Output;
         textBoxIter.Create(context, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
@@ -456,11 +456,11 @@ public static partial class PresentationConverter2Oox {
             output.WriteNamespaceDeclaration("anim", "urn:oasis:names:tc:opendocument:xmlns:animation:1.0");
             output.WriteNamespaceDeclaration("msxsl", "urn:schemas-microsoft-com:xslt");
             output.StartElementContentUnchecked();
-            // a:pPr has to come first inside a:p, before the paragraph content kg writes.
+            // a:pPr has to come first inside a:p, before the paragraph content WriteFooterParagraphContent writes.
             output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.StartElementContentUnchecked();
             output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            kg(runtime, textBoxIter.Current);
+            WriteFooterParagraphContent(runtime, textBoxIter.Current);
             output.WriteEndElement();
         }
     }

@@ -8,7 +8,7 @@ using System.Xml.Xsl.Runtime;
 public static partial class PresentationConverter2Oox
 {
 
-    private static void je(XmlQueryRuntime x, XPathNavigator y, XPathNavigator rootNode, string FrameCount, double listItemCount, XPathNavigator bulletLevel)
+    private static void WriteListItemSpanHyperlinkClick(XmlQueryRuntime x, XPathNavigator y, XPathNavigator rootNode, string FrameCount, double listItemCount, XPathNavigator bulletLevel)
     {
         XmlQueryOutput output = x.Output;
         ElementContentIterator iter = default(ElementContentIterator);

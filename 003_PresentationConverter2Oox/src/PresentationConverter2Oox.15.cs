@@ -10,7 +10,7 @@ using System.Collections;
 using System.Collections.Generic;
 
 public static partial class PresentationConverter2Oox {
-    private static void jh(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
+    private static void WriteGroupShapeDuplicateSoundFlags(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
         ElementContentIterator where_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_2 = default(ElementContentIterator);
@@ -162,17 +162,17 @@ public static partial class PresentationConverter2Oox {
                     }
                 }
             }
-            ji(x, y, FilePath, ShapePosition, Page, ShapeType, isCalledFromGroup);
+            WriteGroupFrameOrConnectorSoundFlags(x, y, FilePath, ShapePosition, Page, ShapeType, isCalledFromGroup);
             return;
         }
     }
     
-    private static void ji(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
+    private static void WriteGroupFrameOrConnectorSoundFlags(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
         XmlQueryOutput w = x.Output;
-        jj(x, y, isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
+        WriteGroupFrameDuplicateSoundFlags(x, y, isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
     }
     
-    private static void jj(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
+    private static void WriteGroupFrameDuplicateSoundFlags(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
         ElementContentIterator where_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_2 = default(ElementContentIterator);
@@ -278,10 +278,10 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        jk(x, y, FilePath, ShapePosition, Page, ShapeType, isCalledFromGroup);
+        WriteGroupConnectorDuplicateSoundFlags(x, y, FilePath, ShapePosition, Page, ShapeType, isCalledFromGroup);
     }
     
-    private static void jk(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
+    private static void WriteGroupConnectorDuplicateSoundFlags(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
         ElementContentIterator where_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_2 = default(ElementContentIterator);
@@ -423,7 +423,7 @@ public static partial class PresentationConverter2Oox {
         }
     }
     
-    private static void jl(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
+    private static void WritePageFrameDuplicateSoundFlags(XmlQueryRuntime x, XPathNavigator y, string isCalledFromGroup, string ShapeType, IList<XPathNavigator> Page, string ShapePosition, IList<XPathNavigator> FilePath) {
         ElementContentIterator collection_iter_1 = default(ElementContentIterator);
         ElementContentIterator collection_iter_2 = default(ElementContentIterator);
         ElementContentIterator collection_iter_3 = default(ElementContentIterator);
@@ -517,7 +517,7 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        jm(x, y, FilePath, ShapePosition, Page, ShapeType, isCalledFromGroup);
+        WritePageConnectorDuplicateSoundFlags(x, y, FilePath, ShapePosition, Page, ShapeType, isCalledFromGroup);
     }
 }
 

@@ -1,6 +1,6 @@
 public static partial class PresentationConverter2Oox {
 
-    private static void jm(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> FilePath, string ShapePosition, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
+    private static void WritePageConnectorDuplicateSoundFlags(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> FilePath, string ShapePosition, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
         System.Xml.Xsl.Runtime.ElementContentIterator iterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator iterator1 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator iterator2 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -126,7 +126,7 @@ public static partial class PresentationConverter2Oox {
         }
     }
 
-    private static void jo(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator dpName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> slideNo, System.Xml.XPath.XPathNavigator slMasterName, System.Xml.XPath.XPathNavigator slMasterLink, System.Xml.XPath.XPathNavigator layoutTemplate, System.Xml.XPath.XPathNavigator layoutNo, System.Xml.XPath.XPathNavigator styleName) {
+    private static void WriteVmlDrawingRelationship(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator dpName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> slideNo, System.Xml.XPath.XPathNavigator slMasterName, System.Xml.XPath.XPathNavigator slMasterLink, System.Xml.XPath.XPathNavigator layoutTemplate, System.Xml.XPath.XPathNavigator layoutNo, System.Xml.XPath.XPathNavigator styleName) {
         System.Xml.Xsl.Runtime.DescendantIterator iterator1 = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.Xsl.Runtime.DescendantIterator iterator2 = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.Xsl.Runtime.ContentIterator iterator3 = default(System.Xml.Xsl.Runtime.ContentIterator);
@@ -268,6 +268,6 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndElement();
             }
         }
-        jp(x, y, styleName, layoutNo, layoutTemplate, slMasterLink, slMasterName, slideNo, dpName);
+        WriteSlideContentRelationships(x, y, styleName, layoutNo, layoutTemplate, slMasterLink, slMasterName, slideNo, dpName);
     }
 }

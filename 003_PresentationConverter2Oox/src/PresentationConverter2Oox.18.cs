@@ -13,7 +13,7 @@ public static partial class PresentationConverter2Oox {
     /// copies varFrameHyperLinks once after them. That copy happens even when no list item is
     /// found. The remaining parameters are accepted but not read here.
     /// </summary>
-    private static void ko(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, System.Xml.XPath.XPathNavigator paragraphId, System.Xml.XPath.XPathNavigator lvl, double forCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
+    private static void WriteListItemsWithoutBullets(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, System.Xml.XPath.XPathNavigator paragraphId, System.Xml.XPath.XPathNavigator lvl, double forCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
         XmlQueryOutput output = runtime.Output;
         int position_nmtok = 0;
         ContentIterator nav_para = new ContentIterator();
@@ -26,12 +26,12 @@ public static partial class PresentationConverter2Oox {
             // the text namespace under another prefix is not matched.
             if (((XsltConvert.ToDouble(position_nmtok) == XsltConvert.ToDouble(position_nmtok)) && string.Equals(nav_para.Current.Prefix+":"+nav_para.Current.LocalName, "text:list-item"))) {
                 // From here until EndRtfConstruction, writes go into a temporary fragment rather
-                // than the real output. This holds for everything dq writes.
+                // than the real output. This holds for everything WriteListItemParagraphs writes.
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl", out output);
-                // dq receives a single empty-string item in the slot where kp passes the fragment
-                // produced by ih.
+                // WriteListItemParagraphs receives a single empty-string item in the slot where WriteListItemsWithBullets passes the fragment
+                // produced by WriteListItemBullet.
                 var_con = XmlQueryItemSequence.CreateOrReuse(var_con, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                dq(runtime, nav_para.Current, prClsName, lvl, var_con, XmlILStorageConverter.NavigatorsToItems(masterPageName), "content.xml", "");
+                WriteListItemParagraphs(runtime, nav_para.Current, prClsName, lvl, var_con, XmlILStorageConverter.NavigatorsToItems(masterPageName), "content.xml", "");
                 // EndRtfConstruction gives back the real output writer. It must run before
                 // XsltCopyOf, or the copy would land inside the fragment being built.
                 System.Xml.XPath.XPathNavigator text_con = runtime.EndRtfConstruction(out output);
@@ -42,10 +42,10 @@ public static partial class PresentationConverter2Oox {
     }
     
     /// <summary>
-    /// Same shape as ko, but each list item is first run through ih, and its result is handed to
-    /// dq.
+    /// Same shape as WriteListItemsWithoutBullets, but each list item is first run through WriteListItemBullet, and its result is handed to
+    /// WriteListItemParagraphs.
     /// </summary>
-    private static void kp(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, System.Xml.XPath.XPathNavigator paragraphId, System.Xml.XPath.XPathNavigator lvl, double forCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
+    private static void WriteListItemsWithBullets(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, System.Xml.XPath.XPathNavigator paragraphId, System.Xml.XPath.XPathNavigator lvl, double forCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
         XmlQueryOutput output = runtime.Output;
         int position_nmtok = 0;
         ContentIterator nav_para = new ContentIterator();
@@ -54,18 +54,18 @@ public static partial class PresentationConverter2Oox {
         while (nav_para.MoveNext()) {
             position_nmtok = position_nmtok + 1;
             if (((XsltConvert.ToDouble(position_nmtok) == XsltConvert.ToDouble(position_nmtok)) && string.Equals(nav_para.Current.Prefix+":"+nav_para.Current.LocalName, "text:list-item"))) {
-                // The outer fragment collects what dq writes. It is closed and copied to the real
+                // The outer fragment collects what WriteListItemParagraphs writes. It is closed and copied to the real
                 // output further down.
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl", out output);
-                // The inner fragment collects only what ih writes. It must be opened after the
-                // outer one and closed before dq runs, so the two outputs stay separate.
+                // The inner fragment collects only what WriteListItemBullet writes. It must be opened after the
+                // outer one and closed before WriteListItemParagraphs runs, so the two outputs stay separate.
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl", out output);
-                ih(runtime, nav_para.Current, lvl, forCount, FrameCount, nav_para.Current);
+                WriteListItemBullet(runtime, nav_para.Current, lvl, forCount, FrameCount, nav_para.Current);
                 // Closing the inner fragment makes the output point at the outer fragment again.
-                // var_con is reused on each iteration, so it holds only the current item's ih
+                // var_con is reused on each iteration, so it holds only the current item's WriteListItemBullet
                 // result.
                 var_con = XmlQueryNodeSequence.CreateOrReuse(var_con, runtime.EndRtfConstruction(out output));
-                dq(runtime, nav_para.Current, prClsName, lvl, var_con, XmlILStorageConverter.NavigatorsToItems(masterPageName), "content.xml", "");
+                WriteListItemParagraphs(runtime, nav_para.Current, prClsName, lvl, var_con, XmlILStorageConverter.NavigatorsToItems(masterPageName), "content.xml", "");
                 System.Xml.XPath.XPathNavigator text_con = runtime.EndRtfConstruction(out output);
                 output.XsltCopyOf(text_con);
             }
@@ -75,11 +75,11 @@ public static partial class PresentationConverter2Oox {
     
     /// <summary>
     /// Turns each child of a paragraph node into output. A text:span becomes an a:r run followed by
-    /// the output of ks. A text:line-break goes to ds, a page-number, date or time field to
+    /// the output of WriteSpanLineBreaks. A text:line-break goes to WriteLineBreak, a page-number, date or time field to
     /// WriteTextField. Any other child becomes a run without the position value. After the loop,
-    /// kr copies varFrameHyperLinks.
+    /// CopyFrameHyperlinks copies varFrameHyperLinks.
     /// </summary>
-    private static void kq(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator linkCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
+    private static void WriteSlideParagraphRuns(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator isNumberingEnabled, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator linkCount, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator defFontSize, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator ShapePos, string FrameCount, IList<System.Xml.XPath.XPathNavigator> layoutName) {
         XmlQueryOutput output = runtime.Output;
         int position_nmtok = 0;
         int position_nmtok0 = 0;
@@ -109,7 +109,7 @@ public static partial class PresentationConverter2Oox {
                     // position of this run.
                     System.Xml.XPath.XPathNavigator pos_count = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(position_nmtok)), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
                     var_te.Create(nav_node.Current);
-                    // A span with no content at all produces no a:r. ks is still called for it.
+                    // A span with no content at all produces no a:r. WriteSpanLineBreaks is still called for it.
                     if (var_te.MoveNext()) {
                         output.WriteStartElement("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
                         // The namespace declarations are written on every a:r. The empty prefix
@@ -142,7 +142,7 @@ public static partial class PresentationConverter2Oox {
                         output.WriteEndAttributeUnchecked();
                         nav_attr = SyncToNavigator(nav_attr, nav_node.Current);
                         // The attribute value is read into a text fragment. A missing attribute
-                        // gives an empty string, and in that case cs is not called.
+                        // gives an empty string, and in that case WriteSpanRunProperties is not called.
                         System.Xml.XPath.XPathNavigator node_span = runtime.TextRtfConstruction(!nav_attr.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : nav_attr.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
                         if (!string.Equals(node_span.Value, "")) {
                             // These sequences are reused on every call. Their contents are valid
@@ -151,7 +151,7 @@ public static partial class PresentationConverter2Oox {
                             class_seq = XmlQueryNodeSequence.CreateOrReuse(class_seq, prClsName);
                             empty_seq = XmlQueryItemSequence.CreateOrReuse(empty_seq, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                             empty_seq0 = XmlQueryItemSequence.CreateOrReuse(empty_seq0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                            cs(runtime, style_seq, class_seq, "", empty_seq, empty_seq0, XmlILStorageConverter.NavigatorsToItems(masterPageName), "");
+                            WriteSpanRunProperties(runtime, style_seq, class_seq, "", empty_seq, empty_seq0, XmlILStorageConverter.NavigatorsToItems(masterPageName), "");
                         }
 
                         bool has_frame_link = false;
@@ -178,7 +178,7 @@ public static partial class PresentationConverter2Oox {
                             nav_child.Create(nav_node.Current, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
                             if (nav_child.MoveNext()) {
                                 pos_seq = XmlQueryNodeSequence.CreateOrReuse(pos_seq, pos_count);
-                                id(runtime, nav_node.Current, PostionCount, "span", linkCount, ShapePos, pos_seq);
+                                WriteSpanRunLinkClick(runtime, nav_node.Current, PostionCount, "span", linkCount, ShapePos, pos_seq);
                             }
                         }
 
@@ -186,14 +186,14 @@ public static partial class PresentationConverter2Oox {
                         // a:r.
                         output.WriteEndElement();
                         output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                        dk(runtime, nav_node.Current);
+                        WriteParagraphChildText(runtime, nav_node.Current);
                         output.WriteEndElement();
-                        // Closes a:r. Anything ds writes afterwards lands after the run, not
+                        // Closes a:r. Anything WriteLineBreak writes afterwards lands after the run, not
                         // inside it.
                         output.WriteEndElement();
                         nav_child.Create(nav_node.Current, runtime.GetAtomizedName(181), runtime.GetAtomizedName(17));
                         if (nav_child.MoveNext()) {
-                            // Without items, CreateOrReuse yields an empty sequence. ds therefore
+                            // Without items, CreateOrReuse yields an empty sequence. WriteLineBreak therefore
                             // gets zero or one attribute node.
                             sum_position = XmlQueryNodeSequence.CreateOrReuse(sum_position);
                             nav_attr = SyncToNavigator(nav_attr, nav_node.Current);
@@ -204,12 +204,12 @@ public static partial class PresentationConverter2Oox {
                                 sum_position.AddClone(nav_attr);
                             }
 
-                            ds(runtime, nav_node.Current, sum_position, "");
+                            WriteLineBreak(runtime, nav_node.Current, sum_position, "");
                         }
                     }
 
-                    // ks runs for every span, including empty ones that produced no run.
-                    ks(runtime, nav_node.Current, pos_count, layoutName, FrameCount, ShapePos, masterPageName, defFontSize, PostionCount, varRprHyperLinks, varFrameHyperLinks, prClsName, linkCount, paraId, isNumberingEnabled);
+                    // WriteSpanLineBreaks runs for every span, including empty ones that produced no run.
+                    WriteSpanLineBreaks(runtime, nav_node.Current, pos_count, layoutName, FrameCount, ShapePos, masterPageName, defFontSize, PostionCount, varRprHyperLinks, varFrameHyperLinks, prClsName, linkCount, paraId, isNumberingEnabled);
                 }
                 else {
                     if ((string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:line-break"))) {
@@ -219,9 +219,9 @@ public static partial class PresentationConverter2Oox {
                             sum_position.AddClone(nav_attr);
                         }
 
-                        // A line break produces no a:r here. Its output comes only from ds, with
+                        // A line break produces no a:r here. Its output comes only from WriteLineBreak, with
                         // the attribute if the element has one.
-                        ds(runtime, nav_node.Current, sum_position, "");
+                        WriteLineBreak(runtime, nav_node.Current, sum_position, "");
                     }
                     else if (string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:page-number") || string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:date") || string.Equals(nav_node.Current.Prefix+":"+nav_node.Current.LocalName, "text:time")) {
                         // A slide-number, date or time field becomes an a:fld showing its saved text.
@@ -264,7 +264,7 @@ public static partial class PresentationConverter2Oox {
                                 class_seq = XmlQueryNodeSequence.CreateOrReuse(class_seq, prClsName);
                                 empty_seq = XmlQueryItemSequence.CreateOrReuse(empty_seq, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                                 empty_seq0 = XmlQueryItemSequence.CreateOrReuse(empty_seq0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                                cs(runtime, style_seq, class_seq, "", empty_seq, empty_seq0, XmlILStorageConverter.NavigatorsToItems(masterPageName), "");
+                                WriteSpanRunProperties(runtime, style_seq, class_seq, "", empty_seq, empty_seq0, XmlILStorageConverter.NavigatorsToItems(masterPageName), "");
                             }
 
                             bool has_frame_link = false;
@@ -286,13 +286,13 @@ public static partial class PresentationConverter2Oox {
                                     // Unlike the span branch, id gets an empty-string item rather
                                     // than a position fragment.
                                     pos_empty = XmlQueryItemSequence.CreateOrReuse(pos_empty, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                                    id(runtime, nav_node.Current, PostionCount, "span", linkCount, ShapePos, pos_empty);
+                                    WriteSpanRunLinkClick(runtime, nav_node.Current, PostionCount, "span", linkCount, ShapePos, pos_empty);
                                 }
                             }
 
                             output.WriteEndElement();
                             output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                            dk(runtime, nav_node.Current);
+                            WriteParagraphChildText(runtime, nav_node.Current);
                             output.WriteEndElement();
                             output.WriteEndElement();
                         }
@@ -301,23 +301,23 @@ public static partial class PresentationConverter2Oox {
             }
         }
         // Runs once after all children, even when the node has none.
-        kr(runtime, layoutName, FrameCount, ShapePos, masterPageName, defFontSize, PostionCount, varRprHyperLinks, varFrameHyperLinks, prClsName, linkCount, paraId, isNumberingEnabled);
+        CopyFrameHyperlinks(runtime, layoutName, FrameCount, ShapePos, masterPageName, defFontSize, PostionCount, varRprHyperLinks, varFrameHyperLinks, prClsName, linkCount, paraId, isNumberingEnabled);
     }
     
     /// <summary>
     /// Only varFrameHyperLinks is used. The other parameters are accepted but not read.
     /// </summary>
-    private static void kr(XmlQueryRuntime runtime, IList<System.Xml.XPath.XPathNavigator> layoutName, string FrameCount, System.Xml.XPath.XPathNavigator ShapePos, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator defFontSize, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator linkCount, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator isNumberingEnabled) {
+    private static void CopyFrameHyperlinks(XmlQueryRuntime runtime, IList<System.Xml.XPath.XPathNavigator> layoutName, string FrameCount, System.Xml.XPath.XPathNavigator ShapePos, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator defFontSize, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator linkCount, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator isNumberingEnabled) {
         XmlQueryOutput output = runtime.Output;
         output.XsltCopyOf(varFrameHyperLinks);
     }
     
     /// <summary>
-    /// Forwards to kt with the same values in a different parameter order. The output variable is
+    /// Forwards to WriteSpanExtraLineBreaks with the same values in a different parameter order. The output variable is
     /// not used here.
     /// </summary>
-    private static void ks(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator pos, IList<System.Xml.XPath.XPathNavigator> layoutName, string FrameCount, System.Xml.XPath.XPathNavigator ShapePos, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator defFontSize, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator linkCount, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator isNumberingEnabled) {
+    private static void WriteSpanLineBreaks(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator node, System.Xml.XPath.XPathNavigator pos, IList<System.Xml.XPath.XPathNavigator> layoutName, string FrameCount, System.Xml.XPath.XPathNavigator ShapePos, IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator defFontSize, System.Xml.XPath.XPathNavigator PostionCount, System.Xml.XPath.XPathNavigator varRprHyperLinks, System.Xml.XPath.XPathNavigator varFrameHyperLinks, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator linkCount, IList<System.Xml.XPath.XPathNavigator> paraId, System.Xml.XPath.XPathNavigator isNumberingEnabled) {
         XmlQueryOutput output = runtime.Output;
-        kt(runtime, node, pos, isNumberingEnabled, paraId, linkCount, prClsName, varFrameHyperLinks, varRprHyperLinks, PostionCount, defFontSize, masterPageName, ShapePos, FrameCount, layoutName);
+        WriteSpanExtraLineBreaks(runtime, node, pos, isNumberingEnabled, paraId, linkCount, prClsName, varFrameHyperLinks, varRprHyperLinks, PostionCount, defFontSize, masterPageName, ShapePos, FrameCount, layoutName);
     }
 }

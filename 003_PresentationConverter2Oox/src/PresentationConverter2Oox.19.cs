@@ -9,25 +9,25 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class PresentationConverter2Oox {
 	/// <summary>
-	/// Forwards to lb without writing anything itself. The argument order differs from lb's
+	/// Forwards to WriteFrameTextBody without writing anything itself. The argument order differs from lb's
 	/// parameter order, so this call matches each argument to lb's parameter by position.
 	/// </summary>
-	private static void la(XmlQueryRuntime runtime, XPathNavigator context, double number, string FrameCount, IList<XPathNavigator> masterPageName, XPathNavigator var_pos, IList<XPathItem> pageNo, XPathNavigator dpName, XPathNavigator pageStyle, XPathNavigator footerId, XPathNavigator dateId, XPathNavigator SMName) {
+	private static void WriteSlideFrameTextBody(XmlQueryRuntime runtime, XPathNavigator context, double number, string FrameCount, IList<XPathNavigator> masterPageName, XPathNavigator var_pos, IList<XPathItem> pageNo, XPathNavigator dpName, XPathNavigator pageStyle, XPathNavigator footerId, XPathNavigator dateId, XPathNavigator SMName) {
 		XmlQueryOutput output = runtime.Output;
 		// The last six arguments are passed in a different order from la's own parameters. Any new
 		// argument must be placed by lb's parameter order, not la's.
-		lb(runtime, context, number, FrameCount, masterPageName, var_pos, SMName, dateId, footerId, pageStyle, dpName, pageNo);
+		WriteFrameTextBody(runtime, context, number, FrameCount, masterPageName, var_pos, SMName, dateId, footerId, pageStyle, dpName, pageNo);
 	}
 
 	/// <summary>
-	/// Writes one p:txBody element. It contains whatever ic writes, then an empty a:lstStyle, then
-	/// whatever hw writes. Of the parameters, only context, number, FrameCount, var_pos and
+	/// Writes one p:txBody element. It contains whatever WriteSlideFrameBodyProperties writes, then an empty a:lstStyle, then
+	/// whatever WriteSlideFrameParagraphs writes. Of the parameters, only context, number, FrameCount, var_pos and
 	/// masterPageName reach the calls below.
 	/// </summary>
-	private static void lb(XmlQueryRuntime runtime, XPathNavigator context, double number, string FrameCount, IList<XPathNavigator> masterPageName, XPathNavigator var_pos, XPathNavigator SMName, XPathNavigator dateId, XPathNavigator footerId, XPathNavigator pageStyle, XPathNavigator dpName, IList<XPathItem> pageNo) {
+	private static void WriteFrameTextBody(XmlQueryRuntime runtime, XPathNavigator context, double number, string FrameCount, IList<XPathNavigator> masterPageName, XPathNavigator var_pos, XPathNavigator SMName, XPathNavigator dateId, XPathNavigator footerId, XPathNavigator pageStyle, XPathNavigator dpName, IList<XPathItem> pageNo) {
 		XmlQueryOutput output = runtime.Output;
 		// Namespace declarations have to follow the start element directly, before any attribute
-		// or child. Anything written by ic or hw inside this element sees these prefixes.
+		// or child. Anything written by WriteSlideFrameBodyProperties or WriteSlideFrameParagraphs inside this element sees these prefixes.
 		output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
 		output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -60,7 +60,7 @@ public static partial class PresentationConverter2Oox {
 		// The lookup uses a navigator synced to context, and AddClone stores a copy. The stored
 		// attribute therefore stays put even if the navigator moves again.
 		firstAttr = SyncToNavigator(firstAttr, context);
-		// The sequence holds at most one attribute. If the context node lacks it, ic receives an
+		// The sequence holds at most one attribute. If the context node lacks it, WriteSlideFrameBodyProperties receives an
 		// empty sequence rather than null.
 		if (firstAttr.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
 			firstTail.AddClone(firstAttr);
@@ -69,7 +69,7 @@ public static partial class PresentationConverter2Oox {
 		// Output order inside p:txBody follows call order: ic's output, then lstStyle, then hw's
 		// output. The text body schema fixes the order of its children, so these three steps must
 		// not be swapped.
-		ic(firstRuntime, firstContext, firstAttrs);
+		WriteSlideFrameBodyProperties(firstRuntime, firstContext, firstAttrs);
 		// An empty list style adds no per-level overrides, so paragraphs keep the levels inherited
 		// from elsewhere.
 		output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -88,24 +88,24 @@ public static partial class PresentationConverter2Oox {
 			secondTail.AddClone(secondAttr);
 			secondTail = secondAttrs;
 		}
-		// Only hw receives number, FrameCount, var_pos and masterPageName. ic gets just the first
+		// Only WriteSlideFrameParagraphs receives number, FrameCount, var_pos and masterPageName. WriteSlideFrameBodyProperties gets just the first
 		// attribute.
-		hw(secondRuntime, secondContext, secondNumber, secondAttrs, FrameCount, var_pos, masterPageName);
-		// Closes the p:txBody opened above. ic and hw must leave every element they open closed,
+		WriteSlideFrameParagraphs(secondRuntime, secondContext, secondNumber, secondAttrs, FrameCount, var_pos, masterPageName);
+		// Closes the p:txBody opened above. WriteSlideFrameBodyProperties and WriteSlideFrameParagraphs must leave every element they open closed,
 		// or this end tag closes the wrong element.
 		output.WriteEndElement();
 	}
 
 	/// <summary>
 	/// Writes the presentation's fixed p:defaultTextStyle. It holds a default language plus four
-	/// outline levels that differ only in left margin. Extra content from hr and lg goes outside
+	/// outline levels that differ only in left margin. Extra content from WriteCustomShowList and WriteDefaultTextLevels5To8 goes outside
 	/// and at the end.
 	/// </summary>
-	private static void lf(XmlQueryRuntime runtime) {
+	private static void WriteDefaultTextStyle(XmlQueryRuntime runtime) {
 		XmlQueryOutput output = runtime.Output;
-		// hr runs before p:defaultTextStyle is opened, so anything it writes lands in front of
+		// WriteCustomShowList runs before p:defaultTextStyle is opened, so anything it writes lands in front of
 		// that element, not inside it.
-		hr(runtime);
+		WriteCustomShowList(runtime);
 		output.WriteStartElement("p", "defaultTextStyle", "http://schemas.openxmlformats.org/presentationml/2006/main");
 		output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -388,9 +388,9 @@ public static partial class PresentationConverter2Oox {
 		output.WriteEndElementUnchecked("a", "cs", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		output.WriteEndElementUnchecked("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-		// Whatever lg writes goes inside p:defaultTextStyle after lvl4pPr, since the closing tag
+		// Whatever WriteDefaultTextLevels5To8 writes goes inside p:defaultTextStyle after lvl4pPr, since the closing tag
 		// follows it. Level elements must keep ascending order ahead of it.
-		lg(runtime);
+		WriteDefaultTextLevels5To8(runtime);
 		output.WriteEndElement();
 	}
 }

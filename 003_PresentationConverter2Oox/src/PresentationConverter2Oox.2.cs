@@ -8,9 +8,9 @@ public static partial class PresentationConverter2Oox
     /// Writes the a:ln outline of a shape from its own attributes. When the shape has no width
     /// attribute, the width comes from the parent style in styles.xml. The cap attribute is written
     /// only for a matching stroke style whose value is "round". Attributes go first, then the child
-    /// content from ac and zj.
+    /// content from WriteLineFill and WriteLineDashJoinAndEnds.
     /// </summary>
-    private static void ae(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle)
+    private static void WriteShapeLineProperties(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle)
     {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl";
         XmlQueryOutput __output = x.Output;
@@ -45,7 +45,7 @@ public static partial class PresentationConverter2Oox
             // Keeping the old sequence lets CreateOrReuse recycle its storage instead of
             // allocating a new one for each call.
             XmlQueryNodeSequence previousRtf = widthRtf;
-            // cr renders the width into a temporary tree fragment rather than into the w
+            // WriteLengthInUnit renders the width into a temporary tree fragment rather than into the w
             // attribute. StartRtfConstruction swaps __output to that fragment until
             // EndRtfConstruction restores it.
             x.StartRtfConstruction(baseUri, out __output);
@@ -56,13 +56,13 @@ public static partial class PresentationConverter2Oox
             if (widthSource.MoveToAttribute(x.GetAtomizedName(68), x.GetAtomizedName(12))) {
                 widthAttribute.AddClone(widthSource);
             }
-            // When the attribute is missing, widthAttribute stays empty and cr still runs with an
+            // When the attribute is missing, widthAttribute stays empty and WriteLengthInUnit still runs with an
             // empty sequence. This cannot happen here, because the check above already passed.
-            cr(x, "", widthAttribute);
+            WriteLengthInUnit(x, "", widthAttribute);
             widthRtf = XmlQueryNodeSequence.CreateOrReuse(previousRtf, x.EndRtfConstruction(out __output));
-            // cq receives the "cm" unit together with the rendered fragment, and its output
+            // WriteLengthInEmu receives the "cm" unit together with the rendered fragment, and its output
             // becomes the value of w.
-            cq(x, unit, widthRtf);
+            WriteLengthInEmu(x, unit, widthRtf);
             __output.WriteEndAttributeUnchecked();
         }
         else {
@@ -109,9 +109,9 @@ public static partial class PresentationConverter2Oox
                                         if (widthSource.MoveToAttribute(x.GetAtomizedName(68), x.GetAtomizedName(12))) {
                                             widthAttribute.AddClone(widthSource);
                                         }
-                                        cr(x, "", widthAttribute);
+                                        WriteLengthInUnit(x, "", widthAttribute);
                                         widthRtf = XmlQueryNodeSequence.CreateOrReuse(previousRtf, x.EndRtfConstruction(out __output));
-                                        cq(x, unit, widthRtf);
+                                        WriteLengthInEmu(x, unit, widthRtf);
                                         __output.WriteEndAttributeUnchecked();
                                     }
                                     else {
@@ -212,19 +212,19 @@ public static partial class PresentationConverter2Oox
             }
         }
 
-        // Child content is written last. Once ac or zj start element content, no further attribute
+        // Child content is written last. Once WriteLineFill or WriteLineDashJoinAndEnds start element content, no further attribute
         // can be added to a:ln.
-        ac(x, y, parentStyle, "", "standard");
-        zj(x, y, parentStyle);
+        WriteLineFill(x, y, parentStyle, "", "standard");
+        WriteLineDashJoinAndEnds(x, y, parentStyle);
         __output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes the six border lines of a table cell. The left, right, top and bottom lines are all
-    /// filled by ag with the same arguments, so all four sides come out alike. Both diagonals are
+    /// filled by WriteCellBorderLine with the same arguments, so all four sides come out alike. Both diagonals are
     /// always written as lines with a:noFill.
     /// </summary>
-    private static void af(XmlQueryRuntime x, XPathNavigator y, XPathNavigator parentStyle)
+    private static void WriteTableCellBorders(XmlQueryRuntime x, XPathNavigator y, XPathNavigator parentStyle)
     {
         XmlQueryOutput __output = x.Output;
         __output.WriteStartElement("a", "lnL", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -233,7 +233,7 @@ public static partial class PresentationConverter2Oox
         __output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         __output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         __output.WriteNamespaceDeclaration("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-        ag(x, y, parentStyle);
+        WriteCellBorderLine(x, y, parentStyle);
         __output.WriteEndElement();
         __output.WriteStartElement("a", "lnR", "http://schemas.openxmlformats.org/drawingml/2006/main");
         __output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -241,7 +241,7 @@ public static partial class PresentationConverter2Oox
         __output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         __output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         __output.WriteNamespaceDeclaration("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-        ag(x, y, parentStyle);
+        WriteCellBorderLine(x, y, parentStyle);
         __output.WriteEndElement();
         __output.WriteStartElement("a", "lnT", "http://schemas.openxmlformats.org/drawingml/2006/main");
         __output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -249,7 +249,7 @@ public static partial class PresentationConverter2Oox
         __output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         __output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         __output.WriteNamespaceDeclaration("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-        ag(x, y, parentStyle);
+        WriteCellBorderLine(x, y, parentStyle);
         __output.WriteEndElement();
         __output.WriteStartElement("a", "lnB", "http://schemas.openxmlformats.org/drawingml/2006/main");
         __output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -257,7 +257,7 @@ public static partial class PresentationConverter2Oox
         __output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         __output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         __output.WriteNamespaceDeclaration("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-        ag(x, y, parentStyle);
+        WriteCellBorderLine(x, y, parentStyle);
         __output.WriteEndElement();
         __output.WriteStartElement("a", "lnTlToBr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         __output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");

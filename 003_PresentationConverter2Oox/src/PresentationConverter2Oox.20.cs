@@ -12,10 +12,10 @@ using System.Xml.Schema;
 public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes the default paragraph and run properties for outline levels 5 to 8, then hands off to
-    /// lh for level 9. The writer must already be inside the content of the list-style parent,
+    /// WriteDefaultTextLevel9 for level 9. The writer must already be inside the content of the list-style parent,
     /// because these elements are written as consecutive siblings of it.
     /// </summary>
-    private static void lg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+    private static void WriteDefaultTextLevels5To8(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         // Opened with the checked WriteStartElement and paired with the parameterless
         // WriteEndElement that ends this block. The nested elements use the unchecked calls with
@@ -337,16 +337,16 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		output.WriteEndElement();
 
-		// Level 9 is written by lh only after lvl8pPr is closed, so it lands as the last sibling.
+		// Level 9 is written by WriteDefaultTextLevel9 only after lvl8pPr is closed, so it lands as the last sibling.
 		// Calling it earlier would break the ascending lvl5 to lvl9 order the schema expects.
-		lh(runtime);
+		WriteDefaultTextLevel9(runtime);
     }
     /// <summary>
     /// Writes lvl9pPr with the same settings as levels 5 to 8 and the deepest indent. It expects
     /// the writer to sit in the parent's content right after lvl8pPr, and it returns with no
     /// element of its own left open.
     /// </summary>
-    private static void lh(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+    private static void WriteDefaultTextLevel9(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");

@@ -2,7 +2,7 @@ using System.CodeDom.Compiler;
 using System.Xml.Xsl.Runtime;
 
 public static partial class PresentationConverter2Oox {
-	private static void li(XmlQueryRuntime x) {
+	private static void WriteThemeFontScheme(XmlQueryRuntime x) {
 		XmlQueryOutput y=x.Output;
 		y.WriteStartElement("a","fontScheme","http://schemas.openxmlformats.org/drawingml/2006/main");
 		y.WriteStartAttributeUnchecked("name");
@@ -291,8 +291,8 @@ public static partial class PresentationConverter2Oox {
 		y.StartElementContentUnchecked();
 		y.WriteEndElementUnchecked("a","font","http://schemas.openxmlformats.org/drawingml/2006/main");
 		y.WriteEndElementUnchecked("a","majorFont","http://schemas.openxmlformats.org/drawingml/2006/main");
-		lm(x);
+		WriteThemeMinorFont(x);
 		y.WriteEndElement();
-		lj(x);
+		WriteThemeFormatScheme(x);
 	}
 }

@@ -7,7 +7,7 @@ using System.Runtime.CompilerServices;
 using System.CodeDom.Compiler;
 
 public static partial class PresentationConverter2Oox {
-    private static void lj(XmlQueryRuntime x) {
+    private static void WriteThemeFormatScheme(XmlQueryRuntime x) {
         XmlQueryOutput y = x.Output;
         y.WriteStartElement("a", "fmtScheme", "http://schemas.openxmlformats.org/drawingml/2006/main");
         y.WriteStartAttributeUnchecked("name");
@@ -206,7 +206,7 @@ public static partial class PresentationConverter2Oox {
         y.WriteEndElementUnchecked("a", "lin", "http://schemas.openxmlformats.org/drawingml/2006/main");
         y.WriteEndElementUnchecked("a", "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
         y.WriteEndElementUnchecked("a", "fillStyleLst", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        lk(x);
+        WriteFormatSchemeStyleLists(x);
         y.WriteEndElement();
     }
 }

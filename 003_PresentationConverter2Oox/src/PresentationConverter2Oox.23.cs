@@ -5,7 +5,7 @@ public static partial class PresentationConverter2Oox {
 		/// listed slide masters, writes one package Relationship element for each bitmap fill image
 		/// with a recognised extension. Nothing is written if styles.xml cannot be loaded.
 		/// </summary>
-		private static void lp (System.Xml.Xsl.Runtime.XmlQueryRuntime x, double vmlPageNo, string pos, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
+		private static void WriteMasterBackgroundImageRelationship (System.Xml.Xsl.Runtime.XmlQueryRuntime x, double vmlPageNo, string pos, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
 			System.Xml.Xsl.Runtime.ElementContentIterator stylesIter = default(System.Xml.Xsl.Runtime.ElementContentIterator), masterStylesIter = default(System.Xml.Xsl.Runtime.ElementContentIterator), masterPageIter = default(System.Xml.Xsl.Runtime.ElementContentIterator);
 			System.Xml.XPath.XPathNavigator masterPageNameNav = default(System.Xml.XPath.XPathNavigator);
 			System.Xml.Xsl.Runtime.ElementContentIterator lookupStylesIter = default(System.Xml.Xsl.Runtime.ElementContentIterator), lookupMasterStylesIter = default(System.Xml.Xsl.Runtime.ElementContentIterator), lookupMasterPageIter = default(System.Xml.Xsl.Runtime.ElementContentIterator);

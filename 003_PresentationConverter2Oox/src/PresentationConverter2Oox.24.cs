@@ -9,7 +9,7 @@ using System.Xml.XPath;
 
 public static partial class PresentationConverter2Oox {
 	
-	private static void mb(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
+	private static void WriteLinkRelationshipTarget(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
 		ElementContentIterator iter = default(ElementContentIterator);
 		XPathNavigator nav = null;
 		XmlQueryOutput output = runtime.Output;
@@ -140,7 +140,7 @@ public static partial class PresentationConverter2Oox {
 		}
 	}
 	
-	private static void mc(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
+	private static void WriteSpanLinkRelationshipTarget(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
 		ElementContentIterator outer = default(ElementContentIterator);
 		ElementContentIterator inner = default(ElementContentIterator);
 		XPathNavigator nav = null;
@@ -303,7 +303,7 @@ public static partial class PresentationConverter2Oox {
 		}
 	}
 	
-	private static void md(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
+	private static void WriteLinkRelationshipTargetNoHttps(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
 		ElementContentIterator iter = default(ElementContentIterator);
 		XPathNavigator nav = null;
 		XmlQueryOutput output = runtime.Output;

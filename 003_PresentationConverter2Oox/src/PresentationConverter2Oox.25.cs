@@ -4,7 +4,7 @@ public static partial class PresentationConverter2Oox {
         /// Walks the child nodes of y and, for every text:p child, writes one DrawingML run or
         /// field per child node of that paragraph. If y has no text:p children, nothing is written.
         /// </summary>
-        private static void nd(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y)
+        private static void WriteTextBoxRunsAndDateFields(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y)
         {
             #line hidden
             // Everything below goes through this one output writer in call order. Every
@@ -132,7 +132,7 @@ public static partial class PresentationConverter2Oox {
                                     // and the branch then falls back to lang="en-US".
                                     System.Xml.XPath.XPathNavigator _14result = x.TextRtfConstruction(_14temp, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
                                     if ((System.String.Equals(_14result.Value, "") == false)) {
-                                        du(x, _14result, "", "", "");
+                                        WriteRunLanguage(x, _14result, "", "", "");
                                     }
                                     else {
                                         // This is the fallback when the lookup gave nothing. It
@@ -218,10 +218,10 @@ public static partial class PresentationConverter2Oox {
                                         System.Xml.XPath.XPathNavigator _8result = x.TextRtfConstruction(((_7myCurs.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) == true) ? _7myCurs.Value : ""), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
                                         if ((System.String.Equals(_8result.Value, "") == false)) {
                                             #line 75 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-                                            // The attribute value reaches du only when it is
+                                            // The attribute value reaches WriteRunLanguage only when it is
                                             // non-empty, and it is passed with three empty
                                             // strings.
-                                            du(x, _8result, "", "", "");
+                                            WriteRunLanguage(x, _8result, "", "", "");
                                             #line default
                                             #line hidden
                                         }
@@ -240,9 +240,9 @@ public static partial class PresentationConverter2Oox {
                                             #line 84 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                                             "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
                                         #line 85 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-                                        // dk receives the span node and runs while a:t is open, so
+                                        // WriteParagraphChildText receives the span node and runs while a:t is open, so
                                         // whatever it writes ends up inside a:t.
-                                        dk(x, _3temp.Current);
+                                        WriteParagraphChildText(x, _3temp.Current);
                                         _0data.WriteEndElement();
                                         #line 86 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                                         // This closes the a:r opened for the span, with the text
@@ -315,10 +315,10 @@ public static partial class PresentationConverter2Oox {
                                         _15temp = "";
                                     System.Xml.XPath.XPathNavigator _13result = x.TextRtfConstruction(_15temp, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
                                     // An empty lookup result writes lang="en-US". Any other value
-                                    // goes to du.
+                                    // goes to WriteRunLanguage.
                                     if ((System.String.Equals(_13result.Value, "") == false)) {
                                         #line 100 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-                                        du(x, _13result, "", "", "");
+                                        WriteRunLanguage(x, _13result, "", "", "");
                                         #line default
                                         #line hidden
                                     }
@@ -388,7 +388,7 @@ public static partial class PresentationConverter2Oox {
                                     System.Xml.XPath.XPathNavigator _9result = x.TextRtfConstruction(((_13myCurs.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) == true) ? _13myCurs.Value : ""), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
                                     if ((System.String.Equals(_9result.Value, "") == false)) {
                                         #line 121 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-                                        du(x, _9result, "", "", "");
+                                        WriteRunLanguage(x, _9result, "", "", "");
                                         #line default
                                         #line hidden
                                     }
@@ -405,9 +405,9 @@ public static partial class PresentationConverter2Oox {
                                         #line 130 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                                         "a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
                                     #line 131 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-                                    // dk receives the node itself inside the open a:t, in the same
+                                    // WriteParagraphChildText receives the node itself inside the open a:t, in the same
                                     // way as the span branch.
-                                    dk(x, _3temp.Current);
+                                    WriteParagraphChildText(x, _3temp.Current);
                                     _0data.WriteEndElement();
                                     #line 132 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                                     // This closes the a:r. Each of the three branches leaves the
@@ -422,12 +422,12 @@ public static partial class PresentationConverter2Oox {
         }
 
         /// <summary>
-        /// Writes the sample paragraphs for outline levels five to eight, then calls nf for the
-        /// ninth. The parameters arrive as (slideMasterName, StyleName) but are passed on to hb and
-        /// nf as (StyleName, slideMasterName), so that order must be kept when either call is
+        /// Writes the sample paragraphs for outline levels five to eight, then calls WriteMasterSampleLevel9 for the
+        /// ninth. The parameters arrive as (slideMasterName, StyleName) but are passed on to WriteOutlineLanguageAttribute and
+        /// WriteMasterSampleLevel9 as (StyleName, slideMasterName), so that order must be kept when either call is
         /// changed.
         /// </summary>
-        private static void ne(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> StyleName)
+        private static void WriteMasterSampleLevels5To8(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> StyleName)
         {
             #line hidden
             System.Xml.Xsl.Runtime.XmlQueryOutput _0data = x.Output;
@@ -445,8 +445,8 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStartElement(
                 #line 163 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            // lvl is zero-based while the number given to hb is one-based. For example, lvl "4"
-            // goes with "5" and the caption "Fifth Outline Level", and lvl "8" in nf goes with
+            // lvl is zero-based while the number given to WriteOutlineLanguageAttribute is one-based. For example, lvl "4"
+            // goes with "5" and the caption "Fifth Outline Level", and lvl "8" in WriteMasterSampleLevel9 goes with
             // "9".
             _0data.WriteStartAttributeUnchecked(
                 #line 164 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -463,7 +463,7 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStartElement(
                 #line 167 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
                 "a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            // Unlike the runs written by nd, these a:rPr elements carry smtClean but no dirty
+            // Unlike the runs written by WriteTextBoxRunsAndDateFields, these a:rPr elements carry smtClean but no dirty
             // attribute.
             _0data.WriteStartAttributeUnchecked(
                 #line 168 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -471,10 +471,10 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStringUnchecked("0");
             _0data.WriteEndAttributeUnchecked();
             #line 169 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // hb runs while a:rPr is open, after its smtClean attribute. Anything it writes
+            // WriteOutlineLanguageAttribute runs while a:rPr is open, after its smtClean attribute. Anything it writes
             // therefore lands on or inside a:rPr, and it must stay before the WriteEndElement that
             // closes a:rPr.
-            hb(x, "5", StyleName, slideMasterName);
+            WriteOutlineLanguageAttribute(x, "5", StyleName, slideMasterName);
             #line 170 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             _0data.WriteStartElement(
@@ -490,7 +490,7 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteEndElement();
             #line 175 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             // Three closes end a:t, a:r and a:p in that order, leaving the writer back at the
-            // level where ne started.
+            // level where WriteMasterSampleLevels5To8 started.
             _0data.WriteEndElement();
             _0data.WriteStartElement(
                 #line 176 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
@@ -523,8 +523,8 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStringUnchecked("0");
             _0data.WriteEndAttributeUnchecked();
             #line 183 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // This is the sixth level: lvl "5" with hb "6".
-            hb(x, "6", StyleName, slideMasterName);
+            // This is the sixth level: lvl "5" with WriteOutlineLanguageAttribute "6".
+            WriteOutlineLanguageAttribute(x, "6", StyleName, slideMasterName);
             #line 184 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             _0data.WriteStartElement(
@@ -570,8 +570,8 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStringUnchecked("0");
             _0data.WriteEndAttributeUnchecked();
             #line 197 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // This is the seventh level: lvl "6" with hb "7".
-            hb(x, "7", StyleName, slideMasterName);
+            // This is the seventh level: lvl "6" with WriteOutlineLanguageAttribute "7".
+            WriteOutlineLanguageAttribute(x, "7", StyleName, slideMasterName);
             #line 198 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             _0data.WriteStartElement(
@@ -617,8 +617,8 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStringUnchecked("0");
             _0data.WriteEndAttributeUnchecked();
             #line 211 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // This is the eighth level: lvl "7" with hb "8".
-            hb(x, "8", StyleName, slideMasterName);
+            // This is the eighth level: lvl "7" with WriteOutlineLanguageAttribute "8".
+            WriteOutlineLanguageAttribute(x, "8", StyleName, slideMasterName);
             #line 212 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             _0data.WriteStartElement(
@@ -634,16 +634,16 @@ public static partial class PresentationConverter2Oox {
             #line 217 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             #line 218 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // The ninth level and the paragraph end marker are written by nf, so ne always emits
+            // The ninth level and the paragraph end marker are written by WriteMasterSampleLevel9, so WriteMasterSampleLevels5To8 always emits
             // five paragraphs in total, at lvl 4 to 8.
-            nf(x, StyleName, slideMasterName);
+            WriteMasterSampleLevel9(x, StyleName, slideMasterName);
         }
 
         /// <summary>
         /// Writes the last sample paragraph, at lvl "8", for the ninth outline level. Its
-        /// parameters are declared as (StyleName, slideMasterName), the reverse of ne.
+        /// parameters are declared as (StyleName, slideMasterName), the reverse of WriteMasterSampleLevels5To8.
         /// </summary>
-        private static void nf(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> StyleName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName)
+        private static void WriteMasterSampleLevel9(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> StyleName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName)
         {
             #line hidden
             System.Xml.Xsl.Runtime.XmlQueryOutput _0data = x.Output;
@@ -678,8 +678,8 @@ public static partial class PresentationConverter2Oox {
             _0data.WriteStringUnchecked("0");
             _0data.WriteEndAttributeUnchecked();
             #line 231 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // As in ne, hb runs inside the open a:rPr and receives the one-based level "9".
-            hb(x, "9", StyleName, slideMasterName);
+            // As in WriteMasterSampleLevels5To8, WriteOutlineLanguageAttribute runs inside the open a:rPr and receives the one-based level "9".
+            WriteOutlineLanguageAttribute(x, "9", StyleName, slideMasterName);
             #line 232 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             _0data.WriteStartElement(
@@ -706,7 +706,7 @@ public static partial class PresentationConverter2Oox {
             #line 238 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
             _0data.WriteEndElement();
             #line 239 "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl"
-            // This closes the a:p opened at the start of nf, which balances the writer for the
+            // This closes the a:p opened at the start of WriteMasterSampleLevel9, which balances the writer for the
             // whole method.
             _0data.WriteEndElement();
             #line hidden

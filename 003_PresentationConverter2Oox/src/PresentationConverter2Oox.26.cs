@@ -1,11 +1,11 @@
 public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes the lvl5pPr to lvl8pPr level defaults as consecutive siblings inside whatever element
-    /// the caller already has open, then hands off to nn for lvl9pPr. It opens and closes no
+    /// the caller already has open, then hands off to WriteUnbulletedLevel9Style for lvl9pPr. It opens and closes no
     /// container of its own. The four levels are identical except for marL. The navigator and
-    /// double parameters are not read here; they are only passed on to nn.
+    /// double parameters are not read here; they are only passed on to WriteUnbulletedLevel9Style.
     /// </summary>
-    private static void nm(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteUnbulletedLevel5To8Styles(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         // These declarations come straight after the element start and before its first attribute.
@@ -290,16 +290,16 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "cs", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
-        // nn takes the two doubles in the opposite order (vmlPageNo before smId). Because both are
+        // WriteUnbulletedLevel9Style takes the two doubles in the opposite order (vmlPageNo before smId). Because both are
         // double, swapping them here would still compile. This call must stay last, because
         // DrawingML list styles require lvl9pPr to follow lvl8pPr.
-        nn(runtime, vmlPageNo, smId, slideMasterName, masterOutlineName);
+        WriteUnbulletedLevel9Style(runtime, vmlPageNo, smId, slideMasterName, masterOutlineName);
     }
     /// <summary>
     /// Writes only lvl9pPr, with the same defaults as levels five to eight and the next step of
     /// left margin. The remaining parameters are accepted but not read.
     /// </summary>
-    private static void nn(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName) {
+    private static void WriteUnbulletedLevel9Style(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -370,11 +370,11 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElement();
     }
     /// <summary>
-    /// Forwards to np with its parameters reordered: vmlPageNo and smId come first, and the
+    /// Forwards to WriteDefaultLevel4To6Styles with its parameters reordered: vmlPageNo and smId come first, and the
     /// navigator comes last. Since smId and vmlPageNo are both double, a swapped argument would
     /// compile without error.
     /// </summary>
-    private static void no(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
-        np(runtime, vmlPageNo, smId, slideMasterName, masterOutlineName);
+    private static void WriteDefaultLevel4To9Styles(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+        WriteDefaultLevel4To6Styles(runtime, vmlPageNo, smId, slideMasterName, masterOutlineName);
     }
 }

@@ -4,7 +4,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes fixed paragraph defaults for outline levels 7, 8 and 9. No source data is read, so
     /// every master gets the same values.
     /// </summary>
-    private static void nq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteDefaultLevel7To9Styles(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         const string drawingMain = "http://schemas.openxmlformats.org/drawingml/2006/main";
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // Each level element repeats the same three namespace declarations, so no sibling relies
@@ -311,29 +311,29 @@ public static partial class PresentationConverter2Oox {
     }
     
     /// <summary>
-    /// Forwards to ns. The order of smId and vmlPageNo differs between this signature and the call,
+    /// Forwards to WriteMasterLevel9ByStyleName. The order of smId and vmlPageNo differs between this signature and the call,
     /// so match them by name, not by position.
     /// </summary>
-    private static void nr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName) {
+    private static void WriteMasterLevel9Style(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        ns(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo);
+        WriteMasterLevel9ByStyleName(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo);
     }
     
     /// <summary>
-    /// Forwards to ob. smId and vmlPageNo swap places between this signature and the call, so match
+    /// Forwards to WriteMasterLevel9ParagraphProperties. smId and vmlPageNo swap places between this signature and the call, so match
     /// them by name.
     /// </summary>
-    private static void oa(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator outlineName9, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMatchedMasterLevel9Style(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator outlineName9, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        ob(runtime, context, outlineName9, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName);
+        WriteMasterLevel9ParagraphProperties(runtime, context, outlineName9, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName);
     }
     
     /// <summary>
     /// Writes an a:defRPr for context. Attributes go on in a fixed order (sz, then b and i, then
-    /// whatever od adds), and all of them must precede any child content, because attributes cannot
+    /// whatever WriteMasterLevel9UnderlineAndKern adds), and all of them must precede any child content, because attributes cannot
     /// follow content.
     /// </summary>
-    private static void oc(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName9) {
+    private static void WriteMasterLevel9DefRPr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName9) {
         System.Xml.Xsl.Runtime.ElementContentIterator sizeTestIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator sizeTestNode = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.XmlQueryItemSequence sizeSequence = default(System.Xml.Xsl.Runtime.XmlQueryItemSequence);
@@ -379,11 +379,11 @@ public static partial class PresentationConverter2Oox {
                     sizeNodes.AddClone(sizeNode);
                 }
             } while (true);
-            cl(runtime, sizeNodes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            WriteFontSizeInPoints(runtime, sizeNodes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
             // The captured text gets "pt" appended before it becomes an atomic value, and the same
-            // unit is passed to cp next. For a captured "18", the string handed on is "18pt".
+            // unit is passed to WriteFontSizeInHundredths next. For a captured "18", the string handed on is "18pt".
             sizeSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(sizeSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue((runtime.EndRtfConstruction(out output).Value + "pt"), 1, runtime));
-            cp(runtime, "pt", sizeSequence);
+            WriteFontSizeInHundredths(runtime, "pt", sizeSequence);
             // Closes the sz attribute opened before the redirect. It may close only after
             // EndRtfConstruction has swapped output back.
             output.WriteEndAttributeUnchecked();
@@ -392,7 +392,7 @@ public static partial class PresentationConverter2Oox {
         // "italic" produce b="1" and i="1". Any other result, including an empty one, leaves the
         // attribute out.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gq(runtime, context, 9D, "b", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, context, 9D, "b", slideMasterName);
         System.Xml.XPath.XPathNavigator boldStyle = runtime.EndRtfConstruction(out output);
         if (string.Equals(boldStyle.Value, "bold")) {
             output.WriteStartAttributeLocalName("b");
@@ -400,24 +400,24 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndAttribute();
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gq(runtime, context, 9D, "i", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, context, 9D, "i", slideMasterName);
         System.Xml.XPath.XPathNavigator italicStyle = runtime.EndRtfConstruction(out output);
         if (string.Equals(italicStyle.Value, "italic")) {
             output.WriteStartAttributeLocalName("i");
             output.WriteStringUnchecked("1");
             output.WriteEndAttribute();
         }
-        // od writes further attributes onto this same defRPr. So sz, b and i must be written
+        // WriteMasterLevel9UnderlineAndKern writes further attributes onto this same defRPr. So sz, b and i must be written
         // before the call, and the element may close only after it returns.
-        od(runtime, context, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
+        WriteMasterLevel9UnderlineAndKern(runtime, context, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
         output.WriteEndElement();
     }
     
     /// <summary>
-    /// Adds u and kern to the defRPr left open by the caller, then runs hn and oe. It must be
+    /// Adds u and kern to the defRPr left open by the caller, then runs WriteBaselineFromTextPosition and WriteMasterLevel9StrikeColorShadow. It must be
     /// called while defRPr is open and before any of its child content is written.
     /// </summary>
-    private static void od(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName9) {
+    private static void WriteMasterLevel9UnderlineAndKern(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName9) {
         System.Xml.Xsl.Runtime.ElementContentIterator underlineIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator underlineNode = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.ElementContentIterator noUnderlineIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -444,14 +444,14 @@ public static partial class PresentationConverter2Oox {
             }
             underlineNode = SyncToNavigator(underlineNode, underlineIterator.Current);
             // A child whose attribute is "none" does not count here. Only a value other than
-            // "none" leads to the gs lookup.
+            // "none" leads to the WriteOutlineUnderline lookup.
             hasUnderline = underlineNode.MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(6)) && !string.Equals(underlineNode.Value, "none");
         } while ((hasUnderline == false));
         if (hasUnderline) {
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-            gs(runtime, 9D, "u", slideMasterName);
+            WriteOutlineUnderline(runtime, 9D, "u", slideMasterName);
             System.Xml.XPath.XPathNavigator underlineStyle = runtime.EndRtfConstruction(out output);
-            // An empty result from gs writes no u attribute rather than u="".
+            // An empty result from WriteOutlineUnderline writes no u attribute rather than u="".
             if (!string.Equals(underlineStyle.Value, "")) {
                 output.WriteStartAttributeLocalName("u");
                 output.WriteStringUnchecked(underlineStyle.Value);
@@ -468,7 +468,7 @@ public static partial class PresentationConverter2Oox {
                 noUnderlineNode = SyncToNavigator(noUnderlineNode, noUnderlineIterator.Current);
                 hasNoUnderline = noUnderlineNode.MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(6)) && string.Equals(noUnderlineNode.Value, "none");
             } while ((hasNoUnderline == false));
-            // An explicit "none" in the source is written through as is, without consulting gs.
+            // An explicit "none" in the source is written through as is, without consulting WriteOutlineUnderline.
             if (hasNoUnderline) {
                 output.WriteStartAttributeLocalName("u");
                 output.WriteStringUnchecked("none");
@@ -476,7 +476,7 @@ public static partial class PresentationConverter2Oox {
             }
             else {
                 // This branch tests each matching child for a child element of that name, not for
-                // the attribute. gs is consulted only when no such element is found.
+                // the attribute. WriteOutlineUnderline is consulted only when no such element is found.
                 childIterator.Create(context, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                 do {
                     if ((childIterator.MoveNext() == false)) {
@@ -487,7 +487,7 @@ public static partial class PresentationConverter2Oox {
                 } while ((hasUnderlineChild == false));
                 if (!hasUnderlineChild) {
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-                    gs(runtime, 9D, "u", slideMasterName);
+                    WriteOutlineUnderline(runtime, 9D, "u", slideMasterName);
                     System.Xml.XPath.XPathNavigator defaultUnderline = runtime.EndRtfConstruction(out output);
                     if (!string.Equals(defaultUnderline.Value, "")) {
                         output.WriteStartAttributeLocalName("u");
@@ -542,8 +542,8 @@ public static partial class PresentationConverter2Oox {
             output.WriteStringUnchecked("0");
             output.WriteEndAttribute();
         }
-        // hn and oe run last, after every attribute this method writes.
-        hn(runtime, context);
-        oe(runtime, context, outlineName9, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName, boldStyle, italicStyle);
+        // WriteBaselineFromTextPosition and WriteMasterLevel9StrikeColorShadow run last, after every attribute this method writes.
+        WriteBaselineFromTextPosition(runtime, context);
+        WriteMasterLevel9StrikeColorShadow(runtime, context, outlineName9, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName, boldStyle, italicStyle);
     }
 }

@@ -11,7 +11,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class PresentationConverter2Oox
 {
-    private static void oe(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName9, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator boldStyle, XPathNavigator italicStyle)
+    private static void WriteMasterLevel9StrikeColorShadow(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName9, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator boldStyle, XPathNavigator italicStyle)
     {
         ElementContentIterator solidStrikeIterator = default(ElementContentIterator);
         XPathNavigator solidStrike = null;
@@ -27,7 +27,7 @@ public static partial class PresentationConverter2Oox
         XPathNavigator shadow = null;
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gv(runtime, context, 9d, "spc", slideMasterName);
+        WriteOutlineLetterSpacing(runtime, context, 9d, "spc", slideMasterName);
         XPathNavigator spacing = runtime.EndRtfConstruction(out output);
         if (!string.Equals(spacing.Value, ""))
         {
@@ -89,7 +89,7 @@ public static partial class PresentationConverter2Oox
         output.WriteStartAttributeUnchecked("val");
         XmlQueryOutput colorOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gt(runtime, context, 9d, "val", slideMasterName);
+        WriteOutlineFontColor(runtime, context, 9d, "val", slideMasterName);
         colorOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
@@ -173,10 +173,10 @@ public static partial class PresentationConverter2Oox
             output.WriteEndElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteEndElement();
         }
-        of(runtime, context, spacing, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
+        WriteMasterLevel9Fonts(runtime, context, spacing, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
     }
 
-    private static void of(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator space, XPathNavigator italicStyle, XPathNavigator boldStyle, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator outlineName, XPathNavigator outlineName9)
+    private static void WriteMasterLevel9Fonts(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator space, XPathNavigator italicStyle, XPathNavigator boldStyle, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator outlineName, XPathNavigator outlineName9)
     {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -186,7 +186,7 @@ public static partial class PresentationConverter2Oox
         output.WriteStartAttributeUnchecked("typeface");
         XmlQueryOutput typefaceOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gu(runtime, context, 9d, "typeface", slideMasterName);
+        WriteOutlineTypeface(runtime, context, 9d, "typeface", slideMasterName);
         typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
@@ -208,12 +208,12 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
 
-    private static void og(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName)
+    private static void WriteMasterLevel8Style(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName)
     {
-        oh(runtime, context, outlineName8, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+        WriteMasterLevel8ParagraphProperties(runtime, context, outlineName8, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
     }
 
-    private static void oi(XmlQueryRuntime runtime, XPathNavigator context, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName8)
+    private static void WriteMasterLevel8DefRPr(XmlQueryRuntime runtime, XPathNavigator context, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName8)
     {
         ElementContentIterator fontSizeIterator = default(ElementContentIterator);
         XPathNavigator fontSize = null;
@@ -253,13 +253,13 @@ public static partial class PresentationConverter2Oox
                     collected = fontSizes;
                 }
             }
-            cl(convertRuntime, fontSizes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            WriteFontSizeInPoints(convertRuntime, fontSizes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
             sizeSequence = XmlQueryItemSequence.CreateOrReuse(previousSize, XmlILStorageConverter.StringToAtomicValue(string.Concat(runtime.EndRtfConstruction(out output).Value, "pt"), 1, runtime));
-            cp(sizeRuntime, unit, sizeSequence);
+            WriteFontSizeInHundredths(sizeRuntime, unit, sizeSequence);
             output.WriteEndAttributeUnchecked();
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gq(runtime, context, 8d, "b", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, context, 8d, "b", slideMasterName);
         XPathNavigator bold = runtime.EndRtfConstruction(out output);
         if (string.Equals(bold.Value, "bold"))
         {
@@ -268,7 +268,7 @@ public static partial class PresentationConverter2Oox
             output.WriteEndAttribute();
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gq(runtime, context, 8d, "i", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, context, 8d, "i", slideMasterName);
         XPathNavigator italic = runtime.EndRtfConstruction(out output);
         if (string.Equals(italic.Value, "italic"))
         {
@@ -276,11 +276,11 @@ public static partial class PresentationConverter2Oox
             output.WriteStringUnchecked("1");
             output.WriteEndAttribute();
         }
-        oj(runtime, context, italic, bold, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName8);
+        WriteMasterLevel8UnderlineAndKern(runtime, context, italic, bold, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName8);
         output.WriteEndElement();
     }
 
-    private static void oj(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName8)
+    private static void WriteMasterLevel8UnderlineAndKern(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName8)
     {
         ElementContentIterator underlineColorIterator = default(ElementContentIterator);
         XPathNavigator underlineColor = null;
@@ -305,7 +305,7 @@ public static partial class PresentationConverter2Oox
         if (hasUnderlineColor)
         {
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-            gs(runtime, 8d, "u", slideMasterName);
+            WriteOutlineUnderline(runtime, 8d, "u", slideMasterName);
             XPathNavigator underline = runtime.EndRtfConstruction(out output);
             if (!string.Equals(underline.Value, ""))
             {
@@ -341,7 +341,7 @@ public static partial class PresentationConverter2Oox
                 if (!hasUnderlineChild)
                 {
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-                    gs(runtime, 8d, "u", slideMasterName);
+                    WriteOutlineUnderline(runtime, 8d, "u", slideMasterName);
                     XPathNavigator underline = runtime.EndRtfConstruction(out output);
                     if (!string.Equals(underline.Value, ""))
                     {
@@ -391,7 +391,7 @@ public static partial class PresentationConverter2Oox
             output.WriteStringUnchecked("0");
             output.WriteEndAttribute();
         }
-        hn(runtime, context);
-        ok(runtime, context, outlineName8, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
+        WriteBaselineFromTextPosition(runtime, context);
+        WriteMasterLevel8DefRPrEnd(runtime, context, outlineName8, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
     }
 }

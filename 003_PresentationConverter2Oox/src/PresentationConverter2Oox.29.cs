@@ -1,11 +1,11 @@
 public static partial class PresentationConverter2Oox {
 
-    private static void oy(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName6, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle) {
+    private static void WriteMasterLevel6StrikeColorShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName6, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle) {
       System.Xml.Xsl.Runtime.ElementContentIterator iterator0 = default, iterator1 = default, iterator2 = default, iterator3 = default, iterator4 = default, iterator5 = default;
       System.Xml.XPath.XPathNavigator nav0 = default, nav1 = default, nav2 = default, nav3 = default, nav4 = default, nav5 = default;
       System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      gv(x, y, 6d, "spc", slideMasterName);
+      WriteOutlineLetterSpacing(x, y, 6d, "spc", slideMasterName);
       System.Xml.XPath.XPathNavigator nav10 = x.EndRtfConstruction(out output);
       if (!System.String.Equals(nav10.Value, "")) {
         output.WriteStartAttributeLocalName("spc");
@@ -67,7 +67,7 @@ public static partial class PresentationConverter2Oox {
       output.WriteStartAttributeUnchecked("val");
       System.Xml.Xsl.Runtime.XmlQueryOutput vt10 = output;
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      gt(x, y, 6d, "val", slideMasterName);
+      WriteOutlineFontColor(x, y, 6d, "val", slideMasterName);
       vt10.WriteStringUnchecked(x.EndRtfConstruction(out output).Value);
       output.WriteEndAttributeUnchecked();
       output.StartElementContentUnchecked();
@@ -150,10 +150,10 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
       }
-      oz(x, y, nav10, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
+      WriteMasterLevel6Fonts(x, y, nav10, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
     }
 
-    private static void oz(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName6) {
+    private static void WriteMasterLevel6Fonts(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName6) {
       System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
       output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
       output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -162,7 +162,7 @@ public static partial class PresentationConverter2Oox {
       output.WriteStartAttributeUnchecked("typeface");
       System.Xml.Xsl.Runtime.XmlQueryOutput vt8 = output;
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      gu(x, y, 6d, "typeface", slideMasterName);
+      WriteOutlineTypeface(x, y, 6d, "typeface", slideMasterName);
       vt8.WriteStringUnchecked(x.EndRtfConstruction(out output).Value);
       output.WriteEndAttributeUnchecked();
       output.WriteEndElement();
@@ -184,12 +184,12 @@ public static partial class PresentationConverter2Oox {
       output.WriteEndElement();
     }
 
-    private static void pa(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName5, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMasterLevel5Style(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName5, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
       System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
-      pb(x, y, outlineName5, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName);
+      WriteMasterLevel5ParagraphProperties(x, y, outlineName5, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName);
     }
 
-    private static void pc(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName5) {
+    private static void WriteMasterLevel5DefRPr(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName5) {
       System.Xml.Xsl.Runtime.ElementContentIterator iterator5 = default, iterator6 = default;
       System.Xml.XPath.XPathNavigator nav5 = default, nav6 = default;
       System.Xml.Xsl.Runtime.XmlQueryItemSequence sizeSequence = default;
@@ -223,14 +223,14 @@ public static partial class PresentationConverter2Oox {
             sizeNodes.AddClone(nav6);
           }
         }
-        cl(vt18, sizeNodes, x.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+        WriteFontSizeInPoints(vt18, sizeNodes, x.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
         sizeSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(vt17, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(x.EndRtfConstruction(out output).Value + "pt", 1, x));
-        cp(vt15, vt16, sizeSequence);
+        WriteFontSizeInHundredths(vt15, vt16, sizeSequence);
         output.WriteEndAttributeUnchecked();
       }
       System.Xml.XPath.XPathNavigator vt21;
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      gq(x, y, 5d, "b", slideMasterName);
+      WriteOutlineFontWeightOrStyle(x, y, 5d, "b", slideMasterName);
       vt21 = x.EndRtfConstruction(out output);
       if (System.String.Equals(vt21.Value, "bold")) {
         output.WriteStartAttributeLocalName("b");
@@ -239,18 +239,18 @@ public static partial class PresentationConverter2Oox {
       }
       System.Xml.XPath.XPathNavigator vt22;
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      gq(x, y, 5d, "i", slideMasterName);
+      WriteOutlineFontWeightOrStyle(x, y, 5d, "i", slideMasterName);
       vt22 = x.EndRtfConstruction(out output);
       if (System.String.Equals(vt22.Value, "italic")) {
         output.WriteStartAttributeLocalName("i");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
       }
-      pd(x, y, vt22, vt21, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
+      WriteMasterLevel5UnderlineAndKern(x, y, vt22, vt21, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
       output.WriteEndElement();
     }
 
-    private static void pd(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName5) {
+    private static void WriteMasterLevel5UnderlineAndKern(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName5) {
       System.Xml.Xsl.Runtime.ElementContentIterator iterator0 = default, iterator1 = default, iterator2 = default, iterator3 = default, iterator4 = default, iterator5 = default, iterator6 = default;
       System.Xml.XPath.XPathNavigator nav0 = default, nav1 = default, nav4 = default, nav5 = default, nav6 = default;
       System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
@@ -266,7 +266,7 @@ public static partial class PresentationConverter2Oox {
       if (underlined) {
         System.Xml.XPath.XPathNavigator vt13;
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gs(x, 5d, "u", slideMasterName);
+        WriteOutlineUnderline(x, 5d, "u", slideMasterName);
         vt13 = x.EndRtfConstruction(out output);
         if (!(System.String.Equals(vt13.Value, ""))) {
           output.WriteStartAttributeLocalName("u");
@@ -302,7 +302,7 @@ public static partial class PresentationConverter2Oox {
           if (!hasUnderlineElement) {
             System.Xml.XPath.XPathNavigator vt14;
             x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-            gs(x, 5d, "u", slideMasterName);
+            WriteOutlineUnderline(x, 5d, "u", slideMasterName);
             vt14 = x.EndRtfConstruction(out output);
             if (!(System.String.Equals(vt14.Value, ""))) {
               output.WriteStartAttributeLocalName("u");
@@ -354,7 +354,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStringUnchecked("0");
         output.WriteEndAttribute();
       }
-      hn(x, y);
-      pe(x, y, outlineName5, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName, boldStyle, italicStyle);
+      WriteBaselineFromTextPosition(x, y);
+      WriteMasterLevel5StrikeColorShadow(x, y, outlineName5, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName, boldStyle, italicStyle);
     }
 }

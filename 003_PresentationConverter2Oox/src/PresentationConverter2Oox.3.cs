@@ -13,7 +13,7 @@ public static partial class PresentationConverter2Oox
         }
         return navigatorThatPointsToTheNextNode.Clone();
     }
-    private static void ap(System.Xml.Xsl.Runtime.XmlQueryRuntime x, IList<XPathNavigator> ArrowType) {
+    private static void WriteArrowHeadType(System.Xml.Xsl.Runtime.XmlQueryRuntime x, IList<XPathNavigator> ArrowType) {
       
       XmlQueryOutput y = x.Output;
       
@@ -103,7 +103,7 @@ public static partial class PresentationConverter2Oox
       return false;
     }
     
-    private static void ar(System.Xml.Xsl.Runtime.XmlQueryRuntime x, XPathNavigator parentStyle, string attributeName) {
+    private static void WriteParentGraphicProperty(System.Xml.Xsl.Runtime.XmlQueryRuntime x, XPathNavigator parentStyle, string attributeName) {
       
       XmlQueryOutput y = x.Output;
       

@@ -1,6 +1,6 @@
 public static partial class PresentationConverter2Oox
 {
-    private static void pe(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName5, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle)
+    private static void WriteMasterLevel5StrikeColorShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName5, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle)
     {
         System.Xml.Xsl.Runtime.ElementContentIterator strikeSolidIterator=default;
         System.Xml.XPath.XPathNavigator strikeSolidNav=default;
@@ -16,12 +16,12 @@ public static partial class PresentationConverter2Oox
         System.Xml.XPath.XPathNavigator shadowNav=default;
         System.Xml.Xsl.Runtime.XmlQueryOutput output=runtime.Output;
         // Attributes can only be written to the element the caller has open before any child
-        // element starts. That is why spc and strike come before solidFill, and why pe must run
+        // element starts. That is why spc and strike come before solidFill, and why WriteMasterLevel5StrikeColorShadow must run
         // before that element gets content.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-        gv(runtime, current, 5d, "spc", slideMasterName);
+        WriteOutlineLetterSpacing(runtime, current, 5d, "spc", slideMasterName);
         System.Xml.XPath.XPathNavigator spacing=runtime.EndRtfConstruction(out output);
-        // An empty result from gv writes no spc attribute at all.
+        // An empty result from WriteOutlineLetterSpacing writes no spc attribute at all.
         if(!string.Equals(spacing.Value, ""))
         {
             output.WriteStartAttributeLocalName("spc");
@@ -101,7 +101,7 @@ public static partial class PresentationConverter2Oox
         output.WriteStartAttributeUnchecked("val");
         System.Xml.Xsl.Runtime.XmlQueryOutput colorOutput=output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-        gt(runtime, current, 5d, "val", slideMasterName);
+        WriteOutlineFontColor(runtime, current, 5d, "val", slideMasterName);
         // colorOutput is the writer saved before StartRtfConstruction swapped output for a
         // temporary one. gt's text is collected there and then written into the open val
         // attribute. EndRtfConstruction hands the original writer back in output.
@@ -206,13 +206,13 @@ public static partial class PresentationConverter2Oox
             output.WriteEndElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteEndElement();
         }
-        // pf adds the typeface children after the fills and effects, inside the same open element.
-        pf(runtime, current, spacing, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
+        // WriteMasterLevel5Fonts adds the typeface children after the fills and effects, inside the same open element.
+        WriteMasterLevel5Fonts(runtime, current, spacing, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
     }
     /// <summary>
     /// Writes latin, ea and cs in that order as children of the element the caller has open.
     /// </summary>
-    private static void pf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName5)
+    private static void WriteMasterLevel5Fonts(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName5)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output=runtime.Output;
         output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -222,8 +222,8 @@ public static partial class PresentationConverter2Oox
         output.WriteStartAttributeUnchecked("typeface");
         System.Xml.Xsl.Runtime.XmlQueryOutput typefaceOutput=output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-        gu(runtime, current, 5d, "typeface", slideMasterName);
-        // The latin typeface attribute is always written, and is empty when gu yields no text.
+        WriteOutlineTypeface(runtime, current, 5d, "typeface", slideMasterName);
+        // The latin typeface attribute is always written, and is empty when WriteOutlineTypeface yields no text.
         typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
@@ -247,17 +247,17 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
     /// <summary>
-    /// Forwards to ph with the arguments rearranged into ph's order.
+    /// Forwards to WriteMasterLevel4ParagraphProperties with the arguments rearranged into ph's order.
     /// </summary>
-    private static void pg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName4, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName)
+    private static void WriteMasterLevel4Style(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName4, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName)
     {
-        ph(runtime, current, outlineName4, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+        WriteMasterLevel4ParagraphProperties(runtime, current, outlineName4, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
     }
     /// <summary>
-    /// Opens a:defRPr and writes sz, b and i. pj then adds u and kern before any child content, and
+    /// Opens a:defRPr and writes sz, b and i. WriteMasterLevel4UnderlineAndKern then adds u and kern before any child content, and
     /// the element is closed last.
     /// </summary>
-    private static void pi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName4)
+    private static void WriteMasterLevel4DefRPr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName4)
     {
         System.Xml.Xsl.Runtime.ElementContentIterator fontSizeIterator=default;
         System.Xml.XPath.XPathNavigator fontSizeNav=default;
@@ -308,19 +308,19 @@ public static partial class PresentationConverter2Oox
                 }
             }
             // cl's output is captured as text by the construction started above.
-            cl(convertRuntime, sizeNodes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            WriteFontSizeInPoints(convertRuntime, sizeNodes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
             // "pt" is appended to cl's text, so a captured "18" becomes "18pt", wrapped as a
-            // single string item for cp.
+            // single string item for WriteFontSizeInHundredths.
             sizeSequence=System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(previousSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(string.Concat(runtime.EndRtfConstruction(out output).Value, "pt"), 1, runtime));
-            // The sz attribute is opened before this call and closed after it, so whatever cp
+            // The sz attribute is opened before this call and closed after it, so whatever WriteFontSizeInHundredths
             // writes becomes its value.
-            cp(unitRuntime, unit, sizeSequence);
+            WriteFontSizeInHundredths(unitRuntime, unit, sizeSequence);
             output.WriteEndAttributeUnchecked();
         }
         // boldOutput keeps the defRPr writer while gq's output is captured.
         System.Xml.Xsl.Runtime.XmlQueryOutput boldOutput=output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-        gq(runtime, current, 4d, "b", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, current, 4d, "b", slideMasterName);
         System.Xml.XPath.XPathNavigator bold=runtime.EndRtfConstruction(out output);
         // Only the exact text "bold" sets b="1". Numeric weights, "normal" and an empty result
         // write nothing.
@@ -332,7 +332,7 @@ public static partial class PresentationConverter2Oox
         }
         System.Xml.Xsl.Runtime.XmlQueryOutput italicOutput=output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-        gq(runtime, current, 4d, "i", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, current, 4d, "i", slideMasterName);
         System.Xml.XPath.XPathNavigator italic=runtime.EndRtfConstruction(out output);
         // Only the exact text "italic" sets i="1", so "oblique" writes no i attribute.
         if(string.Equals(italic.Value, "italic"))
@@ -341,16 +341,16 @@ public static partial class PresentationConverter2Oox
             italicOutput.WriteStringUnchecked("1");
             italicOutput.WriteEndAttribute();
         }
-        // The bold and italic results are passed on for pk. Note that pj takes italic before bold.
-        pj(runtime, current, italic, bold, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
-        // This closes defRPr only after pj, so pj's attributes and anything hn and pk write land
+        // The bold and italic results are passed on for WriteMasterLevel4StrikeColorShadow. Note that WriteMasterLevel4UnderlineAndKern takes italic before bold.
+        WriteMasterLevel4UnderlineAndKern(runtime, current, italic, bold, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
+        // This closes defRPr only after WriteMasterLevel4UnderlineAndKern, so pj's attributes and anything WriteBaselineFromTextPosition and WriteMasterLevel4StrikeColorShadow write land
         // inside it.
         output.WriteEndElement();
     }
     /// <summary>
-    /// Adds the u and kern attributes to the open element, then hands over to hn and pk.
+    /// Adds the u and kern attributes to the open element, then hands over to WriteBaselineFromTextPosition and WriteMasterLevel4StrikeColorShadow.
     /// </summary>
-    private static void pj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName4)
+    private static void WriteMasterLevel4UnderlineAndKern(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName4)
     {
         System.Xml.Xsl.Runtime.ElementContentIterator underlineSetIterator=default;
         System.Xml.XPath.XPathNavigator underlineSetNav=default;
@@ -365,8 +365,8 @@ public static partial class PresentationConverter2Oox
         System.Xml.Xsl.Runtime.ElementContentIterator reliefIterator=default;
         System.Xml.XPath.XPathNavigator reliefNav=default;
         System.Xml.Xsl.Runtime.XmlQueryOutput output=runtime.Output;
-        // A value other than "none" takes u from gs. An explicit "none" writes u="none" directly.
-        // Otherwise gs is consulted only when the child-element test below finds nothing.
+        // A value other than "none" takes u from WriteOutlineUnderline. An explicit "none" writes u="none" directly.
+        // Otherwise WriteOutlineUnderline is consulted only when the child-element test below finds nothing.
         bool underlineSet=false;
         underlineSetIterator.Create(current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
         while(underlineSetIterator.MoveNext())
@@ -381,11 +381,11 @@ public static partial class PresentationConverter2Oox
         if(underlineSet)
         {
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-            // gs gets no context node, so its result depends only on the level and
+            // WriteOutlineUnderline gets no context node, so its result depends only on the level and
             // slideMasterName, not on current.
-            gs(runtime, 4d, "u", slideMasterName);
+            WriteOutlineUnderline(runtime, 4d, "u", slideMasterName);
             System.Xml.XPath.XPathNavigator underline=runtime.EndRtfConstruction(out output);
-            // An empty result from gs writes no u attribute.
+            // An empty result from WriteOutlineUnderline writes no u attribute.
             if(!string.Equals(underline.Value, ""))
             {
                 output.WriteStartAttributeLocalName("u");
@@ -419,7 +419,7 @@ public static partial class PresentationConverter2Oox
                 while(underlineModeIterator.MoveNext())
                 {
                     // This walks child elements, not attributes, so the two attribute tests above
-                    // do not settle it. The inherited value from gs is fetched only when none of
+                    // do not settle it. The inherited value from WriteOutlineUnderline is fetched only when none of
                     // the matched children has such an element.
                     underlineModeChildIterator.Create(underlineModeIterator.Current, runtime.GetAtomizedName(170), runtime.GetAtomizedName(6));
                     if(underlineModeChildIterator.MoveNext())
@@ -431,7 +431,7 @@ public static partial class PresentationConverter2Oox
                 if(!hasUnderlineMode)
                 {
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl",out output);
-                    gs(runtime, 4d, "u", slideMasterName);
+                    WriteOutlineUnderline(runtime, 4d, "u", slideMasterName);
                     System.Xml.XPath.XPathNavigator inheritedUnderline=runtime.EndRtfConstruction(out output);
                     if(!string.Equals(inheritedUnderline.Value, ""))
                     {
@@ -497,8 +497,8 @@ public static partial class PresentationConverter2Oox
             output.WriteStringUnchecked("0");
             output.WriteEndAttribute();
         }
-        // hn runs after every attribute above, because attributes cannot follow child content.
-        hn(runtime, current);
-        pk(runtime, current, outlineName4, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
+        // WriteBaselineFromTextPosition runs after every attribute above, because attributes cannot follow child content.
+        WriteBaselineFromTextPosition(runtime, current);
+        WriteMasterLevel4StrikeColorShadow(runtime, current, outlineName4, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
     }
 }

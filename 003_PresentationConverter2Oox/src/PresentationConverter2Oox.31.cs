@@ -1,11 +1,11 @@
 public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes attributes onto a run-properties element the caller has already opened, then its
-    /// fill, underline-fill and shadow children, then hands over to pl for the font children. The
+    /// fill, underline-fill and shadow children, then hands over to WriteMasterLevel4Fonts for the font children. The
     /// spc and strike attributes come first because no attribute can be added to an element once
     /// its child content has started.
     /// </summary>
-    private static void pk(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName4, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle) {
+    private static void WriteMasterLevel4StrikeColorShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName4, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle) {
       System.Xml.Xsl.Runtime.ElementContentIterator solidStrikeIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
       System.Xml.XPath.XPathNavigator solidStrikeNavigator = null;
       System.Xml.Xsl.Runtime.ElementContentIterator doubleStrikeIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -23,7 +23,7 @@ public static partial class PresentationConverter2Oox {
       // parameter switches output to the capturing writer and EndRtfConstruction switches it back,
       // so output must always be the value these calls return and never the one taken before.
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      PresentationConverter2Oox.gv(x, y, 4d, "spc", slideMasterName);
+      PresentationConverter2Oox.WriteOutlineLetterSpacing(x, y, 4d, "spc", slideMasterName);
       System.Xml.XPath.XPathNavigator space = x.EndRtfConstruction(out output);
       // An empty result writes no spc attribute at all, rather than an empty one.
       if (!string.Equals(space.Value, "")) {
@@ -81,7 +81,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStringUnchecked("sngStrike");
         output.WriteEndAttribute();
       }
-      // The text fill is written unconditionally, and whatever gt produces becomes val as it
+      // The text fill is written unconditionally, and whatever WriteOutlineFontColor produces becomes val as it
       // stands, with no "#" stripping here.
       output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
       output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -91,7 +91,7 @@ public static partial class PresentationConverter2Oox {
       output.WriteStartElementUnchecked("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
       output.WriteStartAttributeUnchecked("val");
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      PresentationConverter2Oox.gt(x, y, 4d, "val", slideMasterName);
+      PresentationConverter2Oox.WriteOutlineFontColor(x, y, 4d, "val", slideMasterName);
       string colorValue = x.EndRtfConstruction(out output).Value;
       output.WriteStringUnchecked(colorValue);
       output.WriteEndAttributeUnchecked();
@@ -182,24 +182,24 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
       }
-      PresentationConverter2Oox.pl(x, y, space, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
+      PresentationConverter2Oox.WriteMasterLevel4Fonts(x, y, space, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
     }
     
     /// <summary>
     /// Writes the three font children in the fixed order latin, ea, cs. Only latin depends on the
     /// source. ea and cs always refer to the theme's minor fonts through "+mn-ea" and "+mn-cs".
     /// </summary>
-    private static void pl(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName4) {
+    private static void WriteMasterLevel4Fonts(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName4) {
       System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
       output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
       output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
       output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
       output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
       output.WriteStartAttributeUnchecked("typeface");
-      // Same capture and restore as in pk. The typeface is written only after output has been
+      // Same capture and restore as in WriteMasterLevel4StrikeColorShadow. The typeface is written only after output has been
       // switched back to the document writer.
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      PresentationConverter2Oox.gu(x, y, 4d, "typeface", slideMasterName);
+      PresentationConverter2Oox.WriteOutlineTypeface(x, y, 4d, "typeface", slideMasterName);
       string typeface = x.EndRtfConstruction(out output).Value;
       output.WriteStringUnchecked(typeface);
       output.WriteEndAttributeUnchecked();
@@ -223,17 +223,17 @@ public static partial class PresentationConverter2Oox {
     }
     
     /// <summary>
-    /// Forwards to pn, changing only the argument order.
+    /// Forwards to WriteMasterLevel3ParagraphProperties, changing only the argument order.
     /// </summary>
-    private static void pm(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName3, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
-      PresentationConverter2Oox.pn(x, y, outlineName3, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName);
+    private static void WriteMasterLevel3Style(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator outlineName3, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+      PresentationConverter2Oox.WriteMasterLevel3ParagraphProperties(x, y, outlineName3, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName);
     }
     
     /// <summary>
-    /// Opens defRPr and writes sz, b and i, then pp adds u and kern and the children. The element
-    /// is closed only after pp returns, so everything pp writes lands inside defRPr.
+    /// Opens defRPr and writes sz, b and i, then WriteMasterLevel3UnderlineAndKern adds u and kern and the children. The element
+    /// is closed only after WriteMasterLevel3UnderlineAndKern returns, so everything WriteMasterLevel3UnderlineAndKern writes lands inside defRPr.
     /// </summary>
-    private static void po(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName3) {
+    private static void WriteMasterLevel3DefRPr(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName3) {
       System.Xml.Xsl.Runtime.ElementContentIterator sizeCheckIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
       System.Xml.XPath.XPathNavigator sizeCheckNavigator = null;
       System.Xml.Xsl.Runtime.XmlQueryItemSequence sizeSequence = null;
@@ -260,7 +260,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("sz");
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
         // Every matching attribute node from every child element is collected, not only the first.
-        // They are handed to cl together as one sequence.
+        // They are handed to WriteFontSizeInPoints together as one sequence.
         fontSizeNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(fontSizeNodes);
         fontSizeIterator.Create(y, x.GetAtomizedName(84), x.GetAtomizedName(6));
         while (fontSizeIterator.MoveNext()) {
@@ -271,18 +271,18 @@ public static partial class PresentationConverter2Oox {
             fontSizeNodes.AddClone(fontSizeNavigator);
           }
         }
-        // The capture ends only after cl returns, so cl's text output becomes fontSize.
-        PresentationConverter2Oox.cl(x, fontSizeNodes, x.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+        // The capture ends only after WriteFontSizeInPoints returns, so cl's text output becomes fontSize.
+        PresentationConverter2Oox.WriteFontSizeInPoints(x, fontSizeNodes, x.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
         string fontSize = x.EndRtfConstruction(out output).Value;
-        // The unit is appended before cp sees the value: a captured "18" is passed on as "18pt",
-        // with "pt" also given as the unit argument. cp runs after the capture has ended, so what
+        // The unit is appended before WriteFontSizeInHundredths sees the value: a captured "18" is passed on as "18pt",
+        // with "pt" also given as the unit argument. WriteFontSizeInHundredths runs after the capture has ended, so what
         // it writes goes into the sz attribute opened above.
         sizeSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(sizeSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(string.Concat(fontSize, "pt"), 1, x));
-        PresentationConverter2Oox.cp(x, "pt", sizeSequence);
+        PresentationConverter2Oox.WriteFontSizeInHundredths(x, "pt", sizeSequence);
         output.WriteEndAttributeUnchecked();
       }
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      PresentationConverter2Oox.gq(x, y, 3d, "b", slideMasterName);
+      PresentationConverter2Oox.WriteOutlineFontWeightOrStyle(x, y, 3d, "b", slideMasterName);
       System.Xml.XPath.XPathNavigator boldStyle = x.EndRtfConstruction(out output);
       // Only an exact "bold" sets b="1". Any other result, including an empty one, leaves b out.
       // Italic below follows the same rule with "italic".
@@ -292,24 +292,24 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
       }
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-      PresentationConverter2Oox.gq(x, y, 3d, "i", slideMasterName);
+      PresentationConverter2Oox.WriteOutlineFontWeightOrStyle(x, y, 3d, "i", slideMasterName);
       System.Xml.XPath.XPathNavigator italicStyle = x.EndRtfConstruction(out output);
       if (string.Equals(italicStyle.Value, "italic")) {
         output.WriteStartAttributeLocalName("i");
         output.WriteStringUnchecked("1");
         output.WriteEndAttribute();
       }
-      // The captured bold and italic results are passed on to pp, and from there to pq.
-      PresentationConverter2Oox.pp(x, y, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
+      // The captured bold and italic results are passed on to WriteMasterLevel3UnderlineAndKern, and from there to WriteMasterLevel3StrikeColorShadow.
+      PresentationConverter2Oox.WriteMasterLevel3UnderlineAndKern(x, y, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
       output.WriteEndElement();
     }
     
     /// <summary>
-    /// Adds the u and kern attributes to the element po opened, then hn and pq write the rest. Both
-    /// attributes must be written before hn and pq run, because no attribute can follow child
+    /// Adds the u and kern attributes to the element WriteMasterLevel3DefRPr opened, then WriteBaselineFromTextPosition and WriteMasterLevel3StrikeColorShadow write the rest. Both
+    /// attributes must be written before WriteBaselineFromTextPosition and WriteMasterLevel3StrikeColorShadow run, because no attribute can follow child
     /// content.
     /// </summary>
-    private static void pp(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName3) {
+    private static void WriteMasterLevel3UnderlineAndKern(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName3) {
       System.Xml.Xsl.Runtime.ElementContentIterator underlineSetIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
       System.Xml.XPath.XPathNavigator underlineSetNavigator = null;
       System.Xml.Xsl.Runtime.ElementContentIterator underlineNoneIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -324,8 +324,8 @@ public static partial class PresentationConverter2Oox {
       System.Xml.XPath.XPathNavigator kernAnyNavigator = null;
       System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
       // Underline is resolved in priority order. Attribute 170 with any value other than "none"
-      // takes u from gs. Attribute 170 equal to "none" writes u="none". If there is neither, and
-      // no child element with name 170 exists under any of the elements, u again comes from gs.
+      // takes u from WriteOutlineUnderline. Attribute 170 equal to "none" writes u="none". If there is neither, and
+      // no child element with name 170 exists under any of the elements, u again comes from WriteOutlineUnderline.
       // When only such a child element exists, no u is written here.
       bool underlineSet = false;
       underlineSetIterator.Create(y, x.GetAtomizedName(84), x.GetAtomizedName(6));
@@ -360,9 +360,9 @@ public static partial class PresentationConverter2Oox {
       }
       if (underlineSet) {
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        PresentationConverter2Oox.gs(x, 3d, "u", slideMasterName);
+        PresentationConverter2Oox.WriteOutlineUnderline(x, 3d, "u", slideMasterName);
         System.Xml.XPath.XPathNavigator underline = x.EndRtfConstruction(out output);
-        // An empty gs result writes no u attribute.
+        // An empty WriteOutlineUnderline result writes no u attribute.
         if (!string.Equals(underline.Value, "")) {
           output.WriteStartAttributeLocalName("u");
           output.WriteStringUnchecked(underline.Value);
@@ -374,7 +374,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
       } else if (!hasUnderlineChild) {
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        PresentationConverter2Oox.gs(x, 3d, "u", slideMasterName);
+        PresentationConverter2Oox.WriteOutlineUnderline(x, 3d, "u", slideMasterName);
         System.Xml.XPath.XPathNavigator underline = x.EndRtfConstruction(out output);
         if (!string.Equals(underline.Value, "")) {
           output.WriteStartAttributeLocalName("u");
@@ -420,7 +420,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
       }
       // Called only after every attribute of the element has been written.
-      PresentationConverter2Oox.hn(x, y);
-      PresentationConverter2Oox.pq(x, y, outlineName3, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName, boldStyle, italicStyle);
+      PresentationConverter2Oox.WriteBaselineFromTextPosition(x, y);
+      PresentationConverter2Oox.WriteMasterLevel3StrikeColorShadow(x, y, outlineName3, outlineName, vmlPageNo, smId, slideMasterName, masterOutlineName, boldStyle, italicStyle);
     }
   }

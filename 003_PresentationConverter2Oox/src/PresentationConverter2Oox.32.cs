@@ -1,7 +1,7 @@
 public static partial class PresentationConverter2Oox {
     
     // Methods
-    private static void pq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName3, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle) {
+    private static void WriteMasterLevel3StrikeColorShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName3, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator italicStyle) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // StartRtfConstruction redirects output into a temporary fragment so gv's result can be
         // read as a string. EndRtfConstruction hands back the enclosing writer, and attributes
@@ -9,12 +9,12 @@ public static partial class PresentationConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
         // Attributes must all be written before any child element of the open element is started.
         // For that reason spc and strike come before the solidFill element below.
-        gv(runtime, current, 3d, "spc", slideMasterName);
+        WriteOutlineLetterSpacing(runtime, current, 3d, "spc", slideMasterName);
         System.Xml.XPath.XPathNavigator spacing = runtime.EndRtfConstruction(out output);
-        // An empty result from gv means no spc attribute at all, rather than spc="".
+        // An empty result from WriteOutlineLetterSpacing means no spc attribute at all, rather than spc="".
         if (!string.Equals(spacing.Value, "")) {
             output.WriteStartAttributeLocalName("spc");
-            // The value from gv is copied through verbatim, with no unit conversion here.
+            // The value from WriteOutlineLetterSpacing is copied through verbatim, with no unit conversion here.
             output.WriteStringUnchecked(spacing.Value);
             output.WriteEndAttribute();
         }
@@ -81,7 +81,7 @@ public static partial class PresentationConverter2Oox {
             }
         }
         
-        // solidFill is always written, even when gt yields an empty string, in which case srgbClr
+        // solidFill is always written, even when WriteOutlineFontColor yields an empty string, in which case srgbClr
         // gets val="".
         output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -95,7 +95,7 @@ public static partial class PresentationConverter2Oox {
         // WriteEndAttributeUnchecked closes val on the outer element.
         System.Xml.Xsl.Runtime.XmlQueryOutput colorOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gt(runtime, current, 3d, "val", slideMasterName);
+        WriteOutlineFontColor(runtime, current, 3d, "val", slideMasterName);
         colorOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         // This closes the srgbClr start tag after its only attribute, so the element is written
@@ -203,14 +203,14 @@ public static partial class PresentationConverter2Oox {
         // The fonts are written after fill, underline fill and effect list, so latin, ea and cs
         // follow them in the output. The arguments are passed in pr's order, not pq's, and spacing
         // is handed on as pr's space parameter.
-        pr(runtime, current, spacing, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
+        WriteMasterLevel3Fonts(runtime, current, spacing, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
     }
     
     /// <summary>
-    /// This writes the three font slots. Only latin is looked up, through gu. East Asian and
+    /// This writes the three font slots. Only latin is looked up, through WriteOutlineTypeface. East Asian and
     /// complex-script text always get the fixed theme references below.
     /// </summary>
-    private static void pr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName3) {
+    private static void WriteMasterLevel3Fonts(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator space, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, System.Xml.XPath.XPathNavigator masterOutlineName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName3) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -221,7 +221,7 @@ public static partial class PresentationConverter2Oox {
         // written to the saved writer after the fragment is closed.
         System.Xml.Xsl.Runtime.XmlQueryOutput typefaceOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gu(runtime, current, 3d, "typeface", slideMasterName);
+        WriteOutlineTypeface(runtime, current, 3d, "typeface", slideMasterName);
         typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
@@ -248,15 +248,15 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// This only forwards to pt, with the arguments reordered to pt's signature.
     /// </summary>
-    private static void ps(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName2, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName) {
-        pt(runtime, current, outlineName2, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+    private static void WriteMasterLevel2Style(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator outlineName2, System.Xml.XPath.XPathNavigator outlineName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName) {
+        WriteMasterLevel2ParagraphProperties(runtime, current, outlineName2, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
     }
     
     /// <summary>
-    /// This opens defRPr and fills in its attributes in the order sz, b, i, then u and kern in pv.
-    /// Everything pv and its callees write sits inside this element until the end element below.
+    /// This opens defRPr and fills in its attributes in the order sz, b, i, then u and kern in WriteMasterLevel2UnderlineAndKern.
+    /// Everything WriteMasterLevel2UnderlineAndKern and its callees write sits inside this element until the end element below.
     /// </summary>
-    private static void pu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName2) {
+    private static void WriteMasterLevel2DefRPr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName2) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -281,7 +281,7 @@ public static partial class PresentationConverter2Oox {
             System.Xml.Xsl.Runtime.XmlQueryItemSequence sizeSequence = null;
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
             // A fresh sequence is used here. Unlike the other lookups, this loop does not break,
-            // so every matching child's value is collected and passed to cl together.
+            // so every matching child's value is collected and passed to WriteFontSizeInPoints together.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence fontSizes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             System.Xml.Xsl.Runtime.ElementContentIterator sizeIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             System.Xml.XPath.XPathNavigator sizeNavigator = null;
@@ -292,11 +292,11 @@ public static partial class PresentationConverter2Oox {
                     fontSizes.AddClone(sizeNavigator);
                 }
             }
-            // The fragment text produced by cl gets "pt" appended before being handed to cp. For
+            // The fragment text produced by WriteFontSizeInPoints gets "pt" appended before being handed to WriteFontSizeInHundredths. For
             // example, "18" becomes "18pt".
-            cl(runtime, fontSizes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            WriteFontSizeInPoints(runtime, fontSizes, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
             sizeSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(sizeSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(string.Concat(runtime.EndRtfConstruction(out output).Value, "pt"), 1, runtime));
-            cp(runtime, "pt", sizeSequence);
+            WriteFontSizeInHundredths(runtime, "pt", sizeSequence);
             // This closes sz on defRPr. It relies on EndRtfConstruction having restored output to
             // the defRPr writer.
             output.WriteEndAttributeUnchecked();
@@ -305,9 +305,9 @@ public static partial class PresentationConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
         // b="1" is written only for the exact string "bold". Any other result, including empty,
         // leaves b off.
-        gq(runtime, current, 2d, "b", slideMasterName);
-        // boldStyle and italicStyle are kept as fragments because they are passed on through pv to
-        // pw.
+        WriteOutlineFontWeightOrStyle(runtime, current, 2d, "b", slideMasterName);
+        // boldStyle and italicStyle are kept as fragments because they are passed on through WriteMasterLevel2UnderlineAndKern to
+        // WriteMasterLevel2StrikeColorShadow.
         System.Xml.XPath.XPathNavigator boldStyle = runtime.EndRtfConstruction(out output);
         if (string.Equals(boldStyle.Value, "bold")) {
             output.WriteStartAttributeLocalName("b");
@@ -315,18 +315,18 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndAttribute();
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gq(runtime, current, 2d, "i", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, current, 2d, "i", slideMasterName);
         System.Xml.XPath.XPathNavigator italicStyle = runtime.EndRtfConstruction(out output);
         if (string.Equals(italicStyle.Value, "italic")) {
             output.WriteStartAttributeLocalName("i");
             output.WriteStringUnchecked("1");
             output.WriteEndAttribute();
         }
-        pv(runtime, current, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
+        WriteMasterLevel2UnderlineAndKern(runtime, current, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
         output.WriteEndElement();
     }
     
-    private static void pv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName2) {
+    private static void WriteMasterLevel2UnderlineAndKern(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator italicStyle, System.Xml.XPath.XPathNavigator boldStyle, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator masterOutlineName, System.Xml.XPath.XPathNavigator outlineName, System.Xml.XPath.XPathNavigator outlineName2) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         
         System.Xml.Xsl.Runtime.ElementContentIterator underlineIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -336,8 +336,8 @@ public static partial class PresentationConverter2Oox {
         while (underlineIterator.MoveNext()) {
             underlineNavigator = SyncToNavigator(underlineNavigator, underlineIterator.Current);
             // Underline is resolved in three steps. First, a value other than "none" takes its
-            // type from gs. Second, an explicit "none" gives u="none". Third, only when no child
-            // has a child element named 170 does it fall back to gs again.
+            // type from WriteOutlineUnderline. Second, an explicit "none" gives u="none". Third, only when no child
+            // has a child element named 170 does it fall back to WriteOutlineUnderline again.
             if (underlineNavigator.MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(6)) && !string.Equals(underlineNavigator.Value, "none")) {
                 hasUnderline = true;
                 break;
@@ -345,11 +345,11 @@ public static partial class PresentationConverter2Oox {
         }
         if (hasUnderline) {
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-            // gs receives no node, so the type it returns depends only on slideMasterName and the
+            // WriteOutlineUnderline receives no node, so the type it returns depends only on slideMasterName and the
             // fixed arguments.
-            gs(runtime, 2d, "u", slideMasterName);
+            WriteOutlineUnderline(runtime, 2d, "u", slideMasterName);
             System.Xml.XPath.XPathNavigator underlineType = runtime.EndRtfConstruction(out output);
-            // An empty type from gs means no u attribute is written.
+            // An empty type from WriteOutlineUnderline means no u attribute is written.
             if (!string.Equals(underlineType.Value, "")) {
                 output.WriteStartAttributeLocalName("u");
                 output.WriteStringUnchecked(underlineType.Value);
@@ -389,7 +389,7 @@ public static partial class PresentationConverter2Oox {
                 }
                 if (!hasUnderlineElement) {
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-                    gs(runtime, 2d, "u", slideMasterName);
+                    WriteOutlineUnderline(runtime, 2d, "u", slideMasterName);
                     System.Xml.XPath.XPathNavigator defaultUnderlineType = runtime.EndRtfConstruction(out output);
                     if (!string.Equals(defaultUnderlineType.Value, "")) {
                         output.WriteStartAttributeLocalName("u");
@@ -456,9 +456,9 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndAttribute();
         }
         
-        // hn and pw run while defRPr is still open. Anything they add comes after the kern
-        // attribute and before pu closes the element.
-        hn(runtime, current);
-        pw(runtime, current, outlineName2, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
+        // WriteBaselineFromTextPosition and WriteMasterLevel2StrikeColorShadow run while defRPr is still open. Anything they add comes after the kern
+        // attribute and before WriteMasterLevel2DefRPr closes the element.
+        WriteBaselineFromTextPosition(runtime, current);
+        WriteMasterLevel2StrikeColorShadow(runtime, current, outlineName2, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
     }
 }

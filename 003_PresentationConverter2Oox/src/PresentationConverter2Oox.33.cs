@@ -10,7 +10,7 @@ public static partial class PresentationConverter2Oox
     /// optional underline fill and shadow, then the fonts through px. All attributes must be
     /// written before the first child element, so spc and strike have to stay ahead of solidFill.
     /// </summary>
-    private static void pw(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator outlineName2, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator boldStyle, XPathNavigator italicStyle)
+    private static void WriteMasterLevel2StrikeColorShadow(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator outlineName2, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator boldStyle, XPathNavigator italicStyle)
     {
         ElementContentIterator singleStrikeIterator = default(ElementContentIterator);
         XPathNavigator singleStrikeNode = null;
@@ -26,7 +26,7 @@ public static partial class PresentationConverter2Oox
         XPathNavigator shadowNode = null;
         XmlQueryOutput _output = runtime.Output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out _output);
-        gv(runtime, current, 2.0, "spc", slideMasterName);
+        WriteOutlineLetterSpacing(runtime, current, 2.0, "spc", slideMasterName);
         XPathNavigator space = runtime.EndRtfConstruction(out _output);
         // spc is left out when the template produced no text, rather than writing spc="".
         if ((string.Equals(space.Value, "") == false))
@@ -96,7 +96,7 @@ public static partial class PresentationConverter2Oox
         _output.WriteStartAttributeUnchecked("val");
         XmlQueryOutput colorOutput = _output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out _output);
-        gt(runtime, current, 2.0, "val", slideMasterName);
+        WriteOutlineFontColor(runtime, current, 2.0, "val", slideMasterName);
         // colorOutput was saved before StartRtfConstruction because that call points _output at a
         // temporary builder. C# evaluates the receiver before the argument, so writing through
         // _output here would send the colour into that builder instead of the val attribute.
@@ -205,14 +205,14 @@ public static partial class PresentationConverter2Oox
             _output.WriteEndElementUnchecked("a", "outerShdw", "http://schemas.openxmlformats.org/drawingml/2006/main");
             _output.WriteEndElement();
         }
-        px(runtime, current, space, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
+        WriteMasterLevel2Fonts(runtime, current, space, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
     }
 
     /// <summary>
     /// Writes the latin, ea and cs font children. Only latin takes its typeface from the template;
     /// ea and cs always refer to the theme minor fonts.
     /// </summary>
-    private static void px(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator space, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName2)
+    private static void WriteMasterLevel2Fonts(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator space, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName2)
     {
         XmlQueryOutput _output = runtime.Output;
         _output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -222,7 +222,7 @@ public static partial class PresentationConverter2Oox
         _output.WriteStartAttributeUnchecked("typeface");
         XmlQueryOutput typefaceOutput = _output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out _output);
-        gu(runtime, current, 2.0, "typeface", slideMasterName);
+        WriteOutlineTypeface(runtime, current, 2.0, "typeface", slideMasterName);
         // typefaceOutput is needed for the same reason: _output is swapped while the typeface text
         // is built, and only the saved writer still targets the open typeface attribute.
         typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out _output).Value);
@@ -247,10 +247,10 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the paragraph-level attributes, calls cy, cw and cx, calls hk unless numbering is off, and finally
-    /// calls pz. Every attribute here is written before those calls.
+    /// Writes the paragraph-level attributes, calls WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter, calls WriteMasterLevelBullet unless numbering is off, and finally
+    /// calls WriteMasterLevel1DefRPr. Every attribute here is written before those calls.
     /// </summary>
-    private static void py(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo)
+    private static void WriteMasterLevel1ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo)
     {
         ElementContentIterator centerIterator = default(ElementContentIterator);
         XPathNavigator centerNode = null;
@@ -342,10 +342,10 @@ public static partial class PresentationConverter2Oox
         _output.WriteStartAttributeLocalName("hangingPunct");
         _output.WriteStringUnchecked("1");
         _output.WriteEndAttribute();
-        cy(runtime, current);
-        cw(runtime, current);
-        cx(runtime, current);
-        // hk writes the level's bullet unless a child's attribute turns numbering off with
+        WriteLineSpacing(runtime, current);
+        WriteSpaceBefore(runtime, current);
+        WriteSpaceAfter(runtime, current);
+        // WriteMasterLevelBullet writes the level's bullet unless a child's attribute turns numbering off with
         // exactly "false".
         bool hasBorder = false;
         borderIterator.Create(current, runtime.GetAtomizedName(53), runtime.GetAtomizedName(6));
@@ -360,16 +360,16 @@ public static partial class PresentationConverter2Oox
         }
         if (!hasBorder)
         {
-            hk(runtime, current, 1.0, slideMasterName);
+            WriteMasterLevelBullet(runtime, current, 1.0, slideMasterName);
         }
-        pz(runtime, current, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName);
+        WriteMasterLevel1DefRPr(runtime, current, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName);
     }
 
     /// <summary>
-    /// Writes the defRPr element with optional sz, b, i and u attributes, then hands over to qa
+    /// Writes the defRPr element with optional sz, b, i and u attributes, then hands over to WriteMasterLevel1KernAndDefRPrEnd
     /// before closing the element.
     /// </summary>
-    private static void pz(XmlQueryRuntime runtime, XPathNavigator current, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName)
+    private static void WriteMasterLevel1DefRPr(XmlQueryRuntime runtime, XPathNavigator current, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName)
     {
         ElementContentIterator sizeIterator = default(ElementContentIterator);
         XPathNavigator sizeNode = null;
@@ -420,18 +420,18 @@ public static partial class PresentationConverter2Oox
                     fontSizeCollector.AddClone(fontSizeNode);
                 }
             }
-            cl(valueRuntime, fontSizes, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
-            // The text built by cl gets "pt" appended before it becomes an atomic string, so "18"
+            WriteFontSizeInPoints(valueRuntime, fontSizes, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            // The text built by WriteFontSizeInPoints gets "pt" appended before it becomes an atomic string, so "18"
             // becomes "18pt". An empty result gives just "pt".
             sizeSequence = XmlQueryItemSequence.CreateOrReuse(previousSize, XmlILStorageConverter.StringToAtomicValue(runtime.EndRtfConstruction(out _output).Value + "pt", 1, runtime));
-            // cp runs after EndRtfConstruction has restored the runtime's output, so anything it
+            // WriteFontSizeInHundredths runs after EndRtfConstruction has restored the runtime's output, so anything it
             // writes through sizeRuntime lands in the open sz attribute. Called before that point,
             // its output would go into the temporary builder.
-            cp(sizeRuntime, unit, sizeSequence);
+            WriteFontSizeInHundredths(sizeRuntime, unit, sizeSequence);
             _output.WriteEndAttributeUnchecked();
         }
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out _output);
-        gq(runtime, current, 1.0, "b", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, current, 1.0, "b", slideMasterName);
         XPathNavigator boldStyle = runtime.EndRtfConstruction(out _output);
         // Only the exact text "bold" sets b="1". Any other result leaves b out rather than writing
         // "0"; the italic test below works the same way.
@@ -442,7 +442,7 @@ public static partial class PresentationConverter2Oox
             _output.WriteEndAttribute();
         }
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out _output);
-        gq(runtime, current, 1.0, "i", slideMasterName);
+        WriteOutlineFontWeightOrStyle(runtime, current, 1.0, "i", slideMasterName);
         XPathNavigator italicStyle = runtime.EndRtfConstruction(out _output);
         if (string.Equals(italicStyle.Value, "italic"))
         {
@@ -450,7 +450,7 @@ public static partial class PresentationConverter2Oox
             _output.WriteStringUnchecked("1");
             _output.WriteEndAttribute();
         }
-        // Underline has three outcomes. A value other than "none" writes u from gs, unless gs
+        // Underline has three outcomes. A value other than "none" writes u from WriteOutlineUnderline, unless WriteOutlineUnderline
         // yields empty text. An explicit "none" writes u="none". No attribute at all writes no u.
         bool hasUnderline = false;
         underlineIterator.Create(current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
@@ -466,7 +466,7 @@ public static partial class PresentationConverter2Oox
         if (hasUnderline)
         {
             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out _output);
-            gs(runtime, 1.0, "u", slideMasterName);
+            WriteOutlineUnderline(runtime, 1.0, "u", slideMasterName);
             XPathNavigator underline = runtime.EndRtfConstruction(out _output);
             if (string.Equals(underline.Value, "") == false)
             {
@@ -490,18 +490,18 @@ public static partial class PresentationConverter2Oox
                 }
             }
         }
-        // This call must stay before WriteEndElement so that whatever qb writes lands inside
+        // This call must stay before WriteEndElement so that whatever WriteMasterLevel1DefRPrEnd writes lands inside
         // defRPr. The boldStyle and italicStyle passed here are the values computed above.
-        qa(runtime, current, italicStyle, boldStyle, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+        WriteMasterLevel1KernAndDefRPrEnd(runtime, current, italicStyle, boldStyle, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
         _output.WriteEndElement();
     }
 
     /// <summary>
-    /// Forwards to qb with the arguments in a different order; keep both parameter lists in step
+    /// Forwards to WriteMasterLevel1DefRPrEnd with the arguments in a different order; keep both parameter lists in step
     /// when changing either.
     /// </summary>
-    private static void qa(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator italicStyle, XPathNavigator boldStyle, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo)
+    private static void WriteMasterLevel1KernAndDefRPrEnd(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator italicStyle, XPathNavigator boldStyle, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo)
     {
-        qb(runtime, current, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName);
+        WriteMasterLevel1DefRPrEnd(runtime, current, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName);
     }
 }

@@ -5,7 +5,7 @@ public static partial class PresentationConverter2Oox {
     /// through its linked name into the second kind. Otherwise the second kind is searched
     /// directly.
     /// </summary>
-    private static void qj(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, string FrameCount, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator var_pos, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator dpName) {
+    private static void WriteMasterTitleSpPrAndText(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, string FrameCount, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator var_pos, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double smId, double vmlPageNo, System.Xml.XPath.XPathNavigator dpName) {
         System.Xml.XPath.XPathNavigator nameNav = default;
         System.Xml.XPath.XPathNavigator rootNav = default;
         System.Xml.XPath.XPathNavigator itemNav = default;
@@ -26,7 +26,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
         output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
-        ej(x, y, "", "");
+        WriteShapeTransform(x, y, "", "");
         // The geometry is always a plain rectangle with an empty adjustment list, whatever the
         // source holds.
         output.WriteStartElement("a", "prstGeom", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -97,7 +97,7 @@ public static partial class PresentationConverter2Oox {
                                                     // The one-item sequence is refilled with var_pos
                                                     // before every call rather than built once.
                                                     positionSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(positionSequence, var_pos);
-                                                    eo(x, children.Current, positionSequence, "", "");
+                                                    WritePlaceholderFillAndLine(x, children.Current, positionSequence, "", "");
                                                 }
                                             }
                                         }
@@ -140,7 +140,7 @@ public static partial class PresentationConverter2Oox {
                                 children.Create(items.Current, x.GetAtomizedName(37), x.GetAtomizedName(6));
                                 while (children.MoveNext()) {
                                     positionSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(positionSequence, var_pos);
-                                    eo(x, children.Current, positionSequence, "", "");
+                                    WritePlaceholderFillAndLine(x, children.Current, positionSequence, "", "");
                                 }
                             }
                         }
@@ -148,27 +148,27 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        // qm runs before spPr is closed, so whatever it writes lands inside spPr after prstGeom.
-        qm(x, y, styleName, FrameCount, masterPageName, var_pos, dpName, vmlPageNo, smId, slideMasterName);
+        // WriteMasterPlaceholderLine runs before spPr is closed, so whatever it writes lands inside spPr after prstGeom.
+        WriteMasterPlaceholderLine(x, y, styleName, FrameCount, masterPageName, var_pos, dpName, vmlPageNo, smId, slideMasterName);
         output.WriteEndElement();
         // The text body is written only after spPr is closed, which keeps spPr ahead of txBody as
         // siblings in the output.
-        qk(x, y, dpName, vmlPageNo, smId, slideMasterName, var_pos, masterPageName, FrameCount);
+        WriteMasterFrameTextBody(x, y, dpName, vmlPageNo, smId, slideMasterName, var_pos, masterPageName, FrameCount);
     }
 
     /// <summary>
-    /// Forwards to ql unchanged apart from the parameter order.
+    /// Forwards to WriteMasterPlaceholderTextBody unchanged apart from the parameter order.
     /// </summary>
-    private static void qk(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator dpName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator var_pos, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string FrameCount) {
-        ql(x, y, FrameCount, masterPageName, var_pos, dpName, vmlPageNo, smId, slideMasterName);
+    private static void WriteMasterFrameTextBody(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator dpName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, System.Xml.XPath.XPathNavigator var_pos, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string FrameCount) {
+        WriteMasterPlaceholderTextBody(x, y, FrameCount, masterPageName, var_pos, dpName, vmlPageNo, smId, slideMasterName);
     }
 
     /// <summary>
-    /// Writes p:txBody. The master names and this node's own name go to hh first. The class
+    /// Writes p:txBody. The master names and this node's own name go to WriteMasterBodyPropertiesAndListStyle first. The class
     /// attribute then picks title or outline handling, and a class containing neither leaves only
-    /// what hh wrote.
+    /// what WriteMasterBodyPropertiesAndListStyle wrote.
     /// </summary>
-    private static void ql(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, string FrameCount, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator var_pos, System.Xml.XPath.XPathNavigator dpName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName) {
+    private static void WriteMasterPlaceholderTextBody(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, string FrameCount, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator var_pos, System.Xml.XPath.XPathNavigator dpName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence nameSequence = default;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence outlineNameSequence = default;
         System.Xml.XPath.XPathNavigator nameNav = default;
@@ -187,12 +187,12 @@ public static partial class PresentationConverter2Oox {
             // when the attribute is missing.
             nameSequence.AddClone(nameNav);
         }
-        hh(x, y, masterItems, nameSequence);
+        WriteMasterBodyPropertiesAndListStyle(x, y, masterItems, nameSequence);
         classNav = SyncToNavigator(classNav, y);
         // Contains is a substring test, and title is tested first. A class such as "subtitle"
         // takes this branch, and a class holding both words never reaches the outline check.
         if (classNav.MoveToAttribute(x.GetAtomizedName(119), x.GetAtomizedName(26)) && System.Xml.Xsl.Runtime.XsltFunctions.Contains(classNav.Value, "title")) {
-            gy(x, y, slideMasterName);
+            WriteMasterTitlePromptParagraph(x, y, slideMasterName);
         } else {
             // Re-synced because a failed test above may have left classNav on the attribute, and
             // MoveToAttribute has to start from the element.
@@ -203,7 +203,7 @@ public static partial class PresentationConverter2Oox {
                 if (nameNav.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(26))) {
                     outlineNameSequence.AddClone(nameNav);
                 }
-                gz(x, y, outlineNameSequence, slideMasterName);
+                WriteMasterOutlinePlaceholderText(x, y, outlineNameSequence, slideMasterName);
             }
         }
         output.WriteEndElement();
@@ -214,7 +214,7 @@ public static partial class PresentationConverter2Oox {
     /// or the class is neither title nor outline. A name that itself contains the class word is
     /// matched as it stands; otherwise the name is built from the first slide-master name.
     /// </summary>
-    private static void qm(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator prId, string FrameCount, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator var_pos, System.Xml.XPath.XPathNavigator dpName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName) {
+    private static void WriteMasterPlaceholderLine(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator prId, string FrameCount, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, System.Xml.XPath.XPathNavigator var_pos, System.Xml.XPath.XPathNavigator dpName, double vmlPageNo, double smId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName) {
         System.Xml.XPath.XPathNavigator classNav = default;
         System.Xml.XPath.XPathNavigator nameNav = default;
         System.Xml.XPath.XPathNavigator rootNav = default;
@@ -251,7 +251,7 @@ public static partial class PresentationConverter2Oox {
                                         position++;
                                         if (position == 1) {
                                             argument = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(argument, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, x));
-                                            ae(x, children.Current, argument);
+                                            WriteShapeLineProperties(x, children.Current, argument);
                                             return;
                                         }
                                     }
@@ -281,7 +281,7 @@ public static partial class PresentationConverter2Oox {
                                         position++;
                                         if (position == 1) {
                                             argument = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(argument, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, x));
-                                            ae(x, children.Current, argument);
+                                            WriteShapeLineProperties(x, children.Current, argument);
                                             return;
                                         }
                                     }
@@ -319,7 +319,7 @@ public static partial class PresentationConverter2Oox {
                                             position++;
                                             if (position == 1) {
                                                 argument = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(argument, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, x));
-                                                ae(x, children.Current, argument);
+                                                WriteShapeLineProperties(x, children.Current, argument);
                                                 return;
                                             }
                                         }
@@ -349,7 +349,7 @@ public static partial class PresentationConverter2Oox {
                                             position++;
                                             if (position == 1) {
                                                 argument = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(argument, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, x));
-                                                ae(x, children.Current, argument);
+                                                WriteShapeLineProperties(x, children.Current, argument);
                                                 return;
                                             }
                                         }

@@ -364,7 +364,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartElementUnchecked("p", "spPr", nsCurrent);
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("p", "spPr", nsCurrent);
-        qp(runtime, smasterName, startNo);
+        WriteSlideNumberTextBody(runtime, smasterName, startNo);
         output.WriteEndElement();
     }
 }

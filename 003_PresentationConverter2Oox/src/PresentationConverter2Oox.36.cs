@@ -6,7 +6,7 @@ public static partial class PresentationConverter2Oox {
     /// checking. Each start must therefore be closed by an end with the same prefix, local name and
     /// namespace, in reverse order of opening.
     /// </summary>
-    private static void qr(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
+    private static void WriteVertTitleLayoutTextPlaceholder(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
         // Only this outer element uses the checked start. Its checked WriteEndElement on line 196
         // is what closes it, so keep the two as a pair.
@@ -233,24 +233,24 @@ public static partial class PresentationConverter2Oox {
         // Closes p:sp with the checked call that matches the checked start on line 8. All inner
         // elements must already be closed at this point.
         output.WriteEndElement();
-        // This call runs only after p:sp has been closed, so anything go writes lands after this
+        // This call runs only after p:sp has been closed, so anything WriteLayoutDatePlaceholder writes lands after this
         // shape as a sibling, not inside it. Moving the call above the closing WriteEndElement
         // would nest that output in the placeholder.
-        go(x, y, MasterName, 4d);
+        WriteLayoutDatePlaceholder(x, y, MasterName, 4d);
     }
 
     /// <summary>
-    /// Writes the same p:sp as qr, attribute for attribute, including id 3, idx 1 and the five
-    /// sample levels, then hands on to go with 4d. A change to the shape in one method has to be
+    /// Writes the same p:sp as WriteVertTitleLayoutTextPlaceholder, attribute for attribute, including id 3, idx 1 and the five
+    /// sample levels, then hands on to WriteLayoutDatePlaceholder with 4d. A change to the shape in one method has to be
     /// made in the other as well, or the two paths will emit different placeholders.
     /// </summary>
-    private static void qs(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
+    private static void WriteVertTextLayoutTextPlaceholder(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
-        // As in qr, this is the only checked start. It pairs with the checked WriteEndElement on
+        // As in WriteVertTitleLayoutTextPlaceholder, this is the only checked start. It pairs with the checked WriteEndElement on
         // line 390.
         output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         // These declarations must come before StartElementContentUnchecked on line 207, just as
-        // they do in qr.
+        // they do in WriteVertTitleLayoutTextPlaceholder.
         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -258,7 +258,7 @@ public static partial class PresentationConverter2Oox {
         output.StartElementContentUnchecked();
         output.WriteStartElementUnchecked("p", "nvSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.StartElementContentUnchecked();
-        // The id 3 has to stay unique within the master's shape tree, the same as in qr.
+        // The id 3 has to stay unique within the master's shape tree, the same as in WriteVertTitleLayoutTextPlaceholder.
         output.WriteStartElementUnchecked("p", "cNvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteStartAttributeUnchecked("id");
         output.WriteStringUnchecked("3");
@@ -302,7 +302,7 @@ public static partial class PresentationConverter2Oox {
         output.StartElementContentUnchecked();
         output.WriteStartElementUnchecked("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         // eaVert agrees with orient vert on the placeholder above. Keep them in step here just as
-        // in qr.
+        // in WriteVertTitleLayoutTextPlaceholder.
         output.WriteStartAttributeUnchecked("vert");
         output.WriteStringUnchecked("eaVert");
         output.WriteEndAttributeUnchecked();
@@ -448,8 +448,8 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         // Closes p:sp with the checked call that matches line 202.
         output.WriteEndElement();
-        // Runs after p:sp is closed, so what go writes follows this shape rather than nesting in
+        // Runs after p:sp is closed, so what WriteLayoutDatePlaceholder writes follows this shape rather than nesting in
         // it.
-        go(x, y, MasterName, 4d);
+        WriteLayoutDatePlaceholder(x, y, MasterName, 4d);
     }
 }

@@ -1,11 +1,11 @@
 public static partial class PresentationConverter2Oox
 {
 	/// <summary>
-	/// Writes one body placeholder shape of a slide master, then passes control to go. The current
+	/// Writes one body placeholder shape of a slide master, then passes control to WriteLayoutDatePlaceholder. The current
 	/// and MasterName arguments are not read here, only passed on, so the shape is the same for
 	/// every master.
 	/// </summary>
-	private static void qx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName)
+	private static void WriteMasterBodyPlaceholder(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName)
 	{
 		// All writes go to the runtime's shared output, so the shape lands wherever the caller's
 		// output currently stands.
@@ -223,6 +223,6 @@ public static partial class PresentationConverter2Oox
 		// go is called only after p:sp is closed, so whatever it writes becomes a sibling of this
 		// shape rather than a child. The runtime, context node and MasterName list are passed
 		// through unchanged, together with 5.0.
-		go(runtime, current, MasterName, 5.0);
+		WriteLayoutDatePlaceholder(runtime, current, MasterName, 5.0);
 	}
 }

@@ -2,9 +2,9 @@ public static partial class PresentationConverter2Oox {
     
     /// <summary>
     /// Writes one content placeholder shape for a slide layout into x.Output, with fixed values
-    /// throughout, then hands control to rd with the same arguments.
+    /// throughout, then hands control to WriteTwoContentRightPlaceholder with the same arguments.
     /// </summary>
-    private static void rc(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
+    private static void WriteTwoContentLeftPlaceholder(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
         System.Xml.Xsl.Runtime.XmlQueryOutput vrec = x.Output;
         // Only this outer element and its close use the checked writer methods. The p prefix is
         // bound here through the element's own namespace, and the nested p: elements rely on that
@@ -302,10 +302,10 @@ public static partial class PresentationConverter2Oox {
         // element is currently open, so every unchecked start inside must already be matched by
         // its end.
         vrec.WriteEndElement();
-        // rd runs only after p:sp has been closed, so whatever it writes lands after this shape as
+        // WriteTwoContentRightPlaceholder runs only after p:sp has been closed, so whatever it writes lands after this shape as
         // a sibling rather than inside it. Moving the call above the closing write would nest its
-        // output inside the placeholder. y and MasterName reach rd exactly as this method received
+        // output inside the placeholder. y and MasterName reach WriteTwoContentRightPlaceholder exactly as this method received
         // them.
-        rd(x, y, MasterName);
+        WriteTwoContentRightPlaceholder(x, y, MasterName);
     }
 }

@@ -11,7 +11,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes a fixed level-9 paragraph-properties element with bullets turned off and an empty
     /// default run formatting. No input is read, so every call produces the same markup.
     /// </summary>
-    private static void rk(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator subtileName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
+    private static void WriteSubtitleLevel9Style(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator subtileName, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -32,7 +32,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes one header or footer paragraph. Paragraph properties come from the style matching the
     /// paragraph style of the context. The single run carries the text of headerFooterText.
     /// </summary>
-    private static void rl(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator headerFooterText, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id) {
+    private static void WriteHandoutPlaceholderParagraph(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator headerFooterText, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id) {
         XPathNavigator parent = default(XPathNavigator);
         XPathNavigator grandParent = default(XPathNavigator);
         XPathNavigator root = default(XPathNavigator);
@@ -56,7 +56,7 @@ public static partial class PresentationConverter2Oox {
             if (grandParent.MoveToParent()) {
                 root = SyncToNavigator(root, grandParent);
                 if (root.MoveToParent()) {
-                    // Every style whose name matches calls ga, not only the first. Several styles
+                    // Every style whose name matches calls WriteParagraphIndentAndAlignment, not only the first. Several styles
                     // with the same name therefore each add their output to pPr.
                     stylesIterator.Create(root, runtime.GetAtomizedName(39), runtime.GetAtomizedName(1));
                     while (stylesIterator.MoveNext()) {
@@ -90,7 +90,7 @@ public static partial class PresentationConverter2Oox {
                                 // Value reads the same string back. The match is an exact,
                                 // case-sensitive string comparison.
                                 if (string.Equals(styleName, textRuntime.TextRtfConstruction(paragraphStyleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/handOut.xsl").Value)) {
-                                    ga(runtime, styleIterator.Current);
+                                    WriteParagraphIndentAndAlignment(runtime, styleIterator.Current);
                                 }
                             }
                         }
@@ -138,7 +138,7 @@ public static partial class PresentationConverter2Oox {
     /// the span (text) style of the context, then fills sz and passes both style ids on for the
     /// remaining attributes.
     /// </summary>
-    private static void rm(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator headerFooterText, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id) {
+    private static void WriteHandoutDefRPr(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator headerFooterText, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id) {
         ElementContentIterator frameIterator = default(ElementContentIterator);
         ElementContentIterator paragraphIterator = default(ElementContentIterator);
         XPathNavigator paragraphStyleAttribute = default(XPathNavigator);
@@ -186,7 +186,7 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        // The name is wrapped as a navigator because later steps, rn and ro, take style ids in
+        // The name is wrapped as a navigator because later steps, WriteHandoutSpanRunStyle and WriteHandoutRunStyleAttributes, take style ids in
         // that form and compare them through Value.
         XPathNavigator paragraphStyleId = paragraphRuntime.TextRtfConstruction(paragraphStyleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/handOut.xsl");
 
@@ -247,8 +247,8 @@ public static partial class PresentationConverter2Oox {
         // Example: the span style has properties but no size attribute, while the paragraph style
         // has one. sz is then taken from the paragraph style.
         XPathNavigator sizeStyleId = textStyleHasFontSize ? textStyleId : paragraphStyleId;
-        // The attribute is opened before the lookup, so whatever cp writes becomes the value of
-        // sz. Each properties element of every matching style calls cp once, and all that output
+        // The attribute is opened before the lookup, so whatever WriteFontSizeInHundredths writes becomes the value of
+        // sz. Each properties element of every matching style calls WriteFontSizeInHundredths once, and all that output
         // lands in the same value. With no matching style, sz is written with an empty value.
         output.WriteStartAttributeLocalName("sz");
         sizeParent = SyncToNavigator(sizeParent, context);
@@ -265,15 +265,15 @@ public static partial class PresentationConverter2Oox {
                             if (sizeStyleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(sizeStyleNameAttribute.Value, sizeStyleId.Value)) {
                                 sizePropertiesIterator.Create(sizeStyleIterator.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                                 while (sizePropertiesIterator.MoveNext()) {
-                                    // The sequence is reset for every properties element, so cp
-                                    // sees at most that element's own size. cp is still called
+                                    // The sequence is reset for every properties element, so WriteFontSizeInHundredths
+                                    // sees at most that element's own size. WriteFontSizeInHundredths is still called
                                     // when the sequence is empty.
                                     fontSizes = XmlQueryNodeSequence.CreateOrReuse(fontSizes);
                                     sizeAttribute = SyncToNavigator(sizeAttribute, sizePropertiesIterator.Current);
                                     if (sizeAttribute.MoveToAttribute(runtime.GetAtomizedName(85), runtime.GetAtomizedName(71))) {
                                         fontSizes.AddClone(sizeAttribute);
                                     }
-                                    cp(runtime, "pt", fontSizes);
+                                    WriteFontSizeInHundredths(runtime, "pt", fontSizes);
                                 }
                             }
                         }
@@ -281,28 +281,28 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        // sz must be closed before rn runs, because rn and ro add more attributes to this same
+        // sz must be closed before WriteHandoutSpanRunStyle runs, because WriteHandoutSpanRunStyle and WriteHandoutRunStyleAttributes add more attributes to this same
         // defRPr. Any child content written before them would make further attributes impossible.
         output.WriteEndAttribute();
-        // Both style ids are handed on. The span style drives the attributes written in ro, and
-        // the paragraph style reaches rp.
-        rn(runtime, context, textStyleId, paragraphStyleId, Id, headerFooterText);
+        // Both style ids are handed on. The span style drives the attributes written in WriteHandoutRunStyleAttributes, and
+        // the paragraph style reaches WriteHandoutFillAndFonts.
+        WriteHandoutSpanRunStyle(runtime, context, textStyleId, paragraphStyleId, Id, headerFooterText);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Forwards to ro with the same values. headerFooterText and Id swap positions in the parameter
+    /// Forwards to WriteHandoutRunStyleAttributes with the same values. headerFooterText and Id swap positions in the parameter
     /// list.
     /// </summary>
-    private static void rn(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator textId, System.Xml.XPath.XPathNavigator ParId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id, System.Xml.XPath.XPathNavigator headerFooterText) {
-        ro(runtime, context, textId, ParId, headerFooterText, Id);
+    private static void WriteHandoutSpanRunStyle(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator textId, System.Xml.XPath.XPathNavigator ParId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id, System.Xml.XPath.XPathNavigator headerFooterText) {
+        WriteHandoutRunStyleAttributes(runtime, context, textId, ParId, headerFooterText, Id);
     }
 
     /// <summary>
     /// Adds b, i, u and kern to the open defRPr from every style named like textId. Then it calls
-    /// ct for each such style, and rp once at the end.
+    /// WriteCharacterSpacing for each such style, and WriteHandoutFillAndFonts once at the end.
     /// </summary>
-    private static void ro(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator textId, System.Xml.XPath.XPathNavigator ParId, System.Xml.XPath.XPathNavigator headerFooterText, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id) {
+    private static void WriteHandoutRunStyleAttributes(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator textId, System.Xml.XPath.XPathNavigator ParId, System.Xml.XPath.XPathNavigator headerFooterText, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> Id) {
         XPathNavigator parent = default(XPathNavigator);
         XPathNavigator grandParent = default(XPathNavigator);
         XPathNavigator root = default(XPathNavigator);
@@ -366,15 +366,15 @@ public static partial class PresentationConverter2Oox {
                                 output.WriteEndAttribute();
                             }
 
-                            // Output is redirected into a temporary fragment so that what dw
+                            // Output is redirected into a temporary fragment so that what WriteHandoutUnderlineValue
                             // writes can be checked before it becomes the u value. The out
                             // parameter replaces output until EndRtfConstruction gives the
                             // previous writer back.
                             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/handOut.xsl", out output);
-                            // This is the same runtime object, so dw writes into the fragment
+                            // This is the same runtime object, so WriteHandoutUnderlineValue writes into the fragment
                             // started above.
                             XmlQueryRuntime underlineRuntime = runtime;
-                            // Each of the three sequences is reset for every matching style. dw
+                            // Each of the three sequences is reset for every matching style. WriteHandoutUnderlineValue
                             // then sees only the underline attributes of that style's properties
                             // elements.
                             underlineStyles = XmlQueryNodeSequence.CreateOrReuse(underlineStyles);
@@ -401,11 +401,11 @@ public static partial class PresentationConverter2Oox {
                                     underlineColors.AddClone(propertyAttribute);
                                 }
                             }
-                            dw(underlineRuntime, underlineStyles, underlineWidths, underlineColors);
+                            WriteHandoutUnderlineValue(underlineRuntime, underlineStyles, underlineWidths, underlineColors);
                             // output points to the defRPr writer again from here on. Attributes
                             // written after this line land on defRPr, not in the fragment.
                             XPathNavigator underline = runtime.EndRtfConstruction(out output);
-                            // An empty result from dw means no underline, and u is left out
+                            // An empty result from WriteHandoutUnderlineValue means no underline, and u is left out
                             // entirely.
                             if (!string.Equals(underline.Value, "")) {
                                 output.WriteStartAttributeLocalName("u");
@@ -463,16 +463,16 @@ public static partial class PresentationConverter2Oox {
                                 output.WriteEndAttribute();
                             }
 
-                            // ct runs once per matching style, after all of that style's
+                            // WriteCharacterSpacing runs once per matching style, after all of that style's
                             // attributes are written.
-                            ct(runtime, styleIterator.Current);
+                            WriteCharacterSpacing(runtime, styleIterator.Current);
                         }
                     }
                 }
             }
         }
-        // rp runs once after the style scan, even when no style matched textId. It receives both
+        // WriteHandoutFillAndFonts runs once after the style scan, even when no style matched textId. It receives both
         // style ids.
-        rp(runtime, context, Id, headerFooterText, ParId, textId);
+        WriteHandoutFillAndFonts(runtime, context, Id, headerFooterText, ParId, textId);
     }
 }

@@ -20,7 +20,7 @@ public static partial class PresentationConverter2Oox
     private const int ListNameIndex = 88;
     private const int WrapperNameIndex = 94;
 
-    private static void au(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator bulletLevel, string listItemCount, XPathNavigator rootNode, XPathNavigator shapeId) {
+    private static void ProcessParagraphsAtFirstDepth(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator bulletLevel, string listItemCount, XPathNavigator rootNode, XPathNavigator shapeId) {
         // Nine levels are tried, 0 through 8 inclusive. The first depth holding any paragraph
         // wins, so paragraphs nested deeper than that are never processed. If no depth matches,
         // nothing is output.
@@ -65,10 +65,10 @@ public static partial class PresentationConverter2Oox
                 // A paragraph with both direct content and wrapped content is handed on twice,
                 // first with "" and then with "true".
                 if (HasChild(runtime, paragraphs.Current, ContentNameIndex)) {
-                    ax(runtime, paragraphs.Current, shapeId, bulletLevel, listItemCount, "");
+                    WriteParagraphLinkRelationships(runtime, paragraphs.Current, shapeId, bulletLevel, listItemCount, "");
                 }
                 if (HasWrappedContent(runtime, paragraphs.Current)) {
-                    ax(runtime, paragraphs.Current, shapeId, bulletLevel, listItemCount, "true");
+                    WriteParagraphLinkRelationships(runtime, paragraphs.Current, shapeId, bulletLevel, listItemCount, "true");
                 }
             }
             return;

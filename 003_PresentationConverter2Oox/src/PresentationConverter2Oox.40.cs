@@ -1,6 +1,6 @@
 public static partial class PresentationConverter2Oox {
 
-private static void ss(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
+private static void WriteNotesRunAtDepth4(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
     System.Xml.XPath.XPathNavigator a0 = default(System.Xml.XPath.XPathNavigator);
     System.Xml.Xsl.Runtime.XmlQueryNodeSequence a6 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
     System.Xml.Xsl.Runtime.XmlQueryOutput a3 = x.Output;
@@ -29,7 +29,7 @@ private static void ss(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             System.Xml.XPath.XPathNavigator a4 = x.TextRtfConstruction(a0.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) ? a0.Value : "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
             if (!((a4.Value == "")))             {
                 a6 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(a6, lvl);
-                fn(x, a4, prClassName, a6, masterPageName);
+                WriteNotesRunProperties(x, a4, prClassName, a6, masterPageName);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator a5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             a5.Create(y, x.GetAtomizedName(86), x.GetAtomizedName(17));
@@ -38,14 +38,14 @@ private static void ss(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             }
             a3.WriteEndElement();
             a3.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(x, y);
+            WriteParagraphChildText(x, y);
             a3.WriteEndElement();
             a3.WriteEndElement();
         }
     }
 }
 
-private static void st(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
+private static void WriteNotesRunAtDepth5(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
     System.Xml.XPath.XPathNavigator b0 = default(System.Xml.XPath.XPathNavigator);
     System.Xml.Xsl.Runtime.XmlQueryNodeSequence b6 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
     System.Xml.Xsl.Runtime.XmlQueryOutput b3 = x.Output;
@@ -74,7 +74,7 @@ private static void st(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             System.Xml.XPath.XPathNavigator b4 = x.TextRtfConstruction(b0.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) ? b0.Value : "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
             if (!((b4.Value == "")))             {
                 b6 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(b6, lvl);
-                fn(x, b4, prClassName, b6, masterPageName);
+                WriteNotesRunProperties(x, b4, prClassName, b6, masterPageName);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator b5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             b5.Create(y, x.GetAtomizedName(86), x.GetAtomizedName(17));
@@ -83,14 +83,14 @@ private static void st(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             }
             b3.WriteEndElement();
             b3.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(x, y);
+            WriteParagraphChildText(x, y);
             b3.WriteEndElement();
             b3.WriteEndElement();
         }
     }
 }
 
-private static void su(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
+private static void WriteNotesRunAtDepth6(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
     System.Xml.XPath.XPathNavigator c0 = default(System.Xml.XPath.XPathNavigator);
     System.Xml.Xsl.Runtime.XmlQueryNodeSequence c6 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
     System.Xml.Xsl.Runtime.XmlQueryOutput c3 = x.Output;
@@ -119,7 +119,7 @@ private static void su(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             System.Xml.XPath.XPathNavigator c4 = x.TextRtfConstruction(c0.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) ? c0.Value : "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
             if (!((c4.Value == "")))             {
                 c6 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(c6, lvl);
-                fn(x, c4, prClassName, c6, masterPageName);
+                WriteNotesRunProperties(x, c4, prClassName, c6, masterPageName);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator c5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             c5.Create(y, x.GetAtomizedName(86), x.GetAtomizedName(17));
@@ -128,14 +128,14 @@ private static void su(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             }
             c3.WriteEndElement();
             c3.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(x, y);
+            WriteParagraphChildText(x, y);
             c3.WriteEndElement();
             c3.WriteEndElement();
         }
     }
 }
 
-private static void sv(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
+private static void WriteNotesRunAtDepth7(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
     System.Xml.XPath.XPathNavigator d0 = default(System.Xml.XPath.XPathNavigator);
     System.Xml.Xsl.Runtime.XmlQueryNodeSequence d6 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
     System.Xml.Xsl.Runtime.XmlQueryOutput d3 = x.Output;
@@ -164,7 +164,7 @@ private static void sv(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             System.Xml.XPath.XPathNavigator d4 = x.TextRtfConstruction(d0.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) ? d0.Value : "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
             if (!((d4.Value == "")))             {
                 d6 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(d6, lvl);
-                fn(x, d4, prClassName, d6, masterPageName);
+                WriteNotesRunProperties(x, d4, prClassName, d6, masterPageName);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator d5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             d5.Create(y, x.GetAtomizedName(86), x.GetAtomizedName(17));
@@ -173,14 +173,14 @@ private static void sv(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             }
             d3.WriteEndElement();
             d3.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(x, y);
+            WriteParagraphChildText(x, y);
             d3.WriteEndElement();
             d3.WriteEndElement();
         }
     }
 }
 
-private static void sw(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
+private static void WriteNotesRunAtDepth8(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> masterPageName, string HyperlinksForBullets, System.Xml.XPath.XPathNavigator lvl, System.Xml.XPath.XPathNavigator prClassName) {
     System.Xml.XPath.XPathNavigator e0 = default(System.Xml.XPath.XPathNavigator);
     System.Xml.Xsl.Runtime.XmlQueryNodeSequence e6 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
     System.Xml.Xsl.Runtime.XmlQueryOutput e3 = x.Output;
@@ -209,7 +209,7 @@ private static void sw(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             System.Xml.XPath.XPathNavigator e4 = x.TextRtfConstruction(e0.MoveToAttribute(x.GetAtomizedName(27), x.GetAtomizedName(17)) ? e0.Value : "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
             if (!((e4.Value == "")))             {
                 e6 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(e6, lvl);
-                fn(x, e4, prClassName, e6, masterPageName);
+                WriteNotesRunProperties(x, e4, prClassName, e6, masterPageName);
             }
             System.Xml.Xsl.Runtime.ElementContentIterator e5 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
             e5.Create(y, x.GetAtomizedName(86), x.GetAtomizedName(17));
@@ -218,14 +218,14 @@ private static void sw(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             }
             e3.WriteEndElement();
             e3.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(x, y);
+            WriteParagraphChildText(x, y);
             e3.WriteEndElement();
             e3.WriteEndElement();
         }
     }
 }
 
-private static void sx(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator Unit, System.Xml.XPath.XPathNavigator fileName, string slideMaster, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> masterPageName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> framePresentaionStyleId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> isNumberingEnabled, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> level, string isBulleted, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> listId, System.Xml.XPath.XPathNavigator paraId) {
+private static void WriteNotesParagraphProperties(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator Unit, System.Xml.XPath.XPathNavigator fileName, string slideMaster, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> masterPageName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> framePresentaionStyleId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> isNumberingEnabled, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> level, string isBulleted, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> listId, System.Xml.XPath.XPathNavigator paraId) {
     System.Xml.XPath.XPathNavigator f0 = default(System.Xml.XPath.XPathNavigator);
     System.Xml.Xsl.Runtime.ElementContentIterator f1 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
     System.Xml.Xsl.Runtime.DescendantIterator f3 = default(System.Xml.Xsl.Runtime.DescendantIterator);
@@ -300,10 +300,10 @@ private static void sx(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
             }
         }
     }
-    cv(x, y);
-    cy(x, y);
-    cw(x, y);
-    cx(x, y);
+    WriteLeftMargin(x, y);
+    WriteLineSpacing(x, y);
+    WriteSpaceBefore(x, y);
+    WriteSpaceAfter(x, y);
     if (x.XsltFunctions.EqualityOperator(0, isNumberingEnabled, System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(null, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("false", 1, x)))) {
         f10.WriteStartElement("a", "buNone", "http://schemas.openxmlformats.org/drawingml/2006/main");
         f10.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -319,10 +319,10 @@ private static void sx(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPat
     }
     if (string.Equals(isBulleted, "true")) {
         if (x.XsltFunctions.EqualityOperator(0, isNumberingEnabled, System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(null, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("true", 1, x)))) {
-            fu(x, listId, (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level) + 1), masterPageName);
+            WriteListLevelBullet(x, listId, (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level) + 1), masterPageName);
         }
     }
-    dl(x, y);
+    WriteTabStops(x, y);
 }
 
 }

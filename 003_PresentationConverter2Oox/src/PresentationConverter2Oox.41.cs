@@ -8,7 +8,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes one a:p for the notes master. With no innermost text element it writes an empty date
     /// field; otherwise it writes a single run holding all that text.
     /// </summary>
-    private static void tu(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteNotesDateTimeParagraphs(XmlQueryRuntime runtime, XPathNavigator current) {
         ElementContentIterator fieldOuter = default(ElementContentIterator);
         ElementContentIterator fieldMiddle = default(ElementContentIterator);
         ElementContentIterator fieldInner = default(ElementContentIterator);
@@ -133,20 +133,20 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Passes its arguments through to tx unchanged.
+    /// Passes its arguments through to WriteNotesDateTimeRunAttributes unchanged.
     /// </summary>
-    private static void tw(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator textId, XPathNavigator ParId) {
+    private static void WriteNotesDateTimeRunStyle(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator textId, XPathNavigator ParId) {
         XmlQueryOutput output = runtime.Output;
-        tx(runtime, current, textId, ParId);
+        WriteNotesDateTimeRunAttributes(runtime, current, textId, ParId);
     }
 
     /// <summary>
     /// Writes the run attributes b, i, u and kern onto the element the caller has open, so it must
     /// run before any child content is written there. It does this for each style in styles.xml
-    /// whose name matches textId, then always calls ty. ty still runs when styles.xml is
+    /// whose name matches textId, then always calls WriteNotesDateTimeFillAndFonts. WriteNotesDateTimeFillAndFonts still runs when styles.xml is
     /// unavailable or no style matches, in which case no attributes are written here.
     /// </summary>
-    private static void tx(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator textId, XPathNavigator ParId) {
+    private static void WriteNotesDateTimeRunAttributes(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator textId, XPathNavigator ParId) {
         DescendantIterator styles = default(DescendantIterator);
         XPathNavigator styleName = null;
         ElementContentIterator boldProperties = default(ElementContentIterator);
@@ -215,13 +215,13 @@ public static partial class PresentationConverter2Oox {
                             output.WriteEndAttribute();
                         }
 
-                        // Output now goes to a temporary tree that ff writes into. Nothing meant
+                        // Output now goes to a temporary tree that WriteUnderlineValue writes into. Nothing meant
                         // for the real element may be written before EndRtfConstruction hands the
                         // original writer back through output.
                         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/notesMasters.xsl", out output);
                         // Each of the three sequences collects that one attribute from every
                         // properties child. A sequence stays empty when no child has the
-                        // attribute, and ff gets all three in this order.
+                        // attribute, and WriteUnderlineValue gets all three in this order.
                         firstUnderlineValues = XmlQueryNodeSequence.CreateOrReuse(firstUnderlineValues);
                         firstUnderlineProperties.Create(styles.Current, runtime.GetAtomizedName(84), runtime.GetAtomizedName(6));
                         while (firstUnderlineProperties.MoveNext()) {
@@ -249,12 +249,12 @@ public static partial class PresentationConverter2Oox {
                             }
                         }
 
-                        ff(runtime, firstUnderlineValues, secondUnderlineValues, thirdUnderlineValues);
-                        // Once output is restored, the text ff produced is read back as a single
+                        WriteUnderlineValue(runtime, firstUnderlineValues, secondUnderlineValues, thirdUnderlineValues);
+                        // Once output is restored, the text WriteUnderlineValue produced is read back as a single
                         // string value.
                         XPathNavigator underline = runtime.EndRtfConstruction(out output);
 
-                        // When ff produces no text, no u attribute is written at all.
+                        // When WriteUnderlineValue produces no text, no u attribute is written at all.
                         if (!string.Equals(underline.Value, "")) {
                             output.WriteStartAttributeLocalName("u");
                             output.WriteStringUnchecked(underline.Value);
@@ -313,23 +313,23 @@ public static partial class PresentationConverter2Oox {
                             output.WriteEndAttribute();
                         }
 
-                        // ct gets the matched style element. It is called only after all of this
+                        // WriteCharacterSpacing gets the matched style element. It is called only after all of this
                         // style's attributes have been written.
-                        ct(runtime, styles.Current);
+                        WriteCharacterSpacing(runtime, styles.Current);
                     }
                 }
             }
         }
 
-        ty(runtime, current, ParId, textId);
+        WriteNotesDateTimeFillAndFonts(runtime, current, ParId, textId);
     }
 
     /// <summary>
-    /// Writes p:txBody. The order of children is whatever fc writes, then a:lstStyle containing
-    /// a:lvl1pPr, then the paragraph from ub. a:lvl1pPr gets an algn attribute from the paragraph
-    /// style in styles.xml, and uc also writes into it.
+    /// Writes p:txBody. The order of children is whatever WritePlaceholderBodyProperties writes, then a:lstStyle containing
+    /// a:lvl1pPr, then the paragraph from WriteNotesBodyParagraphs. a:lvl1pPr gets an algn attribute from the paragraph
+    /// style in styles.xml, and WriteNotesBodyDefRPr also writes into it.
     /// </summary>
-    private static void ua(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteNotesBodyTextBody(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryNodeSequence styleNames = null;
         XPathNavigator styleNameAttribute = null;
         ElementContentIterator checkOuter = default(ElementContentIterator);
@@ -356,7 +356,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         // The sequence holds current's own style-name attribute when it has one and is empty
-        // otherwise. fc receives it together with an empty string.
+        // otherwise. WritePlaceholderBodyProperties receives it together with an empty string.
         styleNames = XmlQueryNodeSequence.CreateOrReuse(styleNames);
         styleNameAttribute = SyncToNavigator(styleNameAttribute, current);
 
@@ -364,7 +364,7 @@ public static partial class PresentationConverter2Oox {
             styleNames.AddClone(styleNameAttribute);
         }
 
-        fc(runtime, current, @"", styleNames);
+        WritePlaceholderBodyProperties(runtime, current, @"", styleNames);
         output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartElement("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
 
@@ -409,7 +409,7 @@ public static partial class PresentationConverter2Oox {
         }
 
         // The string is wrapped in a navigator so it can be compared through .Value and handed to
-        // uc.
+        // WriteNotesBodyDefRPr.
         XPathNavigator paragraphStyleName = runtime.TextRtfConstruction(paragraphStyle, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/notesMasters.xsl");
 
         // Alignment is only looked up when current has at least one middle-level element. Without
@@ -488,22 +488,22 @@ public static partial class PresentationConverter2Oox {
             }
         }
 
-        // uc is called while a:lvl1pPr is still open. The two WriteEndElement calls that follow
+        // WriteNotesBodyDefRPr is called while a:lvl1pPr is still open. The two WriteEndElement calls that follow
         // then close a:lvl1pPr and a:lstStyle.
-        uc(runtime, current, paragraphStyleName);
+        WriteNotesBodyDefRPr(runtime, current, paragraphStyleName);
         output.WriteEndElement();
         output.WriteEndElement();
         // The paragraph is written after a:lstStyle is closed, so a:p comes after it inside
         // p:txBody.
-        ub(runtime, current);
+        WriteNotesBodyParagraphs(runtime, current);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Has the same shape as tu, with two differences. An empty paragraph gets only endParaRPr and
+    /// Has the same shape as WriteNotesDateTimeParagraphs, with two differences. An empty paragraph gets only endParaRPr and
     /// no date field, and the run's rPr also carries err="1".
     /// </summary>
-    private static void ub(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteNotesBodyParagraphs(XmlQueryRuntime runtime, XPathNavigator current) {
         ElementContentIterator emptyOuter = default(ElementContentIterator);
         ElementContentIterator emptyMiddle = default(ElementContentIterator);
         ElementContentIterator emptyInner = default(ElementContentIterator);
@@ -529,7 +529,7 @@ public static partial class PresentationConverter2Oox {
             }
         }
 
-        // As in tu, the checks for hasText and hasRun are identical, so an a:p gets either the
+        // As in WriteNotesDateTimeParagraphs, the checks for hasText and hasRun are identical, so an a:p gets either the
         // bare endParaRPr or one run, never both.
         if (!hasText) {
             output.StartElementContentUnchecked();
@@ -599,10 +599,10 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Passes its arguments through to ue unchanged.
+    /// Passes its arguments through to WriteNotesBodyRunAttributes unchanged.
     /// </summary>
-    private static void ud(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator textId, XPathNavigator ParId) {
+    private static void WriteNotesBodyRunStyle(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator textId, XPathNavigator ParId) {
         XmlQueryOutput output = runtime.Output;
-        ue(runtime, current, textId, ParId);
+        WriteNotesBodyRunAttributes(runtime, current, textId, ParId);
     }
 }

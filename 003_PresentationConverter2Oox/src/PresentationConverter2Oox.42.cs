@@ -6,9 +6,9 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class PresentationConverter2Oox {
     // Methods
-    private static void ue(XmlQueryRuntime x, XPathNavigator y, XPathNavigator textId, XPathNavigator ParId) {
+    private static void WriteNotesBodyRunAttributes(XmlQueryRuntime x, XPathNavigator y, XPathNavigator textId, XPathNavigator ParId) {
         // Writes the run attributes b, i, u and kern for every style under styles.xml whose name
-        // attribute equals textId, then calls uf. Everything written here is an attribute, so it
+        // attribute equals textId, then calls WriteNotesBodyFillAndFonts. Everything written here is an attribute, so it
         // lands on the element currently open on x.Output.
         DescendantIterator styleIter = default(DescendantIterator);
         XPathNavigator styleNode = null;
@@ -32,7 +32,7 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator kernAnyIter = default(ElementContentIterator);
         XPathNavigator kernAnyNode = null;
         XmlQueryOutput writer1 = x.Output;
-        // When styles.xml cannot be loaded, no run attributes are written, but uf below still
+        // When styles.xml cannot be loaded, no run attributes are written, but WriteNotesBodyFillAndFonts below still
         // runs.
         XPathNavigator notesStyles1_Node = x.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/notesMasters.xsl");
         if (notesStyles1_Node != null) {
@@ -78,7 +78,7 @@ public static partial class PresentationConverter2Oox {
                         XmlQueryRuntime runtime = x;
                         // CreateOrReuse recycles the sequence left by an earlier matching style,
                         // so each set holds only this style's attributes. The three sets may be
-                        // empty and are passed to ff together.
+                        // empty and are passed to WriteUnderlineValue together.
                         spanSeq = XmlQueryNodeSequence.CreateOrReuse(spanSeq);
                         XmlQueryNodeSequence writer = spanSeq;
                         spanIter.Create(styleIter.Current, x.GetAtomizedName(0x54), x.GetAtomizedName(6));
@@ -111,7 +111,7 @@ public static partial class PresentationConverter2Oox {
                                 writer4 = countryNode;
                             }
                         }
-                        ff(runtime, encoding1, langNode, countryNode);
+                        WriteUnderlineValue(runtime, encoding1, langNode, countryNode);
                         // EndRtfConstruction hands back the element writer. The captured text
                         // becomes u only when it is non-empty, so an empty result leaves underline
                         // unset.
@@ -161,21 +161,21 @@ public static partial class PresentationConverter2Oox {
                         }
                         // Keep new attribute writes above this call, because attributes cannot
                         // follow child content of the same element.
-                        ct(x, styleIter.Current);
+                        WriteCharacterSpacing(x, styleIter.Current);
                     }
                 }
             }
         }
         // This runs on every call, whether or not a style matched. ParId and textId are passed in
         // the reverse order of this method's own parameters.
-        uf(x, y, ParId, textId);
+        WriteNotesBodyFillAndFonts(x, y, ParId, textId);
     }
 
     /// <summary>
     /// Writes p:notesStyle holding one a:lvl1pPr, built from the style named after y's name
     /// attribute plus "-notes". ui's output follows lvl1pPr inside notesStyle.
     /// </summary>
-    private static void uh(XmlQueryRuntime x, XPathNavigator y) {
+    private static void WriteNotesStyle(XmlQueryRuntime x, XPathNavigator y) {
         XPathNavigator notesStyles_Node = null;
         ElementContentIterator outerIter = default(ElementContentIterator);
         ElementContentIterator groupIter = default(ElementContentIterator);
@@ -231,10 +231,10 @@ public static partial class PresentationConverter2Oox {
                                 break;
                             }
                             if (num1 == 1) {
-                                cv(x, styleIter.Current);
+                                WriteLeftMargin(x, styleIter.Current);
                                 // The indent attribute stays open while its value is built in a
                                 // temporary tree. EndRtfConstruction returns the writer that holds
-                                // the open attribute, and cq then receives the string "cm" and the
+                                // the open attribute, and WriteLengthInEmu then receives the string "cm" and the
                                 // captured tree.
                                 writer1.WriteStartAttributeLocalName("indent");
                                 XmlQueryRuntime runtime2 = x;
@@ -249,7 +249,7 @@ public static partial class PresentationConverter2Oox {
                                 span_11 = XmlQueryNodeSequence.CreateOrReuse(span_11);
                                 XmlQueryNodeSequence writer2 = span_11;
                                 // The set of paragraph attributes may be empty, and it is still
-                                // passed to cr with an empty string.
+                                // passed to WriteLengthInUnit with an empty string.
                                 paraIter.Create(styleIter.Current, x.GetAtomizedName(0x35), x.GetAtomizedName(6));
                                 while (paraIter.MoveNext()) {
                                     paraNode = SyncToNavigator(paraNode, paraIter.Current);
@@ -258,9 +258,9 @@ public static partial class PresentationConverter2Oox {
                                         writer2 = span_11;
                                     }
                                 }
-                                cr(runtime4, str1, span_11);
+                                WriteLengthInUnit(runtime4, str1, span_11);
                                 rtfSeq = XmlQueryNodeSequence.CreateOrReuse(previousRtf, x.EndRtfConstruction(out writer1));
-                                cq(runtime2, sequence2, rtfSeq);
+                                WriteLengthInEmu(runtime2, sequence2, rtfSeq);
                                 writer1.WriteEndAttribute();
                                 writer1.WriteStartAttributeLocalName("algn");
                                 XmlQueryOutput output2 = writer1;
@@ -334,10 +334,10 @@ public static partial class PresentationConverter2Oox {
                                 writer1.WriteEndAttribute();
                                 // These helpers receive the same style element. Attribute writes
                                 // for lvl1pPr belong above them.
-                                cy(x, styleIter.Current);
-                                cw(x, styleIter.Current);
-                                cx(x, styleIter.Current);
-                                uk(x, styleIter.Current, navigator2, navigator1);
+                                WriteLineSpacing(x, styleIter.Current);
+                                WriteSpaceBefore(x, styleIter.Current);
+                                WriteSpaceAfter(x, styleIter.Current);
+                                WriteNotesStyleLevel1DefRPr(x, styleIter.Current, navigator2, navigator1);
                             }
                         }
                     }
@@ -346,7 +346,7 @@ public static partial class PresentationConverter2Oox {
         }
         // end
         writer1.WriteEndElement();
-        ui(x);
+        WriteNotesLevel2To5Defaults(x);
         writer1.WriteEndElement();
     }
 }

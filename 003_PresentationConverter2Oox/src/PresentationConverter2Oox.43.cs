@@ -8,7 +8,7 @@ public static partial class PresentationConverter2Oox {
     /// to lvl5pPr, in that order. The four blocks are identical except for marL, so a change to any
     /// other value should be made in all four.
     /// </summary>
-    private static void ui(XmlQueryRuntime runtime) {
+    private static void WriteNotesLevel2To5Defaults(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         // The level elements are opened and closed with the checked WriteStartElement and
         // WriteEndElement. Everything inside them uses the Unchecked calls, which rely on the
@@ -296,6 +296,6 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElement();
         // Called only after lvl5pPr has been closed, so whatever it writes follows the four level
         // elements rather than nesting inside the last one.
-        uj(runtime);
+        WriteNotesLevel6To9Defaults(runtime);
     }
 }

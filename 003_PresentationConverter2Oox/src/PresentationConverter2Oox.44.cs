@@ -13,7 +13,7 @@ public static partial class PresentationConverter2Oox
 	/// element the caller has already opened. Each lookup scans y's matching child elements, and
 	/// the first one that carries the attribute wins.
 	/// </summary>
-	private static void um(XmlQueryRuntime x, XPathNavigator y, XPathNavigator unLine, XPathNavigator outlineName, XPathNavigator slideMasterName)
+	private static void WriteKernStrikeAndColors(XmlQueryRuntime x, XPathNavigator y, XPathNavigator unLine, XPathNavigator outlineName, XPathNavigator slideMasterName)
 	{
 		XPathNavigator spacingNav = default(XPathNavigator), strikeSolidNav = default(XPathNavigator), strikeDoubleNav = default(XPathNavigator), strikeTextNav = default(XPathNavigator), colorNav = default(XPathNavigator), colorValueNav = default(XPathNavigator), underlineNav = default(XPathNavigator), underlineColorNav = default(XPathNavigator);
 		XmlQueryOutput output = x.Output;
@@ -39,7 +39,7 @@ public static partial class PresentationConverter2Oox
 			output.WriteStringUnchecked("0");
 			output.WriteEndAttribute();
 		}
-		ct(x, y);
+		WriteCharacterSpacing(x, y);
 		// Strike precedence is an exact "solid" on the first attribute, then any value containing
 		// "double", then an exact "solid" on the second attribute. Each search rescans all
 		// children, and the first hit stops further searches.
@@ -188,13 +188,13 @@ public static partial class PresentationConverter2Oox
 			output.WriteEndElement();
 			output.WriteEndElement();
 		}
-		// Shadow and font elements are written by un after the fill elements.
-		un(x, y, slideMasterName, outlineName, unLine);
+		// Shadow and font elements are written by WriteTextShadowAndFonts after the fill elements.
+		WriteTextShadowAndFonts(x, y, slideMasterName, outlineName, unLine);
 	}
 	/// <summary>
 	/// Writes the shadow effect and the latin, ea and cs font elements for the same run.
 	/// </summary>
-	private static void un(XmlQueryRuntime x, XPathNavigator y, XPathNavigator slideMasterName, XPathNavigator outlineName, XPathNavigator unLine)
+	private static void WriteTextShadowAndFonts(XmlQueryRuntime x, XPathNavigator y, XPathNavigator slideMasterName, XPathNavigator outlineName, XPathNavigator unLine)
 	{
 		XPathNavigator shadowNav = default(XPathNavigator), fontNav = default(XPathNavigator);
 		XmlQueryOutput output = x.Output;
@@ -292,9 +292,9 @@ public static partial class PresentationConverter2Oox
 	}
 	/// <summary>
 	/// Emits pzip:copy instructions that place an embedded object into the package, then always
-	/// calls up, whichever branch ran.
+	/// calls WriteOlePreviewImageCopy, whichever branch ran.
 	/// </summary>
-	private static void uo(XmlQueryRuntime x, XPathNavigator y, XPathNavigator extension, XPathNavigator OLEasXMLImage, string OLEasXML, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo)
+	private static void WriteOleObjectCopy(XmlQueryRuntime x, XPathNavigator y, XPathNavigator extension, XPathNavigator OLEasXMLImage, string OLEasXML, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo)
 	{
 		XPathNavigator hrefNav = default(XPathNavigator), embedNav = default(XPathNavigator), embedBinNav = default(XPathNavigator), xmlSourceNav = default(XPathNavigator), sourceNav = default(XPathNavigator), rootNav = default(XPathNavigator), uncNav = default(XPathNavigator), slashNav = default(XPathNavigator), copySourceNav = default(XPathNavigator), copyTargetNav = default(XPathNavigator);
 		XmlQueryOutput output = x.Output;
@@ -396,7 +396,7 @@ public static partial class PresentationConverter2Oox
 				}
 			}
 		}
-		up(x, y, pageNo, shapeCount, grpFlag, UniqueId, OLEasXML, OLEasXMLImage, extension);
+		WriteOlePreviewImageCopy(x, y, pageNo, shapeCount, grpFlag, UniqueId, OLEasXML, OLEasXMLImage, extension);
 	}
 	#endregion
 }

@@ -11,7 +11,7 @@ public static partial class PresentationConverter2Oox {
     private const string DrawingNamespace = "http://schemas.openxmlformats.org/drawingml/2006/main";
     private const string HyperlinkRelationshipType = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/hyperlink";
 
-    private static void up(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> pageNo, XPathNavigator shapeCount, string grpFlag, string UniqueId, string OLEasXML, XPathNavigator OLEasXMLImage, XPathNavigator extension) {
+    private static void WriteOlePreviewImageCopy(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> pageNo, XPathNavigator shapeCount, string grpFlag, string UniqueId, string OLEasXML, XPathNavigator OLEasXMLImage, XPathNavigator extension) {
         XmlQueryOutput output = runtime.Output;
         // Emit nothing unless the parent holds an image element whose href is non-empty; this is
         // also the only null check for the parent.
@@ -24,7 +24,7 @@ public static partial class PresentationConverter2Oox {
         // copy source, e.g. "./Pictures/a.png" becomes "Pictures/a.png".
         if (XsltFunctions.StartsWith(href, "./")) {
             // The two fragment constructions nest. The inner one, started second, collects "embed"
-            // or "link" and is ended first, then handed to eu. Whatever is written afterwards
+            // or "link" and is ended first, then handed to WriteObjectPreviewKind. Whatever is written afterwards
             // lands in the outer one, whose value is tested below. Reordering the Start/End calls
             // swaps the fragments.
             runtime.StartRtfConstruction(CommonStylesheetUri, out output);
@@ -37,7 +37,7 @@ public static partial class PresentationConverter2Oox {
             else if (IsLinkedPath(ownHref)) {
                 output.WriteStringUnchecked("link");
             }
-            eu(runtime, source, runtime.EndRtfConstruction(out output));
+            WriteObjectPreviewKind(runtime, source, runtime.EndRtfConstruction(out output));
             // For a "GDIMetaFile" result, a bundled placeholder image resource is copied in place
             // of the object's own preview.
             if (string.Equals(runtime.EndRtfConstruction(out output).Value, "GDIMetaFile")) {
@@ -53,7 +53,7 @@ public static partial class PresentationConverter2Oox {
         }
     }
 
-    private static void uq(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator OLEasXMLImage, string OLEasXML, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo) {
+    private static void WriteOleObjectGraphic(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator OLEasXMLImage, string OLEasXML, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "graphic", DrawingNamespace);
         output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -124,7 +124,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElement();
     }
 
-    private static void ur(XmlQueryRuntime runtime, XPathNavigator current, string UniqueId, string grpFlag, XPathNavigator shapeId, XPathNavigator var_pos) {
+    private static void WriteNestedLinkRelationshipTarget(XmlQueryRuntime runtime, XPathNavigator current, string UniqueId, string grpFlag, XPathNavigator shapeId, XPathNavigator var_pos) {
         XmlQueryOutput output = runtime.Output;
         string href = FindNestedHref(runtime, current, value => true) ?? "";
         // Tests run in this order. A "#Slide" link becomes an internal slide relationship: "#Slide

@@ -8,10 +8,10 @@ public static partial class PresentationConverter2Oox
 {
     /// <summary>
     /// Writes the run-property attributes and children for strike, fill colour, shadow and font
-    /// face, then passes the underline colour on to vi. Each search uses only the first child
+    /// face, then passes the underline colour on to WriteUnderlineFill. Each search uses only the first child
     /// element that carries the attribute.
     /// </summary>
-    private static void vh(XmlQueryRuntime runtime, XPathNavigator navigator, XPathNavigator fontSize, string masterPageName, string lvl, string prClassName, XPathNavigator TextStyleID)
+    private static void WriteRunStrikeColorShadowFont(XmlQueryRuntime runtime, XPathNavigator navigator, XPathNavigator fontSize, string masterPageName, string lvl, string prClassName, XPathNavigator TextStyleID)
     {
         ElementContentIterator i0 = new ElementContentIterator();
         XPathNavigator n0 = null;
@@ -91,7 +91,7 @@ public static partial class PresentationConverter2Oox
                 }
             }
         }
-        ct(runtime, navigator);
+        WriteCharacterSpacing(runtime, navigator);
         XPathNavigator x0 = runtime.TextRtfConstruction(@"abcdefghijklmnopqrstuvwxyz", @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl");
         XPathNavigator x1 = runtime.TextRtfConstruction(@"ABCDEFGHIJKLMNOPQRSTUVWXYZ", @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl");
         found = false;
@@ -239,15 +239,15 @@ public static partial class PresentationConverter2Oox
             output.WriteEndElement();
         }
         // x1 holds the uppercase letters and x0 the lowercase ones, matching the ucletters and
-        // lcletters order of vi.
-        vi(runtime, navigator, x1, x0, TextStyleID, prClassName, lvl, masterPageName, fontSize);
+        // lcletters order of WriteUnderlineFill.
+        WriteUnderlineFill(runtime, navigator, x1, x0, TextStyleID, prClassName, lvl, masterPageName, fontSize);
     }
 
     /// <summary>
     /// Writes a uFill element when a child element holds a nested matching element, taking its hex
     /// colour.
     /// </summary>
-    private static void vi(XmlQueryRuntime runtime, XPathNavigator navigator, XPathNavigator ucletters, XPathNavigator lcletters, XPathNavigator TextStyleID, string prClassName, string lvl, string masterPageName, XPathNavigator fontSize)
+    private static void WriteUnderlineFill(XmlQueryRuntime runtime, XPathNavigator navigator, XPathNavigator ucletters, XPathNavigator lcletters, XPathNavigator TextStyleID, string prClassName, string lvl, string masterPageName, XPathNavigator fontSize)
     {
         ElementContentIterator i0 = new ElementContentIterator(), i1 = new ElementContentIterator(), i2 = new ElementContentIterator(), i3 = new ElementContentIterator();
         XmlQueryOutput output = runtime.Output;
@@ -308,7 +308,7 @@ public static partial class PresentationConverter2Oox
     /// node other than text:span, text:line-break or text:tab. It writes nothing for text:span or
     /// text:line-break.
     /// </summary>
-    private static void vj(XmlQueryRuntime runtime, XPathNavigator navigator, string flagPresentationClass, string fileName, IList<XPathItem> masterPageName, IList<XPathItem> HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
+    private static void WriteListItemNodeRun(XmlQueryRuntime runtime, XPathNavigator navigator, string flagPresentationClass, string fileName, IList<XPathItem> masterPageName, IList<XPathItem> HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
     {
         XPathNavigator n0 = null, n1 = null, n2 = null;
         XmlQueryNodeSequence s1 = null, s2 = null, s3 = null, s4 = null;
@@ -333,7 +333,7 @@ public static partial class PresentationConverter2Oox
             output.WriteEndAttributeUnchecked();
             n0 = SyncToNavigator(n0, navigator);
             // For a tab the style id is the node's own attribute; a missing or empty attribute
-            // skips cs entirely.
+            // skips WriteSpanRunProperties entirely.
             XPathNavigator x0 = runtime.TextRtfConstruction((!n0.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) ? "" : n0.Value, @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl");
             if (!string.Equals(x0.Value, ""))
             {
@@ -341,7 +341,7 @@ public static partial class PresentationConverter2Oox
                 s2 = XmlQueryNodeSequence.CreateOrReuse(s2, prClassName);
                 s3 = XmlQueryNodeSequence.CreateOrReuse(s3, lvl);
                 s4 = XmlQueryNodeSequence.CreateOrReuse(s4, prClassName);
-                cs(runtime, s1, s2, flagPresentationClass, s3, s4, masterPageName, "");
+                WriteSpanRunProperties(runtime, s1, s2, flagPresentationClass, s3, s4, masterPageName, "");
             }
             output.WriteEndElement();
             output.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -371,7 +371,7 @@ public static partial class PresentationConverter2Oox
             n1 = SyncToNavigator(n1, navigator);
             string parentId = "";
             // Other runs take the style id from the parent element, not from the node itself. A
-            // node without a parent, or a parent without the attribute, gives an empty id and cs
+            // node without a parent, or a parent without the attribute, gives an empty id and WriteSpanRunProperties
             // is skipped.
             if (n1.MoveToParent())
             {
@@ -388,7 +388,7 @@ public static partial class PresentationConverter2Oox
                 s6 = XmlQueryNodeSequence.CreateOrReuse(s6, prClassName);
                 s7 = XmlQueryNodeSequence.CreateOrReuse(s7, lvl);
                 s8 = XmlQueryNodeSequence.CreateOrReuse(s8, prClassName);
-                cs(runtime, s5, s6, flagPresentationClass, s7, s8, masterPageName, "");
+                WriteSpanRunProperties(runtime, s5, s6, flagPresentationClass, s7, s8, masterPageName, "");
             }
             prefix = navigator.Prefix;
             localName = navigator.LocalName;
@@ -420,7 +420,7 @@ public static partial class PresentationConverter2Oox
             // Closes rPr; the a:t text element follows as its sibling inside the run.
             output.WriteEndElement();
             output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(runtime, navigator);
+            WriteParagraphChildText(runtime, navigator);
             output.WriteEndElement();
             // Closes the run started for this node.
             output.WriteEndElement();

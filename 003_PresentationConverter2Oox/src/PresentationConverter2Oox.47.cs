@@ -10,7 +10,7 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes one a:tr per row child of current, each holding one a:tc per table or covered cell.
     /// </summary>
-    private static void wc(XmlQueryRuntime runtime, XPathNavigator current, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo) {
+    private static void WriteTableRows(XmlQueryRuntime runtime, XPathNavigator current, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo) {
         ElementContentIterator rows = default(ElementContentIterator);
         XPathNavigator rowStyleNav = null;
         UnionIterator cells = default(UnionIterator);
@@ -53,7 +53,7 @@ public static partial class PresentationConverter2Oox {
             rowStyleNav = SyncToNavigator(rowStyleNav, rows.Current);
             // The row style name is passed as a text fragment; it is empty when the row has no
             // such attribute.
-            cn(runtime, rows.Current, runtime.TextRtfConstruction(!rowStyleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(46)) ? "" : rowStyleNav.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            WriteTableRowHeight(runtime, rows.Current, runtime.TextRtfConstruction(!rowStyleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(46)) ? "" : rowStyleNav.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
             int colNo = 0;
             // The union merges table cells and covered cells in document order. A covered cell
             // therefore keeps its column position, and colNo counts it.
@@ -109,7 +109,7 @@ public static partial class PresentationConverter2Oox {
                 if (cellStyleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(46))) {
                     cellStyles.AddClone(cellStyleNav);
                 }
-                an(runtime, cells.Current, "content.xml", cellStyles, "");
+                WriteShapeTextBodyProperties(runtime, cells.Current, "content.xml", cellStyles, "");
                 paragraphs.Create(cells.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
                 lists.Create(cells.Current, runtime.GetAtomizedName(88), runtime.GetAtomizedName(17));
                 if (paragraphs.MoveNext() || lists.MoveNext()) {
@@ -138,7 +138,7 @@ public static partial class PresentationConverter2Oox {
                             }
                         }
                     }
-                    aq(runtime, cells.Current, "content.xml", "table", shapeCounts, styleNames, "", grpFlag, UniqueId, ancestorAttributes);
+                    WriteTextParagraphsOrEmpty(runtime, cells.Current, "content.xml", "table", shapeCounts, styleNames, "", grpFlag, UniqueId, ancestorAttributes);
                 } else {
                     paragraphsCheck.Create(cells.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
                     listsCheck.Create(cells.Current, runtime.GetAtomizedName(88), runtime.GetAtomizedName(17));
@@ -154,7 +154,7 @@ public static partial class PresentationConverter2Oox {
                         // This branch passes a single empty string where the other passes the
                         // ancestor attribute sequence.
                         emptyItem = XmlQueryItemSequence.CreateOrReuse(emptyItem, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                        aq(runtime, cells.Current, "content.xml", "table", shapeCountsAlt, styleNamesAlt, "", grpFlag, UniqueId, emptyItem);
+                        WriteTextParagraphsOrEmpty(runtime, cells.Current, "content.xml", "table", shapeCountsAlt, styleNamesAlt, "", grpFlag, UniqueId, emptyItem);
                     }
                     else {
                         // A cell with no paragraph or list still gets one empty a:p, because
@@ -166,7 +166,7 @@ public static partial class PresentationConverter2Oox {
                 // Closes txBody before the cell properties are written, since tcPr must follow
                 // txBody inside a:tc.
                 output.WriteEndElement();
-                wd(runtime, cells.Current, XsltConvert.ToDouble(colNo), XsltConvert.ToDouble(rowNo), pageNo, shapeCount, grpFlag, UniqueId);
+                WriteCellTcPr(runtime, cells.Current, XsltConvert.ToDouble(colNo), XsltConvert.ToDouble(rowNo), pageNo, shapeCount, grpFlag, UniqueId);
                 output.WriteEndElement();
             }
             output.WriteEndElement();
@@ -176,15 +176,15 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Only forwards to we, which takes UniqueId and grpFlag before shapeCount and pageNo.
     /// </summary>
-    private static void wd(XmlQueryRuntime runtime, XPathNavigator current, double colNo, double rowNo, IList<XPathItem> pageNo, XPathNavigator shapeCount, string grpFlag, string UniqueId) {
+    private static void WriteCellTcPr(XmlQueryRuntime runtime, XPathNavigator current, double colNo, double rowNo, IList<XPathItem> pageNo, XPathNavigator shapeCount, string grpFlag, string UniqueId) {
         XmlQueryOutput output = runtime.Output;
-        we(runtime, current, colNo, rowNo, UniqueId, grpFlag, shapeCount, pageNo);
+        WriteTableCellTcPr(runtime, current, colNo, rowNo, UniqueId, grpFlag, shapeCount, pageNo);
     }
 
     /// <summary>
     /// Writes a:tcPr for one cell; the properties themselves come from t.
     /// </summary>
-    private static void we(XmlQueryRuntime runtime, XPathNavigator current, double colNo, double rowNo, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo) {
+    private static void WriteTableCellTcPr(XmlQueryRuntime runtime, XPathNavigator current, double colNo, double rowNo, string UniqueId, string grpFlag, XPathNavigator shapeCount, IList<XPathItem> pageNo) {
         XmlQueryNodeSequence tableStyles = null;
         XPathNavigator rowNav = null, tableNav = null, tableStyleNav = null;
         XPathNavigator cellStyleNav = null, parentRowNav = null, rowStyleNav = null, parentRowValueNav = null, rowStyleValueNav = null, cellStyleValueNav = null;
@@ -250,7 +250,7 @@ public static partial class PresentationConverter2Oox {
         }
         // t takes the row number before the column number, the reverse of this method's own
         // parameter order. GenerateId gives each cell a distinct id.
-        t(runtime, current, "content.xml", tableStyles, styleName, columnStyles, rowNo, colNo, runtime.GenerateId(current), grpFlag, UniqueId);
+        WriteTableCellProperties(runtime, current, "content.xml", tableStyles, styleName, columnStyles, rowNo, colNo, runtime.GenerateId(current), grpFlag, UniqueId);
         output.WriteEndElement();
     }
 
@@ -258,7 +258,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes only the Type, Target and TargetMode attributes of a link relationship, so the
     /// enclosing element must already be open.
     /// </summary>
-    private static void wf(XmlQueryRuntime runtime, IList<XPathItem> listItemCount, IList<XPathItem> blvl, IList<XPathItem> xhrefValue, IList<XPathItem> shapeId) {
+    private static void WriteHrefRelationshipTarget(XmlQueryRuntime runtime, IList<XPathItem> listItemCount, IList<XPathItem> blvl, IList<XPathItem> xhrefValue, IList<XPathItem> shapeId) {
         XmlQueryOutput output = runtime.Output;
         if (XsltFunctions.Contains(XsltConvert.ToString(xhrefValue), "#Slide")) {
             output.WriteStartAttributeLocalName("Type");
@@ -303,7 +303,7 @@ public static partial class PresentationConverter2Oox {
         }
     }
 
-    private static void wg(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> Type, IList<XPathItem> PostionCount, IList<XPathItem> ShapeType) {
+    private static void WriteSoundRelationship(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> Type, IList<XPathItem> PostionCount, IList<XPathItem> ShapeType) {
         ElementContentIterator sounds = default(ElementContentIterator);
         XmlQueryNodeSequence hrefs = null;
         ElementContentIterator hrefSounds = default(ElementContentIterator);
@@ -346,7 +346,7 @@ public static partial class PresentationConverter2Oox {
                     }
                 }
             }
-            ig(runtime, hrefs, positionCount, ancestors, Type[0].Value, "");
+            WriteDuplicateSoundFlag(runtime, hrefs, positionCount, ancestors, Type[0].Value, "");
             // The relationship is written unless ig's text output, read as a number, equals 1.
             // Output that is not numeric becomes NaN, which is not 1, so it is written too.
             if (XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) != 1) {

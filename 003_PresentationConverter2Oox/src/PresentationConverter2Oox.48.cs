@@ -11,9 +11,9 @@ public static partial class PresentationConverter2Oox
   /// <summary>
   /// Writes the dash preset and the head-end marker for the line in y. It first uses attributes on
   /// y itself, then falls back to parentStyle or to the "standard" style in styles.xml. It always
-  /// finishes by calling wz.
+  /// finishes by calling WriteLineTailEnd.
   /// </summary>
-  private static void wy(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle)
+  private static void WriteLineDashJoinAndHeadEnd(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle)
   {
     XmlQueryOutput output = x.Output;
     {
@@ -26,8 +26,8 @@ public static partial class PresentationConverter2Oox
         output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclaration("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
-        // The val attribute stays open while am runs, so anything am writes becomes the attribute
-        // value. If the dash-name attribute is missing, am receives an empty sequence.
+        // The val attribute stays open while WriteDashPreset runs, so anything WriteDashPreset writes becomes the attribute
+        // value. If the dash-name attribute is missing, WriteDashPreset receives an empty sequence.
         output.WriteStartAttribute("", "val", "");
         XmlQueryNodeSequence dashes_0 = new XmlQueryNodeSequence();
         XPathNavigator navigators_1 = null;
@@ -35,7 +35,7 @@ public static partial class PresentationConverter2Oox
         {
           dashes_0.AddClone(navigators_1);
         }
-        am(x, dashes_0);
+        WriteDashPreset(x, dashes_0);
         output.WriteEndAttribute();
         output.WriteEndElement();
       }
@@ -100,7 +100,7 @@ public static partial class PresentationConverter2Oox
                           {
                             dashes_1.AddClone(navigators_5);
                           }
-                          am(x, dashes_1);
+                          WriteDashPreset(x, dashes_1);
                           output.WriteEndAttribute();
                           output.WriteEndElement();
                         }
@@ -118,7 +118,7 @@ public static partial class PresentationConverter2Oox
       {
         XmlQueryNodeSequence markers_0 = new XmlQueryNodeSequence();
         markers_0.AddClone(navigators_6);
-        al(x, markers_0);
+        WriteLineJoin(x, markers_0);
       }
       XPathNavigator navigators_7 = null;
       // The empty branch means the defaults are searched only when the marker attribute is absent
@@ -130,7 +130,7 @@ public static partial class PresentationConverter2Oox
       else
       {
         // The first pass only decides whether any "standard" graphic properties carry the marker
-        // attribute. The flag stops every loop at the first hit, so al is never called with an
+        // attribute. The flag stops every loop at the first hit, so WriteLineJoin is never called with an
         // empty sequence from this path.
         bool standardMarkerFound = false;
         XPathNavigator loadedXml_1 = x.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl");
@@ -169,7 +169,7 @@ public static partial class PresentationConverter2Oox
         if (standardMarkerFound)
         {
           // The second pass collects the marker attribute from every matching "standard" style,
-          // not only the first, and hands them all to al in one call.
+          // not only the first, and hands them all to WriteLineJoin in one call.
           XmlQueryNodeSequence markers_1 = new XmlQueryNodeSequence();
           XPathNavigator loadedXml_2 = x.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl");
           if (loadedXml_2 != null)
@@ -204,7 +204,7 @@ public static partial class PresentationConverter2Oox
               }
             }
           }
-          al(x, markers_1);
+          WriteLineJoin(x, markers_1);
         }
       }
       XPathNavigator navigators_12 = null;
@@ -228,16 +228,16 @@ public static partial class PresentationConverter2Oox
           {
             markerTypes_0.AddClone(navigators_14);
           }
-          ap(x, markerTypes_0);
+          WriteArrowHeadType(x, markerTypes_0);
           output.WriteEndAttribute();
           XPathNavigator navigators_15 = null;
           if ((navigators_15 = SyncToNavigator(navigators_15, y)).MoveToAttribute(x.GetAtomizedName(274), x.GetAtomizedName(9)))
           {
             XPathNavigator navigators_16 = null;
             string measures_0 = !(navigators_16 = SyncToNavigator(navigators_16, y)).MoveToAttribute(x.GetAtomizedName(274), x.GetAtomizedName(9)) ? "" : navigators_16.Value;
-            // StartRtfConstruction redirects output into a temporary fragment, so what dy writes
+            // StartRtfConstruction redirects output into a temporary fragment, so what WriteMeasureUnit writes
             // is not sent to headEnd. EndRtfConstruction is evaluated as an argument, so output is
-            // restored before ak runs.
+            // restored before WriteLineEndSize runs.
             x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
             XmlQueryNodeSequence measureNodes_0 = new XmlQueryNodeSequence();
             XPathNavigator navigators_17 = null;
@@ -245,17 +245,17 @@ public static partial class PresentationConverter2Oox
             {
               measureNodes_0.AddClone(navigators_17);
             }
-            dy(x, measureNodes_0);
+            WriteMeasureUnit(x, measureNodes_0);
             // substring-before returns "" when the fragment text does not occur in measures_0, and
             // also when the fragment text is empty. For example, substring-before("0.3cm", "cm")
             // is "0.3".
-            ak(x, XsltFunctions.SubstringBefore(measures_0, x.EndRtfConstruction(out output).Value));
+            WriteLineEndSize(x, XsltFunctions.SubstringBefore(measures_0, x.EndRtfConstruction(out output).Value));
           }
           output.WriteEndElement();
         }
       }
-      // wz runs on every path, whether or not any dash or marker output was produced.
-      wz(x, y, parentStyle);
+      // WriteLineTailEnd runs on every path, whether or not any dash or marker output was produced.
+      WriteLineTailEnd(x, y, parentStyle);
     }
   }
 
@@ -263,7 +263,7 @@ public static partial class PresentationConverter2Oox
   /// Writes p:style with fixed references: line index 2 in dk1, fill index 1 in 99ccff, effect
   /// index 0 in accent1, and the minor font in dk1. No parameter affects the output.
   /// </summary>
-  private static void xa(XmlQueryRuntime x, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName)
+  private static void WriteConnectorStyle(XmlQueryRuntime x, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName)
   {
     XmlQueryOutput output = x.Output;
     output.WriteStartElement("p", "style", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -349,7 +349,7 @@ public static partial class PresentationConverter2Oox
   /// Writes cNvCxnSpPr for a connector, with an optional stCxn naming the start shape. It then
   /// writes an empty p:nvPr sibling.
   /// </summary>
-  private static void xb(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName)
+  private static void WriteConnectorConnectionProperties(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName)
   {
     XmlQueryOutput output = x.Output;
     output.WriteStartElement("p", "cNvCxnSpPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -367,7 +367,7 @@ public static partial class PresentationConverter2Oox
     {
       startShapes_0.AddClone(navigators_0);
     }
-    q(x, y, startShapes_0);
+    WriteConnectedShapePreset(x, y, startShapes_0);
     XPathNavigator startShapepresetGm_0 = x.EndRtfConstruction(out output);
     x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
     XmlQueryNodeSequence endShapes_0 = new XmlQueryNodeSequence();
@@ -376,7 +376,7 @@ public static partial class PresentationConverter2Oox
     {
       endShapes_0.AddClone(navigators_1);
     }
-    q(x, y, endShapes_0);
+    WriteConnectedShapePreset(x, y, endShapes_0);
     XPathNavigator endShapepresetGm_0 = x.EndRtfConstruction(out output);
     // This maps a preset to a glue-point count: ellipse, octagon and noSmoking give 8, pentagon,
     // hexagon, cube and parallelogram give 6, and triangle, rtTriangle and can give 5. Any other
@@ -396,7 +396,7 @@ public static partial class PresentationConverter2Oox
     {
       x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
       XPathNavigator navigators_5 = null;
-      m(x, y, xScalingFactor, x.TextRtfConstruction(!(navigators_5 = SyncToNavigator(navigators_5, y)).MoveToAttribute(x.GetAtomizedName(285), x.GetAtomizedName(9)) ? "" : navigators_5.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl"));
+      WriteConnectedShapeId(x, y, xScalingFactor, x.TextRtfConstruction(!(navigators_5 = SyncToNavigator(navigators_5, y)).MoveToAttribute(x.GetAtomizedName(285), x.GetAtomizedName(9)) ? "" : navigators_5.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl"));
       XPathNavigator startShapeId_0 = x.EndRtfConstruction(out output);
       // When m produces no text, stCxn is skipped entirely and no empty id is written.
       if (!string.Equals(startShapeId_0.Value, ""))
@@ -405,14 +405,14 @@ public static partial class PresentationConverter2Oox
         output.WriteStartAttribute("", "id", "");
         output.WriteString(startShapeId_0.Value);
         output.WriteEndAttribute();
-        // xf runs while stCxn is open, so what it writes goes into stCxn.
-        xf(x, startShapeId_0, endGluePoint_0, stGluePoint_0, maxendSpgluePointCount_0, maxstartSpgluePointCount_0, endShapepresetGm_0, startShapepresetGm_0, y2, y1, x2, x1, grpFlag, NvPrId, connectorType, shapeCount, fileName);
+        // WriteStartConnectionSiteIdx runs while stCxn is open, so what it writes goes into stCxn.
+        WriteStartConnectionSiteIdx(x, startShapeId_0, endGluePoint_0, stGluePoint_0, maxendSpgluePointCount_0, maxstartSpgluePointCount_0, endShapepresetGm_0, startShapepresetGm_0, y2, y1, x2, x1, grpFlag, NvPrId, connectorType, shapeCount, fileName);
         output.WriteEndElement();
       }
     }
-    // xc runs after stCxn is closed but before cNvCxnSpPr is closed, so its output stays inside
+    // WriteConnectorEndConnection runs after stCxn is closed but before cNvCxnSpPr is closed, so its output stays inside
     // cNvCxnSpPr. Its arguments follow xc's own parameter order, which differs from xf's.
-    xc(x, y, xScalingFactor, endGluePoint_0, stGluePoint_0, maxendSpgluePointCount_0, maxstartSpgluePointCount_0, endShapepresetGm_0, startShapepresetGm_0, fileName, shapeCount, connectorType, NvPrId, grpFlag, x1, x2, y1, y2);
+    WriteConnectorEndConnection(x, y, xScalingFactor, endGluePoint_0, stGluePoint_0, maxendSpgluePointCount_0, maxstartSpgluePointCount_0, endShapepresetGm_0, startShapepresetGm_0, fileName, shapeCount, connectorType, NvPrId, grpFlag, x1, x2, y1, y2);
     output.WriteEndElement();
     output.WriteStartElement("p", "nvPr", "http://schemas.openxmlformats.org/presentationml/2006/main");
     output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -424,12 +424,12 @@ public static partial class PresentationConverter2Oox
   }
 
   /// <summary>
-  /// Passes everything to xd, reordering the arguments to xd's parameter order: y2, y1, x2, x1, and
+  /// Passes everything to WriteEndConnection, reordering the arguments to xd's parameter order: y2, y1, x2, x1, and
   /// then grpFlag through fileName.
   /// </summary>
-  private static void xc(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, IList<XPathItem> fileName, IList<XPathItem> shapeCount, IList<XPathItem> connectorType, IList<XPathItem> NvPrId, IList<XPathItem> grpFlag, XPathNavigator x1, XPathNavigator x2, XPathNavigator y1, XPathNavigator y2)
+  private static void WriteConnectorEndConnection(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, IList<XPathItem> fileName, IList<XPathItem> shapeCount, IList<XPathItem> connectorType, IList<XPathItem> NvPrId, IList<XPathItem> grpFlag, XPathNavigator x1, XPathNavigator x2, XPathNavigator y1, XPathNavigator y2)
   {
     XmlQueryOutput output = x.Output;
-    xd(x, y, xScalingFactor, endGluePoint, stGluePoint, maxendSpgluePoint_count, maxstartSpgluePoint_count, endShapepreset_Geometry, startShapepreset_Geometry, y2, y1, x2, x1, grpFlag, NvPrId, connectorType, shapeCount, fileName);
+    WriteEndConnection(x, y, xScalingFactor, endGluePoint, stGluePoint, maxendSpgluePoint_count, maxstartSpgluePoint_count, endShapepreset_Geometry, startShapepreset_Geometry, y2, y1, x2, x1, grpFlag, NvPrId, connectorType, shapeCount, fileName);
   }
 }

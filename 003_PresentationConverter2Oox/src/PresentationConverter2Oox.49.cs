@@ -10,7 +10,7 @@ using System.Xml.XPath;
 public static partial class PresentationConverter2Oox
 {
 
-    private static void yv(XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator aColonhlinkClick, System.Xml.XPath.XPathNavigator defFontSize, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator shapeId, System.Xml.XPath.XPathNavigator finalFileName, IList<System.Xml.XPath.XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<System.Xml.XPath.XPathNavigator> gr, IList<System.Xml.XPath.XPathItem> shapeCount, string shapeType, string fileName)
+    private static void WriteShapeTextRunsAndFields(XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator aColonhlinkClick, System.Xml.XPath.XPathNavigator defFontSize, System.Xml.XPath.XPathNavigator prClsName, System.Xml.XPath.XPathNavigator shapeId, System.Xml.XPath.XPathNavigator finalFileName, IList<System.Xml.XPath.XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<System.Xml.XPath.XPathNavigator> gr, IList<System.Xml.XPath.XPathItem> shapeCount, string shapeType, string fileName)
     {
         XmlQueryNodeSequence children = default(XmlQueryNodeSequence);
         ContentIterator childIterator = default(ContentIterator);
@@ -93,12 +93,12 @@ public static partial class PresentationConverter2Oox
                         classArgument = XmlQueryNodeSequence.CreateOrReuse(classArgument, prClsName);
                         emptyArgument = XmlQueryItemSequence.CreateOrReuse(emptyArgument, XmlILStorageConverter.StringToAtomicValue("", 1, x));
                         classArgument2 = XmlQueryNodeSequence.CreateOrReuse(classArgument2, prClsName);
-                        cs(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
+                        WriteSpanRunProperties(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
                     }
                     if (string.Equals(styleName.Value, ""))
                     {
                         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-                        di(x, prClsName, "", "");
+                        WriteClassFontSize(x, prClsName, "", "");
                         XPathNavigator fontSize = x.EndRtfConstruction(out output);
                         if (!string.Equals(fontSize.Value, ""))
                         {
@@ -148,7 +148,7 @@ public static partial class PresentationConverter2Oox
                         (formatNavigator = SyncToNavigator(formatNavigator, node)).MoveToAttribute(x.GetAtomizedName(246), x.GetAtomizedName(6)) && string.Equals(formatNavigator.Value, "T6") ? "datetime13" :
                         "datetime1");
                     output.WriteEndAttributeUnchecked();
-                    yx(x, node, fileName, shapeType, shapeCount, gr, shapeName, grpFlag, UniqueId, masterPageName, finalFileName, shapeId, prClsName, defFontSize, aColonhlinkClick);
+                    WriteDateFieldContent(x, node, fileName, shapeType, shapeCount, gr, shapeName, grpFlag, UniqueId, masterPageName, finalFileName, shapeId, prClsName, defFontSize, aColonhlinkClick);
                     output.WriteEndElement();
                     continue;
                 }
@@ -177,12 +177,12 @@ public static partial class PresentationConverter2Oox
                         classArgument = XmlQueryNodeSequence.CreateOrReuse(classArgument, prClsName);
                         emptyArgument = XmlQueryItemSequence.CreateOrReuse(emptyArgument, XmlILStorageConverter.StringToAtomicValue("", 1, x));
                         classArgument2 = XmlQueryNodeSequence.CreateOrReuse(classArgument2, prClsName);
-                        cs(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
+                        WriteSpanRunProperties(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
                     }
                     if (string.Equals(styleName.Value, ""))
                     {
                         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-                        di(x, prClsName, "", "");
+                        WriteClassFontSize(x, prClsName, "", "");
                         XPathNavigator fontSize = x.EndRtfConstruction(out output);
                         if (!string.Equals(fontSize.Value, ""))
                         {
@@ -216,7 +216,7 @@ public static partial class PresentationConverter2Oox
                     }
                     output.WriteEndElement();
                     output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                    dk(x, node);
+                    WriteParagraphChildText(x, node);
                     output.WriteEndElement();
                     output.WriteEndElement();
                     propertiesIterator.Create(node, x.GetAtomizedName(181), x.GetAtomizedName(17));
@@ -228,10 +228,10 @@ public static partial class PresentationConverter2Oox
                         {
                             breakStyles.AddClone(breakNavigator);
                         }
-                        ds(x, node, breakStyles, "");
+                        WriteLineBreak(x, node, breakStyles, "");
                     }
                 }
-                yw(x, node, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childNumber), System.Xml.Xsl.Runtime.XsltConvert.ToDouble(children.Count), fileName, shapeType, shapeCount, gr, shapeName, grpFlag, UniqueId, masterPageName, finalFileName, shapeId, prClsName, defFontSize, aColonhlinkClick);
+                WriteShapeParagraphEnd(x, node, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childNumber), System.Xml.Xsl.Runtime.XsltConvert.ToDouble(children.Count), fileName, shapeType, shapeCount, gr, shapeName, grpFlag, UniqueId, masterPageName, finalFileName, shapeId, prClsName, defFontSize, aColonhlinkClick);
                 continue;
             }
             if (string.Equals(qualifiedName, "text:line-break"))
@@ -242,7 +242,7 @@ public static partial class PresentationConverter2Oox
                 {
                     breakStyles.AddClone(breakNavigator);
                 }
-                ds(x, node, breakStyles, "");
+                WriteLineBreak(x, node, breakStyles, "");
                 continue;
             }
             if (string.Equals(qualifiedName, "text:tab"))
@@ -277,12 +277,12 @@ public static partial class PresentationConverter2Oox
                     classArgument = XmlQueryNodeSequence.CreateOrReuse(classArgument, prClsName);
                     emptyArgument = XmlQueryItemSequence.CreateOrReuse(emptyArgument, XmlILStorageConverter.StringToAtomicValue("", 1, x));
                     classArgument2 = XmlQueryNodeSequence.CreateOrReuse(classArgument2, prClsName);
-                    cs(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
+                    WriteSpanRunProperties(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
                 }
                 if (string.Equals(styleName.Value, ""))
                 {
                     x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-                    di(x, prClsName, "", "");
+                    WriteClassFontSize(x, prClsName, "", "");
                     XPathNavigator fontSize = x.EndRtfConstruction(out output);
                     if (!string.Equals(fontSize.Value, ""))
                     {
@@ -298,7 +298,7 @@ public static partial class PresentationConverter2Oox
                     output.WriteStringUnchecked("0");
                     output.WriteEndAttributeUnchecked();
                     output.WriteStartAttributeUnchecked("typeface");
-                    df(x, prClsName, "", masterPageName);
+                    WriteClassTypeface(x, prClsName, "", masterPageName);
                     output.WriteEndAttributeUnchecked();
                     output.WriteEndElement();
                 }
@@ -340,12 +340,12 @@ public static partial class PresentationConverter2Oox
                 classArgument = XmlQueryNodeSequence.CreateOrReuse(classArgument, prClsName);
                 emptyArgument = XmlQueryItemSequence.CreateOrReuse(emptyArgument, XmlILStorageConverter.StringToAtomicValue("", 1, x));
                 classArgument2 = XmlQueryNodeSequence.CreateOrReuse(classArgument2, prClsName);
-                cs(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
+                WriteSpanRunProperties(x, styleArgument, classArgument, "No", emptyArgument, classArgument2, masterPageName, fileName);
             }
             if (string.Equals(runStyleName.Value, ""))
             {
                 x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-                di(x, prClsName, "", "");
+                WriteClassFontSize(x, prClsName, "", "");
                 XPathNavigator runFontSize = x.EndRtfConstruction(out output);
                 if (!string.Equals(runFontSize.Value, ""))
                 {
@@ -361,7 +361,7 @@ public static partial class PresentationConverter2Oox
                 output.WriteStringUnchecked("0");
                 output.WriteEndAttributeUnchecked();
                 output.WriteStartAttributeUnchecked("typeface");
-                df(x, prClsName, "", masterPageName);
+                WriteClassTypeface(x, prClsName, "", masterPageName);
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
             }
@@ -386,7 +386,7 @@ public static partial class PresentationConverter2Oox
             }
             output.WriteEndElement();
             output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-            dk(x, node);
+            WriteParagraphChildText(x, node);
             output.WriteEndElement();
             output.WriteEndElement();
         }

@@ -4,7 +4,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the numeric direction code for the animation at y as text content, taking the
     /// direction attribute either as a word or as a code already in numeric form.
     /// </summary>
-    private static void bp(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator animationType, System.Xml.XPath.XPathNavigator animationId)
+    private static void WriteEffectPresetSubtype(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator animationType, System.Xml.XPath.XPathNavigator animationId)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
         System.Xml.XPath.XPathNavigator directionAttribute = default(System.Xml.XPath.XPathNavigator);

@@ -8,28 +8,28 @@ using System.Collections.Generic;
 public static partial class PresentationConverter2Oox
 {
     /// <summary>
-    /// Forwards to yy, only reordering the arguments.
+    /// Forwards to WriteEmptyLastNodeEndParaRPr, only reordering the arguments.
     /// </summary>
-    private static void yw(XmlQueryRuntime runtime, XPathNavigator current, double position, double last, string fileName, string shapeType, IList<XPathItem> shapeCount, IList<XPathNavigator> gr, string shapeName, string grpFlag, string UniqueId, IList<XPathItem> masterPageName, XPathNavigator finalFileName, XPathNavigator shapeId, XPathNavigator prClsName, XPathNavigator defFontSize, XPathNavigator aColonhlinkClick)
+    private static void WriteShapeParagraphEnd(XmlQueryRuntime runtime, XPathNavigator current, double position, double last, string fileName, string shapeType, IList<XPathItem> shapeCount, IList<XPathNavigator> gr, string shapeName, string grpFlag, string UniqueId, IList<XPathItem> masterPageName, XPathNavigator finalFileName, XPathNavigator shapeId, XPathNavigator prClsName, XPathNavigator defFontSize, XPathNavigator aColonhlinkClick)
     {
         XmlQueryOutput output = runtime.Output;
-        yy(runtime, current, position, last, aColonhlinkClick, defFontSize, prClsName, shapeId, finalFileName, masterPageName, UniqueId, grpFlag, shapeName, gr, shapeCount, shapeType, fileName);
+        WriteEmptyLastNodeEndParaRPr(runtime, current, position, last, aColonhlinkClick, defFontSize, prClsName, shapeId, finalFileName, masterPageName, UniqueId, grpFlag, shapeName, gr, shapeCount, shapeType, fileName);
     }
 
     /// <summary>
-    /// Forwards to yz, only reordering the arguments.
+    /// Forwards to WriteDateFieldRunPropsAndText, only reordering the arguments.
     /// </summary>
-    private static void yx(XmlQueryRuntime runtime, XPathNavigator current, string fileName, string shapeType, IList<XPathItem> shapeCount, IList<XPathNavigator> gr, string shapeName, string grpFlag, string UniqueId, IList<XPathItem> masterPageName, XPathNavigator finalFileName, XPathNavigator shapeId, XPathNavigator prClsName, XPathNavigator defFontSize, XPathNavigator aColonhlinkClick)
+    private static void WriteDateFieldContent(XmlQueryRuntime runtime, XPathNavigator current, string fileName, string shapeType, IList<XPathItem> shapeCount, IList<XPathNavigator> gr, string shapeName, string grpFlag, string UniqueId, IList<XPathItem> masterPageName, XPathNavigator finalFileName, XPathNavigator shapeId, XPathNavigator prClsName, XPathNavigator defFontSize, XPathNavigator aColonhlinkClick)
     {
         XmlQueryOutput output = runtime.Output;
-        yz(runtime, current, aColonhlinkClick, defFontSize, prClsName, shapeId, finalFileName, masterPageName, UniqueId, grpFlag, shapeName, gr, shapeCount, shapeType, fileName);
+        WriteDateFieldRunPropsAndText(runtime, current, aColonhlinkClick, defFontSize, prClsName, shapeId, finalFileName, masterPageName, UniqueId, grpFlag, shapeName, gr, shapeCount, shapeType, fileName);
     }
 
     /// <summary>
     /// Writes the end-of-paragraph run properties, either from a named style or from the default
     /// size of prClsName.
     /// </summary>
-    private static void yy(XmlQueryRuntime runtime, XPathNavigator current, double position, double last, XPathNavigator aColonhlinkClick, XPathNavigator defFontSize, XPathNavigator prClsName, XPathNavigator shapeId, XPathNavigator finalFileName, IList<XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<XPathNavigator> gr, IList<XPathItem> shapeCount, string shapeType, string fileName)
+    private static void WriteEmptyLastNodeEndParaRPr(XmlQueryRuntime runtime, XPathNavigator current, double position, double last, XPathNavigator aColonhlinkClick, XPathNavigator defFontSize, XPathNavigator prClsName, XPathNavigator shapeId, XPathNavigator finalFileName, IList<XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<XPathNavigator> gr, IList<XPathItem> shapeCount, string shapeType, string fileName)
     {
         XmlQueryOutput output = runtime.Output;
         ContentIterator children = default(ContentIterator);
@@ -61,7 +61,7 @@ public static partial class PresentationConverter2Oox
                 // Output goes into a fragment until EndRtfConstruction, so the sz attribute can
                 // only be written after it returns.
                 runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-                di(runtime, prClsName, "", "");
+                WriteClassFontSize(runtime, prClsName, "", "");
                 XPathNavigator fs;
                 fs = runtime.EndRtfConstruction(out output);
                 // An empty fragment means there is no default size, so sz is left out.
@@ -69,7 +69,7 @@ public static partial class PresentationConverter2Oox
                 {
                     output.WriteStartAttributeLocalName("sz");
                     XmlQueryNodeSequence nodeset = default(XmlQueryNodeSequence);
-                    cp(runtime, "pt", nodeset = XmlQueryNodeSequence.CreateOrReuse(nodeset, fs));
+                    WriteFontSizeInHundredths(runtime, "pt", nodeset = XmlQueryNodeSequence.CreateOrReuse(nodeset, fs));
                     output.WriteEndAttribute();
                 }
             }
@@ -80,7 +80,7 @@ public static partial class PresentationConverter2Oox
             {
                 XmlQueryNodeSequence nodeset0 = default(XmlQueryNodeSequence), nodeset1 = default(XmlQueryNodeSequence), nodeset2 = default(XmlQueryNodeSequence);
                 XmlQueryItemSequence itemset0 = default(XmlQueryItemSequence), itemset1 = default(XmlQueryItemSequence);
-                cs(runtime, nodeset0 = XmlQueryNodeSequence.CreateOrReuse(nodeset0, stylename), nodeset1 = XmlQueryNodeSequence.CreateOrReuse(nodeset1, prClsName), "No", itemset0 = XmlQueryItemSequence.CreateOrReuse(itemset0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), nodeset2 = XmlQueryNodeSequence.CreateOrReuse(nodeset2, prClsName), itemset1 = XmlQueryItemSequence.CreateOrReuse(itemset1, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), fileName);
+                WriteSpanRunProperties(runtime, nodeset0 = XmlQueryNodeSequence.CreateOrReuse(nodeset0, stylename), nodeset1 = XmlQueryNodeSequence.CreateOrReuse(nodeset1, prClsName), "No", itemset0 = XmlQueryItemSequence.CreateOrReuse(itemset0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), nodeset2 = XmlQueryNodeSequence.CreateOrReuse(nodeset2, prClsName), itemset1 = XmlQueryItemSequence.CreateOrReuse(itemset1, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), fileName);
             }
             output.WriteEndElement();
         }
@@ -89,7 +89,7 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes one text run: its a:rPr followed by the a:t holding the text.
     /// </summary>
-    private static void yz(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator aColonhlinkClick, XPathNavigator defFontSize, XPathNavigator prClsName, XPathNavigator shapeId, XPathNavigator finalFileName, IList<XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<XPathNavigator> gr, IList<XPathItem> shapeCount, string shapeType, string fileName)
+    private static void WriteDateFieldRunPropsAndText(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator aColonhlinkClick, XPathNavigator defFontSize, XPathNavigator prClsName, XPathNavigator shapeId, XPathNavigator finalFileName, IList<XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<XPathNavigator> gr, IList<XPathItem> shapeCount, string shapeType, string fileName)
     {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "rPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -117,22 +117,22 @@ public static partial class PresentationConverter2Oox
         XmlQueryNodeSequence nodeset0 = default(XmlQueryNodeSequence);
         XmlQueryItemSequence itemset0 = default(XmlQueryItemSequence);
         XmlQueryNodeSequence nodeset1 = default(XmlQueryNodeSequence);
-        // The two tests on stylename are exclusive: a named style goes through cs, otherwise only
+        // The two tests on stylename are exclusive: a named style goes through WriteSpanRunProperties, otherwise only
         // the default font size from prClsName applies.
         if (string.Equals(stylename.Value, ""))
         {
         }
         else
         {
-            cs(runtime, nodeset = XmlQueryNodeSequence.CreateOrReuse(nodeset, stylename), nodeset0 = XmlQueryNodeSequence.CreateOrReuse(nodeset0, prClsName), "No", itemset0 = XmlQueryItemSequence.CreateOrReuse(itemset0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), nodeset1 = XmlQueryNodeSequence.CreateOrReuse(nodeset1, prClsName), masterPageName, fileName);
+            WriteSpanRunProperties(runtime, nodeset = XmlQueryNodeSequence.CreateOrReuse(nodeset, stylename), nodeset0 = XmlQueryNodeSequence.CreateOrReuse(nodeset0, prClsName), "No", itemset0 = XmlQueryItemSequence.CreateOrReuse(itemset0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), nodeset1 = XmlQueryNodeSequence.CreateOrReuse(nodeset1, prClsName), masterPageName, fileName);
         }
         if (string.Equals(stylename.Value, ""))
         {
             // Until EndRtfConstruction returns, output writes into a fragment, not into a:rPr, so
-            // the default size from di is captured as text first and only then written as the sz
+            // the default size from WriteClassFontSize is captured as text first and only then written as the sz
             // attribute.
             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-            di(runtime, prClsName, "", "");
+            WriteClassFontSize(runtime, prClsName, "", "");
             XPathNavigator fs;
             fs = runtime.EndRtfConstruction(out output);
             if (!string.Equals(fs.Value, ""))
@@ -164,7 +164,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the a:hlinkClick for a run, choosing between a slide jump and a relationship-only
     /// link from the link targets found under current.
     /// </summary>
-    private static void za(XmlQueryRuntime runtime, XPathNavigator current, double position, XPathNavigator defFontSize, XPathNavigator prClsName, XPathNavigator shapeId, XPathNavigator finalFileName, IList<XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<XPathNavigator> gr, IList<XPathItem> shapeCount, string shapeType, string fileName)
+    private static void WriteTextRunHyperlinkClick(XmlQueryRuntime runtime, XPathNavigator current, double position, XPathNavigator defFontSize, XPathNavigator prClsName, XPathNavigator shapeId, XPathNavigator finalFileName, IList<XPathItem> masterPageName, string UniqueId, string grpFlag, string shapeName, IList<XPathNavigator> gr, IList<XPathItem> shapeCount, string shapeType, string fileName)
     {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator spans = default(ElementContentIterator), links = default(ElementContentIterator);
@@ -259,9 +259,9 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes anchor and anchorCtr for tb-rl text, taken from the styles in fileName that match gr.
+    /// Writes anchor and anchorCtr for tb-WriteHandoutPlaceholderParagraph text, taken from the styles in fileName that match gr.
     /// </summary>
-    private static void zb(XmlQueryRuntime runtime, string customShape, IList<XPathNavigator> gr, string fileName)
+    private static void WriteShapeStyleTextAnchor(XmlQueryRuntime runtime, string customShape, IList<XPathNavigator> gr, string fileName)
     {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator lineStyles = runtime.ExternalContext.GetDataSource(fileName, @"file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl");
@@ -305,7 +305,7 @@ public static partial class PresentationConverter2Oox
                         bool vertical = false;
                         styleparprops = SyncToNavigator(styleparprops, properties.Current);
                         // The parent is the style that owns the current properties element, so the
-                        // tb-rl search looks through that style's matching children.
+                        // tb-WriteHandoutPlaceholderParagraph search looks through that style's matching children.
                         if (styleparprops.MoveToParent())
                         {
                             siblings.Create(styleparprops, runtime.GetAtomizedName(53), runtime.GetAtomizedName(6));
@@ -361,9 +361,9 @@ public static partial class PresentationConverter2Oox
                                 output.WriteEndAttribute();
                             }
                         }
-                        // zc runs for every properties element of a matched style, vertical or
+                        // InsertTextDirectionAndFit runs for every properties element of a matched style, vertical or
                         // not, after any anchor attributes.
-                        zc(runtime, properties.Current, customShape, gr, fileName);
+                        InsertTextDirectionAndFit(runtime, properties.Current, customShape, gr, fileName);
                     }
                 }
             }

@@ -48,7 +48,7 @@ private static void WriteShapeStyleAndText(XmlQueryRuntime runtime, XPathNavigat
   u.WriteEndAttributeUnchecked();
   // Builds a fresh fragment on every call. The one handed to paragraph conversion below is built
   // separately.
-  aj(runtime, fileName, BuildStyleNameFragment(runtime, context));
+  WriteStyleOpacityAlpha(runtime, fileName, BuildStyleNameFragment(runtime, context));
   u.WriteEndElement();
   u.WriteEndElementUnchecked("a", "fillRef", "http://schemas.openxmlformats.org/drawingml/2006/main");
   u.WriteStartElementUnchecked("a", "effectRef", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -85,7 +85,7 @@ private static void WriteShapeStyleAndText(XmlQueryRuntime runtime, XPathNavigat
   // Wraps the fragment as a one-item node sequence. Callees take style names as a sequence, not a
   // navigator.
   XmlQueryNodeSequence styleNames = XmlQueryNodeSequence.CreateOrReuse(null, BuildStyleNameFragment(runtime, context));
-  an(runtime, context, fileName, styleNames, customShape);
+  WriteShapeTextBodyProperties(runtime, context, fileName, styleNames, customShape);
   WriteShapeParagraphs(runtime, context, fileName, shapeName, customShape, shapeCount, NvPrId, grpFlag, UniqueId);
   u.WriteEndElement();
 }
@@ -118,7 +118,7 @@ private static void WriteShapeParagraphs(XmlQueryRuntime runtime, XPathNavigator
       if (styleAttribute.MoveToParent() && styleAttribute.MoveToParent() && styleAttribute.MoveToAttribute(runtime.GetAtomizedName(223), runtime.GetAtomizedName(9))) {
         graphicStyles.AddClone(styleAttribute);
       }
-      aq(runtime, child, fileName, qualifiedName, shapeCount, styleNames, "", grpFlag, UniqueId, graphicStyles);
+      WriteTextParagraphsOrEmpty(runtime, child, fileName, qualifiedName, shapeCount, styleNames, "", grpFlag, UniqueId, graphicStyles);
     }
   }
   else if (HasChildElement(runtime, context, 16, 17) || HasChildElement(runtime, context, 88, 17)) {
@@ -126,7 +126,7 @@ private static void WriteShapeParagraphs(XmlQueryRuntime runtime, XPathNavigator
     XmlQueryNodeSequence styleNames = XmlQueryNodeSequence.CreateOrReuse(null, BuildStyleNameFragment(runtime, context));
     // This path passes one empty-string item, where the loop passes zero or one attribute node.
     XmlQueryItemSequence noGraphicStyle = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-    aq(runtime, context, fileName, qualifiedName, shapeCount, styleNames, "", grpFlag, UniqueId, noGraphicStyle);
+    WriteTextParagraphsOrEmpty(runtime, context, fileName, qualifiedName, shapeCount, styleNames, "", grpFlag, UniqueId, noGraphicStyle);
   }
   else {
     XmlQueryOutput u = runtime.Output;

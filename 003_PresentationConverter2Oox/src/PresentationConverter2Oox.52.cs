@@ -1,8 +1,8 @@
 public static partial class PresentationConverter2Oox {
     
     // Writes the relationship entries of the slide layouts that belong to a slide master
-    private static void aaa(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double SlideMasterNo, System.Xml.XPath.XPathNavigator LayOutNo) {
-        // Writes six entries numbered LayOutNo + 5 through LayOutNo + 10, and gn fills each one
+    private static void WriteLayoutRelationships6To11(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> slideMasterName, double SlideMasterNo, System.Xml.XPath.XPathNavigator LayOutNo) {
+        // Writes six entries numbered LayOutNo + 5 through LayOutNo + 10, and WriteLayoutMasterRelationships fills each one
         // from the same master number. LayOutNo is read as an XPath number. With "12", the targets
         // run from slideLayout17.xml.rels to slideLayout22.xml.rels. A non-numeric value puts
         // "NaN" into every target name.
@@ -13,14 +13,14 @@ public static partial class PresentationConverter2Oox {
         output.WriteNamespaceDeclaration("xlink", "http://www.w3.org/1999/xlink");
         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
         output.WriteNamespaceDeclaration("o", "urn:schemas-microsoft-com:office:office");
-        // The namespace declarations and the target attribute must be written before gn adds
+        // The namespace declarations and the target attribute must be written before WriteLayoutMasterRelationships adds
         // content to the entry, because an attribute cannot follow element content.
         output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
         // XPath string conversion prints whole numbers without a decimal point, so the target
         // reads slideLayout17, not slideLayout17.0.
         output.WriteStringUnchecked(string.Concat("ppt/slideLayouts/_rels/slideLayout", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(LayOutNo.Value) + 5), ".xml.rels"));
         output.WriteEndAttributeUnchecked();
-        gn(runtime, SlideMasterNo);
+        WriteLayoutMasterRelationships(runtime, SlideMasterNo);
         output.WriteEndElement();
         output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -31,7 +31,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteStringUnchecked(string.Concat("ppt/slideLayouts/_rels/slideLayout", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(LayOutNo.Value) + 6), ".xml.rels"));
         output.WriteEndAttributeUnchecked();
-        gn(runtime, SlideMasterNo);
+        WriteLayoutMasterRelationships(runtime, SlideMasterNo);
         output.WriteEndElement();
         output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -42,7 +42,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteStringUnchecked(string.Concat("ppt/slideLayouts/_rels/slideLayout", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(LayOutNo.Value) + 7), ".xml.rels"));
         output.WriteEndAttributeUnchecked();
-        gn(runtime, SlideMasterNo);
+        WriteLayoutMasterRelationships(runtime, SlideMasterNo);
         output.WriteEndElement();
         output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -53,7 +53,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteStringUnchecked(string.Concat("ppt/slideLayouts/_rels/slideLayout", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(LayOutNo.Value) + 8), ".xml.rels"));
         output.WriteEndAttributeUnchecked();
-        gn(runtime, SlideMasterNo);
+        WriteLayoutMasterRelationships(runtime, SlideMasterNo);
         output.WriteEndElement();
         output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -64,7 +64,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteStringUnchecked(string.Concat("ppt/slideLayouts/_rels/slideLayout", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(LayOutNo.Value) + 9), ".xml.rels"));
         output.WriteEndAttributeUnchecked();
-        gn(runtime, SlideMasterNo);
+        WriteLayoutMasterRelationships(runtime, SlideMasterNo);
         output.WriteEndElement();
         output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -75,12 +75,12 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteStringUnchecked(string.Concat("ppt/slideLayouts/_rels/slideLayout", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(LayOutNo.Value) + 10), ".xml.rels"));
         output.WriteEndAttributeUnchecked();
-        gn(runtime, SlideMasterNo);
+        WriteLayoutMasterRelationships(runtime, SlideMasterNo);
         output.WriteEndElement();
     }
     
     // Writes the theme, slide master and slide master relationship entries for every master page
-    private static void aab(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator noOfMaster) {
+    private static void WriteMastersThemesAndPresentation(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator noOfMaster) {
         // Relative data source names such as styles.xml and content.xml are resolved against this
         // base URI.
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/odf2oox.xsl";
@@ -102,7 +102,7 @@ public static partial class PresentationConverter2Oox {
         // layout numbers that belongs to each master.
         int index = 0;
         System.Xml.XPath.XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", baseUri);
-        // If styles.xml cannot be loaded, no theme or master entries are written, but aac still
+        // If styles.xml cannot be loaded, no theme or master entries are written, but WritePresentationParts still
         // runs after this block.
         if ((styles != null)) {
             masterIterator.Create(styles, runtime.GetNameFilter(0), false);
@@ -115,7 +115,7 @@ public static partial class PresentationConverter2Oox {
                 int slideCount = 0;
                 // The count is taken again for every master and gives the same result each time.
                 // It stays 0 when content.xml cannot be loaded. It only counts pages found on this
-                // exact element path, the same path aad walks when it numbers slides, so the two
+                // exact element path, the same path WriteSlidePartsAndRootRelationships walks when it numbers slides, so the two
                 // must stay in step.
                 System.Xml.XPath.XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", baseUri);
                 if ((content != null)) {
@@ -146,7 +146,7 @@ public static partial class PresentationConverter2Oox {
                 // ppt/theme/theme2.xml.
                 output.WriteStringUnchecked(string.Concat("ppt/theme/theme", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)), ".xml"));
                 output.WriteEndAttributeUnchecked();
-                ho(runtime);
+                WriteThemePart(runtime);
                 output.WriteEndElement();
                 output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
                 output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -158,7 +158,7 @@ public static partial class PresentationConverter2Oox {
                 output.WriteStringUnchecked(string.Concat("ppt/slideMasters/", slideMasterName.Value, ".xml"));
                 output.WriteEndAttributeUnchecked();
                 // The sequence holds the master's attribute only when the master has it. Otherwise
-                // gp receives an empty sequence.
+                // WriteSlideMaster receives an empty sequence.
                 masterSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(masterSequence);
                 masterNavigator = SyncToNavigator(masterNavigator, masterIterator.Current);
                 if (masterNavigator.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6))) {
@@ -166,7 +166,7 @@ public static partial class PresentationConverter2Oox {
                 }
                 // The last argument is slide count plus master index. With 5 slides, master 2
                 // passes 7.
-                gp(runtime, masterSequence, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(slideCountValue.Value) + System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)));
+                WriteSlideMaster(runtime, masterSequence, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(slideCountValue.Value) + System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)));
                 output.WriteEndElement();
                 output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
                 output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -195,8 +195,8 @@ public static partial class PresentationConverter2Oox {
                 if (layoutMasterNavigator.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6))) {
                     layoutMasterSequence.AddClone(layoutMasterNavigator);
                 }
-                // hm gets the same slide count plus master index value that gp received above.
-                hm(runtime, firstLayoutNumber, masterNumber, relsMasterSequence, layoutMasterSequence, string.Empty, (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(slideCountValue.Value) + System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)));
+                // WriteSlideMasterRelationships gets the same slide count plus master index value that WriteSlideMaster received above.
+                WriteSlideMasterRelationships(runtime, firstLayoutNumber, masterNumber, relsMasterSequence, layoutMasterSequence, string.Empty, (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(slideCountValue.Value) + System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)));
                 output.WriteEndElement();
                 // Same value as firstLayoutNumber, passed to c as text rather than as a number.
                 System.Xml.XPath.XPathNavigator layoutNumber = runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index) + ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index) - 1) * 10)), baseUri);
@@ -205,18 +205,18 @@ public static partial class PresentationConverter2Oox {
                 if (layoutContentNavigator.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6))) {
                     layoutContentSequence.AddClone(layoutContentNavigator);
                 }
-                // c and aah run after this master's theme, master and relationship entries have
+                // c and WriteLayoutRelationshipParts run after this master's theme, master and relationship entries have
                 // been closed, so their output follows those entries.
-                c(runtime, masterIterator.Current, layoutNumber, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), layoutContentSequence);
-                aah(runtime, masterIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), slideCountValue, slideMasterName, noOfMaster);
+                WriteMasterSlideLayouts(runtime, masterIterator.Current, layoutNumber, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), layoutContentSequence);
+                WriteLayoutRelationshipParts(runtime, masterIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), slideCountValue, slideMasterName, noOfMaster);
             }
         }
         // Runs once after all masters, even when styles.xml could not be loaded.
-        aac(runtime, noOfMaster);
+        WritePresentationParts(runtime, noOfMaster);
     }
     
     // Writes the slide, slide relationship and drawing entries for every page
-    private static void aad(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator noOfMaster) {
+    private static void WriteSlidePartsAndRootRelationships(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator noOfMaster) {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/odf2oox.xsl";
         System.Xml.Xsl.Runtime.ElementContentIterator documentIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator bodyIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -260,7 +260,7 @@ public static partial class PresentationConverter2Oox {
                             output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
                             output.WriteStringUnchecked((string.Concat("ppt/slides/", slideName.Value)));
                             output.WriteEndAttributeUnchecked();
-                            aak(runtime, pageIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index));
+                            WriteSlidePart(runtime, pageIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index));
                             output.WriteEndElement();
                             output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
                             output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -271,10 +271,10 @@ public static partial class PresentationConverter2Oox {
                             output.WriteStartAttributeUnchecked("pzip", "target", "urn:cleverage:xmlns:post-processings:zip");
                             output.WriteStringUnchecked(string.Concat(string.Concat("ppt/slides/_rels/", slideName.Value), ".rels"));
                             output.WriteEndAttributeUnchecked();
-                            // The slide number is passed to ie as a single atomic double item, not
+                            // The slide number is passed to WriteSlideRelationships as a single atomic double item, not
                             // as text.
                             slideNumberSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(slideNumberSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), 2, runtime));
-                            ie(runtime, pageIterator.Current, slideNumberSequence);
+                            WriteSlideRelationships(runtime, pageIterator.Current, slideNumberSequence);
                             output.WriteEndElement();
                             // Only pages with matching descendants may get a drawing
                             firstMatchIterator.Create(pageIterator.Current, runtime.GetNameFilter(33), false);
@@ -364,7 +364,7 @@ public static partial class PresentationConverter2Oox {
                                     // 3 qualifies, the package has vmlDrawing3.vml alone.
                                     output.WriteStringUnchecked(string.Concat("ppt/drawings/vmlDrawing", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)), ".vml"));
                                     output.WriteEndAttributeUnchecked();
-                                    g(runtime, pageIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index));
+                                    WriteSlideVmlDrawing(runtime, pageIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index));
                                     output.WriteEndElement();
                                     output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
                                     output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -377,27 +377,27 @@ public static partial class PresentationConverter2Oox {
                                     // and its relationships part pair up by name.
                                     output.WriteStringUnchecked(string.Concat("ppt/drawings/_rels/", "vmlDrawing", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index)), ".vml.rels"));
                                     output.WriteEndAttributeUnchecked();
-                                    j(runtime, pageIterator.Current);
+                                    WriteVmlOleImageRelationships(runtime, pageIterator.Current);
                                     output.WriteEndElement();
                                 }
                             }
                             // The notes slide name is built for every slide, whether or not a
                             // drawing was written.
                             System.Xml.XPath.XPathNavigator notesFile = runtime.TextRtfConstruction(string.Concat(string.Concat("notesSlide", System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index))), ".xml"), baseUri);
-                            // aaf receives the slide name with its extension and the notes file
+                            // WriteNotesSlideOfSlide receives the slide name with its extension and the notes file
                             // name as text navigators.
-                            aaf(runtime, pageIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), notesFile, slideName, noOfMaster);
+                            WriteNotesSlideOfSlide(runtime, pageIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(index), notesFile, slideName, noOfMaster);
                         }
                     }
                 }
             }
         }
         // Runs once after all slides, even when content.xml could not be loaded.
-        aae(runtime, noOfMaster);
+        WriteRootRelationshipsEntry(runtime, noOfMaster);
     }
     
     // Writes the package relationships entry
-    private static void aae(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator noOfMaster) {
+    private static void WriteRootRelationshipsEntry(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator noOfMaster) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("pzip", "entry", "urn:cleverage:xmlns:post-processings:zip");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -409,12 +409,12 @@ public static partial class PresentationConverter2Oox {
         // The package root relationships part always has this fixed path.
         output.WriteStringUnchecked("_rels/.rels");
         output.WriteEndAttributeUnchecked();
-        e(runtime);
+        WriteRootRelationships(runtime);
         output.WriteEndElement();
     }
     
-    private static void aaf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator slide, double slideNumber, System.Xml.XPath.XPathNavigator NotesFile, System.Xml.XPath.XPathNavigator SlideName, System.Xml.XPath.XPathNavigator noOfMaster) {
-        // Passes every argument unchanged to aag.
-        aag(runtime, slide, slideNumber, NotesFile, SlideName, noOfMaster);
+    private static void WriteNotesSlideOfSlide(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator slide, double slideNumber, System.Xml.XPath.XPathNavigator NotesFile, System.Xml.XPath.XPathNavigator SlideName, System.Xml.XPath.XPathNavigator noOfMaster) {
+        // Passes every argument unchanged to WriteNotesSlide.
+        WriteNotesSlide(runtime, slide, slideNumber, NotesFile, SlideName, noOfMaster);
     }
 }

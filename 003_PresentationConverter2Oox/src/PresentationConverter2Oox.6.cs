@@ -21,11 +21,11 @@ public static partial class PresentationConverter2Oox {
     };
 
     /// <summary>
-    /// Walks the children of the fifth ancestor of the context node and calls bw for each child
+    /// Walks the children of the fifth ancestor of the context node and calls WriteTargetShapePosition for each child
     /// that qualifies as an animation target. All output is gathered into one fragment and written
     /// to the caller's output as plain text.
     /// </summary>
-    private static void bu(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator spId) {
+    private static void WriteAnimationTargetShapeId(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator spId) {
         XPathNavigator ancestor = default(XPathNavigator);
         ContentIterator siblings = default(ContentIterator);
         ElementContentIterator children = default(ElementContentIterator);
@@ -79,7 +79,7 @@ public static partial class PresentationConverter2Oox {
                                     || XsltFunctions.Contains(attribute.Value, "subtitle")
                                     || XsltFunctions.Contains(attribute.Value, "outline"))) {
                             effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
-                            bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                            WriteTargetShapePosition(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                         }
                         else {
                             // A frame with a child of this name qualifies only when the attribute
@@ -87,7 +87,7 @@ public static partial class PresentationConverter2Oox {
                             children.Create(siblings.Current, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
                             if (children.MoveNext() && !hasClass) {
                                 effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
-                                bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                                WriteTargetShapePosition(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             }
                         }
                     }
@@ -124,28 +124,28 @@ public static partial class PresentationConverter2Oox {
                             }
                             if (!relativeLink) {
                                 effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
-                                bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                                WriteTargetShapePosition(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             }
                         }
                     }
                 }
                 else {
                     if (string.Equals(name, "draw:custom-shape")) {
-                        // em writes into its own nested fragment, so its text decides eligibility
+                        // WriteCustomShapeGeometryType writes into its own nested fragment, so its text decides eligibility
                         // without reaching the outer fragment. Ending that fragment restores
                         // output to the outer writer.
                         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnim" +
                             "ation.xsl", out output);
-                        em(runtime, siblings.Current);
+                        WriteCustomShapeGeometryType(runtime, siblings.Current);
                         if (!string.Equals(runtime.EndRtfConstruction(out output).Value, "")) {
                             effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
-                            bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                            WriteTargetShapePosition(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                         }
                     }
                     else {
                         if (string.Equals(name, "draw:g")) {
                             effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
-                            bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                            WriteTargetShapePosition(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             // The shapes inside the group take the positions after it.
                             descendants.Create(siblings.Current, runtime.GetTypeFilter(XPathNodeType.Element), false);
                             while (descendants.MoveNext()) {
@@ -160,7 +160,7 @@ public static partial class PresentationConverter2Oox {
                                         || string.Equals(name, "draw:line")
                                         || string.Equals(name, "draw:connector")) {
                                 effectArgument = XmlQueryItemSequence.CreateOrReuse(effectArgument, XmlILStorageConverter.DoubleToAtomicValue(position, 2, runtime));
-                                bw(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
+                                WriteTargetShapePosition(runtime, siblings.Current, XsltConvert.ToDouble(position), spId, effectArgument);
                             }
                         }
                     }

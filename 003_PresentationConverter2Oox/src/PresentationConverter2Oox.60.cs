@@ -11,7 +11,7 @@ public static partial class PresentationConverter2Oox
     private const string PackageRelationshipsNs = "http://schemas.openxmlformats.org/package/2006/relationships";
     private const string OfficeRelTypes = "http://schemas.openxmlformats.org/officeDocument/2006/relationships/";
     private const string OdfToOoxUri = "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/odf2oox.xsl";
-    // Layouts per slide master, numbered from index + (index - 1) * 10 (see aab and hm).
+    // Layouts per slide master, numbered from index + (index - 1) * 10 (see WriteMastersThemesAndPresentation and WriteSlideMasterRelationships).
     private const int LayoutsPerMaster = 11;
 
     // ---------------------------------------------------------------- helpers
@@ -62,7 +62,7 @@ public static partial class PresentationConverter2Oox
         return pages;
     }
 
-    /// <summary>The master pages of styles.xml, found the same way aab numbers them.</summary>
+    /// <summary>The master pages of styles.xml, found the same way WriteMastersThemesAndPresentation numbers them.</summary>
     private static List<XPathNavigator> CollectMasterPages(XmlQueryRuntime runtime) {
         List<XPathNavigator> masters = new List<XPathNavigator>();
         XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", OdfToOoxUri);
@@ -179,7 +179,7 @@ public static partial class PresentationConverter2Oox
         WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", id, name, placeholderType, placeholderIndex);
         output.WriteStartElement("p", "spPr", PresentationMlNs);
         if (frame != null) {
-            ej(runtime, frame, "", "");
+            WriteShapeTransform(runtime, frame, "", "");
         }
         output.WriteEndElement();
         output.WriteStartElement("p", "txBody", PresentationMlNs);
@@ -265,7 +265,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- package relationships
 
     /// <summary>Writes the package relationships: the presentation and the core and extended properties.</summary>
-    private static void e(XmlQueryRuntime runtime) {
+    private static void WriteRootRelationships(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Relationships", PackageRelationshipsNs);
         WriteRelationship(output, "rId1", OfficeRelTypes + "officeDocument", "ppt/presentation.xml");
@@ -278,10 +278,10 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the p:sldMaster of master number index: background, title placeholder, the body
-    /// placeholder chain (qx), colour map, the nine layout ids of hm's relationships, and text
+    /// placeholder chain (WriteMasterBodyPlaceholder), colour map, the nine layout ids of hm's relationships, and text
     /// styles built from the master's "-title" and "-outlineN" styles.
     /// </summary>
-    private static void gp(XmlQueryRuntime runtime, IList<XPathNavigator> masterName, double index, double vmlPageNo) {
+    private static void WriteSlideMaster(XmlQueryRuntime runtime, IList<XPathNavigator> masterName, double index, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         string name = FirstValue(masterName);
         XPathNavigator masterPage = FindMasterPage(runtime, name);
@@ -292,18 +292,18 @@ public static partial class PresentationConverter2Oox
         WriteShapeTreeGroupProperties(output);
         XPathNavigator titleFrame = FindClassFrame(runtime, masterPage, "title");
         if (titleFrame != null) {
-            // The master's own title frame: qj writes its shape properties and text body.
+            // The master's own title frame: WriteMasterTitleSpPrAndText writes its shape properties and text body.
             output.WriteStartElement("p", "sp", PresentationMlNs);
             WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", 2, "Title Placeholder 1", "title", null);
             XPathNavigator position = runtime.TextRtfConstruction("1", OdfToOoxUri);
-            qj(runtime, titleFrame, "1", masterName, position, masterName, index, vmlPageNo, runtime.TextRtfConstruction(name, OdfToOoxUri));
+            WriteMasterTitleSpPrAndText(runtime, titleFrame, "1", masterName, position, masterName, index, vmlPageNo, runtime.TextRtfConstruction(name, OdfToOoxUri));
             output.WriteEndElement();
         } else {
             WritePromptPlaceholder(runtime, 2, "Title Placeholder 1", "title", null, null, "Click to edit Master title style");
         }
         if (masterPage != null) {
-            // The body placeholder, then (through go) the date, footer and number placeholders.
-            qx(runtime, masterPage, masterName);
+            // The body placeholder, then (through WriteLayoutDatePlaceholder) the date, footer and number placeholders.
+            WriteMasterBodyPlaceholder(runtime, masterPage, masterName);
         }
         output.WriteEndElement();
         output.WriteEndElement();
@@ -335,10 +335,10 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the nine levels of the master's body text style from its "-outline1" to
-    /// "-outline9" styles: level 1 through py inside a:lvl1pPr, then ps, pm, pg, pa, ou, og and
-    /// nr; level 7 from its indents, spacing, bullet and run size here, with the rest of its
-    /// a:defRPr from os. A master whose outline styles end before level 4 takes the default levels
-    /// 4 to 9 from no, one whose styles end at level 4 the default levels 5 to 9 from nm; any
+    /// "-outline9" styles: level 1 through WriteMasterLevel1ParagraphProperties inside a:lvl1pPr, then WriteMasterLevel2Style, WriteMasterLevel3Style, WriteMasterLevel4Style, WriteMasterLevel5Style, WriteMasterLevel6Style, WriteMasterLevel8Style and
+    /// WriteMasterLevel9Style; level 7 from its indents, spacing, bullet and run size here, with the rest of its
+    /// a:defRPr from WriteMasterLevel7DefRPrEnd. A master whose outline styles end before level 4 takes the default levels
+    /// 4 to 9 from no, one whose styles end at level 4 the default levels 5 to 9 from WriteUnbulletedLevel5To8Styles; any
     /// other missing level gets the plain level properties.
     /// </summary>
     private static void WriteMasterBodyStyle(XmlQueryRuntime runtime, string name, IList<XPathNavigator> masterName, double smId, double vmlPageNo) {
@@ -355,11 +355,11 @@ public static partial class PresentationConverter2Oox
         for (int level = 1; level <= 9; level++) {
             XPathNavigator style = FindStyleByName(runtime, "styles.xml", prefix + level);
             if (style == null && level > lastLevel && level == 4) {
-                no(runtime, masterOutlineName, masterName, smId, vmlPageNo);
+                WriteDefaultLevel4To9Styles(runtime, masterOutlineName, masterName, smId, vmlPageNo);
                 break;
             }
             if (style == null && level > lastLevel && level == 5) {
-                nm(runtime, masterOutlineName, masterName, smId, vmlPageNo);
+                WriteUnbulletedLevel5To8Styles(runtime, masterOutlineName, masterName, smId, vmlPageNo);
                 break;
             }
             if (style == null) {
@@ -371,29 +371,29 @@ public static partial class PresentationConverter2Oox
                 case 1:
                     output.WriteStartElement("a", "lvl1pPr", DrawingMainNs);
                     WriteMasterLevelIndent(runtime, style, 1d, masterName);
-                    py(runtime, style, outlineName, masterOutlineName, masterName, smId, vmlPageNo);
+                    WriteMasterLevel1ParagraphProperties(runtime, style, outlineName, masterOutlineName, masterName, smId, vmlPageNo);
                     output.WriteEndElement();
                     break;
-                case 2: ps(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
-                case 3: pm(runtime, style, levelName, outlineName, masterOutlineName, masterName, smId, vmlPageNo); break;
-                case 4: pg(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
-                case 5: pa(runtime, style, levelName, outlineName, masterOutlineName, masterName, smId, vmlPageNo); break;
-                case 6: ou(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 2: WriteMasterLevel2Style(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 3: WriteMasterLevel3Style(runtime, style, levelName, outlineName, masterOutlineName, masterName, smId, vmlPageNo); break;
+                case 4: WriteMasterLevel4Style(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 5: WriteMasterLevel5Style(runtime, style, levelName, outlineName, masterOutlineName, masterName, smId, vmlPageNo); break;
+                case 6: WriteMasterLevel6Style(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
                 case 7:
                     output.WriteStartElement("a", "lvl7pPr", DrawingMainNs);
                     WriteMasterLevelIndent(runtime, style, 7d, masterName);
-                    cy(runtime, style);
-                    cw(runtime, style);
-                    cx(runtime, style);
+                    WriteLineSpacing(runtime, style);
+                    WriteSpaceBefore(runtime, style);
+                    WriteSpaceAfter(runtime, style);
                     if (!HasChildAttribute(runtime, style, 53, 6, 89, 17, "false")) {
-                        hk(runtime, style, 7d, masterName);
+                        WriteMasterLevelBullet(runtime, style, 7d, masterName);
                     }
-                    // The a:defRPr of level 7: size, bold and italic here, the rest through os.
+                    // The a:defRPr of level 7: size, bold and italic here, the rest through WriteMasterLevel7DefRPrEnd.
                     output.WriteStartElement("a", "defRPr", DrawingMainNs);
                     string size = ReadChildAttribute(runtime, style, 84, 6, 85, 71);
                     if (size != null && !size.EndsWith("%")) {
                         output.WriteStartAttributeLocalName("sz");
-                        cp(runtime, "pt", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(size, 1, runtime)));
+                        WriteFontSizeInHundredths(runtime, "pt", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(size, 1, runtime)));
                         output.WriteEndAttribute();
                     }
                     XPathNavigator bold = runtime.TextRtfConstruction(ReadChildAttribute(runtime, style, 84, 6, 160, 71) ?? "", OdfToOoxUri);
@@ -404,12 +404,12 @@ public static partial class PresentationConverter2Oox
                     if (string.Equals(italic.Value, "italic")) {
                         WriteLocalAttribute(output, "i", "1");
                     }
-                    os(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName, bold, italic);
+                    WriteMasterLevel7DefRPrEnd(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName, bold, italic);
                     output.WriteEndElement();
                     output.WriteEndElement();
                     break;
-                case 8: og(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
-                case 9: nr(runtime, style, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 8: WriteMasterLevel8Style(runtime, style, levelName, outlineName, vmlPageNo, smId, masterName, masterOutlineName); break;
+                case 9: WriteMasterLevel9Style(runtime, style, vmlPageNo, smId, masterName, masterOutlineName); break;
                 default: WriteMasterLevelStyle(runtime, level, style, null); break;
             }
         }
@@ -417,13 +417,13 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the indents of outline level level of the master into the a:lvlNpPr the caller has
-    /// open: marL from hi, which gives the level's space before in the list style of the master's
+    /// open: marL from WriteMasterLevelSpacing, which gives the level's space before in the list style of the master's
     /// "-outline1" style, else the left margin of its own style; indent from the first-line indent of style.
     /// </summary>
     private static void WriteMasterLevelIndent(XmlQueryRuntime runtime, XPathNavigator style, double level, IList<XPathNavigator> masterName) {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction(OdfToOoxUri, out output);
-        hi(runtime, style, level, masterName);
+        WriteMasterLevelSpacing(runtime, style, level, masterName);
         string margin = runtime.EndRtfConstruction(out output).Value;
         if (margin.Length != 0) {
             WriteLocalAttribute(output, "marL", margin);
@@ -443,14 +443,14 @@ public static partial class PresentationConverter2Oox
         if (algn != null) {
             WriteLocalAttribute(output, "algn", algn);
         }
-        cv(runtime, style);
+        WriteLeftMargin(runtime, style);
         string indent = ReadChildAttribute(runtime, style, 53, 6, 167, 71);
         if (indent != null) {
             WriteLocalAttribute(output, "indent", CmToEmuText(LengthInCm(indent)));
         }
-        cy(runtime, style);
-        cw(runtime, style);
-        cx(runtime, style);
+        WriteLineSpacing(runtime, style);
+        WriteSpaceBefore(runtime, style);
+        WriteSpaceAfter(runtime, style);
         output.WriteStartElement("a", "defRPr", DrawingMainNs);
         if (style != null) {
             WriteRunPropertiesFromStyle(runtime, style);
@@ -469,38 +469,38 @@ public static partial class PresentationConverter2Oox
     /// blank, content with caption, picture with caption, title and vertical text, and vertical
     /// title and text.
     /// </summary>
-    private static void c(XmlQueryRuntime runtime, XPathNavigator master, XPathNavigator layoutNumber, double index, IList<XPathNavigator> masterName) {
+    private static void WriteMasterSlideLayouts(XmlQueryRuntime runtime, XPathNavigator master, XPathNavigator layoutNumber, double index, IList<XPathNavigator> masterName) {
         XmlQueryOutput output = runtime.Output;
         double first = XsltConvert.ToDouble(layoutNumber.Value);
         for (int layout = 0; layout < LayoutsPerMaster; layout++) {
             WriteStartPackageEntry(output, string.Concat("ppt/slideLayouts/slideLayout", XsltConvert.ToString(first + layout), ".xml"));
             switch (layout) {
                 case 0:
-                    gc(runtime, master, masterName);
+                    WriteTitleSlideLayout(runtime, master, masterName);
                     break;
                 case 1:
-                    // rc writes the two half-size placeholders of the two-content layout, so this
+                    // WriteTwoContentLeftPlaceholder writes the two half-size placeholders of the two-content layout, so this
                     // layout has its one content placeholder here, then the date, footer and number.
                     WriteSlideLayout(runtime, "obj", "Title and Content", true, () => {
                         WritePromptPlaceholder(runtime, 3, "Content Placeholder 2", "", "1", null, "Click to edit Master text styles");
-                        go(runtime, master, masterName, 4d);
+                        WriteLayoutDatePlaceholder(runtime, master, masterName, 4d);
                     });
                     break;
                 case 2:
                     WriteSlideLayout(runtime, "secHead", "Section Header", true, () => WritePromptPlaceholder(runtime, 3, "Text Placeholder 2", "body", "1", null, "Click to edit Master text styles"));
                     break;
                 case 3:
-                    // rc writes the left content placeholder; through rd, the right one and the
+                    // WriteTwoContentLeftPlaceholder writes the left content placeholder; through WriteTwoContentRightPlaceholder, the right one and the
                     // date, footer and number placeholders.
-                    WriteSlideLayout(runtime, "twoObj", "Two Content", true, () => rc(runtime, master, masterName));
+                    WriteSlideLayout(runtime, "twoObj", "Two Content", true, () => WriteTwoContentLeftPlaceholder(runtime, master, masterName));
                     break;
                 case 4:
-                    // ra and rb write the right-hand pair (ids 5 and 6) and the date, footer and
+                    // WriteComparisonRightTextPlaceholder and WriteComparisonRightContentPlaceholder write the right-hand pair (ids 5 and 6) and the date, footer and
                     // number from 7: the left-hand pair takes ids 3 and 4.
                     WriteSlideLayout(runtime, "twoTxTwoObj", "Comparison", true, () => {
                         WritePromptPlaceholder(runtime, 3, "Text Placeholder 2", "body", "1", null, "Click to edit Master text styles");
                         WritePromptPlaceholder(runtime, 4, "Content Placeholder 3", "", "2", null, "Click to edit Master text styles");
-                        ra(runtime, master, masterName);
+                        WriteComparisonRightTextPlaceholder(runtime, master, masterName);
                     });
                     break;
                 case 5:
@@ -513,17 +513,17 @@ public static partial class PresentationConverter2Oox
                     WriteSlideLayout(runtime, "objTx", "Content with Caption", true, () => {
                         WritePromptPlaceholder(runtime, 3, "Content Placeholder 2", "", "1", null, "Click to edit Master text styles");
                         WritePromptPlaceholder(runtime, 4, "Text Placeholder 3", "body", "2", null, "Click to edit Master text styles");
-                        go(runtime, master, masterName, 5d);
+                        WriteLayoutDatePlaceholder(runtime, master, masterName, 5d);
                     });
                     break;
                 case 8:
-                    // qt writes the whole shape tree of the picture layout itself.
+                    // WritePictureCaptionShapeTree writes the whole shape tree of the picture layout itself.
                     WriteStartPresentationRoot(output, "sldLayout");
                     WriteLocalAttribute(output, "type", "picTx");
                     WriteLocalAttribute(output, "preserve", "1");
                     output.WriteStartElement("p", "cSld", PresentationMlNs);
                     WriteLocalAttribute(output, "name", "Picture with Caption");
-                    qt(runtime, master, masterName);
+                    WritePictureCaptionShapeTree(runtime, master, masterName);
                     output.WriteEndElement();
                     output.WriteStartElement("p", "clrMapOvr", PresentationMlNs);
                     WriteEmptyDrawingElement(output, "a", "masterClrMapping", DrawingMainNs);
@@ -531,10 +531,10 @@ public static partial class PresentationConverter2Oox
                     output.WriteEndElement();
                     break;
                 case 9:
-                    WriteSlideLayout(runtime, "vertTx", "Title and Vertical Text", true, () => qs(runtime, master, masterName));
+                    WriteSlideLayout(runtime, "vertTx", "Title and Vertical Text", true, () => WriteVertTextLayoutTextPlaceholder(runtime, master, masterName));
                     break;
                 default:
-                    gm(runtime, master, masterName);
+                    WriteVerticalTitleAndTextLayout(runtime, master, masterName);
                     break;
             }
             output.WriteEndElement();
@@ -567,18 +567,18 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the relationships parts of the eleven layouts of master number index: the first five
-    /// here, the other six through aaa. Each points back at the master.
+    /// here, the other six through WriteLayoutRelationships6To11. Each points back at the master.
     /// </summary>
-    private static void aah(XmlQueryRuntime runtime, XPathNavigator master, double index, XPathNavigator slideCount, XPathNavigator slideMasterName, XPathNavigator noOfMaster) {
+    private static void WriteLayoutRelationshipParts(XmlQueryRuntime runtime, XPathNavigator master, double index, XPathNavigator slideCount, XPathNavigator slideMasterName, XPathNavigator noOfMaster) {
         XmlQueryOutput output = runtime.Output;
         double first = index + (index - 1d) * 10d;
         for (int layout = 0; layout < 5; layout++) {
             WriteStartPackageEntry(output, string.Concat("ppt/slideLayouts/_rels/slideLayout", XsltConvert.ToString(first + layout), ".xml.rels"));
-            gn(runtime, index);
+            WriteLayoutMasterRelationships(runtime, index);
             output.WriteEndElement();
         }
         XmlQueryNodeSequence masterNames = XmlQueryNodeSequence.CreateOrReuse(null, slideMasterName);
-        aaa(runtime, masterNames, index, runtime.TextRtfConstruction(XsltConvert.ToString(first), OdfToOoxUri));
+        WriteLayoutRelationships6To11(runtime, masterNames, index, runtime.TextRtfConstruction(XsltConvert.ToString(first), OdfToOoxUri));
     }
 
     // ---------------------------------------------------------------- presentation part and the rest
@@ -589,7 +589,7 @@ public static partial class PresentationConverter2Oox
     /// master with its relationships and theme when styles.xml has one, the presentation and view
     /// properties, the table styles, the document properties and the content types.
     /// </summary>
-    private static void aac(XmlQueryRuntime runtime, XPathNavigator noOfMaster) {
+    private static void WritePresentationParts(XmlQueryRuntime runtime, XPathNavigator noOfMaster) {
         XmlQueryOutput output = runtime.Output;
         List<XPathNavigator> masters = CollectMasterPages(runtime);
         List<XPathNavigator> pages = CollectSlidePages(runtime);
@@ -632,7 +632,7 @@ public static partial class PresentationConverter2Oox
                 output.WriteStartElement("p", "sldId", PresentationMlNs);
                 WriteLocalAttribute(output, "id", XsltConvert.ToString(255d + s));
                 output.WriteStartAttribute("r", "id", RelationshipsNs);
-                // The same ids as the custom show entries of hs.
+                // The same ids as the custom show entries of WriteCustomShowSlides.
                 output.WriteString("sId" + s);
                 output.WriteEndAttribute();
                 output.WriteEndElement();
@@ -643,7 +643,7 @@ public static partial class PresentationConverter2Oox
         WriteEmptyDrawingElement(output, "p", "sldSz", PresentationMlNs, "cx", size[0], "cy", size[1]);
         WriteEmptyDrawingElement(output, "p", "notesSz", PresentationMlNs, "cx", "6858000", "cy", "9144000");
         // The custom shows, then the default text style.
-        lf(runtime);
+        WriteDefaultTextStyle(runtime);
         output.WriteEndElement();
         output.WriteEndElement();
 
@@ -681,7 +681,7 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
         WriteColorMap(output);
         if (masters.Count != 0) {
-            uh(runtime, masters[0]);
+            WriteNotesStyle(runtime, masters[0]);
         }
         output.WriteEndElement();
         output.WriteEndElement();
@@ -691,7 +691,7 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
         output.WriteEndElement();
         WriteStartPackageEntry(output, "ppt/theme/theme" + notesTheme + ".xml");
-        ho(runtime);
+        WriteThemePart(runtime);
         output.WriteEndElement();
         // The handout master, after the notes master: its theme takes the number after the notes master's.
         if (handoutMaster != null) {
@@ -720,7 +720,7 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes ppt/handoutMasters/handoutMaster1.xml from the style:handout-master: its background,
     /// the header, date, footer and slide number placeholders of its frames, each with the text
-    /// body that fz writes from the frame and its text, and the colour map; then its relationship
+    /// body that WriteHandoutPlaceholderTextBody writes from the frame and its text, and the colour map; then its relationship
     /// to ppt/theme/theme{theme}.xml and that theme.
     /// </summary>
     private static void WriteHandoutMaster(XmlQueryRuntime runtime, XPathNavigator handoutMaster, string theme) {
@@ -743,10 +743,10 @@ public static partial class PresentationConverter2Oox
             output.WriteStartElement("p", "sp", PresentationMlNs);
             WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", ++id, new[] { "Header", "Date", "Footer", "Slide Number" }[kind] + " Placeholder " + (id - 1), new[] { "hdr", "dt", "ftr", "sldNum" }[kind], XsltConvert.ToString((double)kind));
             output.WriteStartElement("p", "spPr", PresentationMlNs);
-            ej(runtime, frames.Current, "", "");
+            WriteShapeTransform(runtime, frames.Current, "", "");
             output.WriteEndElement();
             output.WriteStartElement("p", "txBody", PresentationMlNs);
-            fz(runtime, frames.Current, XmlQueryNodeSequence.Empty, frames.Current);
+            WriteHandoutPlaceholderTextBody(runtime, frames.Current, XmlQueryNodeSequence.Empty, frames.Current);
             output.WriteEndElement();
             output.WriteEndElement();
         }
@@ -761,14 +761,14 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
         output.WriteEndElement();
         WriteStartPackageEntry(output, "ppt/theme/theme" + theme + ".xml");
-        ho(runtime);
+        WriteThemePart(runtime);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes the placeholders of the notes master from the presentation:notes of the first master
-    /// page: the slide image, the notes body (ua), the header and footer (tm), the date (tt) and
-    /// the slide number (tm). Returns false when the master page has no notes page.
+    /// page: the slide image, the notes body (WriteNotesBodyTextBody), the header and footer (WriteNotesPlaceholderTextBody), the date (WriteNotesDateTimeTextBody) and
+    /// the slide number (WriteNotesPlaceholderTextBody). Returns false when the master page has no notes page.
     /// </summary>
     private static bool WriteNotesMasterShapes(XmlQueryRuntime runtime, XPathNavigator masterPage) {
         XmlQueryOutput output = runtime.Output;
@@ -790,7 +790,7 @@ public static partial class PresentationConverter2Oox
                 output.WriteStartElement("p", "sp", PresentationMlNs);
                 WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", ++id, "Slide Image Placeholder " + (id - 1), "sldImg", "2");
                 output.WriteStartElement("p", "spPr", PresentationMlNs);
-                ej(runtime, child, "", "");
+                WriteShapeTransform(runtime, child, "", "");
                 output.WriteEndElement();
                 output.WriteEndElement();
                 continue;
@@ -807,14 +807,14 @@ public static partial class PresentationConverter2Oox
             output.WriteStartElement("p", "sp", PresentationMlNs);
             WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", ++id, (string.Equals(type, "body") ? "Notes Placeholder " : "Placeholder ") + (id - 1), type, index);
             output.WriteStartElement("p", "spPr", PresentationMlNs);
-            ej(runtime, child, "", "");
+            WriteShapeTransform(runtime, child, "", "");
             output.WriteEndElement();
             if (string.Equals(type, "body")) {
-                ua(runtime, child);
+                WriteNotesBodyTextBody(runtime, child);
             } else if (string.Equals(type, "dt")) {
-                tt(runtime, child);
+                WriteNotesDateTimeTextBody(runtime, child);
             } else {
-                tm(runtime, child);
+                WriteNotesPlaceholderTextBody(runtime, child);
             }
             output.WriteEndElement();
         }
@@ -918,7 +918,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the p:sld of one draw:page: its background, then its shapes (frames, shapes, lines,
     /// groups), then the colour map override.
     /// </summary>
-    private static void aak(XmlQueryRuntime runtime, XPathNavigator page, double slideNumber) {
+    private static void WriteSlidePart(XmlQueryRuntime runtime, XPathNavigator page, double slideNumber) {
         XmlQueryOutput output = runtime.Output;
         WriteStartPresentationRoot(output, "sld");
         output.WriteStartElement("p", "cSld", PresentationMlNs);
@@ -934,7 +934,7 @@ public static partial class PresentationConverter2Oox
         // The footer the page takes from its master, by the footer declaration it names.
         string footerName = ReadOwnAttribute(runtime, page, 375, 26);
         if (!string.IsNullOrEmpty(footerName)) {
-            hx(runtime, runtime.TextRtfConstruction(footerName, OdfToOoxUri), runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 352, 9) ?? "", OdfToOoxUri));
+            WriteSlideFooterPlaceholder(runtime, runtime.TextRtfConstruction(footerName, OdfToOoxUri), runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 352, 9) ?? "", OdfToOoxUri));
         }
         output.WriteEndElement();
         output.WriteEndElement();
@@ -945,7 +945,7 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
 
-    /// <summary>True when bx will turn at least one child of effectGroup into a timing node.</summary>
+    /// <summary>True when WriteCustomAnimationParNodes will turn at least one child of effectGroup into a timing node.</summary>
     private static bool HasConvertibleEffect(XmlQueryRuntime runtime, XPathNavigator effectGroup) {
         ContentIterator effects = default(ContentIterator);
         effects.Create(effectGroup);
@@ -956,13 +956,13 @@ public static partial class PresentationConverter2Oox
             }
             XmlQueryOutput output;
             runtime.StartRtfConstruction(OdfToOoxUri, out output);
-            bd(runtime, effects.Current);
+            WriteEffectConvertibleFlag(runtime, effects.Current);
             string enabled = runtime.EndRtfConstruction(out output).Value;
             runtime.StartRtfConstruction(OdfToOoxUri, out output);
-            bn(runtime, effects.Current);
+            WriteEffectPresetClass(runtime, effects.Current);
             XPathNavigator presetClass = runtime.EndRtfConstruction(out output);
             runtime.StartRtfConstruction(OdfToOoxUri, out output);
-            bo(runtime, effects.Current, presetClass);
+            WriteEffectPresetId(runtime, effects.Current, presetClass);
             string presetId = runtime.EndRtfConstruction(out output).Value;
             if (!string.Equals(enabled, "false") && presetId.Length != 0) {
                 return true;
@@ -974,7 +974,7 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes p:timing for the main animation sequence of page: the timing root, the main
     /// sequence, one click group per anim:par of the sequence and one effect group per anim:par
-    /// inside it, whose effects bx converts. Nothing is written for a page without effects.
+    /// inside it, whose effects WriteCustomAnimationParNodes converts. Nothing is written for a page without effects.
     /// </summary>
     private static void WriteSlideTiming(XmlQueryRuntime runtime, XPathNavigator page) {
         XmlQueryOutput output = runtime.Output;
@@ -1023,7 +1023,7 @@ public static partial class PresentationConverter2Oox
                 WriteStartTimeNode(output, ++id, null, null);
                 WriteStartCondition(output, "0");
                 output.WriteStartElement("p", "childTnLst", PresentationMlNs);
-                bx(runtime, effectGroup);
+                WriteCustomAnimationParNodes(runtime, effectGroup);
                 output.WriteEndElement();
                 output.WriteEndElement();
                 output.WriteEndElement();
@@ -1151,7 +1151,7 @@ public static partial class PresentationConverter2Oox
             XmlQueryItemSequence fileName = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("content.xml", 1, runtime));
             XPathNavigator picNo = runtime.TextRtfConstruction(XsltConvert.ToString((double)position), OdfToOoxUri);
             XPathNavigator graphicStyle = runtime.TextRtfConstruction(ReadOwnAttribute(runtime, frame, 27, 9) ?? "", OdfToOoxUri);
-            bz(runtime, images.Current, imageNo, picNo, "0", fileName, "", graphicStyle, XsltConvert.ToString((double)shapeId));
+            WriteSlidePicture(runtime, images.Current, imageNo, picNo, "0", fileName, "", graphicStyle, XsltConvert.ToString((double)shapeId));
             return;
         }
         tables.Create(frame, runtime.GetAtomizedName(371), runtime.GetAtomizedName(46));
@@ -1168,25 +1168,25 @@ public static partial class PresentationConverter2Oox
         bool isPlaceholder = placeholder != null;
         WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", shapeId, frameName ?? ((placeholder ?? "TextBox") + " " + (shapeId - 1)), isPlaceholder ? (string.Equals(placeholder, "body") ? "" : placeholder) : null, isPlaceholder && (string.Equals(placeholder, "body") || string.Equals(placeholder, "obj")) ? "1" : null);
         output.WriteStartElement("p", "spPr", PresentationMlNs);
-        ej(runtime, frame, "", "");
+        WriteShapeTransform(runtime, frame, "", "");
         WriteEmptyDrawingElement(output, "a", "prstGeom", DrawingMainNs, "prst", "rect");
         XPathNavigator style = FindStyleByName(runtime, "", ReadOwnAttribute(runtime, frame, 27, 9) ?? ReadOwnAttribute(runtime, frame, 27, 26) ?? "");
         if (style != null) {
             ElementContentIterator properties = default(ElementContentIterator);
             properties.Create(style, runtime.GetAtomizedName(37), runtime.GetAtomizedName(6));
             if (properties.MoveNext()) {
-                eo(runtime, properties.Current, XmlQueryNodeSequence.CreateOrReuse(null), "", "");
+                WritePlaceholderFillAndLine(runtime, properties.Current, XmlQueryNodeSequence.CreateOrReuse(null), "", "");
             }
         }
         output.WriteEndElement();
-        // la writes the frame's text body (body properties, list style, paragraphs).
+        // WriteSlideFrameTextBody writes the frame's text body (body properties, list style, paragraphs).
         XPathNavigator page = frame.Clone();
         page.MoveToParent();
         string masterPage = ReadOwnAttribute(runtime, page, 352, 9) ?? "";
         XmlQueryNodeSequence masterPageName = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(masterPage, OdfToOoxUri));
         XmlQueryItemSequence pageNo = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(slideNumber, 2, runtime));
         string frameCount = XsltConvert.ToString((double)position);
-        la(runtime, frame, slideNumber, frameCount, masterPageName, runtime.TextRtfConstruction(frameCount, OdfToOoxUri), pageNo,
+        WriteSlideFrameTextBody(runtime, frame, slideNumber, frameCount, masterPageName, runtime.TextRtfConstruction(frameCount, OdfToOoxUri), pageNo,
             runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 40, 9) ?? "", OdfToOoxUri),
             runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 27, 9) ?? "", OdfToOoxUri),
             runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 375, 26) ?? "", OdfToOoxUri),
@@ -1207,7 +1207,7 @@ public static partial class PresentationConverter2Oox
         output.WriteStartElement("p", "sp", PresentationMlNs);
         WriteNonVisualShapeProperties(output, "nvSpPr", "cNvSpPr", shapeId, ReadOwnAttribute(runtime, shape, 40, 9) ?? ("Shape " + (shapeId - 1)), null, null);
         output.WriteStartElement("p", "spPr", PresentationMlNs);
-        ej(runtime, shape, "", "");
+        WriteShapeTransform(runtime, shape, "", "");
         output.WriteStartElement("a", "prstGeom", DrawingMainNs);
         WriteLocalAttribute(output, "prst", geometry);
         WriteEmptyDrawingElement(output, "a", "avLst", DrawingMainNs);
@@ -1222,7 +1222,7 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
     }
 
-    /// <summary>Writes the area fill (unless withFill is false) and the line (ae) of a shape from the graphic properties of its style.</summary>
+    /// <summary>Writes the area fill (unless withFill is false) and the line (WriteShapeLineProperties) of a shape from the graphic properties of its style.</summary>
     private static void WriteShapeStyleFillAndLine(XmlQueryRuntime runtime, XPathNavigator shape, bool withFill) {
         XPathNavigator style = FindStyleByName(runtime, "", ReadOwnAttribute(runtime, shape, 27, 9) ?? "");
         if (style == null) {
@@ -1238,7 +1238,7 @@ public static partial class PresentationConverter2Oox
             WriteStyleFill(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         }
         XmlQueryItemSequence parentStyle = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(ReadOwnAttribute(runtime, style, 41, 6) ?? "", 1, runtime));
-        ae(runtime, graphic, parentStyle);
+        WriteShapeLineProperties(runtime, graphic, parentStyle);
     }
 
     /// <summary>A line or connector: a p:cxnSp with a straight line from x1, y1 to x2, y2.</summary>
@@ -1248,12 +1248,12 @@ public static partial class PresentationConverter2Oox
         double x1 = LengthInCm(ReadOwnAttribute(runtime, line, 358, 12) ?? "0"), y1 = LengthInCm(ReadOwnAttribute(runtime, line, 359, 12) ?? "0");
         double x2 = LengthInCm(ReadOwnAttribute(runtime, line, 360, 12) ?? "0"), y2 = LengthInCm(ReadOwnAttribute(runtime, line, 361, 12) ?? "0");
         output.WriteStartElement("p", "cxnSp", PresentationMlNs);
-        // xb writes p:cNvCxnSpPr, with the a:stCxn and a:endCxn of a connector's glue points, and p:nvPr.
+        // WriteConnectorConnectionProperties writes p:cNvCxnSpPr, with the a:stCxn and a:endCxn of a connector's glue points, and p:nvPr.
         output.WriteStartElement("p", "nvCxnSpPr", PresentationMlNs);
         WriteEmptyDrawingElement(output, "p", "cNvPr", PresentationMlNs, "id", XsltConvert.ToString((double)shapeId), "name", ReadOwnAttribute(runtime, line, 40, 9) ?? ("Connector " + (shapeId - 1)));
         XPathNavigator none = runtime.TextRtfConstruction("", OdfToOoxUri);
         XmlQueryItemSequence noItem = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        xb(runtime, line, 1d, none, none, none, none, noItem, noItem, noItem, noItem, noItem);
+        WriteConnectorConnectionProperties(runtime, line, 1d, none, none, none, none, noItem, noItem, noItem, noItem, noItem);
         output.WriteEndElement();
         output.WriteStartElement("p", "spPr", PresentationMlNs);
         output.WriteStartElement("a", "xfrm", DrawingMainNs);
@@ -1268,7 +1268,7 @@ public static partial class PresentationConverter2Oox
         output.WriteEndElement();
         WriteShapeStyleFillAndLine(runtime, line, false);
         output.WriteEndElement();
-        xa(runtime, none, none, none, none, noItem, noItem, noItem, noItem, noItem);
+        WriteConnectorStyle(runtime, none, none, none, none, noItem, noItem, noItem, noItem, noItem);
         output.WriteEndElement();
     }
 
@@ -1284,8 +1284,8 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// The frame of an embedded object: a p:graphicFrame whose p:oleObj (uq) points at the object
-    /// that uo copies into ppt/embeddings/ (a sub-document by its content.xml, a binary OLE object
+    /// The frame of an embedded object: a p:graphicFrame whose p:oleObj (WriteOleObjectGraphic) points at the object
+    /// that WriteOleObjectCopy copies into ppt/embeddings/ (a sub-document by its content.xml, a binary OLE object
     /// as it is), with its preview copied by up. The object is numbered among the page's object
     /// frames, as the VML drawing (g) numbers its shapes.
     /// </summary>
@@ -1314,12 +1314,12 @@ public static partial class PresentationConverter2Oox
         XPathNavigator content = runtime.TextRtfConstruction("content.xml", OdfToOoxUri);
         string asXml = string.Equals(embedded.LocalName, runtime.GetAtomizedName(373)) ? "true" : "";
         XmlQueryItemSequence pageNo = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(slideNumber, 2, runtime));
-        uq(runtime, embedded, content, asXml, "", "", shapeCount, pageNo);
+        WriteOleObjectGraphic(runtime, embedded, content, asXml, "", "", shapeCount, pageNo);
         output.WriteEndElement();
-        uo(runtime, embedded, runtime.TextRtfConstruction("", OdfToOoxUri), content, asXml, "", "", shapeCount, pageNo);
+        WriteOleObjectCopy(runtime, embedded, runtime.TextRtfConstruction("", OdfToOoxUri), content, asXml, "", "", shapeCount, pageNo);
     }
 
-    /// <summary>A table frame: a p:graphicFrame holding an a:tbl with its grid and rows (wc).</summary>
+    /// <summary>A table frame: a p:graphicFrame holding an a:tbl with its grid and rows (WriteTableRows).</summary>
     private static void WriteSlideTable(XmlQueryRuntime runtime, XPathNavigator frame, XPathNavigator table, double slideNumber, ref int shapeId) {
         XmlQueryOutput output = runtime.Output;
         shapeId++;
@@ -1348,7 +1348,7 @@ public static partial class PresentationConverter2Oox
         }
         output.WriteEndElement();
         XmlQueryItemSequence pageNo = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(slideNumber, 2, runtime));
-        wc(runtime, table, "", "", runtime.TextRtfConstruction(XsltConvert.ToString((double)shapeId), OdfToOoxUri), pageNo);
+        WriteTableRows(runtime, table, "", "", runtime.TextRtfConstruction(XsltConvert.ToString((double)shapeId), OdfToOoxUri), pageNo);
         output.WriteEndElement();
         output.WriteEndElement();
         output.WriteEndElement();
@@ -1362,7 +1362,7 @@ public static partial class PresentationConverter2Oox
     /// notes text of the page's presentation:notes, and its relationships to the notes master and
     /// the slide.
     /// </summary>
-    private static void aag(XmlQueryRuntime runtime, XPathNavigator slide, double slideNumber, XPathNavigator NotesFile, XPathNavigator SlideName, XPathNavigator noOfMaster) {
+    private static void WriteNotesSlide(XmlQueryRuntime runtime, XPathNavigator slide, double slideNumber, XPathNavigator NotesFile, XPathNavigator SlideName, XPathNavigator noOfMaster) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator notes = null;
         ElementContentIterator notesIterator = default(ElementContentIterator);
@@ -1412,8 +1412,8 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the notes paragraphs below container (a notes frame, its text box, or a list item):
-    /// each a:p gets its properties from sx and its runs from the run template of its list depth
-    /// (so, sp, sq, sr, ss, st, su, sv, sw for depths 0 to 8). Returns the number of paragraphs.
+    /// each a:p gets its properties from WriteNotesParagraphProperties and its runs from the run template of its list depth
+    /// (WriteNotesRunAtDepth0, WriteNotesRunAtDepth1, WriteNotesRunAtDepth2, WriteNotesRunAtDepth3, WriteNotesRunAtDepth4, WriteNotesRunAtDepth5, WriteNotesRunAtDepth6, WriteNotesRunAtDepth7, WriteNotesRunAtDepth8 for depths 0 to 8). Returns the number of paragraphs.
     /// </summary>
     private static int WriteNotesParagraphs(XmlQueryRuntime runtime, XPathNavigator frame, XPathNavigator container, int depth, string listId, string masterName) {
         XmlQueryOutput output = runtime.Output;
@@ -1454,7 +1454,7 @@ public static partial class PresentationConverter2Oox
         if (depth > 0) {
             WriteLocalAttribute(output, "lvl", XsltConvert.ToString((double)depth));
         }
-        sx(runtime, style, runtime.TextRtfConstruction("cm", OdfToOoxUri), runtime.TextRtfConstruction("content.xml", OdfToOoxUri), masterName,
+        WriteNotesParagraphProperties(runtime, style, runtime.TextRtfConstruction("cm", OdfToOoxUri), runtime.TextRtfConstruction("content.xml", OdfToOoxUri), masterName,
             XmlILStorageConverter.NavigatorsToItems(masterPageName), item(ReadOwnAttribute(runtime, frame, 27, 26) ?? ""), item(inList ? "true" : "false"),
             XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(depth, 2, runtime)), inList ? "true" : "false", item(listId),
             runtime.TextRtfConstruction(styleName, OdfToOoxUri));
@@ -1475,19 +1475,19 @@ public static partial class PresentationConverter2Oox
                 continue;
             }
             if (string.Equals(name, "text:line-break")) {
-                ds(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null), "");
+                WriteLineBreak(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null), "");
                 continue;
             }
             switch (depth) {
-                case 0: so(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 1: sp(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 2: sq(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 3: sr(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 4: ss(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 5: st(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 6: su(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                case 7: sv(runtime, node, masterPageName, "", lvl, presentationClass); break;
-                default: sw(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 0: WriteNotesRunAtDepth0(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 1: WriteNotesRunAtDepth1(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 2: WriteNotesRunAtDepth2(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 3: WriteNotesRunAtDepth3(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 4: WriteNotesRunAtDepth4(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 5: WriteNotesRunAtDepth5(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 6: WriteNotesRunAtDepth6(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                case 7: WriteNotesRunAtDepth7(runtime, node, masterPageName, "", lvl, presentationClass); break;
+                default: WriteNotesRunAtDepth8(runtime, node, masterPageName, "", lvl, presentationClass); break;
             }
         }
     }
@@ -1496,7 +1496,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the VML drawing of a slide's embedded objects: the shape layout with this slide's
     /// id block, the picture shape type, and one picture shape per frame holding an object.
     /// </summary>
-    private static void g(XmlQueryRuntime runtime, XPathNavigator page, double slideNumber) {
+    private static void WriteSlideVmlDrawing(XmlQueryRuntime runtime, XPathNavigator page, double slideNumber) {
         XmlQueryOutput output = runtime.Output;
         const string vmlNs = "urn:schemas-microsoft-com:vml";
         const string officeVmlNs = "urn:schemas-microsoft-com:office:office";

@@ -13,31 +13,31 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- decimal formats
 
     /// <summary>Decimal format "#" used for transparency values written in 1000ths of a percent.</summary>
-    private static double abc(XmlQueryRuntime x) {
+    private static double decimalFormat70(XmlQueryRuntime x) {
         if (!x.IsGlobalComputed(70)) x.SetGlobalValue(70, x.XsltFunctions.RegisterDecimalFormatter("#", "Infinity", "NaN", ".,%‰0#;-"));
         return (double)x.GetGlobalValue(70);
     }
 
     /// <summary>Decimal format "#" used for the opacity of a style's graphic properties.</summary>
-    private static double abd(XmlQueryRuntime x) {
+    private static double decimalFormat71(XmlQueryRuntime x) {
         if (!x.IsGlobalComputed(71)) x.SetGlobalValue(71, x.XsltFunctions.RegisterDecimalFormatter("#", "Infinity", "NaN", ".,%‰0#;-"));
         return (double)x.GetGlobalValue(71);
     }
 
     /// <summary>Decimal format "#" used for the transparency given in the content.</summary>
-    private static double abe(XmlQueryRuntime x) {
+    private static double decimalFormat72(XmlQueryRuntime x) {
         if (!x.IsGlobalComputed(72)) x.SetGlobalValue(72, x.XsltFunctions.RegisterDecimalFormatter("#", "Infinity", "NaN", ".,%‰0#;-"));
         return (double)x.GetGlobalValue(72);
     }
 
     /// <summary>Decimal format "#" used for the transparency given in the content.</summary>
-    private static double abf(XmlQueryRuntime x) {
+    private static double decimalFormat73(XmlQueryRuntime x) {
         if (!x.IsGlobalComputed(73)) x.SetGlobalValue(73, x.XsltFunctions.RegisterDecimalFormatter("#", "Infinity", "NaN", ".,%‰0#;-"));
         return (double)x.GetGlobalValue(73);
     }
 
     /// <summary>Decimal format "#" used for the alpha of a solid fill.</summary>
-    private static double abr(XmlQueryRuntime x) {
+    private static double decimalFormat74(XmlQueryRuntime x) {
         if (!x.IsGlobalComputed(74)) x.SetGlobalValue(74, x.XsltFunctions.RegisterDecimalFormatter("#", "Infinity", "NaN", ".,%‰0#;-"));
         return (double)x.GetGlobalValue(74);
     }
@@ -189,7 +189,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the first length of lengthNodes converted to centimetres, as plain number text. unit
     /// names the target unit ("" or "cm" for centimetres, also "mm", "in" or "pt").
     /// </summary>
-    private static void cr(XmlQueryRuntime x, string unit, IList<XPathNavigator> lengthNodes) {
+    private static void WriteLengthInUnit(XmlQueryRuntime x, string unit, IList<XPathNavigator> lengthNodes) {
         XmlQueryOutput output = x.Output;
         if (lengthNodes.Count == 0) {
             return;
@@ -209,7 +209,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the length held in the fragment lengthRtf, given in unit ("cm", "mm", "in", "pt"), in
     /// English Metric Units. An empty or unreadable length writes "0".
     /// </summary>
-    private static void cq(XmlQueryRuntime x, IList<XPathItem> unit, IList<XPathNavigator> lengthRtf) {
+    private static void WriteLengthInEmu(XmlQueryRuntime x, IList<XPathItem> unit, IList<XPathNavigator> lengthRtf) {
         XmlQueryOutput output = x.Output;
         string length = FirstValue(lengthRtf);
         string unitName = FirstItemValue(unit);
@@ -222,7 +222,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the first font size of sizes in points, as a number without unit. A size in another
     /// unit is converted; with round "true" it is rounded to whole points. Percentages give nothing.
     /// </summary>
-    private static void cl(XmlQueryRuntime x, IList<XPathNavigator> sizes, XPathNavigator round) {
+    private static void WriteFontSizeInPoints(XmlQueryRuntime x, IList<XPathNavigator> sizes, XPathNavigator round) {
         XmlQueryOutput output = x.Output;
         if (sizes.Count == 0 || sizes[0].Value.EndsWith("%")) {
             return;
@@ -240,7 +240,7 @@ public static partial class PresentationConverter2Oox
     /// Writes a font size in hundredths of a point, as sz expects. A value without unit is taken to
     /// be in unit ("pt").
     /// </summary>
-    private static void cp(XmlQueryRuntime x, string unit, IList<XPathItem> size) {
+    private static void WriteFontSizeInHundredths(XmlQueryRuntime x, string unit, IList<XPathItem> size) {
         XmlQueryOutput output = x.Output;
         string value = FirstItemValue(size).Trim();
         if (value.Length == 0) {
@@ -260,7 +260,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes the unit letters that follow the number in a measure, such as "cm".</summary>
-    private static void dy(XmlQueryRuntime x, IList<XPathNavigator> measures) {
+    private static void WriteMeasureUnit(XmlQueryRuntime x, IList<XPathNavigator> measures) {
         XmlQueryOutput output = x.Output;
         string value = FirstValue(measures).Trim();
         int split = 0;
@@ -274,7 +274,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the w and len attributes of a line end from the marker width in centimetres: up to
     /// 0.2 cm is small, up to 0.4 cm medium, anything wider large.
     /// </summary>
-    private static void ak(XmlQueryRuntime x, string width) {
+    private static void WriteLineEndSize(XmlQueryRuntime x, string width) {
         XmlQueryOutput output = x.Output;
         double cm = XsltConvert.ToDouble(width);
         if (double.IsNaN(cm)) {
@@ -288,7 +288,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- lines
 
     /// <summary>Writes the fill of a line (solid, none or gradient) from the stroke of y or its parent style.</summary>
-    private static void ac(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle, string graphicStyle, string shapeType) {
+    private static void WriteLineFill(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle, string graphicStyle, string shapeType) {
         WriteShapeFill(x, y, parentStyle, graphicStyle, shapeType);
     }
 
@@ -296,7 +296,7 @@ public static partial class PresentationConverter2Oox
     /// Writes one table-cell border line: its width attribute and its fill, from fo:border of the
     /// cell style named parentStyle (or the cell's own style). "none" or no border gives a:noFill.
     /// </summary>
-    private static void ag(XmlQueryRuntime x, XPathNavigator y, XPathNavigator parentStyle) {
+    private static void WriteCellBorderLine(XmlQueryRuntime x, XPathNavigator y, XPathNavigator parentStyle) {
         XmlQueryOutput output = x.Output;
         string styleName = parentStyle == null ? "" : parentStyle.Value;
         if (styleName.Length == 0) {
@@ -324,7 +324,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the preset dash name for the draw:stroke-dash named by dashes, from its dot and dash
     /// lengths compared with the dot, dash and long-dash limits. Unknown dashes give "dash".
     /// </summary>
-    private static void am(XmlQueryRuntime x, IList<XPathNavigator> dashes) {
+    private static void WriteDashPreset(XmlQueryRuntime x, IList<XPathNavigator> dashes) {
         XmlQueryOutput output = x.Output;
         string dashName = FirstValue(dashes);
         XPathNavigator dashStyle = null;
@@ -369,11 +369,11 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the line join of a line from its draw:stroke-linejoin (the attribute wy passes in
+    /// Writes the line join of a line from its draw:stroke-linejoin (the attribute WriteLineDashJoinAndHeadEnd passes in
     /// markers): a:round, a:bevel or a:miter; "middle", "none" or no value write nothing. It
     /// stands between the dash preset and the head end, as the a:ln content order requires.
     /// </summary>
-    private static void al(XmlQueryRuntime x, IList<XPathNavigator> markers) {
+    private static void WriteLineJoin(XmlQueryRuntime x, IList<XPathNavigator> markers) {
         string join = markers.Count == 0 ? "" : markers[0].Value;
         if (string.Equals(join, "round") || string.Equals(join, "bevel") || string.Equals(join, "miter")) {
             x.Output.WriteStartElement("a", join, DrawingMainNs);
@@ -384,12 +384,12 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- text bodies
 
     /// <summary>
-    /// Writes a:bodyPr for the text of context: vertical text for tb-rl with its anchor from zb, insets
+    /// Writes a:bodyPr for the text of context: vertical text for tb-WriteHandoutPlaceholderParagraph with its anchor from WriteShapeStyleTextAnchor, insets
     /// from the padding, wrapping, the anchor from the text area alignment, and shape auto-fit
     /// when the shape grows with its text. Values missing from the style named in styleNames (in
-    /// fileName) are taken from its parent style through ar.
+    /// fileName) are taken from its parent style through WriteParentGraphicProperty.
     /// </summary>
-    private static void an(XmlQueryRuntime runtime, XPathNavigator context, string fileName, IList<XPathNavigator> styleNames, string customShape) {
+    private static void WriteShapeTextBodyProperties(XmlQueryRuntime runtime, XPathNavigator context, string fileName, IList<XPathNavigator> styleNames, string customShape) {
         XmlQueryOutput output = runtime.Output;
         string file = string.IsNullOrEmpty(fileName) ? "content.xml" : fileName;
         XPathNavigator style = FindStyleByName(runtime, fileName, FirstValue(styleNames)) ?? FindStyleByName(runtime, "", FirstValue(styleNames));
@@ -402,7 +402,7 @@ public static partial class PresentationConverter2Oox
             WriteLocalAttribute(output, "wrap", string.Equals(wrap, "no-wrap") ? "none" : "square");
         }
         if (vertical) {
-            zb(runtime, customShape, styleNames, file);
+            WriteShapeStyleTextAnchor(runtime, customShape, styleNames, file);
         } else {
             WriteTextAnchor(runtime, output, style);
         }
@@ -413,7 +413,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// A graphic property of style, or, when the style lacks it, the value ar reports for its
+    /// A graphic property of style, or, when the style lacks it, the value WriteParentGraphicProperty reports for its
     /// parent style in styles.xml. Null when neither has it.
     /// </summary>
     private static string ReadGraphicProperty(XmlQueryRuntime runtime, XPathNavigator style, int attrName, int attrNs, string propertyName) {
@@ -424,7 +424,7 @@ public static partial class PresentationConverter2Oox
         }
         XmlQueryOutput output;
         runtime.StartRtfConstruction(CommonXslUri, out output);
-        ar(runtime, runtime.TextRtfConstruction(parentName, CommonXslUri), propertyName);
+        WriteParentGraphicProperty(runtime, runtime.TextRtfConstruction(parentName, CommonXslUri), propertyName);
         string parentValue = runtime.EndRtfConstruction(out output).Value;
         return parentValue.Length == 0 ? null : parentValue;
     }
@@ -453,7 +453,7 @@ public static partial class PresentationConverter2Oox
     /// Writes a:bodyPr for a notes or placeholder text frame from the graphic style named in
     /// styleNames (or the frame's own presentation style).
     /// </summary>
-    private static void fc(XmlQueryRuntime runtime, XPathNavigator current, string fileName, IList<XPathNavigator> styleNames) {
+    private static void WritePlaceholderBodyProperties(XmlQueryRuntime runtime, XPathNavigator current, string fileName, IList<XPathNavigator> styleNames) {
         XmlQueryOutput output = runtime.Output;
         string styleName = FirstValue(styleNames);
         if (styleName.Length == 0) {
@@ -471,7 +471,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the children of the fill colour of a shape's style reference: an a:alpha from the
     /// opacity of the graphic style named by styleNameFragment.
     /// </summary>
-    private static void aj(XmlQueryRuntime runtime, string fileName, XPathNavigator styleNameFragment) {
+    private static void WriteStyleOpacityAlpha(XmlQueryRuntime runtime, string fileName, XPathNavigator styleNameFragment) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator style = FindStyleByName(runtime, fileName, styleNameFragment.Value);
         string opacity = ReadChildAttribute(runtime, style, 37, 6, 59, 9);
@@ -488,10 +488,10 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the text content of a shape or table cell: every text:p
-    /// or text:h below child becomes one a:p whose runs yv writes; text:list children are walked
+    /// or text:h below child becomes one a:p whose runs WriteShapeTextRunsAndFields writes; text:list children are walked
     /// one level deeper per nested list. A child holding no paragraph gives one empty a:p.
     /// </summary>
-    private static void aq(XmlQueryRuntime runtime, XPathNavigator child, string fileName, string qualifiedName, IList<XPathItem> shapeCount, IList<XPathNavigator> styleNames, string level, string grpFlag, string UniqueId, IList<XPathItem> graphicStyles) {
+    private static void WriteTextParagraphsOrEmpty(XmlQueryRuntime runtime, XPathNavigator child, string fileName, string qualifiedName, IList<XPathItem> shapeCount, IList<XPathNavigator> styleNames, string level, string grpFlag, string UniqueId, IList<XPathItem> graphicStyles) {
         XmlQueryOutput output = runtime.Output;
         ShapeTextContext text = new ShapeTextContext(runtime, fileName, qualifiedName, shapeCount, styleNames, grpFlag, UniqueId);
         if (WriteTextParagraphs(runtime, child, 0, text) == 0) {
@@ -500,7 +500,7 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    /// <summary>The values a shape hands to yv for each of its paragraphs.</summary>
+    /// <summary>The values a shape hands to WriteShapeTextRunsAndFields for each of its paragraphs.</summary>
     private sealed class ShapeTextContext {
         internal readonly string FileName, ShapeType, GrpFlag, UniqueId;
         internal readonly IList<XPathItem> ShapeCount, MasterPageName;
@@ -555,15 +555,15 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the a:p for one text:p: its properties from the paragraph style (and the bullet
-    /// elements of bullet, when given), then its runs with the link of za: through yv for the text
+    /// elements of bullet, when given), then its runs with the link of za: through WriteShapeTextRunsAndFields for the text
     /// of a shape, through WriteListItemRuns for a list item's paragraph (bullet given).
     /// </summary>
     private static void WriteTextParagraph(XmlQueryRuntime runtime, XPathNavigator paragraph, int level, ShapeTextContext text, IList<XPathItem> bullet) {
         XmlQueryOutput output = runtime.Output;
-        // za builds the a:hlinkClick that yv copies into the runs holding a link: one link per
-        // paragraph, named after the paragraph (its relationship is written by jp through ur).
+        // WriteTextRunHyperlinkClick builds the a:hlinkClick that WriteShapeTextRunsAndFields copies into the runs holding a link: one link per
+        // paragraph, named after the paragraph (its relationship is written by WriteSlideContentRelationships through WriteNestedLinkRelationshipTarget).
         runtime.StartRtfConstruction(CommonXslUri, out output);
-        za(runtime, paragraph, 1d, text.DefaultFontSize, text.PresentationClass, runtime.TextRtfConstruction(runtime.GenerateId(paragraph), CommonXslUri), text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+        WriteTextRunHyperlinkClick(runtime, paragraph, 1d, text.DefaultFontSize, text.PresentationClass, runtime.TextRtfConstruction(runtime.GenerateId(paragraph), CommonXslUri), text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
         XPathNavigator hyperlinkClick = runtime.EndRtfConstruction(out output);
         output.WriteStartElement("a", "p", DrawingMainNs);
         output.WriteStartElement("a", "pPr", DrawingMainNs);
@@ -575,7 +575,7 @@ public static partial class PresentationConverter2Oox
         if (styleName.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
             paragraphStyles.AddClone(styleName);
         }
-        dv(runtime, paragraphStyles);
+        WriteParagraphStyleProperties(runtime, paragraphStyles);
         if (bullet != null) {
             // The bullet fragment (ih's a:buFont, a:buChar or a:buAutoNum) is copied into pPr
             // whole: a result tree fragment can only be copied, not walked.
@@ -587,7 +587,7 @@ public static partial class PresentationConverter2Oox
         }
         output.WriteEndElement();
         if (bullet == null) {
-            yv(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
+            WriteShapeTextRunsAndFields(runtime, paragraph, hyperlinkClick, text.DefaultFontSize, text.PresentationClass, text.ShapeId, text.FinalFileName, text.MasterPageName, text.UniqueId, text.GrpFlag, text.ShapeType, text.GraphicStyles, text.ShapeCount, text.ShapeType, text.FileName);
         } else {
             WriteListItemRuns(runtime, paragraph, XmlQueryNodeSequence.CreateOrReuse(null, hyperlinkClick), runtime.TextRtfConstruction(XsltConvert.ToString((double)level), CommonXslUri), text);
         }
@@ -596,7 +596,7 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the runs of a list item's paragraph: each child, and each child of its spans, through
-    /// vj, which gives a link its a:hlinkClick from links; each line break becomes the a:br of ds.
+    /// WriteListItemNodeRun, which gives a link its a:hlinkClick from links; each line break becomes the a:br of WriteLineBreak.
     /// </summary>
     private static void WriteListItemRuns(XmlQueryRuntime runtime, XPathNavigator paragraph, IList<XPathItem> links, XPathNavigator lvl, ShapeTextContext text) {
         ContentIterator children = default(ContentIterator), spanChildren = default(ContentIterator);
@@ -606,22 +606,22 @@ public static partial class PresentationConverter2Oox
                 spanChildren.Create(children.Current);
                 while (spanChildren.MoveNext()) {
                     if (string.Equals(GetQualifiedName(spanChildren.Current), "text:line-break")) {
-                        ds(runtime, spanChildren.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
+                        WriteLineBreak(runtime, spanChildren.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
                     } else {
-                        vj(runtime, spanChildren.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
+                        WriteListItemNodeRun(runtime, spanChildren.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
                     }
                 }
             } else if (string.Equals(GetQualifiedName(children.Current), "text:line-break")) {
-                ds(runtime, children.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
+                WriteLineBreak(runtime, children.Current, XmlQueryNodeSequence.CreateOrReuse(null), text.FileName);
             } else {
-                vj(runtime, children.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
+                WriteListItemNodeRun(runtime, children.Current, "", text.FileName, text.MasterPageName, links, lvl, text.PresentationClass);
             }
         }
     }
 
     /// <summary>
     /// Writes the run properties of the text style style into the a:rPr (or a:defRPr) the caller
-    /// has open: the attributes sz, b, i, u (fo), kern and baseline (hn) here, then vh for strike,
+    /// has open: the attributes sz, b, i, u (fo), kern and baseline (WriteBaselineFromTextPosition) here, then WriteRunStrikeColorShadowFont for strike,
     /// spacing, fill, shadow, font and underline fill. textStyleName is the style's name as text.
     /// </summary>
     private static void WriteRunPropertiesFromStyle(XmlQueryRuntime runtime, XPathNavigator style) {
@@ -633,7 +633,7 @@ public static partial class PresentationConverter2Oox
         if (size != null && !size.EndsWith("%")) {
             XmlQueryItemSequence sizeItem = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(size, 1, runtime));
             output.WriteStartAttributeLocalName("sz");
-            cp(runtime, "pt", sizeItem);
+            WriteFontSizeInHundredths(runtime, "pt", sizeItem);
             output.WriteEndAttribute();
         }
         string weight = ReadChildAttribute(runtime, style, 84, 6, 160, 71);
@@ -644,22 +644,22 @@ public static partial class PresentationConverter2Oox
         if (fontStyle != null) {
             WriteLocalAttribute(output, "i", string.Equals(fontStyle, "italic") || string.Equals(fontStyle, "oblique") ? "1" : "0");
         }
-        fo(runtime, style);
+        WriteUnderlineAttribute(runtime, style);
         string kerning = ReadChildAttribute(runtime, style, 84, 6, 162, 6);
         if (kerning != null) {
             WriteLocalAttribute(output, "kern", string.Equals(kerning, "true") ? "1200" : "0");
         }
-        hn(runtime, style);
+        WriteBaselineFromTextPosition(runtime, style);
         XPathNavigator fontSize = runtime.TextRtfConstruction(size ?? "", CommonXslUri);
         XPathNavigator textStyleName = runtime.TextRtfConstruction(ReadOwnAttribute(runtime, style, 40, 6) ?? "", CommonXslUri);
-        vh(runtime, style, fontSize, "", "", "", textStyleName);
+        WriteRunStrikeColorShadowFont(runtime, style, fontSize, "", "", "", textStyleName);
     }
 
     /// <summary>
     /// Writes the text of a paragraph child: a text node as it stands, text:s as its count of
     /// spaces, text:tab as a tab, and any other element as the text of its children.
     /// </summary>
-    private static void dk(XmlQueryRuntime x, XPathNavigator node) {
+    private static void WriteParagraphChildText(XmlQueryRuntime x, XPathNavigator node) {
         XmlQueryOutput output = x.Output;
         if (node.NodeType != XPathNodeType.Element) {
             output.WriteString(node.Value);
@@ -681,14 +681,14 @@ public static partial class PresentationConverter2Oox
         ContentIterator children = default(ContentIterator);
         children.Create(node);
         while (children.MoveNext()) {
-            dk(x, children.Current);
+            WriteParagraphChildText(x, children.Current);
         }
     }
 
     /// <summary>
     /// Writes a:br for a text:line-break, with run properties from the style named in breakStyles.
     /// </summary>
-    private static void ds(XmlQueryRuntime x, XPathNavigator node, IList<XPathNavigator> breakStyles, string fileName) {
+    private static void WriteLineBreak(XmlQueryRuntime x, XPathNavigator node, IList<XPathNavigator> breakStyles, string fileName) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "br", DrawingMainNs);
         output.WriteStartElement("a", "rPr", DrawingMainNs);
@@ -703,11 +703,11 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from vj, and
-    /// its nested lists go through kp one level deeper. The elements of the bullet fragment, when
+    /// Converts one text:list-item: its paragraphs become a:p at level lvl, with runs from WriteListItemNodeRun, and
+    /// its nested lists go through WriteListItemsWithBullets one level deeper. The elements of the bullet fragment, when
     /// given, are copied into each paragraph's pPr.
     /// </summary>
-    private static void dq(XmlQueryRuntime runtime, XPathNavigator listItem, XPathNavigator prClsName, XPathNavigator lvl, IList<XPathItem> bullet, IList<XPathItem> masterPageName, string fileName, string flag) {
+    private static void WriteListItemParagraphs(XmlQueryRuntime runtime, XPathNavigator listItem, XPathNavigator prClsName, XPathNavigator lvl, IList<XPathItem> bullet, IList<XPathItem> masterPageName, string fileName, string flag) {
         double levelNumber = XsltConvert.ToDouble(lvl.Value);
         int level = double.IsNaN(levelNumber) ? 0 : (int)levelNumber;
         ShapeTextContext text = new ShapeTextContext(runtime, fileName, "", null, null, "", "");
@@ -719,16 +719,16 @@ public static partial class PresentationConverter2Oox
             if (string.Equals(name, "text:p") || string.Equals(name, "text:h")) {
                 WriteTextParagraph(runtime, node, level, text, bullet);
             } else if (string.Equals(name, "text:list")) {
-                // A nested list: its items through kp one level deeper, each with its own bullet.
+                // A nested list: its items through WriteListItemsWithBullets one level deeper, each with its own bullet.
                 XPathNavigator empty = runtime.TextRtfConstruction("", CommonXslUri);
                 IList<XPathNavigator> masterPages = XmlILStorageConverter.ItemsToNavigators(masterPageName);
-                kp(runtime, node, empty, empty, runtime.TextRtfConstruction(XsltConvert.ToString((double)(level + 1)), CommonXslUri), 1d, prClsName, empty, empty, empty, empty, masterPages, empty, "", masterPages);
+                WriteListItemsWithBullets(runtime, node, empty, empty, runtime.TextRtfConstruction(XsltConvert.ToString((double)(level + 1)), CommonXslUri), 1d, prClsName, empty, empty, empty, empty, masterPages, empty, "", masterPages);
             }
         }
     }
 
     /// <summary>Writes the lang attribute of a run from the language and country of the style styleName.</summary>
-    private static void du(XmlQueryRuntime x, XPathNavigator styleName, string fileName, string language, string country) {
+    private static void WriteRunLanguage(XmlQueryRuntime x, XPathNavigator styleName, string fileName, string language, string country) {
         XmlQueryOutput output = x.Output;
         XPathNavigator style = FindStyleByName(x, fileName, styleName.Value);
         string lang = ReadChildAttribute(x, style, 84, 6, 339, 71) ?? language;
@@ -739,7 +739,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- paragraph properties
 
     /// <summary>Writes marL from the left margin of the paragraph properties of style.</summary>
-    private static void cv(XmlQueryRuntime x, XPathNavigator style) {
+    private static void WriteLeftMargin(XmlQueryRuntime x, XPathNavigator style) {
         string margin = ReadChildAttribute(x, style, 53, 6, 149, 71);
         if (margin != null) {
             WriteLocalAttribute(x.Output, "marL", CmToEmuText(LengthInCm(margin)));
@@ -747,7 +747,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes a:lnSpc from the line height of style: a percentage as spcPct, a length as spcPts.</summary>
-    private static void cy(XmlQueryRuntime x, XPathNavigator style) {
+    private static void WriteLineSpacing(XmlQueryRuntime x, XPathNavigator style) {
         string height = ReadChildAttribute(x, style, 53, 6, 302, 71);
         if (height == null || string.Equals(height, "normal")) {
             return;
@@ -756,7 +756,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes a:spcBef from the top margin of the paragraph properties of style.</summary>
-    private static void cw(XmlQueryRuntime x, XPathNavigator style) {
+    private static void WriteSpaceBefore(XmlQueryRuntime x, XPathNavigator style) {
         string margin = ReadChildAttribute(x, style, 53, 6, 300, 71);
         if (margin != null) {
             WriteSpacing(x.Output, "spcBef", margin);
@@ -764,7 +764,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes a:spcAft from the bottom margin of the paragraph properties of style.</summary>
-    private static void cx(XmlQueryRuntime x, XPathNavigator style) {
+    private static void WriteSpaceAfter(XmlQueryRuntime x, XPathNavigator style) {
         string margin = ReadChildAttribute(x, style, 53, 6, 301, 71);
         if (margin != null) {
             WriteSpacing(x.Output, "spcAft", margin);
@@ -786,7 +786,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes a:tabLst from the tab stops of the paragraph properties of style.</summary>
-    private static void dl(XmlQueryRuntime x, XPathNavigator style) {
+    private static void WriteTabStops(XmlQueryRuntime x, XPathNavigator style) {
         XmlQueryOutput output = x.Output;
         if (style == null) {
             return;
@@ -820,7 +820,7 @@ public static partial class PresentationConverter2Oox
     /// Fills the a:pPr the caller has open from the paragraph styles named in paragraphStyles:
     /// algn, marL and indent, then spacing and tab stops.
     /// </summary>
-    private static void dv(XmlQueryRuntime x, IList<XPathNavigator> paragraphStyles) {
+    private static void WriteParagraphStyleProperties(XmlQueryRuntime x, IList<XPathNavigator> paragraphStyles) {
         XmlQueryOutput output = x.Output;
         XPathNavigator style = FindStyleByName(x, "", FirstValue(paragraphStyles));
         if (style == null) {
@@ -830,22 +830,22 @@ public static partial class PresentationConverter2Oox
         if (align != null) {
             WriteLocalAttribute(output, "algn", string.Equals(align, "center") ? "ctr" : (string.Equals(align, "end") || string.Equals(align, "right")) ? "r" : string.Equals(align, "justify") ? "just" : "l");
         }
-        cv(x, style);
+        WriteLeftMargin(x, style);
         string indent = ReadChildAttribute(x, style, 53, 6, 167, 71);
         if (indent != null) {
             WriteLocalAttribute(output, "indent", CmToEmuText(LengthInCm(indent)));
         }
-        cy(x, style);
-        cw(x, style);
-        cx(x, style);
-        dl(x, style);
+        WriteLineSpacing(x, style);
+        WriteSpaceBefore(x, style);
+        WriteSpaceAfter(x, style);
+        WriteTabStops(x, style);
     }
 
     /// <summary>
     /// Writes the bullet of a list level: the list style named listId (in content.xml or
-    /// styles.xml) is handed to sn for numbered levels; a bullet level writes a:buChar.
+    /// styles.xml) is handed to WriteAutoNumberBullet for numbered levels; a bullet level writes a:buChar.
     /// </summary>
-    private static void fu(XmlQueryRuntime x, IList<XPathItem> listId, double level, IList<XPathItem> masterPageName) {
+    private static void WriteListLevelBullet(XmlQueryRuntime x, IList<XPathItem> listId, double level, IList<XPathItem> masterPageName) {
         XmlQueryOutput output = x.Output;
         string listName = FirstItemValue(listId);
         foreach (string file in new[] { "content.xml", "styles.xml" }) {
@@ -859,7 +859,7 @@ public static partial class PresentationConverter2Oox
                 if (!string.Equals(ReadOwnAttribute(x, lists.Current, 40, 6), listName)) {
                     continue;
                 }
-                sn(x, lists.Current, listId, level, masterPageName);
+                WriteAutoNumberBullet(x, lists.Current, listId, level, masterPageName);
                 ElementContentIterator bullets = default(ElementContentIterator);
                 bullets.Create(lists.Current, x.GetAtomizedName(333), x.GetAtomizedName(17));
                 while (bullets.MoveNext()) {
@@ -878,7 +878,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the buAutoNum scheme for a number format with its prefix and suffix: "1" arabic,
     /// "I"/"i" roman, "A"/"a" alphabetic, followed by ParenBoth, ParenR, Period or Plain.
     /// </summary>
-    private static void cf(XmlQueryRuntime runtime, XPathNavigator numFormat, IList<XPathNavigator> prefixes, IList<XPathNavigator> suffixes) {
+    private static void WriteAutoNumberScheme(XmlQueryRuntime runtime, XPathNavigator numFormat, IList<XPathNavigator> prefixes, IList<XPathNavigator> suffixes) {
         XmlQueryOutput output = runtime.Output;
         string format = numFormat.Value;
         string scheme = string.Equals(format, "I") ? "romanUc" : string.Equals(format, "i") ? "romanLc" : string.Equals(format, "A") ? "alphaUc" : string.Equals(format, "a") ? "alphaLc" : "arabic";
@@ -900,7 +900,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- run properties
 
     /// <summary>Writes spc (character spacing in hundredths of a point) from the letter spacing of style.</summary>
-    private static void ct(XmlQueryRuntime x, XPathNavigator style) {
+    private static void WriteCharacterSpacing(XmlQueryRuntime x, XPathNavigator style) {
         string spacing = ReadChildAttribute(x, style, 84, 6, 307, 71);
         if (spacing == null || string.Equals(spacing, "normal")) {
             return;
@@ -915,7 +915,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the run properties of a text span from its text style (first of TextStyleID), looked
     /// up in fileName (content.xml first and then styles.xml when fileName is empty).
     /// </summary>
-    private static void cs(XmlQueryRuntime runtime, IList<XPathNavigator> TextStyleID, IList<XPathNavigator> prClassName, string flagPresentationClass, IList<XPathItem> lvl, IList<XPathItem> prClassName2, IList<XPathItem> masterPageName, string fileName) {
+    private static void WriteSpanRunProperties(XmlQueryRuntime runtime, IList<XPathNavigator> TextStyleID, IList<XPathNavigator> prClassName, string flagPresentationClass, IList<XPathItem> lvl, IList<XPathItem> prClassName2, IList<XPathItem> masterPageName, string fileName) {
         XPathNavigator style = FindStyleByName(runtime, fileName, FirstValue(TextStyleID));
         if (style == null && !string.IsNullOrEmpty(fileName)) {
             style = FindStyleByName(runtime, "", FirstValue(TextStyleID));
@@ -924,17 +924,17 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes the run properties of a notes run from the text style styleName.</summary>
-    private static void fn(XmlQueryRuntime x, XPathNavigator styleName, XPathNavigator prClassName, IList<XPathNavigator> levels, IList<XPathNavigator> masterPageName) {
+    private static void WriteNotesRunProperties(XmlQueryRuntime x, XPathNavigator styleName, XPathNavigator prClassName, IList<XPathNavigator> levels, IList<XPathNavigator> masterPageName) {
         WriteRunPropertiesFromStyle(x, FindStyleByName(x, "", styleName.Value));
     }
 
     /// <summary>Writes the OOXML underline value for an ODF underline style, width and type.</summary>
-    private static void ff(XmlQueryRuntime runtime, IList<XPathNavigator> styles, IList<XPathNavigator> widths, IList<XPathNavigator> types) {
+    private static void WriteUnderlineValue(XmlQueryRuntime runtime, IList<XPathNavigator> styles, IList<XPathNavigator> widths, IList<XPathNavigator> types) {
         runtime.Output.WriteString(UnderlineValue(FirstValue(styles), FirstValue(types), FirstValue(widths)));
     }
 
     /// <summary>Writes the OOXML underline value for an ODF underline style, width and type.</summary>
-    private static void dw(XmlQueryRuntime runtime, IList<XPathNavigator> styles, IList<XPathNavigator> widths, IList<XPathNavigator> types) {
+    private static void WriteHandoutUnderlineValue(XmlQueryRuntime runtime, IList<XPathNavigator> styles, IList<XPathNavigator> widths, IList<XPathNavigator> types) {
         runtime.Output.WriteString(UnderlineValue(FirstValue(styles), FirstValue(types), FirstValue(widths)));
     }
 
@@ -974,7 +974,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the default font size of a presentation class, such as "44pt". Text of no class (a
     /// shape's, or a list's) gets none, so its runs keep the size of their shape or outline level.
     /// </summary>
-    private static void di(XmlQueryRuntime x, XPathNavigator prClsName, string masterName, string level) {
+    private static void WriteClassFontSize(XmlQueryRuntime x, XPathNavigator prClsName, string masterName, string level) {
         if (prClsName.Value.Length == 0) {
             return;
         }
@@ -991,7 +991,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the typeface of a presentation class from its master style, or the theme font
     /// reference (+mj-lt for titles, +mn-lt otherwise).
     /// </summary>
-    private static void df(XmlQueryRuntime x, XPathNavigator prClsName, string fileName, IList<XPathItem> masterPageName) {
+    private static void WriteClassTypeface(XmlQueryRuntime x, XPathNavigator prClsName, string fileName, IList<XPathItem> masterPageName) {
         XPathNavigator style = FindClassStyle(x, prClsName.Value, FirstItemValue(masterPageName));
         string font = ReadChildAttribute(x, style, 84, 6, 157, 71) ?? ReadChildAttribute(x, style, 84, 6, 346, 6);
         x.Output.WriteString(font != null ? XsltFunctions.Translate(font, "'", "") : (XsltFunctions.Contains(prClsName.Value, "title") ? "+mj-lt" : "+mn-lt"));
@@ -1031,7 +1031,7 @@ public static partial class PresentationConverter2Oox
     /// Writes, as text, the underline (paramName "u") of the master outline style of level
     /// outlineNo in styles.xml, falling back to lower levels. Nothing when no level has one.
     /// </summary>
-    private static void gs(XmlQueryRuntime runtime, double outlineNo, string paramName, IList<XPathNavigator> smName) {
+    private static void WriteOutlineUnderline(XmlQueryRuntime runtime, double outlineNo, string paramName, IList<XPathNavigator> smName) {
         XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
         if (styles == null) {
             return;
@@ -1048,7 +1048,7 @@ public static partial class PresentationConverter2Oox
     /// Writes, as hex text without "#", the font colour (paramName "val") of the master outline
     /// style of level outlineNo, falling back to lower levels and finally to black.
     /// </summary>
-    private static void gt(XmlQueryRuntime runtime, XPathNavigator context, double outlineNo, string paramName, IList<XPathNavigator> smName) {
+    private static void WriteOutlineFontColor(XmlQueryRuntime runtime, XPathNavigator context, double outlineNo, string paramName, IList<XPathNavigator> smName) {
         string color = ReadOutlineProperty(runtime, context, outlineNo, 135, 71, smName);
         runtime.Output.WriteString(color != null ? XsltFunctions.SubstringAfter(color, "#") : "000000");
     }
@@ -1057,7 +1057,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the typeface (paramName "typeface") of the master outline style of level outlineNo,
     /// falling back to lower levels and finally to the theme minor font.
     /// </summary>
-    private static void gu(XmlQueryRuntime runtime, XPathNavigator context, double outlineNo, string paramName, IList<XPathNavigator> smName) {
+    private static void WriteOutlineTypeface(XmlQueryRuntime runtime, XPathNavigator context, double outlineNo, string paramName, IList<XPathNavigator> smName) {
         string font = ReadOutlineProperty(runtime, context, outlineNo, 157, 71, smName) ?? ReadOutlineProperty(runtime, context, outlineNo, 346, 6, smName);
         runtime.Output.WriteString(font != null ? XsltFunctions.Translate(font, "'", "") : "+mn-lt");
     }
@@ -1065,7 +1065,7 @@ public static partial class PresentationConverter2Oox
     // ---------------------------------------------------------------- shapes
 
     /// <summary>Writes a:xfrm (offset and extent in EMU) from the svg position and size of y.</summary>
-    private static void ej(XmlQueryRuntime x, XPathNavigator y, string offsetX, string offsetY) {
+    private static void WriteShapeTransform(XmlQueryRuntime x, XPathNavigator y, string offsetX, string offsetY) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "xfrm", DrawingMainNs);
         output.WriteStartElement("a", "off", DrawingMainNs);
@@ -1080,10 +1080,10 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>
-    /// Writes the fill and line of a placeholder from its graphic properties: the fill that cz
+    /// Writes the fill and line of a placeholder from its graphic properties: the fill that WriteGraphicStyleFill
     /// writes for their style, and a:ln with no fill when the stroke is none.
     /// </summary>
-    private static void eo(XmlQueryRuntime x, XPathNavigator properties, IList<XPathNavigator> position, string fill, string stroke) {
+    private static void WritePlaceholderFillAndLine(XmlQueryRuntime x, XPathNavigator properties, IList<XPathNavigator> position, string fill, string stroke) {
         XmlQueryOutput output = x.Output;
         XPathNavigator style = SyncToNavigator(null, properties);
         style.MoveToParent();
@@ -1106,7 +1106,7 @@ public static partial class PresentationConverter2Oox
 
     /// <summary>
     /// Writes the area fill of style through cz: solid, none, gradient or bitmap, or the fill of
-    /// its parent style when it sets none. cz looks for the style in the file that holds it.
+    /// its parent style when it sets none. WriteGraphicStyleFill looks for the style in the file that holds it.
     /// </summary>
     private static void WriteStyleFill(XmlQueryRuntime x, XPathNavigator style, IList<XPathItem> position) {
         XPathNavigator root = SyncToNavigator(null, style);
@@ -1114,11 +1114,11 @@ public static partial class PresentationConverter2Oox
         ElementContentIterator documentStyles = default(ElementContentIterator);
         documentStyles.Create(root, x.GetAtomizedName(43), x.GetAtomizedName(1));
         XmlQueryNodeSequence styleName = XmlQueryNodeSequence.CreateOrReuse(null, x.TextRtfConstruction(ReadOwnAttribute(x, style, 40, 6) ?? "", CommonXslUri));
-        cz(x, styleName, position, documentStyles.MoveNext() ? "styles.xml" : "", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, x)));
+        WriteGraphicStyleFill(x, styleName, position, documentStyles.MoveNext() ? "styles.xml" : "", XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, x)));
     }
 
     /// <summary>Writes a:fillToRect for a radial or rectangular gradient from its centre (draw:cx, draw:cy).</summary>
-    private static void dd(XmlQueryRuntime runtime, XPathNavigator gradient) {
+    private static void WriteGradientFillToRect(XmlQueryRuntime runtime, XPathNavigator gradient) {
         XmlQueryOutput output = runtime.Output;
         double cx = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(GetContextAttribute(runtime, gradient, 308) ?? "50%", "%"));
         double cy = XsltConvert.ToDouble(XsltFunctions.SubstringBefore(GetContextAttribute(runtime, gradient, 309) ?? "50%", "%"));
@@ -1137,7 +1137,7 @@ public static partial class PresentationConverter2Oox
     /// name with spaces as "_" (the Id that WriteFillImageRelationships gives it), and an alpha
     /// when opacity is given.
     /// </summary>
-    private static void cd(XmlQueryRuntime x, XPathNavigator y, string fileName, IList<XPathNavigator> imageName, string kind, string opacity) {
+    private static void WriteFillImageBlip(XmlQueryRuntime x, XPathNavigator y, string fileName, IList<XPathNavigator> imageName, string kind, string opacity) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "blip", DrawingMainNs);
         output.WriteStartAttribute("r", "embed", RelationshipsNs);
@@ -1156,7 +1156,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the row height h of a table row from the row style named rowStyleName, in EMU.
     /// Nothing when the style has no row height.
     /// </summary>
-    private static void cn(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowStyleName) {
+    private static void WriteTableRowHeight(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowStyleName) {
         XPathNavigator style = FindStyleByName(runtime, "content.xml", rowStyleName.Value);
         string height = ReadChildAttribute(runtime, style, 338, 6, 337, 6);
         if (height != null) {
@@ -1167,10 +1167,10 @@ public static partial class PresentationConverter2Oox
     /// <summary>
     /// Writes the hyperlink relationships of one paragraph: one Relationship per text:a (directly
     /// in the paragraph, or inside its spans when inSpans is "true"), Id shapeId + the paragraph's
-    /// generated id + "Link" + the position of the link's paragraph child (the r:id that kq hands
-    /// to id), with Type and Target from wf.
+    /// generated id + "Link" + the position of the link's paragraph child (the r:id that WriteSlideParagraphRuns hands
+    /// to id), with Type and Target from WriteHrefRelationshipTarget.
     /// </summary>
-    private static void ax(XmlQueryRuntime runtime, XPathNavigator paragraph, XPathNavigator shapeId, XPathNavigator bulletLevel, string listItemCount, string inSpans) {
+    private static void WriteParagraphLinkRelationships(XmlQueryRuntime runtime, XPathNavigator paragraph, XPathNavigator shapeId, XPathNavigator bulletLevel, string listItemCount, string inSpans) {
         XmlQueryOutput output = runtime.Output;
         ContentIterator children = default(ContentIterator);
         children.Create(paragraph);
@@ -1198,7 +1198,7 @@ public static partial class PresentationConverter2Oox
             }
             output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
             WriteLocalAttribute(output, "Id", string.Concat(shapeId.Value, runtime.GenerateId(paragraph), "Link", XsltConvert.ToString((double)position)));
-            wf(runtime,
+            WriteHrefRelationshipTarget(runtime,
                 XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(listItemCount, 1, runtime)),
                 XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(bulletLevel.Value, 1, runtime)),
                 XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(href, 1, runtime)),
@@ -1212,7 +1212,7 @@ public static partial class PresentationConverter2Oox
     /// show-jump actions, a link to a slide a slide jump, and any other link a hyperlink whose
     /// relationship id is genId + "Link".
     /// </summary>
-    private static void av(XmlQueryRuntime x, XPathNavigator shape, IList<XPathItem> shapeType, string genId) {
+    private static void WriteShapeClickAction(XmlQueryRuntime x, XPathNavigator shape, IList<XPathItem> shapeType, string genId) {
         XmlQueryOutput output = x.Output;
         ElementContentIterator listenerLists = default(ElementContentIterator), listeners = default(ElementContentIterator);
         listenerLists.Create(shape, x.GetAtomizedName(24), x.GetAtomizedName(1));
@@ -1244,7 +1244,7 @@ public static partial class PresentationConverter2Oox
     /// Writes "false" when the effect node cannot be converted: it has no preset class or its
     /// target is not given. Otherwise writes "true".
     /// </summary>
-    private static void bd(XmlQueryRuntime x, XPathNavigator effect) {
+    private static void WriteEffectConvertibleFlag(XmlQueryRuntime x, XPathNavigator effect) {
         bool hasClass = !string.IsNullOrEmpty(ReadOwnAttribute(x, effect, 330, 26));
         bool hasTarget = false;
         DescendantIterator descendants = default(DescendantIterator);
@@ -1261,7 +1261,7 @@ public static partial class PresentationConverter2Oox
     }
 
     /// <summary>Writes the PresentationML preset class of an effect: entr, exit, emph, path, verb or mediacall.</summary>
-    private static void bn(XmlQueryRuntime x, XPathNavigator effect) {
+    private static void WriteEffectPresetClass(XmlQueryRuntime x, XPathNavigator effect) {
         string presetClass = ReadOwnAttribute(x, effect, 330, 26) ?? "";
         string value = string.Equals(presetClass, "entrance") ? "entr" : string.Equals(presetClass, "exit") ? "exit" : string.Equals(presetClass, "emphasis") ? "emph" : string.Equals(presetClass, "motion-path") ? "path" : string.Equals(presetClass, "ole-action") ? "verb" : string.Equals(presetClass, "media-call") ? "mediacall" : "";
         x.Output.WriteString(value);
@@ -1271,7 +1271,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the PowerPoint preset id of an effect from its ODF preset id. Entrance and exit
     /// effects share numbers; an unknown effect writes nothing.
     /// </summary>
-    private static void bo(XmlQueryRuntime x, XPathNavigator effect, XPathNavigator presetClass) {
+    private static void WriteEffectPresetId(XmlQueryRuntime x, XPathNavigator effect, XPathNavigator presetClass) {
         string presetId = ReadOwnAttribute(x, effect, 331, 26) ?? "";
         string name = presetId;
         foreach (string prefix in new[] { "ooo-entrance-", "ooo-exit-", "ooo-emphasis-", "ooo-motionpath-" }) {
@@ -1360,7 +1360,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the geometry type of a custom shape, which makes it an animation target. A custom
     /// shape without enhanced geometry writes nothing.
     /// </summary>
-    private static void em(XmlQueryRuntime runtime, XPathNavigator customShape) {
+    private static void WriteCustomShapeGeometryType(XmlQueryRuntime runtime, XPathNavigator customShape) {
         string type = ReadChildAttribute(runtime, customShape, 335, 9, 306, 9);
         if (type != null) {
             runtime.Output.WriteString(type.Length != 0 ? type : "rectangle");
@@ -1371,7 +1371,7 @@ public static partial class PresentationConverter2Oox
     /// Writes the kind of an embedded object's preview: "GDIMetaFile" for a replacement image in
     /// the ObjectReplacements folder (a metafile that cannot be shown), otherwise the link kind.
     /// </summary>
-    private static void eu(XmlQueryRuntime runtime, string source, XPathNavigator linkKind) {
+    private static void WriteObjectPreviewKind(XmlQueryRuntime runtime, string source, XPathNavigator linkKind) {
         runtime.Output.WriteString(XsltFunctions.StartsWith(source, "ObjectReplacements/") ? "GDIMetaFile" : linkKind.Value);
     }
 }

@@ -9,10 +9,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes, as text, the letter spacing of a master outline level in hundredths of a point (the
     /// DrawingML spc unit), read from the style named "master-outlineN". A level whose style does
-    /// not set it falls back one level, like gq. Level 1 without a value, "normal", and levels
+    /// not set it falls back one level, like WriteOutlineFontWeightOrStyle. Level 1 without a value, "normal", and levels
     /// outside 1 to 9 write nothing, so the caller leaves spc out.
     /// </summary>
-    private static void gv(XmlQueryRuntime runtime, XPathNavigator context, double outlineNo, string paramName, IList<XPathNavigator> smName) {
+    private static void WriteOutlineLetterSpacing(XmlQueryRuntime runtime, XPathNavigator context, double outlineNo, string paramName, IList<XPathNavigator> smName) {
         ElementContentIterator documents = default(ElementContentIterator);
         ElementContentIterator masters = default(ElementContentIterator);
         ElementContentIterator styles = default(ElementContentIterator);
@@ -52,9 +52,9 @@ public static partial class PresentationConverter2Oox {
             }
         }
         if (spacing == null) {
-            // Without a value on this level the level above it decides, as in gq.
+            // Without a value on this level the level above it decides, as in WriteOutlineFontWeightOrStyle.
             if (outlineNo > 1) {
-                gv(runtime, context, outlineNo - 1, paramName, smName);
+                WriteOutlineLetterSpacing(runtime, context, outlineNo - 1, paramName, smName);
             }
             return;
         }
@@ -84,7 +84,7 @@ public static partial class PresentationConverter2Oox {
     /// level equals outlineNo. Its font is the font-family of that level's text properties. No
     /// bullet level, or one without a character, writes nothing.
     /// </summary>
-    private static void hk(XmlQueryRuntime runtime, XPathNavigator current, double outlineNo, IList<XPathNavigator> slideMasterName) {
+    private static void WriteMasterLevelBullet(XmlQueryRuntime runtime, XPathNavigator current, double outlineNo, IList<XPathNavigator> slideMasterName) {
         ElementContentIterator graphics = default(ElementContentIterator);
         ElementContentIterator lists = default(ElementContentIterator);
         ElementContentIterator levels = default(ElementContentIterator);
@@ -157,11 +157,11 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Level 9 of the master's body text styles. For the master style named after the master's
     /// outline prefix with "9" appended (the context itself, or else every such style of its
-    /// document), writes a:lvl9pPr through oa. outlineName is the name of
+    /// document), writes a:lvl9pPr through WriteMatchedMasterLevel9Style. outlineName is the name of
     /// the first level's style, which later lookups fall back to. A master without that style
     /// writes nothing, so level 9 keeps the defaults.
     /// </summary>
-    private static void ns(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMasterLevel9ByStyleName(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         ElementContentIterator documents = default(ElementContentIterator);
         ElementContentIterator masters = default(ElementContentIterator);
         ElementContentIterator styles = default(ElementContentIterator);
@@ -174,7 +174,7 @@ public static partial class PresentationConverter2Oox {
         // are searched for it.
         style = SyncToNavigator(style, context);
         if (style.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(style.Value, outlineName9.Value)) {
-            oa(runtime, context, outlineName9, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+            WriteMatchedMasterLevel9Style(runtime, context, outlineName9, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
             return;
         }
         root = SyncToNavigator(root, context);
@@ -187,7 +187,7 @@ public static partial class PresentationConverter2Oox {
                 while (styles.MoveNext()) {
                     style = SyncToNavigator(style, styles.Current);
                     if (style.MoveToAttribute(runtime.GetAtomizedName(40), runtime.GetAtomizedName(6)) && string.Equals(style.Value, outlineName9.Value)) {
-                        oa(runtime, styles.Current, outlineName9, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+                        WriteMatchedMasterLevel9Style(runtime, styles.Current, outlineName9, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
                     }
                 }
             }
@@ -197,10 +197,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes a:lvl9pPr for outline level 9 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that oc writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that WriteMasterLevel9DefRPr writes.
     /// </summary>
-    private static void ob(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName9, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
+    private static void WriteMasterLevel9ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName9, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl9pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -239,23 +239,23 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 9d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 9d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 9d, slideMasterName);
         }
-        oc(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
+        WriteMasterLevel9DefRPr(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName9);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes a:lvl8pPr for outline level 8 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that oi writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that WriteMasterLevel8DefRPr writes.
     /// </summary>
-    private static void oh(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMasterLevel8ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -294,23 +294,23 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 8d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 8d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 8d, slideMasterName);
         }
-        oi(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName8);
+        WriteMasterLevel8DefRPr(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName8);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes a:lvl6pPr for outline level 6 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that ow writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that WriteMasterLevel6DefRPr writes.
     /// </summary>
-    private static void ov(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName6, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMasterLevel6ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName6, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -349,23 +349,23 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 6d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 6d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 6d, slideMasterName);
         }
-        ow(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
+        WriteMasterLevel6DefRPr(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes a:lvl5pPr for outline level 5 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that pc writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that pc writes.
     /// </summary>
-    private static void pb(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName5, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
+    private static void WriteMasterLevel5ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName5, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl5pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -404,23 +404,23 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 5d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 5d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 5d, slideMasterName);
         }
-        pc(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
+        WriteMasterLevel5DefRPr(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName5);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes a:lvl4pPr for outline level 4 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that pi writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that WriteMasterLevel4DefRPr writes.
     /// </summary>
-    private static void ph(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName4, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMasterLevel4ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName4, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl4pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -459,23 +459,23 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 4d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 4d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 4d, slideMasterName);
         }
-        pi(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
+        WriteMasterLevel4DefRPr(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName4);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes a:lvl3pPr for outline level 3 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that po writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that WriteMasterLevel3DefRPr writes.
     /// </summary>
-    private static void pn(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName3, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
+    private static void WriteMasterLevel3ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName3, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl3pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -514,23 +514,23 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 3d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 3d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 3d, slideMasterName);
         }
-        po(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
+        WriteMasterLevel3DefRPr(runtime, context, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName3);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes a:lvl2pPr for outline level 2 of the master from the style context: algn from the
     /// paragraph alignment (center ctr, end or right r, justify just, anything else l), the fixed
-    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that cy, cw and cx add, the level's bullet
-    /// through hk unless numbering is off, and last the a:defRPr that pu writes.
+    /// tab, direction and line-break settings, the indents of WriteMasterLevelIndent, the spacing that WriteLineSpacing, WriteSpaceBefore and WriteSpaceAfter add, the level's bullet
+    /// through WriteMasterLevelBullet unless numbering is off, and last the a:defRPr that WriteMasterLevel2DefRPr writes.
     /// </summary>
-    private static void pt(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName2, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
+    private static void WriteMasterLevel2ParagraphProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName2, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl2pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -569,31 +569,31 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndAttribute();
         WriteMasterLevelIndent(runtime, context, 2d, slideMasterName);
         // The attributes above must all come before the spacing and bullet children.
-        cy(runtime, context);
-        cw(runtime, context);
-        cx(runtime, context);
+        WriteLineSpacing(runtime, context);
+        WriteSpaceBefore(runtime, context);
+        WriteSpaceAfter(runtime, context);
         if (!HasChildAttribute(runtime, context, 53, 6, 89, 17, "false")) {
-            hk(runtime, context, 2d, slideMasterName);
+            WriteMasterLevelBullet(runtime, context, 2d, slideMasterName);
         }
-        pu(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
+        WriteMasterLevel2DefRPr(runtime, context, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName2);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Finishes the a:defRPr of outline level 8 that oi opened: spc and strike attributes first,
+    /// Finishes the a:defRPr of outline level 8 that WriteMasterLevel8DefRPr opened: spc and strike attributes first,
     /// then the text colour, an underline colour, a shadow and the latin, ea and cs fonts, in schema
-    /// order. Like oe for level 9, but it writes the fonts itself.
+    /// order. Like WriteMasterLevel9StrikeColorShadow for level 9, but it writes the fonts itself.
     /// </summary>
-    private static void ok(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator boldStyle, XPathNavigator italicStyle) {
+    private static void WriteMasterLevel8DefRPrEnd(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator outlineName8, XPathNavigator outlineName, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator boldStyle, XPathNavigator italicStyle) {
         WriteDefRPrEnd(runtime, context, 8d, slideMasterName);
     }
 
     /// <summary>
-    /// Finishes the a:defRPr of outline level 1 that pz opened after sz, b, i and u: kern
-    /// (letter-kerning "true" gives 1200, "false" or none gives 0), what hn adds, spc and strike,
+    /// Finishes the a:defRPr of outline level 1 that WriteMasterLevel1DefRPr opened after sz, b, i and u: kern
+    /// (letter-kerning "true" gives 1200, "false" or none gives 0), what WriteBaselineFromTextPosition adds, spc and strike,
     /// then the colour, underline colour, shadow and fonts of level 1.
     /// </summary>
-    private static void qb(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName) {
+    private static void WriteMasterLevel1DefRPrEnd(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName) {
         XmlQueryOutput output = runtime.Output;
         if (HasChildAttribute(runtime, context, 84, 6, 162, 6, "true")) {
             output.WriteStartAttributeLocalName("kern");
@@ -605,7 +605,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteStringUnchecked("0");
             output.WriteEndAttribute();
         }
-        hn(runtime, context);
+        WriteBaselineFromTextPosition(runtime, context);
         WriteDefRPrEnd(runtime, context, 1d, slideMasterName);
     }
 
@@ -622,7 +622,7 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator shadowNode = null;
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gv(runtime, context, level, "spc", slideMasterName);
+        WriteOutlineLetterSpacing(runtime, context, level, "spc", slideMasterName);
         XPathNavigator spacing = runtime.EndRtfConstruction(out output);
         // An empty result writes no spc attribute at all.
         if (!string.Equals(spacing.Value, "")) {
@@ -662,7 +662,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("val");
         XmlQueryOutput colorOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gt(runtime, context, level, "val", slideMasterName);
+        WriteOutlineFontColor(runtime, context, level, "val", slideMasterName);
         colorOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
@@ -740,7 +740,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("typeface");
         XmlQueryOutput typefaceOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gu(runtime, context, level, "typeface", slideMasterName);
+        WriteOutlineTypeface(runtime, context, level, "typeface", slideMasterName);
         typefaceOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
@@ -761,7 +761,7 @@ public static partial class PresentationConverter2Oox {
     /// properties come from the graphic properties of the style that nameSequence names (the
     /// frame's presentation style). Without such a style the a:bodyPr stays empty.
     /// </summary>
-    private static void hh(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> masterItems, IList<XPathNavigator> nameSequence) {
+    private static void WriteMasterBodyPropertiesAndListStyle(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> masterItems, IList<XPathNavigator> nameSequence) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator graphicIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
@@ -795,9 +795,9 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes the title paragraph of the slide master's title placeholder: one run holding the
-    /// prompt text, whose language comes from the frame's presentation style through hb.
+    /// prompt text, whose language comes from the frame's presentation style through WriteOutlineLanguageAttribute.
     /// </summary>
-    private static void gy(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> slideMasterName) {
+    private static void WriteMasterTitlePromptParagraph(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> slideMasterName) {
         XmlQueryNodeSequence titleStyle = default(XmlQueryNodeSequence);
         XPathNavigator nameNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
@@ -812,8 +812,8 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("smtClean");
         output.WriteStringUnchecked("0");
         output.WriteEndAttributeUnchecked();
-        // hb adds lang while rPr is still open. With no style name it reads "master-outline1".
-        hb(x, "1", titleStyle, slideMasterName);
+        // WriteOutlineLanguageAttribute adds lang while rPr is still open. With no style name it reads "master-outline1".
+        WriteOutlineLanguageAttribute(x, "1", titleStyle, slideMasterName);
         output.WriteEndElement();
         output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteString("Click to edit the title text format");
@@ -823,11 +823,11 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the sample paragraphs of the slide master's outline placeholder through ha, which
+    /// Writes the sample paragraphs of the slide master's outline placeholder through WriteMasterSampleLevels1To4, which
     /// takes the run languages from the outline styles.
     /// </summary>
-    private static void gz(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> outlineNameSequence, IList<XPathNavigator> slideMasterName) {
-        ha(x, outlineNameSequence, slideMasterName);
+    private static void WriteMasterOutlinePlaceholderText(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> outlineNameSequence, IList<XPathNavigator> slideMasterName) {
+        WriteMasterSampleLevels1To4(x, outlineNameSequence, slideMasterName);
     }
 
     /// <summary>
@@ -874,7 +874,7 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Adds the run properties of the text style named styleName to the a:rPr the caller has open:
-    /// sz (hundredths of a point), b, i and u as attributes, then what vh writes (strike, colour,
+    /// sz (hundredths of a point), b, i and u as attributes, then what WriteRunStrikeColorShadowFont writes (strike, colour,
     /// shadow, fonts and underline colour, each only where the style sets it). The style is looked up among the styles
     /// of content.xml first and then of styles.xml; if neither holds it, parentStyleName is tried.
     /// defaultFontSize, a size such as "18pt", is used when the style sets none.
@@ -944,12 +944,12 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndAttribute();
         }
         if (HasChildAttribute(runtime, found, 84, 6, 170, 6, null)) {
-            // ff turns the underline style, width and type into the DrawingML u value.
+            // WriteUnderlineValue turns the underline style, width and type into the DrawingML u value.
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl", out output);
             underlineStyles = CollectChildAttributes(runtime, found, underlineStyles, 170);
             underlineWidths = CollectChildAttributes(runtime, found, underlineWidths, 171);
             underlineTypes = CollectChildAttributes(runtime, found, underlineTypes, 169);
-            ff(runtime, underlineStyles, underlineWidths, underlineTypes);
+            WriteUnderlineValue(runtime, underlineStyles, underlineWidths, underlineTypes);
             XPathNavigator underline = runtime.EndRtfConstruction(out output);
             if (!string.Equals(underline.Value, "")) {
                 output.WriteStartAttributeLocalName("u");
@@ -958,15 +958,15 @@ public static partial class PresentationConverter2Oox {
             }
         }
         // The span's own strike, colour, shadow and fonts: what the style leaves out stays inherited.
-        vh(runtime, found, runtime.TextRtfConstruction(fontSize, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "", styleName);
+        WriteRunStrikeColorShadowFont(runtime, found, runtime.TextRtfConstruction(fontSize, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"), "", "", "", styleName);
     }
 
     /// <summary>
     /// Finishes the a:lvl1pPr the caller has open with its a:defRPr: sz from the font size of the
-    /// style named textId (hundredths of a point), then the attributes and children that tp writes
+    /// style named textId (hundredths of a point), then the attributes and children that WriteNotesPlaceholderRunStyle writes
     /// for that style and the paragraph style.
     /// </summary>
-    private static void to(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId) {
+    private static void WriteNotesPlaceholderDefRPr(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator textBoxIterator = default(ElementContentIterator);
@@ -1019,16 +1019,16 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndAttribute();
             }
         }
-        tp(runtime, context, textId, ParId);
+        WriteNotesPlaceholderRunStyle(runtime, context, textId, ParId);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Finishes the a:lvl1pPr the caller has open with its a:defRPr: sz from the font size of the
-    /// style named textId (hundredths of a point), then the attributes and children that tw writes
+    /// style named textId (hundredths of a point), then the attributes and children that WriteNotesDateTimeRunStyle writes
     /// for that style and the paragraph style.
     /// </summary>
-    private static void tv(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId) {
+    private static void WriteNotesDateTimeDefRPr(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator textBoxIterator = default(ElementContentIterator);
@@ -1081,16 +1081,16 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndAttribute();
             }
         }
-        tw(runtime, context, textId, ParId);
+        WriteNotesDateTimeRunStyle(runtime, context, textId, ParId);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Finishes the a:lvl1pPr the caller has open with its a:defRPr: sz from the font size of the
-    /// style named paragraphStyleName (hundredths of a point), then the attributes and children that ud writes
+    /// style named paragraphStyleName (hundredths of a point), then the attributes and children that WriteNotesBodyRunStyle writes
     /// for that style and the paragraph style.
     /// </summary>
-    private static void uc(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator paragraphStyleName) {
+    private static void WriteNotesBodyDefRPr(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator paragraphStyleName) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         ElementContentIterator textBoxIterator = default(ElementContentIterator);
@@ -1130,17 +1130,17 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndAttribute();
             }
         }
-        ud(runtime, context, paragraphStyleName, ParId);
+        WriteNotesBodyRunStyle(runtime, context, paragraphStyleName, ParId);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// Writes the child elements of the a:defRPr whose attributes were just written: for the style
     /// named textId in styles.xml, a:solidFill from its colour (the hex value
-    /// without its "#"), then the shadow and fonts through un. When no style has that name
+    /// without its "#"), then the shadow and fonts through WriteTextShadowAndFonts. When no style has that name
     /// the paragraph style ParId is used instead; with neither, nothing is written.
     /// </summary>
-    private static void tr(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
+    private static void WriteNotesPlaceholderFillAndFonts(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator colorIterator = default(ElementContentIterator);
         XPathNavigator styleNav = default(XPathNavigator);
@@ -1186,25 +1186,25 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        un(runtime, found, null, null, null);
+        WriteTextShadowAndFonts(runtime, found, null, null, null);
     }
 
-    /// <summary>As tr, for the next notes list level.</summary>
-    private static void ty(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
-        tr(runtime, context, ParId, textId);
+    /// <summary>As WriteNotesPlaceholderFillAndFonts, for the next notes list level.</summary>
+    private static void WriteNotesDateTimeFillAndFonts(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
+        WriteNotesPlaceholderFillAndFonts(runtime, context, ParId, textId);
     }
 
-    /// <summary>As tr, for the next notes list level.</summary>
-    private static void uf(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
-        tr(runtime, context, ParId, textId);
+    /// <summary>As WriteNotesPlaceholderFillAndFonts, for the next notes list level.</summary>
+    private static void WriteNotesBodyFillAndFonts(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator ParId, XPathNavigator textId) {
+        WriteNotesPlaceholderFillAndFonts(runtime, context, ParId, textId);
     }
 
     /// <summary>
     /// Writes the notes text defaults for list levels six to nine, lvl6pPr to lvl9pPr, after the
-    /// levels ui wrote. They continue ui's steps: marL grows by 457200 EMU (half an inch) per level,
+    /// levels WriteNotesLevel2To5Defaults wrote. They continue ui's steps: marL grows by 457200 EMU (half an inch) per level,
     /// and every level has 12 pt text in the theme's first text colour and minor fonts.
     /// </summary>
-    private static void uj(XmlQueryRuntime runtime) {
+    private static void WriteNotesLevel6To9Defaults(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "lvl6pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -1463,10 +1463,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Finishes the notes a:lvl1pPr the caller has open for the notes style styleNode: no bullet,
     /// then a:defRPr with sz (hundredths of a point), b and i from its text properties and the rest
-    /// of the run properties from um. notesStyleName and styleName are the two names the caller
+    /// of the run properties from WriteKernStrikeAndColors. notesStyleName and styleName are the two names the caller
     /// matched ("name-notes" and "name").
     /// </summary>
-    private static void uk(XmlQueryRuntime x, XPathNavigator styleNode, XPathNavigator notesStyleName, XPathNavigator styleName) {
+    private static void WriteNotesStyleLevel1DefRPr(XmlQueryRuntime x, XPathNavigator styleNode, XPathNavigator notesStyleName, XPathNavigator styleName) {
         ElementContentIterator sizeIterator = default(ElementContentIterator);
         XPathNavigator sizeNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
@@ -1496,7 +1496,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteStringUnchecked("1");
             output.WriteEndAttribute();
         }
-        um(x, styleNode, null, notesStyleName, styleName);
+        WriteKernStrikeAndColors(x, styleNode, null, notesStyleName, styleName);
         output.WriteEndElement();
     }
 

@@ -13,7 +13,7 @@ public static partial class PresentationConverter2Oox {
     /// insets, wrap and autofit. The style is looked up in the document of the frame and
     /// then in styles.xml; without one the a:bodyPr stays empty.
     /// </summary>
-    private static void ic(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> styleNames) {
+    private static void WriteSlideFrameBodyProperties(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> styleNames) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator graphicIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
@@ -51,13 +51,13 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the paragraphs of a slide frame's text box: one a:p per text:p through ht and ku,
-    /// and its lists through kp, or through ko when their first paragraph's style turns numbering
+    /// Writes the paragraphs of a slide frame's text box: one a:p per text:p through ReportProgressAndWriteSlideParagraph and WriteSlideTextParagraph,
+    /// and its lists through WriteListItemsWithBullets, or through WriteListItemsWithoutBullets when their first paragraph's style turns numbering
     /// off. A frame without paragraphs still gets one a:p, because a text body needs at least one.
     /// A frame of class "page-number" gets that one a:p, holding the slide-number field that shows
     /// number.
     /// </summary>
-    private static void hw(XmlQueryRuntime runtime, XPathNavigator context, double number, IList<XPathNavigator> classNames, string FrameCount, XPathNavigator var_pos, IList<XPathNavigator> masterPageName) {
+    private static void WriteSlideFrameParagraphs(XmlQueryRuntime runtime, XPathNavigator context, double number, IList<XPathNavigator> classNames, string FrameCount, XPathNavigator var_pos, IList<XPathNavigator> masterPageName) {
         ElementContentIterator textBoxes = default(ElementContentIterator), items = default(ElementContentIterator), paragraphs = default(ElementContentIterator);
         XmlQueryItemSequence pageNo = default(XmlQueryItemSequence);
         XmlQueryOutput output = runtime.Output;
@@ -66,7 +66,7 @@ public static partial class PresentationConverter2Oox {
         bool isPageNumber = 0 < classNames.Count && string.Equals(classNames[0].Value, "page-number");
         textBoxes.Create(context, runtime.GetAtomizedName(120), runtime.GetAtomizedName(9));
         while (!isPageNumber && textBoxes.MoveNext()) {
-            // The text box's paragraphs, and its lists through kp.
+            // The text box's paragraphs, and its lists through WriteListItemsWithBullets.
             ContentIterator children = default(ContentIterator);
             children.Create(textBoxes.Current);
             while (children.MoveNext()) {
@@ -76,11 +76,11 @@ public static partial class PresentationConverter2Oox {
                 }
                 if (string.Equals(child.LocalName, runtime.GetAtomizedName(16))) {
                     anyParagraph = true;
-                    ht(runtime, child, pageNo);
+                    ReportProgressAndWriteSlideParagraph(runtime, child, pageNo);
                 } else if (string.Equals(child.LocalName, runtime.GetAtomizedName(88))) {
                     anyParagraph = true;
                     XPathNavigator empty = runtime.TextRtfConstruction("", OdfToOoxUri);
-                    // A list whose first paragraph's style turns numbering off goes through ko,
+                    // A list whose first paragraph's style turns numbering off goes through WriteListItemsWithoutBullets,
                     // which writes no bullets.
                     XPathNavigator firstStyle = null;
                     items.Create(child, runtime.GetAtomizedName(87), runtime.GetAtomizedName(17));
@@ -91,9 +91,9 @@ public static partial class PresentationConverter2Oox {
                         }
                     }
                     if (firstStyle != null && HasChildAttribute(runtime, firstStyle, 53, 6, 89, 17, "false")) {
-                        ko(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                        WriteListItemsWithoutBullets(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
                     } else {
-                        kp(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
+                        WriteListItemsWithBullets(runtime, child, empty, empty, runtime.TextRtfConstruction("0", OdfToOoxUri), 1d, classNames.Count > 0 ? classNames[0] : empty, empty, empty, empty, empty, masterPageName, empty, FrameCount, masterPageName);
                     }
                 }
             }
@@ -138,7 +138,7 @@ public static partial class PresentationConverter2Oox {
     /// position (position, or PostionCount when position is empty), for example "sp4Link3". A link
     /// to "#Slide n" is also marked as a slide jump. A span without a link writes nothing.
     /// </summary>
-    private static void id(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator PostionCount, string nodeType, XPathNavigator linkCount, XPathNavigator ShapePos, IList<XPathItem> position) {
+    private static void WriteSpanRunLinkClick(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator PostionCount, string nodeType, XPathNavigator linkCount, XPathNavigator ShapePos, IList<XPathItem> position) {
         ElementContentIterator links = default(ElementContentIterator);
         XPathNavigator hrefNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
@@ -176,7 +176,7 @@ public static partial class PresentationConverter2Oox {
     /// and suffix mapped to the DrawingML scheme, for example "1" with "." gives arabicPeriod). A
     /// list without such a level writes nothing, so the paragraph keeps its inherited bullet.
     /// </summary>
-    private static void ih(XmlQueryRuntime runtime, XPathNavigator listItem, XPathNavigator lvl, double forCount, string FrameCount, XPathNavigator item) {
+    private static void WriteListItemBullet(XmlQueryRuntime runtime, XPathNavigator listItem, XPathNavigator lvl, double forCount, string FrameCount, XPathNavigator item) {
         DescendantIterator listStyles = default(DescendantIterator);
         ContentIterator levels = default(ContentIterator);
         ElementContentIterator fonts = default(ElementContentIterator);
@@ -279,10 +279,10 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes what follows the a:r of a span after the a:br that ds gives its first line break:
+    /// Writes what follows the a:r of a span after the a:br that WriteLineBreak gives its first line break:
     /// one a:br for each further text:line-break inside the span.
     /// </summary>
-    private static void kt(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator pos, XPathNavigator isNumberingEnabled, IList<XPathNavigator> paraId, XPathNavigator linkCount, XPathNavigator prClsName, XPathNavigator varFrameHyperLinks, XPathNavigator varRprHyperLinks, XPathNavigator PostionCount, XPathNavigator defFontSize, IList<XPathNavigator> masterPageName, XPathNavigator ShapePos, string FrameCount, IList<XPathNavigator> layoutName) {
+    private static void WriteSpanExtraLineBreaks(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator pos, XPathNavigator isNumberingEnabled, IList<XPathNavigator> paraId, XPathNavigator linkCount, XPathNavigator prClsName, XPathNavigator varFrameHyperLinks, XPathNavigator varRprHyperLinks, XPathNavigator PostionCount, XPathNavigator defFontSize, IList<XPathNavigator> masterPageName, XPathNavigator ShapePos, string FrameCount, IList<XPathNavigator> layoutName) {
         ElementContentIterator breaks = default(ElementContentIterator);
         XmlQueryOutput output = runtime.Output;
         breaks.Create(node, runtime.GetAtomizedName(181), runtime.GetAtomizedName(17));
@@ -302,7 +302,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes the content of the footer paragraph the caller has open for textBox: the runs and
     /// date fields of its paragraphs through WriteParagraphRuns, then a:endParaRPr.
     /// </summary>
-    private static void kg(XmlQueryRuntime runtime, XPathNavigator textBox) {
+    private static void WriteFooterParagraphContent(XmlQueryRuntime runtime, XPathNavigator textBox) {
         XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
         WriteParagraphRuns(runtime, textBox);
         ApplyEndParagraphProperties(runtime, empty, empty);
@@ -310,22 +310,22 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Converts one text:p of a slide text box into an a:p: its properties from the paragraph's
-    /// style through dv, then its runs, fields, links and line breaks through kq, then
-    /// a:endParaRPr. The link ids of the runs are named after the frame and this paragraph, as jp
-    /// names their relationships through au and ax.
+    /// style through WriteParagraphStyleProperties, then its runs, fields, links and line breaks through WriteSlideParagraphRuns, then
+    /// a:endParaRPr. The link ids of the runs are named after the frame and this paragraph, as WriteSlideContentRelationships
+    /// names their relationships through ProcessParagraphsAtFirstDepth and WriteParagraphLinkRelationships.
     /// </summary>
-    private static void ku(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
+    private static void WriteSlideTextParagraph(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> pageNo) {
         XPathNavigator styleNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        // The paragraph properties (alignment, margins, spacing) from the paragraph's style, as dv reads them.
+        // The paragraph properties (alignment, margins, spacing) from the paragraph's style, as WriteParagraphStyleProperties reads them.
         output.WriteStartElement("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         XmlQueryNodeSequence paragraphStyles = XmlQueryNodeSequence.CreateOrReuse(null);
         styleNav = SyncToNavigator(styleNav, context);
         if (styleNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17))) {
             paragraphStyles.AddClone(styleNav);
         }
-        dv(runtime, paragraphStyles);
+        WriteParagraphStyleProperties(runtime, paragraphStyles);
         output.WriteEndElement();
         // The paragraph's frame is two levels up, past its text box; the page one more.
         XPathNavigator frame = SyncToNavigator(null, context);
@@ -337,7 +337,7 @@ public static partial class PresentationConverter2Oox {
         XPathNavigator empty = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
         XPathNavigator prClsName = runtime.TextRtfConstruction(ReadOwnAttribute(runtime, frame, 119, 26) ?? "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl");
         XmlQueryNodeSequence masterPageName = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(ReadOwnAttribute(runtime, page, 352, 9) ?? "", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slides.xsl"));
-        kq(runtime, context, empty, paragraphStyles, shapePos, prClsName, empty, empty, empty, empty, masterPageName, shapePos, "", XmlQueryNodeSequence.CreateOrReuse(null));
+        WriteSlideParagraphRuns(runtime, context, empty, paragraphStyles, shapePos, prClsName, empty, empty, empty, empty, masterPageName, shapePos, "", XmlQueryNodeSequence.CreateOrReuse(null));
         output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartAttributeUnchecked("lang");
         output.WriteStringUnchecked("en-US");
@@ -348,11 +348,11 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes the p:txBody of a slide's footer placeholder. When the footer frame of the master
-    /// page SMName holds no footer field (isEmpty is "true"), its own paragraphs, through ia;
+    /// page SMName holds no footer field (isEmpty is "true"), its own paragraphs, through WriteFooterTextBoxParagraph;
     /// otherwise one paragraph holding the text of the footer declaration named footerId in
     /// content.xml.
     /// </summary>
-    private static void kn(XmlQueryRuntime runtime, XPathNavigator isEmpty, XPathNavigator SMName, XPathNavigator footerId) {
+    private static void WriteSlideFooterTextBody(XmlQueryRuntime runtime, XPathNavigator isEmpty, XPathNavigator SMName, XPathNavigator footerId) {
         DescendantIterator declarations = default(DescendantIterator);
         ElementContentIterator documentIter = default(ElementContentIterator);
         ElementContentIterator masterStylesIter = default(ElementContentIterator);
@@ -403,7 +403,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElement();
         if (footerFrame != null && HasChildElement(runtime, footerFrame, 120, 9)) {
-            ia(runtime, footerFrame);
+            WriteFooterTextBoxParagraph(runtime, footerFrame);
         } else {
             output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
             if (text != null && !string.Equals(text, "")) {
@@ -434,7 +434,7 @@ public static partial class PresentationConverter2Oox {
     /// (360000 per cm). Without such a frame nothing is written, and the placeholder keeps the
     /// master's position.
     /// </summary>
-    private static void ib(XmlQueryRuntime runtime, string presentationClass, IList<XPathItem> masterName) {
+    private static void WritePlaceholderTransformFromMaster(XmlQueryRuntime runtime, string presentationClass, IList<XPathItem> masterName) {
         ElementContentIterator documentIter = default(ElementContentIterator);
         ElementContentIterator masterStylesIter = default(ElementContentIterator);
         ElementContentIterator masterPageIter = default(ElementContentIterator);
@@ -505,13 +505,13 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the relationships part of one slide: the slide layout it uses, then through jo the
+    /// Writes the relationships part of one slide: the slide layout it uses, then through WriteVmlDrawingRelationship the
     /// VML drawing, the notes slide and the sound links. The layout is one of the eleven written
     /// for the slide's master (master k owns layouts k + (k - 1) * 10 onward): the title slide
     /// layout for a page with a subtitle frame, title and content for a page with an outline
     /// frame, title only for a page with just a title, and blank otherwise.
     /// </summary>
-    private static void ie(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> slideNo) {
+    private static void WriteSlideRelationships(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> slideNo) {
         DescendantIterator masterPages = default(DescendantIterator);
         ElementContentIterator frames = default(ElementContentIterator);
         XPathNavigator attributeNav = default(XPathNavigator);
@@ -569,8 +569,8 @@ public static partial class PresentationConverter2Oox {
         output.WriteStringUnchecked(layoutTemplate.Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
-        // jo adds the VML drawing relationship when the page needs one, then hands on to jp.
-        jo(runtime, current, dpName, slideNo, slMasterName, slMasterLink, layoutTemplate, layoutNo, styleName);
+        // WriteVmlDrawingRelationship adds the VML drawing relationship when the page needs one, then hands on to WriteSlideContentRelationships.
+        WriteVmlDrawingRelationship(runtime, current, dpName, slideNo, slMasterName, slMasterLink, layoutTemplate, layoutNo, styleName);
         output.WriteEndElement();
     }
 
@@ -578,11 +578,11 @@ public static partial class PresentationConverter2Oox {
     /// Writes the remaining relationships of a slide: its notes slide (notesSlideN.xml with the
     /// slide's number), the picture of each frame that shows one, the embedded object of each
     /// object frame, the links of its text and shapes, for each shape event listener of the page
-    /// the sound relationship that wg writes, and the images of bitmap fills. Shape types are
+    /// the sound relationship that WriteSoundRelationship writes, and the images of bitmap fills. Shape types are
     /// passed in the upper-case form the duplicate checks expect, with the shape's position among
     /// siblings of its kind.
     /// </summary>
-    private static void jp(XmlQueryRuntime x, XPathNavigator y, XPathNavigator styleName, XPathNavigator layoutNo, XPathNavigator layoutTemplate, XPathNavigator slMasterLink, XPathNavigator slMasterName, IList<XPathItem> slideNo, XPathNavigator dpName) {
+    private static void WriteSlideContentRelationships(XmlQueryRuntime x, XPathNavigator y, XPathNavigator styleName, XPathNavigator layoutNo, XPathNavigator layoutTemplate, XPathNavigator slMasterLink, XPathNavigator slMasterName, IList<XPathItem> slideNo, XPathNavigator dpName) {
         ContentIterator shapes = default(ContentIterator);
         ElementContentIterator listenerGroups = default(ElementContentIterator);
         ElementContentIterator listeners = default(ElementContentIterator);
@@ -591,7 +591,7 @@ public static partial class PresentationConverter2Oox {
         ElementContentIterator images = default(ElementContentIterator);
         XPathNavigator hrefNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
-        // aad writes a notes slide for every page (aag), so every slide links its own.
+        // WriteSlidePartsAndRootRelationships writes a notes slide for every page (WriteNotesSlide), so every slide links its own.
         output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
         output.WriteStartAttributeUnchecked("Id");
         output.WriteStringUnchecked("notesSlide");
@@ -615,7 +615,7 @@ public static partial class PresentationConverter2Oox {
             if (!string.Equals(shape.NamespaceURI, x.GetAtomizedName(9))) {
                 continue;
             }
-            // A frame showing a picture: the relationship of the p:pic that bz and xr write, Id
+            // A frame showing a picture: the relationship of the p:pic that WriteSlidePicture and WritePictureFillAndShapeProperties write, Id
             // "sl" + slide + "Image" + position among the page's elements + the image's
             // generated id, target the copy of the picture in ppt/media.
             if (string.Equals(shape.LocalName, x.GetAtomizedName(189)) && !HasChildElement(x, shape, 373, 9) && !HasChildElement(x, shape, 374, 9)) {
@@ -649,22 +649,22 @@ public static partial class PresentationConverter2Oox {
                 while (listeners.MoveNext()) {
                     typeItem = XmlQueryItemSequence.CreateOrReuse(typeItem, XmlILStorageConverter.StringToAtomicValue(shapeType, 1, x));
                     positionItem = XmlQueryItemSequence.CreateOrReuse(positionItem, XmlILStorageConverter.StringToAtomicValue(XsltConvert.ToString((double)position), 1, x));
-                    wg(x, listeners.Current, typeItem, positionItem, typeItem);
+                    WriteSoundRelationship(x, listeners.Current, typeItem, positionItem, typeItem);
                 }
             }
         }
-        // The links of the page (groups included): those in the text of each text box through au,
-        // with the frame's generated id as shapeId (the r:ids that kq gives the runs), and
+        // The links of the page (groups included): those in the text of each text box through ProcessParagraphsAtFirstDepth,
+        // with the frame's generated id as shapeId (the r:ids that WriteSlideParagraphRuns gives the runs), and
         DescendantIterator elements = default(DescendantIterator);
         elements.Create(y, x.GetTypeFilter(XPathNodeType.Element), false);
         while (elements.MoveNext()) {
             XPathNavigator parent = elements.Current.Clone();
             parent.MoveToParent();
             if (string.Equals(elements.Current.LocalName, x.GetAtomizedName(120)) && string.Equals(elements.Current.NamespaceURI, x.GetAtomizedName(9))) {
-                au(x, elements.Current, x.TextRtfConstruction("", OdfToOoxUri), "", y, x.TextRtfConstruction(x.GenerateId(parent), OdfToOoxUri));
+                ProcessParagraphsAtFirstDepth(x, elements.Current, x.TextRtfConstruction("", OdfToOoxUri), "", y, x.TextRtfConstruction(x.GenerateId(parent), OdfToOoxUri));
             }
-            // the embedded object of a frame that WriteSlideObject writes: Id as uq gives its
-            // p:oleObj, target the copy that uo makes in ppt/embeddings/, or a linked object's file,
+            // the embedded object of a frame that WriteSlideObject writes: Id as WriteOleObjectGraphic gives its
+            // p:oleObj, target the copy that WriteOleObjectCopy makes in ppt/embeddings/, or a linked object's file,
             string name = GetQualifiedName(elements.Current);
             if (string.Equals(name, "draw:object") || string.Equals(name, "draw:object-ole")) {
                 string objectHref = GetHref(x, elements.Current);
@@ -679,16 +679,16 @@ public static partial class PresentationConverter2Oox {
                 output.WriteEndElement();
             }
             // the link of a paragraph that WriteTextParagraph writes (shapes, table cells, lists;
-            // not the text box paragraphs of ku): Id the paragraph's generated id + "Link1", as za
-            // names it, with Type and Target from ur.
+            // not the text box paragraphs of WriteSlideTextParagraph): Id the paragraph's generated id + "Link1", as WriteTextRunHyperlinkClick
+            // names it, with Type and Target from WriteNestedLinkRelationshipTarget.
             if ((string.Equals(name, "text:p") || string.Equals(name, "text:h")) && !string.Equals(GetQualifiedName(parent), "draw:text-box") && FindNestedHref(x, elements.Current, value => true) != null) {
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
                 WriteLocalAttribute(output, "Id", string.Concat(x.GenerateId(elements.Current), "Link1"));
-                ur(x, elements.Current, "", "", x.TextRtfConstruction(x.GenerateId(elements.Current), OdfToOoxUri), x.TextRtfConstruction("1", OdfToOoxUri));
+                WriteNestedLinkRelationshipTarget(x, elements.Current, "", "", x.TextRtfConstruction(x.GenerateId(elements.Current), OdfToOoxUri), x.TextRtfConstruction("1", OdfToOoxUri));
                 output.WriteEndElement();
             }
-            // The click link that av gives a shape's first event listener (Id the shape's
-            // generated id + "Link"; page navigation actions need none), Type and Target from wf.
+            // The click link that WriteShapeClickAction gives a shape's first event listener (Id the shape's
+            // generated id + "Link"; page navigation actions need none), Type and Target from WriteHrefRelationshipTarget.
             listenerGroups.Create(elements.Current, x.GetAtomizedName(24), x.GetAtomizedName(1));
             while (listenerGroups.MoveNext()) {
                 listeners.Create(listenerGroups.Current, x.GetAtomizedName(25), x.GetAtomizedName(26));
@@ -701,7 +701,7 @@ public static partial class PresentationConverter2Oox {
                     output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
                     WriteLocalAttribute(output, "Id", string.Concat(x.GenerateId(elements.Current), "Link"));
                     XmlQueryItemSequence none = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, x));
-                    wf(x, none, none, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(href, 1, x)), none);
+                    WriteHrefRelationshipTarget(x, none, none, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(href, 1, x)), none);
                     output.WriteEndElement();
                 }
                 break;
@@ -711,7 +711,7 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Writes one image relationship per fill image of styles.xml, the bitmap fills that cd names
+    /// Writes one image relationship per fill image of styles.xml, the bitmap fills that WriteFillImageBlip names
     /// "shapeFillImg" + the image's name with spaces as "_", with a copy of the image into
     /// ppt/media (a file is copied once, however many parts name it).
     /// </summary>
@@ -753,7 +753,7 @@ public static partial class PresentationConverter2Oox {
     /// "oleImage" followed by the frame's generated id, the o:relid the drawing gives the frame's
     /// picture shape.
     /// </summary>
-    private static void j(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteVmlOleImageRelationships(XmlQueryRuntime runtime, XPathNavigator current) {
         ElementContentIterator frames = default(ElementContentIterator);
         ContentIterator children = default(ContentIterator);
         XmlQueryOutput output = runtime.Output;
@@ -788,10 +788,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Finishes the slide master's relationships after rId1 to rId9: rId10 and rId11 link the last
     /// two of its eleven layouts (StartLayoutNo + 9 and + 10), rId12 links its theme
-    /// (themeN.xml with N = ThemeId), lp adds the background picture of the master page, and
+    /// (themeN.xml with N = ThemeId), WriteMasterBackgroundImageRelationship adds the background picture of the master page, and
     /// WriteFillImageRelationships the images of bitmap fills.
     /// </summary>
-    private static void ln(XmlQueryRuntime runtime, double vmlPageNo, string pos, IList<XPathNavigator> slideMasterName, IList<XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
+    private static void WriteMasterLayoutThemeRelationships(XmlQueryRuntime runtime, double vmlPageNo, string pos, IList<XPathNavigator> slideMasterName, IList<XPathNavigator> slideNo, double ThemeId, double StartLayoutNo) {
         XmlQueryOutput output = runtime.Output;
         string[] ids = { "rId10", "rId11", "rId12" };
         for (int index = 0; index < ids.Length; index++) {
@@ -810,7 +810,7 @@ public static partial class PresentationConverter2Oox {
             output.StartElementContentUnchecked();
             output.WriteEndElementUnchecked("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
         }
-        lp(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
+        WriteMasterBackgroundImageRelationship(runtime, vmlPageNo, pos, slideMasterName, slideNo, ThemeId, StartLayoutNo);
         WriteFillImageRelationships(runtime);
     }
 
@@ -818,7 +818,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes the line and effect style lists and the background fill style list of the theme's
     /// format scheme, after its fill style list.
     /// </summary>
-    private static void lk(XmlQueryRuntime x) {
+    private static void WriteFormatSchemeStyleLists(XmlQueryRuntime x) {
         WriteLineAndEffectStyleLists(x);
     }
 
@@ -827,7 +827,7 @@ public static partial class PresentationConverter2Oox {
     /// refer to: Calibri for Latin text, no East Asian or complex-script default, and one a:font
     /// per script, in the same script order as the major font.
     /// </summary>
-    private static void lm(XmlQueryRuntime x) {
+    private static void WriteThemeMinorFont(XmlQueryRuntime x) {
         XmlQueryOutput y = x.Output;
         y.WriteStartElement("a", "minorFont", "http://schemas.openxmlformats.org/drawingml/2006/main");
         y.StartElementContentUnchecked();
@@ -859,10 +859,10 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// Writes the right-hand content placeholder of the two-content layout (id 4, idx 2, half
-    /// size, beside the one rc wrote), with the five sample text levels, then the date, footer and
-    /// slide-number placeholders through go, numbered from 5.
+    /// size, beside the one WriteTwoContentLeftPlaceholder wrote), with the five sample text levels, then the date, footer and
+    /// slide-number placeholders through WriteLayoutDatePlaceholder, numbered from 5.
     /// </summary>
-    private static void rd(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> MasterName) {
+    private static void WriteTwoContentRightPlaceholder(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> MasterName) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -1114,15 +1114,15 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteEndElement();
-        go(x, y, MasterName, 5d);
+        WriteLayoutDatePlaceholder(x, y, MasterName, 5d);
     }
 
     /// <summary>
     /// Writes the lower right content placeholder of the comparison layout (id 6, idx 4, quarter
-    /// size, under the text placeholder ra wrote), with the five sample text levels, then the
-    /// date, footer and slide-number placeholders through go, numbered from 7.
+    /// size, under the text placeholder WriteComparisonRightTextPlaceholder wrote), with the five sample text levels, then the
+    /// date, footer and slide-number placeholders through WriteLayoutDatePlaceholder, numbered from 7.
     /// </summary>
-    private static void rb(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
+    private static void WriteComparisonRightContentPlaceholder(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -1374,15 +1374,15 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteEndElement();
-        go(runtime, current, MasterName, 7d);
+        WriteLayoutDatePlaceholder(runtime, current, MasterName, 7d);
     }
 
     /// <summary>
     /// Writes the caption text placeholder of the picture-with-caption layout (id 4, idx 2, under
     /// the picture placeholder), unbulleted with sizes falling from 14 pt, then the date, footer and
-    /// slide-number placeholders through go, numbered from 5.
+    /// slide-number placeholders through WriteLayoutDatePlaceholder, numbered from 5.
     /// </summary>
-    private static void qv(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
+    private static void WritePictureCaptionPlaceholder(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -1645,16 +1645,16 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteEndElement();
-        go(runtime, current, MasterName, 5d);
+        WriteLayoutDatePlaceholder(runtime, current, MasterName, 5d);
     }
 
     /// <summary>
     /// Writes the subtitle placeholder of the title-slide layout (id 3, idx 1): centred and
-    /// unbulleted on every level, with rk adding level 9 for the subtitle style subtitleName, and
+    /// unbulleted on every level, with WriteSubtitleLevel9Style adding level 9 for the subtitle style subtitleName, and
     /// the prompt paragraph. Then the date, footer and slide-number placeholders follow through
     /// go, numbered from 4.
     /// </summary>
-    private static void rg(XmlQueryRuntime x, XPathNavigator y, XPathNavigator subtitleName, IList<XPathNavigator> MasterName) {
+    private static void WriteTitleSlideSubtitlePlaceholder(XmlQueryRuntime x, XPathNavigator y, XPathNavigator subtitleName, IList<XPathNavigator> MasterName) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -1868,7 +1868,7 @@ public static partial class PresentationConverter2Oox {
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("a", "lvl8pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        rk(x, subtitleName, MasterName);
+        WriteSubtitleLevel9Style(x, subtitleName, MasterName);
         output.WriteEndElementUnchecked("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.StartElementContentUnchecked();
@@ -1891,7 +1891,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteEndElement();
-        go(x, y, MasterName, 4d);
+        WriteLayoutDatePlaceholder(x, y, MasterName, 4d);
     }
 
     /// <summary>
@@ -1899,17 +1899,17 @@ public static partial class PresentationConverter2Oox {
     /// master, both numbered from startNo; each is written only when the master page input has a
     /// frame of that class.
     /// </summary>
-    private static void qn(XmlQueryRuntime runtime, XPathNavigator context, double startNo, IList<XPathNavigator> smasterName) {
+    private static void WriteFooterAndSlideNumberPlaceholders(XmlQueryRuntime runtime, XPathNavigator context, double startNo, IList<XPathNavigator> smasterName) {
         Footer_Placeholder_Shape(runtime, context, startNo, smasterName);
     }
 
     /// <summary>
     /// Writes the p:txBody of a date placeholder from the date-time frame of the first listed
-    /// master page: its list style through hf and its paragraphs, with their date fields, through
-    /// hd. Without such a frame, or with a frame holding no text box, the body holds one empty
+    /// master page: its list style through WriteTextBoxListStyle and its paragraphs, with their date fields, through
+    /// WriteTextBoxParagraphs. Without such a frame, or with a frame holding no text box, the body holds one empty
     /// paragraph. startNo is the shape number of the placeholder.
     /// </summary>
-    private static void qq(XmlQueryRuntime runtime, double startNo, IList<XPathNavigator> smasterName) {
+    private static void WriteDatePlaceholderTextBody(XmlQueryRuntime runtime, double startNo, IList<XPathNavigator> smasterName) {
         ElementContentIterator documentIter = default(ElementContentIterator);
         ElementContentIterator masterStylesIter = default(ElementContentIterator);
         ElementContentIterator masterPageIter = default(ElementContentIterator);
@@ -1950,8 +1950,8 @@ public static partial class PresentationConverter2Oox {
             if (nameNav.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
                 prId.AddClone(nameNav);
             }
-            hf(runtime, dateFrame, prId);
-            hd(runtime, dateFrame);
+            WriteTextBoxListStyle(runtime, dateFrame, prId);
+            WriteTextBoxParagraphs(runtime, dateFrame);
         } else {
             output.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteEndElement();
@@ -1963,7 +1963,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes the p:txBody of a slide-number placeholder: one paragraph holding a slidenum field
     /// whose placeholder text "‹#›" PowerPoint replaces with the number of each slide.
     /// </summary>
-    private static void qp(XmlQueryRuntime runtime, IList<XPathNavigator> smasterName, double startNo) {
+    private static void WriteSlideNumberTextBody(XmlQueryRuntime runtime, IList<XPathNavigator> smasterName, double startNo) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteStartElement("a", "bodyPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -2000,9 +2000,9 @@ public static partial class PresentationConverter2Oox {
     /// Finishes the a:lvl1pPr of a slide master's text style with its a:defRPr: sz, b and i from
     /// the text properties of the style in styles.xml named after the first span of the frame's
     /// text (or paragraphStyleName when no span names one), then the rest of the run properties
-    /// from um. Without such a style the a:defRPr stays empty.
+    /// from WriteKernStrikeAndColors. Without such a style the a:defRPr stays empty.
     /// </summary>
-    private static void mw(XmlQueryRuntime x, XPathNavigator presentationClass, XPathNavigator paragraphStyleName, IList<XPathNavigator> prId) {
+    private static void WriteMasterTextLevel1DefRPr(XmlQueryRuntime x, XPathNavigator presentationClass, XPathNavigator paragraphStyleName, IList<XPathNavigator> prId) {
         ElementContentIterator textBoxes = default(ElementContentIterator);
         ElementContentIterator paragraphs = default(ElementContentIterator);
         ElementContentIterator spans = default(ElementContentIterator);
@@ -2061,18 +2061,18 @@ public static partial class PresentationConverter2Oox {
                 y.WriteStringUnchecked("1");
                 y.WriteEndAttribute();
             }
-            um(x, found, null, null, null);
+            WriteKernStrikeAndColors(x, found, null, null, null);
         }
         y.WriteEndElement();
     }
 
     /// <summary>
-    /// Writes the child elements of a handout header or footer a:defRPr whose attributes ro just
+    /// Writes the child elements of a handout header or footer a:defRPr whose attributes WriteHandoutRunStyleAttributes just
     /// wrote: for the style named textId (or else the paragraph style ParId) among the styles of
-    /// the context's document, a:solidFill from its colour, then the shadow and fonts through un.
+    /// the context's document, a:solidFill from its colour, then the shadow and fonts through WriteTextShadowAndFonts.
     /// With no such style nothing is written.
     /// </summary>
-    private static void rp(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> Id, XPathNavigator headerFooterText, XPathNavigator ParId, XPathNavigator textId) {
+    private static void WriteHandoutFillAndFonts(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> Id, XPathNavigator headerFooterText, XPathNavigator ParId, XPathNavigator textId) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator colorIterator = default(ElementContentIterator);
         XPathNavigator styleNav = default(XPathNavigator);
@@ -2116,23 +2116,23 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        un(runtime, found, null, null, null);
+        WriteTextShadowAndFonts(runtime, found, null, null, null);
     }
 
     /// <summary>
     /// Writes the line-end children of an a:ln after its fill: the dash preset, the line join, the
-    /// head end and the tail end, all through wy.
+    /// head end and the tail end, all through WriteLineDashJoinAndHeadEnd.
     /// </summary>
-    private static void zj(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle) {
-        wy(x, y, parentStyle);
+    private static void WriteLineDashJoinAndEnds(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle) {
+        WriteLineDashJoinAndHeadEnd(x, y, parentStyle);
     }
 
     /// <summary>
     /// Writes the a:tailEnd of a line from its end marker: the type from the marker name (through
-    /// ap) and, when the marker has a width, the w and len sizes that ak derives from it. A line
+    /// WriteArrowHeadType) and, when the marker has a width, the w and len sizes that WriteLineEndSize derives from it. A line
     /// without an end marker, or with an empty one, gets no a:tailEnd.
     /// </summary>
-    private static void wz(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle) {
+    private static void WriteLineTailEnd(XmlQueryRuntime x, XPathNavigator y, IList<XPathItem> parentStyle) {
         XPathNavigator markerNav = default(XPathNavigator);
         XPathNavigator widthNav = default(XPathNavigator);
         XmlQueryNodeSequence markerTypes = default(XmlQueryNodeSequence);
@@ -2146,18 +2146,18 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttribute("", "type", "");
         markerTypes = XmlQueryNodeSequence.CreateOrReuse(markerTypes);
         markerTypes.AddClone(markerNav);
-        ap(x, markerTypes);
+        WriteArrowHeadType(x, markerTypes);
         output.WriteEndAttribute();
         widthNav = SyncToNavigator(widthNav, y);
         if (widthNav.MoveToAttribute(x.GetAtomizedName(418), x.GetAtomizedName(9))) {
             string measure = widthNav.Value;
-            // dy writes the unit of the width into a fragment; the number before it goes to ak,
+            // WriteMeasureUnit writes the unit of the width into a fragment; the number before it goes to WriteLineEndSize,
             // so "0.3cm" hands "0.3" on.
             x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
             measureNodes = XmlQueryNodeSequence.CreateOrReuse(measureNodes);
             measureNodes.AddClone(widthNav);
-            dy(x, measureNodes);
-            ak(x, XsltFunctions.SubstringBefore(measure, x.EndRtfConstruction(out output).Value));
+            WriteMeasureUnit(x, measureNodes);
+            WriteLineEndSize(x, XsltFunctions.SubstringBefore(measure, x.EndRtfConstruction(out output).Value));
         }
         output.WriteEndElement();
     }
@@ -2169,7 +2169,7 @@ public static partial class PresentationConverter2Oox {
     /// its enhanced-geometry type (for example "octagon", "hexagon", "can"), and any other shape
     /// "rect". No matching shape writes nothing.
     /// </summary>
-    private static void q(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> shapeIds) {
+    private static void WriteConnectedShapePreset(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> shapeIds) {
         ElementContentIterator geometries = default(ElementContentIterator);
         XPathNavigator idNav = default(XPathNavigator);
         XPathNavigator typeNav = default(XPathNavigator);
@@ -2232,7 +2232,7 @@ public static partial class PresentationConverter2Oox {
     /// lines, connectors and groups, and the shapes inside a group after the group itself. No
     /// shape with that id writes nothing.
     /// </summary>
-    private static void m(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator shapeId) {
+    private static void WriteConnectedShapeId(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator shapeId) {
         ContentIterator children = default(ContentIterator);
         XPathNavigator idNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
@@ -2286,7 +2286,7 @@ public static partial class PresentationConverter2Oox {
     /// quarter of the way round, bottom half way and right three quarters. Other glue points keep
     /// their number, wrapped to the site count.
     /// </summary>
-    private static void xf(XmlQueryRuntime x, XPathNavigator startShapeId, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName) {
+    private static void WriteStartConnectionSiteIdx(XmlQueryRuntime x, XPathNavigator startShapeId, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName) {
         XmlQueryOutput output = x.Output;
         double glue = XsltConvert.ToDouble(stGluePoint.Value);
         double sites = XsltConvert.ToDouble(maxstartSpgluePoint_count.Value);
@@ -2320,10 +2320,10 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes the a:endCxn of a connector, inside the cNvCxnSpPr the caller has open: the id of
     /// the shape its end-shape attribute names (through m) and the connection site its end glue
-    /// point maps to, by the same rule xf uses for the start. A connector without an end glue point
+    /// point maps to, by the same rule WriteStartConnectionSiteIdx uses for the start. A connector without an end glue point
     /// or whose end shape is not found gets no a:endCxn.
     /// </summary>
-    private static void xd(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName) {
+    private static void WriteEndConnection(XmlQueryRuntime x, XPathNavigator y, double xScalingFactor, XPathNavigator endGluePoint, XPathNavigator stGluePoint, XPathNavigator maxendSpgluePoint_count, XPathNavigator maxstartSpgluePoint_count, XPathNavigator endShapepreset_Geometry, XPathNavigator startShapepreset_Geometry, XPathNavigator y2, XPathNavigator y1, XPathNavigator x2, XPathNavigator x1, IList<XPathItem> grpFlag, IList<XPathItem> NvPrId, IList<XPathItem> connectorType, IList<XPathItem> shapeCount, IList<XPathItem> fileName) {
         XPathNavigator endShapeNav = default(XPathNavigator);
         XPathNavigator glueNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
@@ -2334,7 +2334,7 @@ public static partial class PresentationConverter2Oox {
         endShapeNav = SyncToNavigator(endShapeNav, y);
         string endShape = endShapeNav.MoveToAttribute(x.GetAtomizedName(286), x.GetAtomizedName(9)) ? endShapeNav.Value : "";
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl", out output);
-        m(x, y, xScalingFactor, x.TextRtfConstruction(endShape, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl"));
+        WriteConnectedShapeId(x, y, xScalingFactor, x.TextRtfConstruction(endShape, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/shapes_direct.xsl"));
         XPathNavigator endShapeId = x.EndRtfConstruction(out output);
         if (string.Equals(endShapeId.Value, "")) {
             return;
@@ -2359,10 +2359,10 @@ public static partial class PresentationConverter2Oox {
     /// Writes the content of a table cell's a:tcPr from the cell style styleName in fileName (or in
     /// styles.xml): the margins marL, marR, marT and marB from its paddings (EMU, 360000 per cm)
     /// and the anchor from its vertical alignment as attributes, then the six border lines through
-    /// af, then the cell fill, a:solidFill from the cell's background colour or the area fill colour
+    /// WriteTableCellBorders, then the cell fill, a:solidFill from the cell's background colour or the area fill colour
     /// of its graphic properties. A cell without a style gets only the borders.
     /// </summary>
-    private static void t(XmlQueryRuntime runtime, XPathNavigator current, string fileName, IList<XPathNavigator> tableStyles, XPathNavigator styleName, IList<XPathNavigator> columnStyles, double rowNo, double colNo, string cellId, string grpFlag, string UniqueId) {
+    private static void WriteTableCellProperties(XmlQueryRuntime runtime, XPathNavigator current, string fileName, IList<XPathNavigator> tableStyles, XPathNavigator styleName, IList<XPathNavigator> columnStyles, double rowNo, double colNo, string cellId, string grpFlag, string UniqueId) {
         DescendantIterator styleIterator = default(DescendantIterator);
         ElementContentIterator propertiesIterator = default(ElementContentIterator);
         XPathNavigator styleNav = default(XPathNavigator);
@@ -2435,7 +2435,7 @@ public static partial class PresentationConverter2Oox {
             }
         }
         // The border lines come after all attributes and before the fill, as a:tcPr requires.
-        af(runtime, current, styleName);
+        WriteTableCellBorders(runtime, current, styleName);
         if (fillColor != null && !string.Equals(fillColor, "")) {
             output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteStartElement("a", "srgbClr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -2450,16 +2450,16 @@ public static partial class PresentationConverter2Oox {
     /// <summary>
     /// Writes "1" when the sound of a shape (FilePath) already belongs to an earlier shape of the
     /// same kind on the page, so that its relationship is not written twice. Each node of Page
-    /// (the page holding the shape) is searched: shapes inside groups through jh when the shape
-    /// is in a group (isCalledFromGroup is "GROUP"), shapes on the page itself through jl.
+    /// (the page holding the shape) is searched: shapes inside groups through WriteGroupShapeDuplicateSoundFlags when the shape
+    /// is in a group (isCalledFromGroup is "GROUP"), shapes on the page itself through WritePageFrameDuplicateSoundFlags.
     /// </summary>
-    private static void ig(XmlQueryRuntime runtime, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
+    private static void WriteDuplicateSoundFlag(XmlQueryRuntime runtime, IList<XPathNavigator> FilePath, string ShapePosition, IList<XPathNavigator> Page, string ShapeType, string isCalledFromGroup) {
         for (int index = 0; index < Page.Count; index++) {
             if (string.Equals(isCalledFromGroup, "GROUP")) {
-                jh(runtime, Page[index], isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
+                WriteGroupShapeDuplicateSoundFlags(runtime, Page[index], isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
             }
             else {
-                jl(runtime, Page[index], isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
+                WritePageFrameDuplicateSoundFlags(runtime, Page[index], isCalledFromGroup, ShapeType, Page, ShapePosition, FilePath);
             }
         }
     }
@@ -2469,7 +2469,7 @@ public static partial class PresentationConverter2Oox {
     /// has open, from the graphic properties properties of its style: vert="vert" for top-to-bottom
     /// writing, then the insets, wrap and autofit that InsertBodyPropertiesContent writes.
     /// </summary>
-    private static void zc(XmlQueryRuntime runtime, XPathNavigator properties, string customShape, IList<XPathNavigator> gr, string fileName) {
+    private static void InsertTextDirectionAndFit(XmlQueryRuntime runtime, XPathNavigator properties, string customShape, IList<XPathNavigator> gr, string fileName) {
         XPathNavigator modeNav = default(XPathNavigator);
         XmlQueryOutput output = runtime.Output;
         modeNav = SyncToNavigator(modeNav, properties);
@@ -2485,11 +2485,11 @@ public static partial class PresentationConverter2Oox {
     /// Writes the content of an effect's p:cTn: its start condition (the effect's begin delay in
     /// milliseconds, 0 by default) and the behaviour that shows or hides the target shape, a
     /// p:set of style.visibility to "visible" for entrance effects and "hidden" for exit effects,
-    /// lasting one millisecond. The target is the shape that bu finds for the effect's target
-    /// element, with the paragraph range that bv finds when the target is a paragraph. A disabled
+    /// lasting one millisecond. The target is the shape that WriteAnimationTargetShapeId finds for the effect's target
+    /// element, with the paragraph range that WriteTargetParagraphIndex finds when the target is a paragraph. A disabled
     /// effect (enabled is "false") gets only its start condition.
     /// </summary>
-    private static void xu(XmlQueryRuntime x, XPathNavigator y, XPathNavigator presetSubtype, XPathNavigator presetId, XPathNavigator presetClass, XPathNavigator enabled) {
+    private static void WriteEffectConditionAndVisibility(XmlQueryRuntime x, XPathNavigator y, XPathNavigator presetSubtype, XPathNavigator presetId, XPathNavigator presetClass, XPathNavigator enabled) {
         DescendantIterator targets = default(DescendantIterator);
         XPathNavigator attributeNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;
@@ -2531,13 +2531,13 @@ public static partial class PresentationConverter2Oox {
         }
         XPathNavigator targetId = x.TextRtfConstruction(target, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl");
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-        bu(x, y, targetId);
+        WriteAnimationTargetShapeId(x, y, targetId);
         string spid = XsltFunctions.SubstringBefore(x.EndRtfConstruction(out output).Value, "$");
         if (string.Equals(spid, "")) {
             return;
         }
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-        bv(x, y, targetId);
+        WriteTargetParagraphIndex(x, y, targetId);
         string paragraph = x.EndRtfConstruction(out output).Value;
         string visibility = string.Equals(presetClass.Value, "exit") ? "hidden" : "visible";
         output.WriteStartElement("p", "childTnLst", "http://schemas.openxmlformats.org/presentationml/2006/main");
@@ -2603,7 +2603,7 @@ public static partial class PresentationConverter2Oox {
     /// and size (svg:x, y, width and height of the image's parent frame, in EMU) and a rectangle
     /// geometry.
     /// </summary>
-    private static void xr(XmlQueryRuntime x, XPathNavigator y, XPathNavigator imageId, XPathNavigator imageRelId, XPathNavigator generatedId, string NvPrId, XPathNavigator grStyle, string grpFlag, IList<XPathItem> fileName, string master, XPathNavigator picNo, IList<XPathItem> imageNo) {
+    private static void WritePictureFillAndShapeProperties(XmlQueryRuntime x, XPathNavigator y, XPathNavigator imageId, XPathNavigator imageRelId, XPathNavigator generatedId, string NvPrId, XPathNavigator grStyle, string grpFlag, IList<XPathItem> fileName, string master, XPathNavigator picNo, IList<XPathItem> imageNo) {
         XPathNavigator frame = default(XPathNavigator);
         XPathNavigator lengthNav = default(XPathNavigator);
         XmlQueryOutput output = x.Output;

@@ -4,7 +4,7 @@ public static partial class PresentationConverter2Oox {
   /// name filter 2 under each child of y's fifth ancestor. The result is written as text to the
   /// caller's output.
   /// </summary>
-  private static void bv(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator spId) {
+  private static void WriteTargetParagraphIndex(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Xml.XPath.XPathNavigator spId) {
     System.Xml.XPath.XPathNavigator parent1 = default, parent2 = default, parent3 = default, parent4 = default, parent5 = default;
     System.Xml.Xsl.Runtime.ContentIterator children = default;
     System.Xml.Xsl.Runtime.DescendantIterator descendants = default;
@@ -70,7 +70,7 @@ public static partial class PresentationConverter2Oox {
   /// Writes var_pos + 1 followed by "$" when spId belongs either to an element under y or to y
   /// itself. Otherwise it writes nothing.
   /// </summary>
-  private static void bw(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, double imageNo, System.Xml.XPath.XPathNavigator spId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> var_pos) {
+  private static void WriteTargetShapePosition(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, double imageNo, System.Xml.XPath.XPathNavigator spId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> var_pos) {
     System.Xml.Xsl.Runtime.DescendantIterator descendants = default;
     System.Xml.XPath.XPathNavigator idAttribute = default, ownIdAttribute = default;
     System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
@@ -112,9 +112,9 @@ public static partial class PresentationConverter2Oox {
   }
   /// <summary>
   /// Turns each anim:par or anim:iterate child of y into a p:par/p:cTn timing node. A child is
-  /// skipped when bd reports "false" or bo yields no preset id.
+  /// skipped when WriteEffectConvertibleFlag reports "false" or WriteEffectPresetId yields no preset id.
   /// </summary>
-  private static void bx(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y) {
+  private static void WriteCustomAnimationParNodes(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y) {
     System.Xml.Xsl.Runtime.ContentIterator children = default;
     System.Xml.XPath.XPathNavigator fillAttribute = default, afterAttribute = default, withAttribute = default, clickAttribute = default;
     System.Xml.Xsl.Runtime.XmlQueryOutput output = x.Output;
@@ -126,20 +126,20 @@ public static partial class PresentationConverter2Oox {
         string name = (prefix.Length != 0) ? string.Concat(prefix, ":", localName) : localName;
         if (string.Equals(name, "anim:par") || string.Equals(name, "anim:iterate")) {
           x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-          bd(x, children.Current);
+          WriteEffectConvertibleFlag(x, children.Current);
           System.Xml.XPath.XPathNavigator enabled = x.EndRtfConstruction(out output);
           x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-          bn(x, children.Current);
+          WriteEffectPresetClass(x, children.Current);
           System.Xml.XPath.XPathNavigator presetClass = x.EndRtfConstruction(out output);
-          // Only the exact string "false" disables a child. An empty value from bd still lets the
+          // Only the exact string "false" disables a child. An empty value from WriteEffectConvertibleFlag still lets the
           // node through.
           if (!string.Equals(enabled.Value, "false")) {
             x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-            bo(x, children.Current, presetClass);
+            WriteEffectPresetId(x, children.Current, presetClass);
             System.Xml.XPath.XPathNavigator presetId = x.EndRtfConstruction(out output);
             if (!string.Equals(presetId.Value, "")) {
               // The namespaces are declared on p:par so that their prefixes are in scope for
-              // everything xu writes inside this node.
+              // everything WriteEffectConditionAndVisibility writes inside this node.
               output.WriteStartElement("p", "par", "http://schemas.openxmlformats.org/presentationml/2006/main");
               output.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
               output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -165,7 +165,7 @@ public static partial class PresentationConverter2Oox {
               // EndRtfConstruction restores the cTn writer, so the presetSubtype attribute lands
               // on the same element.
               x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/customAnimation.xsl", out output);
-              bp(x, children.Current, presetClass, presetId);
+              WriteEffectPresetSubtype(x, children.Current, presetClass, presetId);
               System.Xml.XPath.XPathNavigator presetSubtype = x.EndRtfConstruction(out output);
               output.WriteStartAttributeLocalName("presetSubtype");
               output.WriteStringUnchecked(presetSubtype.Value);
@@ -200,9 +200,9 @@ public static partial class PresentationConverter2Oox {
                 }
               }
               output.WriteEndAttribute();
-              // xu writes the cTn content before both elements are closed. The two WriteEndElement
+              // WriteEffectConditionAndVisibility writes the cTn content before both elements are closed. The two WriteEndElement
               // calls close p:cTn and then p:par, in that order.
-              xu(x, children.Current, presetSubtype, presetId, presetClass, enabled);
+              WriteEffectConditionAndVisibility(x, children.Current, presetSubtype, presetId, presetClass, enabled);
               output.WriteEndElement();
               output.WriteEndElement();
             }
@@ -217,7 +217,7 @@ public static partial class PresentationConverter2Oox {
   /// Writes a pzip:copy instruction for the image file, followed by the p:pic element. The two are
   /// siblings in the same output.
   /// </summary>
-  private static void bz(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> imageNo, System.Xml.XPath.XPathNavigator picNo, string master, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> fileName, string grpFlag, System.Xml.XPath.XPathNavigator grStyle, string NvPrId) {
+  private static void WriteSlidePicture(System.Xml.Xsl.Runtime.XmlQueryRuntime x, System.Xml.XPath.XPathNavigator y, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> imageNo, System.Xml.XPath.XPathNavigator picNo, string master, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> fileName, string grpFlag, System.Xml.XPath.XPathNavigator grStyle, string NvPrId) {
     System.Xml.XPath.XPathNavigator sourceHref = default, targetHref = default, nameParent = default, parentName = default, descrParent = default, descrName = default, fallbackParent = default, fallbackName = default, fallbackHref = default;
     System.Xml.Xsl.Runtime.FollowingSiblingIterator siblings = default;
     System.Xml.XPath.XPathNavigator listenerParent = default;
@@ -315,8 +315,8 @@ public static partial class PresentationConverter2Oox {
       listenerParent = SyncToNavigator(listenerParent, y);
       if (listenerParent.MoveToParent()) {
         shapeType = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(shapeType, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("picture", 1, x));
-        // av runs before cNvPr is closed, so anything it writes goes inside p:cNvPr.
-        av(x, listenerParent, shapeType, x.GenerateId(listenerParent));
+        // WriteShapeClickAction runs before cNvPr is closed, so anything it writes goes inside p:cNvPr.
+        WriteShapeClickAction(x, listenerParent, shapeType, x.GenerateId(listenerParent));
       }
     }
     output.WriteEndElement();
@@ -352,8 +352,8 @@ public static partial class PresentationConverter2Oox {
       : string.Concat("slgrpImage", System.Xml.Xsl.Runtime.XsltConvert.ToString(imageNo), "-", picNo.Value);
     System.Xml.XPath.XPathNavigator imageId = x.TextRtfConstruction(imageName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/picture.xsl");
     System.Xml.XPath.XPathNavigator imageRelId = x.TextRtfConstruction(string.Concat(imageName, generatedId.Value), "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/picture.xsl");
-    xr(x, y, imageId, imageRelId, generatedId, NvPrId, grStyle, grpFlag, fileName, master, picNo, imageNo);
-    // This closes p:pic, after xr has written the rest of its content.
+    WritePictureFillAndShapeProperties(x, y, imageId, imageRelId, generatedId, NvPrId, grStyle, grpFlag, fileName, master, picNo, imageNo);
+    // This closes p:pic, after WritePictureFillAndShapeProperties has written the rest of its content.
     output.WriteEndElement();
   }
 }

@@ -5,7 +5,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class PresentationConverter2Oox
 {
-    private static void cz(XmlQueryRuntime x, IList<XPathNavigator> prId, IList<XPathItem> var_pos, string flagFile, IList<XPathItem> opacity)
+    private static void WriteGraphicStyleFill(XmlQueryRuntime x, IList<XPathNavigator> prId, IList<XPathItem> var_pos, string flagFile, IList<XPathItem> opacity)
     {
         XmlQueryOutput y = x.Output;
         XPathNavigator styleFile = x.TextRtfConstruction((!string.Equals(flagFile, "")) ? "styles.xml" : "content.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl");
@@ -119,7 +119,7 @@ public static partial class PresentationConverter2Oox
                 }
                 XmlQueryNodeSequence inheritedOpacity = default(XmlQueryNodeSequence);
                 inheritedOpacity = XmlQueryNodeSequence.CreateOrReuse(inheritedOpacity, x.EndRtfConstruction(out y));
-                cz(x, parentStyle, var_pos, "styles.xml", inheritedOpacity);
+                WriteGraphicStyleFill(x, parentStyle, var_pos, "styles.xml", inheritedOpacity);
                 return;
             }
 
@@ -170,7 +170,7 @@ public static partial class PresentationConverter2Oox
                     }
                 }
 
-                da(x, styles.Current, imageNames, fileName, bitmapOpacityValue, stretchModes);
+                WriteBitmapFill(x, styles.Current, imageNames, fileName, bitmapOpacityValue, stretchModes);
                 return;
             }
 
@@ -204,7 +204,7 @@ public static partial class PresentationConverter2Oox
                     }
                 }
 
-                dc(x, gradientNames, XsltFunctions.SubstringBefore(gradientOpacity, "%"));
+                WriteGradientFill(x, gradientNames, XsltFunctions.SubstringBefore(gradientOpacity, "%"));
                 return;
             }
 
@@ -256,7 +256,7 @@ public static partial class PresentationConverter2Oox
                     emptyValue = XmlQueryItemSequence.CreateOrReuse(emptyValue, XmlILStorageConverter.StringToAtomicValue("", 1, x));
                     if (x.XsltFunctions.EqualityOperator(notEqualOperator, opacity, emptyValue))
                     {
-                        db(x, opacity);
+                        WriteTransparencyAlpha(x, opacity);
                     }
                     else
                     {
@@ -277,7 +277,7 @@ public static partial class PresentationConverter2Oox
                         {
                             XmlQueryItemSequence opacityValue = default(XmlQueryItemSequence);
                             opacityValue = XmlQueryItemSequence.CreateOrReuse(opacityValue, XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringBefore(solidOpacity, "%"), 1, x));
-                            db(x, opacityValue);
+                            WriteTransparencyAlpha(x, opacityValue);
                         }
                     }
                     y.WriteEndElement();
@@ -287,7 +287,7 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    private static void da(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> var_imageName, string FileName, string opacity, IList<XPathNavigator> stretch)
+    private static void WriteBitmapFill(XmlQueryRuntime x, XPathNavigator y, IList<XPathNavigator> var_imageName, string FileName, string opacity, IList<XPathNavigator> stretch)
     {
         XmlQueryOutput output = x.Output;
         XPathNavigator stylesDocument = x.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl");
@@ -338,7 +338,7 @@ public static partial class PresentationConverter2Oox
             output.WriteStartAttributeUnchecked("rotWithShape");
             output.WriteStringUnchecked("1");
             output.WriteEndAttributeUnchecked();
-            cd(x, y, FileName, var_imageName, "shape", opacity);
+            WriteFillImageBlip(x, y, FileName, var_imageName, "shape", opacity);
 
             bool isStretched = false;
             for (int i = 0; i < stretch.Count; i++)
@@ -364,7 +364,7 @@ public static partial class PresentationConverter2Oox
                 output.WriteEndElementUnchecked("a", "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main");
                 output.WriteEndElement();
             }
-            vo(x, y, stretch, opacity, FileName, var_imageName);
+            WriteBitmapTile(x, y, stretch, opacity, FileName, var_imageName);
             output.WriteEndElement();
         }
 
@@ -414,7 +414,7 @@ public static partial class PresentationConverter2Oox
         }
     }
 
-    private static void db(XmlQueryRuntime x, IList<XPathItem> tranparency)
+    private static void WriteTransparencyAlpha(XmlQueryRuntime x, IList<XPathItem> tranparency)
     {
         XmlQueryOutput y = x.Output;
         double equalOperator = 0d;
@@ -447,14 +447,14 @@ public static partial class PresentationConverter2Oox
                 y.WriteNamespaceDeclarationUnchecked("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
                 y.WriteNamespaceDeclarationUnchecked("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
                 y.WriteStartAttributeUnchecked("val");
-                y.WriteStringUnchecked(x.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(tranparency) * 1000.0, abr(x)));
+                y.WriteStringUnchecked(x.XsltFunctions.FormatNumberStatic(XsltConvert.ToDouble(tranparency) * 1000.0, decimalFormat74(x)));
                 y.WriteEndAttributeUnchecked();
                 y.WriteEndElement();
             }
         }
     }
 
-    private static void dc(XmlQueryRuntime x, IList<XPathNavigator> gradStyleName, string opacity)
+    private static void WriteGradientFill(XmlQueryRuntime x, IList<XPathNavigator> gradStyleName, string opacity)
     {
         XmlQueryOutput y = x.Output;
         y.WriteStartElement("a", "gradFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -469,7 +469,7 @@ public static partial class PresentationConverter2Oox
         y.WriteStartAttributeUnchecked("rotWithShape");
         y.WriteStringUnchecked("0");
         y.WriteEndAttributeUnchecked();
-        vl(x, opacity, gradStyleName);
+        WriteGradientStopList(x, opacity, gradStyleName);
         y.WriteEndElement();
     }
 }

@@ -4,7 +4,7 @@ using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 
 public static partial class PresentationConverter2Oox {
-    private static void fo(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteUnderlineAttribute(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         string underline;
 

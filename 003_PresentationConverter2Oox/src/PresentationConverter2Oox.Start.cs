@@ -21,10 +21,10 @@ public static partial class PresentationConverter2Oox {
 
     /// <summary>
     /// The template of the document root (content.xml): the pzip:archive at the outputFile
-    /// parameter. aab writes, per master page of styles.xml, its theme, slide master, layouts and
-    /// their relationships, then (through aac) the presentation part, the notes master, the
-    /// properties and [Content_Types].xml; aad writes, per draw:page, the slide, its relationships,
-    /// its drawing and its notes slide, then (through aae) _rels/.rels.
+    /// parameter. WriteMastersThemesAndPresentation writes, per master page of styles.xml, its theme, slide master, layouts and
+    /// their relationships, then (through WritePresentationParts) the presentation part, the notes master, the
+    /// properties and [Content_Types].xml; WriteSlidePartsAndRootRelationships writes, per draw:page, the slide, its relationships,
+    /// its drawing and its notes slide, then (through WriteRootRelationshipsEntry) _rels/.rels.
     /// </summary>
     private static void WritePackage(XmlQueryRuntime runtime, XPathNavigator document) {
         XmlQueryOutput output = runtime.Output;
@@ -32,10 +32,10 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttribute("pzip", "target", PackageZipNs);
         output.WriteString(XsltConvert.ToString(outputFile(runtime)));
         output.WriteEndAttribute();
-        // The number of master pages of styles.xml, as text, the same masters aab numbers.
+        // The number of master pages of styles.xml, as text, the same masters WriteMastersThemesAndPresentation numbers.
         XPathNavigator noOfMaster = runtime.TextRtfConstruction(XsltConvert.ToString((double)CollectMasterPages(runtime).Count), OdfToOoxUri);
-        aab(runtime, noOfMaster);
-        aad(runtime, noOfMaster);
+        WriteMastersThemesAndPresentation(runtime, noOfMaster);
+        WriteSlidePartsAndRootRelationships(runtime, noOfMaster);
         output.WriteEndElement();
     }
 }

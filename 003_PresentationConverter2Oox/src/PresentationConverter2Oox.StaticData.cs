@@ -659,11 +659,11 @@ public static partial class PresentationConverter2Oox {
         "", // 67 (unused)
         "", // 68 (unused)
         "", // 69 (unused)
-        "abc", // 70
-        "abd", // 71
-        "abe", // 72
-        "abf", // 73
-        "abr", // 74
+        "decimalFormat70", // 70
+        "decimalFormat71", // 71
+        "decimalFormat72", // 72
+        "decimalFormat73", // 73
+        "decimalFormat74", // 74
     };
 
     private static readonly string[] earlyBound = new string[0];

@@ -29,7 +29,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteNamespaceDeclarationUnchecked("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
             output.WriteNamespaceDeclarationUnchecked("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
             output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tranparencyinContent) * 1000, abf(runtime)));
+            output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tranparencyinContent) * 1000, decimalFormat73(runtime)));
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -41,7 +41,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteNamespaceDeclarationUnchecked("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
             output.WriteNamespaceDeclarationUnchecked("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
             output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tranparencyinContent) * 1000), abe(runtime)));
+            output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tranparencyinContent) * 1000), decimalFormat72(runtime)));
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -100,7 +100,7 @@ public static partial class PresentationConverter2Oox {
                                             System.Xml.Xsl.Runtime.XmlQueryOutput valueOutput = output;
                                             System.Xml.Xsl.Runtime.XsltLibrary formatFunctions = runtime.XsltFunctions;
                                             opacityFormatNavigator = SyncToNavigator(opacityFormatNavigator, propertiesIterator.Current);
-                                            valueOutput.WriteStringUnchecked(formatFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!(opacityFormatNavigator.MoveToAttribute(runtime.GetAtomizedName(65), runtime.GetAtomizedName(12))) ? "" : opacityFormatNavigator.Value), "%")) * 1000), abd(runtime)));
+                                            valueOutput.WriteStringUnchecked(formatFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!(opacityFormatNavigator.MoveToAttribute(runtime.GetAtomizedName(65), runtime.GetAtomizedName(12))) ? "" : opacityFormatNavigator.Value), "%")) * 1000), decimalFormat71(runtime)));
                                             output.WriteEndAttributeUnchecked();
                                             output.WriteEndElement();
                                         }
@@ -132,7 +132,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteNamespaceDeclarationUnchecked("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
             output.WriteNamespaceDeclarationUnchecked("table", "urn:oasis:names:tc:opendocument:xmlns:table:1.0");
             output.WriteStartAttributeUnchecked("val");
-            output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tranparencyinStyle) * 1000), abc(runtime)));
+            output.WriteStringUnchecked(runtime.XsltFunctions.FormatNumberStatic((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tranparencyinStyle) * 1000), decimalFormat70(runtime)));
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -309,7 +309,7 @@ public static partial class PresentationConverter2Oox {
                 names = gradientNames;
             }
             gradientOpacityNavigator = SyncToNavigator(gradientOpacityNavigator, current);
-            dc(runtime, gradientNames, System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!(gradientOpacityNavigator.MoveToAttribute(runtime.GetAtomizedName(65), runtime.GetAtomizedName(12))) ? "" : gradientOpacityNavigator.Value), "%"));
+            WriteGradientFill(runtime, gradientNames, System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!(gradientOpacityNavigator.MoveToAttribute(runtime.GetAtomizedName(65), runtime.GetAtomizedName(12))) ? "" : gradientOpacityNavigator.Value), "%"));
             return;
         }
         directColorCheckNavigator = SyncToNavigator(directColorCheckNavigator, current);

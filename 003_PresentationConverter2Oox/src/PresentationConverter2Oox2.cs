@@ -11,7 +11,7 @@ public static partial class PresentationConverter2Oox
     /// attribute converts to a number equal to level count; no match writes nothing, an empty
     /// format value writes a:buNone, anything else writes a:buAutoNum.
     /// </summary>
-    private static void sn(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> listId, double level, IList<XPathItem> masterPageName)
+    private static void WriteAutoNumberBullet(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> listId, double level, IList<XPathItem> masterPageName)
     {
         ElementContentIterator levelStyles = default(ElementContentIterator);
         XPathNavigator levelAttribute = null;
@@ -101,9 +101,9 @@ public static partial class PresentationConverter2Oox
         output.WriteNamespaceDeclarationUnchecked("p", "http://schemas.openxmlformats.org/presentationml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("script", "urn:oasis:names:tc:opendocument:xmlns:script:1.0");
         output.WriteNamespaceDeclarationUnchecked("xlink", "http://www.w3.org/1999/xlink");
-        // The type attribute is opened before its value is known. Text written by cf further down
+        // The type attribute is opened before its value is known. Text written by WriteAutoNumberScheme further down
         // becomes its value, so nothing may be written to the output between here and
-        // WriteEndAttributeUnchecked except through cf.
+        // WriteEndAttributeUnchecked except through WriteAutoNumberScheme.
         output.WriteStartAttributeUnchecked("type");
 
         string numFormat = "";
@@ -162,7 +162,7 @@ public static partial class PresentationConverter2Oox
         }
 
         // Must run while the type attribute is still open; the attribute is closed right after.
-        cf(runtime, numFormatFragment, numberAttributes, extraAttributes);
+        WriteAutoNumberScheme(runtime, numFormatFragment, numberAttributes, extraAttributes);
         output.WriteEndAttributeUnchecked();
 
         // This only tests that the start attribute exists. Its value is judged separately below,
@@ -266,7 +266,7 @@ public static partial class PresentationConverter2Oox
     /// Writes one a:r run for the context node. text:span and text:line-break nodes produce no
     /// output here.
     /// </summary>
-    private static void so(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
+    private static void WriteNotesRunAtDepth0(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
     {
         XPathNavigator styleNameAttribute = null;
         XmlQueryNodeSequence levelSequence = null;
@@ -310,10 +310,10 @@ public static partial class PresentationConverter2Oox
         XPathNavigator styleName = runtime.TextRtfConstruction(!styleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : styleNameAttribute.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
         if (!string.Equals(styleName.Value, ""))
         {
-            // fn is only called when the style name is not empty. It gets a sequence holding just
+            // WriteNotesRunProperties is only called when the style name is not empty. It gets a sequence holding just
             // lvl.
             levelSequence = XmlQueryNodeSequence.CreateOrReuse(levelSequence, lvl);
-            fn(runtime, styleName, prClassName, levelSequence, masterPageName);
+            WriteNotesRunProperties(runtime, styleName, prClassName, levelSequence, masterPageName);
         }
 
         textChildren.Create(context, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
@@ -323,11 +323,11 @@ public static partial class PresentationConverter2Oox
         {
             output.WriteString(HyperlinksForBullets);
         }
-        // a:rPr must be closed before a:t starts, so that whatever dk writes lands in a:t and not
+        // a:rPr must be closed before a:t starts, so that whatever WriteParagraphChildText writes lands in a:t and not
         // in the run properties.
         output.WriteEndElement();
         output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        dk(runtime, context);
+        WriteParagraphChildText(runtime, context);
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -336,7 +336,7 @@ public static partial class PresentationConverter2Oox
     /// Same steps and output as so: skips text:span and text:line-break, otherwise writes one a:r
     /// with fixed language, optional style and a:t.
     /// </summary>
-    private static void sp(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
+    private static void WriteNotesRunAtDepth1(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
     {
         XPathNavigator styleNameAttribute = null;
         XmlQueryNodeSequence levelSequence = null;
@@ -371,12 +371,12 @@ public static partial class PresentationConverter2Oox
         output.WriteEndAttributeUnchecked();
 
         styleNameAttribute = SyncToNavigator(styleNameAttribute, context);
-        // A missing style-name attribute gives an empty string, and fn is then skipped.
+        // A missing style-name attribute gives an empty string, and WriteNotesRunProperties is then skipped.
         XPathNavigator styleName = runtime.TextRtfConstruction(!styleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : styleNameAttribute.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
         if (!string.Equals(styleName.Value, ""))
         {
             levelSequence = XmlQueryNodeSequence.CreateOrReuse(levelSequence, lvl);
-            fn(runtime, styleName, prClassName, levelSequence, masterPageName);
+            WriteNotesRunProperties(runtime, styleName, prClassName, levelSequence, masterPageName);
         }
 
         textChildren.Create(context, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
@@ -385,10 +385,10 @@ public static partial class PresentationConverter2Oox
         {
             output.WriteString(HyperlinksForBullets);
         }
-        // a:rPr is closed before a:t so that dk writes into a:t.
+        // a:rPr is closed before a:t so that WriteParagraphChildText writes into a:t.
         output.WriteEndElement();
         output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        dk(runtime, context);
+        WriteParagraphChildText(runtime, context);
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -397,7 +397,7 @@ public static partial class PresentationConverter2Oox
     /// Same steps and output as so: skips text:span and text:line-break, otherwise writes one a:r
     /// with fixed language, optional style and a:t.
     /// </summary>
-    private static void sq(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
+    private static void WriteNotesRunAtDepth2(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
     {
         XPathNavigator styleNameAttribute = null;
         XmlQueryNodeSequence levelSequence = null;
@@ -432,12 +432,12 @@ public static partial class PresentationConverter2Oox
         output.WriteEndAttributeUnchecked();
 
         styleNameAttribute = SyncToNavigator(styleNameAttribute, context);
-        // A missing style-name attribute gives an empty string, and fn is then skipped.
+        // A missing style-name attribute gives an empty string, and WriteNotesRunProperties is then skipped.
         XPathNavigator styleName = runtime.TextRtfConstruction(!styleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : styleNameAttribute.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
         if (!string.Equals(styleName.Value, ""))
         {
             levelSequence = XmlQueryNodeSequence.CreateOrReuse(levelSequence, lvl);
-            fn(runtime, styleName, prClassName, levelSequence, masterPageName);
+            WriteNotesRunProperties(runtime, styleName, prClassName, levelSequence, masterPageName);
         }
 
         textChildren.Create(context, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
@@ -446,10 +446,10 @@ public static partial class PresentationConverter2Oox
         {
             output.WriteString(HyperlinksForBullets);
         }
-        // a:rPr is closed before a:t so that dk writes into a:t.
+        // a:rPr is closed before a:t so that WriteParagraphChildText writes into a:t.
         output.WriteEndElement();
         output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        dk(runtime, context);
+        WriteParagraphChildText(runtime, context);
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -458,7 +458,7 @@ public static partial class PresentationConverter2Oox
     /// Same steps and output as so: skips text:span and text:line-break, otherwise writes one a:r
     /// with fixed language, optional style and a:t.
     /// </summary>
-    private static void sr(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
+    private static void WriteNotesRunAtDepth3(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> masterPageName, string HyperlinksForBullets, XPathNavigator lvl, XPathNavigator prClassName)
     {
         XPathNavigator styleNameAttribute = null;
         XmlQueryNodeSequence levelSequence = null;
@@ -493,12 +493,12 @@ public static partial class PresentationConverter2Oox
         output.WriteEndAttributeUnchecked();
 
         styleNameAttribute = SyncToNavigator(styleNameAttribute, context);
-        // A missing style-name attribute gives an empty string, and fn is then skipped.
+        // A missing style-name attribute gives an empty string, and WriteNotesRunProperties is then skipped.
         XPathNavigator styleName = runtime.TextRtfConstruction(!styleNameAttribute.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(17)) ? "" : styleNameAttribute.Value, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/NotesOdp2Oox.xsl");
         if (!string.Equals(styleName.Value, ""))
         {
             levelSequence = XmlQueryNodeSequence.CreateOrReuse(levelSequence, lvl);
-            fn(runtime, styleName, prClassName, levelSequence, masterPageName);
+            WriteNotesRunProperties(runtime, styleName, prClassName, levelSequence, masterPageName);
         }
 
         textChildren.Create(context, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
@@ -507,10 +507,10 @@ public static partial class PresentationConverter2Oox
         {
             output.WriteString(HyperlinksForBullets);
         }
-        // a:rPr is closed before a:t so that dk writes into a:t.
+        // a:rPr is closed before a:t so that WriteParagraphChildText writes into a:t.
         output.WriteEndElement();
         output.WriteStartElement("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
-        dk(runtime, context);
+        WriteParagraphChildText(runtime, context);
         output.WriteEndElement();
         output.WriteEndElement();
     }

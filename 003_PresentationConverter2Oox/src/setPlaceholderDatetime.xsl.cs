@@ -11,7 +11,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes a p:txBody holding a list style, whose first level takes its alignment from
     /// styles.xml, followed by one paragraph.
     /// </summary>
-    private static void tm(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteNotesPlaceholderTextBody(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryNodeSequence contextStyles = null;
         XPathNavigator contextNavigator = null;
         XPathNavigator fallbackNavigator = null;
@@ -33,7 +33,7 @@ public static partial class PresentationConverter2Oox {
         if (contextNavigator.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
             contextStyles.AddClone(contextNavigator);
         }
-        fc(runtime, context, "", contextStyles);
+        WritePlaceholderBodyProperties(runtime, context, "", contextStyles);
         output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartElement("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
 
@@ -113,11 +113,11 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        to(runtime, context, navigator1);
+        WriteNotesPlaceholderDefRPr(runtime, context, navigator1);
         // Closes lvl1pPr, then lstStyle, so the paragraph written next sits directly under txBody.
         output.WriteEndElement();
         output.WriteEndElement();
-        tn(runtime, context);
+        WriteNotesPlaceholderParagraph(runtime, context);
         output.WriteEndElement();
     }
     
@@ -125,7 +125,7 @@ public static partial class PresentationConverter2Oox {
     /// Writes one a:p for the context element. The text children of all spans in all paragraphs are
     /// joined into a single run with no separator, so spans "Foo" and "Bar" give "FooBar".
     /// </summary>
-    private static void tn(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteNotesPlaceholderParagraph(XmlQueryRuntime runtime, XPathNavigator context) {
         ElementContentIterator paragraphIterator = new ElementContentIterator();
         ElementContentIterator spanIterator = new ElementContentIterator();
         ElementContentIterator textIterator = new ElementContentIterator();
@@ -199,10 +199,10 @@ public static partial class PresentationConverter2Oox {
     }
     
     /// <summary>
-    /// Forwards unchanged to tq.
+    /// Forwards unchanged to WriteNotesPlaceholderRunAttributes.
     /// </summary>
-    private static void tp(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId, XPathNavigator ParId) {
-        tq(runtime, context, textId, ParId);
+    private static void WriteNotesPlaceholderRunStyle(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId, XPathNavigator ParId) {
+        WriteNotesPlaceholderRunAttributes(runtime, context, textId, ParId);
     }
     
     /// <summary>
@@ -210,7 +210,7 @@ public static partial class PresentationConverter2Oox {
     /// style in styles.xml whose name equals textId's value. It must run before that element gets
     /// any child content. With no match or no styles.xml, only the final call is made.
     /// </summary>
-    private static void tq(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId, XPathNavigator ParId) {
+    private static void WriteNotesPlaceholderRunAttributes(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator textId, XPathNavigator ParId) {
         DescendantIterator styleIterator = new DescendantIterator();
         XPathNavigator styleNavigator = null;
         XmlQueryNodeSequence firstUnderlineAttributes = null;
@@ -246,7 +246,7 @@ public static partial class PresentationConverter2Oox {
                 firstUnderlineAttributes = CollectChildAttributes(runtime, styleIterator.Current, firstUnderlineAttributes, 170);
                 secondUnderlineAttributes = CollectChildAttributes(runtime, styleIterator.Current, secondUnderlineAttributes, 171);
                 thirdUnderlineAttributes = CollectChildAttributes(runtime, styleIterator.Current, thirdUnderlineAttributes, 169);
-                ff(runtime, firstUnderlineAttributes, secondUnderlineAttributes, thirdUnderlineAttributes);
+                WriteUnderlineValue(runtime, firstUnderlineAttributes, secondUnderlineAttributes, thirdUnderlineAttributes);
                 XPathNavigator underline = runtime.EndRtfConstruction(out output);
                 // The u attribute is written only when the value built above is non-empty, so a
                 // style without underline settings leaves u off.
@@ -272,17 +272,17 @@ public static partial class PresentationConverter2Oox {
                     output.WriteStringUnchecked("0");
                     output.WriteEndAttribute();
                 }
-                ct(runtime, styleIterator.Current);
+                WriteCharacterSpacing(runtime, styleIterator.Current);
             }
         }
         // ParId goes before textId here, the reverse of this method's own parameter order.
-        tr(runtime, context, ParId, textId);
+        WriteNotesPlaceholderFillAndFonts(runtime, context, ParId, textId);
     }
     
     /// <summary>
-    /// Same steps as tm, but finishes with tv and tu instead of to and tn.
+    /// Same steps as WriteNotesPlaceholderTextBody, but finishes with WriteNotesDateTimeDefRPr and WriteNotesDateTimeParagraphs instead of to and WriteNotesPlaceholderParagraph.
     /// </summary>
-    private static void tt(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteNotesDateTimeTextBody(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryNodeSequence contextStyles = null;
         XPathNavigator contextNavigator = null;
         XPathNavigator fallbackNavigator = null;
@@ -302,7 +302,7 @@ public static partial class PresentationConverter2Oox {
         if (contextNavigator.MoveToAttribute(runtime.GetAtomizedName(27), runtime.GetAtomizedName(26))) {
             contextStyles.AddClone(contextNavigator);
         }
-        fc(runtime, context, "", contextStyles);
+        WritePlaceholderBodyProperties(runtime, context, "", contextStyles);
         output.WriteStartElement("a", "lstStyle", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteStartElement("a", "lvl1pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
 
@@ -362,10 +362,10 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        tv(runtime, context, navigator1);
+        WriteNotesDateTimeDefRPr(runtime, context, navigator1);
         output.WriteEndElement();
         output.WriteEndElement();
-        tu(runtime, context);
+        WriteNotesDateTimeParagraphs(runtime, context);
         output.WriteEndElement();
     }
 

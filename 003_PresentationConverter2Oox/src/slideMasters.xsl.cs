@@ -10,15 +10,15 @@ public static partial class PresentationConverter2Oox {
     /// already open. Attributes come first because none can be added once child content has
     /// started.
     /// </summary>
-    private static void os(XmlQueryRuntime x, XPathNavigator y, XPathNavigator outlineName7, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator boldStyle, XPathNavigator italicStyle) {
+    private static void WriteMasterLevel7DefRPrEnd(XmlQueryRuntime x, XPathNavigator y, XPathNavigator outlineName7, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator boldStyle, XPathNavigator italicStyle) {
         ElementContentIterator solidStrikeIter = default(ElementContentIterator); XPathNavigator solidStrikeNav = null; ElementContentIterator doubleStrikeIter = default(ElementContentIterator); XPathNavigator doubleStrikeNav = null; ElementContentIterator strikeTypeIter = default(ElementContentIterator); XPathNavigator strikeTypeNav = null; ElementContentIterator strikeColorIter = default(ElementContentIterator); XPathNavigator strikeColorNav = null; ElementContentIterator colorValueIter = default(ElementContentIterator); XPathNavigator colorValueNav = null; ElementContentIterator shadowIter = default(ElementContentIterator); XPathNavigator shadowNav = null;
         XmlQueryOutput output = x.Output;
         // Output is redirected into a temporary tree so that gv's text can be tested before
         // anything is written. EndRtfConstruction hands the outer writer back.
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gv(x, y, 7d, "spc", slideMasterName);
+        WriteOutlineLetterSpacing(x, y, 7d, "spc", slideMasterName);
         XPathNavigator space = x.EndRtfConstruction(out output);
-        // The spc attribute is left out when gv produces no text.
+        // The spc attribute is left out when WriteOutlineLetterSpacing produces no text.
         if (!String.Equals(space.Value, "")) {
             output.WriteStartAttributeLocalName("spc");
             output.WriteStringUnchecked(space.Value);
@@ -75,7 +75,7 @@ public static partial class PresentationConverter2Oox {
                 }
             }
         }
-        // The fill colour is always written, even when gt yields nothing, in which case val is
+        // The fill colour is always written, even when WriteOutlineFontColor yields nothing, in which case val is
         // empty.
         output.WriteStartElement("a", "solidFill", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -88,7 +88,7 @@ public static partial class PresentationConverter2Oox {
         // is then written to that writer once EndRtfConstruction has restored it.
         XmlQueryOutput colorOutput = output;
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gt(x, y, 7d, "val", slideMasterName);
+        WriteOutlineFontColor(x, y, 7d, "val", slideMasterName);
         colorOutput.WriteStringUnchecked(x.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
@@ -184,14 +184,14 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndElement();
         }
         // The font children are written last, after every fill and effect child.
-        ot(x, y, space, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName7);
+        WriteMasterLevel7Fonts(x, y, space, italicStyle, boldStyle, masterOutlineName, slideMasterName, smId, vmlPageNo, outlineName, outlineName7);
     }
 
     /// <summary>
-    /// Only the latin typeface comes from the master, through gu. The ea and cs children always
+    /// Only the latin typeface comes from the master, through WriteOutlineTypeface. The ea and cs children always
     /// point at the theme's minor fonts.
     /// </summary>
-    private static void ot(XmlQueryRuntime x, XPathNavigator y, XPathNavigator space, XPathNavigator italicStyle, XPathNavigator boldStyle, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator outlineName, XPathNavigator outlineName7) {
+    private static void WriteMasterLevel7Fonts(XmlQueryRuntime x, XPathNavigator y, XPathNavigator space, XPathNavigator italicStyle, XPathNavigator boldStyle, XPathNavigator masterOutlineName, IList<XPathNavigator> slideMasterName, double smId, double vmlPageNo, XPathNavigator outlineName, XPathNavigator outlineName7) {
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "latin", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -200,7 +200,7 @@ public static partial class PresentationConverter2Oox {
         output.WriteStartAttributeUnchecked("typeface");
         XmlQueryOutput typefaceOutput = output;
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gu(x, y, 7d, "typeface", slideMasterName);
+        WriteOutlineTypeface(x, y, 7d, "typeface", slideMasterName);
         typefaceOutput.WriteStringUnchecked(x.EndRtfConstruction(out output).Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
@@ -225,18 +225,18 @@ public static partial class PresentationConverter2Oox {
     }
 
     /// <summary>
-    /// Forwards to ov unchanged except for the order of the arguments.
+    /// Forwards to WriteMasterLevel6ParagraphProperties unchanged except for the order of the arguments.
     /// </summary>
-    private static void ou(XmlQueryRuntime x, XPathNavigator y, XPathNavigator outlineName6, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
-        ov(x, y, outlineName6, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
+    private static void WriteMasterLevel6Style(XmlQueryRuntime x, XPathNavigator y, XPathNavigator outlineName6, XPathNavigator outlineName, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName) {
+        WriteMasterLevel6ParagraphProperties(x, y, outlineName6, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo);
     }
 
     /// <summary>
-    /// Opens defRPr and keeps it open while ox, hn and oy add to it. Every attribute (sz, b, i, u,
-    /// kern) must be written here and in ox before any child element, and the closing tag comes
+    /// Opens defRPr and keeps it open while WriteMasterLevel6UnderlineAndKern, WriteBaselineFromTextPosition and WriteMasterLevel6StrikeColorShadow add to it. Every attribute (sz, b, i, u,
+    /// kern) must be written here and in WriteMasterLevel6UnderlineAndKern before any child element, and the closing tag comes
     /// only after that whole chain returns.
     /// </summary>
-    private static void ow(XmlQueryRuntime x, XPathNavigator y, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName6) {
+    private static void WriteMasterLevel6DefRPr(XmlQueryRuntime x, XPathNavigator y, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName6) {
         ElementContentIterator fontSizeIter = default(ElementContentIterator); XPathNavigator fontSizeNav = null; XmlQueryItemSequence fontSizeSequence = null; XmlQueryNodeSequence fontSizeNodes = null; ElementContentIterator fontSizeNodeIter = default(ElementContentIterator); XPathNavigator fontSizeNodeNav = null;
         XmlQueryOutput output = x.Output;
         output.WriteStartElement("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -266,17 +266,17 @@ public static partial class PresentationConverter2Oox {
                     fontSizeNodes.AddClone(fontSizeNodeNav);
                 }
             }
-            cl(x, fontSizeNodes, x.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
+            WriteFontSizeInPoints(x, fontSizeNodes, x.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/common.xsl"));
             // "pt" is appended to the captured text, so "18" becomes "18pt". The result is passed
-            // on as an atomic string to cp.
+            // on as an atomic string to WriteFontSizeInHundredths.
             fontSizeSequence = XmlQueryItemSequence.CreateOrReuse(fontSizeSequence, XmlILStorageConverter.StringToAtomicValue(x.EndRtfConstruction(out output).Value + "pt", 1, x));
-            cp(x, "pt", fontSizeSequence);
+            WriteFontSizeInHundredths(x, "pt", fontSizeSequence);
             output.WriteEndAttributeUnchecked();
         }
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        // The result of gq is kept as a navigator, not just tested, because it is handed down to
-        // ox and from there to oy.
-        gq(x, y, 6d, "b", slideMasterName);
+        // The result of WriteOutlineFontWeightOrStyle is kept as a navigator, not just tested, because it is handed down to
+        // WriteMasterLevel6UnderlineAndKern and from there to WriteMasterLevel6StrikeColorShadow.
+        WriteOutlineFontWeightOrStyle(x, y, 6d, "b", slideMasterName);
         XPathNavigator boldStyle = x.EndRtfConstruction(out output);
         // The match is exact: only "bold" sets b="1", and any other result leaves b off.
         if (String.Equals(boldStyle.Value, "bold")) {
@@ -285,7 +285,7 @@ public static partial class PresentationConverter2Oox {
             output.WriteEndAttribute();
         }
         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-        gq(x, y, 6d, "i", slideMasterName);
+        WriteOutlineFontWeightOrStyle(x, y, 6d, "i", slideMasterName);
         XPathNavigator italicStyle = x.EndRtfConstruction(out output);
         // Only an exact "italic" sets i="1".
         if (String.Equals(italicStyle.Value, "italic")) {
@@ -293,18 +293,18 @@ public static partial class PresentationConverter2Oox {
             output.WriteStringUnchecked("1");
             output.WriteEndAttribute();
         }
-        ox(x, y, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
+        WriteMasterLevel6UnderlineAndKern(x, y, italicStyle, boldStyle, vmlPageNo, smId, slideMasterName, masterOutlineName, outlineName, outlineName6);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Adds the u and kern attributes to the open defRPr, then hands on to hn and oy.
+    /// Adds the u and kern attributes to the open defRPr, then hands on to WriteBaselineFromTextPosition and WriteMasterLevel6StrikeColorShadow.
     /// </summary>
-    private static void ox(XmlQueryRuntime x, XPathNavigator y, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName6) {
+    private static void WriteMasterLevel6UnderlineAndKern(XmlQueryRuntime x, XPathNavigator y, XPathNavigator italicStyle, XPathNavigator boldStyle, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName, XPathNavigator outlineName, XPathNavigator outlineName6) {
         ElementContentIterator underlineIter = default(ElementContentIterator); XPathNavigator underlineNav = null; ElementContentIterator noUnderlineIter = default(ElementContentIterator); XPathNavigator noUnderlineNav = null; ElementContentIterator propertiesIter = default(ElementContentIterator), underlineChildIter = default(ElementContentIterator), kernOnIter = default(ElementContentIterator); XPathNavigator kernOnNav = null; ElementContentIterator kernOffIter = default(ElementContentIterator); XPathNavigator kernOffNav = null; ElementContentIterator kernIter = default(ElementContentIterator); XPathNavigator kernNav = null;
         XmlQueryOutput output = x.Output;
         // Underline is resolved in order. Any attribute 170 other than "none" takes the value from
-        // gs. Failing that, a 170 equal to "none" writes u="none". Failing that, gs is consulted
+        // WriteOutlineUnderline. Failing that, a 170 equal to "none" writes u="none". Failing that, WriteOutlineUnderline is consulted
         // again only when no 84 child has a 170 child element.
         bool hasUnderline = false;
         underlineIter.Create(y, x.GetAtomizedName(84), x.GetAtomizedName(6));
@@ -317,10 +317,10 @@ public static partial class PresentationConverter2Oox {
         }
         if (hasUnderline) {
             x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-            // gs receives no context node, so its result does not depend on y.
-            gs(x, 6d, "u", slideMasterName);
+            // WriteOutlineUnderline receives no context node, so its result does not depend on y.
+            WriteOutlineUnderline(x, 6d, "u", slideMasterName);
             XPathNavigator underline = x.EndRtfConstruction(out output);
-            // u is left out when gs produces no text.
+            // u is left out when WriteOutlineUnderline produces no text.
             if (!String.Equals(underline.Value, "")) {
                 output.WriteStartAttributeLocalName("u");
                 output.WriteStringUnchecked(underline.Value);
@@ -354,7 +354,7 @@ public static partial class PresentationConverter2Oox {
                 }
                 if (!hasUnderlineChild) {
                     x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out output);
-                    gs(x, 6d, "u", slideMasterName);
+                    WriteOutlineUnderline(x, 6d, "u", slideMasterName);
                     XPathNavigator underline = x.EndRtfConstruction(out output);
                     if (!String.Equals(underline.Value, "")) {
                         output.WriteStartAttributeLocalName("u");
@@ -411,9 +411,9 @@ public static partial class PresentationConverter2Oox {
             output.WriteStringUnchecked("0");
             output.WriteEndAttribute();
         }
-        // hn and oy run after every attribute here has been written, so that they can add child
+        // WriteBaselineFromTextPosition and WriteMasterLevel6StrikeColorShadow run after every attribute here has been written, so that they can add child
         // content to defRPr.
-        hn(x, y);
-        oy(x, y, outlineName6, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
+        WriteBaselineFromTextPosition(x, y);
+        WriteMasterLevel6StrikeColorShadow(x, y, outlineName6, outlineName, masterOutlineName, slideMasterName, smId, vmlPageNo, boldStyle, italicStyle);
     }
 }

@@ -11,11 +11,11 @@
 		/// Writes the fixed default paragraph styles for outline levels four, five and six, in that
 		/// order, which is the sequence the DrawingML list style schema requires for its lvl
 		/// elements. None of the written values depend on the parameters; they are only passed on
-		/// to nq.
+		/// to WriteDefaultLevel7To9Styles.
 		/// </summary>
-		private static void np(XmlQueryRuntime x, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName)
+		private static void WriteDefaultLevel4To6Styles(XmlQueryRuntime x, double vmlPageNo, double smId, IList<XPathNavigator> slideMasterName, XPathNavigator masterOutlineName)
         {
-            // Every element below goes into this single output, and nq gets the same runtime x, so
+            // Every element below goes into this single output, and WriteDefaultLevel7To9Styles gets the same runtime x, so
             // its output continues in the same stream right after level 6.
             XmlQueryOutput y = x.Output;
             // <a:lvl4pPr marL="1600200" indent="-228600" algn="l" defTabSz="914400" rtl="0" eaLnBrk="1" latinLnBrk="0" hangingPunct="1">
@@ -373,10 +373,10 @@
             y.WriteEndElementUnchecked("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
             // </a:lvl6pPr>
             y.WriteEndElement();
-            // The arguments go to nq in the reverse order of this method's own parameters,
+            // The arguments go to WriteDefaultLevel7To9Styles in the reverse order of this method's own parameters,
             // masterOutlineName first and vmlPageNo last; keep that mapping if either signature
-            // changes. The call comes only after lvl6pPr is closed, so whatever nq writes follows
+            // changes. The call comes only after lvl6pPr is closed, so whatever WriteDefaultLevel7To9Styles writes follows
             // the three level styles in the same parent element.
-            nq(x, masterOutlineName, slideMasterName, smId, vmlPageNo);
+            WriteDefaultLevel7To9Styles(x, masterOutlineName, slideMasterName, smId, vmlPageNo);
         }
 	}

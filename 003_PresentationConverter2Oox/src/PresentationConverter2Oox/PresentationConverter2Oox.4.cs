@@ -10,14 +10,14 @@
 
         /// <summary>
         /// Writes one complete p:spTree: the group's own properties, a title placeholder with its
-        /// prompt text, and a pic placeholder with unbulleted text levels, then lets qu add content
-        /// before closing the tree. current and MasterName are not read here, only passed on to qu.
+        /// prompt text, and a pic placeholder with unbulleted text levels, then lets WritePictureLayoutCaptionAndFooters add content
+        /// before closing the tree. current and MasterName are not read here, only passed on to WritePictureLayoutCaptionAndFooters.
         /// </summary>
-        private static void qt(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
+        private static void WritePictureCaptionShapeTree(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
             XmlQueryOutput output = runtime.Output;
             output.WriteStartElement("p", "spTree", "http://schemas.openxmlformats.org/presentationml/2006/main");
             // Declaring these on the root puts the prefixes in scope for every descendant,
-            // including anything qu writes inside this tree, so no child element needs its own
+            // including anything WritePictureLayoutCaptionAndFooters writes inside this tree, so no child element needs its own
             // declaration.
             output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -353,19 +353,19 @@
             output.WriteEndElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
             output.WriteEndElementUnchecked("p", "txBody", "http://schemas.openxmlformats.org/presentationml/2006/main");
             output.WriteEndElementUnchecked("p", "sp", "http://schemas.openxmlformats.org/presentationml/2006/main");
-            // Must run after the two shapes and before the closing call below. Whatever qu writes
+            // Must run after the two shapes and before the closing call below. Whatever WritePictureLayoutCaptionAndFooters writes
             // then lands inside spTree, after the picture placeholder, in document order.
-            qu(runtime, current, MasterName);
+            WritePictureLayoutCaptionAndFooters(runtime, current, MasterName);
             // The checked end call closes the spTree opened by the checked WriteStartElement at
             // the top. Every Unchecked start in between already has its matching end.
             output.WriteEndElement();
         }
 
         /// <summary>
-        /// Passes the same runtime, context node and MasterName list straight on to qv. Whatever qv
-        /// writes goes into the spTree that qt still has open.
+        /// Passes the same runtime, context node and MasterName list straight on to WritePictureCaptionPlaceholder. Whatever WritePictureCaptionPlaceholder
+        /// writes goes into the spTree that WritePictureCaptionShapeTree still has open.
         /// </summary>
-        private static void qu(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
-            qv(runtime, current, MasterName);
+        private static void WritePictureLayoutCaptionAndFooters(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> MasterName) {
+            WritePictureCaptionPlaceholder(runtime, current, MasterName);
         }
     }

@@ -6,10 +6,10 @@
 		/// <summary>
 		/// Writes one p:sp element for a quarter-sized body text placeholder with a fixed id,
 		/// position, size, nine unbulleted list levels and a single sample paragraph, and then
-		/// passes control to rb. runtime.Output must be positioned where a PresentationML shape
+		/// passes control to WriteComparisonRightContentPlaceholder. runtime.Output must be positioned where a PresentationML shape
 		/// element is allowed, since no parent element is written here.
 		/// </summary>
-		private static void ra(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName)
+		private static void WriteComparisonRightTextPlaceholder(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MasterName)
 		{
 			System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
 			// The prefix, local name and namespace are repeated in every call below. Each end call
@@ -220,9 +220,9 @@
 			// element is opened and closed in unchecked pairs that must nest exactly, because
 			// nothing here verifies the names match.
 			output.WriteEndElement();
-			// Called only after p:sp is closed, so whatever rb writes lands as a sibling of this
+			// Called only after p:sp is closed, so whatever WriteComparisonRightContentPlaceholder writes lands as a sibling of this
 			// shape, not inside it. The context node and MasterName are not read here; they are
 			// handed on unchanged.
-			rb(runtime, current, MasterName);
+			WriteComparisonRightContentPlaceholder(runtime, current, MasterName);
 		}
 	}

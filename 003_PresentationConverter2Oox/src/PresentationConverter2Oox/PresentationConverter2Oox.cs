@@ -12,10 +12,10 @@
     public static partial class PresentationConverter2Oox {
         
         // Begin Function: slideMaster_paragraph
-        private static void ha(XmlQueryRuntime x, IList<XPathNavigator> StyleName, IList<XPathNavigator> slideMasterName) {
+        private static void WriteMasterSampleLevels1To4(XmlQueryRuntime x, IList<XPathNavigator> StyleName, IList<XPathNavigator> slideMasterName) {
             XmlQueryOutput y = x.Output;
             // Writes four fixed sample paragraphs at lvl 0 to 3. Each holds a single run whose
-            // language comes from the matching outline style, and ne is called once all four are
+            // language comes from the matching outline style, and WriteMasterSampleLevels5To8 is called once all four are
             // done.
             y.WriteStartElement("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.WriteNamespaceDeclarationUnchecked("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
@@ -33,10 +33,10 @@
             y.WriteStartAttributeUnchecked("smtClean");
             y.WriteStringUnchecked("0");
             y.WriteEndAttributeUnchecked();
-            // hb only adds the lang attribute, so it must run while rPr is still open and before
+            // WriteOutlineLanguageAttribute only adds the lang attribute, so it must run while rPr is still open and before
             // its end tag. The level passed is one more than lvl, so the lvl="0" paragraph reads
             // the "-outline1" style.
-            hb(x, "1", StyleName, slideMasterName);
+            WriteOutlineLanguageAttribute(x, "1", StyleName, slideMasterName);
             y.WriteEndElement();
             y.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.StartElementContentUnchecked();
@@ -60,7 +60,7 @@
             y.WriteStartAttributeUnchecked("smtClean");
             y.WriteStringUnchecked("0");
             y.WriteEndAttributeUnchecked();
-            hb(x, "2", StyleName, slideMasterName);
+            WriteOutlineLanguageAttribute(x, "2", StyleName, slideMasterName);
             y.WriteEndElement();
             y.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.StartElementContentUnchecked();
@@ -84,7 +84,7 @@
             y.WriteStartAttributeUnchecked("smtClean");
             y.WriteStringUnchecked("0");
             y.WriteEndAttributeUnchecked();
-            hb(x, "3", StyleName, slideMasterName);
+            WriteOutlineLanguageAttribute(x, "3", StyleName, slideMasterName);
             y.WriteEndElement();
             y.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.StartElementContentUnchecked();
@@ -108,7 +108,7 @@
             y.WriteStartAttributeUnchecked("smtClean");
             y.WriteStringUnchecked("0");
             y.WriteEndAttributeUnchecked();
-            hb(x, "4", StyleName, slideMasterName);
+            WriteOutlineLanguageAttribute(x, "4", StyleName, slideMasterName);
             y.WriteEndElement();
             y.WriteStartElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.StartElementContentUnchecked();
@@ -116,14 +116,14 @@
             y.WriteEndElementUnchecked("a", "t", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.WriteEndElementUnchecked("a", "r", "http://schemas.openxmlformats.org/drawingml/2006/main");
             y.WriteEndElement();
-            // ne runs only after all four paragraphs are closed, so whatever it writes follows
+            // WriteMasterSampleLevels5To8 runs only after all four paragraphs are closed, so whatever it writes follows
             // them at the same nesting depth.
-            ne(x, slideMasterName, StyleName);
+            WriteMasterSampleLevels5To8(x, slideMasterName, StyleName);
         }
         // End Function: slideMaster_paragraph
         
         // Begin Function: master_text_language
-        private static void hb(XmlQueryRuntime x, string level, IList<XPathNavigator> StyleName, IList<XPathNavigator> slideMasterName) {
+        private static void WriteOutlineLanguageAttribute(XmlQueryRuntime x, string level, IList<XPathNavigator> StyleName, IList<XPathNavigator> slideMasterName) {
             XmlQueryOutput y = x.Output;
             // The counter is declared outside every loop, so it counts matches across all matching
             // styles, not per style. The second hit returns at once, so at most one lang attribute
@@ -210,7 +210,7 @@
         // End Function: master_text_language
         
         // Begin Function: style_pPr
-        private static void hd(XmlQueryRuntime x, XPathNavigator presentationClass) {
+        private static void WriteTextBoxParagraphs(XmlQueryRuntime x, XPathNavigator presentationClass) {
             XmlQueryOutput y = x.Output;
             // Writes one a:p per matching child of presentationClass; with no such child, nothing
             // is written.
@@ -225,7 +225,7 @@
                 y.WriteNamespaceDeclaration("pzip", "urn:cleverage:xmlns:post-processings:zip");
                 y.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
                 y.WriteStartElement("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                // CreateOrReuse clears the sequence, so each paragraph's dv call sees only the
+                // CreateOrReuse clears the sequence, so each paragraph's WriteParagraphStyleProperties call sees only the
                 // attributes gathered from its own child, not those from earlier paragraphs.
                 variable_paragraphProperties_n41317896_var1 = XmlQueryNodeSequence.CreateOrReuse(variable_paragraphProperties_n41317896_var1);
                 node_iterator_paragraphProperties.Create(node_iterator_presentationclass_presentationClass.Current, x.GetAtomizedName(16), x.GetAtomizedName(17));
@@ -235,18 +235,18 @@
                         variable_paragraphProperties_n41317896_var1.AddClone(variable_graphics_n13934440_var4);
                     }
                 }
-                // dv runs while pPr is still open, so its output lands inside pPr. nd then writes
+                // WriteParagraphStyleProperties runs while pPr is still open, so its output lands inside pPr. WriteTextBoxRunsAndDateFields then writes
                 // after pPr, inside the same a:p and for the same child.
-                dv(x, variable_paragraphProperties_n41317896_var1);
+                WriteParagraphStyleProperties(x, variable_paragraphProperties_n41317896_var1);
                 y.WriteEndElement();
-                nd(x, node_iterator_presentationclass_presentationClass.Current);
+                WriteTextBoxRunsAndDateFields(x, node_iterator_presentationclass_presentationClass.Current);
                 y.WriteEndElement();
             }
         }
         // End Function: style_pPr
         
         // Begin Function: style_lstStyle
-        private static void hf(XmlQueryRuntime x, XPathNavigator presentationClass, IList<XPathNavigator> prId) {
+        private static void WriteTextBoxListStyle(XmlQueryRuntime x, XPathNavigator presentationClass, IList<XPathNavigator> prId) {
             XmlQueryOutput y = x.Output;
             // Writes lstStyle with a single lvl1pPr. Its algn comes from the paragraph style named
             // by the first paragraph-properties attribute found, with prId as the fallback.
@@ -280,7 +280,7 @@
                 XPathNavigator variable_paragraphProperties_n41317896_var4 = x.TextRtfConstruction(paragraphStyleName, "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
                 {
                     XPathNavigator variable_styles_n68924863_var4 = x.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl");
-                    // A null data source skips alignment entirely, but mw still runs.
+                    // A null data source skips alignment entirely, but WriteMasterTextLevel1DefRPr still runs.
                     if ((null != variable_styles_n68924863_var4)) {
                         DescendantIterator node_iterator_styles_FamilyNameQname_styleIdent = default(DescendantIterator);
                         XPathNavigator variable_styles_n68924863_var5 = null;
@@ -321,9 +321,9 @@
                             continue;
                         }
                     }
-                    // mw runs after any algn attribute has been written and while lvl1pPr is still
+                    // WriteMasterTextLevel1DefRPr runs after any algn attribute has been written and while lvl1pPr is still
                     // open, whether or not styles.xml was available.
-                    mw(x, presentationClass, variable_paragraphProperties_n41317896_var4, prId);
+                    WriteMasterTextLevel1DefRPr(x, presentationClass, variable_paragraphProperties_n41317896_var4, prId);
                     y.WriteEndElement();
                 }
                 y.WriteEndElement();
@@ -332,7 +332,7 @@
         // End Function: style_lstStyle
         
         // Begin Function: master_spc
-        private static void hi(XmlQueryRuntime x, XPathNavigator presentationClass, double level, IList<XPathNavigator> masterName) {
+        private static void WriteMasterLevelSpacing(XmlQueryRuntime x, XPathNavigator presentationClass, double level, IList<XPathNavigator> masterName) {
             // Writes line spacing for one outline level. The level-th entry under the
             // "<master>-outline1" style in presentationClass's own document is tried first. Only
             // when that entry is missing is the "<master>-outline<level>" style in styles.xml
@@ -380,7 +380,7 @@
                     if (levelFound) {
                         XmlQueryItemSequence unitSequence = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("cm", 1, x));
                         // From here until EndRtfConstruction, y points at a temporary fragment
-                        // writer. Anything written in between, including everything cr writes,
+                        // writer. Anything written in between, including everything WriteLengthInUnit writes,
                         // becomes that fragment rather than part of the enclosing element.
                         x.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Presentation/Converter/resources/odf2oox/slideMasters.xsl", out y);
                         XmlQueryNodeSequence lineSpacingAttributes = XmlQueryNodeSequence.CreateOrReuse(null);
@@ -412,14 +412,14 @@
                                 }
                             }
                         }
-                        // cr must run before the fragment is closed so that its output is
-                        // captured. An empty lineSpacingAttributes sequence is still passed, so cr
-                        // and cq run even when no line-spacing attribute was found.
-                        cr(x, "", lineSpacingAttributes);
+                        // WriteLengthInUnit must run before the fragment is closed so that its output is
+                        // captured. An empty lineSpacingAttributes sequence is still passed, so WriteLengthInUnit
+                        // and WriteLengthInEmu run even when no line-spacing attribute was found.
+                        WriteLengthInUnit(x, "", lineSpacingAttributes);
                         // Arguments are evaluated left to right, so EndRtfConstruction hands y
-                        // back to the outer writer before cq runs. cq therefore writes to the real
-                        // output, and it receives the unit "cm" and the fragment that cr built.
-                        cq(x, unitSequence, XmlQueryNodeSequence.CreateOrReuse(null, x.EndRtfConstruction(out y)));
+                        // back to the outer writer before WriteLengthInEmu runs. WriteLengthInEmu therefore writes to the real
+                        // output, and it receives the unit "cm" and the fragment that WriteLengthInUnit built.
+                        WriteLengthInEmu(x, unitSequence, XmlQueryNodeSequence.CreateOrReuse(null, x.EndRtfConstruction(out y)));
                     } else {
                         // Reached once for each matching outline1 style that lacks the entry. A
                         // missing styles.xml or an unmatched name writes nothing.
@@ -446,11 +446,11 @@
                                             lineSpacingAttributes.AddClone(variable_styles_n68924863_var3);
                                         }
                                     }
-                                    // Same capture pattern as the first branch: cr writes into the
-                                    // fragment, and closing it restores y before cq writes to the
+                                    // Same capture pattern as the first branch: WriteLengthInUnit writes into the
+                                    // fragment, and closing it restores y before WriteLengthInEmu writes to the
                                     // real output.
-                                    cr(x, "", lineSpacingAttributes);
-                                    cq(x, unitSequence, XmlQueryNodeSequence.CreateOrReuse(null, x.EndRtfConstruction(out y)));
+                                    WriteLengthInUnit(x, "", lineSpacingAttributes);
+                                    WriteLengthInEmu(x, unitSequence, XmlQueryNodeSequence.CreateOrReuse(null, x.EndRtfConstruction(out y)));
                                 }
                             }
                         }

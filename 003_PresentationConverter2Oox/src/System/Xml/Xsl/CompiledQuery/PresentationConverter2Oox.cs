@@ -13,7 +13,7 @@
         /// Writes the stop list and shading for each gradient in styles.xml whose name is one of
         /// gradStyleName. If styles.xml is unavailable, nothing is written.
         /// </summary>
-        private static void vl(XmlQueryRuntime runtime, string opacity, IList<XPathNavigator> gradStyleName) {
+        private static void WriteGradientStopList(XmlQueryRuntime runtime, string opacity, IList<XPathNavigator> gradStyleName) {
             DescendantIterator gradients = default(DescendantIterator);
             XmlQueryItemSequence opacityItems = default(XmlQueryItemSequence);
             XmlQueryOutput output = runtime.Output;
@@ -53,16 +53,16 @@
                     output.WriteEndElement();
                     // The shading element is written after gsLst has closed, because a gradient
                     // fill expects gsLst first and lin or path after it.
-                    vm(runtime, gradients.Current, gradStyleName, opacity);
+                    WriteGradientShade(runtime, gradients.Current, gradStyleName, opacity);
                 }
             }
         }
         
-        private static void vm(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> gradStyleName, string opacity) {
-            vn(runtime, context, opacity, gradStyleName);
+        private static void WriteGradientShade(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> gradStyleName, string opacity) {
+            WriteGradientLinOrPath(runtime, context, opacity, gradStyleName);
         }
         
-        private static void vn(XmlQueryRuntime runtime, XPathNavigator context, string opacity, IList<XPathNavigator> gradStyleName) {
+        private static void WriteGradientLinOrPath(XmlQueryRuntime runtime, XPathNavigator context, string opacity, IList<XPathNavigator> gradStyleName) {
             XmlQueryOutput output = runtime.Output;
             string gradientStyle = GetContextAttribute(runtime, context, 38);
             if (string.Equals(gradientStyle, "radial") || string.Equals(gradientStyle, "ellipsoid")) {
@@ -71,7 +71,7 @@
                 output.WriteStartAttributeUnchecked("path");
                 output.WriteStringUnchecked("circle");
                 output.WriteEndAttributeUnchecked();
-                dd(runtime, context);
+                WriteGradientFillToRect(runtime, context);
                 output.WriteEndElement();
             }
             else if (string.Equals(gradientStyle, "linear")) {
@@ -106,7 +106,7 @@
                 output.WriteStartAttributeUnchecked("path");
                 output.WriteStringUnchecked("rect");
                 output.WriteEndAttributeUnchecked();
-                dd(runtime, context);
+                WriteGradientFillToRect(runtime, context);
                 output.WriteEndElement();
             }
             else {
@@ -125,7 +125,7 @@
             }
         }
         
-        private static void vo(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> stretch, string opacity, string FileName, IList<XPathNavigator> var_imageName) {
+        private static void WriteBitmapTile(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> stretch, string opacity, string FileName, IList<XPathNavigator> var_imageName) {
             XmlQueryOutput output = runtime.Output;
             string tileWidth = GetContextAttribute(runtime, context, 210);
             string tileHeight = GetContextAttribute(runtime, context, 211);
@@ -227,7 +227,7 @@
                 // One sequence is reused for every stop of the gradient, which is why it is passed
                 // by ref from the caller.
                 opacityItems = XmlQueryItemSequence.CreateOrReuse(opacityItems, XmlILStorageConverter.StringToAtomicValue(opacity, 1, runtime));
-                db(runtime, opacityItems);
+                WriteTransparencyAlpha(runtime, opacityItems);
                 output.WriteEndElement();
             }
             output.WriteEndElement();
