@@ -5,7 +5,7 @@ public static partial class SpreadsheetConverter2Oox
   /// link qualifies, and only then is the element written. Without the probe, a sheet with no
   /// usable links would get an empty hyperlinks element.
   /// </summary>
-  private static void ds(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+  private static void WriteHyperlinks(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
   {
     System.Xml.Xsl.Runtime.DescendantIterator linkIterator = default(System.Xml.Xsl.Runtime.DescendantIterator);
     System.Xml.Xsl.Runtime.AncestorDocOrderIterator firstExcludedAncestors = default(System.Xml.Xsl.Runtime.AncestorDocOrderIterator);
@@ -68,16 +68,16 @@ public static partial class SpreadsheetConverter2Oox
       break;
     }
     if (linkFound) {
-      // dt writes "true" once per matching descendant that has a parent. It does not apply the
-      // ancestor exclusions, so the exclusions only gate whether dt is called.
-      dt(runtime, contextNode);
+      // WriteHyperlinkFlags writes "true" once per matching descendant that has a parent. It does not apply the
+      // ancestor exclusions, so the exclusions only gate whether WriteHyperlinkFlags is called.
+      WriteHyperlinkFlags(runtime, contextNode);
     }
     else {
       // "false" is written so the buffer is never empty. Contains then fails, and nothing is
       // emitted.
       contentOutput.WriteStringUnchecked("false");
     }
-    // The test is substring-based: several "true"s from dt still pass, and "false" never does.
+    // The test is substring-based: several "true"s from WriteHyperlinkFlags still pass, and "false" never does.
     if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(runtime.EndRtfConstruction(out contentOutput).Value, "true")) {
       contentOutput.WriteStartElement("", "hyperlinks", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
       contentOutput.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -117,7 +117,7 @@ public static partial class SpreadsheetConverter2Oox
           System.Xml.Xsl.Runtime.XmlQueryOutput refOutput = contentOutput;
           runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out contentOutput);
           // This is two nested buffers. The inner one collects the row number text, which is read
-          // back at the end of this block. The outer one receives what ms writes, which becomes
+          // back at the end of this block. The outer one receives what WriteColumnName writes, which becomes
           // rowPart.
           runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out contentOutput);
           firstCells = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(firstCells);
@@ -147,7 +147,7 @@ public static partial class SpreadsheetConverter2Oox
               }
             }
           }
-          // DocOrderDistinct removes duplicates and sorts. ew is therefore called at most once per
+          // DocOrderDistinct removes duplicates and sorts. WriteColumnNumberAtPosition is therefore called at most once per
           // distinct first cell, in document order.
           System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> orderedCells = runtime.DocOrderDistinct(firstCells);
           for (int cellIndex = 0; cellIndex < orderedCells.Count; cellIndex++) {
@@ -173,22 +173,22 @@ public static partial class SpreadsheetConverter2Oox
               contentOutput.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(rowsBefore + System.Xml.Xsl.Runtime.XsltConvert.ToDouble(currentCount) + 1d));
             }
             rowNumberNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(rowNumberNodes, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out contentOutput).Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
-            // Both values start at 1 for the walk that ew performs from the first cell.
+            // Both values start at 1 for the walk that WriteColumnNumberAtPosition performs from the first cell.
             cellRepeatSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(cellRepeatSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(1d, 2, runtime));
             cellIndexSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(cellIndexSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(1d, 2, runtime));
-            ew(runtime, cell, rowNumberNodes, cellRepeatSequence, cellIndexSequence);
+            WriteColumnNumberAtPosition(runtime, cell, rowNumberNodes, cellRepeatSequence, cellIndexSequence);
           }
-          // The collected row text is parsed as a number and reduced by 1 before ms receives it.
+          // The collected row text is parsed as a number and reduced by 1 before WriteColumnName receives it.
           // For example, "6" becomes 5. If the text is empty or is several numbers run together,
           // parsing yields NaN.
           rowNumberSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(rowNumberSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out contentOutput).Value) - 1d, 2, runtime));
-          ms(runtime, rowNumberSequence);
-          // rowPart is the first half of ref. The second half comes from ex below, and ref is the
+          WriteColumnName(runtime, rowNumberSequence);
+          // rowPart is the first half of ref. The second half comes from WriteRowNumberOfRowId below, and ref is the
           // two halves joined with no separator.
           string rowPart = runtime.EndRtfConstruction(out contentOutput).Value;
           runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out contentOutput);
           firstTableRows = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(firstTableRows);
-          // This finds the first row-kind descendant of each enclosing table-kind ancestor, and ex
+          // This finds the first row-kind descendant of each enclosing table-kind ancestor, and WriteRowNumberOfRowId
           // then runs once per distinct row in document order.
           tableAncestors.Create(hyperlinkIterator.Current, runtime.GetNameFilter(3), false);
           while (tableAncestors.MoveNext()) {
@@ -208,7 +208,7 @@ public static partial class SpreadsheetConverter2Oox
             rowIdConcat.Clear();
             int countRows = 0;
             // This is the generated id of the link's nearest row-kind ancestor, or empty if there
-            // is none. ex receives it as text.
+            // is none. WriteRowNumberOfRowId receives it as text.
             linkRowAncestors.Create(hyperlinkIterator.Current, runtime.GetNameFilter(5), false);
             while (linkRowAncestors.MoveNext()) {
               countRows++;
@@ -221,7 +221,7 @@ public static partial class SpreadsheetConverter2Oox
             tableIdConcat.Clear();
             int instance = 0;
             // This is the generated id of the row's nearest table-kind ancestor. GenerateId is
-            // stable for a node within one run, so ex can compare these ids against ids it
+            // stable for a node within one run, so WriteRowNumberOfRowId can compare these ids against ids it
             // generates itself.
             rowTableAncestors.Create(ws, runtime.GetNameFilter(3), false);
             while (rowTableAncestors.MoveNext()) {
@@ -233,7 +233,7 @@ public static partial class SpreadsheetConverter2Oox
             }
             tableNameSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(tableNameSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(tableIdConcat.GetResult(), 1, runtime));
             tableRepeatSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(tableRepeatSequence, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(1d, 2, runtime));
-            ex(runtime, ws, repeatedTableRows, tableNameSequence, tableRepeatSequence);
+            WriteRowNumberOfRowId(runtime, ws, repeatedTableRows, tableNameSequence, tableRepeatSequence);
           }
           refOutput.WriteStringUnchecked(string.Concat(rowPart, runtime.EndRtfConstruction(out contentOutput).Value));
           contentOutput.WriteEndAttributeUnchecked();
@@ -265,7 +265,7 @@ public static partial class SpreadsheetConverter2Oox
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out contentOutput);
             documentNavigator = SyncToNavigator(documentNavigator, hyperlinkIterator.Current);
             // Every table under the document's spreadsheet body is scanned. Each table whose name
-            // equals the sheet name with all apostrophes removed is handed to qz. For example,
+            // equals the sheet name with all apostrophes removed is handed to WriteUniqueSheetName. For example,
             // "'My Sheet'" matches a table named "My Sheet".
             documentNavigator.MoveToRoot();
             rootChildren.Create(documentNavigator, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
@@ -280,7 +280,7 @@ public static partial class SpreadsheetConverter2Oox
                     if (tableNameNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
                       if (string.Equals(tableNameNavigator.Value, System.Xml.Xsl.Runtime.XsltFunctions.Translate(sheetName.Value, runtime.TextRtfConstruction("'", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl").Value, ""))) {
                         System.Xml.XPath.XPathNavigator table = tables.Current;
-                        // The name passed to qz has the characters * \ / [ ] : ' ? removed and is
+                        // The name passed to WriteUniqueSheetName has the characters * \ / [ ] : ' ? removed and is
                         // cut to at most 31 characters. These are the characters and length limit
                         // that worksheet names must respect.
                         System.Xml.XPath.XPathNavigator validSheetName = runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.Substring(System.Xml.Xsl.Runtime.XsltFunctions.Translate(sheetName.Value, "*\\/[]:'?", ""), 1d, 31d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
@@ -303,14 +303,14 @@ public static partial class SpreadsheetConverter2Oox
                             sheetNumberSequence.AddClone(System.Xml.Xsl.Runtime.XmlILStorageConverter.Int32ToAtomicValue(ancestorPosition + 1, 3, runtime));
                           }
                         }
-                        qz(runtime, table, validSheetName, runtime.TextRtfConstruction(xsltLibrary.NumberFormat(sheetNumberSequence, "1", 127d, "default", "", 0d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+                        WriteUniqueSheetName(runtime, table, validSheetName, runtime.TextRtfConstruction(xsltLibrary.NumberFormat(sheetNumberSequence, "1", 127d, "default", "", 0d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
                       }
                     }
                   }
                 }
               }
             }
-            // copyName holds whatever qz wrote. If no table matched, it is empty and the location
+            // copyName holds whatever WriteUniqueSheetName wrote. If no table matched, it is empty and the location
             // starts with "!".
             System.Xml.XPath.XPathNavigator copyName = runtime.EndRtfConstruction(out contentOutput);
             // Names containing a space are wrapped in apostrophes, so the reference still reads as
@@ -370,10 +370,10 @@ public static partial class SpreadsheetConverter2Oox
     }
   }
   /// <summary>
-  /// dt writes "true" for every descendant of kind 26 that has a parent. The caller only checks
+  /// WriteHyperlinkFlags writes "true" for every descendant of kind 26 that has a parent. The caller only checks
   /// whether "true" occurs, so the number of repetitions does not matter.
   /// </summary>
-  private static void dt(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
+  private static void WriteHyperlinkFlags(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode)
   {
     System.Xml.Xsl.Runtime.DescendantIterator linkIterator = default(System.Xml.Xsl.Runtime.DescendantIterator);
     System.Xml.Xsl.Runtime.XmlQueryOutput contentOutput0 = runtime.Output;
@@ -388,11 +388,11 @@ public static partial class SpreadsheetConverter2Oox
     }
   }
   /// <summary>
-  /// dv writes ";" followed by rowNumber. While the comparison between reepeat and 1 holds, it
+  /// ListRepeatedRowBreaks writes ";" followed by rowNumber. While the comparison between reepeat and 1 holds, it
   /// recurses with reepeat reduced by 1 and rowNumber increased by 1. It then appends the next
   /// ";"-prefixed number, so the output is a run like ";5;6;7". The output always starts with ";".
   /// </summary>
-  private static void dv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> reepeat, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> rowNumber)
+  private static void ListRepeatedRowBreaks(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> reepeat, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> rowNumber)
   {
     System.Xml.Xsl.Runtime.XmlQueryOutput result = runtime.Output;
     result.WriteString(";");
@@ -409,16 +409,16 @@ public static partial class SpreadsheetConverter2Oox
     if (defaultXI.RelationalOperator(eVal, eArg, oneSequence)) {
       nextRepeat = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(nextRepeat, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(reepeat) - 1d, 2, runtime));
       nextRowNumber = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(nextRowNumber, System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(rowNumber) + 1d, 2, runtime));
-      dv(runtime, nextRepeat, nextRowNumber);
+      ListRepeatedRowBreaks(runtime, nextRepeat, nextRowNumber);
       return;
     }
   }
   /// <summary>
-  /// dw writes one manual row break (brk) for the text before the first ";", then recurses on the
+  /// WriteRowBreaks writes one manual row break (brk) for the text before the first ";", then recurses on the
   /// rest. For example, "3;7;" produces breaks with id 3 and id 7, and then stops because the rest
   /// is empty.
   /// </summary>
-  private static void dw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowBreakes)
+  private static void WriteRowBreaks(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowBreakes)
   {
     System.Xml.Xsl.Runtime.XmlQueryOutput result0 = runtime.Output;
     result0.WriteStartElement("", "brk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
@@ -454,7 +454,7 @@ public static partial class SpreadsheetConverter2Oox
     // level of call depth.
     if (!string.Equals(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rowBreakes.Value, ";"), ""))
     {
-      dw(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rowBreakes.Value, ";"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+      WriteRowBreaks(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rowBreakes.Value, ";"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
       return;
     }
   }

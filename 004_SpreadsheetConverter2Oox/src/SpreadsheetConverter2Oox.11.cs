@@ -17,7 +17,7 @@ public static partial class SpreadsheetConverter2Oox
 /// less only ";colNumber" is written. Because the recursion depth grows with repeat, very large
 /// repeat values nest deeply.
 /// </summary>
-private static void dy(XmlQueryRuntime __rt, IList<XPathItem> repeat, IList<XPathItem> colNumber) {
+private static void ListRepeatedColumnBreaks(XmlQueryRuntime __rt, IList<XPathItem> repeat, IList<XPathItem> colNumber) {
     XmlQueryOutput __output = __rt.Output;
     __output.WriteString(";");
     __output.WriteString(XsltConvert.ToString(colNumber));
@@ -49,7 +49,7 @@ private static void dy(XmlQueryRuntime __rt, IList<XPathItem> repeat, IList<XPat
                  (XsltConvert.ToDouble(colNumber) + 1), 
                  2, 
                  __rt));
-        dy(__rtCheck, __arg_0, __seqReuse_2);
+        ListRepeatedColumnBreaks(__rtCheck, __arg_0, __seqReuse_2);
     }
 }
 
@@ -58,7 +58,7 @@ private static void dy(XmlQueryRuntime __rt, IList<XPathItem> repeat, IList<XPat
 /// on the tail. For example, "3;7" gives ids 3 and then 7, and the last element has an empty tail,
 /// which ends the recursion.
 /// </summary>
-private static void dz(XmlQueryRuntime __rt, XPathNavigator colBreakes) {
+private static void WriteColumnBreaks(XmlQueryRuntime __rt, XPathNavigator colBreakes) {
     XmlQueryOutput __output = __rt.Output;
     __output.WriteStartElement("", "brk", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
     __output.WriteNamespaceDeclarationUnchecked("pzip", "urn:cleverage:xmlns:post-processings:zip");
@@ -95,15 +95,15 @@ private static void dz(XmlQueryRuntime __rt, XPathNavigator colBreakes) {
     XmlQueryRuntime __rtCheck = __rt;
     string Src = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
     XPathNavigator __tmpDoc = __rtCheck.TextRtfConstruction(XsltFunctions.SubstringAfter(colBreakes.Value, ";"), Src);
-    dz(__rtCheck, __tmpDoc);
+    WriteColumnBreaks(__rtCheck, __tmpDoc);
 }
 
 /// <summary>
 /// Computes the column index of the next table-cell or covered-table-cell sibling after a node and
-/// passes that cell to aaf together with the row. It returns without output when the name filter
+/// passes that cell to ProcessConditionalCell together with the row. It returns without output when the name filter
 /// finds no following sibling.
 /// </summary>
-private static void eb(XmlQueryRuntime __rt, XPathNavigator __node, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
+private static void ProcessNextConditionalCell(XmlQueryRuntime __rt, XPathNavigator __node, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
     FollowingSiblingIterator __iterator = default(FollowingSiblingIterator);
     __iterator.Create(__node, __rt.GetNameFilter(19));
     if (!__iterator.MoveNext()) {
@@ -124,7 +124,7 @@ private static void eb(XmlQueryRuntime __rt, XPathNavigator __node, IList<XPathI
         }
 
         // Only the first following cell or covered cell is handled. The counter stops the loop at
-        // the second match, and the break after the call also ends it, so aaf runs at most once.
+        // the second match, and the break after the call also ends it, so ProcessConditionalCell runs at most once.
         AttriteRepeated = AttriteRepeated + 1;
         if (AttriteRepeated > 1) {
             break;
@@ -185,21 +185,21 @@ private static void eb(XmlQueryRuntime __rt, XPathNavigator __node, IList<XPathI
             // fewer repeated columns. In this case the repeat count is added unchanged.
             colNumberValue = XsltConvert.ToString(XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(columnsRepeated));
         }
-        aaf(__rtCheck, cell_1, __rtCheck_0.TextRtfConstruction(colNumberValue, Src), __rt.TextRtfConstruction(XsltConvert.ToString(rowNumber), Src), TableColumnTagNum, MergeCell, tableName);
+        ProcessConditionalCell(__rtCheck, cell_1, __rtCheck_0.TextRtfConstruction(colNumberValue, Src), __rt.TextRtfConstruction(XsltConvert.ToString(rowNumber), Src), TableColumnTagNum, MergeCell, tableName);
         break;
     }
 
 }
 
 /// <summary>
-/// Does the same column calculation as eb but calls aag, which also receives RepetedRow. ed is
+/// Does the same column calculation as ProcessNextConditionalCell but calls ProcessRepeatedRowConditionalCell, which also receives RepetedRow. WriteRepeatedCellConditional is
 /// always called first with every argument turned into a string, before checking whether any
 /// following cell exists.
 /// </summary>
-private static void ec(XmlQueryRuntime __rt, XPathNavigator node, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName, IList<XPathItem> RepetedRow, double RepetedCol) {
+private static void ProcessNextRepeatedConditionalCell(XmlQueryRuntime __rt, XPathNavigator node, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName, IList<XPathItem> RepetedRow, double RepetedCol) {
     FollowingSiblingIterator __iterator = default(FollowingSiblingIterator);
-    // ed runs even when no following sibling is found and the method returns early below.
-    ed(__rt, node, __rt.TextRtfConstruction(XsltConvert.ToString(colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(rowNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(MergeCell), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(tableName), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(RepetedRow), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(RepetedCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"));
+    // WriteRepeatedCellConditional runs even when no following sibling is found and the method returns early below.
+    WriteRepeatedCellConditional(__rt, node, __rt.TextRtfConstruction(XsltConvert.ToString(colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(rowNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(MergeCell), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(tableName), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(RepetedRow), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"), __rt.TextRtfConstruction(XsltConvert.ToString(RepetedCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"));
     __iterator.Create(node, __rt.GetNameFilter(19));
     if (!__iterator.MoveNext()) {
         return;
@@ -263,8 +263,8 @@ private static void ec(XmlQueryRuntime __rt, XPathNavigator node, IList<XPathIte
         } else {
             colNumberValue = XsltConvert.ToString(XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(columnsRepeated));
         }
-        // Unlike eb, this passes RepetedRow through, and RepetedCol goes only to ed.
-        aag(__rtCheck, cell_1, __rtCheck_0.TextRtfConstruction(colNumberValue, Src), __rt.TextRtfConstruction(XsltConvert.ToString(rowNumber), Src), __rt.TextRtfConstruction(XsltConvert.ToString(RepetedRow), Src), TableColumnTagNum, MergeCell, tableName);
+        // Unlike ProcessNextConditionalCell, this passes RepetedRow through, and RepetedCol goes only to WriteRepeatedCellConditional.
+        ProcessRepeatedRowConditionalCell(__rtCheck, cell_1, __rtCheck_0.TextRtfConstruction(colNumberValue, Src), __rt.TextRtfConstruction(XsltConvert.ToString(rowNumber), Src), __rt.TextRtfConstruction(XsltConvert.ToString(RepetedRow), Src), TableColumnTagNum, MergeCell, tableName);
         break;
     }
 
@@ -274,7 +274,7 @@ private static void ec(XmlQueryRuntime __rt, XPathNavigator node, IList<XPathIte
 /// Writes the dxfs block. The first dxf is fixed, with dark red font and light red fill, and after
 /// it comes one dxf for each style:map that has a non-empty condition.
 /// </summary>
-private static void ee(XmlQueryRuntime __rt, XPathNavigator __node) {
+private static void WriteDxfs(XmlQueryRuntime __rt, XPathNavigator __node) {
     XmlQueryOutput __output = __rt.Output;
     __output.WriteStartElement("", "dxfs", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
     __output.WriteNamespaceDeclarationUnchecked("pzip", "urn:cleverage:xmlns:post-processings:zip");
@@ -368,22 +368,22 @@ private static void ee(XmlQueryRuntime __rt, XPathNavigator __node) {
                                                     __output.WriteStartElement("", "font", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
                                                     XmlQueryRuntime __rtCheck_0 = __rt;
                                                     XPathNavigator __file_0 = __iterator_5.Current;
-                                                    // lg is called with the "default" mode and three
+                                                    // WriteFontProperties is called with the "default" mode and three
                                                     // empty strings, so it works only from the style
                                                     // node.
                                                     XPathNavigator __this = __rt.TextRtfConstruction("default", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl");
                                                     __seqReuse = XmlQueryItemSequence.CreateOrReuse(__seqReuse, XmlILStorageConverter.StringToAtomicValue("", 1, __rt));
                                                     __seqReuse_0 = XmlQueryItemSequence.CreateOrReuse(__seqReuse_0, XmlILStorageConverter.StringToAtomicValue("", 1, __rt));
                                                     __seqReuse_1 = XmlQueryItemSequence.CreateOrReuse(__seqReuse_1, XmlILStorageConverter.StringToAtomicValue("", 1, __rt));
-                                                    lg(__rtCheck_0, __file_0, __this, __seqReuse, __seqReuse_0, __seqReuse_1);
+                                                    WriteFontProperties(__rtCheck_0, __file_0, __this, __seqReuse, __seqReuse_0, __seqReuse_1);
                                                     __output.WriteEndElement();
                                                 }
                                             }
                                         }
                                         // This is a second pass over the same styles for the
-                                        // matching name. Each matching child is handed to aah and
-                                        // then to aaj in two separate loops, so aah runs for all
-                                        // of them before any aaj runs.
+                                        // matching name. Each matching child is handed to ApplyFillTemplates and
+                                        // then to ApplyBorderTemplates in two separate loops, so ApplyFillTemplates runs for all
+                                        // of them before any ApplyBorderTemplates runs.
                                         ElementContentIterator __iterator_6 = default(ElementContentIterator);
                                         __iterator_6.Create(__iterator_4.Current, __rt.GetAtomizedName(14), __rt.GetAtomizedName(15));
                                         while (__iterator_6.MoveNext()) {
@@ -393,12 +393,12 @@ private static void ee(XmlQueryRuntime __rt, XPathNavigator __node) {
                                                     ElementContentIterator __iterator_7 = default(ElementContentIterator);
                                                     __iterator_7.Create(__iterator_6.Current, __rt.GetAtomizedName(146), __rt.GetAtomizedName(15));
                                                     while (__iterator_7.MoveNext()) {
-                                                        aah(__rt, __iterator_7.Current, __rt.TextRtfConstruction("conditional", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"));
+                                                        ApplyFillTemplates(__rt, __iterator_7.Current, __rt.TextRtfConstruction("conditional", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"));
                                                     }
                                                     ElementContentIterator __iterator_8 = default(ElementContentIterator);
                                                     __iterator_8.Create(__iterator_6.Current, __rt.GetAtomizedName(146), __rt.GetAtomizedName(15));
                                                     while (__iterator_8.MoveNext()) {
-                                                        aaj(__rt, __iterator_8.Current);
+                                                        ApplyBorderTemplates(__rt, __iterator_8.Current);
                                                     }
                                                 }
                                             }

@@ -6,7 +6,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox
 {
-    private static void eg(XmlQueryRuntime runtime, XPathNavigator input, string formula, string @operator, IList<XPathNavigator> tableName)
+    private static void TranslateConditionFormula(XmlQueryRuntime runtime, XPathNavigator input, string formula, string @operator, IList<XPathNavigator> tableName)
     {
         XmlQueryNodeSequence lhs = default(XmlQueryNodeSequence), rhs = default(XmlQueryNodeSequence);
         XmlQueryItemSequence idx = default(XmlQueryItemSequence);
@@ -28,7 +28,7 @@ public static partial class SpreadsheetConverter2Oox
                 XmlQueryRuntime variable = runtime;
                 XPathNavigator navigator = input;
                 lhs = XmlQueryNodeSequence.CreateOrReuse(lhs, runtime.TextRtfConstruction(XsltFunctions.SubstringBefore(formula, @operator), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"));
-                br(variable, navigator, lhs, tableName);
+                WriteTranslatedFormula(variable, navigator, lhs, tableName);
                 // The left side must be read out before the right capture starts, or its text
                 // would be lost.
                 string lhs1 = runtime.EndRtfConstruction(out output).Value;
@@ -37,26 +37,26 @@ public static partial class SpreadsheetConverter2Oox
                 XmlQueryRuntime variable1 = runtime;
                 XPathNavigator navigator1 = input;
                 rhs = XmlQueryNodeSequence.CreateOrReuse(rhs, runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(formula, @operator), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/conditional.xsl"));
-                br(variable1, navigator1, rhs, tableName);
+                WriteTranslatedFormula(variable1, navigator1, rhs, tableName);
                 // The result is left + operator + right, and it is written to the writer saved
                 // before the captures.
                 crt.WriteStringUnchecked(lhs1 + rhs1 + runtime.EndRtfConstruction(out output).Value);
             }
             else
             {
-                // With an empty operator, the whole formula goes to br as one string.
+                // With an empty operator, the whole formula goes to WriteTranslatedFormula as one string.
                 idx = XmlQueryItemSequence.CreateOrReuse(idx, XmlILStorageConverter.StringToAtomicValue(formula, 1, runtime));
-                br(runtime, input, idx, tableName);
+                WriteTranslatedFormula(runtime, input, idx, tableName);
             }
         }
     }
 
     /// <summary>
     /// Works out the last column number covered by this column element and captures it. It then
-    /// either stops, hands the next number to zt for the following column, or writes result when no
+    /// either stops, hands the next number to ApplyColumnWalkModeTemplates for the following column, or writes result when no
     /// column follows.
     /// </summary>
-    private static void ej(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathItem> colNumber, IList<XPathItem> result)
+    private static void CheckCollapsedLastColumn(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathItem> colNumber, IList<XPathItem> result)
     {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl", out output);
@@ -120,7 +120,7 @@ public static partial class SpreadsheetConverter2Oox
             if (columns.MoveNext())
             {
                 XPathNavigator target = columns.Current;
-                zt(runtime, target, runtime.TextRtfConstruction(GetNextColumnNumber(runtime, input, colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"), runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
+                ApplyColumnWalkModeTemplates(runtime, target, runtime.TextRtfConstruction(GetNextColumnNumber(runtime, input, colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"), runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
             }
         }
         else if (string.Equals(following, "table:table-header-columns"))
@@ -136,7 +136,7 @@ public static partial class SpreadsheetConverter2Oox
                 if (headerColumns.MoveNext())
                 {
                     XPathNavigator target = headerColumns.Current;
-                    zt(runtime, target, runtime.TextRtfConstruction(GetNextColumnNumber(runtime, input, colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"), runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
+                    ApplyColumnWalkModeTemplates(runtime, target, runtime.TextRtfConstruction(GetNextColumnNumber(runtime, input, colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"), runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
                 }
             }
         }
@@ -152,7 +152,7 @@ public static partial class SpreadsheetConverter2Oox
                 if (columns.MoveNext())
                 {
                     XPathNavigator target = columns.Current;
-                    zt(runtime, target, runtime.TextRtfConstruction(GetNextColumnNumber(runtime, input, colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"), runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
+                    ApplyColumnWalkModeTemplates(runtime, target, runtime.TextRtfConstruction(GetNextColumnNumber(runtime, input, colNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"), runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"));
                 }
             }
             else
@@ -225,7 +225,7 @@ public static partial class SpreadsheetConverter2Oox
             && XsltFunctions.StartsWith(generator, "MicrosoftOffice")
             && XsltConvert.ToDouble(repeated) > 256d)
         {
-            // Same mapping as in ej, but one further along: column 5 with 16380 repeats gives 5 +
+            // Same mapping as in CheckCollapsedLastColumn, but one further along: column 5 with 16380 repeats gives 5 +
             // 252 = 257.
             return XsltConvert.ToString(column + (256d - (16384d - XsltConvert.ToDouble(repeated))));
         }

@@ -2,7 +2,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Writes the first node's length, in document order, as a twip count.
     /// </summary>
-    private static void fi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> nodes) {
+    private static void WriteLengthInTwips(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> nodes) {
       System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
       System.String result;
       // Units are tested by substring in this order, so the first match wins: a value holding both

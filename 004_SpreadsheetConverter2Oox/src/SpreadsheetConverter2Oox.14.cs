@@ -40,7 +40,7 @@ public static partial class SpreadsheetConverter2Oox
       return false;
    }
 
-   private static void fl(XmlQueryRuntime runtime, IList<XPathNavigator> length, XPathNavigator round)
+   private static void WriteLengthInPoints(XmlQueryRuntime runtime, IList<XPathNavigator> length, XPathNavigator round)
    {
       XmlQueryOutput output = runtime.Output;
       string value = FirstValueOf(runtime, length);
@@ -94,7 +94,7 @@ public static partial class SpreadsheetConverter2Oox
       }
    }
 
-   private static void fm(XmlQueryRuntime runtime, IList<XPathNavigator> length)
+   private static void WriteLengthInEmus(XmlQueryRuntime runtime, IList<XPathNavigator> length)
    {
       XmlQueryOutput output = runtime.Output;
       string value = FirstValueOf(runtime, length);

@@ -4,7 +4,7 @@ using System.Xml.Xsl.Runtime;
 
 static public partial class SpreadsheetConverter2Oox
 {
-    private static void fn(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> @base, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> exponent, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> value1)
+    private static void WritePower(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> @base, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> exponent, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> value1)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.Runtime.XsltLibrary equalityLibrary = runtime.XsltFunctions;
@@ -32,18 +32,18 @@ static public partial class SpreadsheetConverter2Oox
                 exponentSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(exponentSequence, runtime.TextRtfConstruction((string)(System.Xml.Xsl.Runtime.XsltConvert.ToString((double)(System.Xml.Xsl.Runtime.XsltConvert.ToDouble((IList<XPathItem>)(exponent)) - 1d))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
                 System.Xml.Xsl.Runtime.XmlQueryNodeSequence nextExponent = (System.Xml.Xsl.Runtime.XmlQueryNodeSequence)(exponentSequence);
                 valueSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(valueSequence, runtime.TextRtfConstruction((string)(System.Xml.Xsl.Runtime.XsltConvert.ToString((double)(System.Xml.Xsl.Runtime.XsltConvert.ToDouble((IList<XPathItem>)(value1)) * System.Xml.Xsl.Runtime.XsltConvert.ToDouble((IList<XPathItem>)(@base))))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
-                fn(recursionRuntime, nextBase, nextExponent, valueSequence);
+                WritePower(recursionRuntime, nextBase, nextExponent, valueSequence);
                 return;
             }
             output.WriteString((string)(System.Xml.Xsl.Runtime.XsltConvert.ToString((IList<XPathItem>)(value1))));
         }
     }
-    private static void fo(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double connectionId)
+    private static void WriteQueryTable(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double connectionId)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        fp(runtime, (XPathNavigator)(context), (double)(connectionId));
+        WriteQueryTableEntry(runtime, (XPathNavigator)(context), (double)(connectionId));
     }
-    private static void fp(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double connectionId)
+    private static void WriteQueryTableEntry(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, double connectionId)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement((string)("pzip"), (string)("entry"), (string)("urn:lanlebex:xmlns:post-processings:zip"));
@@ -83,7 +83,7 @@ static public partial class SpreadsheetConverter2Oox
         output.WriteEndElement();
         output.WriteEndElement();
     }
-    private static void fq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
+    private static void WriteConnections(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
     {
         System.Xml.Xsl.Runtime.ElementContentIterator iterator1 = default(System.Xml.Xsl.Runtime.ElementContentIterator), iterator2 = default(System.Xml.Xsl.Runtime.ElementContentIterator), iterator3 = default(System.Xml.Xsl.Runtime.ElementContentIterator), iterator4 = default(System.Xml.Xsl.Runtime.ElementContentIterator), iterator5 = default(System.Xml.Xsl.Runtime.ElementContentIterator), iterator6 = default(System.Xml.Xsl.Runtime.ElementContentIterator), cellIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator urlNavigator = default(System.Xml.XPath.XPathNavigator), htmlNavigator = default(System.Xml.XPath.XPathNavigator), tableNameNavigator = default(System.Xml.XPath.XPathNavigator);
@@ -166,7 +166,7 @@ static public partial class SpreadsheetConverter2Oox
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime tablesRuntime = (System.Xml.Xsl.Runtime.XmlQueryRuntime)(runtime);
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime rtfRuntime = (System.Xml.Xsl.Runtime.XmlQueryRuntime)(runtime);
                                             tableNameNavigator = (XPathNavigator)(SyncToNavigator((XPathNavigator)(tableNameNavigator), cellIterator.Current));
-                                            fr(tablesRuntime, (XPathNavigator)(rtfRuntime.TextRtfConstruction((string)((tableNameNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? tableNameNavigator.Value : "") + ";"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/connections.xsl")));
+                                            WriteHtmlTableIndexes(tablesRuntime, (XPathNavigator)(rtfRuntime.TextRtfConstruction((string)((tableNameNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? tableNameNavigator.Value : "") + ";"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/connections.xsl")));
                                             output.WriteEndElement();
                                         }
                                         output.WriteEndElement();
@@ -181,7 +181,7 @@ static public partial class SpreadsheetConverter2Oox
         }
         output.WriteEndElement();
     }
-    private static void fr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator TableName)
+    private static void WriteHtmlTableIndexes(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator TableName)
     {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement((string)(""), (string)("x"), (string)("http://schemas.openxmlformats.org/spreadsheetml/2006/main"));
@@ -194,7 +194,7 @@ static public partial class SpreadsheetConverter2Oox
         output.WriteEndElement();
         if (!string.Equals((string)(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter((string)(TableName.Value), (string)(";"))), (string)("")))
         {
-            fr(runtime, (System.Xml.XPath.XPathNavigator)(runtime.TextRtfConstruction((string)(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter((string)(TableName.Value), (string)(";"))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/connections.xsl")));
+            WriteHtmlTableIndexes(runtime, (System.Xml.XPath.XPathNavigator)(runtime.TextRtfConstruction((string)(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter((string)(TableName.Value), (string)(";"))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/connections.xsl")));
             return;
         }
     }

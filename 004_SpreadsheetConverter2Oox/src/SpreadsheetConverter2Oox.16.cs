@@ -7,7 +7,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 	public static partial class SpreadsheetConverter2Oox {
-		static private void fy(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteAnchorStartColumnOffset(XmlQueryRuntime runtime, XPathNavigator input) {
 			XmlQueryOutput output = runtime.Output;
 			XPathNavigator navBinding0_select_node_root = default(XPathNavigator);
 			XPathNavigator navBinding0_select_node_cell = default(XPathNavigator);
@@ -45,7 +45,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_insert1.AddClone(navBinding0_select_node_cstyle1);
 					seqCons0_select_node_insert1 = seq0_select_node_insert1;
 				}
-				fm(LocRuntimeParam6, seq0_select_node_insert1);
+				WriteLengthInEmus(LocRuntimeParam6, seq0_select_node_insert1);
 				return;
 			}
 			bool parentIsGroup = false;
@@ -97,7 +97,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_insert.AddClone(navBinding0_select_node_cstyle);
 					seqCons0_select_node_insert = seq0_select_node_insert;
 				}
-				fm(LocRuntimeParam5, seq0_select_node_insert);
+				WriteLengthInEmus(LocRuntimeParam5, seq0_select_node_insert);
 				return;
 			}
 			bool grandparentIsCell1 = false;
@@ -124,7 +124,7 @@ using System.Xml.Xsl.Runtime;
 				}
 			}
 		}
-		static private void fz(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteAnchorStartRowOffset(XmlQueryRuntime runtime, XPathNavigator input) {
 			XmlQueryOutput output = runtime.Output;
 			XPathNavigator navBinding0_select_node_root = default(XPathNavigator);
 			XPathNavigator navBinding0_select_node_cell = default(XPathNavigator);
@@ -162,7 +162,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_insert1.AddClone(navBinding0_select_node_cstyle1);
 					seqCons0_select_node_insert1 = seq0_select_node_insert1;
 				}
-				fm(LocRuntimeParam6, seq0_select_node_insert1);
+				WriteLengthInEmus(LocRuntimeParam6, seq0_select_node_insert1);
 				return;
 			}
 			bool parentIsGroup = false;
@@ -214,7 +214,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_insert.AddClone(navBinding0_select_node_cstyle);
 					seqCons0_select_node_insert = seq0_select_node_insert;
 				}
-				fm(LocRuntimeParam5, seq0_select_node_insert);
+				WriteLengthInEmus(LocRuntimeParam5, seq0_select_node_insert);
 				return;
 			}
 			bool grandparentIsCell1 = false;
@@ -241,7 +241,7 @@ using System.Xml.Xsl.Runtime;
 				}
 			}
 		}
-		static private void ga(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteAnchorEndColumnOffset(XmlQueryRuntime runtime, XPathNavigator input) {
 			XmlQueryOutput output = runtime.Output;
 			XPathNavigator navBinding0_select_node_root = default(XPathNavigator);
 			AncestorDocOrderIterator navInBinding0_select_node_cell = default(AncestorDocOrderIterator);
@@ -270,7 +270,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_insert.AddClone(navBinding0_select_node_cstyle);
 					seqCons0_select_node_insert = seq0_select_node_insert;
 				}
-				fm(LocRuntimeParam2, seq0_select_node_insert);
+				WriteLengthInEmus(LocRuntimeParam2, seq0_select_node_insert);
 				return;
 			}
 			navInBinding0_select_node_cell.Create(input, runtime.GetNameFilter(52), false);
@@ -278,7 +278,7 @@ using System.Xml.Xsl.Runtime;
 				output.WriteStringUnchecked("447675");
 			}
 		}
-		static private void gb(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteAnchorEndRowOffset(XmlQueryRuntime runtime, XPathNavigator input) {
 			XmlQueryOutput output = runtime.Output;
 			XPathNavigator navBinding0_select_node_root = default(XPathNavigator);
 			AncestorDocOrderIterator navInBinding0_select_node_cell = default(AncestorDocOrderIterator);
@@ -307,7 +307,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_insert.AddClone(navBinding0_select_node_cstyle);
 					seqCons0_select_node_insert = seq0_select_node_insert;
 				}
-				fm(LocRuntimeParam2, seq0_select_node_insert);
+				WriteLengthInEmus(LocRuntimeParam2, seq0_select_node_insert);
 				return;
 			}
 			navInBinding0_select_node_cell.Create(input, runtime.GetNameFilter(52), false);
@@ -315,20 +315,20 @@ using System.Xml.Xsl.Runtime;
 				output.WriteStringUnchecked("104775");
 			}
 		}
-		static private void gg(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteTextContent(XmlQueryRuntime runtime, XPathNavigator input) {
       XmlQueryOutput output = runtime.Output;
 			output.WriteString(input.Value);
 		}
-		static private void gh(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteTextSpaces(XmlQueryRuntime runtime, XPathNavigator input) {
       XmlQueryOutput output = runtime.Output;
 			XmlQueryRuntime LocRuntimeParam0 = runtime;
 			XPathNavigator navInBinding0_var_fonts = runtime.TextRtfConstruction("1", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl");
 			XmlQueryRuntime LocRuntimeParam1 = runtime;
 			XPathNavigator navBinding0_select_node_spans = default(XPathNavigator);
 			navBinding0_select_node_spans = SyncToNavigator(navBinding0_select_node_spans, input);
-			qq(LocRuntimeParam0, navInBinding0_var_fonts, LocRuntimeParam1.TextRtfConstruction((navBinding0_select_node_spans.MoveToAttribute(runtime.GetAtomizedName(186), runtime.GetAtomizedName(41))) ? navBinding0_select_node_spans.Value : "", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"));
+			WriteCountedSpaces(LocRuntimeParam0, navInBinding0_var_fonts, LocRuntimeParam1.TextRtfConstruction((navBinding0_select_node_spans.MoveToAttribute(runtime.GetAtomizedName(186), runtime.GetAtomizedName(41))) ? navBinding0_select_node_spans.Value : "", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"));
 		}
-		static private void gi(XmlQueryRuntime runtime) {
+		static private void WriteEndParagraphProperties(XmlQueryRuntime runtime) {
 			XmlQueryOutput output = runtime.Output;
 			output.WriteStartElement("a", "endParaRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
 			output.WriteNamespaceDeclarationUnchecked("xdr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
@@ -349,7 +349,7 @@ using System.Xml.Xsl.Runtime;
 			output.WriteEndAttributeUnchecked();
 			output.WriteEndElement();
 		}
-		static private void gj(XmlQueryRuntime runtime, XPathNavigator input) {
+		static private void WriteRunFontAttributes(XmlQueryRuntime runtime, XPathNavigator input) {
 			XmlQueryOutput output = runtime.Output;
 			XPathNavigator navBinding0_select_node_Style = default(XPathNavigator);
 			XPathNavigator navBinding0_select_node_Style1 = default(XPathNavigator);
@@ -372,7 +372,7 @@ using System.Xml.Xsl.Runtime;
 					seqCons0_select_node_Style.AddClone(navBinding0_select_node_Style1);
 					seqCons0_select_node_Style = seq0_select_node_Style;
 				}
-				fl(LocRuntimeParam1, seq0_select_node_Style, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
+				WriteLengthInPoints(LocRuntimeParam1, seq0_select_node_Style, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
 				LocOutputParam0.WriteStringUnchecked(XsltConvert.ToString(XsltFunctions.Round(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value)) * 100.0));
 				output.WriteEndAttribute();
 			}
@@ -410,9 +410,9 @@ using System.Xml.Xsl.Runtime;
 					}
 				}
 			}
-			wv(runtime, input);
+			WriteUnderlineAttribute(runtime, input);
 		}
-		static private void gm(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathItem> chartDirectory, System.String @default) {
+		static private void WriteChartElementFill(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathItem> chartDirectory, System.String @default) {
       XmlQueryOutput output = runtime.Output;
 			XPathNavigator navBinding0_select_node_DrawingObject = default(XPathNavigator);
 			XPathNavigator navBinding0_select_node_DrawingObject1 = default(XPathNavigator);
@@ -423,7 +423,7 @@ using System.Xml.Xsl.Runtime;
 			XPathNavigator navBinding0_select_node_DrawingObject6 = default(XPathNavigator);
 			navBinding0_select_node_DrawingObject = SyncToNavigator(navBinding0_select_node_DrawingObject, input);
 			if (navBinding0_select_node_DrawingObject.MoveToAttribute(runtime.GetAtomizedName(198), runtime.GetAtomizedName(52)) && string.Equals(navBinding0_select_node_DrawingObject.Value, "bitmap")) {
-				gq(runtime, input, chartDirectory);
+				WriteChartBitmapFill(runtime, input, chartDirectory);
 				return;
 			}
 			navBinding0_select_node_DrawingObject1 = SyncToNavigator(navBinding0_select_node_DrawingObject1, input);

@@ -1,6 +1,6 @@
 public static partial class SpreadsheetConverter2Oox {
     
-    private static void gv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator chartDirectory) {
+    private static void WriteChart(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator chartDirectory) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.Runtime.XmlQueryRuntime runLocal = runtime;
         System.Xml.XPath.XPathNavigator pathLocal = default(System.Xml.XPath.XPathNavigator);
@@ -45,16 +45,16 @@ public static partial class SpreadsheetConverter2Oox {
             if (!iterText1.MoveNext()) {
                 break;
             }
-            gw(runtime, iterText1.Current, vrfCount0, vrfCount1, chartDirectory);
+            WriteChartTitle(runtime, iterText1.Current, vrfCount0, vrfCount1, chartDirectory);
         }
-        hr(runtime, context);
-        gx(runtime, context, vrfCount0, vrfCount1, chartDirectory);
-        gy(runtime, context, vrfCount0, vrfCount1, chartDirectory);
-        gz(runtime);
+        WriteView3D(runtime, context);
+        WritePlotArea(runtime, context, vrfCount0, vrfCount1, chartDirectory);
+        WriteChartLegend(runtime, context, vrfCount0, vrfCount1, chartDirectory);
+        WriteDisplayBlanksAs(runtime);
         output.WriteEndElement();
     }
     
-    private static void gx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator chartWidth, System.Xml.XPath.XPathNavigator chartHeight, System.Xml.XPath.XPathNavigator chartDirectory) {
+    private static void WritePlotArea(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator chartWidth, System.Xml.XPath.XPathNavigator chartHeight, System.Xml.XPath.XPathNavigator chartDirectory) {
         System.Xml.XPath.XPathNavigator pathLocal = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.ElementContentIterator iterText0 = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator pathLocal0 = default(System.Xml.XPath.XPathNavigator);
@@ -110,12 +110,12 @@ public static partial class SpreadsheetConverter2Oox {
             pathLocal0 = SyncToNavigator(pathLocal0, iterText0.Current);
             if (pathLocal0.MoveToParent()) {
                 seqParam0 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(seqParam0, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("primary", 1, runtime))));
-                ha(runtime, pathLocal0, chartDirectory, seqParam0);
+                WriteChartTypeGroup(runtime, pathLocal0, chartDirectory, seqParam0);
             }
             bool barWritten = false;
             if (string.Equals(vrfCount0.Value, "chart:scatter")) {
                 seqLocal0 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal0);
-                navLocal0 = ac(runtime, iterText0.Current, "");
+                navLocal0 = LookupSeriesKey(runtime, iterText0.Current, "");
                 iLocal0 = -1;
                 while (true) {
                     iLocal0 = (iLocal0 + 1);
@@ -124,7 +124,7 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                     seqLocal0.AddClone(navLocal0[iLocal0]);
                 }
-                navLocal0 = ad(runtime, iterText0.Current, "");
+                navLocal0 = LookupSeriesKeySecondDefinition(runtime, iterText0.Current, "");
                 iLocal0 = -1;
                 while (true) {
                     iLocal0 = (iLocal0 + 1);
@@ -157,14 +157,14 @@ public static partial class SpreadsheetConverter2Oox {
                         output.WriteEndAttributeUnchecked();
                         output.StartElementContentUnchecked();
                         output.WriteEndElementUnchecked("c", "grouping", "http://schemas.openxmlformats.org/drawingml/2006/chart");
-                        hp(runtime, pathLocal2, chartDirectory, "chart-class");
+                        WriteChartTypeGroupBody(runtime, pathLocal2, chartDirectory, "chart-class");
                         output.WriteEndElement();
                     }
                 }
             }
             if (!barWritten) {
                 seqLocal1 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal1);
-                navLocal0 = ac(runtime, iterText0.Current, "");
+                navLocal0 = LookupSeriesKey(runtime, iterText0.Current, "");
                 iLocal0 = -1;
                 while (true) {
                     iLocal0 = (iLocal0 + 1);
@@ -173,7 +173,7 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                     seqLocal1.AddClone(navLocal0[iLocal0]);
                 }
-                navLocal0 = ad(runtime, iterText0.Current, "");
+                navLocal0 = LookupSeriesKeySecondDefinition(runtime, iterText0.Current, "");
                 iLocal0 = -1;
                 while (true) {
                     iLocal0 = (iLocal0 + 1);
@@ -199,7 +199,7 @@ public static partial class SpreadsheetConverter2Oox {
                 bool addSecondary = false;
                 if (hasSecondary) {
                     seqLocal2 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal2);
-                    navLocal0 = ac(runtime, iterText0.Current, "");
+                    navLocal0 = LookupSeriesKey(runtime, iterText0.Current, "");
                     iLocal0 = -1;
                     while (true) {
                         iLocal0 = (iLocal0 + 1);
@@ -208,7 +208,7 @@ public static partial class SpreadsheetConverter2Oox {
                         }
                         seqLocal2.AddClone(navLocal0[iLocal0]);
                     }
-                    navLocal0 = ad(runtime, iterText0.Current, "");
+                    navLocal0 = LookupSeriesKeySecondDefinition(runtime, iterText0.Current, "");
                     iLocal0 = -1;
                     while (true) {
                         iLocal0 = (iLocal0 + 1);
@@ -238,7 +238,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 if (!addSecondary) {
                     seqLocal3 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal3);
-                    navLocal0 = ac(runtime, iterText0.Current, "");
+                    navLocal0 = LookupSeriesKey(runtime, iterText0.Current, "");
                     iLocal0 = -1;
                     while (true) {
                         iLocal0 = (iLocal0 + 1);
@@ -247,7 +247,7 @@ public static partial class SpreadsheetConverter2Oox {
                         }
                         seqLocal3.AddClone(navLocal0[iLocal0]);
                     }
-                    navLocal0 = ad(runtime, iterText0.Current, "");
+                    navLocal0 = LookupSeriesKeySecondDefinition(runtime, iterText0.Current, "");
                     iLocal0 = -1;
                     while (true) {
                         iLocal0 = (iLocal0 + 1);
@@ -280,7 +280,7 @@ public static partial class SpreadsheetConverter2Oox {
                         pathLocal7 = SyncToNavigator(pathLocal7, pathLocal6);
                         if ((pathLocal7.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && string.Equals(pathLocal7.Value, "chart:stock"))) {
                             seqLocal4 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal4);
-                            navLocal0 = ac(runtime, pathLocal6, "");
+                            navLocal0 = LookupSeriesKey(runtime, pathLocal6, "");
                             iLocal0 = -1;
                             while (true) {
                                 iLocal0 = (iLocal0 + 1);
@@ -289,7 +289,7 @@ public static partial class SpreadsheetConverter2Oox {
                                 }
                                 seqLocal4.AddClone(navLocal0[iLocal0]);
                             }
-                            navLocal0 = ad(runtime, pathLocal6, "");
+                            navLocal0 = LookupSeriesKeySecondDefinition(runtime, pathLocal6, "");
                             iLocal0 = -1;
                             while (true) {
                                 iLocal0 = (iLocal0 + 1);
@@ -302,7 +302,7 @@ public static partial class SpreadsheetConverter2Oox {
                         }
                         if (enoughSeries) {
                             seqParam1 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqParam1, runtime.TextRtfConstruction("secondary", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
-                            ha(runtime, pathLocal6, chartDirectory, seqParam1);
+                            WriteChartTypeGroup(runtime, pathLocal6, chartDirectory, seqParam1);
                         }
                     }
                 }
@@ -311,12 +311,12 @@ public static partial class SpreadsheetConverter2Oox {
             pathLocal9 = SyncToNavigator(pathLocal9, iterText0.Current);
             System.Xml.XPath.XPathNavigator vrfCount7 = runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((pathLocal9.MoveToAttribute(runtime.GetAtomizedName(183), runtime.GetAtomizedName(111))? pathLocal9.Value: ""), "cm")) / System.Xml.Xsl.Runtime.XsltConvert.ToDouble(chartHeight.Value))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
             pathLocal10 = SyncToNavigator(pathLocal10, iterText0.Current);
-            wq(runtime, plotAreaNode, vrfCount7, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((pathLocal10.MoveToAttribute(runtime.GetAtomizedName(182), runtime.GetAtomizedName(111))? pathLocal10.Value: ""), "cm")) / System.Xml.Xsl.Runtime.XsltConvert.ToDouble(chartWidth.Value))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), vrfCount0, chartDirectory, chartHeight, chartWidth);
+            WritePlotAreaAxes(runtime, plotAreaNode, vrfCount7, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((pathLocal10.MoveToAttribute(runtime.GetAtomizedName(182), runtime.GetAtomizedName(111))? pathLocal10.Value: ""), "cm")) / System.Xml.Xsl.Runtime.XsltConvert.ToDouble(chartWidth.Value))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), vrfCount0, chartDirectory, chartHeight, chartWidth);
             output.WriteEndElement();
         }
     }
     
-    private static void gz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+    private static void WriteDisplayBlanksAs(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("c", "dispBlanksAs", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -339,7 +339,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
     
-    private static void he(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator seriesFrom, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache) {
+    private static void WritePrimaryAxisSeries(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator seriesFrom, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seqLocal0 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seqLocal1 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence seqParam0 = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
@@ -355,7 +355,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         pathLocal0 = runtime.TextRtfConstruction((!string.Equals(reverseSeries.Value, "true")? System.Xml.Xsl.Runtime.XsltConvert.ToString((count + 1D)): System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(numSeries.Value) - count))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
         seqLocal0 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal0);
-        navLocal0 = ac(runtime, context, "");
+        navLocal0 = LookupSeriesKey(runtime, context, "");
         iLocal1 = -1;
         while (true) {
             iLocal1 = (iLocal1 + 1);
@@ -364,7 +364,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             seqLocal0.AddClone(navLocal0[iLocal1]);
         }
-        navLocal0 = ad(runtime, context, "");
+        navLocal0 = LookupSeriesKeySecondDefinition(runtime, context, "");
         iLocal1 = -1;
         while (true) {
             iLocal1 = (iLocal1 + 1);
@@ -394,7 +394,7 @@ public static partial class SpreadsheetConverter2Oox {
         bool showSeries = !hasAxis;
         if (hasAxis) {
             seqLocal1 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqLocal1);
-            navLocal0 = ac(runtime, context, "");
+            navLocal0 = LookupSeriesKey(runtime, context, "");
             iLocal1 = -1;
             while (true) {
                 iLocal1 = (iLocal1 + 1);
@@ -403,7 +403,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 seqLocal1.AddClone(navLocal0[iLocal1]);
             }
-            navLocal0 = ad(runtime, context, "");
+            navLocal0 = LookupSeriesKeySecondDefinition(runtime, context, "");
             iLocal1 = -1;
             while (true) {
                 iLocal1 = (iLocal1 + 1);
@@ -432,8 +432,8 @@ public static partial class SpreadsheetConverter2Oox {
         }
         if (showSeries) {
             seqParam0 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(seqParam0, numSeries);
-            hf(runtime, context, seqParam0, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, 0D, chartType, seriesFrmCache);
+            WriteChartSeries(runtime, context, seqParam0, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, 0D, chartType, seriesFrmCache);
         }
-        he(runtime, context, chartDirectory, numSeries, numPoints, (count + 1D), reverseSeries, reverseCategories, seriesFrom, chartType, seriesFrmCache);
+        WritePrimaryAxisSeries(runtime, context, chartDirectory, numSeries, numPoints, (count + 1D), reverseSeries, reverseCategories, seriesFrom, chartType, seriesFrmCache);
     }
 }

@@ -3,10 +3,10 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// This writes a percent format code for a chart. When flag equals 1, it writes a c:formatCode
     /// element with the code as text content. Otherwise it writes a c:numFmt element with the code
-    /// in its formatCode attribute. In both cases the code is the output of ik with an empty
+    /// in its formatCode attribute. In both cases the code is the output of WriteNumberFormatCodeParts with an empty
     /// argument, followed by "%".
     /// </summary>
-    private static void ii(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator x, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numId, string format, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> flag) {
+    private static void WriteChartPercentFormatCode(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator x, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numId, string format, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> flag) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
             System.Xml.Xsl.Runtime.XsltLibrary functions = doc.XsltFunctions;
             double comparison = 0;
@@ -38,10 +38,10 @@ public static partial class SpreadsheetConverter2Oox {
                 System.Xml.XPath.XPathNavigator context = x;
                 System.Xml.Xsl.Runtime.XmlQueryItemSequence emptyValue = default(System.Xml.Xsl.Runtime.XmlQueryItemSequence);
                 emptyValue = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptyValue, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, doc))));
-                // The ik output goes into a temporary result tree and is read back as a string.
+                // The WriteNumberFormatCodeParts output goes into a temporary result tree and is read back as a string.
                 // That string is not streamed directly into the element, so the "%" and the
                 // optional format prefix can be concatenated first.
-                ik(runtime, context, emptyValue);
+                WriteNumberFormatCodeParts(runtime, context, emptyValue);
                 System.Xml.XPath.XPathNavigator formatText = doc.EndRtfConstruction(out output);
                 System.Xml.Xsl.Runtime.XsltLibrary styleFunctions = doc.XsltFunctions;
                 double styleComparison = 0;
@@ -56,7 +56,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 // The format prefix is added only when the element's attribute, looked up by
                 // atomized names 10 and 15, equals styleName. When the attribute is missing, the
-                // node set is empty, the comparison is false, and only the ik text plus "%" is
+                // node set is empty, the comparison is false, and only the WriteNumberFormatCodeParts text plus "%" is
                 // written.
                 textOutput.WriteStringUnchecked(!styleFunctions.EqualityOperator(styleComparison, ((System.Collections.Generic.IList<System.Xml.XPath.XPathItem>)(styleNames)), styleName) ? (formatText.Value + "%") : (format + (formatText.Value + "%")));
                 output.WriteEndElement();
@@ -87,7 +87,7 @@ public static partial class SpreadsheetConverter2Oox {
                 System.Xml.XPath.XPathNavigator context = x;
                 System.Xml.Xsl.Runtime.XmlQueryItemSequence emptyValue = default(System.Xml.Xsl.Runtime.XmlQueryItemSequence);
                 emptyValue = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptyValue, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, doc))));
-                ik(runtime, context, emptyValue);
+                WriteNumberFormatCodeParts(runtime, context, emptyValue);
                 System.Xml.XPath.XPathNavigator formatText = doc.EndRtfConstruction(out output);
                 System.Xml.Xsl.Runtime.XsltLibrary styleFunctions = doc.XsltFunctions;
                 double styleComparison = 0;
@@ -106,12 +106,12 @@ public static partial class SpreadsheetConverter2Oox {
             }
     }
     /// <summary>
-    /// This is the general number variant of ii. First it builds a number format by passing iw the
+    /// This is the general number variant of WriteChartPercentFormatCode. First it builds a number format by passing WriteCurrencySymbolCode the
     /// text of the first matching child element (names 249 and 27) and two attribute sets, one per
-    /// attribute name (250 and 251). Then ik turns that format into text, and no "%" suffix is
-    /// added. If no matching child exists, iw receives an empty string.
+    /// attribute name (250 and 251). Then WriteNumberFormatCodeParts turns that format into text, and no "%" suffix is
+    /// added. If no matching child exists, WriteCurrencySymbolCode receives an empty string.
     /// </summary>
-    private static void ij(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator x, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numId, string format, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> flag) {
+    private static void WriteChartCurrencyFormatCode(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator x, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numId, string format, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> flag) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         doc.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out output);
         System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
@@ -150,7 +150,7 @@ public static partial class SpreadsheetConverter2Oox {
                 secondTail = secondAttributes;
             }
         }
-        iw(runtime, context, firstValue, firstSequence, secondAttributes);
+        WriteCurrencySymbolCode(runtime, context, firstValue, firstSequence, secondAttributes);
         // numberFormat must be closed here, before the flag branch opens the output element. Each
         // StartRtfConstruction swaps output, and they have to nest strictly.
         System.Xml.XPath.XPathNavigator numberFormat = doc.EndRtfConstruction(out output);
@@ -182,7 +182,7 @@ public static partial class SpreadsheetConverter2Oox {
             System.Xml.XPath.XPathNavigator innerContext = x;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence formatArgument = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
             formatArgument = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(formatArgument, numberFormat);
-            ik(innerRuntime, innerContext, formatArgument);
+            WriteNumberFormatCodeParts(innerRuntime, innerContext, formatArgument);
             System.Xml.XPath.XPathNavigator formatText = doc.EndRtfConstruction(out output);
             System.Xml.Xsl.Runtime.XsltLibrary styleFunctions = doc.XsltFunctions;
             double styleComparison = 0;
@@ -195,7 +195,7 @@ public static partial class SpreadsheetConverter2Oox {
                 styleTail.AddClone(attribute);
                 styleTail = styleNames;
             }
-            // As in ii, the format prefix depends on the attribute matching styleName, and no "%"
+            // As in WriteChartPercentFormatCode, the format prefix depends on the attribute matching styleName, and no "%"
             // is added here.
             textOutput.WriteStringUnchecked(!styleFunctions.EqualityOperator(styleComparison, ((System.Collections.Generic.IList<System.Xml.XPath.XPathItem>)(styleNames)), styleName) ? formatText.Value : (format + formatText.Value));
             output.WriteEndElement();
@@ -223,7 +223,7 @@ public static partial class SpreadsheetConverter2Oox {
             System.Xml.XPath.XPathNavigator innerContext = x;
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence formatArgument = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
             formatArgument = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(formatArgument, numberFormat);
-            ik(innerRuntime, innerContext, formatArgument);
+            WriteNumberFormatCodeParts(innerRuntime, innerContext, formatArgument);
             System.Xml.XPath.XPathNavigator formatText = doc.EndRtfConstruction(out output);
             System.Xml.Xsl.Runtime.XsltLibrary styleFunctions = doc.XsltFunctions;
             double styleComparison = 0;
@@ -241,7 +241,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
         }
     }
-    private static void il(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator num, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> val) {
+    private static void WriteLeadingZeros(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator num, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> val) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence padded = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(num.Value) > 0)) {
@@ -252,27 +252,27 @@ public static partial class SpreadsheetConverter2Oox {
             // greater than 0.
             System.Xml.XPath.XPathNavigator remaining = doc.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(num.Value) - 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
             padded = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(padded, doc.TextRtfConstruction((("0" + System.Xml.Xsl.Runtime.XsltConvert.ToString(val))), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
-            il(runtime, remaining, padded);
+            WriteLeadingZeros(runtime, remaining, padded);
             return;
         }
         output.WriteString(System.Xml.Xsl.Runtime.XsltConvert.ToString(val));
     }
-    private static void im(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator number, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> scientificFormat) {
+    private static void WriteExponentZeros(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator number, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> scientificFormat) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence extended = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(number.Value) > 0)) {
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
-            // This mirrors the zero padding in il, but the zeros are appended instead of
+            // This mirrors the zero padding in WriteLeadingZeros, but the zeros are appended instead of
             // prepended. For example, number "2" and scientificFormat "0.00E+" give "0.00E+00",
             // which sets the minimum exponent digits.
             System.Xml.XPath.XPathNavigator remaining = doc.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(number.Value) - 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
             extended = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(extended, doc.TextRtfConstruction((System.Xml.Xsl.Runtime.XsltConvert.ToString(scientificFormat) + "0"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
-            im(runtime, remaining, extended);
+            WriteExponentZeros(runtime, remaining, extended);
             return;
         }
         output.WriteString(System.Xml.Xsl.Runtime.XsltConvert.ToString(scientificFormat));
     }
-    private static void io(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator numDigits, System.Xml.XPath.XPathNavigator value) {
+    private static void WriteDigitGrouping(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator numDigits, System.Xml.XPath.XPathNavigator value) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(numDigits.Value) > 0)) {
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
@@ -280,14 +280,14 @@ public static partial class SpreadsheetConverter2Oox {
             // Each "#" is prepended before the recursion, so the grouping comma written in the
             // base case lands left of all of them.
             System.Xml.XPath.XPathNavigator prefixed = doc.TextRtfConstruction(("#" + value.Value), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-            io(runtime, remaining, prefixed);
+            WriteDigitGrouping(runtime, remaining, prefixed);
             return;
         }
         // Base case: the "#," is prepended once, after all the extra "#" characters. For example,
         // numDigits "3" and value "0" give "###0" after the recursion, and the output is "#,###0".
         output.WriteString("#," + value.Value);
     }
-    private static void ip(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator value, System.Xml.XPath.XPathNavigator num, System.Xml.XPath.XPathNavigator decimalReplacement) {
+    private static void WriteDecimalPlaces(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator value, System.Xml.XPath.XPathNavigator num, System.Xml.XPath.XPathNavigator decimalReplacement) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(num.Value) > 0)) {
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
@@ -296,12 +296,12 @@ public static partial class SpreadsheetConverter2Oox {
             // and the whole string is repeated each time.
             System.Xml.XPath.XPathNavigator extended = doc.TextRtfConstruction((value.Value + decimalReplacement.Value), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
             System.Xml.XPath.XPathNavigator remaining = doc.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(num.Value) - 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-            ip(runtime, extended, remaining, decimalReplacement);
+            WriteDecimalPlaces(runtime, extended, remaining, decimalReplacement);
             return;
         }
         output.WriteString(value.Value);
     }
-    private static void iq(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator value, System.Xml.XPath.XPathNavigator numerator, System.Xml.XPath.XPathNavigator denominator) {
+    private static void WriteFractionFormat(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator value, System.Xml.XPath.XPathNavigator numerator, System.Xml.XPath.XPathNavigator denominator) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         System.Xml.Xsl.Runtime.XmlQueryOutput textOutput = output;
         // This removes every "." from the value rather than cutting at the first one. For example,
@@ -320,11 +320,11 @@ public static partial class SpreadsheetConverter2Oox {
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
             System.Xml.XPath.XPathNavigator numeratorValue = numerator;
             digits = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(digits, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(denominator.Value, "digits|"), 1, doc))));
-            it(runtime, numeratorValue, digits, doc.TextRtfConstruction("/", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+            WriteFractionPlaceholders(runtime, numeratorValue, digits, doc.TextRtfConstruction("/", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
         }
         else {
             if (System.Xml.Xsl.Runtime.XsltFunctions.StartsWith(denominator.Value, "value|")) {
-                ir(doc, numerator, System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(denominator.Value, "value|"), doc.TextRtfConstruction("/", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+                WriteFixedDenominatorFraction(doc, numerator, System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(denominator.Value, "value|"), doc.TextRtfConstruction("/", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
             }
         }
         // The fraction text is built in a temporary buffer, and only then combined with the whole
@@ -332,7 +332,7 @@ public static partial class SpreadsheetConverter2Oox {
         // by EndRtfConstruction here.
         textOutput.WriteStringUnchecked((wholePart + (separator + doc.EndRtfConstruction(out output).Value)));
     }
-    private static void ir(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator numerator, string denominator, System.Xml.XPath.XPathNavigator value) {
+    private static void WriteFixedDenominatorFraction(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator numerator, string denominator, System.Xml.XPath.XPathNavigator value) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(numerator.Value) > 0)) {
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
@@ -340,7 +340,7 @@ public static partial class SpreadsheetConverter2Oox {
             // Each step puts one "?" before the accumulated text, so the numerator placeholders
             // end up to the left of the slash.
             System.Xml.XPath.XPathNavigator prefixed = doc.TextRtfConstruction(("?" + value.Value), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-            ir(runtime, remaining, denominator, prefixed);
+            WriteFixedDenominatorFraction(runtime, remaining, denominator, prefixed);
             return;
         }
         // A fixed denominator is appended only when it parses to a positive number. An empty,
@@ -348,7 +348,7 @@ public static partial class SpreadsheetConverter2Oox {
         // example, numerator "2", denominator "8" and value "/" give "??/8".
         output.WriteString(((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(denominator) > 0) ? (value.Value + denominator) : value.Value));
     }
-    private static void it(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator numerator, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> denominator, System.Xml.XPath.XPathNavigator value) {
+    private static void WriteFractionPlaceholders(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator numerator, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> denominator, System.Xml.XPath.XPathNavigator value) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(numerator.Value) > 0)) {
             System.Xml.Xsl.Runtime.XmlQueryRuntime runtime = doc;
@@ -356,7 +356,7 @@ public static partial class SpreadsheetConverter2Oox {
             // The numerator "?" placeholders are prepended first. Only when the numerator count
             // reaches zero do the denominator "?"s get appended after the slash.
             System.Xml.XPath.XPathNavigator prefixed = doc.TextRtfConstruction(("?" + value.Value), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-            it(runtime, remaining, denominator, prefixed);
+            WriteFractionPlaceholders(runtime, remaining, denominator, prefixed);
             return;
         }
         else {
@@ -373,7 +373,7 @@ public static partial class SpreadsheetConverter2Oox {
                 System.Xml.XPath.XPathNavigator numeratorValue = numerator;
                 System.Xml.Xsl.Runtime.XmlQueryNodeSequence remainingDigits = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
                 remainingDigits = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(remainingDigits, doc.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(denominator) - 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
-                it(innerRuntime, numeratorValue, remainingDigits, doc.TextRtfConstruction((value.Value + "?"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+                WriteFractionPlaceholders(innerRuntime, numeratorValue, remainingDigits, doc.TextRtfConstruction((value.Value + "?"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
                 return;
             }
             else {
@@ -382,7 +382,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
     }
-    private static void iu(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator displayFactor, System.Xml.XPath.XPathNavigator value) {
+    private static void WriteDisplayFactorCommas(System.Xml.Xsl.Runtime.XmlQueryRuntime doc, System.Xml.XPath.XPathNavigator displayFactor, System.Xml.XPath.XPathNavigator value) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = doc.Output;
         // The test is on the string length, not on the numeric value. This means "1" ends the
         // recursion, and so does any single-digit factor.
@@ -395,7 +395,7 @@ public static partial class SpreadsheetConverter2Oox {
             // would not terminate cleanly; the shown code only guarantees this for powers of 1000.
             System.Xml.XPath.XPathNavigator reduced = doc.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(displayFactor.Value) / 1000)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
             System.Xml.XPath.XPathNavigator extended = doc.TextRtfConstruction((value.Value + ","), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-            iu(runtime, reduced, extended);
+            WriteDisplayFactorCommas(runtime, reduced, extended);
             return;
         }
         output.WriteString(value.Value);

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 
 public static partial class SpreadsheetConverter2Oox {
     
-    private static void jr(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> format, IList<XPathItem> styleName)
+    private static void WriteCurrencyNumberFormat(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> format, IList<XPathItem> styleName)
     {
       ElementContentIterator textPropertiesIterator = default(ElementContentIterator);
       ElementContentIterator colorIterator = default(ElementContentIterator);
@@ -46,7 +46,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
       }
       
-      iw(runtime, node, textProperties, colorNodes, fontNodes);
+      WriteCurrencySymbolCode(runtime, node, textProperties, colorNodes, fontNodes);
       XPathNavigator formatRtf = runtime.EndRtfConstruction(out output);
       
       nameNavigator = SyncToNavigator(nameNavigator, node);
@@ -58,7 +58,7 @@ public static partial class SpreadsheetConverter2Oox {
         if (mapCheckIterator.MoveNext()) {
           runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl", out output);
           codeParams = XmlQueryNodeSequence.CreateOrReuse(codeParams, formatRtf);
-          js(runtime, node, codeParams);
+          WriteNumberFormatCode(runtime, node, codeParams);
           XPathNavigator code = runtime.EndRtfConstruction(out output);
           
           mapIterator.Create(node, runtime.GetNameFilter(22));
@@ -74,7 +74,7 @@ public static partial class SpreadsheetConverter2Oox {
               formatCode = string.Concat(code.Value, ";");
             }
             XPathNavigator formatCodeRtf = runtime.TextRtfConstruction(formatCode, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl");
-            aaz(runtime, mapNode, nextNumId, formatCodeRtf, runtime.TextRtfConstruction(XsltFunctions.Substring(name, 1d, XsltConvert.ToDouble(name.Length) - 2d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl"));
+            WriteNextCurrencyPartFormat(runtime, mapNode, nextNumId, formatCodeRtf, runtime.TextRtfConstruction(XsltFunctions.Substring(name, 1d, XsltConvert.ToDouble(name.Length) - 2d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl"));
           }
         }
         return;
@@ -90,7 +90,7 @@ public static partial class SpreadsheetConverter2Oox {
       XmlQueryOutput attributeOutput = output;
       runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/number.xsl", out output);
       codeParams = XmlQueryNodeSequence.CreateOrReuse(codeParams, formatRtf);
-      js(runtime, node, codeParams);
+      WriteNumberFormatCode(runtime, node, codeParams);
       XPathNavigator formatCodeValue = runtime.EndRtfConstruction(out output);
       nameNodes = XmlQueryNodeSequence.CreateOrReuse(nameNodes);
       nameNavigator = SyncToNavigator(nameNavigator, node);
@@ -119,11 +119,11 @@ public static partial class SpreadsheetConverter2Oox {
         if (!runtime.XsltFunctions.EqualityOperator(0d, nameNodes, styleName)) {
           output.WriteStringUnchecked(XsltConvert.ToString(format));
         }
-        aba(runtime, mapNode, nextNumId, runtime.EndRtfConstruction(out output), "");
+        WriteNextCurrencyFormat(runtime, mapNode, nextNumId, runtime.EndRtfConstruction(out output), "");
       }
     }
     
-    private static void ju(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag)
+    private static void WriteChartDateTimeFormatCode(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag)
     {
       XmlQueryOutput output = runtime.Output;
       XmlQueryItemSequence flagValue = null;
@@ -147,7 +147,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteNamespaceDeclaration("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
         contentIterator.Create(node);
         while (contentIterator.MoveNext()) {
-          aas(runtime, contentIterator.Current);
+          WriteDateTimePartCode(runtime, contentIterator.Current);
         }
         output.WriteString(";@");
         output.WriteEndElement();
@@ -171,7 +171,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttributeUnchecked("formatCode");
         contentIterator.Create(node);
         while (contentIterator.MoveNext()) {
-          aas(runtime, contentIterator.Current);
+          WriteDateTimePartCode(runtime, contentIterator.Current);
         }
         output.WriteStringUnchecked(";@");
         output.WriteEndAttributeUnchecked();
@@ -203,7 +203,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteNamespaceDeclaration("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
         contentIterator.Create(node);
         while (contentIterator.MoveNext()) {
-          aas(runtime, contentIterator.Current);
+          WriteDateTimePartCode(runtime, contentIterator.Current);
         }
         output.WriteString(";@");
         output.WriteEndElement();
@@ -227,7 +227,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartAttributeUnchecked("formatCode");
         contentIterator.Create(node);
         while (contentIterator.MoveNext()) {
-          aas(runtime, contentIterator.Current);
+          WriteDateTimePartCode(runtime, contentIterator.Current);
         }
         output.WriteStringUnchecked(";@");
         output.WriteEndAttributeUnchecked();
@@ -235,7 +235,7 @@ public static partial class SpreadsheetConverter2Oox {
       }
     }
     
-    private static void jw(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void WriteYearCode(XmlQueryRuntime runtime, XPathNavigator node)
     {
       XPathNavigator styleNavigator = null;
       XmlQueryOutput output = runtime.Output;
@@ -250,7 +250,7 @@ public static partial class SpreadsheetConverter2Oox {
       output.WriteString(pattern);
     }
     
-    private static void jx(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void WriteMonthCode(XmlQueryRuntime runtime, XPathNavigator node)
     {
       XPathNavigator styleNavigator = null;
       XPathNavigator textualNavigator = null;
@@ -275,7 +275,7 @@ public static partial class SpreadsheetConverter2Oox {
       output.WriteString(pattern);
     }
     
-    private static void jy(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void WriteWeekdayCode(XmlQueryRuntime runtime, XPathNavigator node)
     {
       XPathNavigator styleNavigator = null;
       XmlQueryOutput output = runtime.Output;
@@ -290,7 +290,7 @@ public static partial class SpreadsheetConverter2Oox {
       output.WriteString(pattern);
     }
     
-    private static void jz(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void WriteDayCode(XmlQueryRuntime runtime, XPathNavigator node)
     {
       XPathNavigator styleNavigator = null;
       XmlQueryOutput output = runtime.Output;
@@ -305,7 +305,7 @@ public static partial class SpreadsheetConverter2Oox {
       output.WriteString(pattern);
     }
     
-    private static void ka(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void WriteHoursCode(XmlQueryRuntime runtime, XPathNavigator node)
     {
       XPathNavigator parentNavigator = null;
       XPathNavigator styleNavigator = null;
@@ -332,7 +332,7 @@ public static partial class SpreadsheetConverter2Oox {
       }
     }
     
-    private static void kb(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void WriteMinutesCode(XmlQueryRuntime runtime, XPathNavigator node)
     {
       XPathNavigator styleNavigator = null;
       XmlQueryOutput output = runtime.Output;
@@ -347,7 +347,7 @@ public static partial class SpreadsheetConverter2Oox {
       output.WriteString(pattern);
     }
     
-    private static void kc(XmlQueryRuntime runtime)
+    private static void WriteAmPmCode(XmlQueryRuntime runtime)
     {
       XmlQueryOutput output = runtime.Output;
       output.WriteString("AM/PM");

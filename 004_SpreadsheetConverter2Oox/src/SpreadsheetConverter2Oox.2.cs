@@ -129,17 +129,17 @@ public static partial class SpreadsheetConverter2Oox {
 
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteZipTarget(output, "[Content_Types].xml");
-        px(runtime);
+        WriteContentTypes(runtime);
         output.WriteEndElement();
 
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteZipTarget(output, "xl/styles.xml");
-        kj(runtime);
+        WriteStyleSheet(runtime);
         output.WriteEndElement();
 
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteZipTarget(output, "xl/workbook.xml");
-        qu(runtime);
+        WriteWorkbook(runtime);
         output.WriteEndElement();
 
         bool hasConnections = false;
@@ -169,16 +169,16 @@ public static partial class SpreadsheetConverter2Oox {
         if (hasConnections) {
             output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
             WriteZipTarget(output, "xl/connections.xml");
-            fq(runtime);
+            WriteConnections(runtime);
             output.WriteEndElement();
         }
 
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteZipTarget(output, "xl/sharedStrings.xml");
-        qj(runtime);
+        WriteSharedStringTable(runtime);
         output.WriteEndElement();
-        qy(runtime);
-        yq(runtime, context);
+        WriteWorkbookRelsAndWorksheets(runtime);
+        WritePerSheetAndDocumentParts(runtime, context);
         output.WriteEndElement();
     }
 
@@ -190,8 +190,8 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteNamespaceDeclaration("dc", "http://purl.org/dc/elements/1.1/");
         output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         WriteCommonNamespaces(output);
-        pq(runtime);
-        pp(runtime, generator(runtime));
+        WriteDocSecurityProperty(runtime);
+        WriteApplicationProperty(runtime, generator(runtime));
         XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
         if (meta != null) {
             documentMetas.Create(meta, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
@@ -202,7 +202,7 @@ public static partial class SpreadsheetConverter2Oox {
                     metaEntries.Create(metaSections.Current, runtime.GetAtomizedName(50), runtime.GetAtomizedName(4));
                     while (metaEntries.MoveNext()) {
                         position++;
-                        yw(runtime, metaEntries.Current, XsltConvert.ToDouble(position));
+                        ApplyDefaultModeTemplates(runtime, metaEntries.Current, XsltConvert.ToDouble(position));
                     }
                 }
             }
@@ -215,12 +215,12 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteCommonNamespaces(output);
         WriteZipTarget(output, string.Concat("xl/comments", XsltConvert.ToString(sheetId), ".xml"));
-        jk(runtime, sheetId);
+        WriteSheetComments(runtime, sheetId);
         output.WriteEndElement();
     }
 
-    // xl/charts/chart<n>.xml: the chart of a chart frame's sub-document (gv on its chart:chart),
-    // with the object's folder as the chart directory, then the chart's own fill and line (hl).
+    // xl/charts/chart<n>.xml: the chart of a chart frame's sub-document (WriteChart on its chart:chart),
+    // with the object's folder as the chart directory, then the chart's own fill and line (WriteChartShapeProperties).
     private static void WriteChartEntry(XmlQueryRuntime runtime, XPathNavigator frame) {
         XmlQueryOutput output = runtime.Output;
         string href = ChartHref(runtime, frame);
@@ -230,10 +230,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("c", "chartSpace", "http://schemas.openxmlformats.org/drawingml/2006/chart");
         output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-        XPathNavigator chart = b(runtime, content, "")[0];
+        XPathNavigator chart = LookupChartKey(runtime, content, "")[0];
         XPathNavigator chartDirectory = runtime.TextRtfConstruction(XsltFunctions.StartsWith(href, "./") ? href.Substring(2) : href, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-        gv(runtime, chart, chartDirectory);
-        hl(runtime, chart, chartDirectory, "fill");
+        WriteChart(runtime, chart, chartDirectory);
+        WriteChartShapeProperties(runtime, chart, chartDirectory, "fill");
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -243,7 +243,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteCommonNamespaces(output);
         WriteZipTarget(output, string.Concat("xl/drawings/_rels/drawing", XsltConvert.ToString(drawingId), ".xml.rels"));
-        oi(runtime, context, drawingId);
+        WriteDrawingRelationships(runtime, context, drawingId);
         output.WriteEndElement();
     }
 }

@@ -7,7 +7,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
     
-    private static void kd(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteSecondsCode(XmlQueryRuntime runtime, XPathNavigator context) {
       XmlQueryOutput output = runtime.Output;
       XmlQueryOutput u_0 = output;
       XPathNavigator tmp0_iter = null;
@@ -71,13 +71,13 @@ public static partial class SpreadsheetConverter2Oox {
             {
               tmp7 = tmp2_runtime.TextRtfConstruction(tmp6_string, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
             }
-            ip(tmp0_runtime, tmp0_rtf, tmp2_rtf, tmp7);
+            WriteDecimalPlaces(tmp0_runtime, tmp0_rtf, tmp2_rtf, tmp7);
           }
         }
       }
     }
     
-    private static void ke(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteQuotedFormatText(XmlQueryRuntime runtime, XPathNavigator context) {
       XmlQueryOutput output = runtime.Output;
       XPathNavigator txt_rtf_0 = runtime.TextRtfConstruction(context.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
       if (string.Equals(txt_rtf_0.Value, ":") || string.Equals(txt_rtf_0.Value, "-") || string.Equals(txt_rtf_0.Value, "/") || string.Equals(txt_rtf_0.Value, "\\") || string.Equals(txt_rtf_0.Value, " ") || string.Equals(txt_rtf_0.Value, ",") || string.Equals(txt_rtf_0.Value, ", ") || string.Equals(txt_rtf_0.Value, ".") || string.Equals(txt_rtf_0.Value, ". "))
@@ -128,7 +128,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryRuntime tmp1_runtime = runtime;
         XPathNavigator tmp1_it0 = context;
         seq_1 = XmlQueryItemSequence.CreateOrReuse(seq_1, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        ik(tmp1_runtime, tmp1_it0, seq_1);
+        WriteNumberFormatCodeParts(tmp1_runtime, tmp1_it0, seq_1);
         XPathNavigator tmp2_rtf = runtime.EndRtfConstruction(out output);
         XsltLibrary tmp2_library = runtime.XsltFunctions;
         seq_2 = XmlQueryNodeSequence.CreateOrReuse(seq_2);
@@ -168,7 +168,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryRuntime tmp4_runtime = runtime;
         XPathNavigator tmp4_it0 = context;
         seq_3 = XmlQueryItemSequence.CreateOrReuse(seq_3, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-        ik(tmp4_runtime, tmp4_it0, seq_3);
+        WriteNumberFormatCodeParts(tmp4_runtime, tmp4_it0, seq_3);
         XPathNavigator tmp5_rtf = runtime.EndRtfConstruction(out output);
         XsltLibrary tmp7_library = runtime.XsltFunctions;
         seq_4 = XmlQueryNodeSequence.CreateOrReuse(seq_4);
@@ -226,7 +226,7 @@ public static partial class SpreadsheetConverter2Oox {
           tmp7_seq = tmp6_seq;
         }
       }
-      iw(urn_2, urn_3, tmp2_rtf, seq_1, tmp6_seq);
+      WriteCurrencySymbolCode(urn_2, urn_3, tmp2_rtf, seq_1, tmp6_seq);
       XPathNavigator tmp10_rtf = runtime.EndRtfConstruction(out output);
       XsltLibrary tmp10_library = runtime.XsltFunctions;
       XmlQueryItemSequence seq_2 = null;
@@ -255,7 +255,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryRuntime tmp12_runtime = runtime;
         XPathNavigator tmp12_it0 = context;
         seq_3 = XmlQueryNodeSequence.CreateOrReuse(seq_3, tmp10_rtf);
-        ik(tmp12_runtime, tmp12_it0, seq_3);
+        WriteNumberFormatCodeParts(tmp12_runtime, tmp12_it0, seq_3);
         XPathNavigator tmp13_rtf = runtime.EndRtfConstruction(out output);
         XsltLibrary tmp13_library = runtime.XsltFunctions;
         seq_4 = XmlQueryNodeSequence.CreateOrReuse(seq_4);
@@ -293,7 +293,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryRuntime tmp19_runtime = runtime;
         XPathNavigator tmp19_it0 = context;
         seq_3 = XmlQueryNodeSequence.CreateOrReuse(seq_3, tmp10_rtf);
-        ik(tmp19_runtime, tmp19_it0, seq_3);
+        WriteNumberFormatCodeParts(tmp19_runtime, tmp19_it0, seq_3);
         XPathNavigator tmp20_rtf = runtime.EndRtfConstruction(out output);
         XsltLibrary tmp20_library = runtime.XsltFunctions;
         seq_4 = XmlQueryNodeSequence.CreateOrReuse(seq_4);

@@ -13,7 +13,7 @@ public static partial class SpreadsheetConverter2Oox
     /// content.xml cannot be loaded, every content-side count below stays 0 and no xf element is
     /// written at all.
     /// </summary>
-    private static void lh(XmlQueryRuntime runtime, XPathNavigator stylesRoot)
+    private static void WriteMultiParagraphCellXfs(XmlQueryRuntime runtime, XPathNavigator stylesRoot)
     {
         // content.xml is resolved relative to this URI, and every result tree fragment built below
         // is tagged with it.
@@ -247,22 +247,22 @@ public static partial class SpreadsheetConverter2Oox
                                 // The four lookups can return the same style more than once.
                                 // DocOrderDistinct below drops those duplicates and puts the
                                 // results in document order.
-                                IList<XPathNavigator> found = n(runtime, table, name);
+                                IList<XPathNavigator> found = FindStylesByName(runtime, table, name);
                                 for (int i = 0; i < found.Count; i++)
                                 {
                                     tableMatches.AddClone(found[i]);
                                 }
-                                found = o(runtime, table, name);
+                                found = FindStylesByNameSecondDefinition(runtime, table, name);
                                 for (int i = 0; i < found.Count; i++)
                                 {
                                     tableMatches.AddClone(found[i]);
                                 }
-                                found = p(runtime, table, name);
+                                found = FindStylesByNameThirdDefinition(runtime, table, name);
                                 for (int i = 0; i < found.Count; i++)
                                 {
                                     tableMatches.AddClone(found[i]);
                                 }
-                                found = q(runtime, table, name);
+                                found = LookupStyleKey4(runtime, table, name);
                                 for (int i = 0; i < found.Count; i++)
                                 {
                                     tableMatches.AddClone(found[i]);
@@ -300,7 +300,7 @@ public static partial class SpreadsheetConverter2Oox
                                 // table has none, an empty string is passed instead.
                                 XPathNavigator firstTableStyle = runtime.TextRtfConstruction(tableStyles.Count > 0 ? tableStyles[0].Value : "", BaseUri);
                                 // Each count is wrapped again for every cell because CreateOrReuse
-                                // replaces the previous contents. iv takes the counts in ascending
+                                // replaces the previous contents. WriteNumFmtIdOfDataStyle takes the counts in ascending
                                 // order, content before styles for each kind.
                                 contentFormats1Sequence = XmlQueryNodeSequence.CreateOrReuse(contentFormats1Sequence, contentFormats1);
                                 stylesFormats1Sequence = XmlQueryNodeSequence.CreateOrReuse(stylesFormats1Sequence, stylesFormats1);
@@ -311,8 +311,8 @@ public static partial class SpreadsheetConverter2Oox
                                 contentFormats4Sequence = XmlQueryNodeSequence.CreateOrReuse(contentFormats4Sequence, contentFormats4);
                                 stylesFormats4Sequence = XmlQueryNodeSequence.CreateOrReuse(stylesFormats4Sequence, stylesFormats4);
                                 contentFormats5Sequence = XmlQueryNodeSequence.CreateOrReuse(contentFormats5Sequence, contentFormats5);
-                                iv(runtime, cell, firstTableStyle, contentFormats1Sequence, stylesFormats1Sequence, contentFormats2Sequence, stylesFormats2Sequence, contentFormats3Sequence, stylesFormats3Sequence, contentFormats4Sequence, stylesFormats4Sequence, contentFormats5Sequence);
-                                // The whole text of the fragment becomes numFmtId. If iv writes
+                                WriteNumFmtIdOfDataStyle(runtime, cell, firstTableStyle, contentFormats1Sequence, stylesFormats1Sequence, contentFormats2Sequence, stylesFormats2Sequence, contentFormats3Sequence, stylesFormats3Sequence, contentFormats4Sequence, stylesFormats4Sequence, contentFormats5Sequence);
+                                // The whole text of the fragment becomes numFmtId. If WriteNumFmtIdOfDataStyle writes
                                 // nothing, the attribute is empty.
                                 XPathNavigator numberFormat = runtime.EndRtfConstruction(out output);
 
@@ -352,22 +352,22 @@ public static partial class SpreadsheetConverter2Oox
                                 if (cellName.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8)))
                                 {
                                     string name = cellName.Value;
-                                    IList<XPathNavigator> found = n(runtime, cell, name);
+                                    IList<XPathNavigator> found = FindStylesByName(runtime, cell, name);
                                     for (int i = 0; i < found.Count; i++)
                                     {
                                         cellMatches.AddClone(found[i]);
                                     }
-                                    found = o(runtime, cell, name);
+                                    found = FindStylesByNameSecondDefinition(runtime, cell, name);
                                     for (int i = 0; i < found.Count; i++)
                                     {
                                         cellMatches.AddClone(found[i]);
                                     }
-                                    found = p(runtime, cell, name);
+                                    found = FindStylesByNameThirdDefinition(runtime, cell, name);
                                     for (int i = 0; i < found.Count; i++)
                                     {
                                         cellMatches.AddClone(found[i]);
                                     }
-                                    found = q(runtime, cell, name);
+                                    found = LookupStyleKey4(runtime, cell, name);
                                     for (int i = 0; i < found.Count; i++)
                                     {
                                         cellMatches.AddClone(found[i]);
@@ -433,22 +433,22 @@ public static partial class SpreadsheetConverter2Oox
                                     if (cellNameAgain.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8)))
                                     {
                                         string name = cellNameAgain.Value;
-                                        IList<XPathNavigator> found = n(runtime, cell, name);
+                                        IList<XPathNavigator> found = FindStylesByName(runtime, cell, name);
                                         for (int i = 0; i < found.Count; i++)
                                         {
                                             cellMatchesAgain.AddClone(found[i]);
                                         }
-                                        found = o(runtime, cell, name);
+                                        found = FindStylesByNameSecondDefinition(runtime, cell, name);
                                         for (int i = 0; i < found.Count; i++)
                                         {
                                             cellMatchesAgain.AddClone(found[i]);
                                         }
-                                        found = p(runtime, cell, name);
+                                        found = FindStylesByNameThirdDefinition(runtime, cell, name);
                                         for (int i = 0; i < found.Count; i++)
                                         {
                                             cellMatchesAgain.AddClone(found[i]);
                                         }
-                                        found = q(runtime, cell, name);
+                                        found = LookupStyleKey4(runtime, cell, name);
                                         for (int i = 0; i < found.Count; i++)
                                         {
                                             cellMatchesAgain.AddClone(found[i]);
@@ -482,14 +482,14 @@ public static partial class SpreadsheetConverter2Oox
                                 XPathNavigator cellStyleIndex = runtime.EndRtfConstruction(out output);
 
                                 // Only the first matching descendant of the table is passed to
-                                // abh, with 1 and "1" as its further arguments. When the table has
+                                // ApplyColumnStyleTemplates, with 1 and "1" as its further arguments. When the table has
                                 // no such descendant, the fragment stays empty.
                                 runtime.StartRtfConstruction(BaseUri, out output);
                                 DescendantIterator firstMatch = new DescendantIterator();
                                 firstMatch.Create(table, runtime.GetNameFilter(42), false);
                                 if (firstMatch.MoveNext())
                                 {
-                                    abh(runtime, firstMatch.Current, XsltConvert.ToDouble(1), runtime.TextRtfConstruction("1", BaseUri));
+                                    ApplyColumnStyleTemplates(runtime, firstMatch.Current, XsltConvert.ToDouble(1), runtime.TextRtfConstruction("1", BaseUri));
                                 }
                                 XPathNavigator firstMatchResult = runtime.EndRtfConstruction(out output);
 
@@ -598,12 +598,12 @@ public static partial class SpreadsheetConverter2Oox
                                     }
                                 }
 
-                                // sk takes the shared counts in the reverse of iv's order, running
+                                // WriteMultilineCellXfAlignment takes the shared counts in the reverse of iv's order, running
                                 // from contentFormats5 down to contentFormats1. Reordering them
-                                // silently swaps values between kinds. sk writes while the xf
+                                // silently swaps values between kinds. WriteMultilineCellXfAlignment writes while the xf
                                 // element is still open, so its output ends up inside that
                                 // element.
-                                sk(runtime, cell, numberFormat, cellStyleIndex, tableStyles, firstMatchResult, cellPropertiesInContent, textPropertiesInStyles, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(contentTextCount)), BaseUri), contentFormats5, stylesFormats4, contentFormats4, stylesFormats3, contentFormats3, stylesFormats2, contentFormats2, stylesFormats1, contentFormats1);
+                                WriteMultilineCellXfAlignment(runtime, cell, numberFormat, cellStyleIndex, tableStyles, firstMatchResult, cellPropertiesInContent, textPropertiesInStyles, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(contentTextCount)), BaseUri), contentFormats5, stylesFormats4, contentFormats4, stylesFormats3, contentFormats3, stylesFormats2, contentFormats2, stylesFormats1, contentFormats1);
                                 // Closes the xf element opened for this cell. Every call between
                                 // the opening of that element and this line must leave the output
                                 // at the same depth.

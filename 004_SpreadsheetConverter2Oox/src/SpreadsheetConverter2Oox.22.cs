@@ -9,10 +9,10 @@ public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>
     /// Writes one attribute value for the style at context, following the style chain when the
-    /// style does not carry it itself. lp and lq repeat these steps for different attributes, so a
+    /// style does not carry it itself. WriteInheritedFontName and WriteInheritedFontStyle repeat these steps for different attributes, so a
     /// change here should be made in all three.
     /// </summary>
-    private static void lo(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteInheritedFontWeight(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator children = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -53,16 +53,16 @@ public static partial class SpreadsheetConverter2Oox {
         if (parent.MoveToParent() 
                     && parent.MoveToAttribute(runtime.GetAtomizedName(269), runtime.GetAtomizedName(15))) {
             string parentName = parent.Value;
-            foreach (XPathNavigator node in n(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, context, parentName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
         }
@@ -92,7 +92,7 @@ public static partial class SpreadsheetConverter2Oox {
                                         && string.Equals(styleAttribute.Value, name.Value)) {
                                 // Every style element whose name matches recurses, so several
                                 // matching elements can each write a value.
-                                lo(runtime, styleElements.Current);
+                                WriteInheritedFontWeight(runtime, styleElements.Current);
                             }
                         }
                     }
@@ -104,30 +104,30 @@ public static partial class SpreadsheetConverter2Oox {
             // match, in document order, recurses once.
             XmlQueryNodeSequence matches = XmlQueryNodeSequence.CreateOrReuse(null);
             string value = name.Value;
-            foreach (XPathNavigator node in n(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, context, value)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, context, value)) {
                 matches.AddClone(node);
             }
             // Recursion stops only when a level writes a value, has no usable name, or produces no
             // matches.
             foreach (XPathNavigator match in runtime.DocOrderDistinct(matches)) {
-                lo(runtime, match);
+                WriteInheritedFontWeight(runtime, match);
             }
         }
     }
     
     /// <summary>
-    /// Same steps as lo, for a different attribute. Keep the three methods in step.
+    /// Same steps as WriteInheritedFontWeight, for a different attribute. Keep the three methods in step.
     /// </summary>
-    private static void lp(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteInheritedFontName(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator children = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -159,16 +159,16 @@ public static partial class SpreadsheetConverter2Oox {
         if (parent.MoveToParent() 
                     && parent.MoveToAttribute(runtime.GetAtomizedName(269), runtime.GetAtomizedName(15))) {
             string parentName = parent.Value;
-            foreach (XPathNavigator node in n(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, context, parentName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
         }
@@ -194,7 +194,7 @@ public static partial class SpreadsheetConverter2Oox {
                                         && string.Equals(styleAttribute.Value, name.Value)) {
                                 // Recurses for each matching style element in the styles file.
                                 // Several matches can write several values.
-                                lp(runtime, styleElements.Current);
+                                WriteInheritedFontName(runtime, styleElements.Current);
                             }
                         }
                     }
@@ -206,29 +206,29 @@ public static partial class SpreadsheetConverter2Oox {
             // document order.
             XmlQueryNodeSequence matches = XmlQueryNodeSequence.CreateOrReuse(null);
             string value = name.Value;
-            foreach (XPathNavigator node in n(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, context, value)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, context, value)) {
                 matches.AddClone(node);
             }
             foreach (XPathNavigator match in runtime.DocOrderDistinct(matches)) {
-                lp(runtime, match);
+                WriteInheritedFontName(runtime, match);
             }
         }
     }
     
     /// <summary>
-    /// Same steps as lo and lp, for a third attribute. The methods differ only in the attribute
+    /// Same steps as WriteInheritedFontWeight and WriteInheritedFontName, for a third attribute. The methods differ only in the attribute
     /// checked and the method they recurse into.
     /// </summary>
-    private static void lq(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteInheritedFontStyle(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator children = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -260,16 +260,16 @@ public static partial class SpreadsheetConverter2Oox {
         if (parent.MoveToParent() 
                     && parent.MoveToAttribute(runtime.GetAtomizedName(269), runtime.GetAtomizedName(15))) {
             string parentName = parent.Value;
-            foreach (XPathNavigator node in n(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, context, parentName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, context, parentName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, context, parentName)) {
                 parentMatches.AddClone(node);
             }
         }
@@ -295,7 +295,7 @@ public static partial class SpreadsheetConverter2Oox {
                                         && string.Equals(styleAttribute.Value, name.Value)) {
                                 // Recurses for each matching style element in the styles file.
                                 // Several matches can write several values.
-                                lq(runtime, styleElements.Current);
+                                WriteInheritedFontStyle(runtime, styleElements.Current);
                             }
                         }
                     }
@@ -307,20 +307,20 @@ public static partial class SpreadsheetConverter2Oox {
             // document order.
             XmlQueryNodeSequence matches = XmlQueryNodeSequence.CreateOrReuse(null);
             string value = name.Value;
-            foreach (XPathNavigator node in n(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, context, value)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, value)) {
                 matches.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, context, value)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, context, value)) {
                 matches.AddClone(node);
             }
             foreach (XPathNavigator match in runtime.DocOrderDistinct(matches)) {
-                lq(runtime, match);
+                WriteInheritedFontStyle(runtime, match);
             }
         }
     }

@@ -8,10 +8,10 @@ public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>
     /// Writes the cell formats for the style at navitem. Every count list is passed on unchanged:
-    /// once as text to abj for each matching content style, then as is to sj. FileName and
-    /// AtributeName reach sj only.
+    /// once as text to ApplyHyperlinkXfTemplates for each matching content style, then as is to ProcessNextHyperlinkCellFormat. FileName and
+    /// AtributeName reach ProcessNextHyperlinkCellFormat only.
     /// </summary>
-    private static void mc(XmlQueryRuntime runtime, XPathNavigator navitem, IList<XPathItem> numStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> timeStyleCount, string FileName, string AtributeName, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFillCount, IList<XPathNavigator> postStyleName, IList<XPathItem> hyperlinkId) {
+    private static void WriteHyperlinkCellXfs(XmlQueryRuntime runtime, XPathNavigator navitem, IList<XPathItem> numStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> timeStyleCount, string FileName, string AtributeName, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFillCount, IList<XPathNavigator> postStyleName, IList<XPathItem> hyperlinkId) {
         XPathNavigator navParam1 = null;
         ElementContentIterator iterSource1 = default(ElementContentIterator);
         ElementContentIterator iterVar1 = default(ElementContentIterator);
@@ -24,11 +24,11 @@ public static partial class SpreadsheetConverter2Oox {
         // missing, the name is the empty string, and it is then compared as text with the name
         // attribute of each content style.
         XPathNavigator loc_styleName = _rt.TextRtfConstruction((navParam1.MoveToAttribute(_rt.GetAtomizedName(33), _rt.GetAtomizedName(8)) ? navParam1.Value : ""), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl");
-        // Counts the matching content styles in document order. abj gets 1 for the first match, 2
+        // Counts the matching content styles in document order. ApplyHyperlinkXfTemplates gets 1 for the first match, 2
         // for the second, and so on, as a double.
         int loc_num = 0;
-        // If content.xml is not available, root1 is null. The loop is then skipped, abj is never
-        // called, and sj still runs below.
+        // If content.xml is not available, root1 is null. The loop is then skipped, ApplyHyperlinkXfTemplates is never
+        // called, and ProcessNextHyperlinkCellFormat still runs below.
         XPathNavigator root1 = _rt.ExternalContext.GetDataSource("content.xml", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl");
         if (null != root1) {
           iterSource1.Create(root1, _rt.GetAtomizedName(46), _rt.GetAtomizedName(1));
@@ -42,13 +42,13 @@ public static partial class SpreadsheetConverter2Oox {
                 // style name therefore matches only a style whose attribute is present but empty.
                 if (navParam2.MoveToAttribute(_rt.GetAtomizedName(10), _rt.GetAtomizedName(15))) {
                   if (string.Equals(navParam2.Value, loc_styleName.Value)) {
-                    // The counter goes up before the call, so abj never gets 0. With three content
-                    // styles that share the name, abj is called three times, with 1, 2 and 3.
+                    // The counter goes up before the call, so ApplyHyperlinkXfTemplates never gets 0. With three content
+                    // styles that share the name, ApplyHyperlinkXfTemplates is called three times, with 1, 2 and 3.
                     loc_num ++;
                     // Each count list is turned into text with XsltConvert.ToString before it is
-                    // wrapped. abj therefore gets the string value of each list, not its nodes.
+                    // wrapped. ApplyHyperlinkXfTemplates therefore gets the string value of each list, not its nodes.
                     // The last two arguments are always the text "true".
-                    abj(_rt, iterCurrent1.Current, XsltConvert.ToDouble(loc_num), /*numStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(numStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleNumStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleNumStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*percentStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(percentStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*stylePercentStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(stylePercentStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*currencyStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(currencyStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleCurrencyStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleCurrencyStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*dateStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(dateStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleDateStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleDateStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*timeStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(timeStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*contentFontsCount*/_rt.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleFontsCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*contentFillCount*/_rt.TextRtfConstruction(XsltConvert.ToString(contentFillCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*true*/_rt.TextRtfConstruction(@"true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*true*/_rt.TextRtfConstruction(@"true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
+                    ApplyHyperlinkXfTemplates(_rt, iterCurrent1.Current, XsltConvert.ToDouble(loc_num), /*numStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(numStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleNumStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleNumStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*percentStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(percentStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*stylePercentStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(stylePercentStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*currencyStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(currencyStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleCurrencyStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleCurrencyStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*dateStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(dateStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleDateStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleDateStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*timeStyleCount*/_rt.TextRtfConstruction(XsltConvert.ToString(timeStyleCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*contentFontsCount*/_rt.TextRtfConstruction(XsltConvert.ToString(contentFontsCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*styleFontsCount*/_rt.TextRtfConstruction(XsltConvert.ToString(styleFontsCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*contentFillCount*/_rt.TextRtfConstruction(XsltConvert.ToString(contentFillCount), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*true*/_rt.TextRtfConstruction(@"true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), /*true*/_rt.TextRtfConstruction(@"true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
                   }
                 }
               }
@@ -56,16 +56,16 @@ public static partial class SpreadsheetConverter2Oox {
           }
         }
         // Runs after the content loop whether or not a match was found, so a style with no match
-        // in content.xml still reaches sj. The count lists are passed in the reverse order of mc's
-        // own parameters, and sj must take them in that order.
-        sj(_rt, navitem, loc_styleName, hyperlinkId, postStyleName, contentFillCount, styleFontsCount, contentFontsCount, AtributeName, FileName, timeStyleCount, styleDateStyleCount, dateStyleCount, styleCurrencyStyleCount, currencyStyleCount, stylePercentStyleCount, percentStyleCount, styleNumStyleCount, numStyleCount);
+        // in content.xml still reaches ProcessNextHyperlinkCellFormat. The count lists are passed in the reverse order of mc's
+        // own parameters, and ProcessNextHyperlinkCellFormat must take them in that order.
+        ProcessNextHyperlinkCellFormat(_rt, navitem, loc_styleName, hyperlinkId, postStyleName, contentFillCount, styleFontsCount, contentFontsCount, AtributeName, FileName, timeStyleCount, styleDateStyleCount, dateStyleCount, styleCurrencyStyleCount, currencyStyleCount, stylePercentStyleCount, percentStyleCount, styleNumStyleCount, numStyleCount);
     }
     
     /// <summary>
-    /// Calls abk for each node picked by the merge iterator under the content.xml path walked here,
+    /// Calls ApplyHyperlinkFontTemplates for each node picked by the merge iterator under the content.xml path walked here,
     /// in document order. Only nodes that have a descendant passing name filter 26 are passed on.
     /// </summary>
-    private static void md(XmlQueryRuntime runtime) {
+    private static void WriteHyperlinkCellFonts(XmlQueryRuntime runtime) {
         ContentMergeIterator iterPosition1 = default(ContentMergeIterator);
         ElementContentIterator iterSource1 = default(ElementContentIterator);
         ElementContentIterator iterVar1 = default(ElementContentIterator);
@@ -96,10 +96,10 @@ public static partial class SpreadsheetConverter2Oox {
                     result = iterPosition1.MoveNext(iterCurrent1.Current);
                     while (result == IteratorResult.HaveCurrentNode) {
                       iterCheck1.Create(iterPosition1.Current, runtime.GetNameFilter(26), false);
-                      // Only the first descendant that passes filter 26 is checked, so abk is
+                      // Only the first descendant that passes filter 26 is checked, so ApplyHyperlinkFontTemplates is
                       // called at most once for a given merged node.
                       if (iterCheck1.MoveNext()) {
-                        abk(runtime, iterPosition1.Current);
+                        ApplyHyperlinkFontTemplates(runtime, iterPosition1.Current);
                       }
                       result = iterPosition1.MoveNext(null);
                     }
@@ -121,7 +121,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (result == IteratorResult.HaveCurrentNode) {
               iterCheck1.Create(iterPosition1.Current, runtime.GetNameFilter(26), false);
               if (iterCheck1.MoveNext()) {
-                abk(runtime, iterPosition1.Current);
+                ApplyHyperlinkFontTemplates(runtime, iterPosition1.Current);
               }
             }
             result = iterPosition1.MoveNext(null);
@@ -135,7 +135,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// in styles.xml: first its own text properties, then one with a font name. Only when
     /// styles.xml gives nothing is the built-in default font written.
     /// </summary>
-    private static void me(XmlQueryRuntime runtime, XPathNavigator navitem) {
+    private static void WriteHyperlinkStyleFont(XmlQueryRuntime runtime, XPathNavigator navitem) {
         XPathNavigator navVar1 = null;
         DescendantIterator iterCurrent1 = default(DescendantIterator);
         ElementContentIterator iterSource1 = default(ElementContentIterator);
@@ -152,7 +152,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryOutput output = runtime.Output;
         XmlQueryRuntime _rt = runtime;
         navVar1 = SyncToNavigator(navVar1, navitem);
-        // As in mc, a missing name attribute gives the empty string, and that string is then
+        // As in WriteHyperlinkCellXfs, a missing name attribute gives the empty string, and that string is then
         // compared by text.
         XPathNavigator loc_styleName = _rt.TextRtfConstruction((navVar1.MoveToAttribute(_rt.GetAtomizedName(33), _rt.GetAtomizedName(8)) ? navVar1.Value : ""), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl");
         // The lookups below do not depend on the descendant found. Each descendant that passes
@@ -198,9 +198,9 @@ public static partial class SpreadsheetConverter2Oox {
                     if (loc_styleNameNav.MoveToAttribute(_rt.GetAtomizedName(10), _rt.GetAtomizedName(15)) && string.Equals(loc_styleNameNav.Value, loc_styleName.Value)) {
                       iterChild1.Create(iterVar2.Current, _rt.GetAtomizedName(106), _rt.GetAtomizedName(15));
                       while (iterChild1.MoveNext()) {
-                        // Every child of every content style with this name is passed to abl, so
+                        // Every child of every content style with this name is passed to ApplyHyperlinkTextPropertyTemplates, so
                         // styles that share a name each add their output.
-                        abl(_rt, iterChild1.Current, _rt.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
+                        ApplyHyperlinkTextPropertyTemplates(_rt, iterChild1.Current, _rt.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
                       }
                     }
                   }
@@ -272,7 +272,7 @@ public static partial class SpreadsheetConverter2Oox {
                         if (loc_styleNameNav.MoveToAttribute(_rt.GetAtomizedName(10), _rt.GetAtomizedName(15)) && string.Equals(loc_styleNameNav.Value, loc_styleName.Value)) {
                           iterChild1.Create(iterVar2.Current, _rt.GetAtomizedName(106), _rt.GetAtomizedName(15));
                           while (iterChild1.MoveNext()) {
-                            abl(_rt, iterChild1.Current, _rt.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
+                            ApplyHyperlinkTextPropertyTemplates(_rt, iterChild1.Current, _rt.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
                           }
                         }
                       }
@@ -360,7 +360,7 @@ public static partial class SpreadsheetConverter2Oox {
                             if (string.Equals(loc_candidateName, _rt.TextRtfConstruction(loc_styleFontName, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl").Value)) {
                               iterChild1.Create(iterVar2.Current, _rt.GetAtomizedName(106), _rt.GetAtomizedName(15));
                               while (iterChild1.MoveNext()) {
-                                abl(_rt, iterChild1.Current, _rt.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
+                                ApplyHyperlinkTextPropertyTemplates(_rt, iterChild1.Current, _rt.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
                               }
                             }
                           }

@@ -2,13 +2,13 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Reads the first matching descendant's attribute as a row count, caps it to the 65536-row
-    /// sheet limit, and passes the result to abm as text.
+    /// sheet limit, and passes the result to ApplyMergedCellListTemplates as text.
     /// </summary>
-    private static void mf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum) {
+    private static void ListTableMergedCells(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum) {
         System.Xml.Xsl.Runtime.DescendantIterator descendants = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.XPath.XPathNavigator attribute = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        // Only the first descendant is used. If there is none, nothing is written and abm is never
+        // Only the first descendant is used. If there is none, nothing is written and ApplyMergedCellListTemplates is never
         // called.
         descendants.Create(rowNum, runtime.GetNameFilter(5), false);
         if (!descendants.MoveNext()) {
@@ -32,15 +32,15 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStringUnchecked(attribute.Value);
             }
         }
-        // The capped count is passed to abm as a text fragment, not as a number.
-        abm(runtime, first, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out output).Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
+        // The capped count is passed to ApplyMergedCellListTemplates as a text fragment, not as a number.
+        ApplyMergedCellListTemplates(runtime, first, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out output).Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
     }
 
     /// <summary>
     /// Starts merge output for one row only if at least one of its cells carries the attribute read
-    /// by mh as the column span (name 276). Covered-cell listing through si happens either way.
+    /// by ListCellMergedRange as the column span (name 276). Covered-cell listing through ProcessNextMergeRow happens either way.
     /// </summary>
-    private static void mg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator row, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> rowNumber) {
+    private static void ListRowMergedCells(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator row, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> rowNumber) {
         System.Xml.Xsl.Runtime.ElementContentIterator cells = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator attribute = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.ContentIterator children = default(System.Xml.Xsl.Runtime.ContentIterator);
@@ -78,24 +78,24 @@ public static partial class SpreadsheetConverter2Oox {
             if (mergedCells.MoveNext()) {
                 // Only the first matching child is passed on, with column 1 as its starting
                 // position.
-                mh(runtime, mergedCells.Current, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"), runtime.TextRtfConstruction(@"1", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
+                ListCellMergedRange(runtime, mergedCells.Current, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"), runtime.TextRtfConstruction(@"1", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
             }
         }
         ids.Clear();
-        // The id of the nearest matching ancestor, or an empty string if there is none, gives si a
+        // The id of the nearest matching ancestor, or an empty string if there is none, gives ProcessNextMergeRow a
         // key shared by all rows under that ancestor.
         ancestors.Create(row, runtime.GetNameFilter(3), false);
         if (ancestors.MoveNext()) {
             ids.Concat(runtime.GenerateId(ancestors.Current));
         }
-        si(runtime, row, runtime.TextRtfConstruction(ids.GetResult(), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"), rowNumber);
+        ProcessNextMergeRow(runtime, row, runtime.TextRtfConstruction(ids.GetResult(), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"), rowNumber);
     }
 
     /// <summary>
     /// For a cell with a column span, computes its merge rectangle and lists every cell it covers.
-    /// sh is then called for every cell, spanned or not.
+    /// ProcessNextMergeCell is then called for every cell, spanned or not.
     /// </summary>
-    private static void mh(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator cell, System.Xml.XPath.XPathNavigator rowNumber, System.Xml.XPath.XPathNavigator colNumber) {
+    private static void ListCellMergedRange(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator cell, System.Xml.XPath.XPathNavigator rowNumber, System.Xml.XPath.XPathNavigator colNumber) {
         System.Xml.XPath.XPathNavigator attribute = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.XmlQueryItemSequence result = default(System.Xml.Xsl.Runtime.XmlQueryItemSequence);
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -122,7 +122,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             // The end row includes the start row: start 5 with a span of 3 gives 7. If the
             // row-span attribute is absent, the empty text converts to NaN. The end row is then
-            // NaN, and mi lists only the start row.
+            // NaN, and ListMergedRangeRows lists only the start row.
             System.Xml.XPath.XPathNavigator rowEnd = runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(rowValue + System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) - 1d), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl");
             double colValue = System.Xml.Xsl.Runtime.XsltConvert.ToDouble(colNumber.Value);
             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl", out output);
@@ -147,17 +147,17 @@ public static partial class SpreadsheetConverter2Oox {
             System.Xml.XPath.XPathNavigator styleName = runtime.TextRtfConstruction(!attribute.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8)) ? "" : attribute.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl");
             // The accumulator starts as an empty string.
             result = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(result, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime))));
-            mi(runtime, rowStart, colStart, rowEnd, colEnd, styleName, result);
+            ListMergedRangeRows(runtime, rowStart, colStart, rowEnd, colEnd, styleName, result);
         }
-        sh(runtime, cell, colNumber, rowNumber);
+        ProcessNextMergeCell(runtime, cell, colNumber, rowNumber);
     }
 
     /// <summary>
-    /// Recurses over rows rowNum to rowNumEnd inclusive. For each row, mj writes that row's
+    /// Recurses over rows rowNum to rowNumEnd inclusive. For each row, ListMergedRangeColumns writes that row's
     /// entries, which are appended to Result. Only the last call writes the whole accumulated text
     /// to the output.
     /// </summary>
-    private static void mi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum, System.Xml.XPath.XPathNavigator colNum, System.Xml.XPath.XPathNavigator rowNumEnd, System.Xml.XPath.XPathNavigator colNumEnd, System.Xml.XPath.XPathNavigator StyleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> Result) {
+    private static void ListMergedRangeRows(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum, System.Xml.XPath.XPathNavigator colNum, System.Xml.XPath.XPathNavigator rowNumEnd, System.Xml.XPath.XPathNavigator colNumEnd, System.Xml.XPath.XPathNavigator StyleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> Result) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl", out output);
         System.Xml.XPath.XPathNavigator rowText = runtime.TextRtfConstruction(rowNum.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl");
@@ -168,7 +168,7 @@ public static partial class SpreadsheetConverter2Oox {
         emptyResult = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptyResult, ((System.Xml.XPath.XPathItem)(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime))));
         // The per-row fragment is built inside its own text fragment so it can be joined with the
         // rows gathered so far.
-        mj(runtime, rowText, colText, colEndText, styleText, emptyResult);
+        ListMergedRangeColumns(runtime, rowText, colText, colEndText, styleText, emptyResult);
         System.Xml.XPath.XPathNavigator rowCells = runtime.EndRtfConstruction(out output);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence nextResult = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         // The comparison is numeric. A NaN end row fails it, so recursion stops after one row.
@@ -180,7 +180,7 @@ public static partial class SpreadsheetConverter2Oox {
             System.Xml.XPath.XPathNavigator nextStyle = runtime.TextRtfConstruction(StyleName.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl");
             // The rows are concatenated in ascending order, with earlier rows first.
             nextResult = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nextResult, runtime.TextRtfConstruction(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(Result), rowCells.Value), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
-            mi(runtime, nextRow, nextCol, nextRowEnd, nextColEnd, nextStyle, nextResult);
+            ListMergedRangeRows(runtime, nextRow, nextCol, nextRowEnd, nextColEnd, nextStyle, nextResult);
             return;
         }
         output.WriteString(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(Result), rowCells.Value));
@@ -188,16 +188,16 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Recurses over columns colNum to colNumEnd inclusive in a single row. Each step adds an entry
-    /// made of the name that ms writes for the column, the row number, ":", the style name and ";".
+    /// made of the name that WriteColumnName writes for the column, the row number, ":", the style name and ";".
     /// </summary>
-    private static void mj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum, System.Xml.XPath.XPathNavigator colNum, System.Xml.XPath.XPathNavigator colNumEnd, System.Xml.XPath.XPathNavigator StyleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> Result) {
+    private static void ListMergedRangeColumns(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum, System.Xml.XPath.XPathNavigator colNum, System.Xml.XPath.XPathNavigator colNumEnd, System.Xml.XPath.XPathNavigator StyleName, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> Result) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl", out output);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence colSequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         colSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(colSequence, runtime.TextRtfConstruction(colNum.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
-        // The column number is converted to its name by ms, captured as text, and then used in
+        // The column number is converted to its name by WriteColumnName, captured as text, and then used in
         // every entry for this column.
-        ms(runtime, colSequence);
+        WriteColumnName(runtime, colSequence);
         System.Xml.XPath.XPathNavigator colName = runtime.EndRtfConstruction(out output);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence nextResult = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.StringConcat text = default(System.Xml.Xsl.Runtime.StringConcat);
@@ -216,7 +216,7 @@ public static partial class SpreadsheetConverter2Oox {
             text.Concat(StyleName.Value);
             text.Concat(";");
             nextResult = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nextResult, runtime.TextRtfConstruction(text.GetResult(), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
-            mj(runtime, nextRow, nextCol, nextColEnd, nextStyle, nextResult);
+            ListMergedRangeColumns(runtime, nextRow, nextCol, nextColEnd, nextStyle, nextResult);
             return;
         }
         text.Clear();
@@ -230,10 +230,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// This does the same as mf, reading the first descendant's row count with the same 65536 cap,
-    /// but passes the result to abo instead of abm.
+    /// This does the same as ListTableMergedCells, reading the first descendant's row count with the same 65536 cap,
+    /// but passes the result to ApplyMergeCellTemplates instead of ApplyMergedCellListTemplates.
     /// </summary>
-    private static void mk(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum) {
+    private static void WriteTableMergeCells(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator rowNum) {
         System.Xml.Xsl.Runtime.DescendantIterator descendants = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.XPath.XPathNavigator attribute = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -256,6 +256,6 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStringUnchecked(attribute.Value);
             }
         }
-        abo(runtime, first, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out output).Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
+        ApplyMergeCellTemplates(runtime, first, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out output).Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
     }
 }

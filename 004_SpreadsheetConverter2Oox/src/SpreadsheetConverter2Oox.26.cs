@@ -212,7 +212,7 @@ public static partial class SpreadsheetConverter2Oox
       output.WriteStringUnchecked(";");
       XPathNavigator attribute = default(XPathNavigator);
       attribute = SyncToNavigator(attribute, node);
-      rv(runtime, node, runtime.TextRtfConstruction(!attribute.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
+      WriteNameOrSourceFieldName(runtime, node, runtime.TextRtfConstruction(!attribute.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
     }
     /// <summary>
     /// Writes every row's column references, then recurses with row + 1 while the comparison
@@ -273,7 +273,7 @@ public static partial class SpreadsheetConverter2Oox
       contentIterator.Create(node);
       while (contentIterator.MoveNext())
       {
-        abq(runtime, contentIterator.Current);
+        ApplyCellTextTemplates(runtime, contentIterator.Current);
       }
     }
     private static void ApplyTemplatesToContent(XmlQueryRuntime runtime, XPathNavigator node)
@@ -283,7 +283,7 @@ public static partial class SpreadsheetConverter2Oox
       contentIterator.Create(node);
       while (contentIterator.MoveNext())
       {
-        abq(runtime, contentIterator.Current);
+        ApplyCellTextTemplates(runtime, contentIterator.Current);
       }
     }
     private static void ApplyTemplatesToChildren(XmlQueryRuntime runtime, XPathNavigator node)
@@ -293,7 +293,7 @@ public static partial class SpreadsheetConverter2Oox
       contentIterator.Create(node);
       while (contentIterator.MoveNext())
       {
-        abq(runtime, contentIterator.Current);
+        ApplyCellTextTemplates(runtime, contentIterator.Current);
       }
     }
     private static void ApplyWithRepeatCount(XmlQueryRuntime runtime, XPathNavigator node)
@@ -304,7 +304,7 @@ public static partial class SpreadsheetConverter2Oox
       attribute = SyncToNavigator(attribute, node);
       // The literal "1" is passed with the attribute value, and an empty string is passed when the
       // attribute is absent.
-      qq(runtime, one, runtime.TextRtfConstruction(!attribute.MoveToAttribute(runtime.GetAtomizedName(186), runtime.GetAtomizedName(41)) ? "" : attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
+      WriteCountedSpaces(runtime, one, runtime.TextRtfConstruction(!attribute.MoveToAttribute(runtime.GetAtomizedName(186), runtime.GetAtomizedName(41)) ? "" : attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
     }
     private static void WriteNodeValue(XmlQueryRuntime runtime, XPathNavigator node)
     {
@@ -324,7 +324,7 @@ public static partial class SpreadsheetConverter2Oox
       cellIterator.Create(row, runtime.GetAtomizedName(32), runtime.GetAtomizedName(8));
       if (cellIterator.MoveNext())
       {
-        abr(runtime, cellIterator.Current, rowNumber, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"), cellStart, cellEnd, runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
+        ApplyPivotRangeTemplates(runtime, cellIterator.Current, rowNumber, runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"), cellStart, cellEnd, runtime.TextRtfConstruction("false", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
       }
 
       XPathNavigator found = runtime.EndRtfConstruction(out output);
@@ -376,7 +376,7 @@ public static partial class SpreadsheetConverter2Oox
             nextRowNumber = XsltConvert.ToString(num + XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value));
           }
 
-          abt(runtime, nextRow, runtime.TextRtfConstruction(nextRowNumber, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"), cellStart, cellEnd);
+          ApplyNextRowPivotRangeTemplates(runtime, nextRow, runtime.TextRtfConstruction(nextRowNumber, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"), cellStart, cellEnd);
           return;
         }
       }

@@ -5,7 +5,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
     
-    private static void qg(XmlQueryRuntime runtime, XPathNavigator navCurrent) {
+    private static void WritePivotContentTypeOverrides(XmlQueryRuntime runtime, XPathNavigator navCurrent) {
         XPathNavigator rangeNameNav = null, pivotNameNav = null, sourceNav = null, tableNameNav = null, precedingSourceNav = null;
         XmlQueryItemSequence rowSequence = null, offsetSequence = null;
         XmlQueryNodeSequence countSequence = null;
@@ -29,7 +29,7 @@ public static partial class SpreadsheetConverter2Oox {
                         XPathNavigator quote;
                         quote = runtime.TextRtfConstruction("\'", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl");
                         int pivotIndex = 0;
-                        IList<XPathNavigator> pivots = e(runtime, rangeIter.Current, "");
+                        IList<XPathNavigator> pivots = LookupPivotKey(runtime, rangeIter.Current, "");
                         for (int position = 0; position < pivots.Count; position++) {
                             XPathNavigator pivot = pivots[position];
                             rangeNameNav = SyncToNavigator(rangeNameNav, rangeIter.Current);
@@ -87,9 +87,9 @@ public static partial class SpreadsheetConverter2Oox {
                             // written decides whether the pivot gets any content-type entries.
                             // Only the exact text "false" suppresses them.
                             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl", out output);
-                            // rangeLimit is worked out by nf from the source sheet and source
+                            // rangeLimit is worked out by WriteSheetRowCount from the source sheet and source
                             // range. Below, it is compared with the range's end row.
-                            nf(runtime, runtime.TextRtfConstruction(sourceSheet.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"), runtime.TextRtfConstruction(sourceRange.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"));
+                            WriteSheetRowCount(runtime, runtime.TextRtfConstruction(sourceSheet.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"), runtime.TextRtfConstruction(sourceRange.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"));
                             XPathNavigator rangeLimit = runtime.EndRtfConstruction(out output);
                             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl", out output);
                             XPathNavigator content;
@@ -131,12 +131,12 @@ public static partial class SpreadsheetConverter2Oox {
                                                                 // The end cell is the text after the "." that
                                                                 // follows ":". For Sheet1.A1:Sheet1.C20 it is C20.
                                                                 rowSequence = XmlQueryItemSequence.CreateOrReuse(rowSequence, XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(sourceRange.Value, ":"), "."), 1, runtime));
-                                                                mx(runtime, rowSequence);
+                                                                WriteAddressRow(runtime, rowSequence);
                                                             }
                                                             string lastCell;
                                                             // If the row computed from the end cell is greater
                                                             // than rangeLimit, the last cell is rebuilt. It
-                                                            // becomes the column text from ms followed by
+                                                            // becomes the column text from WriteColumnName followed by
                                                             // rangeLimit, which keeps the range inside the
                                                             // limit. Otherwise the end cell is used as written.
                                                             if (XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) > XsltConvert.ToDouble(rangeLimit.Value)) {
@@ -144,21 +144,21 @@ public static partial class SpreadsheetConverter2Oox {
                                                                 if (sourceRange.Value != "") {
                                                                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl", out output);
                                                                     offsetSequence = XmlQueryItemSequence.CreateOrReuse(offsetSequence, XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(sourceRange.Value, ":"), "."), 1, runtime));
-                                                                    my(runtime, offsetSequence, "");
+                                                                    WriteAddressColumnNumber(runtime, offsetSequence, "");
                                                                     // The value from my is reduced by one before it is
-                                                                    // passed to ms. For example 3 becomes 2.
+                                                                    // passed to WriteColumnName. For example 3 becomes 2.
                                                                     countSequence = XmlQueryNodeSequence.CreateOrReuse(countSequence, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) - 1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"));
-                                                                    ms(runtime, countSequence);
+                                                                    WriteColumnName(runtime, countSequence);
                                                                 }
                                                                 lastCell = runtime.EndRtfConstruction(out output).Value + rangeLimit.Value;
                                                             }
                                                             else {
                                                                 lastCell = XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(sourceRange.Value, ":"), ".");
                                                             }
-                                                            // aca checks the first row of the source table
+                                                            // ApplyPivotSourceRangeTemplates checks the first row of the source table
                                                             // against the start and last cells. What it writes
                                                             // decides the suppress test below.
-                                                            aca(runtime, firstRow, rowNumber, startColumn, runtime.TextRtfConstruction(lastCell, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"));
+                                                            ApplyPivotSourceRangeTemplates(runtime, firstRow, rowNumber, startColumn, runtime.TextRtfConstruction(lastCell, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl"));
                                                         }
                                                     }
                                                 }
@@ -258,7 +258,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
     
-    private static void qh(XmlQueryRuntime runtime) {
+    private static void ApplyTemplatesToAllCells(XmlQueryRuntime runtime) {
         XmlQueryOutput output;
         output = runtime.Output;
         int cellIndex = 0;
@@ -267,16 +267,16 @@ public static partial class SpreadsheetConverter2Oox {
         if ((navContentDocRoot = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox-compute-size.xsl")) != null) {
             DescendantIterator cellIter = new DescendantIterator();
             // Every matching cell in document order gets a 1-based index. This index is passed to
-            // yw as a double.
+            // ApplyDefaultModeTemplates as a double.
             cellIter.Create(navContentDocRoot, runtime.GetNameFilter(19), false);
             while (cellIter.MoveNext()) {
                 ++cellIndex;
-                yw(runtime, cellIter.Current, XsltConvert.ToDouble(cellIndex));
+                ApplyDefaultModeTemplates(runtime, cellIter.Current, XsltConvert.ToDouble(cellIndex));
             }
         }
     }
     
-    private static void qi(XmlQueryRuntime runtime, XPathNavigator navCurrent) {
+    private static void ReportCellProgress(XmlQueryRuntime runtime, XPathNavigator navCurrent) {
         XmlQueryOutput output;
         output = runtime.Output;
         // A progress message is sent once for each call, before the children are walked.
@@ -288,11 +288,11 @@ public static partial class SpreadsheetConverter2Oox {
         // take positions too.
         while (childIter.MoveNext()) {
             ++childIndex;
-            yw(runtime, childIter.Current, XsltConvert.ToDouble(childIndex));
+            ApplyDefaultModeTemplates(runtime, childIter.Current, XsltConvert.ToDouble(childIndex));
         }
     }
     
-    private static void qj(XmlQueryRuntime runtime) {
+    private static void WriteSharedStringTable(XmlQueryRuntime runtime) {
         XPathNavigator valueType = null;
         XmlQueryOutput output;
         output = runtime.Output;
@@ -423,9 +423,9 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartAttributeLocalName("uniqueCount");
             output.WriteStringUnchecked(navTemp.Value);
             output.WriteEndAttribute();
-            // The string items are written by qk after both attributes are set. Attributes must
+            // The string items are written by WriteSharedStringItems after both attributes are set. Attributes must
             // come before any child content in the output.
-            qk(runtime, navContentDoc);
+            WriteSharedStringItems(runtime, navContentDoc);
         }
         output.WriteEndElement();
     }

@@ -9,10 +9,10 @@ using System.Xml.Xsl.Runtime;
 public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Writes the xfId, fontId and alignment output for one cell format. A non-empty column cell
-    /// style is resolved to its style node and handed to la. An empty one derives xfId and fontId
+    /// style is resolved to its style node and handed to WriteCellAlignment. An empty one derives xfId and fontId
     /// from counts of the styles.
     /// </summary>
-    private static void sl(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator columnCellStyle, XPathNavigator colNum, XPathNavigator position, XPathNavigator numFmtId, XPathNavigator formatNumber, IList<XPathNavigator> style, XPathNavigator ColumnTable, XPathNavigator contentFillCount, XPathNavigator styleFontsCount, XPathNavigator contentFontsCount, XPathNavigator timeStyleCount, XPathNavigator styleDateStyleCount, XPathNavigator dateStyleCount, XPathNavigator styleCurrencyStyleCount, XPathNavigator currencyStyleCount, XPathNavigator stylePercentStyleCount, XPathNavigator percentStyleCount, XPathNavigator styleNumStyleCount, XPathNavigator numStyleCount) {
+    private static void WriteColumnStyleCellFormat(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator columnCellStyle, XPathNavigator colNum, XPathNavigator position, XPathNavigator numFmtId, XPathNavigator formatNumber, IList<XPathNavigator> style, XPathNavigator ColumnTable, XPathNavigator contentFillCount, XPathNavigator styleFontsCount, XPathNavigator contentFontsCount, XPathNavigator timeStyleCount, XPathNavigator styleDateStyleCount, XPathNavigator dateStyleCount, XPathNavigator styleCurrencyStyleCount, XPathNavigator currencyStyleCount, XPathNavigator stylePercentStyleCount, XPathNavigator percentStyleCount, XPathNavigator styleNumStyleCount, XPathNavigator numStyleCount) {
         XmlQueryOutput output = (XmlQueryOutput)runtime.Output;
         XmlQueryNodeSequence @matchedStyles = default(XmlQueryNodeSequence);
         XmlQueryNodeSequence @matchedStylesForTemplate = default(XmlQueryNodeSequence);
@@ -47,19 +47,19 @@ public static partial class SpreadsheetConverter2Oox {
             // style reachable through several keys can appear more than once here.
             @matchedStyles = XmlQueryNodeSequence.CreateOrReuse(@matchedStyles);
             string @styleName = columnCellStyle.Value;
-            IList<XPathNavigator> @keyNodes = n(runtime, contextNode, @styleName);
+            IList<XPathNavigator> @keyNodes = FindStylesByName(runtime, contextNode, @styleName);
             for (int @index = 0; @index < @keyNodes.Count; @index++) {
                 @matchedStyles.AddClone(@keyNodes[@index]);
             }
-            @keyNodes = o(runtime, contextNode, @styleName);
+            @keyNodes = FindStylesByNameSecondDefinition(runtime, contextNode, @styleName);
             for (int @index = 0; @index < @keyNodes.Count; @index++) {
                 @matchedStyles.AddClone(@keyNodes[@index]);
             }
-            @keyNodes = p(runtime, contextNode, @styleName);
+            @keyNodes = FindStylesByNameThirdDefinition(runtime, contextNode, @styleName);
             for (int @index = 0; @index < @keyNodes.Count; @index++) {
                 @matchedStyles.AddClone(@keyNodes[@index]);
             }
-            @keyNodes = q(runtime, contextNode, @styleName);
+            @keyNodes = LookupStyleKey4(runtime, contextNode, @styleName);
             for (int @index = 0; @index < @keyNodes.Count; @index++) {
                 @matchedStyles.AddClone(@keyNodes[@index]);
             }
@@ -73,7 +73,7 @@ public static partial class SpreadsheetConverter2Oox {
                         @nameNavigator = SyncToNavigator(@nameNavigator, @propertiesIterator.Current);
                         if (@nameNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(15))) {
                             if (string.Equals(@nameNavigator.Value, columnCellStyle.Value)) {
-                                // The attribute has to be opened before la runs, because
+                                // The attribute has to be opened before WriteCellAlignment runs, because
                                 // XmlQueryOutput accepts attributes only before any child content
                                 // of the current element.
                                 output.WriteStartAttributeLocalName("xfId");
@@ -97,7 +97,7 @@ public static partial class SpreadsheetConverter2Oox {
                                 output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(@cellStyleCount) + 1d));
                                 output.WriteEndAttribute();
                                 XPathNavigator @styleNode = @propertiesIterator.Current;
-                                // The arguments are rebuilt on every match. la receives a "true"
+                                // The arguments are rebuilt on every match. WriteCellAlignment receives a "true"
                                 // text fragment, five empty strings and the number zero.
                                 @rtfArgument = XmlQueryNodeSequence.CreateOrReuse(@rtfArgument, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
                                 @emptyArgument1 = XmlQueryItemSequence.CreateOrReuse(@emptyArgument1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -106,7 +106,7 @@ public static partial class SpreadsheetConverter2Oox {
                                 @emptyArgument4 = XmlQueryItemSequence.CreateOrReuse(@emptyArgument4, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                                 @emptyArgument5 = XmlQueryItemSequence.CreateOrReuse(@emptyArgument5, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                                 @zeroArgument = XmlQueryItemSequence.CreateOrReuse(@zeroArgument, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(0d, 2, runtime));
-                                la(runtime, @styleNode, @rtfArgument, @emptyArgument1, @emptyArgument2, @emptyArgument3, @emptyArgument4, @emptyArgument5, @zeroArgument);
+                                WriteCellAlignment(runtime, @styleNode, @rtfArgument, @emptyArgument1, @emptyArgument2, @emptyArgument3, @emptyArgument4, @emptyArgument5, @zeroArgument);
                             }
                         }
                     }
@@ -114,23 +114,23 @@ public static partial class SpreadsheetConverter2Oox {
             } else {
                 @matchedStylesForTemplate = XmlQueryNodeSequence.CreateOrReuse(@matchedStylesForTemplate);
                 string @templateStyleName = columnCellStyle.Value;
-                IList<XPathNavigator> @templateKeyNodes = n(runtime, contextNode, @templateStyleName);
+                IList<XPathNavigator> @templateKeyNodes = FindStylesByName(runtime, contextNode, @templateStyleName);
                 for (int @index = 0; @index < @templateKeyNodes.Count; @index++) {
                     @matchedStylesForTemplate.AddClone(@templateKeyNodes[@index]);
                 }
-                @templateKeyNodes = o(runtime, contextNode, @templateStyleName);
+                @templateKeyNodes = FindStylesByNameSecondDefinition(runtime, contextNode, @templateStyleName);
                 for (int @index = 0; @index < @templateKeyNodes.Count; @index++) {
                     @matchedStylesForTemplate.AddClone(@templateKeyNodes[@index]);
                 }
-                @templateKeyNodes = p(runtime, contextNode, @templateStyleName);
+                @templateKeyNodes = FindStylesByNameThirdDefinition(runtime, contextNode, @templateStyleName);
                 for (int @index = 0; @index < @templateKeyNodes.Count; @index++) {
                     @matchedStylesForTemplate.AddClone(@templateKeyNodes[@index]);
                 }
-                @templateKeyNodes = q(runtime, contextNode, @templateStyleName);
+                @templateKeyNodes = LookupStyleKey4(runtime, contextNode, @templateStyleName);
                 for (int @index = 0; @index < @templateKeyNodes.Count; @index++) {
                     @matchedStylesForTemplate.AddClone(@templateKeyNodes[@index]);
                 }
-                // DocOrderDistinct drops duplicates gathered from overlapping keys, so la runs
+                // DocOrderDistinct drops duplicates gathered from overlapping keys, so WriteCellAlignment runs
                 // once per style node in document order.
                 IList<XPathNavigator> @distinctStyles = runtime.DocOrderDistinct((IList<XPathNavigator>)@matchedStylesForTemplate);
                 for (int @index = 0; @index < @distinctStyles.Count; @index++) {
@@ -142,7 +142,7 @@ public static partial class SpreadsheetConverter2Oox {
                     @emptyArgument4 = XmlQueryItemSequence.CreateOrReuse(@emptyArgument4, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     @emptyArgument5 = XmlQueryItemSequence.CreateOrReuse(@emptyArgument5, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     @zeroArgument = XmlQueryItemSequence.CreateOrReuse(@zeroArgument, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(0d, 2, runtime));
-                    la(runtime, @styleNode, @rtfArgument, @emptyArgument1, @emptyArgument2, @emptyArgument3, @emptyArgument4, @emptyArgument5, @zeroArgument);
+                    WriteCellAlignment(runtime, @styleNode, @rtfArgument, @emptyArgument1, @emptyArgument2, @emptyArgument3, @emptyArgument4, @emptyArgument5, @zeroArgument);
                 }
             }
         } else {
@@ -282,23 +282,23 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Forwards each text-properties child to aco. Only the parent name, default name and hyperlink
+    /// Forwards each text-properties child to WriteFontOfTextProperties. Only the parent name, default name and hyperlink
     /// lists are passed on; the style name and font size are unused here.
     /// </summary>
-    private static void sq(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator styleNameName, XPathNavigator FontSize, IList<XPathItem> hyperlinkExist, IList<XPathItem> defaultCellStyleName, IList<XPathItem> parentCellStyleName) {
+    private static void WriteTextPropertiesFonts(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator styleNameName, XPathNavigator FontSize, IList<XPathItem> hyperlinkExist, IList<XPathItem> defaultCellStyleName, IList<XPathItem> parentCellStyleName) {
         XmlQueryOutput output = (XmlQueryOutput)runtime.Output;
         ElementContentIterator @textPropertiesIterator = default(ElementContentIterator);
         @textPropertiesIterator.Create(contextNode, runtime.GetAtomizedName(106), runtime.GetAtomizedName(15));
         while (@textPropertiesIterator.MoveNext()) {
-            aco(runtime, @textPropertiesIterator.Current, parentCellStyleName, defaultCellStyleName, hyperlinkExist);
+            WriteFontOfTextProperties(runtime, @textPropertiesIterator.Current, parentCellStyleName, defaultCellStyleName, hyperlinkExist);
         }
     }
 
     /// <summary>
     /// Decides whether an alignment is needed, writes applyAlignment and the alignment element, and
-    /// then always calls ss.
+    /// then always calls WriteCellProtection.
     /// </summary>
-    private static void sr(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator wordWrap, XPathNavigator verticalText, XPathNavigator rotation, XPathNavigator repeatContent, XPathNavigator verticalAlign, XPathNavigator horizontalAlign, XPathNavigator StyleParentStyleName, IList<XPathItem> hyperlinkId, IList<XPathItem> hyperlink, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> FileName, IList<XPathNavigator> multiline) {
+    private static void WriteAlignmentElement(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator wordWrap, XPathNavigator verticalText, XPathNavigator rotation, XPathNavigator repeatContent, XPathNavigator verticalAlign, XPathNavigator horizontalAlign, XPathNavigator StyleParentStyleName, IList<XPathItem> hyperlinkId, IList<XPathItem> hyperlink, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> FileName, IList<XPathNavigator> multiline) {
         XmlQueryOutput output = (XmlQueryOutput)runtime.Output;
         bool @writeAlignment = true;
         // Alignment is dropped only when every setting is at its default: no horizontal or
@@ -376,12 +376,12 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStringUnchecked(string.Equals(verticalAlign.Value , "automatic") ? ("bottom") : ((string.Equals(verticalAlign.Value , "middle") ? ("center") : ((string)(verticalAlign.Value)))));
                 output.WriteEndAttributeUnchecked();
             }
-            // st adds further content inside the alignment element, so it must run before the
+            // WriteTextRotationAndWrap adds further content inside the alignment element, so it must run before the
             // element is closed.
-            st(runtime, contextNode, multiline, FileName, contentFontsCount, styleFontsCount, contentFillCount, hyperlink, hyperlinkId, StyleParentStyleName, horizontalAlign, verticalAlign, repeatContent, rotation, verticalText, wordWrap);
+            WriteTextRotationAndWrap(runtime, contextNode, multiline, FileName, contentFontsCount, styleFontsCount, contentFillCount, hyperlink, hyperlinkId, StyleParentStyleName, horizontalAlign, verticalAlign, repeatContent, rotation, verticalText, wordWrap);
             output.WriteEndElement();
         }
-        // ss runs whether or not the alignment element was written.
-        ss(runtime, contextNode, multiline, FileName, contentFontsCount, styleFontsCount, contentFillCount, hyperlink, hyperlinkId, StyleParentStyleName, horizontalAlign, verticalAlign, repeatContent, rotation, verticalText, wordWrap);
+        // WriteCellProtection runs whether or not the alignment element was written.
+        WriteCellProtection(runtime, contextNode, multiline, FileName, contentFontsCount, styleFontsCount, contentFillCount, hyperlink, hyperlinkId, StyleParentStyleName, horizontalAlign, verticalAlign, repeatContent, rotation, verticalText, wordWrap);
     }
 }

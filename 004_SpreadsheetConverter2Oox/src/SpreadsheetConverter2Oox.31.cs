@@ -117,7 +117,7 @@ public static partial class SpreadsheetConverter2Oox
         WriteFirstContentNumberFormats(runtime, navigator, 36, XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + 1d));
         WriteFirstStylesNumberFormats(runtime, 36, XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + 1d));
         WriteFirstContentNumberFormats(runtime, navigator, 37, XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + 1d));
-        SpreadsheetConverter2Oox.tc(runtime, navigator, countNumber, countStyleNumber, countPercentage, countStylePercentage, countCurrency, countStyleCurrency, countDate, countStyleDate, countTime, countStyleTime);
+        SpreadsheetConverter2Oox.WriteDateAndTimeNumberFormats(runtime, navigator, countNumber, countStyleNumber, countPercentage, countStylePercentage, countCurrency, countStyleCurrency, countDate, countStyleDate, countTime, countStyleTime);
     }
 
     private static void WriteFirstContentNumberFormats(XmlQueryRuntime runtime, XPathNavigator navigator, int styleName, string formatId)
@@ -156,7 +156,7 @@ public static partial class SpreadsheetConverter2Oox
                 // this method.
                 if (formats.MoveNext())
                 {
-                    SpreadsheetConverter2Oox.abc(runtime, formats.Current, runtime.TextRtfConstruction(formatId, NumberFormatStylesheetUri), "");
+                    SpreadsheetConverter2Oox.WriteNumberFormatsOfKind(runtime, formats.Current, runtime.TextRtfConstruction(formatId, NumberFormatStylesheetUri), "");
                 }
             }
         }

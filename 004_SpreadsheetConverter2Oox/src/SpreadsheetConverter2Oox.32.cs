@@ -6,7 +6,7 @@ using System.Xml.Xsl.Runtime;
 using System.Collections.Generic;
 
 public static partial class SpreadsheetConverter2Oox {
-    private static void tc(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator countNumber, XPathNavigator countStyleNumber, XPathNavigator countPercentage, XPathNavigator countStylePercentage, XPathNavigator countCurrency, XPathNavigator countStyleCurrency, XPathNavigator countDate, XPathNavigator countStyleDate, XPathNavigator countTime, XPathNavigator countStyleTime) {
+    private static void WriteDateAndTimeNumberFormats(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator countNumber, XPathNavigator countStyleNumber, XPathNavigator countPercentage, XPathNavigator countStylePercentage, XPathNavigator countCurrency, XPathNavigator countStyleCurrency, XPathNavigator countDate, XPathNavigator countStyleDate, XPathNavigator countTime, XPathNavigator countStyleTime) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator navigator1;
         ElementContentIterator iterator1 = default(ElementContentIterator);
@@ -25,7 +25,7 @@ public static partial class SpreadsheetConverter2Oox {
                         num1 = num1 + 1;
                         if (num1 > 1) break;
                         if (num1 == 1) {
-                            abc(runtime, iterator3.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), "");
+                            WriteNumberFormatsOfKind(runtime, iterator3.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), "");
                         }
                     }
                 }
@@ -45,7 +45,7 @@ public static partial class SpreadsheetConverter2Oox {
                     num2 = num2 + 1;
                     if (num2 > 1) break;
                     if (num2 == 1) {
-                        abc(runtime, iterator6.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), "");
+                        WriteNumberFormatsOfKind(runtime, iterator6.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), "");
                     }
                 }
             }
@@ -67,7 +67,7 @@ public static partial class SpreadsheetConverter2Oox {
                         num3 = num3 + 1;
                         if (num3 > 1) break;
                         if (num3 == 1) {
-                            abc(runtime, iterator9.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + XsltConvert.ToDouble(countTime.Value) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), "");
+                            WriteNumberFormatsOfKind(runtime, iterator9.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + XsltConvert.ToDouble(countTime.Value) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), "");
                         }
                     }
                 }
@@ -108,9 +108,9 @@ public static partial class SpreadsheetConverter2Oox {
                 break;
             }
         }
-        iu(runtime1, runtime2.TextRtfConstruction(s1, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+        WriteDisplayFactorCommas(runtime1, runtime2.TextRtfConstruction(s1, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
     }
-    private static void te(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator value, IList<XPathItem> currencySymbol) {
+    private static void WriteDisplayFactorScaling(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator value, IList<XPathItem> currencySymbol) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator iterator1 = default(ElementContentIterator);
         XPathNavigator navigator1 = null;
@@ -144,7 +144,7 @@ public static partial class SpreadsheetConverter2Oox {
                 break;
             }
         }
-        iu(runtime1, runtime2.TextRtfConstruction(s2, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+        WriteDisplayFactorCommas(runtime1, runtime2.TextRtfConstruction(s2, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
     }
     private static void tf(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator numTextStyleName, IList<XPathItem> flag, IList<XPathItem> styleName, IList<XPathItem> numId) {
         XmlQueryOutput output = runtime.Output;
@@ -153,28 +153,28 @@ public static partial class SpreadsheetConverter2Oox {
         sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1);
         string textStyleName = numTextStyleName.Value;
         IList<XPathNavigator> list1;
-        list1 = r(runtime, by, textStyleName);
+        list1 = LookupNumTextStyleKey1(runtime, by, textStyleName);
         for (int index = 0; index < list1.Count; index++) {
             sequence1.AddClone(list1[index]);
         }
         IList<XPathNavigator> list2;
-        list2 = s(runtime, by, textStyleName);
+        list2 = LookupNumTextStyleKey2(runtime, by, textStyleName);
         for (int index = 0; index < list2.Count; index++) {
             sequence1.AddClone(list2[index]);
         }
         IList<XPathNavigator> list3;
-        list3 = t(runtime, by, textStyleName);
+        list3 = LookupNumTextStyleKey3(runtime, by, textStyleName);
         for (int index = 0; index < list3.Count; index++) {
             sequence1.AddClone(list3[index]);
         }
         if (runtime.DocOrderDistinct(sequence1).Count == 0) {
             iterator1.Create(by, runtime.GetNameFilter(20));
             while (iterator1.MoveNext()) {
-                acr(runtime, iterator1.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(numId) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), "", 0.0);
+                ApplyChartNumberFormatTemplates(runtime, iterator1.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(numId) + 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), "", 0.0);
             }
         }
     }
-    private static void tg(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator plotXCorrection, XPathNavigator plotHeightCorrection, XPathNavigator plotWidthCorrection, XPathNavigator height, XPathNavigator width, XPathNavigator yOffset, XPathNavigator xOffset, IList<XPathItem> chartHeight, IList<XPathItem> chartWidth) {
+    private static void WriteManualLayoutSize(XmlQueryRuntime runtime, XPathNavigator by, XPathNavigator plotXCorrection, XPathNavigator plotHeightCorrection, XPathNavigator plotWidthCorrection, XPathNavigator height, XPathNavigator width, XPathNavigator yOffset, XPathNavigator xOffset, IList<XPathItem> chartHeight, IList<XPathItem> chartWidth) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator navigator1 = null;
         XPathNavigator navigator2 = null;

@@ -9,7 +9,7 @@ public static partial class SpreadsheetConverter2Oox {
     
     private static void InvokeSeriesTemplate(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator lableAttributes, IList<XPathItem> numSeries, IList<XPathItem> numPoints, IList<XPathItem> count, IList<XPathItem> reverseSeries, IList<XPathItem> reverseCategories, IList<XPathItem> chartDirectory, IList<XPathItem> seriesFrom, IList<XPathItem> primarySeries, IList<XPathItem> chartType, IList<XPathItem> seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label, XPathNavigator japaneseCandle) {
         XmlQueryOutput output = runtime.Output;
-        uh(runtime, contextNode, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+        ApplySeriesValuesModeTemplates(runtime, contextNode, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
     private static void WriteSeriesValues(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, IList<XPathItem> seriesFrmCache, IList<XPathItem> chartType, IList<XPathItem> primarySeries, IList<XPathItem> seriesFrom, IList<XPathItem> chartDirectory, IList<XPathItem> reverseCategories, IList<XPathItem> reverseSeries, IList<XPathItem> count, IList<XPathItem> numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
@@ -138,9 +138,9 @@ public static partial class SpreadsheetConverter2Oox {
                                     }
                                 }
                                 // The collected position text is handed over as a plain text node.
-                                // Whatever qz writes lands in the outer temporary tree, that is,
+                                // Whatever WriteUniqueSheetName writes lands in the outer temporary tree, that is,
                                 // in sheetReference.
-                                qz(runtime, table, shortSheetName, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out output).Value, stylesheetUri));
+                                WriteUniqueSheetName(runtime, table, shortSheetName, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out output).Value, stylesheetUri));
                             }
                         }
                     }
@@ -198,17 +198,17 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// Collects the nodes from ac and ad, puts them in document order without duplicates, and picks
+    /// Collects the nodes from LookupSeriesKey and LookupSeriesKeySecondDefinition, puts them in document order without duplicates, and picks
     /// the one whose 1-based position equals number. Returns true only if that node has the wanted
     /// attribute, with node left on the attribute.
     /// </summary>
     private static bool SelectChartRangeAttribute(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator number, ref XPathNavigator node) {
         XmlQueryNodeSequence nodes = new XmlQueryNodeSequence();
-        IList<XPathNavigator> firstNodes = ac(runtime, contextNode, "");
+        IList<XPathNavigator> firstNodes = LookupSeriesKey(runtime, contextNode, "");
         for (int i = 0; i < firstNodes.Count; i++) {
             nodes.AddClone(firstNodes[i]);
         }
-        IList<XPathNavigator> secondNodes = ad(runtime, contextNode, "");
+        IList<XPathNavigator> secondNodes = LookupSeriesKeySecondDefinition(runtime, contextNode, "");
         for (int i = 0; i < secondNodes.Count; i++) {
             nodes.AddClone(secondNodes[i]);
         }
@@ -239,17 +239,17 @@ public static partial class SpreadsheetConverter2Oox {
         runtime.StartRtfConstruction(stylesheetUri, out output);
         if (!string.Equals(cell.Value, "")) {
             // A nested temporary tree captures my's output as a number. One is subtracted before
-            // the value is passed to ms, whose output fills the outer tree.
+            // the value is passed to WriteColumnName, whose output fills the outer tree.
             runtime.StartRtfConstruction(stylesheetUri, out output);
-            my(runtime, new XmlQueryNodeSequence(cell), "");
+            WriteAddressColumnNumber(runtime, new XmlQueryNodeSequence(cell), "");
             XPathNavigator columnIndex = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) - 1d), stylesheetUri);
-            ms(runtime, new XmlQueryNodeSequence(columnIndex));
+            WriteColumnName(runtime, new XmlQueryNodeSequence(columnIndex));
         }
         return runtime.EndRtfConstruction(out output).Value;
     }
     
     /// <summary>
-    /// Returns the row text produced by mx for a cell, or an empty string when the cell text is
+    /// Returns the row text produced by WriteAddressRow for a cell, or an empty string when the cell text is
     /// empty.
     /// </summary>
     private static string ChartRangeRowText(XmlQueryRuntime runtime, XPathNavigator cell) {
@@ -257,13 +257,13 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryOutput output;
         runtime.StartRtfConstruction(stylesheetUri, out output);
         if (!string.Equals(cell.Value, "")) {
-            mx(runtime, new XmlQueryNodeSequence(cell));
+            WriteAddressRow(runtime, new XmlQueryNodeSequence(cell));
         }
         return runtime.EndRtfConstruction(out output).Value;
     }
     
     private static void InvokeSeriesCacheTemplate(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator lableAttributes, IList<XPathItem> numSeries, IList<XPathItem> numPoints, IList<XPathItem> count, IList<XPathItem> reverseSeries, IList<XPathItem> reverseCategories, IList<XPathItem> chartDirectory, IList<XPathItem> seriesFrom, IList<XPathItem> primarySeries, IList<XPathItem> chartType, IList<XPathItem> seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label, XPathNavigator japaneseCandle) {
         XmlQueryOutput output = runtime.Output;
-        ub(runtime, contextNode, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+        WriteSeriesNumberCache(runtime, contextNode, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
 }

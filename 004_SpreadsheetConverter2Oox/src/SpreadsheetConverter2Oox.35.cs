@@ -10,7 +10,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
 
-    private static void ub(XmlQueryRuntime runtime, XPathNavigator bodyElements, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, IList<XPathItem> seriesFrmCache, IList<XPathItem> chartType, IList<XPathItem> primarySeries, IList<XPathItem> seriesFrom, IList<XPathItem> chartDirectory, IList<XPathItem> reverseCategories, IList<XPathItem> reverseSeries, IList<XPathItem> count, IList<XPathItem> numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
+    private static void WriteSeriesNumberCache(XmlQueryRuntime runtime, XPathNavigator bodyElements, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, IList<XPathItem> seriesFrmCache, IList<XPathItem> chartType, IList<XPathItem> primarySeries, IList<XPathItem> seriesFrom, IList<XPathItem> chartDirectory, IList<XPathItem> reverseCategories, IList<XPathItem> reverseSeries, IList<XPathItem> count, IList<XPathItem> numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryItemSequence reverseSeriesTest = null;
         XmlQueryNodeSequence sourceNodes = null;
         XmlQueryItemSequence reverseCategoriesTest = null;
@@ -44,11 +44,11 @@ public static partial class SpreadsheetConverter2Oox {
         reverseSeriesTest = XmlQueryItemSequence.CreateOrReuse(reverseSeriesTest, XmlILStorageConverter.StringToAtomicValue("true", 1, runtime));
         XPathNavigator startIndex = runtime.TextRtfConstruction(!runtime.XsltFunctions.EqualityOperator(0d, reverseSeries, reverseSeriesTest) ? XsltConvert.ToString(count) : XsltConvert.ToString(count), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
         sourceNodes = XmlQueryNodeSequence.CreateOrReuse(sourceNodes);
-        IList<XPathNavigator> firstNodes = y(runtime, bodyElements, "");
+        IList<XPathNavigator> firstNodes = LookupRowsKey1(runtime, bodyElements, "");
         for (int i = 0; i < firstNodes.Count; i++) {
             sourceNodes.AddClone(firstNodes[i]);
         }
-        IList<XPathNavigator> secondNodes = z(runtime, bodyElements, "");
+        IList<XPathNavigator> secondNodes = LookupRowsKey2(runtime, bodyElements, "");
         for (int i = 0; i < secondNodes.Count; i++) {
             sourceNodes.AddClone(secondNodes[i]);
         }
@@ -57,9 +57,9 @@ public static partial class SpreadsheetConverter2Oox {
             XPathNavigator node = orderedNodes[i];
             reverseCategoriesTest = XmlQueryItemSequence.CreateOrReuse(reverseCategoriesTest, XmlILStorageConverter.StringToAtomicValue("true", 1, runtime));
             if (runtime.XsltFunctions.EqualityOperator(0d, reverseCategories, reverseCategoriesTest))
-                hh(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)numPoints[0], 0d, numPoints);
+                WriteSeriesCachePoint(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)numPoints[0], 0d, numPoints);
             else
-                hg(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)seriesFrom[0]);
+                WriteSeriesCachePoints(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)seriesFrom[0]);
         }
         output.WriteEndElement();
     }
@@ -105,11 +105,11 @@ public static partial class SpreadsheetConverter2Oox {
         reverseSeriesTest = XmlQueryItemSequence.CreateOrReuse(reverseSeriesTest, XmlILStorageConverter.StringToAtomicValue("true", 1, runtime));
         XPathNavigator startIndex = runtime.TextRtfConstruction(!runtime.XsltFunctions.EqualityOperator(0d, reverseSeries, reverseSeriesTest) ? XsltConvert.ToString(count) : XsltConvert.ToString(count), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
         sourceNodes = XmlQueryNodeSequence.CreateOrReuse(sourceNodes);
-        IList<XPathNavigator> firstNodes = y(runtime, bodyElements, "");
+        IList<XPathNavigator> firstNodes = LookupRowsKey1(runtime, bodyElements, "");
         for (int i = 0; i < firstNodes.Count; i++) {
             sourceNodes.AddClone(firstNodes[i]);
         }
-        IList<XPathNavigator> secondNodes = z(runtime, bodyElements, "");
+        IList<XPathNavigator> secondNodes = LookupRowsKey2(runtime, bodyElements, "");
         for (int i = 0; i < secondNodes.Count; i++) {
             sourceNodes.AddClone(secondNodes[i]);
         }
@@ -118,9 +118,9 @@ public static partial class SpreadsheetConverter2Oox {
             XPathNavigator node = orderedNodes[i];
             reverseCategoriesTest = XmlQueryItemSequence.CreateOrReuse(reverseCategoriesTest, XmlILStorageConverter.StringToAtomicValue("true", 1, runtime));
             if (runtime.XsltFunctions.EqualityOperator(0d, reverseCategories, reverseCategoriesTest))
-                hh(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)numPoints[0], 0d, numPoints);
+                WriteSeriesCachePoint(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)numPoints[0], 0d, numPoints);
             else
-                hg(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)seriesFrom[0]);
+                WriteSeriesCachePoints(runtime, node, XsltConvert.ToDouble(startIndex.Value) + XsltConvert.ToDouble(primarySeries), (XPathNavigator)seriesFrom[0]);
         }
         output.WriteEndElement();
     }

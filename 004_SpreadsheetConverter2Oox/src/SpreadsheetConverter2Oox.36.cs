@@ -11,7 +11,7 @@ using System.Collections.Generic;
 public static partial class SpreadsheetConverter2Oox {
         /// <summary>
         /// Writes the gridline elements for one axis, then its child content, then styling pulled
-        /// from referenced nodes, and hands off to uq last. Readers of chart XML expect the axis
+        /// from referenced nodes, and hands off to WriteAxisEndSettings last. Readers of chart XML expect the axis
         /// children in a fixed order, so the order of these steps sets the order of elements in the
         /// output. chartWidth, chartHeight and chartDirectory must each hold at least one item, and
         /// that item must be a navigator; otherwise the casts to XPathNavigator and the [0] lookups
@@ -62,9 +62,9 @@ public static partial class SpreadsheetConverter2Oox {
                         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
                         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
                         output.WriteNamespaceDeclaration("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
-                        // The matching child is passed so that hl can style the gridlines from it.
+                        // The matching child is passed so that WriteChartShapeProperties can style the gridlines from it.
                         // The chart directory is passed as well.
-                        hl(runtime, majorIterator.Current, (XPathNavigator)chartDirectory[0], "");
+                        WriteChartShapeProperties(runtime, majorIterator.Current, (XPathNavigator)chartDirectory[0], "");
                         output.WriteEndElement();
                     }
                 }
@@ -75,15 +75,15 @@ public static partial class SpreadsheetConverter2Oox {
                 // one set. DocOrderDistinct drops the duplicates and puts them in document order,
                 // so a node returned by more than one of them is checked only once.
                 XmlQueryNodeSequence gridNodes = new XmlQueryNodeSequence();
-                foreach (XPathNavigator node in b(runtime, context, ""))
+                foreach (XPathNavigator node in LookupChartKey(runtime, context, ""))
                 {
                     gridNodes.AddClone(node);
                 }
-                foreach (XPathNavigator node in c(runtime, context, ""))
+                foreach (XPathNavigator node in LookupChartKeySecondDefinition(runtime, context, ""))
                 {
                     gridNodes.AddClone(node);
                 }
-                foreach (XPathNavigator node in d(runtime, context, ""))
+                foreach (XPathNavigator node in LookupChartKeyThirdDefinition(runtime, context, ""))
                 {
                     gridNodes.AddClone(node);
                 }
@@ -165,19 +165,19 @@ public static partial class SpreadsheetConverter2Oox {
                         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
                         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
                         output.WriteNamespaceDeclaration("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
-                        hl(runtime, minorIterator.Current, (XPathNavigator)chartDirectory[0], "");
+                        WriteChartShapeProperties(runtime, minorIterator.Current, (XPathNavigator)chartDirectory[0], "");
                         output.WriteEndElement();
                     }
                 }
             }
             ElementContentIterator childIterator = new ElementContentIterator();
-            // Every child with this name is handed to gw in document order, and gw also gets the
+            // Every child with this name is handed to WriteChartTitle in document order, and WriteChartTitle also gets the
             // chart size and directory. Its output appears after any gridlines and before the
             // styling below.
             childIterator.Create(context, runtime.GetAtomizedName(216), runtime.GetAtomizedName(6));
             while (childIterator.MoveNext())
             {
-                gw(runtime, childIterator.Current, (XPathNavigator)chartWidth[0], (XPathNavigator)chartHeight[0], (XPathNavigator)chartDirectory[0]);
+                WriteChartTitle(runtime, childIterator.Current, (XPathNavigator)chartWidth[0], (XPathNavigator)chartHeight[0], (XPathNavigator)chartDirectory[0]);
             }
             XmlQueryNodeSequence referencedNodes = new XmlQueryNodeSequence();
             XPathNavigator contextNavigator = SyncToNavigator(null, context);
@@ -188,19 +188,19 @@ public static partial class SpreadsheetConverter2Oox {
                 string referenceName = contextNavigator.Value;
                 // The attribute value is used as a lookup name in n, o, p and q, and all their
                 // results are joined. If the name matches nothing, the set stays empty.
-                foreach (XPathNavigator node in n(runtime, context, referenceName))
+                foreach (XPathNavigator node in FindStylesByName(runtime, context, referenceName))
                 {
                     referencedNodes.AddClone(node);
                 }
-                foreach (XPathNavigator node in o(runtime, context, referenceName))
+                foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, referenceName))
                 {
                     referencedNodes.AddClone(node);
                 }
-                foreach (XPathNavigator node in p(runtime, context, referenceName))
+                foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, referenceName))
                 {
                     referencedNodes.AddClone(node);
                 }
-                foreach (XPathNavigator node in q(runtime, context, referenceName))
+                foreach (XPathNavigator node in LookupStyleKey4(runtime, context, referenceName))
                 {
                     referencedNodes.AddClone(node);
                 }
@@ -221,19 +221,19 @@ public static partial class SpreadsheetConverter2Oox {
                 if (nestedNavigator.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15)))
                 {
                     string nestedName = nestedNavigator.Value;
-                    foreach (XPathNavigator node in n(runtime, referencedNode, nestedName))
+                    foreach (XPathNavigator node in FindStylesByName(runtime, referencedNode, nestedName))
                     {
                         nestedNodes.AddClone(node);
                     }
-                    foreach (XPathNavigator node in o(runtime, referencedNode, nestedName))
+                    foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, referencedNode, nestedName))
                     {
                         nestedNodes.AddClone(node);
                     }
-                    foreach (XPathNavigator node in p(runtime, referencedNode, nestedName))
+                    foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, referencedNode, nestedName))
                     {
                         nestedNodes.AddClone(node);
                     }
-                    foreach (XPathNavigator node in q(runtime, referencedNode, nestedName))
+                    foreach (XPathNavigator node in LookupStyleKey4(runtime, referencedNode, nestedName))
                     {
                         nestedNodes.AddClone(node);
                     }
@@ -245,9 +245,9 @@ public static partial class SpreadsheetConverter2Oox {
                     aaq(runtime, nestedNode, 0.0);
                 }
             }
-            // uq runs last, after all gridline, child and styling output, so whatever it writes
+            // WriteAxisEndSettings runs last, after all gridline, child and styling output, so whatever it writes
             // follows them in the axis element.
-            uq(runtime, context, type, priority, chartDirectory, chartHeight, chartWidth, direction);
+            WriteAxisEndSettings(runtime, context, type, priority, chartDirectory, chartHeight, chartWidth, direction);
         }
         /// <summary>
         /// Writes fixed category-axis settings that do not depend on the input: auto set to 1,

@@ -2,24 +2,24 @@ public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>
     /// Writes the data-label text properties for one series. Phase one styles a single point
-    /// through hn or hs, picked by chart type and category order. Phase two buffers a c:txPr block
-    /// into a result tree fragment and passes it to vl. The phase-one calls run before
+    /// through WriteStyledDataPoints or WriteRingDataPoints, picked by chart type and category order. Phase two buffers a c:txPr block
+    /// into a result tree fragment and passes it to WriteSeriesDataLabelsElement. The phase-one calls run before
     /// StartRtfConstruction, so their output goes to the caller's writer and not into the fragment.
     /// </summary>
-    private static void vk(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator number, string seriesFrmCache, System.Xml.XPath.XPathNavigator chartType, double primarySeries, System.Xml.XPath.XPathNavigator seriesFrom, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator reverseSeries, double count, System.Xml.XPath.XPathNavigator numPoints, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries) {
+    private static void WriteSeriesDataLabels(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator number, string seriesFrmCache, System.Xml.XPath.XPathNavigator chartType, double primarySeries, System.Xml.XPath.XPathNavigator seriesFrom, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator reverseSeries, double count, System.Xml.XPath.XPathNavigator numPoints, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries) {
         System.Xml.Xsl.Runtime.XmlQueryOutput _output = _rt.Output;
         // A ring chart ignores number and reverseCategories: only the first series in document
-        // order is styled, with 1 as the last argument to hs. If there are no series, hs is never
+        // order is styled, with 1 as the last argument to WriteRingDataPoints. If there are no series, WriteRingDataPoints is never
         // called.
         if (string.Equals(chartType.Value, "chart:ring")) {
-            // The series come from two sources, ac and ad, merged here. DocOrderDistinct below
+            // The series come from two sources, LookupSeriesKey and LookupSeriesKeySecondDefinition, merged here. DocOrderDistinct below
             // sorts them and drops nodes that both sources return, so a series reachable both ways
             // is counted once.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence seriesNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in ac(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(_rt, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in ad(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(_rt, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
             int seen = 0;
@@ -30,23 +30,23 @@ public static partial class SpreadsheetConverter2Oox {
                 if (seen > 1) {
                     break;
                 }
-                // Each hs, hn or hs-like call builds a fresh text fragment holding
+                // Each WriteRingDataPoints, WriteStyledDataPoints or WriteRingDataPoints-like call builds a fresh text fragment holding
                 // chartDirectory's string value, so the callee gets a value and not the navigator.
-                hs(_rt, seriesNode, numPoints, number, 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), 1d);
+                WriteRingDataPoints(_rt, seriesNode, numPoints, number, 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), 1d);
             }
         } else if (string.Equals(reverseCategories.Value, "true")) {
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence selectedPoints = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence seriesNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in ac(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(_rt, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in ad(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(_rt, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
             int position = 0;
             // Positions are 1-based, as in XPath. number is converted to double, so a non-numeric
             // value becomes NaN. NaN never equals a position, so in that case no series matches
-            // and hn is not called.
+            // and WriteStyledDataPoints is not called.
             foreach (System.Xml.XPath.XPathNavigator seriesNode in _rt.DocOrderDistinct(seriesNodes)) {
                 ++position;
                 if (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(number.Value) != System.Xml.Xsl.Runtime.XsltConvert.ToDouble(position)) {
@@ -73,17 +73,17 @@ public static partial class SpreadsheetConverter2Oox {
             // If several series ever matched, each selected point would be styled in document
             // order.
             foreach (System.Xml.XPath.XPathNavigator point in _rt.DocOrderDistinct(selectedPoints)) {
-                hn(_rt, point, styleName, "true", 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+                WriteStyledDataPoints(_rt, point, styleName, "true", 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
             }
         } else {
             // In the default order the first point child of the chosen series is styled, and "" is
             // passed as hn's flag.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence selectedPoints = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence seriesNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in ac(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(_rt, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in ad(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(_rt, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
             int position = 0;
@@ -101,29 +101,29 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
             foreach (System.Xml.XPath.XPathNavigator point in _rt.DocOrderDistinct(selectedPoints)) {
-                hn(_rt, point, styleName, "", 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+                WriteStyledDataPoints(_rt, point, styleName, "", 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
             }
         }
         // From here until EndRtfConstruction, _output is redirected to a buffer. Everything
-        // written below becomes the fragment handed to vl, and the caller's writer is restored
+        // written below becomes the fragment handed to WriteSeriesDataLabelsElement, and the caller's writer is restored
         // afterwards.
         _rt.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out _output);
-        // An empty label skips the whole block. vl then receives an empty fragment and still runs.
+        // An empty label skips the whole block. WriteSeriesDataLabelsElement then receives an empty fragment and still runs.
         if (!string.Equals(label.Value, "")) {
             // styleName is resolved through four lookups, n, o, p and q. Each is called with the
             // same key, and the merged, de-duplicated result gives the style elements to read.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence styleNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             string styleKey = styleName.Value;
-            foreach (System.Xml.XPath.XPathNavigator styleNode in n(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByName(_rt, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator styleNode in o(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByNameSecondDefinition(_rt, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator styleNode in p(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByNameThirdDefinition(_rt, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator styleNode in q(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in LookupStyleKey4(_rt, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
             // Each matching style node writes its own c:txPr element. Two distinct matches would
@@ -131,7 +131,7 @@ public static partial class SpreadsheetConverter2Oox {
             foreach (System.Xml.XPath.XPathNavigator styleNode in _rt.DocOrderDistinct(styleNodes)) {
                 System.Xml.Xsl.Runtime.ElementContentIterator labelIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
                 // For each matching child of the style, the style of its parent is resolved first
-                // and aaq is applied to it. Then we receives the child and the parent's style
+                // and aaq is applied to it. Then WriteSeriesLabelSwitches receives the child and the parent's style
                 // attribute.
                 labelIterator.Create(styleNode, _rt.GetAtomizedName(217), _rt.GetAtomizedName(15));
                 while (labelIterator.MoveNext()) {
@@ -145,16 +145,16 @@ public static partial class SpreadsheetConverter2Oox {
                         // skipped for that child.
                         if (ownerStyleAttribute.MoveToAttribute(_rt.GetAtomizedName(25), _rt.GetAtomizedName(15))) {
                             string ownerStyleKey = ownerStyleAttribute.Value;
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in n(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByName(_rt, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in o(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByNameSecondDefinition(_rt, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in p(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByNameThirdDefinition(_rt, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in q(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in LookupStyleKey4(_rt, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
                         }
@@ -179,7 +179,7 @@ public static partial class SpreadsheetConverter2Oox {
                             labelStyleAttributes.AddClone(labelStyleAttribute);
                         }
                     }
-                    we(_rt, labelNode, labelStyleAttributes, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
+                    WriteSeriesLabelSwitches(_rt, labelNode, labelStyleAttributes, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
                 }
                 // The namespace declarations are written unchecked so the fragment carries the
                 // stylesheet's in-scope prefixes. This matches what a literal result element
@@ -216,14 +216,14 @@ public static partial class SpreadsheetConverter2Oox {
                 _output.WriteStartElementUnchecked("a", "p", "http://schemas.openxmlformats.org/drawingml/2006/main");
                 _output.StartElementContentUnchecked();
                 _output.WriteStartElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
-                // defRPr is opened with the checked writer, so gj can add attributes to it before
+                // defRPr is opened with the checked writer, so WriteRunFontAttributes can add attributes to it before
                 // any child content. Its attributes come from the matching property children of
                 // the same style node.
                 _output.WriteStartElement("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
                 System.Xml.Xsl.Runtime.ElementContentIterator propertiesIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
                 propertiesIterator.Create(styleNode, _rt.GetAtomizedName(106), _rt.GetAtomizedName(15));
                 while (propertiesIterator.MoveNext()) {
-                    gj(_rt, propertiesIterator.Current);
+                    WriteRunFontAttributes(_rt, propertiesIterator.Current);
                 }
                 _output.WriteEndElement();
                 _output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -239,33 +239,33 @@ public static partial class SpreadsheetConverter2Oox {
                 _output.WriteEndElement();
             }
         }
-        // vl receives the fragment even when it is empty. Its arguments follow an order different
+        // WriteSeriesDataLabelsElement receives the fragment even when it is empty. Its arguments follow an order different
         // from vk's own parameter list.
-        vl(_rt, _node, _rt.EndRtfConstruction(out _output), numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label);
+        WriteSeriesDataLabelsElement(_rt, _node, _rt.EndRtfConstruction(out _output), numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label);
     }
     
     /// <summary>
-    /// vq, vr, vs, vt and vu are thin adapters. Each reorders the shared label parameters into the
+    /// InvokeCategoriesTemplate, InvokeValuesTemplate, InvokeXValuesTemplate, InvokeYValuesTemplate and InvokeCachedYValuesTemplate are thin adapters. Each reorders the shared label parameters into the
     /// order its chart-type routine expects. japaneseCandle and lableAttributes move from the end
     /// of the list to second and last place. Keep each call in step with its callee's signature.
     /// </summary>
-    private static void vq(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        vv(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeCategoriesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesCategories(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void vr(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        vy(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesColumnValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void vs(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        vz(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeXValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesXValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void vt(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        wc(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeYValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesYValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void vu(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        wd(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeCachedYValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteCachedSeriesYValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
 }

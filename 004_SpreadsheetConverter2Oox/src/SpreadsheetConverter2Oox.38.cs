@@ -70,13 +70,13 @@ static public partial class SpreadsheetConverter2Oox
         // The node set is the union of what y and z return for the current node. CreateOrReuse
         // clears any earlier contents first.
         var_0_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_0_Seq);
-        var_2_iter = y(runtime, current, "");
+        var_2_iter = LookupRowsKey1(runtime, current, "");
         for (int var_9_countMatch = 0; var_9_countMatch < var_2_iter.Count; var_9_countMatch++)
         {
             var_0_Seq.AddClone(var_2_iter[var_9_countMatch]);
         }
 
-        var_2_iter = z(runtime, current, "");
+        var_2_iter = LookupRowsKey2(runtime, current, "");
         for (int var_9_countMatch = 0; var_9_countMatch < var_2_iter.Count; var_9_countMatch++)
         {
             var_0_Seq.AddClone(var_2_iter[var_9_countMatch]);
@@ -94,24 +94,24 @@ static public partial class SpreadsheetConverter2Oox
             // value, an empty one included, takes the else branch.
             if (string.Equals(reverseCategories.Value, (string)("true")))
             {
-                // The sequence is reset so that it holds only numPoints, and is then passed to hh
+                // The sequence is reset so that it holds only numPoints, and is then passed to WriteSeriesCachePoint
                 // as its last argument.
                 var_3_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_3_Seq, numPoints);
-                hh(runtime, var_13_node, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(var_5_V.Value) + primarySeries, numPoints, 0d, var_3_Seq);
+                WriteSeriesCachePoint(runtime, var_13_node, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(var_5_V.Value) + primarySeries, numPoints, 0d, var_3_Seq);
             }
             else
             {
-                hg(runtime, var_13_node, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(var_5_V.Value) + primarySeries, seriesFrom);
+                WriteSeriesCachePoints(runtime, var_13_node, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(var_5_V.Value) + primarySeries, seriesFrom);
             }
         }
 
-        // Closes c:numCache. This must follow every point, because hh and hg write into the same
+        // Closes c:numCache. This must follow every point, because WriteSeriesCachePoint and WriteSeriesCachePoints write into the same
         // open element.
         var_4_anonOutput.WriteEndElement();
     }
 
     private static void
-    wc(
+    WriteSeriesYValues(
         System.Xml.Xsl.Runtime.XmlQueryRuntime                                                  runtime,
         System.Xml.XPath.XPathNavigator                                                         current,
         System.Xml.XPath.XPathNavigator                                                         japaneseCandle,
@@ -212,16 +212,16 @@ static public partial class SpreadsheetConverter2Oox
         int
         var_30_index = 0;
 
-        // The union of ac and ad in document order, without duplicates. It is searched for the
+        // The union of LookupSeriesKey and LookupSeriesKeySecondDefinition in document order, without duplicates. It is searched for the
         // number-th node, counting from 1.
         var_0_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_0_Seq);
-        var_2_iter = ac(runtime, current, "");
+        var_2_iter = LookupSeriesKey(runtime, current, "");
         for (int var_34_countMatch = 0; var_34_countMatch < var_2_iter.Count; var_34_countMatch++)
         {
             var_0_Seq.AddClone(var_2_iter[var_34_countMatch]);
         }
 
-        var_2_iter = ad(runtime, current, "");
+        var_2_iter = LookupSeriesKeySecondDefinition(runtime, current, "");
         for (int var_34_countMatch = 0; var_34_countMatch < var_2_iter.Count; var_34_countMatch++)
         {
             var_0_Seq.AddClone(var_2_iter[var_34_countMatch]);
@@ -299,7 +299,7 @@ static public partial class SpreadsheetConverter2Oox
                                     // limits on sheet names: "'Q1:Data'" becomes "Q1Data".
                                     System.Xml.XPath.XPathNavigator
                                     var_46_sheetName = runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.Substring(System.Xml.Xsl.Runtime.XsltFunctions.Translate(var_41_startTableName, "*\\/[]:'?", ""), 1d, 31d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-                                    // A nested text capture; its text is passed to qz as the third
+                                    // A nested text capture; its text is passed to WriteUniqueSheetName as the third
                                     // argument.
                                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out var_27_anonOutput);
                                     System.Xml.XPath.XPathNavigator
@@ -362,7 +362,7 @@ static public partial class SpreadsheetConverter2Oox
                                         }
                                     }
 
-                                    qz(runtime, var_45_table, var_46_sheetName, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out var_27_anonOutput).Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+                                    WriteUniqueSheetName(runtime, var_45_table, var_46_sheetName, runtime.TextRtfConstruction(runtime.EndRtfConstruction(out var_27_anonOutput).Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
                                 }
                             }
                         }
@@ -398,30 +398,30 @@ static public partial class SpreadsheetConverter2Oox
             {
                 System.Xml.Xsl.Runtime.XmlQueryNodeSequence
                 var_53_reuse = var_21_Seq;
-                // my writes into a capture. Its text is read as a number, 1 is subtracted, and the
-                // result is passed to ms. If my writes nothing, the text becomes NaN minus 1.
+                // WriteAddressColumnNumber writes into a capture. Its text is read as a number, 1 is subtracted, and the
+                // result is passed to WriteColumnName. If WriteAddressColumnNumber writes nothing, the text becomes NaN minus 1.
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out var_27_anonOutput);
                 var_22_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_22_Seq, var_50_StartTableName);
-                my(runtime, var_22_Seq, "");
+                WriteAddressColumnNumber(runtime, var_22_Seq, "");
                 var_21_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_53_reuse, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out var_27_anonOutput).Value) - 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
-                ms(runtime, var_21_Seq);
+                WriteColumnName(runtime, var_21_Seq);
             }
 
             var_26_sc.Concat(runtime.EndRtfConstruction(out var_27_anonOutput).Value);
             var_26_sc.Concat("$");
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out var_27_anonOutput);
-            // The second part of the start cell comes from mx, which works on the same start cell
+            // The second part of the start cell comes from WriteAddressRow, which works on the same start cell
             // text.
             if (!string.Equals(var_50_StartTableName.Value, (string)("")))
             {
                 var_23_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_23_Seq, var_50_StartTableName);
-                mx(runtime, var_23_Seq);
+                WriteAddressRow(runtime, var_23_Seq);
             }
 
             var_26_sc.Concat(runtime.EndRtfConstruction(out var_27_anonOutput).Value);
             var_26_sc.Concat(":$");
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out var_27_anonOutput);
-            // The end cell goes through the same my, minus 1, ms, then mx steps as the start cell.
+            // The end cell goes through the same my, minus 1, WriteColumnName, then WriteAddressRow steps as the start cell.
             // Keep the two halves in step when changing one of them.
             if (!string.Equals(var_51_EndTableName.Value, (string)("")))
             {
@@ -429,9 +429,9 @@ static public partial class SpreadsheetConverter2Oox
                 var_54_reuse = var_24_Seq;
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out var_27_anonOutput);
                 var_25_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_25_Seq, var_51_EndTableName);
-                my(runtime, var_25_Seq, "");
+                WriteAddressColumnNumber(runtime, var_25_Seq, "");
                 var_24_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_54_reuse, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out var_27_anonOutput).Value) - 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
-                ms(runtime, var_24_Seq);
+                WriteColumnName(runtime, var_24_Seq);
             }
 
             var_26_sc.Concat(runtime.EndRtfConstruction(out var_27_anonOutput).Value);
@@ -440,7 +440,7 @@ static public partial class SpreadsheetConverter2Oox
             if (!string.Equals(var_51_EndTableName.Value, (string)("")))
             {
                 var_3_Seq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(var_3_Seq, var_51_EndTableName);
-                mx(runtime, var_3_Seq);
+                WriteAddressRow(runtime, var_3_Seq);
             }
 
             var_26_sc.Concat(runtime.EndRtfConstruction(out var_27_anonOutput).Value);

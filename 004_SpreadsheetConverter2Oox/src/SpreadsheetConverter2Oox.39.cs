@@ -4,7 +4,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
-  private static void wd(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorTable, XPathNavigator navigatorJapaneseCandle, XPathNavigator navigatorLabel, XPathNavigator navigatorIsLocalTablePresent, XPathNavigator navigatorStyleName, XPathNavigator navigatorNumber, string variableSeriesFrmCache, XPathNavigator navigatorChartType, double variablePrimarySeries, XPathNavigator navigatorSeriesFrom, XPathNavigator navigatorChartDirectory, XPathNavigator navigatorReverseCategories, XPathNavigator navigatorReverseSeries, double variableCount, XPathNavigator navigatorNumPoints, IList<XPathItem> variableNumSeries, XPathNavigator navigatorLableAttributes) {
+  private static void WriteCachedSeriesYValues(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorTable, XPathNavigator navigatorJapaneseCandle, XPathNavigator navigatorLabel, XPathNavigator navigatorIsLocalTablePresent, XPathNavigator navigatorStyleName, XPathNavigator navigatorNumber, string variableSeriesFrmCache, XPathNavigator navigatorChartType, double variablePrimarySeries, XPathNavigator navigatorSeriesFrom, XPathNavigator navigatorChartDirectory, XPathNavigator navigatorReverseCategories, XPathNavigator navigatorReverseSeries, double variableCount, XPathNavigator navigatorNumPoints, IList<XPathItem> variableNumSeries, XPathNavigator navigatorLableAttributes) {
     XmlQueryNodeSequence pointNodes = null;
     IList<XPathNavigator> firstNodes;
     IList<XPathNavigator> secondNodes;
@@ -43,18 +43,18 @@ public static partial class SpreadsheetConverter2Oox {
     output.StartElementContentUnchecked();
     output.WriteEndElementUnchecked("c", "ptCount", "http://schemas.openxmlformats.org/drawingml/2006/chart");
     pointNodes = XmlQueryNodeSequence.CreateOrReuse(pointNodes);
-    firstNodes = y(xmlQueryRuntime, navigatorTable, "");
+    firstNodes = LookupRowsKey1(xmlQueryRuntime, navigatorTable, "");
     for (position = 0; position < firstNodes.Count; position++) {
       pointNodes.AddClone(firstNodes[position]);
     }
-    secondNodes = z(xmlQueryRuntime, navigatorTable, "");
+    secondNodes = LookupRowsKey2(xmlQueryRuntime, navigatorTable, "");
     for (position = 0; position < secondNodes.Count; position++) {
       pointNodes.AddClone(secondNodes[position]);
     }
     orderedPoints = xmlQueryRuntime.DocOrderDistinct(pointNodes);
     for (index = 0; index < orderedPoints.Count; index++) {
       navigatorPoint = orderedPoints[index];
-      hg(xmlQueryRuntime, navigatorPoint, variableCount + 1d, navigatorSeriesFrom);
+      WriteSeriesCachePoints(xmlQueryRuntime, navigatorPoint, variableCount + 1d, navigatorSeriesFrom);
     }
     output.WriteEndElement();
     output.WriteEndElementUnchecked("c", "numRef", "http://schemas.openxmlformats.org/drawingml/2006/chart");

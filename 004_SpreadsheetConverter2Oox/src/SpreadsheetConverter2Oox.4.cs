@@ -5,7 +5,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
     
-    private static void bg(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator ctxt, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> count) {
+    private static void WriteScenario(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator ctxt, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> count) {
         // Create a sequence iterator for content nodes
         System.Xml.Xsl.Runtime.ElementContentIterator context = default;
         // Create a sequence iterator for the ancestors of a given element name
@@ -198,10 +198,10 @@ public static partial class SpreadsheetConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl", out output);
         
         // Start row is the digits after the sheet dot and before the colon; for
-        // "Sheet1.B3:Sheet1.D7" the text after the dot is "B3", which mx reduces to the row part
+        // "Sheet1.B3:Sheet1.D7" the text after the dot is "B3", which WriteAddressRow reduces to the row part
         // "3".
         s1 = XmlQueryItemSequence.CreateOrReuse(s1, (System.Xml.XPath.XPathItem)XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringAfter(XsltFunctions.SubstringBefore(rangeText.Value, ":"), "."), 1, runtime));
-        mx(runtime, s1);
+        WriteAddressRow(runtime, s1);
         
         // End nested output and create result tree
         System.Xml.XPath.XPathNavigator startRow = runtime.EndRtfConstruction(out output);
@@ -212,7 +212,7 @@ public static partial class SpreadsheetConverter2Oox {
         // End row comes from the part after the colon, so "Sheet1.D7" gives "D7" and then "7"; a
         // range without a colon makes both substring-after calls return empty and the row empty.
         s2 = XmlQueryItemSequence.CreateOrReuse(s2, (System.Xml.XPath.XPathItem)XmlILStorageConverter.StringToAtomicValue(XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(rangeText.Value, ":"), "."), 1, runtime));
-        mx(runtime, s2);
+        WriteAddressRow(runtime, s2);
         
         // End nested output and create result tree
         System.Xml.XPath.XPathNavigator endRow = runtime.EndRtfConstruction(out output);
@@ -234,11 +234,11 @@ public static partial class SpreadsheetConverter2Oox {
         // Start nested output
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl", out output);
         
-        // mt turns the column letters into a number with an initial accumulator of 0; the end
-        // column is converted before the start column, and yo receives them in that order.
+        // WriteColumnLettersNumber turns the column letters into a number with an initial accumulator of 0; the end
+        // column is converted before the start column, and StartScenarioCellWalk receives them in that order.
         args = XmlQueryNodeSequence.CreateOrReuse(args, endColumn);
         args0 = XmlQueryItemSequence.CreateOrReuse(args0, (System.Xml.XPath.XPathItem)XmlILStorageConverter.DoubleToAtomicValue(0d, 2, runtime));
-        mt(runtime, args, args0, 0d);
+        WriteColumnLettersNumber(runtime, args, args0, 0d);
         
         // End nested output and create result tree
         System.Xml.XPath.XPathNavigator endColumnNumber = runtime.EndRtfConstruction(out output);
@@ -248,21 +248,21 @@ public static partial class SpreadsheetConverter2Oox {
         
         args1 = XmlQueryNodeSequence.CreateOrReuse(args1, startColumn);
         args2 = XmlQueryItemSequence.CreateOrReuse(args2, (System.Xml.XPath.XPathItem)XmlILStorageConverter.DoubleToAtomicValue(0d, 2, runtime));
-        mt(runtime, args1, args2, 0d);
+        WriteColumnLettersNumber(runtime, args1, args2, 0d);
         
         // End nested output and create result tree
         System.Xml.XPath.XPathNavigator startColumnNumber = runtime.EndRtfConstruction(out output);
         
-        // yo gets every derived piece of the range plus count; it runs while the scenario element
+        // StartScenarioCellWalk gets every derived piece of the range plus count; it runs while the scenario element
         // is still open, so anything it writes lands inside that element.
-        yo(runtime, ctxt, endColumnNumber, startColumnNumber, endColumn, startColumn, endRow, startRow, rangeText, count);
+        StartScenarioCellWalk(runtime, ctxt, endColumnNumber, startColumnNumber, endColumn, startColumn, endRow, startRow, rangeText, count);
         
         // End construction of element node
         output.WriteEndElement();
         
-        // yn runs after the scenario element is closed, so its output follows the element instead
+        // ContinueWithNextScenarioTable runs after the scenario element is closed, so its output follows the element instead
         // of nesting in it.
-        yn(runtime, ctxt, count);
+        ContinueWithNextScenarioTable(runtime, ctxt, count);
     }
     
     /// <summary>
@@ -270,7 +270,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// range and then moving on to the next table row with rowNumber advanced by the current row's
     /// repeat count.
     /// </summary>
-    private static void bh(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator ctxt, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> rowNumber, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> colNumber, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row1, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row2, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> startCol, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> endCol) {
+    private static void ProcessScenarioRows(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator ctxt, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> rowNumber, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> colNumber, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row1, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row2, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> startCol, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> endCol) {
         // Store the sync'ed node for later comparison
         System.Xml.XPath.XPathNavigator syncToParent = default;
         // Store the sync'ed node for later comparison
@@ -340,11 +340,11 @@ public static partial class SpreadsheetConverter2Oox {
             // Construct a RTF tree fragment
             System.Xml.XPath.XPathNavigator repeatNumber = runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl");
             
-            // The bounds are passed on to bi as text fragments; bi in turn clears them to empty on
+            // The bounds are passed on to ProcessRepeatedScenarioRow as text fragments; ProcessRepeatedScenarioRow in turn clears them to empty on
             // its repeated passes.
             args = XmlQueryNodeSequence.CreateOrReuse(args, runtime.TextRtfConstruction(XsltConvert.ToString(row1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
             args4 = XmlQueryNodeSequence.CreateOrReuse(args4, runtime.TextRtfConstruction(XsltConvert.ToString(row2), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
-            bi(runtime, ctxt, rowText, repeat, repeatNumber, args, args4, runtime.TextRtfConstruction(XsltConvert.ToString(startCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+            ProcessRepeatedScenarioRow(runtime, ctxt, rowText, repeat, repeatNumber, args, args4, runtime.TextRtfConstruction(XsltConvert.ToString(startCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
         }
         
         // Construct following sibling iterator & start stepping
@@ -405,15 +405,15 @@ public static partial class SpreadsheetConverter2Oox {
             }
             
             // End nested output and create result tree
-            yy(runtime, nextRow, runtime.EndRtfConstruction(out output), runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(row1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(row2), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(startCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+            ApplyScenarioModeToNextRow(runtime, nextRow, runtime.EndRtfConstruction(out output), runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(row1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(row2), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(startCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
         }
     }
     
     /// <summary>
-    /// Handles one row element that may stand for several rows, applying yz to its first cell and
+    /// Handles one row element that may stand for several rows, applying ApplyScenarioModeAtPosition to its first cell and
     /// then recursing once per extra repetition.
     /// </summary>
-    private static void bi(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator ctxt, System.Xml.XPath.XPathNavigator rowNumber, System.Xml.XPath.XPathNavigator Repeat, System.Xml.XPath.XPathNavigator RepeatNumber, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row1, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row2, System.Xml.XPath.XPathNavigator startCol, System.Xml.XPath.XPathNavigator endCol) {
+    private static void ProcessRepeatedScenarioRow(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator ctxt, System.Xml.XPath.XPathNavigator rowNumber, System.Xml.XPath.XPathNavigator Repeat, System.Xml.XPath.XPathNavigator RepeatNumber, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row1, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> row2, System.Xml.XPath.XPathNavigator startCol, System.Xml.XPath.XPathNavigator endCol) {
         // Store a sequence constructed from a temp tree
         System.Xml.Xsl.Runtime.XmlQueryItemSequence items1 = default;
         // Store a sequence constructed from a temp tree
@@ -422,7 +422,7 @@ public static partial class SpreadsheetConverter2Oox {
         // Construct content iterator to check for member of type element
         System.Xml.Xsl.Runtime.ContentIterator context = default;
         
-        // Only the first table-cell child is passed to yz, and the column counter starts at 1 for
+        // Only the first table-cell child is passed to ApplyScenarioModeAtPosition, and the column counter starts at 1 for
         // it; other children are skipped until that cell is found.
         context.Create(ctxt);
         while (context.MoveNext()) {
@@ -438,7 +438,7 @@ public static partial class SpreadsheetConverter2Oox {
             
             // Apply templates to the first cell only
             if (string.Equals(qualifiedName, "table:table-cell")) {
-                yz(runtime, context.Current, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), rowNumber, runtime.TextRtfConstruction(XsltConvert.ToString(row1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(row2), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(startCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(endCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+                ApplyScenarioModeAtPosition(runtime, context.Current, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), rowNumber, runtime.TextRtfConstruction(XsltConvert.ToString(row1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(row2), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(startCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(endCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
                 break;
             }
         }
@@ -449,13 +449,13 @@ public static partial class SpreadsheetConverter2Oox {
         if ((XsltConvert.ToDouble(RepeatNumber.Value) < XsltConvert.ToDouble(Repeat.Value))) {
             
             // On the recursive pass row1 and row2 are handed on as empty strings, not the original
-            // bounds; whatever yz does with bounds therefore sees empty values for every
+            // bounds; whatever ApplyScenarioModeAtPosition does with bounds therefore sees empty values for every
             // repetition after the first.
             items1 = XmlQueryItemSequence.CreateOrReuse(items1, (System.Xml.XPath.XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             items2 = XmlQueryItemSequence.CreateOrReuse(items2, (System.Xml.XPath.XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             // Each step of the recursion grows the call stack by one frame, so a very large repeat
             // count means a deep recursion rather than a loop.
-            bi(runtime, ctxt, runtime.TextRtfConstruction(XsltConvert.ToString((XsltConvert.ToDouble(rowNumber.Value) + 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(Repeat.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString((XsltConvert.ToDouble(RepeatNumber.Value) + 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), items1, items2, runtime.TextRtfConstruction(startCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(endCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+            ProcessRepeatedScenarioRow(runtime, ctxt, runtime.TextRtfConstruction(XsltConvert.ToString((XsltConvert.ToDouble(rowNumber.Value) + 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(Repeat.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString((XsltConvert.ToDouble(RepeatNumber.Value) + 1)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), items1, items2, runtime.TextRtfConstruction(startCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(endCol.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
             
             return;
         }

@@ -7,11 +7,11 @@ using System.Xml.Xsl.Runtime;
 public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Writes an axis's gridlines, then its details, then series label formatting, and hands the
-    /// same parameters to wm last, so wm's output follows everything written here. The arguments
-    /// after contextNode are passed through to wm and gw; this method reads none of them apart from
-    /// chartDirectory, which goes to hl for the gridline contents.
+    /// same parameters to WriteAxisTicksAndCrossing last, so wm's output follows everything written here. The arguments
+    /// after contextNode are passed through to WriteAxisTicksAndCrossing and WriteChartTitle; this method reads none of them apart from
+    /// chartDirectory, which goes to WriteChartShapeProperties for the gridline contents.
     /// </summary>
-    private static void wl(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator direction, XPathNavigator chartWidth, XPathNavigator chartHeight, XPathNavigator chartDirectory, XPathNavigator priority, XPathNavigator type) {
+    private static void WriteAxisGridlinesAndTitle(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator direction, XPathNavigator chartWidth, XPathNavigator chartHeight, XPathNavigator chartDirectory, XPathNavigator priority, XPathNavigator type) {
         XmlQueryOutput output = runtime.Output;
 
         ElementContentIterator gridIterator = new ElementContentIterator();
@@ -55,7 +55,7 @@ public static partial class SpreadsheetConverter2Oox {
                     // gridIterator.Current is passed rather than gridNode because gridNode has
                     // been moved onto the attribute by MoveToAttribute and no longer points at the
                     // element.
-                    hl(runtime, gridIterator.Current, chartDirectory, "");
+                    WriteChartShapeProperties(runtime, gridIterator.Current, chartDirectory, "");
                     output.WriteEndElement();
                 }
             }
@@ -65,11 +65,11 @@ public static partial class SpreadsheetConverter2Oox {
             // merged into one sequence. DocOrderDistinct below puts them in document order and
             // drops duplicates, so a node returned by more than one helper is examined once.
             XmlQueryNodeSequence chartTypeNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (XPathNavigator node in b(runtime, contextNode, ""))
+            foreach (XPathNavigator node in LookupChartKey(runtime, contextNode, ""))
                 chartTypeNodes.AddClone(node);
-            foreach (XPathNavigator node in c(runtime, contextNode, ""))
+            foreach (XPathNavigator node in LookupChartKeySecondDefinition(runtime, contextNode, ""))
                 chartTypeNodes.AddClone(node);
-            foreach (XPathNavigator node in d(runtime, contextNode, ""))
+            foreach (XPathNavigator node in LookupChartKeyThirdDefinition(runtime, contextNode, ""))
                 chartTypeNodes.AddClone(node);
 
             bool isRadar = false;
@@ -88,7 +88,7 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStartElement("c", "majorGridlines", "http://schemas.openxmlformats.org/drawingml/2006/chart");
                 // The unchecked namespace writes are used only where the element is freshly
                 // started with nothing written before it. The checked writes above are used
-                // because hl follows and may write into the same scope.
+                // because WriteChartShapeProperties follows and may write into the same scope.
                 output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
                 output.WriteNamespaceDeclarationUnchecked("number", "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0");
                 output.WriteNamespaceDeclarationUnchecked("draw", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
@@ -122,7 +122,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
 
         // This second pass follows the same rule as the major pass: one minorGridlines element per
-        // matching child, each filled by hl from that child.
+        // matching child, each filled by WriteChartShapeProperties from that child.
         if (hasMinor) {
             gridIterator = new ElementContentIterator();
             gridIterator.Create(contextNode, runtime.GetAtomizedName(343), runtime.GetAtomizedName(6));
@@ -144,35 +144,35 @@ public static partial class SpreadsheetConverter2Oox {
                     output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
                     output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
                     output.WriteNamespaceDeclaration("fo", "urn:oasis:names:tc:opendocument:xmlns:xsl-fo-compatible:1.0");
-                    hl(runtime, gridIterator.Current, chartDirectory, "");
+                    WriteChartShapeProperties(runtime, gridIterator.Current, chartDirectory, "");
                     output.WriteEndElement();
                 }
             }
         }
 
-        // Every matching child element is handed to gw in document order, after all gridlines have
+        // Every matching child element is handed to WriteChartTitle in document order, after all gridlines have
         // been written, so axis details always follow the gridline elements in the output.
         ElementContentIterator axisIterator = new ElementContentIterator();
         axisIterator.Create(contextNode, runtime.GetAtomizedName(216), runtime.GetAtomizedName(6));
         while (axisIterator.MoveNext()) {
-            gw(runtime, axisIterator.Current, chartWidth, chartHeight, chartDirectory);
+            WriteChartTitle(runtime, axisIterator.Current, chartWidth, chartHeight, chartDirectory);
         }
 
         // Series nodes are looked up by the value of an attribute on the axis. If the attribute is
         // missing, the sequence stays empty and the label loop below writes nothing.
         XmlQueryNodeSequence seriesNodes = XmlQueryNodeSequence.CreateOrReuse(null);
         // A clone is taken so that moving to the attribute leaves contextNode on the element,
-        // since contextNode is still passed to n, o, p, q and wm.
+        // since contextNode is still passed to n, o, p, q and WriteAxisTicksAndCrossing.
         XPathNavigator attributeNode = SyncToNavigator(null, contextNode);
         if (attributeNode.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(6))) {
             string seriesKey = attributeNode.Value;
-            foreach (XPathNavigator node in n(runtime, contextNode, seriesKey))
+            foreach (XPathNavigator node in FindStylesByName(runtime, contextNode, seriesKey))
                 seriesNodes.AddClone(node);
-            foreach (XPathNavigator node in o(runtime, contextNode, seriesKey))
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, contextNode, seriesKey))
                 seriesNodes.AddClone(node);
-            foreach (XPathNavigator node in p(runtime, contextNode, seriesKey))
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, contextNode, seriesKey))
                 seriesNodes.AddClone(node);
-            foreach (XPathNavigator node in q(runtime, contextNode, seriesKey))
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, contextNode, seriesKey))
                 seriesNodes.AddClone(node);
         }
 
@@ -189,13 +189,13 @@ public static partial class SpreadsheetConverter2Oox {
             attributeNode = SyncToNavigator(attributeNode, series);
             if (attributeNode.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15))) {
                 string labelKey = attributeNode.Value;
-                foreach (XPathNavigator node in n(runtime, series, labelKey))
+                foreach (XPathNavigator node in FindStylesByName(runtime, series, labelKey))
                     labelNodes.AddClone(node);
-                foreach (XPathNavigator node in o(runtime, series, labelKey))
+                foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, series, labelKey))
                     labelNodes.AddClone(node);
-                foreach (XPathNavigator node in p(runtime, series, labelKey))
+                foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, series, labelKey))
                     labelNodes.AddClone(node);
-                foreach (XPathNavigator node in q(runtime, series, labelKey))
+                foreach (XPathNavigator node in LookupStyleKey4(runtime, series, labelKey))
                     labelNodes.AddClone(node);
             }
             foreach (XPathNavigator label in runtime.DocOrderDistinct(labelNodes)) {
@@ -203,10 +203,10 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
 
-        // The argument order passed to wm differs from this method's own parameter order: type and
+        // The argument order passed to WriteAxisTicksAndCrossing differs from this method's own parameter order: type and
         // priority come first and direction comes last. Keep it in line with wm's signature when
         // either side changes.
-        wm(runtime, contextNode, type, priority, chartDirectory, chartHeight, chartWidth, direction);
+        WriteAxisTicksAndCrossing(runtime, contextNode, type, priority, chartDirectory, chartHeight, chartWidth, direction);
     }
 
     /// <summary>
@@ -215,7 +215,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// call. The order is kept because chart markup readers that check against the schema expect
     /// these elements in sequence.
     /// </summary>
-    private static void wo(XmlQueryRuntime runtime, XPathNavigator type, XPathNavigator priority, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth, XPathNavigator direction) {
+    private static void WriteCategoryAxisSettings(XmlQueryRuntime runtime, XPathNavigator type, XPathNavigator priority, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth, XPathNavigator direction) {
         XmlQueryOutput output = runtime.Output;
         // Each element repeats the full set of namespace declarations that this stylesheet emits.
         // A serializer drops a declaration that an enclosing element already makes, so the

@@ -63,7 +63,7 @@ public static partial class SpreadsheetConverter2Oox
 	/// that attribute is absent entirely does it fall back to looking up parentStyle in the style
 	/// sheet; a present attribute with any other value writes nothing.
 	/// </summary>
-	private static void wu(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator chartStyleDirectory, IList<XPathItem> chartDirectory, string parentStyle)
+	private static void WriteLineDash(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator chartStyleDirectory, IList<XPathItem> chartDirectory, string parentStyle)
 	{
 		XPathNavigator navigator = null;
 		XPathNavigator valueNavigator = null;
@@ -94,14 +94,14 @@ public static partial class SpreadsheetConverter2Oox
 				// the end calls below must follow it in this order.
 				output.WriteStartAttributeUnchecked("val");
 				// The sequence holds at most the one dash-name attribute; if that attribute is
-				// missing, go receives an empty sequence.
+				// missing, WritePresetDash receives an empty sequence.
 				dashNames = XmlQueryNodeSequence.CreateOrReuse(dashNames);
 				valueNavigator = SyncToNavigator(valueNavigator, node);
 				if (valueNavigator.MoveToAttribute(runtime.GetAtomizedName(202), runtime.GetAtomizedName(52)))
 				{
 					dashNames.AddClone(valueNavigator);
 				}
-				go(runtime, dashNames, chartStyleDirectory);
+				WritePresetDash(runtime, dashNames, chartStyleDirectory);
 				output.WriteEndAttributeUnchecked();
 				output.WriteEndElement();
 			}
@@ -158,7 +158,7 @@ public static partial class SpreadsheetConverter2Oox
 										{
 											dashNames.AddClone(valueNavigator);
 										}
-										go(runtime, dashNames, chartStyleDirectory);
+										WritePresetDash(runtime, dashNames, chartStyleDirectory);
 										output.WriteEndAttributeUnchecked();
 										output.WriteEndElement();
 									}
@@ -173,9 +173,9 @@ public static partial class SpreadsheetConverter2Oox
 
 	/// <summary>
 	/// Maps underline style, type and width attributes to a "u" attribute value, then always
-	/// continues with ww, even when no mapping applies.
+	/// continues with WriteStrikeAttribute, even when no mapping applies.
 	/// </summary>
-	private static void wv(XmlQueryRuntime runtime, XPathNavigator node)
+	private static void WriteUnderlineAttribute(XmlQueryRuntime runtime, XPathNavigator node)
 	{
 		XPathNavigator navigator = null;
 		XmlQueryOutput output = runtime.Output;
@@ -268,6 +268,6 @@ public static partial class SpreadsheetConverter2Oox
 			output.WriteStringUnchecked(underline);
 			output.WriteEndAttribute();
 		}
-		ww(runtime, node);
+		WriteStrikeAttribute(runtime, node);
 	}
 }

@@ -5,7 +5,7 @@ using System.Xml.Xsl.Runtime;
 using System.CodeDom.Compiler;
 
 public static partial class SpreadsheetConverter2Oox {
-	private static void wz(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator imageExt, XPathNavigator chart) {
+	private static void WritePictureBlipFill(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator imageExt, XPathNavigator chart) {
 		string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl";
 		ElementContentIterator hrefIterator = default(ElementContentIterator);
 		ElementContentIterator mediaIterator = default(ElementContentIterator);
@@ -161,7 +161,7 @@ public static partial class SpreadsheetConverter2Oox {
 		vf.WriteEndElementUnchecked("a", "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		vf.WriteEndElement();
 		vf.WriteEndElement();
-		gc(runtime, contextNode);
+		WritePictureShapeProperties(runtime, contextNode);
 	}
 	private static void xa(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator imageExt, XPathNavigator chart) {
 		string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl";
@@ -319,6 +319,6 @@ public static partial class SpreadsheetConverter2Oox {
 		vf.WriteEndElementUnchecked("a", "fillRect", "http://schemas.openxmlformats.org/drawingml/2006/main");
 		vf.WriteEndElement();
 		vf.WriteEndElement();
-		gc(runtime, contextNode);
+		WritePictureShapeProperties(runtime, contextNode);
 	}
 }

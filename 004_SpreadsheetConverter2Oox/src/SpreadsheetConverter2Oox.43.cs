@@ -1,6 +1,6 @@
 public static partial class SpreadsheetConverter2Oox {
     
-    private static void xb(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode, System.Xml.XPath.XPathNavigator ChartDirectory, string opacity, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> gradStyleName) {
+    private static void WriteGradientShadeProperties(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode, System.Xml.XPath.XPathNavigator ChartDirectory, string opacity, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> gradStyleName) {
         System.Xml.XPath.XPathNavigator radialCheck = default(System.Xml.XPath.XPathNavigator);
         System.Xml.XPath.XPathNavigator ellipsoidCheck = default(System.Xml.XPath.XPathNavigator);
         System.Xml.XPath.XPathNavigator linearCheck = default(System.Xml.XPath.XPathNavigator);
@@ -29,9 +29,9 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartAttributeUnchecked("path");
             output.WriteStringUnchecked("circle");
             output.WriteEndAttributeUnchecked();
-            fe(runtime, contextNode);
+            WriteGradientFillToRect(runtime, contextNode);
             output.WriteEndElement();
-            fd(runtime, contextNode);
+            WriteGradientTileRect(runtime, contextNode);
             return;
         }
 
@@ -53,9 +53,9 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartAttributeUnchecked("path");
             output.WriteStringUnchecked("shape");
             output.WriteEndAttributeUnchecked();
-            fe(runtime, contextNode);
+            WriteGradientFillToRect(runtime, contextNode);
             output.WriteEndElement();
-            fd(runtime, contextNode);
+            WriteGradientTileRect(runtime, contextNode);
             return;
         }
 
@@ -135,9 +135,9 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartAttributeUnchecked("path");
             output.WriteStringUnchecked("rect");
             output.WriteEndAttributeUnchecked();
-            fe(runtime, contextNode);
+            WriteGradientFillToRect(runtime, contextNode);
             output.WriteEndElement();
-            fd(runtime, contextNode);
+            WriteGradientTileRect(runtime, contextNode);
             return;
         }
 

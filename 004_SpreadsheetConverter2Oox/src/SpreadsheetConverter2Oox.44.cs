@@ -10,10 +10,10 @@ public static partial class SpreadsheetConverter2Oox
 {
     /// <summary>
     /// Decides whether a repeated row is written and, if so, passes its repeat count, its position
-    /// and the shared style state on to ep. The row is written only when the repeat attribute is
+    /// and the shared style state on to WriteRepeatedRow. The row is written only when the repeat attribute is
     /// present.
     /// </summary>
-    private static void xj(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator height, IList<XPathItem> pivotCells, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> ignoreFilter, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> CheckRowHidden, IList<XPathItem> MergeCellStyle, IList<XPathItem> MergeCell, IList<XPathItem> TableColumnTagNum, IList<XPathItem> defaultRowHeight, IList<XPathItem> cellNumber, IList<XPathItem> rowNumber) {
+    private static void CheckAndWriteRepeatedRow(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator height, IList<XPathItem> pivotCells, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> ignoreFilter, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> CheckRowHidden, IList<XPathItem> MergeCellStyle, IList<XPathItem> MergeCell, IList<XPathItem> TableColumnTagNum, IList<XPathItem> defaultRowHeight, IList<XPathItem> cellNumber, IList<XPathItem> rowNumber) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator repeatNav = null;
         XPathNavigator visibilityNav = null;
@@ -94,7 +94,7 @@ public static partial class SpreadsheetConverter2Oox
         }
         XPathNavigator firstRepeat = runtime.EndRtfConstruction(out output);
 
-        // This builds the same value a second time as its own fragment, because ep takes the
+        // This builds the same value a second time as its own fragment, because WriteRepeatedRow takes the
         // repeat value twice as separate arguments.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl", out output);
         valueNav = SyncToNavigator(valueNav, input);
@@ -113,7 +113,7 @@ public static partial class SpreadsheetConverter2Oox
         // The row number passes on one higher than it came in, so 4 becomes "5". Each list
         // argument is flattened to a single string before it is handed over. ignoreFilter is the
         // only one passed through unchanged.
-        ep(runtime, input, firstRepeat, secondRepeat,
+        WriteRepeatedRow(runtime, input, firstRepeat, secondRepeat,
             runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(rowNumber) + 1), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
             runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
             runtime.TextRtfConstruction(height.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
@@ -135,11 +135,11 @@ public static partial class SpreadsheetConverter2Oox
     }
 
     /// <summary>
-    /// Writes a row's outlineLevel and hidden attributes, then hands the row's first child to acv
-    /// with a starting value of "0". These attributes must be written before acv runs, because acv
+    /// Writes a row's outlineLevel and hidden attributes, then hands the row's first child to WriteRowCells
+    /// with a starting value of "0". These attributes must be written before WriteRowCells runs, because WriteRowCells
     /// may add content to the element.
     /// </summary>
-    private static void xk(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator rowId, XPathNavigator totalColCount, XPathNavigator sumColRepeted, XPathNavigator countColRepeted, XPathNavigator totalCell, XPathNavigator checkStyle, XPathNavigator height, IList<XPathItem> pivotCells, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> ignoreFilter, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> CheckRowHidden, IList<XPathItem> MergeCellStyle, IList<XPathItem> MergeCell, IList<XPathItem> TableColumnTagNum, IList<XPathItem> defaultRowHeight, IList<XPathItem> cellNumber, IList<XPathItem> rowNumber) {
+    private static void WriteRowOutlineAttributes(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator rowId, XPathNavigator totalColCount, XPathNavigator sumColRepeted, XPathNavigator countColRepeted, XPathNavigator totalCell, XPathNavigator checkStyle, XPathNavigator height, IList<XPathItem> pivotCells, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> ignoreFilter, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> CheckRowHidden, IList<XPathItem> MergeCellStyle, IList<XPathItem> MergeCell, IList<XPathItem> TableColumnTagNum, IList<XPathItem> defaultRowHeight, IList<XPathItem> cellNumber, IList<XPathItem> rowNumber) {
         XmlQueryOutput output = runtime.Output;
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         AncestorDocOrderIterator levelAncestors = default(AncestorDocOrderIterator);
@@ -193,9 +193,9 @@ public static partial class SpreadsheetConverter2Oox
             output.WriteEndAttribute();
         }
         children.Create(input);
-        // acv receives only the first child. A row with no children produces attributes alone.
+        // WriteRowCells receives only the first child. A row with no children produces attributes alone.
         if (children.MoveNext()) {
-            acv(runtime, children.Current,
+            WriteRowCells(runtime, children.Current,
                 runtime.TextRtfConstruction("0", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
                 rowNumber, cellNumber,
                 runtime.TextRtfConstruction(XsltConvert.ToString(TableColumnTagNum), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/cell.xsl"),
@@ -214,10 +214,10 @@ public static partial class SpreadsheetConverter2Oox
     }
 
     /// <summary>
-    /// Writes page margin attributes in inches. Each length is first turned into twips by fh and
+    /// Writes page margin attributes in inches. Each length is first turned into twips by WriteConvertedLength and
     /// then divided by 1440, so 720 twips gives 0.5.
     /// </summary>
-    private static void xn(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator pageStyle) {
+    private static void WritePageMarginAttributes(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator pageStyle) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator topNav = null;
         XPathNavigator parentNav = null;
@@ -266,7 +266,7 @@ public static partial class SpreadsheetConverter2Oox
                                     if (attrNav.MoveToAttribute(runtime.GetAtomizedName(178), runtime.GetAtomizedName(111))) {
                                         nodes.AddClone(attrNav);
                                     }
-                                    fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+                                    WriteConvertedLength(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
                                     headerOutput.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
                                 }
                             }
@@ -279,7 +279,7 @@ public static partial class SpreadsheetConverter2Oox
                     if (attrNav.MoveToAttribute(runtime.GetAtomizedName(142), runtime.GetAtomizedName(93))) {
                         nodes.AddClone(attrNav);
                     }
-                    fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+                    WriteConvertedLength(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
                     double topMargin = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440;
                     // The top value is the header height plus the top margin. For example, 720
                     // twips of header plus 1440 twips of margin give 0.5 + 1 = 1.5.
@@ -308,7 +308,7 @@ public static partial class SpreadsheetConverter2Oox
                         if (attrNav.MoveToAttribute(runtime.GetAtomizedName(178), runtime.GetAtomizedName(111))) {
                             nodes.AddClone(attrNav);
                         }
-                        fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+                        WriteConvertedLength(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
                         headerOutput.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
                         output.WriteEndAttribute();
                     }
@@ -326,7 +326,7 @@ public static partial class SpreadsheetConverter2Oox
             if (attrNav.MoveToAttribute(runtime.GetAtomizedName(143), runtime.GetAtomizedName(93))) {
                 nodes.AddClone(attrNav);
             }
-            fh(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+            WriteConvertedLength(runtime, nodes, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
             bottomOutput.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
             output.WriteEndAttribute();
         }

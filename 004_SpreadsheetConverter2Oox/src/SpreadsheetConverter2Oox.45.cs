@@ -1,7 +1,7 @@
 public static partial class SpreadsheetConverter2Oox {
     
     // Methods
-    private static void xo(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator pageStyle) {
+    private static void WritePageSetup(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator pageStyle) {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
         System.Xml.XPath.XPathNavigator navigator = null;
         System.Xml.Xsl.Runtime.ElementContentIterator children = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -65,26 +65,26 @@ public static partial class SpreadsheetConverter2Oox {
                 // unit, or with no unit, therefore has an empty string before "in" and becomes
                 // NaN.
                 if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(heightText, "cm")) {
-                    height = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(heightText, "cm")), adn(runtime));
+                    height = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(heightText, "cm")), PageHeightCmFormat(runtime));
                 } else {
-                    height = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(heightText, "in")), adm(runtime));
+                    height = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(heightText, "in")), PageHeightInchesFormat(runtime));
                 }
                 System.Xml.XPath.XPathNavigator heightTree = runtime.TextRtfConstruction(height, baseUri);
                 navigator = SyncToNavigator(navigator, context);
                 string widthText = !navigator.MoveToAttribute(runtime.GetAtomizedName(365), runtime.GetAtomizedName(93)) ? "" : navigator.Value;
                 string width;
                 if (System.Xml.Xsl.Runtime.XsltFunctions.Contains(widthText, "cm")) {
-                    width = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(widthText, "cm")), adl(runtime));
+                    width = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(widthText, "cm")), PageWidthCmFormat(runtime));
                 } else {
-                    width = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(widthText, "in")), adk(runtime));
+                    width = runtime.XsltFunctions.FormatNumberStatic(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(widthText, "in")), PageWidthInchesFormat(runtime));
                 }
                 System.Xml.XPath.XPathNavigator widthTree = runtime.TextRtfConstruction(width, baseUri);
                 // The unit passed on is taken from the width alone; the height is assumed to use
                 // the same unit.
                 string unit = !System.Xml.Xsl.Runtime.XsltFunctions.Contains(widthText, "cm") ? "in" : "cm";
-                // dm writes the paperSize attribute's value from the formatted height, width and
+                // WritePaperSize writes the paperSize attribute's value from the formatted height, width and
                 // unit, so it has to run between the attribute's start and end calls.
-                dm(runtime, heightTree, widthTree, runtime.TextRtfConstruction(unit, baseUri));
+                WritePaperSize(runtime, heightTree, widthTree, runtime.TextRtfConstruction(unit, baseUri));
                 output.WriteEndAttributeUnchecked();
             }
         }
@@ -155,9 +155,9 @@ public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>
     /// Writes the cols element, then sheetData, then runs the filter check and hands the remaining
-    /// sheet parts to xq. The output order is cols, sheetData, and then whatever xq writes.
+    /// sheet parts to WriteFilterSortAndConsolidation. The output order is cols, sheetData, and then whatever WriteFilterSortAndConsolidation writes.
     /// </summary>
-    private static void xp(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator defaultFontSize1, System.Xml.XPath.XPathNavigator defaultFontStyle, System.Xml.XPath.XPathNavigator CheckRowHidden, System.Xml.XPath.XPathNavigator CheckIfDefaultBorder, System.Xml.XPath.XPathNavigator CheckCollHidden, System.Xml.XPath.XPathNavigator defaultRowHeight, System.Xml.XPath.XPathNavigator pivotCells, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellStyles, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellFormats, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> contentFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> hyperlinkStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> multilines, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> tableId, System.Xml.XPath.XPathNavigator ignoreFilter, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellNumber, string sheetNum, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
+    private static void WriteColsAndSheetData(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator defaultFontSize1, System.Xml.XPath.XPathNavigator defaultFontStyle, System.Xml.XPath.XPathNavigator CheckRowHidden, System.Xml.XPath.XPathNavigator CheckIfDefaultBorder, System.Xml.XPath.XPathNavigator CheckCollHidden, System.Xml.XPath.XPathNavigator defaultRowHeight, System.Xml.XPath.XPathNavigator pivotCells, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellStyles, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellFormats, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> contentFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> hyperlinkStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> multilines, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> tableId, System.Xml.XPath.XPathNavigator ignoreFilter, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellNumber, string sheetNum, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
         System.Xml.Xsl.Runtime.DescendantIterator columnCheck = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.Xsl.Runtime.DescendantIterator columns = default(System.Xml.Xsl.Runtime.DescendantIterator);
@@ -188,11 +188,11 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteNamespaceDeclaration("meta", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
             output.WriteNamespaceDeclaration("svg", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
             output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-            // Only the first matching node is passed to acx, with the counter starting at "1"; any
-            // further nodes are left to acx to handle.
+            // Only the first matching node is passed to ApplyTemplatesWithColumnSettings, with the counter starting at "1"; any
+            // further nodes are left to ApplyTemplatesWithColumnSettings to handle.
             columns.Create(context, runtime.GetNameFilter(42), false);
             if (columns.MoveNext()) {
-                acx(runtime, columns.Current, runtime.TextRtfConstruction("1", baseUri), defaultFontSize, defaultFontSize1, defaultFontStyle);
+                ApplyTemplatesWithColumnSettings(runtime, columns.Current, runtime.TextRtfConstruction("1", baseUri), defaultFontSize, defaultFontSize1, defaultFontStyle);
             }
             output.WriteEndElement();
         }
@@ -211,50 +211,50 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteNamespaceDeclaration("meta", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
         output.WriteNamespaceDeclaration("svg", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-        // As with the columns, only the first row node goes to acy with the index "1", and acy
+        // As with the columns, only the first row node goes to WriteSheetDataRows with the index "1", and WriteSheetDataRows
         // takes the later rows in turn.
         rows.Create(context, runtime.GetNameFilter(5), false);
         if (rows.MoveNext()) {
-            acy(runtime, rows.Current, runtime.TextRtfConstruction("1", baseUri), cellNumber, sheetId, defaultRowHeight, ColumnTagNum, MergeCell, MergeCellStyle, CheckRowHidden, CheckIfDefaultBorder, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells);
+            WriteSheetDataRows(runtime, rows.Current, runtime.TextRtfConstruction("1", baseUri), cellNumber, sheetId, defaultRowHeight, ColumnTagNum, MergeCell, MergeCellStyle, CheckRowHidden, CheckIfDefaultBorder, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells);
         }
         output.WriteEndElement();
         // The scenarios of the scenario table that follows this one come after sheetData and before autoFilter.
         WriteScenarios(runtime, context);
-        // The output of bs in "check" mode is captured into a temporary tree and not written to
+        // The output of WriteAutoFilter in "check" mode is captured into a temporary tree and not written to
         // the sheet. The text it produces becomes ignoreFilterNew, and it decides below whether
         // the filter is written.
         runtime.StartRtfConstruction(baseUri, out output);
         navigator = SyncToNavigator(navigator, context);
         nameSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nameSequence, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
         checkSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(checkSequence, runtime.TextRtfConstruction("check", baseUri));
-        bs(runtime, context, nameSequence, checkSequence);
+        WriteAutoFilter(runtime, context, nameSequence, checkSequence);
         // EndRtfConstruction must pair with the StartRtfConstruction above so that output goes
-        // back to the real writer before xq writes anything.
+        // back to the real writer before WriteFilterSortAndConsolidation writes anything.
         System.Xml.XPath.XPathNavigator ignoreFilterNew = runtime.EndRtfConstruction(out output);
-        xq(runtime, context, ignoreFilterNew, sheetId, sheetNum, cellNumber, MergeCell, MergeCellStyle, ColumnTagNum, defaultFontSize, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells, defaultRowHeight, CheckCollHidden, CheckIfDefaultBorder, CheckRowHidden, defaultFontStyle, defaultFontSize1);
+        WriteFilterSortAndConsolidation(runtime, context, ignoreFilterNew, sheetId, sheetNum, cellNumber, MergeCell, MergeCellStyle, ColumnTagNum, defaultFontSize, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells, defaultRowHeight, CheckCollHidden, CheckIfDefaultBorder, CheckRowHidden, defaultFontStyle, defaultFontSize1);
     }
     
-    private static void xq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator ignoreFilterNew, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId, string sheetNum, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellNumber, System.Xml.XPath.XPathNavigator MergeCell, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator ignoreFilter, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> tableId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> multilines, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> hyperlinkStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> contentFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellFormats, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellStyles, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Xml.XPath.XPathNavigator pivotCells, System.Xml.XPath.XPathNavigator defaultRowHeight, System.Xml.XPath.XPathNavigator CheckCollHidden, System.Xml.XPath.XPathNavigator CheckIfDefaultBorder, System.Xml.XPath.XPathNavigator CheckRowHidden, System.Xml.XPath.XPathNavigator defaultFontStyle, System.Xml.XPath.XPathNavigator defaultFontSize1) {
+    private static void WriteFilterSortAndConsolidation(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator ignoreFilterNew, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId, string sheetNum, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellNumber, System.Xml.XPath.XPathNavigator MergeCell, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator ignoreFilter, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> tableId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> multilines, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> hyperlinkStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> contentFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellFormats, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellStyles, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Xml.XPath.XPathNavigator pivotCells, System.Xml.XPath.XPathNavigator defaultRowHeight, System.Xml.XPath.XPathNavigator CheckCollHidden, System.Xml.XPath.XPathNavigator CheckIfDefaultBorder, System.Xml.XPath.XPathNavigator CheckRowHidden, System.Xml.XPath.XPathNavigator defaultFontStyle, System.Xml.XPath.XPathNavigator defaultFontSize1) {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence nameSequence = null;
         System.Xml.XPath.XPathNavigator navigator = null;
         System.Xml.Xsl.Runtime.XmlQueryItemSequence checkSequence = null;
-        // An empty check result means the filter can be kept. In that case bs runs again with an
+        // An empty check result means the filter can be kept. In that case WriteAutoFilter runs again with an
         // empty mode value and writes it for real. Any other result drops the filter and sends a
         // RemovedFilter message, so the converted sheet has no filter for that table.
         if (string.Equals(ignoreFilterNew.Value, "")) {
             navigator = SyncToNavigator(navigator, context);
             nameSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nameSequence, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
             checkSequence = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(checkSequence, (System.Xml.XPath.XPathItem)System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            bs(runtime, context, nameSequence, checkSequence);
+            WriteAutoFilter(runtime, context, nameSequence, checkSequence);
         } else {
             runtime.SendMessage(System.Xml.Xsl.Runtime.XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.RemovedFilter", baseUri)));
         }
         // These calls run in both branches, after the filter is written or dropped, and in this
         // fixed order.
         navigator = SyncToNavigator(navigator, context);
-        bz(runtime, context, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
-        bl(runtime, context);
-        bf(runtime, context);
+        WriteUnfilteredSortState(runtime, context, runtime.TextRtfConstruction(!navigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : navigator.Value, baseUri));
+        WriteDataConsolidations(runtime, context);
+        ReportLinkedTableSources(runtime, context);
     }
 }

@@ -1,9 +1,9 @@
 public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Writes the sheet-view attributes (showRowColHeaders, zoomScale, activeTab, view) on the
-    /// current element, then hands on to xs with the same arguments reordered.
+    /// current element, then hands on to WriteSheetPane with the same arguments reordered.
     /// </summary>
-    private static void xr(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator ActiveTable, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
+    private static void WriteSheetViewAttributes(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator ActiveTable, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence activeTableNumberSequence = default;
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.XPath.XPathNavigator settings = runtime.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
@@ -75,17 +75,17 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStringUnchecked("pageBreakPreview");
             output.WriteEndAttribute();
         }
-        xs(runtime, sheetId, MergeCell, MergeCellStyle, strSheetName, ActiveTable, ActiveTableNumber, pageBreakView);
+        WriteSheetPane(runtime, sheetId, MergeCell, MergeCellStyle, strSheetName, ActiveTable, ActiveTableNumber, pageBreakView);
     }
 
     private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> CollectConfigItems(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator settings, string name) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence items = new System.Xml.Xsl.Runtime.XmlQueryNodeSequence();
         // Matches from both lookups are merged; DocOrderDistinct then drops duplicates and sorts
         // into document order, so index 0 is the earliest entry.
-        foreach (System.Xml.XPath.XPathNavigator item in l(runtime, settings, name)) {
+        foreach (System.Xml.XPath.XPathNavigator item in FindConfigItemsByName(runtime, settings, name)) {
             items.AddClone(item);
         }
-        foreach (System.Xml.XPath.XPathNavigator item in m(runtime, settings, name)) {
+        foreach (System.Xml.XPath.XPathNavigator item in FindConfigItemsByNameSecondDefinition(runtime, settings, name)) {
             items.AddClone(item);
         }
         return runtime.DocOrderDistinct(items);

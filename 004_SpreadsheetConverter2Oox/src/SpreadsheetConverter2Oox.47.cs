@@ -11,7 +11,7 @@ using System.Xml.Xsl.Runtime;
 public static partial class SpreadsheetConverter2Oox
 {
     
-    private static void xs(XmlQueryRuntime runtime, IList<XPathItem> sheetId, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> strSheetName, XPathNavigator ActiveTable, XPathNavigator ActiveTableNumber, XPathNavigator pageBreakView) {
+    private static void WriteSheetPane(XmlQueryRuntime runtime, IList<XPathItem> sheetId, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> strSheetName, XPathNavigator ActiveTable, XPathNavigator ActiveTableNumber, XPathNavigator pageBreakView) {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
         XmlQueryOutput output = runtime.Output;
 
@@ -103,7 +103,7 @@ public static partial class SpreadsheetConverter2Oox
         XPathNavigator horizontalSplitMode = runtime.TextRtfConstruction(FindViewSetting("HorizontalSplitMode") ?? "0", baseUri);
         XPathNavigator verticalSplitMode = runtime.TextRtfConstruction(FindViewSetting("VerticalSplitMode") ?? "0", baseUri);
         // A mode of 2 marks a frozen split; any other value, including the "0" default for a
-        // missing setting, writes no pane at all, and xt still runs below.
+        // missing setting, writes no pane at all, and WriteSelection still runs below.
         if (XsltConvert.ToDouble(horizontalSplitMode.Value) == 2d || XsltConvert.ToDouble(verticalSplitMode.Value) == 2d)
         {
             // Positions are read only after a frozen mode is found; a missing position becomes
@@ -140,15 +140,15 @@ public static partial class SpreadsheetConverter2Oox
                 output.WriteEndAttributeUnchecked();
             }
             output.WriteStartAttributeUnchecked("topLeftCell");
-            // output is switched to a result-tree-fragment writer so that ms writes into a
+            // output is switched to a result-tree-fragment writer so that WriteColumnName writes into a
             // fragment instead of into the attribute; the attribute text is written through
             // stref_output once that fragment is complete.
             XmlQueryOutput stref_output = output;
             runtime.StartRtfConstruction(baseUri, out output);
             XmlQueryNodeSequence columnSequence = null;
             columnSequence = XmlQueryNodeSequence.CreateOrReuse(columnSequence, horizontalSplitPosition);
-            ms(runtime, columnSequence);
-            // The result of ms on the horizontal position is joined with the vertical position
+            WriteColumnName(runtime, columnSequence);
+            // The result of WriteColumnName on the horizontal position is joined with the vertical position
             // plus one, so a vertical position of 3 gives a row part of "4".
             stref_output.WriteStringUnchecked(string.Concat(runtime.EndRtfConstruction(out output).Value, XsltConvert.ToString(XsltConvert.ToDouble(verticalSplitPosition.Value) + 1d)));
             // EndRtfConstruction has handed the original writer back through output, so this
@@ -184,7 +184,7 @@ public static partial class SpreadsheetConverter2Oox
         }
         // This call runs whether or not a pane was written, and it receives the split modes as
         // fragments.
-        xt(runtime, verticalSplitMode, horizontalSplitMode, pageBreakView, ActiveTableNumber, ActiveTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
+        WriteSelection(runtime, verticalSplitMode, horizontalSplitMode, pageBreakView, ActiveTableNumber, ActiveTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
     }
 }
 

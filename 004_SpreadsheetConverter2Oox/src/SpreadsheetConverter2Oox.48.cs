@@ -1,5 +1,5 @@
 public static partial class SpreadsheetConverter2Oox {
-    private static void xt(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator VSplit, System.Xml.XPath.XPathNavigator HSplit, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator ActiveTable, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
+    private static void WriteSelection(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator VSplit, System.Xml.XPath.XPathNavigator HSplit, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator ActiveTable, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "selection", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -14,7 +14,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteNamespaceDeclaration("meta", "urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
         output.WriteNamespaceDeclaration("svg", "urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
         output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-        // The column is not a plain string. It is captured as a result tree fragment, so ms writes
+        // The column is not a plain string. It is captured as a result tree fragment, so WriteColumnName writes
         // into output between StartRtfConstruction and EndRtfConstruction. The out parameter
         // rebinds output to the fragment writer and then back to the selection element. Writing
         // activeCell before EndRtfConstruction would send the attribute into the fragment instead
@@ -22,11 +22,11 @@ public static partial class SpreadsheetConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
         System.Xml.XPath.XPathNavigator cursorX = FindViewCursorSetting(runtime, strSheetName, "CursorPositionX");
         // When the settings part or the CursorPositionX item is absent, the column falls back to
-        // "0", the first column. That value is only the input to ms, which builds the column text
+        // "0", the first column. That value is only the input to WriteColumnName, which builds the column text
         // inside the surrounding RTF construction.
         string columnNumber = cursorX != null ? cursorX.Value : "0";
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence columnNumberSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(columnNumber, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
-        ms(runtime, columnNumberSequence);
+        WriteColumnName(runtime, columnNumberSequence);
         System.Xml.XPath.XPathNavigator col = runtime.EndRtfConstruction(out output);
         System.Xml.XPath.XPathNavigator cursorY = FindViewCursorSetting(runtime, strSheetName, "CursorPositionY");
         string rowNumber = cursorY != null ? cursorY.Value : "0";
@@ -40,9 +40,9 @@ public static partial class SpreadsheetConverter2Oox {
         // written without escaping, so they are assumed to be plain reference text.
         output.WriteStringUnchecked(string.Concat(col.Value, checkedRow.Value));
         output.WriteEndAttribute();
-        // The pane and sqref attributes are added by xu/xv. This has to happen before
+        // The pane and sqref attributes are added by InvokeSelectionPaneTemplate/xv. This has to happen before
         // WriteEndElement, while selection still accepts attributes.
-        xu(runtime, checkedRow, row, col, sheetId, MergeCell, MergeCellStyle, strSheetName, ActiveTable, ActiveTableNumber, pageBreakView, HSplit, VSplit);
+        InvokeSelectionPaneTemplate(runtime, checkedRow, row, col, sheetId, MergeCell, MergeCellStyle, strSheetName, ActiveTable, ActiveTableNumber, pageBreakView, HSplit, VSplit);
         output.WriteEndElement();
     }
     /// <summary>
@@ -122,8 +122,8 @@ public static partial class SpreadsheetConverter2Oox {
         System.Xml.XPath.XPathNavigator nameAttribute = node.Clone();
         return nameAttribute.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(18)) && string.Equals(nameAttribute.Value, configName);
     }
-    private static void xu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator checkedRow, System.Xml.XPath.XPathNavigator row, System.Xml.XPath.XPathNavigator col, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId, System.Xml.XPath.XPathNavigator MergeCell, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator ActiveTable, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator HSplit, System.Xml.XPath.XPathNavigator VSplit) {
-        xv(runtime, checkedRow, row, col, VSplit, HSplit, pageBreakView, ActiveTableNumber, ActiveTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
+    private static void InvokeSelectionPaneTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator checkedRow, System.Xml.XPath.XPathNavigator row, System.Xml.XPath.XPathNavigator col, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId, System.Xml.XPath.XPathNavigator MergeCell, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator ActiveTable, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator HSplit, System.Xml.XPath.XPathNavigator VSplit) {
+        WriteSelectionRangeAndPane(runtime, checkedRow, row, col, VSplit, HSplit, pageBreakView, ActiveTableNumber, ActiveTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
     }
     /// <summary>
     /// Writes sqref as the same single cell as activeCell. The pane attribute is added only when
@@ -131,7 +131,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// 2 and the other is neither 0 nor 2, the pane attribute is still started, but it is written
     /// with an empty value.
     /// </summary>
-    private static void xv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator checkedRow, System.Xml.XPath.XPathNavigator row, System.Xml.XPath.XPathNavigator col, System.Xml.XPath.XPathNavigator VSplit, System.Xml.XPath.XPathNavigator HSplit, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator ActiveTable, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
+    private static void WriteSelectionRangeAndPane(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator checkedRow, System.Xml.XPath.XPathNavigator row, System.Xml.XPath.XPathNavigator col, System.Xml.XPath.XPathNavigator VSplit, System.Xml.XPath.XPathNavigator HSplit, System.Xml.XPath.XPathNavigator pageBreakView, System.Xml.XPath.XPathNavigator ActiveTableNumber, System.Xml.XPath.XPathNavigator ActiveTable, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartAttributeLocalName("sqref");
         output.WriteStringUnchecked(string.Concat(col.Value, checkedRow.Value));
@@ -151,25 +151,25 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
     /// <summary>
-    /// Processes one sheet's cells. dh, di and ml run first and always run. The conditional
-    /// formatting steps run only when ConditionalCellStyle is non-empty. xx runs last in every
+    /// Processes one sheet's cells. WriteSheetViews, WriteSheetFormatAndData and WriteMergeCells run first and always run. The conditional
+    /// formatting steps run only when ConditionalCellStyle is non-empty. WriteValidationsLinksAndBreaks runs last in every
     /// case.
     /// </summary>
-    private static void xw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode, System.Xml.XPath.XPathNavigator ignoreFilter, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator baseFontSize, System.Xml.XPath.XPathNavigator pageStyle, System.Xml.XPath.XPathNavigator masterPage, System.Xml.XPath.XPathNavigator pivotCells, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator ConditionalCellStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellStyles, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellFormats, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> contentFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> hyperlinkStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> multilines, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> tableId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellNumber) {
-        dh(runtime, contextNode, sheetId, MergeCell, MergeCellStyle, strSheetName);
-        di(runtime, contextNode, sheetId, "", cellNumber, MergeCell, MergeCellStyle, ColumnTagNum, defaultFontSize, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells);
-        ml(runtime, contextNode, MergeCell);
+    private static void WriteWorksheetBody(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode, System.Xml.XPath.XPathNavigator ignoreFilter, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator baseFontSize, System.Xml.XPath.XPathNavigator pageStyle, System.Xml.XPath.XPathNavigator masterPage, System.Xml.XPath.XPathNavigator pivotCells, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator MergeCell, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator ConditionalCellStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellStyles, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellFormats, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> styleFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> contentFontsCount, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> hyperlinkStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> multilines, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> tableId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> sheetId, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> cellNumber) {
+        WriteSheetViews(runtime, contextNode, sheetId, MergeCell, MergeCellStyle, strSheetName);
+        WriteSheetFormatAndData(runtime, contextNode, sheetId, "", cellNumber, MergeCell, MergeCellStyle, ColumnTagNum, defaultFontSize, ignoreFilter, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, pivotCells);
+        WriteMergeCells(runtime, contextNode, MergeCell);
         int position;
         System.Xml.Xsl.Runtime.DescendantIterator descendants = default;
         System.Xml.XPath.XPathNavigator tableName = default, styleTableName = default;
-        // An empty ConditionalCellStyle means there are no conditional styles, so the acz and eh
+        // An empty ConditionalCellStyle means there are no conditional styles, so the WriteTableConditionalFormats and WriteColumnConditionalFormats
         // passes are skipped entirely.
         if (!string.Equals(ConditionalCellStyle.Value, "")) {
             position = 0;
             descendants.Create(contextNode, runtime.GetNameFilter(5), false);
-            // This loop visits at most one descendant. It stops after the first match, so acz runs
+            // This loop visits at most one descendant. It stops after the first match, so WriteTableConditionalFormats runs
             // once, on the first node of name filter 5 below contextNode, starting from row 1 and
-            // column 1. If there is no such descendant, acz is not called.
+            // column 1. If there is no such descendant, WriteTableConditionalFormats is not called.
             while (true) {
                 if (!descendants.MoveNext()) {
                     break;
@@ -186,14 +186,14 @@ public static partial class SpreadsheetConverter2Oox {
                     // attribute does not move contextNode itself. If the attribute is missing, the
                     // table name passed on is the empty string.
                     tableName = SyncToNavigator(tableName, contextNode);
-                    acz(runtime, firstNode, startRow, startColumn, runtime.TextRtfConstruction(!tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : tableName.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), ColumnTagNum, MergeCell);
+                    WriteTableConditionalFormats(runtime, firstNode, startRow, startColumn, runtime.TextRtfConstruction(!tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : tableName.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), ColumnTagNum, MergeCell);
                 }
             }
             // A separate navigator is used here because tableName may already sit on an attribute,
             // or may never have been positioned if the loop ran zero times.
             styleTableName = SyncToNavigator(styleTableName, contextNode);
-            eh(runtime, contextNode, runtime.TextRtfConstruction(!styleTableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : styleTableName.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), ConditionalCellStyle);
+            WriteColumnConditionalFormats(runtime, contextNode, runtime.TextRtfConstruction(!styleTableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? "" : styleTableName.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), ConditionalCellStyle);
         }
-        xx(runtime, contextNode, cellNumber, sheetId, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, ConditionalCellStyle, strSheetName, MergeCell, MergeCellStyle, pivotCells, masterPage, pageStyle, baseFontSize, defaultFontSize, ColumnTagNum, ignoreFilter);
+        WriteValidationsLinksAndBreaks(runtime, contextNode, cellNumber, sheetId, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, ConditionalCellStyle, strSheetName, MergeCell, MergeCellStyle, pivotCells, masterPage, pageStyle, baseFontSize, defaultFontSize, ColumnTagNum, ignoreFilter);
     }
 }

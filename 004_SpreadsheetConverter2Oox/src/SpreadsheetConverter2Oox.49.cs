@@ -6,7 +6,7 @@ using System.Xml.Xsl.Runtime;
 using System.Xml.XPath;
 
 public static partial class SpreadsheetConverter2Oox {
-	private static void xx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, IList<System.Xml.XPath.XPathItem> cellNumber, IList<System.Xml.XPath.XPathItem> sheetId, IList<System.Xml.XPath.XPathItem> tableId, IList<System.Xml.XPath.XPathItem> multilines, IList<System.Xml.XPath.XPathItem> hyperlinkStyle, IList<System.Xml.XPath.XPathItem> contentFontsCount, IList<System.Xml.XPath.XPathItem> styleFontsCount, IList<System.Xml.XPath.XPathItem> cellFormats, IList<System.Xml.XPath.XPathItem> cellStyles, IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Xml.XPath.XPathNavigator ConditionalCellStyle, IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCell, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator pivotCells, System.Xml.XPath.XPathNavigator masterPage, System.Xml.XPath.XPathNavigator pageStyle, System.Xml.XPath.XPathNavigator baseFontSize, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator ignoreFilter)
+	private static void WriteValidationsLinksAndBreaks(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, IList<System.Xml.XPath.XPathItem> cellNumber, IList<System.Xml.XPath.XPathItem> sheetId, IList<System.Xml.XPath.XPathItem> tableId, IList<System.Xml.XPath.XPathItem> multilines, IList<System.Xml.XPath.XPathItem> hyperlinkStyle, IList<System.Xml.XPath.XPathItem> contentFontsCount, IList<System.Xml.XPath.XPathItem> styleFontsCount, IList<System.Xml.XPath.XPathItem> cellFormats, IList<System.Xml.XPath.XPathItem> cellStyles, IList<System.Xml.XPath.XPathItem> CheckIfConditional, System.Xml.XPath.XPathNavigator ConditionalCellStyle, IList<System.Xml.XPath.XPathItem> strSheetName, System.Xml.XPath.XPathNavigator MergeCell, System.Xml.XPath.XPathNavigator MergeCellStyle, System.Xml.XPath.XPathNavigator pivotCells, System.Xml.XPath.XPathNavigator masterPage, System.Xml.XPath.XPathNavigator pageStyle, System.Xml.XPath.XPathNavigator baseFontSize, System.Xml.XPath.XPathNavigator defaultFontSize, System.Xml.XPath.XPathNavigator ColumnTagNum, System.Xml.XPath.XPathNavigator ignoreFilter)
 		{
 			ElementContentIterator iterator = default;
 			ElementContentIterator iterator2 = default;
@@ -56,7 +56,7 @@ public static partial class SpreadsheetConverter2Oox {
 				xo.WriteNamespaceDeclaration($"meta", $"urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
 				xo.WriteNamespaceDeclaration($"svg", $"urn:oasis:names:tc:opendocument:xmlns:svg-compatible:1.0");
 				xo.WriteNamespaceDeclaration($"office", $"urn:oasis:names:tc:opendocument:xmlns:office:1.0");
-				// The loop passes only the first matching child of current to ada and stops on the
+				// The loop passes only the first matching child of current to WriteDataValidations and stops on the
 				// second. If there is none, dataValidations is written with no content.
 				int index = 0;
 				iterator3.Create(current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
@@ -75,18 +75,18 @@ public static partial class SpreadsheetConverter2Oox {
 					{
 						xPathNavigator2 = SyncToNavigator(xPathNavigator2, current);
 						// The two "1" values and the attribute read from current are wrapped as
-						// text fragments because ada takes fragment parameters. A missing
+						// text fragments because WriteDataValidations takes fragment parameters. A missing
 						// attribute passes an empty string.
-						ada(runtime, iterator3.Current, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction(xPathNavigator2.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? xPathNavigator2.Value : "", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), ColumnTagNum, MergeCell);
+						WriteDataValidations(runtime, iterator3.Current, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction(xPathNavigator2.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? xPathNavigator2.Value : "", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), ColumnTagNum, MergeCell);
 					}
 				}
 				xo.WriteEndElement();
 			}
 			// These calls write output in this order, between dataValidations and rowBreaks.
 			// Moving them changes element order in the sheet XML, which the target schema fixes.
-			ds(runtime, current);
-			dk(runtime, pageStyle);
-			dj(runtime, masterPage);
+			WriteHyperlinks(runtime, current);
+			WritePrintAndPageSetup(runtime, pageStyle);
+			WriteSheetHeaderFooter(runtime, masterPage);
 			xPathNavigator3 = SyncToNavigator(xPathNavigator3, current);
 			xPathNavigator3.MoveToRoot();
 			bool hasPageBreak = false;
@@ -125,9 +125,9 @@ public static partial class SpreadsheetConverter2Oox {
 			{
 				// Output is redirected into a temporary fragment so the break list can be measured
 				// before the rowBreaks start tag and its count attributes are written.
-				// EndRtfConstruction restores xo to the real output.
+				// EndRtfConstruction restores WritePageSetup to the real output.
 				runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out xo);
-				// Only the first matching descendant is passed to adb; the loop stops on the
+				// Only the first matching descendant is passed to WriteRowBreakIds; the loop stops on the
 				// second. Its generated id ties the result back to this node.
 				int index2 = 0;
 				descendantIterator.Create(current, runtime.GetNameFilter(5), false);
@@ -144,7 +144,7 @@ public static partial class SpreadsheetConverter2Oox {
 					}
 					if (index2 == 1)
 					{
-						adb(runtime, descendantIterator.Current, runtime.GenerateId(current));
+						WriteRowBreakIds(runtime, descendantIterator.Current, runtime.GenerateId(current));
 					}
 				}
 				var rtfNav = runtime.EndRtfConstruction(out xo);
@@ -176,21 +176,21 @@ public static partial class SpreadsheetConverter2Oox {
 					xo.WriteStartAttributeUnchecked($"manualBreakCount");
 					xo.WriteStringUnchecked(num.Value);
 					xo.WriteEndAttributeUnchecked();
-					dw(runtime, rtfNav);
+					WriteRowBreaks(runtime, rtfNav);
 					xo.WriteEndElement();
 				}
 			}
 			// Runs last so its output follows rowBreaks. The parameters are passed on in reverse
 			// order, matching xy's own signature.
-			xy(runtime, current, ignoreFilter, ColumnTagNum, defaultFontSize, baseFontSize, pageStyle, masterPage, pivotCells, MergeCellStyle, MergeCell, strSheetName, ConditionalCellStyle, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, sheetId, cellNumber);
+			WriteColumnBreaksAndDrawingRefs(runtime, current, ignoreFilter, ColumnTagNum, defaultFontSize, baseFontSize, pageStyle, masterPage, pivotCells, MergeCellStyle, MergeCell, strSheetName, ConditionalCellStyle, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, sheetId, cellNumber);
 		}
 
 		/// <summary>
-		/// Writes one revision rrc element for a table:deletion node, then always hands on to yb,
+		/// Writes one revision rrc element for a table:deletion node, then always hands on to ProcessNextRevisionChange,
 		/// whatever node was given. Any other node, or a deletion of a type other than column or
 		/// row, writes nothing here.
 		/// </summary>
-		private static void ya(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator rId)
+		private static void WriteDeletionRevision(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Xml.XPath.XPathNavigator rId)
 		{
 			System.Xml.XPath.XPathNavigator xPathNavigator = null;
 			System.Xml.Xsl.Runtime.XmlQueryNodeSequence xmlQueryNodeSequence = null;
@@ -211,12 +211,12 @@ public static partial class SpreadsheetConverter2Oox {
 				// Row number is the zero-based position plus one, used in the row references below
 				// (position 0 gives "A1:XFD1").
 				var rowNumber = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(xPathNavigator.MoveToAttribute(runtime.GetAtomizedName(372), runtime.GetAtomizedName(8)) ? xPathNavigator.Value : "") + 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl");
-				// Builds the column reference by passing the same attribute value to ms inside a
+				// Builds the column reference by passing the same attribute value to WriteColumnName inside a
 				// temporary fragment. The result, rtfNav, is used only by the column branch.
 				runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl", out xo);
 				xPathNavigator2 = SyncToNavigator(xPathNavigator2, current);
 				xmlQueryNodeSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(xmlQueryNodeSequence, runtime.TextRtfConstruction(xPathNavigator2.MoveToAttribute(runtime.GetAtomizedName(372), runtime.GetAtomizedName(8)) ? xPathNavigator2.Value : "", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
-				ms(runtime, xmlQueryNodeSequence);
+				WriteColumnName(runtime, xmlQueryNodeSequence);
 				var rtfNav = runtime.EndRtfConstruction(out xo);
 				xPathNavigator3 = SyncToNavigator(xPathNavigator3, current);
 				// sId is the source attribute plus one. A missing or non-numeric value turns into
@@ -341,7 +341,7 @@ public static partial class SpreadsheetConverter2Oox {
 					}
 				}
 			}
-			yb(runtime, current, rId);
+			ProcessNextRevisionChange(runtime, current, rId);
 		}
 
 }

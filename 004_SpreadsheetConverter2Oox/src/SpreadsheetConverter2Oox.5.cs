@@ -13,9 +13,9 @@ public static partial class SpreadsheetConverter2Oox {
     /// Writes the scenario input cell for one source cell at row rowNumber. If the context node has
     /// the value child, it writes a single inputCells element. Otherwise it writes one inputCells
     /// per column where the cell's repeated column span overlaps startCol..endCol. It always ends
-    /// by handing the same state to ym.
+    /// by handing the same state to ContinueWithNextScenarioCell.
     /// </summary>
-    private static void bj(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> row1, IList<XPathItem> row2, IList<XPathItem> startCol, IList<XPathItem> endCol) {
+    private static void WriteScenarioInputCells(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> row1, IList<XPathItem> row2, IList<XPathItem> startCol, IList<XPathItem> endCol) {
         XmlQueryItemSequence previousColumn = default(XmlQueryItemSequence);
         ElementContentIterator metaDocumentIterator = default(ElementContentIterator), metaIterator = default(ElementContentIterator), generatorIterator = default(ElementContentIterator);
         XPathNavigator openOfficeNavigator = default(XPathNavigator), microsoftTestNavigator = default(XPathNavigator), microsoftNavigator = default(XPathNavigator), shiftedNavigator = default(XPathNavigator), otherNavigator = default(XPathNavigator);
@@ -26,11 +26,11 @@ public static partial class SpreadsheetConverter2Oox {
         runtime.StartRtfConstruction((@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), out output);
         // Redirect results to RTF container
         XmlQueryRuntime columnRuntime = runtime;
-        // ms receives the column number minus one, and its output is captured as the text of
+        // WriteColumnName receives the column number minus one, and its output is captured as the text of
         // columnRtf. For example, colNumber 5 passes 4. The captured text becomes the column part
         // of the r attribute at line 97.
         previousColumn = XmlQueryItemSequence.CreateOrReuse(previousColumn, XmlILStorageConverter.DoubleToAtomicValue((XsltConvert.ToDouble(colNumber) - (1d)), 2, runtime));
-        ms(columnRuntime, previousColumn);
+        WriteColumnName(columnRuntime, previousColumn);
         // Ending the RTF construction restores output to the real writer, so nothing after this
         // point goes into columnRtf.
         XPathNavigator columnRtf = runtime.EndRtfConstruction(out output);
@@ -118,7 +118,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteNamespaceDeclarationUnchecked(@"meta", @"urn:oasis:names:tc:opendocument:xmlns:meta:1.0");
             output.WriteNamespaceDeclarationUnchecked(@"office", @"urn:oasis:names:tc:opendocument:xmlns:office:1.0");
             output.WriteStartAttributeUnchecked(@"r");
-            // The cell reference joins the column text from ms with the row number, with no
+            // The cell reference joins the column text from WriteColumnName with the row number, with no
             // separator.
             output.WriteStringUnchecked((columnRtf.Value + XsltConvert.ToString(rowNumber))
             );
@@ -146,7 +146,7 @@ public static partial class SpreadsheetConverter2Oox {
                 if (library1.RelationalOperator(operator1, rangeEnd1, endCol)) {
                     // The cells written here run from startCol through endCol inclusive, with one
                     // inputCells element per column.
-                    bk(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(startCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+                    WriteScenarioInputCellRange(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(startCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
                     handled = true;
                 }
             }
@@ -162,7 +162,7 @@ public static partial class SpreadsheetConverter2Oox {
                     if (library3.RelationalOperator(operator3, rangeEnd3, endCol)) {
                         // The upper bound here is colNumber + repeat - 1, the last repeated
                         // column. For example, colNumber 3 with repeat 4 gives 6.
-                        bk(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(startCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(
+                        WriteScenarioInputCellRange(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(startCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(
                          ((XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(repeatRtf.Value)) - (1d))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
                         handled = true;
                     }
@@ -175,7 +175,7 @@ public static partial class SpreadsheetConverter2Oox {
                 double operator4 = 4d;
                 rangeEnd4 = XmlQueryItemSequence.CreateOrReuse(rangeEnd4, XmlILStorageConverter.DoubleToAtomicValue((XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(repeatRtf.Value)), 2, runtime));
                 if (library4.RelationalOperator(operator4, rangeEnd4, endCol)) {
-                    bk(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(colNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+                    WriteScenarioInputCellRange(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(colNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
                     handled = true;
                 }
             }
@@ -186,14 +186,14 @@ public static partial class SpreadsheetConverter2Oox {
                 if (library5.RelationalOperator(operator5, rangeEnd5, endCol)) {
                     // This branch writes from colNumber through colNumber + repeat - 1. For
                     // example, colNumber 10 with repeat 2 writes columns 10 and 11.
-                    bk(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(colNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(
+                    WriteScenarioInputCellRange(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString(colNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(
                      ((XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(repeatRtf.Value)) - (1d))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
                 }
             }
         }
-        // ym receives the computed repeat and column text together with all range bounds, so it
+        // ContinueWithNextScenarioCell receives the computed repeat and column text together with all range bounds, so it
         // runs on both the single-cell path and the range path.
-        ym(runtime, contextNode, repeatRtf, columnRtf, endCol, startCol, row2, row1, rowNumber, colNumber);
+        ContinueWithNextScenarioCell(runtime, contextNode, repeatRtf, columnRtf, endCol, startCol, row2, row1, rowNumber, colNumber);
     }
     
     /// <summary>
@@ -202,7 +202,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// not a number. Recursion depth equals the number of columns. For example, start 3 and end 5
     /// writes three elements and recurses four times.
     /// </summary>
-    private static void bk(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator start, XPathNavigator end, XPathNavigator rowNumber) {
+    private static void WriteScenarioInputCellRange(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator start, XPathNavigator end, XPathNavigator rowNumber) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence previousColumn = default(XmlQueryItemSequence);
         ElementContentIterator valueIterator = default(ElementContentIterator);
@@ -230,9 +230,9 @@ public static partial class SpreadsheetConverter2Oox {
             runtime.StartRtfConstruction((@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), out output);
             // Redirect results to RTF container
             XmlQueryRuntime columnRuntime = runtime;
-            // As in bj, ms receives the column minus one. For example, start 3 passes 2.
+            // As in WriteScenarioInputCells, WriteColumnName receives the column minus one. For example, start 3 passes 2.
             previousColumn = XmlQueryItemSequence.CreateOrReuse(previousColumn, XmlILStorageConverter.DoubleToAtomicValue((XsltConvert.ToDouble(start.Value) - (1d)), 2, runtime));
-            ms(columnRuntime, previousColumn);
+            WriteColumnName(columnRuntime, previousColumn);
             // After this call output again refers to the attribute writer, so the closing calls
             // below act on the open r attribute.
             XPathNavigator columnRtf = runtime.EndRtfConstruction(out output);
@@ -246,7 +246,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
             // The next call advances start by one and passes end and row unchanged as text.
-            bk(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString((XsltConvert.ToDouble(start.Value) + (1d))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(end.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(rowNumber.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+            WriteScenarioInputCellRange(runtime, contextNode, runtime.TextRtfConstruction(XsltConvert.ToString((XsltConvert.ToDouble(start.Value) + (1d))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(end.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"), runtime.TextRtfConstruction(rowNumber.Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
         }
     }
     
@@ -254,7 +254,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Writes a dataConsolidate element for each consolidation element found under every sheet of
     /// the document.
     /// </summary>
-    private static void bl(XmlQueryRuntime runtime, XPathNavigator contextNode) {
+    private static void WriteDataConsolidations(XmlQueryRuntime runtime, XPathNavigator contextNode) {
         ElementContentIterator documentIterator = default(ElementContentIterator);
         XPathNavigator root = default(XPathNavigator);
         ElementContentIterator bodyIterator = default(ElementContentIterator), sheetIterator = default(ElementContentIterator), consolidationIterator = default(ElementContentIterator), testDocumentIterator = default(ElementContentIterator);
@@ -380,16 +380,16 @@ public static partial class SpreadsheetConverter2Oox {
                                                 XmlQueryRuntime refsRuntime = runtime;
                                                 sourceNavigator = SyncToNavigator(sourceNavigator, rangeConsolidationIterator.Current);
                                                 // The attribute value is wrapped twice as text, so
-                                                // bm receives a text navigator whose value is the
+                                                // WriteConsolidationDataRefs receives a text navigator whose value is the
                                                 // raw attribute string, or empty when the attribute
                                                 // is absent.
                                                 XPathNavigator sourceRtf = runtime.TextRtfConstruction(runtime.TextRtfConstruction(sourceNavigator.MoveToAttribute(runtime.GetAtomizedName(66), runtime.GetAtomizedName(8)) ? sourceNavigator.Value : (@""), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/data_consolidation.xsl").Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/data_consolidation.xsl");
                                                 targetNavigator = SyncToNavigator(targetNavigator, rangeConsolidationIterator.Current);
                                                 targetSequence = XmlQueryNodeSequence.CreateOrReuse(targetSequence, runtime.TextRtfConstruction(runtime.TextRtfConstruction(targetNavigator.MoveToAttribute(runtime.GetAtomizedName(67), runtime.GetAtomizedName(8)) ? targetNavigator.Value : (@""), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/data_consolidation.xsl").Value, @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/data_consolidation.xsl"));
-                                                // bm is called only when both attributes were found,
+                                                // WriteConsolidationDataRefs is called only when both attributes were found,
                                                 // so its two arguments are never built from missing
                                                 // attributes.
-                                                bm(refsRuntime, sourceRtf, targetSequence);
+                                                WriteConsolidationDataRefs(refsRuntime, sourceRtf, targetSequence);
                                             }
                                         }
                                         output.WriteEndElement();

@@ -130,7 +130,7 @@ public static partial class SpreadsheetConverter2Oox {
         System.Xml.XPath.XPathItem chartItem3;
         System.Xml.Xsl.Runtime.XmlQuerySequence<string> errorArgs = default(System.Xml.Xsl.Runtime.XmlQuerySequence<string>);
         if (keyQName.Equals(new System.Xml.XmlQualifiedName("styleMap", ""))) {
-            styleMapItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ap(runtime, context, keyValue));
+            styleMapItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupStyleMapKey(runtime, context, keyValue));
             styleMapIndex = -1;
             for (; ((true) 
                         && (((styleMapIndex = (styleMapIndex + 1)) < styleMapItems.Count) 
@@ -141,7 +141,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         else {
             if (keyQName.Equals(new System.Xml.XmlQualifiedName("pageStyle", ""))) {
-                pageStyleItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ao(runtime, context, keyValue));
+                pageStyleItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindPageLayoutsByName(runtime, context, keyValue));
                 pageStyleIndex = -1;
                 for (; ((true) 
                             && (((pageStyleIndex = (pageStyleIndex + 1)) < pageStyleItems.Count) 
@@ -152,7 +152,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             else {
                 if (keyQName.Equals(new System.Xml.XmlQualifiedName("hyperlink", ""))) {
-                    hyperlinkItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(an(runtime, context, keyValue));
+                    hyperlinkItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindLinksByHref(runtime, context, keyValue));
                     hyperlinkIndex = -1;
                     for (; ((true) 
                                 && (((hyperlinkIndex = (hyperlinkIndex + 1)) < hyperlinkItems.Count) 
@@ -163,7 +163,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 else {
                     if (keyQName.Equals(new System.Xml.XmlQualifiedName("font", ""))) {
-                        fontItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(am(runtime, context, keyValue));
+                        fontItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindFontFacesByName(runtime, context, keyValue));
                         fontIndex = -1;
                         for (; ((true) 
                                     && (((fontIndex = (fontIndex + 1)) < fontItems.Count) 
@@ -174,7 +174,7 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                     else {
                         if (keyQName.Equals(new System.Xml.XmlQualifiedName("time", ""))) {
-                            timeItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(al(runtime, context, keyValue));
+                            timeItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindTimeStylesByName(runtime, context, keyValue));
                             timeIndex = -1;
                             for (; ((true) 
                                         && (((timeIndex = (timeIndex + 1)) < timeItems.Count) 
@@ -185,7 +185,7 @@ public static partial class SpreadsheetConverter2Oox {
                         }
                         else {
                             if (keyQName.Equals(new System.Xml.XmlQualifiedName("date", ""))) {
-                                dateItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ak(runtime, context, keyValue));
+                                dateItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindDateStylesByName(runtime, context, keyValue));
                                 dateIndex = -1;
                                 for (; ((true) 
                                             && (((dateIndex = (dateIndex + 1)) < dateItems.Count) 
@@ -196,7 +196,7 @@ public static partial class SpreadsheetConverter2Oox {
                             }
                             else {
                                 if (keyQName.Equals(new System.Xml.XmlQualifiedName("currency", ""))) {
-                                    currencyItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(aj(runtime, context, keyValue));
+                                    currencyItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindCurrencyStylesByName(runtime, context, keyValue));
                                     currencyIndex = -1;
                                     for (; ((true) 
                                                 && (((currencyIndex = (currencyIndex + 1)) < currencyItems.Count) 
@@ -207,7 +207,7 @@ public static partial class SpreadsheetConverter2Oox {
                                 }
                                 else {
                                     if (keyQName.Equals(new System.Xml.XmlQualifiedName("percentage", ""))) {
-                                        percentageItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ai(runtime, context, keyValue));
+                                        percentageItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindPercentageStylesByName(runtime, context, keyValue));
                                         percentageIndex = -1;
                                         for (; ((true) 
                                                     && (((percentageIndex = (percentageIndex + 1)) < percentageItems.Count) 
@@ -218,7 +218,7 @@ public static partial class SpreadsheetConverter2Oox {
                                     }
                                     else {
                                         if (keyQName.Equals(new System.Xml.XmlQualifiedName("text", ""))) {
-                                            textItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ah(runtime, context, keyValue));
+                                            textItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindTextStylesByName(runtime, context, keyValue));
                                             textIndex = -1;
                                             for (; ((true) 
                                                         && (((textIndex = (textIndex + 1)) < textItems.Count) 
@@ -229,7 +229,7 @@ public static partial class SpreadsheetConverter2Oox {
                                         }
                                         else {
                                             if (keyQName.Equals(new System.Xml.XmlQualifiedName("table-cell", ""))) {
-                                                tableCellItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ag(runtime, context, keyValue));
+                                                tableCellItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindCellsByStyleName(runtime, context, keyValue));
                                                 tableCellIndex = -1;
                                                 for (; ((true) 
                                                             && (((tableCellIndex = (tableCellIndex + 1)) < tableCellItems.Count) 
@@ -240,7 +240,7 @@ public static partial class SpreadsheetConverter2Oox {
                                             }
                                             else {
                                                 if (keyQName.Equals(new System.Xml.XmlQualifiedName("SP2axis", ""))) {
-                                                    axisItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ae(runtime, context, keyValue));
+                                                    axisItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupAxisKey(runtime, context, keyValue));
                                                     axisIndex1 = -1;
                                                     for (; ((true) 
                                                                 && (((axisIndex1 = (axisIndex1 + 1)) < axisItems1.Count) 
@@ -248,7 +248,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                         axisItem1 = axisItems1[axisIndex1];
                                                         output.WriteItem(axisItem1);
                                                     }
-                                                    axisItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(af(runtime, context, keyValue));
+                                                    axisItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupAxisKeySecondDefinition(runtime, context, keyValue));
                                                     axisIndex2 = -1;
                                                     for (; ((true) 
                                                                 && (((axisIndex2 = (axisIndex2 + 1)) < axisItems2.Count) 
@@ -259,7 +259,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                 }
                                                 else {
                                                     if (keyQName.Equals(new System.Xml.XmlQualifiedName("series", ""))) {
-                                                        seriesItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ac(runtime, context, keyValue));
+                                                        seriesItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupSeriesKey(runtime, context, keyValue));
                                                         seriesIndex1 = -1;
                                                         for (; ((true) 
                                                                     && (((seriesIndex1 = (seriesIndex1 + 1)) < seriesItems1.Count) 
@@ -267,7 +267,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                             seriesItem1 = seriesItems1[seriesIndex1];
                                                             output.WriteItem(seriesItem1);
                                                         }
-                                                        seriesItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ad(runtime, context, keyValue));
+                                                        seriesItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupSeriesKeySecondDefinition(runtime, context, keyValue));
                                                         seriesIndex2 = -1;
                                                         for (; ((true) 
                                                                     && (((seriesIndex2 = (seriesIndex2 + 1)) < seriesItems2.Count) 
@@ -278,7 +278,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                     }
                                                     else {
                                                         if (keyQName.Equals(new System.Xml.XmlQualifiedName("header", ""))) {
-                                                            headerItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(aa(runtime, context, keyValue));
+                                                            headerItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupHeaderKey(runtime, context, keyValue));
                                                             headerIndex1 = -1;
                                                             for (; ((true) 
                                                                         && (((headerIndex1 = (headerIndex1 + 1)) < headerItems1.Count) 
@@ -286,7 +286,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                 headerItem1 = headerItems1[headerIndex1];
                                                                 output.WriteItem(headerItem1);
                                                             }
-                                                            headerItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(ab(runtime, context, keyValue));
+                                                            headerItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupHeaderKeySecondDefinition(runtime, context, keyValue));
                                                             headerIndex2 = -1;
                                                             for (; ((true) 
                                                                         && (((headerIndex2 = (headerIndex2 + 1)) < headerItems2.Count) 
@@ -297,7 +297,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                         }
                                                         else {
                                                             if (keyQName.Equals(new System.Xml.XmlQualifiedName("rows", ""))) {
-                                                                rowsItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(y(runtime, context, keyValue));
+                                                                rowsItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupRowsKey1(runtime, context, keyValue));
                                                                 rowsIndex1 = -1;
                                                                 for (; ((true) 
                                                                             && (((rowsIndex1 = (rowsIndex1 + 1)) < rowsItems1.Count) 
@@ -305,7 +305,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                     rowsItem1 = rowsItems1[rowsIndex1];
                                                                     output.WriteItem(rowsItem1);
                                                                 }
-                                                                rowsItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(z(runtime, context, keyValue));
+                                                                rowsItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupRowsKey2(runtime, context, keyValue));
                                                                 rowsIndex2 = -1;
                                                                 for (; ((true) 
                                                                             && (((rowsIndex2 = (rowsIndex2 + 1)) < rowsItems2.Count) 
@@ -316,7 +316,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                             }
                                                             else {
                                                                 if (keyQName.Equals(new System.Xml.XmlQualifiedName("number", ""))) {
-                                                                    numberItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(u(runtime, context, keyValue));
+                                                                    numberItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumberKey1(runtime, context, keyValue));
                                                                     numberIndex1 = -1;
                                                                     for (; ((true) 
                                                                                 && (((numberIndex1 = (numberIndex1 + 1)) < numberItems1.Count) 
@@ -324,7 +324,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                         numberItem1 = numberItems1[numberIndex1];
                                                                         output.WriteItem(numberItem1);
                                                                     }
-                                                                    numberItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(v(runtime, context, keyValue));
+                                                                    numberItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumberKey2(runtime, context, keyValue));
                                                                     numberIndex2 = -1;
                                                                     for (; ((true) 
                                                                                 && (((numberIndex2 = (numberIndex2 + 1)) < numberItems2.Count) 
@@ -332,7 +332,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                         numberItem2 = numberItems2[numberIndex2];
                                                                         output.WriteItem(numberItem2);
                                                                     }
-                                                                    numberItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(w(runtime, context, keyValue));
+                                                                    numberItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumberKey3(runtime, context, keyValue));
                                                                     numberIndex3 = -1;
                                                                     for (; ((true) 
                                                                                 && (((numberIndex3 = (numberIndex3 + 1)) < numberItems3.Count) 
@@ -340,7 +340,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                         numberItem3 = numberItems3[numberIndex3];
                                                                         output.WriteItem(numberItem3);
                                                                     }
-                                                                    numberItems4 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(x(runtime, context, keyValue));
+                                                                    numberItems4 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumberKey4(runtime, context, keyValue));
                                                                     numberIndex4 = -1;
                                                                     for (; ((true) 
                                                                                 && (((numberIndex4 = (numberIndex4 + 1)) < numberItems4.Count) 
@@ -351,7 +351,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                 }
                                                                 else {
                                                                     if (keyQName.Equals(new System.Xml.XmlQualifiedName("numtextStyle", ""))) {
-                                                                        numTextStyleItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(r(runtime, context, keyValue));
+                                                                        numTextStyleItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumTextStyleKey1(runtime, context, keyValue));
                                                                         numTextStyleIndex1 = -1;
                                                                         for (; ((true) 
                                                                                     && (((numTextStyleIndex1 = (numTextStyleIndex1 + 1)) < numTextStyleItems1.Count) 
@@ -359,7 +359,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                             numTextStyleItem1 = numTextStyleItems1[numTextStyleIndex1];
                                                                             output.WriteItem(numTextStyleItem1);
                                                                         }
-                                                                        numTextStyleItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(s(runtime, context, keyValue));
+                                                                        numTextStyleItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumTextStyleKey2(runtime, context, keyValue));
                                                                         numTextStyleIndex2 = -1;
                                                                         for (; ((true) 
                                                                                     && (((numTextStyleIndex2 = (numTextStyleIndex2 + 1)) < numTextStyleItems2.Count) 
@@ -367,7 +367,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                             numTextStyleItem2 = numTextStyleItems2[numTextStyleIndex2];
                                                                             output.WriteItem(numTextStyleItem2);
                                                                         }
-                                                                        numTextStyleItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(t(runtime, context, keyValue));
+                                                                        numTextStyleItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupNumTextStyleKey3(runtime, context, keyValue));
                                                                         numTextStyleIndex3 = -1;
                                                                         for (; ((true) 
                                                                                     && (((numTextStyleIndex3 = (numTextStyleIndex3 + 1)) < numTextStyleItems3.Count) 
@@ -378,7 +378,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                     }
                                                                     else {
                                                                         if (keyQName.Equals(new System.Xml.XmlQualifiedName("style", ""))) {
-                                                                            styleItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(n(runtime, context, keyValue));
+                                                                            styleItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindStylesByName(runtime, context, keyValue));
                                                                             styleIndex1 = -1;
                                                                             for (; ((true) 
                                                                                         && (((styleIndex1 = (styleIndex1 + 1)) < styleItems1.Count) 
@@ -386,7 +386,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                 styleItem1 = styleItems1[styleIndex1];
                                                                                 output.WriteItem(styleItem1);
                                                                             }
-                                                                            styleItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(o(runtime, context, keyValue));
+                                                                            styleItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindStylesByNameSecondDefinition(runtime, context, keyValue));
                                                                             styleIndex2 = -1;
                                                                             for (; ((true) 
                                                                                         && (((styleIndex2 = (styleIndex2 + 1)) < styleItems2.Count) 
@@ -394,7 +394,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                 styleItem2 = styleItems2[styleIndex2];
                                                                                 output.WriteItem(styleItem2);
                                                                             }
-                                                                            styleItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(p(runtime, context, keyValue));
+                                                                            styleItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindStylesByNameThirdDefinition(runtime, context, keyValue));
                                                                             styleIndex3 = -1;
                                                                             for (; ((true) 
                                                                                         && (((styleIndex3 = (styleIndex3 + 1)) < styleItems3.Count) 
@@ -402,7 +402,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                 styleItem3 = styleItems3[styleIndex3];
                                                                                 output.WriteItem(styleItem3);
                                                                             }
-                                                                            styleItems4 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(q(runtime, context, keyValue));
+                                                                            styleItems4 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupStyleKey4(runtime, context, keyValue));
                                                                             styleIndex4 = -1;
                                                                             for (; ((true) 
                                                                                         && (((styleIndex4 = (styleIndex4 + 1)) < styleItems4.Count) 
@@ -413,7 +413,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                         }
                                                                         else {
                                                                             if (keyQName.Equals(new System.Xml.XmlQualifiedName("ConfigItem", ""))) {
-                                                                                configItemItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(l(runtime, context, keyValue));
+                                                                                configItemItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindConfigItemsByName(runtime, context, keyValue));
                                                                                 configItemIndex1 = -1;
                                                                                 for (; ((true) 
                                                                                             && (((configItemIndex1 = (configItemIndex1 + 1)) < configItemItems1.Count) 
@@ -421,7 +421,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                     configItemItem1 = configItemItems1[configItemIndex1];
                                                                                     output.WriteItem(configItemItem1);
                                                                                 }
-                                                                                configItemItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(m(runtime, context, keyValue));
+                                                                                configItemItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindConfigItemsByNameSecondDefinition(runtime, context, keyValue));
                                                                                 configItemIndex2 = -1;
                                                                                 for (; ((true) 
                                                                                             && (((configItemIndex2 = (configItemIndex2 + 1)) < configItemItems2.Count) 
@@ -432,7 +432,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                             }
                                                                             else {
                                                                                 if (keyQName.Equals(new System.Xml.XmlQualifiedName("tableMasterPage", ""))) {
-                                                                                    tableMasterPageItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(k(runtime, context, keyValue));
+                                                                                    tableMasterPageItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindTableStylesByName(runtime, context, keyValue));
                                                                                     tableMasterPageIndex = -1;
                                                                                     for (; ((true) 
                                                                                                 && (((tableMasterPageIndex = (tableMasterPageIndex + 1)) < tableMasterPageItems.Count) 
@@ -443,7 +443,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                 }
                                                                                 else {
                                                                                     if (keyQName.Equals(new System.Xml.XmlQualifiedName("StyleFamily", ""))) {
-                                                                                        styleFamilyItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(j(runtime, context, keyValue));
+                                                                                        styleFamilyItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindStylesByFamily(runtime, context, keyValue));
                                                                                         styleFamilyIndex = -1;
                                                                                         for (; ((true) 
                                                                                                     && (((styleFamilyIndex = (styleFamilyIndex + 1)) < styleFamilyItems.Count) 
@@ -454,7 +454,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                     }
                                                                                     else {
                                                                                         if (keyQName.Equals(new System.Xml.XmlQualifiedName("table-row", ""))) {
-                                                                                            tableRowItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(i(runtime, context, keyValue));
+                                                                                            tableRowItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupTableRowKey(runtime, context, keyValue));
                                                                                             tableRowIndex = -1;
                                                                                             for (; ((true) 
                                                                                                         && (((tableRowIndex = (tableRowIndex + 1)) < tableRowItems.Count) 
@@ -465,7 +465,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                         }
                                                                                         else {
                                                                                             if (keyQName.Equals(new System.Xml.XmlQualifiedName("OldValue", ""))) {
-                                                                                                oldValueItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(h(runtime, context, keyValue));
+                                                                                                oldValueItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindContentChangesById(runtime, context, keyValue));
                                                                                                 oldValueIndex = -1;
                                                                                                 for (; ((true) 
                                                                                                             && (((oldValueIndex = (oldValueIndex + 1)) < oldValueItems.Count) 
@@ -476,7 +476,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                             }
                                                                                             else {
                                                                                                 if (keyQName.Equals(new System.Xml.XmlQualifiedName("table", ""))) {
-                                                                                                    tableItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(f(runtime, context, keyValue));
+                                                                                                    tableItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupTableKey(runtime, context, keyValue));
                                                                                                     tableIndex1 = -1;
                                                                                                     for (; ((true) 
                                                                                                                 && (((tableIndex1 = (tableIndex1 + 1)) < tableItems1.Count) 
@@ -484,7 +484,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                                         tableItem1 = tableItems1[tableIndex1];
                                                                                                         output.WriteItem(tableItem1);
                                                                                                     }
-                                                                                                    tableItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(g(runtime, context, keyValue));
+                                                                                                    tableItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(FindTablesByName(runtime, context, keyValue));
                                                                                                     tableIndex2 = -1;
                                                                                                     for (; ((true) 
                                                                                                                 && (((tableIndex2 = (tableIndex2 + 1)) < tableItems2.Count) 
@@ -495,7 +495,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                                 }
                                                                                                 else {
                                                                                                     if (keyQName.Equals(new System.Xml.XmlQualifiedName("pivot", ""))) {
-                                                                                                        pivotItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(e(runtime, context, keyValue));
+                                                                                                        pivotItems = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupPivotKey(runtime, context, keyValue));
                                                                                                         pivotIndex = -1;
                                                                                                         for (; ((true) 
                                                                                                                     && (((pivotIndex = (pivotIndex + 1)) < pivotItems.Count) 
@@ -506,7 +506,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                                     }
                                                                                                     else {
                                                                                                         if (keyQName.Equals(new System.Xml.XmlQualifiedName("chart", ""))) {
-                                                                                                            chartItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(b(runtime, context, keyValue));
+                                                                                                            chartItems1 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupChartKey(runtime, context, keyValue));
                                                                                                             chartIndex1 = -1;
                                                                                                             for (; ((true) 
                                                                                                                         && (((chartIndex1 = (chartIndex1 + 1)) < chartItems1.Count) 
@@ -514,7 +514,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                                                 chartItem1 = chartItems1[chartIndex1];
                                                                                                                 output.WriteItem(chartItem1);
                                                                                                             }
-                                                                                                            chartItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(c(runtime, context, keyValue));
+                                                                                                            chartItems2 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupChartKeySecondDefinition(runtime, context, keyValue));
                                                                                                             chartIndex2 = -1;
                                                                                                             for (; ((true) 
                                                                                                                         && (((chartIndex2 = (chartIndex2 + 1)) < chartItems2.Count) 
@@ -522,7 +522,7 @@ public static partial class SpreadsheetConverter2Oox {
                                                                                                                 chartItem2 = chartItems2[chartIndex2];
                                                                                                                 output.WriteItem(chartItem2);
                                                                                                             }
-                                                                                                            chartItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(d(runtime, context, keyValue));
+                                                                                                            chartItems3 = System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(LookupChartKeyThirdDefinition(runtime, context, keyValue));
                                                                                                             chartIndex3 = -1;
                                                                                                             for (; ((true) 
                                                                                                                         && (((chartIndex3 = (chartIndex3 + 1)) < chartItems3.Count) 

@@ -2,12 +2,12 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Applies the template rules for the current node while the caller's fourteen settings are in
     /// scope. An element named by atomized names 14/15 whose attribute 16/15 equals "table-cell"
-    /// goes to kz with the settings. An element named 263/27 produces nothing. Every other node
-    /// falls to the built-in rules, which recurse through abf, not abe. The settings therefore
+    /// goes to WriteCellStyleXf with the settings. An element named 263/27 produces nothing. Every other node
+    /// falls to the built-in rules, which recurse through ApplyDefaultCellXfTemplates, not ApplyAutomaticStyleXfTemplates. The settings therefore
     /// reach only a cell met directly at this level. A cell nested under a non-matching element is
-    /// handled by abf and gets empty strings instead.
+    /// handled by ApplyDefaultCellXfTemplates and gets empty strings instead.
     /// </summary>
-    private static void abe(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position, System.Xml.XPath.XPathNavigator param1, System.Xml.XPath.XPathNavigator param2, System.Xml.XPath.XPathNavigator param3, System.Xml.XPath.XPathNavigator param4, System.Xml.XPath.XPathNavigator param5, System.Xml.XPath.XPathNavigator param6, System.Xml.XPath.XPathNavigator param7, System.Xml.XPath.XPathNavigator param8, System.Xml.XPath.XPathNavigator param9, System.Xml.XPath.XPathNavigator param10, System.Xml.XPath.XPathNavigator param11, System.Xml.XPath.XPathNavigator param12, System.Xml.XPath.XPathNavigator param13, System.Xml.XPath.XPathNavigator param14) {
+    private static void ApplyAutomaticStyleXfTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position, System.Xml.XPath.XPathNavigator param1, System.Xml.XPath.XPathNavigator param2, System.Xml.XPath.XPathNavigator param3, System.Xml.XPath.XPathNavigator param4, System.Xml.XPath.XPathNavigator param5, System.Xml.XPath.XPathNavigator param6, System.Xml.XPath.XPathNavigator param7, System.Xml.XPath.XPathNavigator param8, System.Xml.XPath.XPathNavigator param9, System.Xml.XPath.XPathNavigator param10, System.Xml.XPath.XPathNavigator param11, System.Xml.XPath.XPathNavigator param12, System.Xml.XPath.XPathNavigator param13, System.Xml.XPath.XPathNavigator param14) {
         System.Xml.XPath.XPathNavigator attributeNavigator = default;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence paramSeq1 = default, paramSeq2 = default, paramSeq3 = default, paramSeq4 = default, paramSeq5 = default, paramSeq6 = default, paramSeq7 = default, paramSeq8 = default, paramSeq9 = default, paramSeq10 = default, paramSeq11 = default, paramSeq12 = default, paramSeq13 = default, paramSeq14 = default, childSeq = default;
         System.Xml.Xsl.Runtime.ElementContentIterator childIterator = default;
@@ -43,7 +43,7 @@ public static partial class SpreadsheetConverter2Oox {
             case 0:
                 break;
             case 1:
-                // Each setting is wrapped as a node sequence in the same order kz expects its
+                // Each setting is wrapped as a node sequence in the same order WriteCellStyleXf expects its
                 // first fourteen parameters. Reordering these lines swaps settings silently.
                 paramSeq1 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq1, param1);
                 paramSeq2 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq2, param2);
@@ -71,15 +71,15 @@ public static partial class SpreadsheetConverter2Oox {
                 emptySeq1 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq1, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                 emptySeq2 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq2, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                 // The same children are gathered a second time into a separate sequence, so the
-                // two kz arguments never share one sequence object.
+                // two WriteCellStyleXf arguments never share one sequence object.
                 childSeq2 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(childSeq2);
                 childIterator2.Create(current, runtime.GetAtomizedName(407), runtime.GetAtomizedName(139));
                 while (childIterator2.MoveNext()) {
                     childSeq2.AddClone(childIterator2.Current);
                 }
-                // kz does all output for the cell. The return skips the built-in rules, so the
+                // WriteCellStyleXf does all output for the cell. The return skips the built-in rules, so the
                 // cell's text is not also copied here.
-                kz(runtime, current, position, paramSeq1, paramSeq2, paramSeq3, paramSeq4, paramSeq5, paramSeq6, paramSeq7, paramSeq8, paramSeq9, paramSeq10, paramSeq11, paramSeq12, paramSeq13, paramSeq14, childSeq, emptySeq1, emptySeq2, childSeq2);
+                WriteCellStyleXf(runtime, current, position, paramSeq1, paramSeq2, paramSeq3, paramSeq4, paramSeq5, paramSeq6, paramSeq7, paramSeq8, paramSeq9, paramSeq10, paramSeq11, paramSeq12, paramSeq13, paramSeq14, childSeq, emptySeq1, emptySeq2, childSeq2);
                 return;
             default:
                 // Mask 508 covers bits 2 through 8: attribute, namespace, text, the two whitespace
@@ -92,9 +92,9 @@ public static partial class SpreadsheetConverter2Oox {
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
                         childPosition = childPosition + 1;
-                        // Recursion goes to abf, which takes no settings. From this point down,
+                        // Recursion goes to ApplyDefaultCellXfTemplates, which takes no settings. From this point down,
                         // nested cells see empty strings in place of the caller's values.
-                        abf(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
+                        ApplyDefaultCellXfTemplates(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
                     }
                 }
                 else {
@@ -111,10 +111,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// This is the mode's entry without settings. Its matching is the same as abe, but a matched
+    /// This is the mode's entry without settings. Its matching is the same as ApplyAutomaticStyleXfTemplates, but a matched
     /// cell receives empty strings in all fourteen setting slots.
     /// </summary>
-    private static void abf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
+    private static void ApplyDefaultCellXfTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
         System.Xml.XPath.XPathNavigator attributeNavigator = default;
         System.Xml.Xsl.Runtime.XmlQueryItemSequence emptySeq1 = default, emptySeq2 = default, emptySeq3 = default, emptySeq4 = default, emptySeq5 = default, emptySeq6 = default, emptySeq7 = default, emptySeq8 = default, emptySeq9 = default, emptySeq10 = default, emptySeq11 = default, emptySeq12 = default, emptySeq13 = default, emptySeq14 = default;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence childSeq = default;
@@ -126,7 +126,7 @@ public static partial class SpreadsheetConverter2Oox {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         int templateKind;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element) {
-            // These are the same name and attribute tests as abe, so both entries agree on what
+            // These are the same name and attribute tests as ApplyAutomaticStyleXfTemplates, so both entries agree on what
             // counts as a cell.
             if (runtime.IsQNameEqual(current, 14, 15)) {
                 attributeNavigator = SyncToNavigator(attributeNavigator, current);
@@ -160,7 +160,7 @@ public static partial class SpreadsheetConverter2Oox {
                 emptySeq13 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq13, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                 emptySeq14 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq14, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                 childSeq = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(childSeq);
-                // Children named 407/139 are gathered as in abe, so a cell's content is found the
+                // Children named 407/139 are gathered as in ApplyAutomaticStyleXfTemplates, so a cell's content is found the
                 // same way whether or not settings were given.
                 childIterator.Create(current, runtime.GetAtomizedName(407), runtime.GetAtomizedName(139));
                 while (childIterator.MoveNext()) {
@@ -173,7 +173,7 @@ public static partial class SpreadsheetConverter2Oox {
                 while (childIterator2.MoveNext()) {
                     childSeq2.AddClone(childIterator2.Current);
                 }
-                kz(runtime, current, position, emptySeq1, emptySeq2, emptySeq3, emptySeq4, emptySeq5, emptySeq6, emptySeq7, emptySeq8, emptySeq9, emptySeq10, emptySeq11, emptySeq12, emptySeq13, emptySeq14, childSeq, emptySeq15, emptySeq16, childSeq2);
+                WriteCellStyleXf(runtime, current, position, emptySeq1, emptySeq2, emptySeq3, emptySeq4, emptySeq5, emptySeq6, emptySeq7, emptySeq8, emptySeq9, emptySeq10, emptySeq11, emptySeq12, emptySeq13, emptySeq14, childSeq, emptySeq15, emptySeq16, childSeq2);
                 return;
             default:
                 if (((1 << (int)current.NodeType) & 508) == 0) {
@@ -183,7 +183,7 @@ public static partial class SpreadsheetConverter2Oox {
                         childPosition = childPosition + 1;
                         // The walk stays in this function, so a whole subtree without cells is
                         // copied as text, one node at a time.
-                        abf(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
+                        ApplyDefaultCellXfTemplates(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
                     }
                 }
                 else {
@@ -197,11 +197,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// In this mode a cell (14/15 with attribute "table-cell") goes to kv with only its node and
+    /// In this mode a cell (14/15 with attribute "table-cell") goes to WriteNamedCellStyle with only its node and
     /// position. Every other node gets the built-in rules. No element is suppressed here, because
     /// no 263/27 rule exists in this mode.
     /// </summary>
-    private static void abg(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
+    private static void ApplyCellStyleEntryTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
         System.Xml.XPath.XPathNavigator attributeNavigator = default;
         System.Xml.Xsl.Runtime.ContentIterator contentIterator = default;
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
@@ -220,7 +220,7 @@ public static partial class SpreadsheetConverter2Oox {
             templateKind = -1;
         }
         if (templateKind == 0) {
-            kv(runtime, current, position);
+            WriteNamedCellStyle(runtime, current, position);
         }
         else {
             // The masks are the same as in the other modes: root and element recurse, while
@@ -230,8 +230,8 @@ public static partial class SpreadsheetConverter2Oox {
                 contentIterator.Create(current);
                 while (contentIterator.MoveNext()) {
                     childPosition = childPosition + 1;
-                    // Recursion stays in abg, so cells at any depth reach kv.
-                    abg(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
+                    // Recursion stays in ApplyCellStyleEntryTemplates, so cells at any depth reach WriteNamedCellStyle.
+                    ApplyCellStyleEntryTemplates(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
                 }
             }
             else {
@@ -243,10 +243,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// Only an element named 132/8 matches. It goes to em with param1 as a node sequence and an
+    /// Only an element named 132/8 matches. It goes to WriteColumnDefaultCellStyles with param1 as a node sequence and an
     /// empty string for em's second setting.
     /// </summary>
-    private static void abh(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position, System.Xml.XPath.XPathNavigator param1) {
+    private static void ApplyColumnStyleTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position, System.Xml.XPath.XPathNavigator param1) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence paramSeq1 = default;
         System.Xml.Xsl.Runtime.XmlQueryItemSequence emptySeq = default;
@@ -255,7 +255,7 @@ public static partial class SpreadsheetConverter2Oox {
         if ((current.NodeType != System.Xml.XPath.XPathNodeType.Element ? -1 : !runtime.IsQNameEqual(current, 132, 8) ? -1 : 0) == 0) {
             paramSeq1 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq1, param1);
             emptySeq = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            em(runtime, current, position, paramSeq1, emptySeq);
+            WriteColumnDefaultCellStyles(runtime, current, position, paramSeq1, emptySeq);
         }
         else {
             int childPosition;
@@ -265,9 +265,9 @@ public static partial class SpreadsheetConverter2Oox {
                 contentIterator.Create(current);
                 while (contentIterator.MoveNext()) {
                     childPosition++;
-                    // Children are handed to zs, not back to abh. param1 is therefore not passed
+                    // Children are handed to ApplyColumnStyleModeTemplates, not back to ApplyColumnStyleTemplates. param1 is therefore not passed
                     // below an unmatched node.
-                    zs(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
+                    ApplyColumnStyleModeTemplates(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
                 }
             }
             else {
@@ -279,11 +279,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// This is the same matching as abe, but it takes sixteen settings and passes them straight
+    /// This is the same matching as ApplyAutomaticStyleXfTemplates, but it takes sixteen settings and passes them straight
     /// into kz's slots. Here there are no child sequences. Slots 10 and 11 get empty strings, and
     /// params 10 through 16 fill the last seven slots.
     /// </summary>
-    private static void abi(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position, System.Xml.XPath.XPathNavigator param1, System.Xml.XPath.XPathNavigator param2, System.Xml.XPath.XPathNavigator param3, System.Xml.XPath.XPathNavigator param4, System.Xml.XPath.XPathNavigator param5, System.Xml.XPath.XPathNavigator param6, System.Xml.XPath.XPathNavigator param7, System.Xml.XPath.XPathNavigator param8, System.Xml.XPath.XPathNavigator param9, System.Xml.XPath.XPathNavigator param10, System.Xml.XPath.XPathNavigator param11, System.Xml.XPath.XPathNavigator param12, System.Xml.XPath.XPathNavigator param13, System.Xml.XPath.XPathNavigator param14, System.Xml.XPath.XPathNavigator param15, System.Xml.XPath.XPathNavigator param16) {
+    private static void ApplyNamedStyleXfTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position, System.Xml.XPath.XPathNavigator param1, System.Xml.XPath.XPathNavigator param2, System.Xml.XPath.XPathNavigator param3, System.Xml.XPath.XPathNavigator param4, System.Xml.XPath.XPathNavigator param5, System.Xml.XPath.XPathNavigator param6, System.Xml.XPath.XPathNavigator param7, System.Xml.XPath.XPathNavigator param8, System.Xml.XPath.XPathNavigator param9, System.Xml.XPath.XPathNavigator param10, System.Xml.XPath.XPathNavigator param11, System.Xml.XPath.XPathNavigator param12, System.Xml.XPath.XPathNavigator param13, System.Xml.XPath.XPathNavigator param14, System.Xml.XPath.XPathNavigator param15, System.Xml.XPath.XPathNavigator param16) {
         System.Xml.XPath.XPathNavigator attributeNavigator = default;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence paramSeq1 = default, paramSeq2 = default, paramSeq3 = default, paramSeq4 = default, paramSeq5 = default, paramSeq6 = default, paramSeq7 = default, paramSeq8 = default, paramSeq9 = default;
         System.Xml.Xsl.Runtime.XmlQueryItemSequence emptySeq1 = default, emptySeq2 = default;
@@ -322,7 +322,7 @@ public static partial class SpreadsheetConverter2Oox {
                 // later setting by two places.
                 emptySeq1 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq1, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                 emptySeq2 = System.Xml.Xsl.Runtime.XmlQueryItemSequence.CreateOrReuse(emptySeq2, System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                // Params 10 through 16 fill the slots that abe and abf use for child sequences and
+                // Params 10 through 16 fill the slots that ApplyAutomaticStyleXfTemplates and ApplyDefaultCellXfTemplates use for child sequences and
                 // extra strings.
                 paramSeq10 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq10, param10);
                 paramSeq11 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq11, param11);
@@ -331,9 +331,9 @@ public static partial class SpreadsheetConverter2Oox {
                 paramSeq14 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq14, param14);
                 paramSeq15 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq15, param15);
                 paramSeq16 = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(paramSeq16, param16);
-                // No children are collected on this path, so kz receives only what the caller
+                // No children are collected on this path, so WriteCellStyleXf receives only what the caller
                 // supplied.
-                kz(runtime, current, position, paramSeq1, paramSeq2, paramSeq3, paramSeq4, paramSeq5, paramSeq6, paramSeq7, paramSeq8, paramSeq9, emptySeq1, emptySeq2, paramSeq10, paramSeq11, paramSeq12, paramSeq13, paramSeq14, paramSeq15, paramSeq16);
+                WriteCellStyleXf(runtime, current, position, paramSeq1, paramSeq2, paramSeq3, paramSeq4, paramSeq5, paramSeq6, paramSeq7, paramSeq8, paramSeq9, emptySeq1, emptySeq2, paramSeq10, paramSeq11, paramSeq12, paramSeq13, paramSeq14, paramSeq15, paramSeq16);
                 return;
             default:
                 if (((1 << (int)current.NodeType) & 508) == 0) {
@@ -341,9 +341,9 @@ public static partial class SpreadsheetConverter2Oox {
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
                         childPosition = childPosition + 1;
-                        // As in abe, descendants go through abf and lose every setting passed to
+                        // As in ApplyAutomaticStyleXfTemplates, descendants go through ApplyDefaultCellXfTemplates and lose every setting passed to
                         // this function.
-                        abf(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
+                        ApplyDefaultCellXfTemplates(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
                     }
                 }
                 else {

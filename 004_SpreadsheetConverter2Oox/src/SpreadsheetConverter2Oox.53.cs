@@ -8,7 +8,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
 
-    private static void abj(XmlQueryRuntime runtime, XPathNavigator node, double position, XPathNavigator param1, XPathNavigator param2, XPathNavigator param3, XPathNavigator param4, XPathNavigator param5, XPathNavigator param6, XPathNavigator param7, XPathNavigator param8, XPathNavigator param9, XPathNavigator param10, XPathNavigator param11, XPathNavigator param12, XPathNavigator param13, XPathNavigator param14) {
+    private static void ApplyHyperlinkXfTemplates(XmlQueryRuntime runtime, XPathNavigator node, double position, XPathNavigator param1, XPathNavigator param2, XPathNavigator param3, XPathNavigator param4, XPathNavigator param5, XPathNavigator param6, XPathNavigator param7, XPathNavigator param8, XPathNavigator param9, XPathNavigator param10, XPathNavigator param11, XPathNavigator param12, XPathNavigator param13, XPathNavigator param14) {
         XPathNavigator navigator = default(XPathNavigator);
         XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
@@ -71,7 +71,7 @@ public static partial class SpreadsheetConverter2Oox {
             sequence7 = XmlQueryNodeSequence.CreateOrReuse(sequence7, param7);
             sequence8 = XmlQueryNodeSequence.CreateOrReuse(sequence8, param8);
             sequence9 = XmlQueryNodeSequence.CreateOrReuse(sequence9, param9);
-            // Parameters with no value passed in are given a single empty string item, so kz
+            // Parameters with no value passed in are given a single empty string item, so WriteCellStyleXf
             // always receives a one-item sequence in these slots rather than an empty one.
             items1 = XmlQueryItemSequence.CreateOrReuse(items1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             items2 = XmlQueryItemSequence.CreateOrReuse(items2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -81,14 +81,14 @@ public static partial class SpreadsheetConverter2Oox {
             sequence13 = XmlQueryNodeSequence.CreateOrReuse(sequence13, param13);
             sequence14 = XmlQueryNodeSequence.CreateOrReuse(sequence14, param14);
             items3 = XmlQueryItemSequence.CreateOrReuse(items3, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            // The selected child elements are cloned into a fresh sequence before kz is called, so
-            // kz gets them as a materialized node list rather than a live iterator.
+            // The selected child elements are cloned into a fresh sequence before WriteCellStyleXf is called, so
+            // WriteCellStyleXf gets them as a materialized node list rather than a live iterator.
             children = XmlQueryNodeSequence.CreateOrReuse(children);
             childIterator.Create(node, runtime.GetAtomizedName(407), runtime.GetAtomizedName(139));
             while (childIterator.MoveNext()) {
                 children.AddClone(childIterator.Current);
             }
-            kz(runtime, node, position, sequence1, sequence2, sequence3, sequence4, sequence5, sequence6, sequence7, sequence8, sequence9, items1, items2, sequence10, sequence11, sequence12, sequence13, sequence14, items3, children);
+            WriteCellStyleXf(runtime, node, position, sequence1, sequence2, sequence3, sequence4, sequence5, sequence6, sequence7, sequence8, sequence9, items1, items2, sequence10, sequence11, sequence12, sequence13, sequence14, items3, children);
             return;
         default:
             // Bit test on XPathNodeType: 508 covers Attribute through Comment (values 2 to 8), so
@@ -100,9 +100,9 @@ public static partial class SpreadsheetConverter2Oox {
                 contentIterator.Create(node);
                 while (contentIterator.MoveNext()) {
                     index = index + 1;
-                    // Children are passed to abf, not back into this method, so the parameters
+                    // Children are passed to ApplyDefaultCellXfTemplates, not back into this method, so the parameters
                     // given here are not carried down to descendants.
-                    abf(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
+                    ApplyDefaultCellXfTemplates(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -113,20 +113,20 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Matches one element and hands it to me; every other node falls back to copying its children
+    /// Matches one element and hands it to WriteHyperlinkStyleFont; every other node falls back to copying its children
     /// recursively or writing its text value.
     /// </summary>
-    private static void abk(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyHyperlinkFontTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 32, 8)) {
-            me(runtime, node);
+            WriteHyperlinkStyleFont(runtime, node);
         }
         else {
             ContentIterator iterator = default(ContentIterator);
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abk(runtime, iterator.Current);
+                    ApplyHyperlinkFontTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -140,7 +140,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Matches an element whose parent carries the "table-cell" attribute value; the parent test is
     /// made on a separate navigator so the original node position stays unchanged.
     /// </summary>
-    private static void abl(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+    private static void ApplyHyperlinkTextPropertyTemplates(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
         XPathNavigator navigator = default(XPathNavigator);
         XPathNavigator parentNavigator = default(XPathNavigator);
         XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
@@ -182,7 +182,7 @@ public static partial class SpreadsheetConverter2Oox {
             break;
         case 2:
             sequence = XmlQueryNodeSequence.CreateOrReuse(sequence, param);
-            kx(runtime, node, sequence);
+            WriteHyperlinkFont(runtime, node, sequence);
             return;
         default:
             if ((1 << (int)node.NodeType & 508) == 0) {
@@ -201,22 +201,22 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Matches one element and passes param on to mg; unmatched descendants go through abn, which
-    /// calls mg with an empty string in place of param.
+    /// Matches one element and passes param on to ListRowMergedCells; unmatched descendants go through ApplyDefaultMergedCellListTemplates, which
+    /// calls ListRowMergedCells with an empty string in place of param.
     /// </summary>
-    private static void abm(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+    private static void ApplyMergedCellListTemplates(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
             sequence = XmlQueryNodeSequence.CreateOrReuse(sequence, param);
-            mg(runtime, node, sequence);
+            ListRowMergedCells(runtime, node, sequence);
         }
         else {
             ContentIterator iterator = default(ContentIterator);
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abn(runtime, iterator.Current);
+                    ApplyDefaultMergedCellListTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -227,22 +227,22 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Same rule as abm for nodes reached without a parameter: the parameter slot for mg is filled
+    /// Same rule as ApplyMergedCellListTemplates for nodes reached without a parameter: the parameter slot for ListRowMergedCells is filled
     /// with a single empty string item.
     /// </summary>
-    private static void abn(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyDefaultMergedCellListTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence items = default(XmlQueryItemSequence);
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
             items = XmlQueryItemSequence.CreateOrReuse(items, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            mg(runtime, node, items);
+            ListRowMergedCells(runtime, node, items);
         }
         else {
             ContentIterator iterator = default(ContentIterator);
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abn(runtime, iterator.Current);
+                    ApplyDefaultMergedCellListTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -253,22 +253,22 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Matches one element and passes param on to mp; unmatched descendants go through abp, which
+    /// Matches one element and passes param on to WriteRowMergeCells; unmatched descendants go through ApplyDefaultMergeCellTemplates, which
     /// substitutes an empty string for param.
     /// </summary>
-    private static void abo(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+    private static void ApplyMergeCellTemplates(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence sequence = default(XmlQueryNodeSequence);
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
             sequence = XmlQueryNodeSequence.CreateOrReuse(sequence, param);
-            mp(runtime, node, sequence);
+            WriteRowMergeCells(runtime, node, sequence);
         }
         else {
             ContentIterator iterator = default(ContentIterator);
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abp(runtime, iterator.Current);
+                    ApplyDefaultMergeCellTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -279,21 +279,21 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Parameterless form of abo; mp receives a single empty string item in the parameter slot.
+    /// Parameterless form of ApplyMergeCellTemplates; WriteRowMergeCells receives a single empty string item in the parameter slot.
     /// </summary>
-    private static void abp(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyDefaultMergeCellTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence items = default(XmlQueryItemSequence);
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 13, 8)) {
             items = XmlQueryItemSequence.CreateOrReuse(items, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            mp(runtime, node, items);
+            WriteRowMergeCells(runtime, node, items);
         }
         else {
             ContentIterator iterator = default(ContentIterator);
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abp(runtime, iterator.Current);
+                    ApplyDefaultMergeCellTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -307,7 +307,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Checks are tried in order and the first matching name wins. Branches 5 and 6 match elements
     /// whose content is suppressed entirely, including their descendants.
     /// </summary>
-    private static void abq(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyCellTextTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         ContentIterator iterator = default(ContentIterator);
         int branch;
@@ -343,19 +343,19 @@ public static partial class SpreadsheetConverter2Oox {
         // Branches 1 to 4 each pass the element to its own template; none of them pass parameters.
         switch (branch) {
         case 0:
-            ny(runtime, node);
+            WriteCellTextNode(runtime, node);
             return;
         case 1:
-            nu(runtime, node);
+            WriteCellParagraphText(runtime, node);
             return;
         case 2:
-            nv(runtime, node);
+            WriteCellSpanText(runtime, node);
             return;
         case 3:
-            nw(runtime, node);
+            WriteCellLinkText(runtime, node);
             return;
         case 4:
-            nx(runtime, node);
+            WriteCellSpaces(runtime, node);
             return;
         case 5:
             break;
@@ -367,7 +367,7 @@ public static partial class SpreadsheetConverter2Oox {
                 while (iterator.MoveNext()) {
                     // Recursion stays in this method, so unmatched content keeps being checked
                     // against the same set of rules at every depth.
-                    abq(runtime, iterator.Current);
+                    ApplyCellTextTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -378,10 +378,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Matches two element names, sending one to oa with all parameters and the other to nz with
-    /// only three of them; param1 and param2 are used only by oa.
+    /// Matches two element names, sending one to CheckPivotSourceCell with all parameters and the other to ProcessPivotSourceRow with
+    /// only three of them; param1 and param2 are used only by CheckPivotSourceCell.
     /// </summary>
-    private static void abr(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> items1, XPathNavigator param1, IList<XPathItem> items2, IList<XPathItem> items3, XPathNavigator param2) {
+    private static void ApplyPivotRangeTemplates(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> items1, XPathNavigator param1, IList<XPathItem> items2, IList<XPathItem> items3, XPathNavigator param2) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
@@ -408,20 +408,20 @@ public static partial class SpreadsheetConverter2Oox {
         case 0:
             break;
         case 1:
-            nz(runtime, node, items1, items2, items3);
+            ProcessPivotSourceRow(runtime, node, items1, items2, items3);
             return;
         case 2:
             sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param1);
             sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param2);
-            oa(runtime, node, items1, sequence1, items2, items3, sequence2);
+            CheckPivotSourceCell(runtime, node, items1, sequence1, items2, items3, sequence2);
             return;
         default:
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    // Descendants go to abs, which fills every parameter with an empty string, so
+                    // Descendants go to ApplyDefaultPivotRangeTemplates, which fills every parameter with an empty string, so
                     // values given here reach only the node matched directly.
-                    abs(runtime, iterator.Current);
+                    ApplyDefaultPivotRangeTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -432,10 +432,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Parameterless form of abr: each parameter nz and oa would receive becomes a single empty
+    /// Parameterless form of abr: each parameter ProcessPivotSourceRow and CheckPivotSourceCell would receive becomes a single empty
     /// string item.
     /// </summary>
-    private static void abs(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyDefaultPivotRangeTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence items1 = default(XmlQueryItemSequence);
         XmlQueryItemSequence items2 = default(XmlQueryItemSequence);
@@ -471,7 +471,7 @@ public static partial class SpreadsheetConverter2Oox {
             items1 = XmlQueryItemSequence.CreateOrReuse(items1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             items2 = XmlQueryItemSequence.CreateOrReuse(items2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             items3 = XmlQueryItemSequence.CreateOrReuse(items3, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            nz(runtime, node, items1, items2, items3);
+            ProcessPivotSourceRow(runtime, node, items1, items2, items3);
             return;
         case 2:
             items4 = XmlQueryItemSequence.CreateOrReuse(items4, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -479,13 +479,13 @@ public static partial class SpreadsheetConverter2Oox {
             items6 = XmlQueryItemSequence.CreateOrReuse(items6, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             items7 = XmlQueryItemSequence.CreateOrReuse(items7, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             items8 = XmlQueryItemSequence.CreateOrReuse(items8, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            oa(runtime, node, items4, items5, items6, items7, items8);
+            CheckPivotSourceCell(runtime, node, items4, items5, items6, items7, items8);
             return;
         default:
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abs(runtime, iterator.Current);
+                    ApplyDefaultPivotRangeTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -496,10 +496,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Same matches as abr, but the single node parameter fills the first slot of nz and oa; the oa
+    /// Same matches as ApplyPivotRangeTemplates, but the single node parameter fills the first slot of ProcessPivotSourceRow and CheckPivotSourceCell; the CheckPivotSourceCell
     /// slots with no value supplied get a single empty string.
     /// </summary>
-    private static void abt(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param, IList<XPathItem> items1, IList<XPathItem> items2) {
+    private static void ApplyNextRowPivotRangeTemplates(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param, IList<XPathItem> items1, IList<XPathItem> items2) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
@@ -529,23 +529,23 @@ public static partial class SpreadsheetConverter2Oox {
             break;
         case 1:
             sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param);
-            nz(runtime, node, sequence1, items1, items2);
+            ProcessPivotSourceRow(runtime, node, sequence1, items1, items2);
             return;
         case 2:
             sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param);
             emptyItems1 = XmlQueryItemSequence.CreateOrReuse(emptyItems1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             emptyItems2 = XmlQueryItemSequence.CreateOrReuse(emptyItems2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            // Argument order matters: items1 and items2 go to the third and fourth slots of oa,
+            // Argument order matters: items1 and items2 go to the third and fourth slots of CheckPivotSourceCell,
             // and the empty items go to the second and fifth.
-            oa(runtime, node, sequence2, emptyItems1, items1, items2, emptyItems2);
+            CheckPivotSourceCell(runtime, node, sequence2, emptyItems1, items1, items2, emptyItems2);
             return;
         default:
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    // Descendants fall back to abs, so param, items1 and items2 do not reach
+                    // Descendants fall back to ApplyDefaultPivotRangeTemplates, so param, items1 and items2 do not reach
                     // deeper matches.
-                    abs(runtime, iterator.Current);
+                    ApplyDefaultPivotRangeTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -556,10 +556,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Three element names all go to the same template, oe; the separate branch numbers lead to
+    /// Three element names all go to the same template, WriteTrackedChangeRelationship; the separate branch numbers lead to
     /// identical handling.
     /// </summary>
-    private static void abu(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyRevisionLogRelationshipTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         ContentIterator iterator = default(ContentIterator);
         int branch;
@@ -583,19 +583,19 @@ public static partial class SpreadsheetConverter2Oox {
         // There is no case 0 here, so every unmatched node, including text, falls back to copying.
         switch (branch) {
         case 1:
-            oe(runtime, node);
+            WriteTrackedChangeRelationship(runtime, node);
             return;
         case 2:
-            oe(runtime, node);
+            WriteTrackedChangeRelationship(runtime, node);
             return;
         case 3:
-            oe(runtime, node);
+            WriteTrackedChangeRelationship(runtime, node);
             return;
         default:
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    abu(runtime, iterator.Current);
+                    ApplyRevisionLogRelationshipTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -606,10 +606,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Four element names all go to oo with the same param; each branch wraps param in its own
+    /// Four element names all go to WriteRevisionLogEntry with the same param; each branch wraps param in its own
     /// sequence variable, but the result is the same.
     /// </summary>
-    private static void abv(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
+    private static void ApplyRevisionLogTemplatesWithId(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator param) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence sequence1 = default(XmlQueryNodeSequence);
         XmlQueryNodeSequence sequence2 = default(XmlQueryNodeSequence);
@@ -640,27 +640,27 @@ public static partial class SpreadsheetConverter2Oox {
         switch (branch) {
         case 0:
             sequence1 = XmlQueryNodeSequence.CreateOrReuse(sequence1, param);
-            oo(runtime, node, sequence1);
+            WriteRevisionLogEntry(runtime, node, sequence1);
             return;
         case 1:
             sequence2 = XmlQueryNodeSequence.CreateOrReuse(sequence2, param);
-            oo(runtime, node, sequence2);
+            WriteRevisionLogEntry(runtime, node, sequence2);
             return;
         case 2:
             sequence3 = XmlQueryNodeSequence.CreateOrReuse(sequence3, param);
-            oo(runtime, node, sequence3);
+            WriteRevisionLogEntry(runtime, node, sequence3);
             return;
         case 3:
             sequence4 = XmlQueryNodeSequence.CreateOrReuse(sequence4, param);
-            oo(runtime, node, sequence4);
+            WriteRevisionLogEntry(runtime, node, sequence4);
             return;
         default:
             if ((1 << (int)node.NodeType & 508) == 0) {
                 iterator.Create(node);
                 while (iterator.MoveNext()) {
-                    // Descendants are handled by abw, not by this method, so param is not passed
+                    // Descendants are handled by ApplyRevisionLogTemplates, not by this method, so param is not passed
                     // below the node given here.
-                    abw(runtime, iterator.Current);
+                    ApplyRevisionLogTemplates(runtime, iterator.Current);
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {

@@ -3,16 +3,16 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox{
-private static void abw(XmlQueryRuntime runtime, XPathNavigator node) {
+private static void ApplyRevisionLogTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
 XmlQueryOutput output=runtime.Output;
 XmlQueryItemSequence emptyValue=null;
 ContentIterator children=default(ContentIterator);
 if (node.NodeType==XPathNodeType.Element) {
-// Any of these four element names is sent to oo with an empty string for its single parameter.
+// Any of these four element names is sent to WriteRevisionLogEntry with an empty string for its single parameter.
 if (runtime.IsQNameEqual(node, 397, 8) || runtime.IsQNameEqual(node, 398, 8) || runtime.IsQNameEqual(node, 11, 8) || runtime.IsQNameEqual(node, 396, 8)) {
 // The empty string stands in for a parameter the caller did not supply.
 emptyValue=XmlQueryItemSequence.CreateOrReuse(emptyValue, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-oo(runtime, node, emptyValue);
+WriteRevisionLogEntry(runtime, node, emptyValue);
 return;
 }
 }
@@ -21,7 +21,7 @@ return;
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-abw(runtime, children.Current);
+ApplyRevisionLogTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -29,7 +29,7 @@ output.WriteString(node.Value);
 }
 }
 
-private static void abx(XmlQueryRuntime runtime, XPathNavigator node) {
+private static void ApplyCorePropertyTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
 XPathNavigator statusNavigator=null;
 XPathNavigator categoryNavigator=null;
 XPathNavigator parentNavigator=null;
@@ -40,16 +40,16 @@ if (node.NodeType==XPathNodeType.Element) {
 if (runtime.IsQNameEqual(node, 3, 4)) {
 statusNavigator=SyncToNavigator(statusNavigator, node);
 // A name attribute value of "Content Status" is checked before "Category". An element carrying
-// that value never reaches pi.
+// that value never reaches WriteCoreCategory.
 if (statusNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(4)) && string.Equals(statusNavigator.Value, "Content Status")) {
-pj(runtime, node);
+WriteCoreContentStatus(runtime, node);
 return;
 }
 // A separate navigator is synced, so the status navigator's move to the attribute does not affect
 // this second test.
 categoryNavigator=SyncToNavigator(categoryNavigator, node);
 if (categoryNavigator.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(4)) && string.Equals(categoryNavigator.Value, "Category")) {
-pi(runtime, node);
+WriteCoreCategory(runtime, node);
 return;
 }
 }
@@ -62,66 +62,66 @@ rootNavigator=SyncToNavigator(rootNavigator, parentNavigator);
 // A deeper copy of the same element pair fails this test and falls through to the child walk
 // below.
 if (rootNavigator.MoveToParent() && rootNavigator.NodeType==XPathNodeType.Root) {
-ou(runtime, node);
+WriteCoreProperties(runtime, node);
 return;
 }
 }
 }
 else if (runtime.IsQNameEqual(node, 289, 4)) {
-ow(runtime, node);
+WriteCoreCreated(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 290, 4)) {
-ox(runtime, node);
+WriteCoreCreator(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 291, 285)) {
-oy(runtime, node);
+WriteCoreDescription(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 292, 285)) {
-oz(runtime, node);
+WriteCoreIdentifier(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 251, 285)) {
-pb(runtime, node);
+WriteCoreLanguage(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 284, 285)) {
-pc(runtime, node);
+WriteCoreLastModifiedBy(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 293, 4)) {
-pd(runtime, node);
+WriteCoreLastPrinted(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 286, 285)) {
-pe(runtime, node);
+WriteCoreModified(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 294, 4)) {
-pf(runtime, node);
+WriteCoreRevision(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 295, 285)) {
-pg(runtime, node);
+WriteCoreSubject(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 216, 285)) {
-ph(runtime, node);
+WriteCoreTitle(runtime, node);
 return;
 }
 else if (runtime.IsQNameEqual(node, 287, 4)) {
-// These templates are not applied to the element itself. The nodes built by pk are copied straight
+// These templates are not applied to the element itself. The nodes built by ReportAutoReload are copied straight
 // to the output, and the element's own children are not visited.
-foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(pk(runtime))) {
+foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(ReportAutoReload(runtime))) {
 output.WriteItem(item);
 }
 return;
 }
 else if (runtime.IsQNameEqual(node, 288, 4)) {
 // Same as above for pl: its nodes are copied and the element's content is skipped.
-foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(pl(runtime))) {
+foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(ReportHyperlinkBehaviour(runtime))) {
 output.WriteItem(item);
 }
 return;
@@ -132,7 +132,7 @@ return;
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-abx(runtime, children.Current);
+ApplyCorePropertyTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -140,7 +140,7 @@ output.WriteString(node.Value);
 }
 }
 
-private static void aby(XmlQueryRuntime runtime, XPathNavigator node) {
+private static void ApplyCustomPropertyTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
 XPathNavigator parentNavigator=null;
 XPathNavigator rootNavigator=null;
 ContentIterator children=default(ContentIterator);
@@ -150,9 +150,9 @@ if (runtime.IsQNameEqual(node, 2, 1)) {
 parentNavigator=SyncToNavigator(parentNavigator, node);
 if (parentNavigator.MoveToParent() && parentNavigator.NodeType==XPathNodeType.Element && runtime.IsQNameEqual(parentNavigator, 0, 1)) {
 rootNavigator=SyncToNavigator(rootNavigator, parentNavigator);
-// The same two-level test as in abx, but the match goes to ov instead of ou.
+// The same two-level test as in ApplyCorePropertyTemplates, but the match goes to WriteCustomProperties instead of WriteCoreProperties.
 if (rootNavigator.MoveToParent() && rootNavigator.NodeType==XPathNodeType.Root) {
-ov(runtime, node);
+WriteCustomProperties(runtime, node);
 return;
 }
 }
@@ -161,7 +161,7 @@ return;
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-aby(runtime, children.Current);
+ApplyCustomPropertyTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -173,9 +173,9 @@ private static void abz(XmlQueryRuntime runtime, XPathNavigator node) {
 XmlQueryOutput output=runtime.Output;
 ContentIterator children=default(ContentIterator);
 if (node.NodeType==XPathNodeType.Element) {
-// Same four names as abw, but qf is called with no parameters.
+// Same four names as ApplyRevisionLogTemplates, but WriteRevisionLogFromChange is called with no parameters.
 if (runtime.IsQNameEqual(node, 397, 8) || runtime.IsQNameEqual(node, 398, 8) || runtime.IsQNameEqual(node, 11, 8) || runtime.IsQNameEqual(node, 396, 8)) {
-qf(runtime, node);
+WriteRevisionLogFromChange(runtime, node);
 return;
 }
 }
@@ -190,14 +190,14 @@ output.WriteString(node.Value);
 }
 }
 
-private static void aca(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator firstParam, XPathNavigator secondParam, XPathNavigator thirdParam) {
+private static void ApplyPivotSourceRangeTemplates(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator firstParam, XPathNavigator secondParam, XPathNavigator thirdParam) {
 XmlQueryOutput output=runtime.Output;
 ContentIterator children=default(ContentIterator);
 if (node.NodeType==XPathNodeType.Element) {
 if (runtime.IsQNameEqual(node, 32, 8)) {
 XmlQueryNodeSequence first=null;
 // The parameters are passed in a fixed order with empty strings at the second and fifth positions.
-// oa depends on that order.
+// CheckPivotSourceCell depends on that order.
 first=XmlQueryNodeSequence.CreateOrReuse(first, firstParam);
 XmlQueryItemSequence emptyBefore=null;
 emptyBefore=XmlQueryItemSequence.CreateOrReuse(emptyBefore, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -207,7 +207,7 @@ XmlQueryNodeSequence third=null;
 third=XmlQueryNodeSequence.CreateOrReuse(third, thirdParam);
 XmlQueryItemSequence emptyAfter=null;
 emptyAfter=XmlQueryItemSequence.CreateOrReuse(emptyAfter, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-oa(runtime, node, first, emptyBefore, second, third, emptyAfter);
+CheckPivotSourceCell(runtime, node, first, emptyBefore, second, third, emptyAfter);
 return;
 }
 else if (runtime.IsQNameEqual(node, 13, 8)) {
@@ -217,8 +217,8 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, secondParam);
 XmlQueryNodeSequence third=null;
 third=XmlQueryNodeSequence.CreateOrReuse(third, thirdParam);
-// nz gets the three caller parameters only, with no empty-string fillers.
-nz(runtime, node, first, second, third);
+// ProcessPivotSourceRow gets the three caller parameters only, with no empty-string fillers.
+ProcessPivotSourceRow(runtime, node, first, second, third);
 return;
 }
 }
@@ -228,9 +228,9 @@ return;
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-// Children are dispatched through abs without the three parameters, so they do not carry past this
+// Children are dispatched through ApplyDefaultPivotRangeTemplates without the three parameters, so they do not carry past this
 // level.
-abs(runtime, children.Current);
+ApplyDefaultPivotRangeTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -252,7 +252,7 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, secondParam);
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-lf(runtime, node, first, second, third);
+WriteTextPropertiesFont(runtime, node, first, second, third);
 return;
 }
 else if (runtime.IsQNameEqual(node, 14, 15)) {
@@ -261,18 +261,18 @@ first=XmlQueryNodeSequence.CreateOrReuse(first, firstParam);
 XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, secondParam);
 XmlQueryItemSequence third=null;
-// le receives the string "false" as its third parameter, where lf receives an empty string.
+// WriteStyleFont receives the string "false" as its third parameter, where WriteTextPropertiesFont receives an empty string.
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
-le(runtime, node, first, second, third);
+WriteStyleFont(runtime, node, first, second, third);
 return;
 }
 }
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-// Children go through acc, which fills in defaults, so the caller's parameters apply only to the
+// Children go through ApplyFontTemplates, which fills in defaults, so the caller's parameters apply only to the
 // top-level match.
-acc(runtime, children.Current);
+ApplyFontTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -284,7 +284,7 @@ output.WriteString(node.Value);
 /// Default entry for the 106/15 and 14/15 elements when the caller has no values: every parameter
 /// is empty except le's third, which is "false".
 /// </summary>
-private static void acc(XmlQueryRuntime runtime, XPathNavigator node) {
+private static void ApplyFontTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
 XmlQueryOutput output=runtime.Output;
 ContentIterator children=default(ContentIterator);
 if (node.NodeType==XPathNodeType.Element) {
@@ -295,7 +295,7 @@ XmlQueryItemSequence second=null;
 second=XmlQueryItemSequence.CreateOrReuse(second, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-lf(runtime, node, first, second, third);
+WriteTextPropertiesFont(runtime, node, first, second, third);
 return;
 }
 else if (runtime.IsQNameEqual(node, 14, 15)) {
@@ -305,7 +305,7 @@ XmlQueryItemSequence second=null;
 second=XmlQueryItemSequence.CreateOrReuse(second, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
-le(runtime, node, first, second, third);
+WriteStyleFont(runtime, node, first, second, third);
 return;
 }
 }
@@ -313,7 +313,7 @@ if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
 // Recursion stays in this mode, so nested matches also get the defaults.
-acc(runtime, children.Current);
+ApplyFontTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -332,7 +332,7 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, secondParam);
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-lf(runtime, node, first, second, third);
+WriteTextPropertiesFont(runtime, node, first, second, third);
 return;
 }
 else if (runtime.IsQNameEqual(node, 14, 15)) {
@@ -341,17 +341,17 @@ first=XmlQueryNodeSequence.CreateOrReuse(first, firstParam);
 XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, secondParam);
 XmlQueryNodeSequence third=null;
-// Unlike acb and acc, le's third parameter comes from the caller here instead of the fixed
+// Unlike acb and ApplyFontTemplates, le's third parameter comes from the caller here instead of the fixed
 // "false".
 third=XmlQueryNodeSequence.CreateOrReuse(third, thirdParam);
-le(runtime, node, first, second, third);
+WriteStyleFont(runtime, node, first, second, third);
 return;
 }
 }
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-acc(runtime, children.Current);
+ApplyFontTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -371,7 +371,7 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, firstParam);
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-lf(runtime, node, first, second, third);
+WriteTextPropertiesFont(runtime, node, first, second, third);
 return;
 }
 else if (runtime.IsQNameEqual(node, 14, 15)) {
@@ -381,14 +381,14 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, firstParam);
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime));
-le(runtime, node, first, second, third);
+WriteStyleFont(runtime, node, first, second, third);
 return;
 }
 }
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-acc(runtime, children.Current);
+ApplyFontTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {
@@ -407,7 +407,7 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, firstParam);
 XmlQueryItemSequence third=null;
 third=XmlQueryItemSequence.CreateOrReuse(third, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-lf(runtime, node, first, second, third);
+WriteTextPropertiesFont(runtime, node, first, second, third);
 return;
 }
 else if (runtime.IsQNameEqual(node, 14, 15)) {
@@ -419,14 +419,14 @@ XmlQueryNodeSequence second=null;
 second=XmlQueryNodeSequence.CreateOrReuse(second, firstParam);
 XmlQueryNodeSequence third=null;
 third=XmlQueryNodeSequence.CreateOrReuse(third, secondParam);
-le(runtime, node, first, second, third);
+WriteStyleFont(runtime, node, first, second, third);
 return;
 }
 }
 if (((1<<(int)node.NodeType)&508)==0) {
 children.Create(node);
 while (children.MoveNext()) {
-acc(runtime, children.Current);
+ApplyFontTemplates(runtime, children.Current);
 }
 }
 else if (((1<<(int)node.NodeType)&395)==0) {

@@ -6,12 +6,12 @@ using System.Xml.XPath;
 public static partial class SpreadsheetConverter2Oox
 {
     /// <summary>
-    /// Template dispatcher for one node in the mode handled by acg. A recognised element goes to
+    /// Template dispatcher for one node in the mode handled by ApplyTemplatesWithSheetSettings. A recognised element goes to
     /// its handler with the caller's parameters; any other node falls back to built-in
     /// copy-through. Of the two numbers, only case 4 uses secondNumber. Only case 4 forwards
     /// nodeList.
     /// </summary>
-    private static void acg(XmlQueryRuntime runtime, XPathNavigator current, double firstNumber, double secondNumber, XPathNavigator firstNode, XPathNavigator secondNode, XPathNavigator thirdNode, XPathNavigator fourthNode, XPathNavigator fifthNode, XPathNavigator sixthNode, XPathNavigator seventhNode, IList<XPathNavigator> nodeList)
+    private static void ApplyTemplatesWithSheetSettings(XmlQueryRuntime runtime, XPathNavigator current, double firstNumber, double secondNumber, XPathNavigator firstNode, XPathNavigator secondNode, XPathNavigator thirdNode, XPathNavigator fourthNode, XPathNavigator fifthNode, XPathNavigator sixthNode, XPathNavigator seventhNode, IList<XPathNavigator> nodeList)
     {
         // The output is cached once so the default branch can write text without looking it up
         // again.
@@ -42,13 +42,13 @@ public static partial class SpreadsheetConverter2Oox
         {
             case 0:
                 {
-                    // Handler ei receives only constant string arguments. None of this method's
+                    // Handler WriteColumnAndNextColumns receives only constant string arguments. None of this method's
                     // node or number parameters reach it.
                     itemSeq1 = XmlQueryItemSequence.CreateOrReuse(itemSeq1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq2 = XmlQueryItemSequence.CreateOrReuse(itemSeq2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq3 = XmlQueryItemSequence.CreateOrReuse(itemSeq3, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq4 = XmlQueryItemSequence.CreateOrReuse(itemSeq4, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    ei(runtime, current, itemSeq1, itemSeq2, itemSeq3, itemSeq4);
+                    WriteColumnAndNextColumns(runtime, current, itemSeq1, itemSeq2, itemSeq3, itemSeq4);
                     break;
                 }
 
@@ -56,7 +56,7 @@ public static partial class SpreadsheetConverter2Oox
                 {
                     itemSeq5 = XmlQueryItemSequence.CreateOrReuse(itemSeq5, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     // firstNumber is handed on as a double atomic value. The other atomic
-                    // arguments to eo are constant strings.
+                    // arguments to WriteRowAndNextRows are constant strings.
                     itemSeq6 = XmlQueryItemSequence.CreateOrReuse(itemSeq6, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(firstNumber, 2, runtime));
                     itemSeq7 = XmlQueryItemSequence.CreateOrReuse(itemSeq7, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq8 = XmlQueryItemSequence.CreateOrReuse(itemSeq8, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -76,13 +76,13 @@ public static partial class SpreadsheetConverter2Oox
                     nodeSeq6 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq6, sixthNode);
                     nodeSeq7 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq7, seventhNode);
                     itemSeq15 = XmlQueryItemSequence.CreateOrReuse(itemSeq15, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    eo(runtime, current, itemSeq5, itemSeq6, itemSeq7, itemSeq8, itemSeq9, itemSeq10, itemSeq11, itemSeq12, itemSeq13, itemSeq14, nodeSeq1, nodeSeq2, nodeSeq3, nodeSeq4, nodeSeq5, nodeSeq6, nodeSeq7, itemSeq15);
+                    WriteRowAndNextRows(runtime, current, itemSeq5, itemSeq6, itemSeq7, itemSeq8, itemSeq9, itemSeq10, itemSeq11, itemSeq12, itemSeq13, itemSeq14, nodeSeq1, nodeSeq2, nodeSeq3, nodeSeq4, nodeSeq5, nodeSeq6, nodeSeq7, itemSeq15);
                     break;
                 }
 
             case 2:
                 {
-                    // Cases 2 and 3 both call eq with the same argument layout. Only the matched
+                    // Cases 2 and 3 both call WriteCellAndNextCells with the same argument layout. Only the matched
                     // element differs.
                     itemSeq16 = XmlQueryItemSequence.CreateOrReuse(itemSeq16, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq17 = XmlQueryItemSequence.CreateOrReuse(itemSeq17, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
@@ -100,7 +100,7 @@ public static partial class SpreadsheetConverter2Oox
                     nodeSeq13 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq13, sixthNode);
                     nodeSeq14 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq14, seventhNode);
                     itemSeq22 = XmlQueryItemSequence.CreateOrReuse(itemSeq22, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    eq(runtime, current, itemSeq16, itemSeq17, itemSeq18, itemSeq19, itemSeq20, itemSeq21, nodeSeq8, nodeSeq9, nodeSeq10, nodeSeq11, nodeSeq12, nodeSeq13, nodeSeq14, itemSeq22);
+                    WriteCellAndNextCells(runtime, current, itemSeq16, itemSeq17, itemSeq18, itemSeq19, itemSeq20, itemSeq21, nodeSeq8, nodeSeq9, nodeSeq10, nodeSeq11, nodeSeq12, nodeSeq13, nodeSeq14, itemSeq22);
                     break;
                 }
 
@@ -120,7 +120,7 @@ public static partial class SpreadsheetConverter2Oox
                     nodeSeq20 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq20, sixthNode);
                     nodeSeq21 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq21, seventhNode);
                     itemSeq29 = XmlQueryItemSequence.CreateOrReuse(itemSeq29, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    eq(runtime, current, itemSeq23, itemSeq24, itemSeq25, itemSeq26, itemSeq27, itemSeq28, nodeSeq15, nodeSeq16, nodeSeq17, nodeSeq18, nodeSeq19, nodeSeq20, nodeSeq21, itemSeq29);
+                    WriteCellAndNextCells(runtime, current, itemSeq23, itemSeq24, itemSeq25, itemSeq26, itemSeq27, itemSeq28, nodeSeq15, nodeSeq16, nodeSeq17, nodeSeq18, nodeSeq19, nodeSeq20, nodeSeq21, itemSeq29);
                     break;
                 }
 
@@ -140,9 +140,9 @@ public static partial class SpreadsheetConverter2Oox
                     nodeSeq26 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq26, fifthNode);
                     nodeSeq27 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq27, sixthNode);
                     nodeSeq28 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq28, seventhNode);
-                    // The node list is converted to items as it is passed. Only df receives it
+                    // The node list is converted to items as it is passed. Only WriteWorksheetEntry receives it
                     // from this method.
-                    df(runtime, current, itemSeq30, itemSeq31, itemSeq32, nodeSeq22, nodeSeq23, nodeSeq24, nodeSeq25, nodeSeq26, nodeSeq27, nodeSeq28, XmlILStorageConverter.NavigatorsToItems(nodeList));
+                    WriteWorksheetEntry(runtime, current, itemSeq30, itemSeq31, itemSeq32, nodeSeq22, nodeSeq23, nodeSeq24, nodeSeq25, nodeSeq26, nodeSeq27, nodeSeq28, XmlILStorageConverter.NavigatorsToItems(nodeList));
                     break;
                 }
 
@@ -154,12 +154,12 @@ public static partial class SpreadsheetConverter2Oox
                     // test is true only for Root and Element. Those nodes are descended into.
                     if (((1 << (int)current.NodeType) & 508) == 0)
                     {
-                        // Children go to zq, not to acg. An unmatched element therefore does not
+                        // Children go to ApplyWorksheetModeTemplates, not to ApplyTemplatesWithSheetSettings. An unmatched element therefore does not
                         // pass this method's parameters on to its content.
                         iterator.Create(current);
                         while (iterator.MoveNext())
                         {
-                            zq(runtime, iterator.Current);
+                            ApplyWorksheetModeTemplates(runtime, iterator.Current);
                         }
                     }
                     else
@@ -174,10 +174,10 @@ public static partial class SpreadsheetConverter2Oox
     }
 
     /// <summary>
-    /// Dispatcher for a second mode that recognises three elements. All three are matched in acg as
-    /// well, but here they go to ri, rj and rk instead. Each branch forwards the node list.
+    /// Dispatcher for a second mode that recognises three elements. All three are matched in ApplyTemplatesWithSheetSettings as
+    /// well, but here they go to ApplyPivotModeToRowContent, WritePivotCoveredCellValue and WritePivotCellValue instead. Each branch forwards the node list.
     /// </summary>
-    private static void ach(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator firstNode, XPathNavigator secondNode, XPathNavigator thirdNode, IList<XPathNavigator> nodeList)
+    private static void ApplyPivotValueTemplates(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator firstNode, XPathNavigator secondNode, XPathNavigator thirdNode, IList<XPathNavigator> nodeList)
     {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence nodeSeq1 = default(XmlQueryNodeSequence);
@@ -190,7 +190,7 @@ public static partial class SpreadsheetConverter2Oox
         XmlQueryNodeSequence nodeSeq6 = default(XmlQueryNodeSequence);
         XmlQueryNodeSequence nodeSeq7 = default(XmlQueryNodeSequence);
         ContentIterator iterator = default(ContentIterator);
-        // The name tests, their order and the first-match rule are the same as in acg, minus acg's
+        // The name tests, their order and the first-match rule are the same as in ApplyTemplatesWithSheetSettings, minus acg's
         // first test.
         switch (current.NodeType != XPathNodeType.Element ? -1
             : runtime.IsQNameEqual(current, 32, 8) ? 2
@@ -200,54 +200,54 @@ public static partial class SpreadsheetConverter2Oox
         {
             case 0:
                 {
-                    // ri receives all three navigators in parameter order.
+                    // ApplyPivotModeToRowContent receives all three navigators in parameter order.
                     nodeSeq1 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq1, firstNode);
                     nodeSeq2 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq2, secondNode);
                     nodeSeq3 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq3, thirdNode);
-                    ri(runtime, current, nodeSeq1, nodeSeq2, nodeSeq3, XmlILStorageConverter.NavigatorsToItems(nodeList));
+                    ApplyPivotModeToRowContent(runtime, current, nodeSeq1, nodeSeq2, nodeSeq3, XmlILStorageConverter.NavigatorsToItems(nodeList));
                     break;
                 }
 
             case 1:
                 {
-                    // rj receives firstNode and thirdNode. secondNode is not forwarded on this
+                    // WritePivotCoveredCellValue receives firstNode and thirdNode. secondNode is not forwarded on this
                     // branch.
                     itemSeq1 = XmlQueryItemSequence.CreateOrReuse(itemSeq1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     nodeSeq4 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq4, firstNode);
                     nodeSeq5 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq5, thirdNode);
-                    rj(runtime, current, itemSeq1, nodeSeq4, nodeSeq5, XmlILStorageConverter.NavigatorsToItems(nodeList));
+                    WritePivotCoveredCellValue(runtime, current, itemSeq1, nodeSeq4, nodeSeq5, XmlILStorageConverter.NavigatorsToItems(nodeList));
                     break;
                 }
 
             case 2:
                 {
                     itemSeq2 = XmlQueryItemSequence.CreateOrReuse(itemSeq2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    // rk gets the same argument shape as rj: a constant string, firstNode,
+                    // WritePivotCellValue gets the same argument shape as rj: a constant string, firstNode,
                     // thirdNode and the node list.
                     nodeSeq6 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq6, firstNode);
                     nodeSeq7 = XmlQueryNodeSequence.CreateOrReuse(nodeSeq7, thirdNode);
-                    rk(runtime, current, itemSeq2, nodeSeq6, nodeSeq7, XmlILStorageConverter.NavigatorsToItems(nodeList));
+                    WritePivotCellValue(runtime, current, itemSeq2, nodeSeq6, nodeSeq7, XmlILStorageConverter.NavigatorsToItems(nodeList));
                     break;
                 }
 
             default:
                 {
-                    // Same node-type masks as in acg. Root and Element descend; Attribute, text
+                    // Same node-type masks as in ApplyTemplatesWithSheetSettings. Root and Element descend; Attribute, text
                     // and whitespace nodes are written; other kinds are dropped.
                     if (((1 << (int)current.NodeType) & 508) == 0)
                     {
-                        // Unmatched content is handed to aci, which takes no parameters. The
+                        // Unmatched content is handed to ApplyDefaultPivotValueTemplates, which takes no parameters. The
                         // navigators and node list are not carried below an unmatched element.
                         iterator.Create(current);
                         while (iterator.MoveNext())
                         {
-                            aci(runtime, iterator.Current);
+                            ApplyDefaultPivotValueTemplates(runtime, iterator.Current);
                         }
                     }
                     else
                         if (((1 << (int)current.NodeType) & 395) == 0)
                         {
-                            // This uses WriteString, whereas acg writes through
+                            // This uses WriteString, whereas ApplyTemplatesWithSheetSettings writes through
                             // WriteStringUnchecked.
                             output.WriteString(current.Value);
                         }
@@ -261,7 +261,7 @@ public static partial class SpreadsheetConverter2Oox
     /// Parameterless form of ach's mode. It applies to descendants of unmatched elements and
     /// recurses into itself for their content.
     /// </summary>
-    private static void aci(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void ApplyDefaultPivotValueTemplates(XmlQueryRuntime runtime, XPathNavigator current)
     {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence itemSeq1 = default(XmlQueryItemSequence);
@@ -277,7 +277,7 @@ public static partial class SpreadsheetConverter2Oox
         XmlQueryItemSequence itemSeq11 = default(XmlQueryItemSequence);
         XmlQueryItemSequence itemSeq12 = default(XmlQueryItemSequence);
         ContentIterator iterator = default(ContentIterator);
-        // The name tests and their order must stay in step with ach. Otherwise a recognised
+        // The name tests and their order must stay in step with ApplyPivotValueTemplates. Otherwise a recognised
         // element would be handled differently depending on how deep it sits.
         switch (current.NodeType != XPathNodeType.Element ? -1
             : runtime.IsQNameEqual(current, 32, 8) ? 2
@@ -287,13 +287,13 @@ public static partial class SpreadsheetConverter2Oox
         {
             case 0:
                 {
-                    // With no parameters to forward, ri, rj and rk are called with four constant
-                    // string values each. These are different overloads from the ones ach calls.
+                    // With no parameters to forward, ApplyPivotModeToRowContent, WritePivotCoveredCellValue and WritePivotCellValue are called with four constant
+                    // string values each. These are different overloads from the ones ApplyPivotValueTemplates calls.
                     itemSeq1 = XmlQueryItemSequence.CreateOrReuse(itemSeq1, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq2 = XmlQueryItemSequence.CreateOrReuse(itemSeq2, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq3 = XmlQueryItemSequence.CreateOrReuse(itemSeq3, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq4 = XmlQueryItemSequence.CreateOrReuse(itemSeq4, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    ri(runtime, current, itemSeq1, itemSeq2, itemSeq3, itemSeq4);
+                    ApplyPivotModeToRowContent(runtime, current, itemSeq1, itemSeq2, itemSeq3, itemSeq4);
                     break;
                 }
 
@@ -303,7 +303,7 @@ public static partial class SpreadsheetConverter2Oox
                     itemSeq6 = XmlQueryItemSequence.CreateOrReuse(itemSeq6, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq7 = XmlQueryItemSequence.CreateOrReuse(itemSeq7, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq8 = XmlQueryItemSequence.CreateOrReuse(itemSeq8, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    rj(runtime, current, itemSeq5, itemSeq6, itemSeq7, itemSeq8);
+                    WritePivotCoveredCellValue(runtime, current, itemSeq5, itemSeq6, itemSeq7, itemSeq8);
                     break;
                 }
 
@@ -313,7 +313,7 @@ public static partial class SpreadsheetConverter2Oox
                     itemSeq10 = XmlQueryItemSequence.CreateOrReuse(itemSeq10, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq11 = XmlQueryItemSequence.CreateOrReuse(itemSeq11, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
                     itemSeq12 = XmlQueryItemSequence.CreateOrReuse(itemSeq12, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-                    rk(runtime, current, itemSeq9, itemSeq10, itemSeq11, itemSeq12);
+                    WritePivotCellValue(runtime, current, itemSeq9, itemSeq10, itemSeq11, itemSeq12);
                     break;
                 }
 
@@ -328,7 +328,7 @@ public static partial class SpreadsheetConverter2Oox
                         {
                             // The recursion is as deep as the unmatched element nesting, so very
                             // deeply nested input uses stack in proportion.
-                            aci(runtime, iterator.Current);
+                            ApplyDefaultPivotValueTemplates(runtime, iterator.Current);
                         }
                     }
                     else

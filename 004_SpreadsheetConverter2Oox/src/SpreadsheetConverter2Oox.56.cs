@@ -9,7 +9,7 @@ public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>
     /// Template rule that matches a table cell whose style family attribute equals "table-cell".
-    /// Every navigator parameter is rewrapped as a node sequence and passed on to kz in the same
+    /// Every navigator parameter is rewrapped as a node sequence and passed on to WriteCellStyleXf in the same
     /// order. The incoming parameter names do not line up with the local names they are copied
     /// into, so the order here is what matters when editing.
     /// </summary>
@@ -74,7 +74,7 @@ public static partial class SpreadsheetConverter2Oox {
                 fls = XmlQueryNodeSequence.CreateOrReuse(fls, newRStyles);
                 brs = XmlQueryNodeSequence.CreateOrReuse(brs, finalStyleSheets);
                 ctrls = XmlQueryNodeSequence.CreateOrReuse(ctrls, newNumFmts);
-                // The four string items all carry the literal "control". kz takes them at these
+                // The four string items all carry the literal "control". WriteCellStyleXf takes them at these
                 // fixed argument positions.
                 ctrlPrProps = XmlQueryItemSequence.CreateOrReuse(ctrlPrProps, (XPathItem)XmlILStorageConverter.StringToAtomicValue(("control"), 1, runtime));
                 ctrlRowId = XmlQueryItemSequence.CreateOrReuse(ctrlRowId, (XPathItem)XmlILStorageConverter.StringToAtomicValue(("control"), 1, runtime));
@@ -85,27 +85,27 @@ public static partial class SpreadsheetConverter2Oox {
                 ctrlKey = XmlQueryItemSequence.CreateOrReuse(ctrlKey, (XPathItem)XmlILStorageConverter.StringToAtomicValue(("control"), 1, runtime));
                 ctrlId = XmlQueryItemSequence.CreateOrReuse(ctrlId, (XPathItem)XmlILStorageConverter.StringToAtomicValue(("control"), 1, runtime));
                 // The sequence is built fresh for each matching cell and then filled with copies
-                // of the child elements named 407/139. If there are no such children, kz gets an
+                // of the child elements named 407/139. If there are no such children, WriteCellStyleXf gets an
                 // empty sequence, not null.
                 newbrs = XmlQueryNodeSequence.CreateOrReuse(newbrs);
                 childIter.Create(input, runtime.GetAtomizedName(407), runtime.GetAtomizedName(139));
                 while (childIter.MoveNext()) {
                     (newbrs).AddClone(childIter.Current);
                 }
-                kz(runtime, input, seq, rr, sc, all, ss, nfs, fs, fls, brs, ctrls, ctrlPrProps, ctrlRowId, newsfs, newnfs, newfs, newfls, ctrlKey, ctrlId, newbrs);
+                WriteCellStyleXf(runtime, input, seq, rr, sc, all, ss, nfs, fs, fls, brs, ctrls, ctrlPrProps, ctrlRowId, newsfs, newnfs, newfs, newfls, ctrlKey, ctrlId, newbrs);
                 return;
             default:
                 // Mask 508 covers node type bits 2 to 8 (Attribute through Comment). A zero result
                 // therefore means Root or Element, whose content is walked.
                 if (((int) (1 << (int)input.NodeType) & 508) == 0) {
-                    // Position is 1-based and counts every content node, text included, so abf
+                    // Position is 1-based and counts every content node, text included, so ApplyDefaultCellXfTemplates
                     // sees 1, 2, 3 and so on across mixed content. It is converted to double
                     // because the XSLT position() value is a double.
                     int position = 0;
                     contentIter.Create(input);
                     while (contentIter.MoveNext()) {
                         position++;
-                        abf(runtime, contentIter.Current, XsltConvert.ToDouble(position));
+                        ApplyDefaultCellXfTemplates(runtime, contentIter.Current, XsltConvert.ToDouble(position));
                     }
                 }
                 else if (((int) (1 << (int)input.NodeType) & 395) == 0) {
@@ -117,7 +117,7 @@ public static partial class SpreadsheetConverter2Oox {
     
     /// <summary>
     /// Same matching as acp, but with different inputs. The first parameter goes into an extra
-    /// leading sequence, and only three "control" items are passed, so kz gets the arguments in a
+    /// leading sequence, and only three "control" items are passed, so WriteCellStyleXf gets the arguments in a
     /// shifted arrangement.
     /// </summary>
     private static void acq(XmlQueryRuntime runtime, XPathNavigator input, double seq, XPathNavigator newSubtotal, XPathNavigator summaryBelow, XPathNavigator summaryRight, XPathNavigator areBelow, XPathNavigator levelRendIds, XPathNavigator rOutlineLevel, XPathNavigator workbook, XPathNavigator strings, XPathNavigator docProps, XPathNavigator numberFormat, XPathNavigator font, XPathNavigator fill, XPathNavigator border, XPathNavigator cellXf) {
@@ -165,7 +165,7 @@ public static partial class SpreadsheetConverter2Oox {
             case 0:
                 break;
             case 1:
-                // Argument order for kz must match the order used in acp's call, position for
+                // Argument order for WriteCellStyleXf must match the order used in acp's call, position for
                 // position.
                 stylesheets = XmlQueryNodeSequence.CreateOrReuse(stylesheets, newSubtotal);
                 rr = XmlQueryNodeSequence.CreateOrReuse(rr, summaryBelow);
@@ -191,7 +191,7 @@ public static partial class SpreadsheetConverter2Oox {
                 while (childIter.MoveNext()) {
                     (newbrs).AddClone(childIter.Current);
                 }
-                kz(runtime, input, seq, stylesheets, rr, sc, all, ss, nfs, fs, fls, brs, ctrls, ctrlRowId, newsfs, newnfs, newfs, newfls, ctrlKey, ctrlId, newbrs);
+                WriteCellStyleXf(runtime, input, seq, stylesheets, rr, sc, all, ss, nfs, fs, fls, brs, ctrls, ctrlRowId, newsfs, newnfs, newfs, newfls, ctrlKey, ctrlId, newbrs);
                 return;
             default:
                 // 508 means only Root and Element reach the content walk below.
@@ -199,10 +199,10 @@ public static partial class SpreadsheetConverter2Oox {
                     int position = 0;
                     contentIter.Create(input);
                     while (contentIter.MoveNext()) {
-                        // The 1-based position among all content nodes is handed to abf as a
+                        // The 1-based position among all content nodes is handed to ApplyDefaultCellXfTemplates as a
                         // double.
                         position++;
-                        abf(runtime, contentIter.Current, XsltConvert.ToDouble(position));
+                        ApplyDefaultCellXfTemplates(runtime, contentIter.Current, XsltConvert.ToDouble(position));
                     }
                 }
                 else if (((int) (1 << (int)input.NodeType) & 395) == 0) {
@@ -216,7 +216,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Dispatches a style-related element to its handler according to its QName. Here seq is passed
     /// on as a double item, and mode as a string key when the handler takes one.
     /// </summary>
-    private static void acr(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator pStyle, string mode, double seq) {
+    private static void ApplyChartNumberFormatTemplates(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator pStyle, string mode, double seq) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence styleRi = null;
         XmlQueryItemSequence riStyleId = null;
@@ -278,7 +278,7 @@ public static partial class SpreadsheetConverter2Oox {
             case 0:
                 styleRi = XmlQueryNodeSequence.CreateOrReuse(styleRi, pStyle);
                 riStyleId = XmlQueryItemSequence.CreateOrReuse(riStyleId, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                ju(runtime, input, styleRi, riStyleId);
+                WriteChartDateTimeFormatCode(runtime, input, styleRi, riStyleId);
                 return;
             case 1:
                 rotationRi = XmlQueryNodeSequence.CreateOrReuse(rotationRi, pStyle);
@@ -310,42 +310,42 @@ public static partial class SpreadsheetConverter2Oox {
             case 6:
                 borderSs = XmlQueryNodeSequence.CreateOrReuse(borderSs, pStyle);
                 ssBorderSeq = XmlQueryItemSequence.CreateOrReuse(ssBorderSeq, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                hv(runtime, input, borderSs, ssBorderSeq);
+                WriteChartDateStyleFormat(runtime, input, borderSs, ssBorderSeq);
                 return;
             case 7:
                 fontRi = XmlQueryNodeSequence.CreateOrReuse(fontRi, pStyle);
                 riFontSeq = XmlQueryItemSequence.CreateOrReuse(riFontSeq, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                hw(runtime, input, fontRi, riFontSeq);
+                WriteChartTimeStyleFormat(runtime, input, fontRi, riFontSeq);
                 return;
             case 8:
                 fillRi = XmlQueryNodeSequence.CreateOrReuse(fillRi, pStyle);
                 riFillKey = XmlQueryItemSequence.CreateOrReuse(riFillKey, (XPathItem)XmlILStorageConverter.StringToAtomicValue((mode), 1, runtime));
                 riFillSeq = XmlQueryItemSequence.CreateOrReuse(riFillSeq, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                ih(runtime, input, fillRi, riFillKey, riFillSeq);
+                WriteChartFormatCode(runtime, input, fillRi, riFillKey, riFillSeq);
                 return;
             case 9:
                 borderRi = XmlQueryNodeSequence.CreateOrReuse(borderRi, pStyle);
                 riBorderKey = XmlQueryItemSequence.CreateOrReuse(riBorderKey, (XPathItem)XmlILStorageConverter.StringToAtomicValue((mode), 1, runtime));
                 riBorderSeq = XmlQueryItemSequence.CreateOrReuse(riBorderSeq, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                ii(runtime, input, borderRi, "", riBorderKey, riBorderSeq);
+                WriteChartPercentFormatCode(runtime, input, borderRi, "", riBorderKey, riBorderSeq);
                 return;
             case 10:
                 extraRi = XmlQueryNodeSequence.CreateOrReuse(extraRi, pStyle);
                 riExtraKey = XmlQueryItemSequence.CreateOrReuse(riExtraKey, (XPathItem)XmlILStorageConverter.StringToAtomicValue((mode), 1, runtime));
                 riExtraSeq = XmlQueryItemSequence.CreateOrReuse(riExtraSeq, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                ij(runtime, input, extraRi, "", riExtraKey, riExtraSeq);
+                WriteChartCurrencyFormatCode(runtime, input, extraRi, "", riExtraKey, riExtraSeq);
                 return;
             case 11:
                 lastSeq = XmlQueryItemSequence.CreateOrReuse(lastSeq, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(seq, 2, runtime));
-                iy(runtime, input, lastSeq);
+                WriteChartNumberStyleFormat(runtime, input, lastSeq);
                 return;
             default:
-                // 508 limits recursion to Root and Element nodes. The children go to aar without a
+                // 508 limits recursion to Root and Element nodes. The children go to ApplyDefaultChartNumberFormatTemplates without a
                 // position, so pStyle, mode and seq are not carried down.
                 if (((int) (1 << (int)input.NodeType) & 508) == 0) {
                     contentIter.Create(input);
                     while (contentIter.MoveNext()) {
-                        aar(runtime, contentIter.Current);
+                        ApplyDefaultChartNumberFormatTemplates(runtime, contentIter.Current);
                     }
                 }
                 else if (((int) (1 << (int)input.NodeType) & 395) == 0) {
@@ -356,10 +356,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// Runs er on the element named 54/1 with the caller's pStyle and postfix sequences. Text and
+    /// Runs WriteComment on the element named 54/1 with the caller's pStyle and postfix sequences. Text and
     /// whitespace nodes are swallowed rather than copied.
     /// </summary>
-    private static void acs(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator pStyle, XPathNavigator postfix) {
+    private static void ApplyCommentTemplates(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator pStyle, XPathNavigator postfix) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence pStyleStar = null;
         XmlQueryNodeSequence postfixSeq = null;
@@ -372,16 +372,16 @@ public static partial class SpreadsheetConverter2Oox {
             case 1:
                 pStyleStar = XmlQueryNodeSequence.CreateOrReuse(pStyleStar, pStyle);
                 postfixSeq = XmlQueryNodeSequence.CreateOrReuse(postfixSeq, postfix);
-                er(runtime, input, pStyleStar, postfixSeq);
+                WriteComment(runtime, input, pStyleStar, postfixSeq);
                 return;
             default:
                 if (((int) (1 << (int)input.NodeType) & 508) == 0) {
                     contentIter.Create(input);
                     while (contentIter.MoveNext()) {
-                        // Recursion goes to act, not acs. A matching element found below a
+                        // Recursion goes to ApplyDefaultCommentTemplates, not ApplyCommentTemplates. A matching element found below a
                         // non-matching one therefore gets act's defaults instead of this call's
                         // pStyle and postfix.
-                        act(runtime, contentIter.Current);
+                        ApplyDefaultCommentTemplates(runtime, contentIter.Current);
                     }
                 }
                 else if (((int) (1 << (int)input.NodeType) & 395) == 0) {
@@ -392,15 +392,15 @@ public static partial class SpreadsheetConverter2Oox {
     }
     
     /// <summary>
-    /// Default-mode version of acs. A matching element is processed with style "0" and an empty
+    /// Default-mode version of ApplyCommentTemplates. A matching element is processed with style "0" and an empty
     /// postfix, and text and whitespace are dropped.
     /// </summary>
-    private static void act(XmlQueryRuntime runtime, XPathNavigator input) {
+    private static void ApplyDefaultCommentTemplates(XmlQueryRuntime runtime, XPathNavigator input) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence prStyle = null;
         XmlQueryItemSequence postfix = null;
         ContentIterator contentIter = default(ContentIterator);
-        // Same three-way split as acs. Text and whitespace map to 0 and are not output.
+        // Same three-way split as ApplyCommentTemplates. Text and whitespace map to 0 and are not output.
         switch (((input.NodeType != XPathNodeType.Element) ? ((((int) (1 << (int)input.NodeType) & 112) == 0) ? -1 : 0) : (!runtime.IsQNameEqual(input, 54, 1) ? -1 : 1))) {
             case 0:
                 break;
@@ -408,7 +408,7 @@ public static partial class SpreadsheetConverter2Oox {
                 // "0" and "" stand in for the style and postfix when no caller has supplied them.
                 prStyle = XmlQueryItemSequence.CreateOrReuse(prStyle, (XPathItem)XmlILStorageConverter.StringToAtomicValue(("0"), 1, runtime));
                 postfix = XmlQueryItemSequence.CreateOrReuse(postfix, (XPathItem)XmlILStorageConverter.StringToAtomicValue((""), 1, runtime));
-                er(runtime, input, prStyle, postfix);
+                WriteComment(runtime, input, prStyle, postfix);
                 return;
             default:
                 if (((int) (1 << (int)input.NodeType) & 508) == 0) {
@@ -416,7 +416,7 @@ public static partial class SpreadsheetConverter2Oox {
                     while (contentIter.MoveNext()) {
                         // Act recurses into itself, so every matching descendant at any depth gets
                         // the same defaults.
-                        act(runtime, contentIter.Current);
+                        ApplyDefaultCommentTemplates(runtime, contentIter.Current);
                     }
                 }
                 else if (((int) (1 << (int)input.NodeType) & 395) == 0) {

@@ -12,7 +12,7 @@ public static partial class SpreadsheetConverter2Oox
     /// Element nodes are matched by name. Any other node, or an element with no matching name,
     /// falls to the default branch.
     /// </summary>
-    private static void acu(XmlQueryRuntime runtime, XPathNavigator arg0, XPathNavigator arg1, XPathNavigator arg2, IList<XPathItem> arg3, XPathNavigator arg4, XPathNavigator arg5, XPathNavigator arg6, XPathNavigator arg7, XPathNavigator arg8, IList<XPathItem> arg9, XPathNavigator arg10, XPathNavigator arg11, XPathNavigator arg12, XPathNavigator arg13, XPathNavigator arg14, XPathNavigator arg15, XPathNavigator arg16, XPathNavigator arg17, XPathNavigator arg18)
+    private static void ApplyTemplatesWithRowSettings(XmlQueryRuntime runtime, XPathNavigator arg0, XPathNavigator arg1, XPathNavigator arg2, IList<XPathItem> arg3, XPathNavigator arg4, XPathNavigator arg5, XPathNavigator arg6, XPathNavigator arg7, XPathNavigator arg8, IList<XPathItem> arg9, XPathNavigator arg10, XPathNavigator arg11, XPathNavigator arg12, XPathNavigator arg13, XPathNavigator arg14, XPathNavigator arg15, XPathNavigator arg16, XPathNavigator arg17, XPathNavigator arg18)
     {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence seq0 = default, seq1 = default, seq2 = default, seq3 = default;
@@ -43,7 +43,7 @@ public static partial class SpreadsheetConverter2Oox
             seq2 = XmlQueryItemSequence.CreateOrReuse(seq2, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             XmlQueryItemSequence local2 = seq2;
             seq3 = XmlQueryItemSequence.CreateOrReuse(seq3, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            ei(ro0, no0, local0, local1, local2, seq3);
+            WriteColumnAndNextColumns(ro0, no0, local0, local1, local2, seq3);
             return;
         case 1:
             XmlQueryRuntime ro1 = runtime;
@@ -86,14 +86,14 @@ public static partial class SpreadsheetConverter2Oox
             seq18 = XmlQueryNodeSequence.CreateOrReuse(seq18, arg17);
             XmlQueryNodeSequence local19 = seq18;
             seq19 = XmlQueryNodeSequence.CreateOrReuse(seq19, arg18);
-            eo(ro1, no1, local3, local4, local5, local6, local7, local8, local9, local10, local11, local12, local13, local14, local15, local16, local17, local18, local19, seq19);
+            WriteRowAndNextRows(ro1, no1, local3, local4, local5, local6, local7, local8, local9, local10, local11, local12, local13, local14, local15, local16, local17, local18, local19, seq19);
             return;
         case 2:
             XmlQueryRuntime ro2 = runtime;
             XPathNavigator no2 = arg0;
             // Branches 2 and 3 call the same template. They differ only in the element name that
             // selects them. Both put an empty string first and skip arg3 and arg7 to arg10. Keep
-            // the two in step if the argument list of eq changes.
+            // the two in step if the argument list of WriteCellAndNextCells changes.
             seq20 = XmlQueryItemSequence.CreateOrReuse(seq20, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             XmlQueryItemSequence local20 = seq20;
             seq21 = XmlQueryNodeSequence.CreateOrReuse(seq21, arg1);
@@ -121,7 +121,7 @@ public static partial class SpreadsheetConverter2Oox
             seq32 = XmlQueryNodeSequence.CreateOrReuse(seq32, arg17);
             XmlQueryNodeSequence local32 = seq32;
             seq33 = XmlQueryNodeSequence.CreateOrReuse(seq33, arg18);
-            eq(ro2, no2, local20, local21, local22, local23, local24, local25, local26, local27, local28, local29, local30, local31, local32, seq33);
+            WriteCellAndNextCells(ro2, no2, local20, local21, local22, local23, local24, local25, local26, local27, local28, local29, local30, local31, local32, seq33);
             return;
         case 3:
             XmlQueryRuntime ro3 = runtime;
@@ -153,7 +153,7 @@ public static partial class SpreadsheetConverter2Oox
             seq46 = XmlQueryNodeSequence.CreateOrReuse(seq46, arg17);
             XmlQueryNodeSequence local45 = seq46;
             seq47 = XmlQueryNodeSequence.CreateOrReuse(seq47, arg18);
-            eq(ro3, no3, local33, local34, local35, local36, local37, local38, local39, local40, local41, local42, local43, local44, local45, seq47);
+            WriteCellAndNextCells(ro3, no3, local33, local34, local35, local36, local37, local38, local39, local40, local41, local42, local43, local44, local45, seq47);
             return;
         case 4:
             XmlQueryRuntime ro4 = runtime;
@@ -181,7 +181,7 @@ public static partial class SpreadsheetConverter2Oox
             seq57 = XmlQueryNodeSequence.CreateOrReuse(seq57, arg17);
             XmlQueryNodeSequence local55 = seq57;
             seq58 = XmlQueryItemSequence.CreateOrReuse(seq58, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            df(ro4, no4, local46, local47, local48, local49, local50, local51, local52, local53, local54, local55, seq58);
+            WriteWorksheetEntry(ro4, no4, local46, local47, local48, local49, local50, local51, local52, local53, local54, local55, seq58);
             return;
         default:
             // The mask 508 has bits 2 to 8 set, which are Attribute, Namespace, Text,
@@ -190,12 +190,12 @@ public static partial class SpreadsheetConverter2Oox
             // case above.
             if (((1 << (int)arg0.NodeType) & 508) == 0)
             {
-                // The children are handed to zq one at a time, in document order. If the node has
+                // The children are handed to ApplyWorksheetModeTemplates one at a time, in document order. If the node has
                 // no children, nothing is written.
                 contIter.Create(arg0);
                 while (contIter.MoveNext())
                 {
-                    zq(runtime, contIter.Current);
+                    ApplyWorksheetModeTemplates(runtime, contIter.Current);
                 }
             }
             else if (((1 << (int)arg0.NodeType) & 395) == 0)

@@ -6,19 +6,19 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox
 {
-	private static void adf(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator contextNode)
+	private static void ApplyScenarioTemplates(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator contextNode)
 	{
 		XmlQueryOutput xmlQueryOutput = runtime.Output;
 		switch (((current.NodeType == XPathNodeType.Element) ? (runtime.IsQNameEqual(current, 32, 8) ? 2 : (runtime.IsQNameEqual(current, 13, 8) ? 1 : (runtime.IsQNameEqual(current, 9, 8) ? 0 : (-1)))) : (-1)))
 		{
 		case 0:
-			bg(runtime, current, XmlQueryNodeSequence.CreateOrReuse(default(XmlQueryNodeSequence), contextNode));
+			WriteScenario(runtime, current, XmlQueryNodeSequence.CreateOrReuse(default(XmlQueryNodeSequence), contextNode));
 			break;
 		case 1:
-			bh(runtime, current, XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+			ProcessScenarioRows(runtime, current, XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
 			break;
 		case 2:
-			bj(runtime, current, XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+			WriteScenarioInputCells(runtime, current, XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)), XmlQueryItemSequence.CreateOrReuse(default(XmlQueryItemSequence), XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
 			break;
 		default:
 			if ((1 << (int)current.NodeType & 0x1FC) == 0)
@@ -27,7 +27,7 @@ public static partial class SpreadsheetConverter2Oox
 				contentIterator.Create(current);
 				while (contentIterator.MoveNext())
 				{
-					yx(runtime, contentIterator.Current);
+					ApplyScenarioModeTemplates(runtime, contentIterator.Current);
 				}
 			}
 			else if ((1 << (int)current.NodeType & 0x18B) == 0)
@@ -38,7 +38,7 @@ public static partial class SpreadsheetConverter2Oox
 		}
 	}
 
-	private static XPathNavigator adg(XmlQueryRuntime runtime)
+	private static XPathNavigator UserDefinedPropertiesFlag(XmlQueryRuntime runtime)
 	{
 		if (!runtime.IsGlobalComputed(2))
 		{
@@ -126,7 +126,7 @@ public static partial class SpreadsheetConverter2Oox
 		return (double)runtime.GetGlobalValue(8);
 	}
 
-	private static double adk(XmlQueryRuntime runtime)
+	private static double PageWidthInchesFormat(XmlQueryRuntime runtime)
 	{
 		if (!runtime.IsGlobalComputed(9))
 		{
@@ -135,7 +135,7 @@ public static partial class SpreadsheetConverter2Oox
 		return (double)runtime.GetGlobalValue(9);
 	}
 
-	private static double adl(XmlQueryRuntime runtime)
+	private static double PageWidthCmFormat(XmlQueryRuntime runtime)
 	{
 		if (!runtime.IsGlobalComputed(10))
 		{
@@ -144,7 +144,7 @@ public static partial class SpreadsheetConverter2Oox
 		return (double)runtime.GetGlobalValue(10);
 	}
 
-	private static double adm(XmlQueryRuntime runtime)
+	private static double PageHeightInchesFormat(XmlQueryRuntime runtime)
 	{
 		if (!runtime.IsGlobalComputed(11))
 		{
@@ -153,7 +153,7 @@ public static partial class SpreadsheetConverter2Oox
 		return (double)runtime.GetGlobalValue(11);
 	}
 
-	private static double adn(XmlQueryRuntime runtime)
+	private static double PageHeightCmFormat(XmlQueryRuntime runtime)
 	{
 		if (!runtime.IsGlobalComputed(12))
 		{

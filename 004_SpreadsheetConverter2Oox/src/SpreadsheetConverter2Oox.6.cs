@@ -13,7 +13,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// tests run from most to least specific, so reordering them changes which branch a condition
     /// falls into.
     /// </summary>
-    private static void bq(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> tableName) {
+    private static void WriteValidationFormulas(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> tableName) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator refErrorNav = default(XPathNavigator);
         // Each test gets its own navigator because MoveToAttribute repositions the navigator it is
@@ -66,9 +66,9 @@ public static partial class SpreadsheetConverter2Oox {
                     output.WriteNamespaceDeclaration("office", "urn:oasis:names:tc:opendocument:xmlns:office:1.0");
                     XPathNavigator lessEqualValueNav = default(XPathNavigator);
                     lessEqualValueNav = SyncToNavigator(lessEqualValueNav, current);
-                    // Only the text after the first "<=" is passed to eg, along with an empty
+                    // Only the text after the first "<=" is passed to TranslateConditionFormula, along with an empty
                     // string and tableName. For example, "cell-content()<=10" passes "10".
-                    eg(runtime, current, XsltFunctions.SubstringAfter(lessEqualValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? lessEqualValueNav.Value: "", "<="), "", tableName);
+                    TranslateConditionFormula(runtime, current, XsltFunctions.SubstringAfter(lessEqualValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? lessEqualValueNav.Value: "", "<="), "", tableName);
                     output.WriteEndElement();
                 }
                 else {
@@ -87,7 +87,7 @@ public static partial class SpreadsheetConverter2Oox {
                         XPathNavigator lessValueNav = default(XPathNavigator);
                         lessValueNav = SyncToNavigator(lessValueNav, current);
                         // For example, "cell-content()<5" passes "5".
-                        eg(runtime, current, XsltFunctions.SubstringAfter(lessValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? lessValueNav.Value: "", "<"), "", tableName);
+                        TranslateConditionFormula(runtime, current, XsltFunctions.SubstringAfter(lessValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? lessValueNav.Value: "", "<"), "", tableName);
                         output.WriteEndElement();
                     }
                     else {
@@ -106,7 +106,7 @@ public static partial class SpreadsheetConverter2Oox {
                             XPathNavigator greaterEqualValueNav = default(XPathNavigator);
                             greaterEqualValueNav = SyncToNavigator(greaterEqualValueNav, current);
                             // For example, "cell-content()>=0" passes "0".
-                            eg(runtime, current, XsltFunctions.SubstringAfter(greaterEqualValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? greaterEqualValueNav.Value: "", ">="), "", tableName);
+                            TranslateConditionFormula(runtime, current, XsltFunctions.SubstringAfter(greaterEqualValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? greaterEqualValueNav.Value: "", ">="), "", tableName);
                             output.WriteEndElement();
                         }
                         else {
@@ -125,7 +125,7 @@ public static partial class SpreadsheetConverter2Oox {
                                 XPathNavigator greaterValueNav = default(XPathNavigator);
                                 greaterValueNav = SyncToNavigator(greaterValueNav, current);
                                 // Only the text after the first ">" is passed on.
-                                eg(runtime, current, XsltFunctions.SubstringAfter(greaterValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? greaterValueNav.Value: "", ">"), "", tableName);
+                                TranslateConditionFormula(runtime, current, XsltFunctions.SubstringAfter(greaterValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? greaterValueNav.Value: "", ">"), "", tableName);
                                 output.WriteEndElement();
                             }
                             else {
@@ -145,7 +145,7 @@ public static partial class SpreadsheetConverter2Oox {
                                     XPathNavigator notEqualValueNav = default(XPathNavigator);
                                     notEqualValueNav = SyncToNavigator(notEqualValueNav, current);
                                     // For example, "cell-content()!=3" passes "3".
-                                    eg(runtime, current, XsltFunctions.SubstringAfter(notEqualValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? notEqualValueNav.Value: "", "!="), "", tableName);
+                                    TranslateConditionFormula(runtime, current, XsltFunctions.SubstringAfter(notEqualValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? notEqualValueNav.Value: "", "!="), "", tableName);
                                     output.WriteEndElement();
                                 }
                                 else {
@@ -165,7 +165,7 @@ public static partial class SpreadsheetConverter2Oox {
                                         XPathNavigator equalValueNav = default(XPathNavigator);
                                         equalValueNav = SyncToNavigator(equalValueNav, current);
                                         // Only the text after the first "=" is passed on.
-                                        eg(runtime, current, XsltFunctions.SubstringAfter(equalValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? equalValueNav.Value: "", "="), "", tableName);
+                                        TranslateConditionFormula(runtime, current, XsltFunctions.SubstringAfter(equalValueNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? equalValueNav.Value: "", "="), "", tableName);
                                         output.WriteEndElement();
                                     }
                                     else {
@@ -188,7 +188,7 @@ public static partial class SpreadsheetConverter2Oox {
                                             // comma. For example, "cell-content-is-between(1,10)"
                                             // gives "1". A bound that itself contains a comma is
                                             // cut at that comma.
-                                            eg(runtime, current, XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(betweenMinNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? betweenMinNav.Value: "", "between("), ","), "", tableName);
+                                            TranslateConditionFormula(runtime, current, XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(betweenMinNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? betweenMinNav.Value: "", "between("), ","), "", tableName);
                                             output.WriteEndElement();
                                             // formula2 is opened only after formula1 is closed, so
                                             // the two are siblings and not nested.
@@ -205,7 +205,7 @@ public static partial class SpreadsheetConverter2Oox {
                                             // The upper bound runs from the first comma of the
                                             // whole text to the next ")". With
                                             // "cell-content-is-between(1,10)" that gives "10".
-                                            eg(runtime, current, XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(betweenMaxNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? betweenMaxNav.Value: "", ","), ")"), "", tableName);
+                                            TranslateConditionFormula(runtime, current, XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(betweenMaxNav.MoveToAttribute(runtime.GetAtomizedName(71), runtime.GetAtomizedName(8))? betweenMaxNav.Value: "", ","), ")"), "", tableName);
                                             output.WriteEndElement();
                                         }
                                         else {

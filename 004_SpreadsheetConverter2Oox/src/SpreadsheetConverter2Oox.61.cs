@@ -12,7 +12,7 @@ public static partial class SpreadsheetConverter2Oox {
     private const string SpreadsheetMainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
 
     // One shared-string position per text cell of a content document, in document order,
-    // built once per transformation and document (the sst part, qj, counts the same cells).
+    // built once per transformation and document (the sst part, WriteSharedStringTable, counts the same cells).
     private static readonly ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>> sharedStringPositions =
         new ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>>();
 
@@ -56,7 +56,7 @@ public static partial class SpreadsheetConverter2Oox {
         return count;
     }
 
-    // The same test that the sst part (qj) uses to count a cell's text as a shared string.
+    // The same test that the sst part (WriteSharedStringTable) uses to count a cell's text as a shared string.
     private static bool IsSharedStringCell(XmlQueryRuntime runtime, XPathNavigator cell) {
         ElementContentIterator texts = default(ElementContentIterator);
         texts.Create(cell, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
@@ -110,16 +110,16 @@ public static partial class SpreadsheetConverter2Oox {
         return positions.TryGetValue(runtime.GenerateId(cell), out position) ? position : -1;
     }
 
-    // The cell formats (cellXfs) of a content document as kj numbers them: 0 the default, then
-    // one per automatic cell style in document order (kz through abe), built once per
+    // The cell formats (cellXfs) of a content document as WriteStyleSheet numbers them: 0 the default, then
+    // one per automatic cell style in document order (WriteCellStyleXf through ApplyAutomaticStyleXfTemplates), built once per
     // transformation and document.
     private static readonly ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>> cellFormatPositions =
         new ConditionalWeakTable<XmlQueryRuntime, Dictionary<string, Dictionary<string, int>>>();
 
     // The cellXfs index of a cell at the given column: its own format when it has several
     // paragraphs (multilines holds the generated ids of those cells, each followed by ";", whose
-    // formats lh writes after the cellFormats ones of the styles), its style's link format when it
-    // holds a link (hyperlinkStyle lists those styles in the same way; mc writes their formats
+    // formats WriteMultiParagraphCellXfs writes after the cellFormats ones of the styles), its style's link format when it
+    // holds a link (hyperlinkStyle lists those styles in the same way; WriteHyperlinkCellXfs writes their formats
     // after lh's), else that of its style (the merge style of a merged range, table:style-name,
     // or the default cell style of its column); 0 for a named or unknown style.
     private static int CellFormatIndex(XmlQueryRuntime runtime, XPathNavigator cell, double column, string mergeStyle, string multilines, string cellFormats, string hyperlinkStyle) {
@@ -241,13 +241,13 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Writes a length (the text of the given nodes) converted into the unit named by unit,
-    /// for example "1cm" with "twips" gives 567 (fi writes twips). A length that cannot be read
+    /// for example "1cm" with "twips" gives 567 (WriteLengthInTwips writes twips). A length that cannot be read
     /// in another unit writes nothing.
     /// </summary>
-    private static void fh(XmlQueryRuntime runtime, IList<XPathItem> length, XPathNavigator unit) {
+    private static void WriteConvertedLength(XmlQueryRuntime runtime, IList<XPathItem> length, XPathNavigator unit) {
         XmlQueryOutput output = runtime.Output;
         if (string.Equals(unit.Value, "twips")) {
-            fi(runtime, XmlILStorageConverter.ItemsToNavigators(length));
+            WriteLengthInTwips(runtime, XmlILStorageConverter.ItemsToNavigators(length));
             return;
         }
         double converted = ConvertLength(XsltConvert.ToString(length), unit.Value);
@@ -257,11 +257,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Row template of sheetData: writes this table-row (or, for a repeated row, hands it to xj)
+    /// Row template of sheetData: writes this table-row (or, for a repeated row, hands it to CheckAndWriteRepeatedRow)
     /// and then goes on with the next row of the same table, the row number moved on by the
     /// repeat count.
     /// </summary>
-    private static void acy(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, XPathNavigator defaultRowHeight, XPathNavigator ColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator CheckRowHidden, XPathNavigator CheckIfDefaultBorder, XPathNavigator ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator pivotCells) {
+    private static void WriteSheetDataRows(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, XPathNavigator defaultRowHeight, XPathNavigator ColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator CheckRowHidden, XPathNavigator CheckIfDefaultBorder, XPathNavigator ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator pivotCells) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator current = row;
         double number = XsltConvert.ToDouble(rowNumber.Value);
@@ -271,8 +271,8 @@ public static partial class SpreadsheetConverter2Oox {
             double repeat = RepeatCount(repeated, 1048576d, 65536d);
             XPathNavigator height = runtime.TextRtfConstruction(RowHeightPoints(runtime, current), CellStylesheetUri);
             if (repeated != null) {
-                // xj adds one to the row number it is given.
-                xj(runtime, current, height, AsSequence(pivotCells), CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, AsSequence(ignoreFilter), AsSequence(CheckIfDefaultBorder), AsSequence(CheckRowHidden), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(ColumnTagNum), AsSequence(defaultRowHeight), cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number - 1d), CellStylesheetUri)));
+                // CheckAndWriteRepeatedRow adds one to the row number it is given.
+                CheckAndWriteRepeatedRow(runtime, current, height, AsSequence(pivotCells), CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, AsSequence(ignoreFilter), AsSequence(CheckIfDefaultBorder), AsSequence(CheckRowHidden), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(ColumnTagNum), AsSequence(defaultRowHeight), cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number - 1d), CellStylesheetUri)));
             }
             else {
                 WriteRow(runtime, current, number, height, AsSequence(pivotCells), CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, AsSequence(ignoreFilter), AsSequence(CheckIfDefaultBorder), AsSequence(CheckRowHidden), AsSequence(MergeCellStyle), AsSequence(MergeCell), AsSequence(ColumnTagNum), AsSequence(defaultRowHeight), cellNumber);
@@ -324,7 +324,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // Writes one row element: r, the height when the row style gives one, then the attributes
-    // and cells that xk writes.
+    // and cells that WriteRowOutlineAttributes writes.
     private static void WriteRow(XmlQueryRuntime runtime, XPathNavigator row, double number, XPathNavigator height, IList<XPathItem> pivotCells, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> ignoreFilter, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> CheckRowHidden, IList<XPathItem> MergeCellStyle, IList<XPathItem> MergeCell, IList<XPathItem> TableColumnTagNum, IList<XPathItem> defaultRowHeight, IList<XPathItem> cellNumber) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "row", SpreadsheetMainNs);
@@ -340,7 +340,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttribute();
         }
         XPathNavigator empty = runtime.TextRtfConstruction("", CellStylesheetUri);
-        xk(runtime, row, runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri), empty, empty, empty, empty, empty, height, pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri)));
+        WriteRowOutlineAttributes(runtime, row, runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri), empty, empty, empty, empty, empty, height, pivotCells, CheckIfConditional, cellStyles, cellFormats, styleFontsCount, contentFontsCount, hyperlinkStyle, multilines, tableId, ignoreFilter, CheckIfDefaultBorder, CheckRowHidden, MergeCellStyle, MergeCell, TableColumnTagNum, defaultRowHeight, cellNumber, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri)));
         output.WriteEndElement();
     }
 
@@ -368,7 +368,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// A repeated row with no cell content (the filler rows at the end of a sheet) writes
     /// nothing, so the filler does not become thousands of empty rows.
     /// </summary>
-    private static void ep(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator repeat, XPathNavigator remaining, XPathNavigator rowNumber, XPathNavigator cellNumber, XPathNavigator height, XPathNavigator defaultRowHeight, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, XPathNavigator tableId, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
+    private static void WriteRepeatedRow(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator repeat, XPathNavigator remaining, XPathNavigator rowNumber, XPathNavigator cellNumber, XPathNavigator height, XPathNavigator defaultRowHeight, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, XPathNavigator tableId, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
         if (!RowHasContent(runtime, row)) {
             return;
         }
@@ -384,10 +384,10 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Cell mode of a row, applied to the row's first child: the first table-cell or covered
-    /// cell from there goes to eq at column colNumber + 1 with the row's settings (ignoreFilter
-    /// is not one of them); eq goes on with the following cells (aal).
+    /// cell from there goes to WriteCellAndNextCells at column colNumber + 1 with the row's settings (ignoreFilter
+    /// is not one of them); WriteCellAndNextCells goes on with the following cells (ApplyWorksheetTemplatesWithSettings).
     /// </summary>
-    private static void acv(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> ignoreFilter, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
+    private static void WriteRowCells(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> ignoreFilter, XPathNavigator multilines, XPathNavigator hyperlinkStyle, XPathNavigator contentFontsCount, XPathNavigator styleFontsCount, XPathNavigator cellFormats, XPathNavigator cellStyles, XPathNavigator CheckIfConditional, XPathNavigator pivotCells) {
         double column = XsltConvert.ToDouble(colNumber.Value);
         if (double.IsNaN(column)) {
             column = 0d;
@@ -395,7 +395,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator current = cell.Clone();
         do {
             if (current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(current, 32, 8) || runtime.IsQNameEqual(current, 152, 8))) {
-                eq(runtime, current, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(column + 1d), CellStylesheetUri)), rowNumber, cellNumber, AsSequence(TableColumnTagNum), AsSequence(MergeCell), AsSequence(MergeCellStyle), AsSequence(multilines), AsSequence(hyperlinkStyle), AsSequence(contentFontsCount), AsSequence(styleFontsCount), AsSequence(cellFormats), AsSequence(cellStyles), AsSequence(CheckIfConditional), AsSequence(pivotCells));
+                WriteCellAndNextCells(runtime, current, AsSequence(runtime.TextRtfConstruction(XsltConvert.ToString(column + 1d), CellStylesheetUri)), rowNumber, cellNumber, AsSequence(TableColumnTagNum), AsSequence(MergeCell), AsSequence(MergeCellStyle), AsSequence(multilines), AsSequence(hyperlinkStyle), AsSequence(contentFontsCount), AsSequence(styleFontsCount), AsSequence(cellFormats), AsSequence(cellStyles), AsSequence(CheckIfConditional), AsSequence(pivotCells));
                 return;
             }
         } while (current.MoveToNext());
@@ -547,17 +547,17 @@ public static partial class SpreadsheetConverter2Oox {
     /// AM/PM), number:text becomes quoted literal text, anything else is walked by the
     /// built-in rule.
     /// </summary>
-    private static void aas(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteDateTimePartCode(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Element) {
-            if (runtime.IsQNameEqual(node, 507, 27)) { jw(runtime, node); return; }
-            if (runtime.IsQNameEqual(node, 508, 27)) { jx(runtime, node); return; }
-            if (runtime.IsQNameEqual(node, 509, 27)) { jy(runtime, node); return; }
-            if (runtime.IsQNameEqual(node, 510, 27)) { jz(runtime, node); return; }
-            if (runtime.IsQNameEqual(node, 511, 27)) { ka(runtime, node); return; }
-            if (runtime.IsQNameEqual(node, 512, 27)) { kb(runtime, node); return; }
-            if (runtime.IsQNameEqual(node, 514, 27)) { kc(runtime); return; }
-            if (runtime.IsQNameEqual(node, 513, 27)) { kd(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 507, 27)) { WriteYearCode(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 508, 27)) { WriteMonthCode(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 509, 27)) { WriteWeekdayCode(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 510, 27)) { WriteDayCode(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 511, 27)) { WriteHoursCode(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 512, 27)) { WriteMinutesCode(runtime, node); return; }
+            if (runtime.IsQNameEqual(node, 514, 27)) { WriteAmPmCode(runtime); return; }
+            if (runtime.IsQNameEqual(node, 513, 27)) { WriteSecondsCode(runtime, node); return; }
             if (runtime.IsQNameEqual(node, 515, 27)) {
                 string text = node.Value;
                 if (text.Length > 0) {
@@ -579,25 +579,25 @@ public static partial class SpreadsheetConverter2Oox {
             ContentIterator children = default(ContentIterator);
             children.Create(node);
             while (children.MoveNext()) {
-                aas(runtime, children.Current);
+                WriteDateTimePartCode(runtime, children.Current);
             }
         }
     }
 
     /// <summary>
     /// numFmt mode for the styles of one kind: writes the numFmt of this style with numId (a
-    /// date or time style from its parts through aas, a number, percentage or text style from its
+    /// date or time style from its parts through WriteDateTimePartCode, a number, percentage or text style from its
     /// code and those of its style:map targets), then goes on with the next sibling of the same
-    /// kind and numId + 1. Currency styles go to jr, which walks the following currency styles
-    /// itself (aaz, aba), joining a P0/P1/P2 part to the style that follows it.
+    /// kind and numId + 1. Currency styles go to WriteCurrencyNumberFormat, which walks the following currency styles
+    /// itself (WriteNextCurrencyPartFormat, WriteNextCurrencyFormat), joining a P0/P1/P2 part to the style that follows it.
     /// </summary>
-    private static void abc(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator numId, string format) {
+    private static void WriteNumberFormatsOfKind(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator numId, string format) {
         XPathNavigator current = node;
         double id = XsltConvert.ToDouble(numId.Value);
         while (current != null) {
             XPathNavigator idText = runtime.TextRtfConstruction(XsltConvert.ToString(id), NumberStylesheetUri);
             if (runtime.IsQNameEqual(current, 36, 27)) {
-                jr(runtime, current, AsSequence(idText), AsSequence(runtime.TextRtfConstruction(format, NumberStylesheetUri)), AsSequence(runtime.TextRtfConstruction("", NumberStylesheetUri)));
+                WriteCurrencyNumberFormat(runtime, current, AsSequence(idText), AsSequence(runtime.TextRtfConstruction(format, NumberStylesheetUri)), AsSequence(runtime.TextRtfConstruction("", NumberStylesheetUri)));
                 return;
             }
             if (runtime.IsQNameEqual(current, 37, 27) || runtime.IsQNameEqual(current, 38, 27)) {
@@ -629,7 +629,7 @@ public static partial class SpreadsheetConverter2Oox {
         ContentIterator parts = default(ContentIterator);
         parts.Create(style);
         while (parts.MoveNext()) {
-            aas(runtime, parts.Current);
+            WriteDateTimePartCode(runtime, parts.Current);
         }
         string code = runtime.EndRtfConstruction(out output).Value;
         output.WriteStartAttribute("", "formatCode", "");
@@ -638,11 +638,11 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
     }
 
-    // A number, percentage or text style's numFmt: numId, and its code (js) after format.
+    // A number, percentage or text style's numFmt: numId, and its code (WriteNumberFormatCode) after format.
     private static void WriteNumberFormat(XmlQueryRuntime runtime, XPathNavigator style, string numId, string format) {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction(NumberStylesheetUri, out output);
-        js(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+        WriteNumberFormatCode(runtime, style, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         string code = runtime.EndRtfConstruction(out output).Value;
         output.WriteStartElement("", "numFmt", SpreadsheetMainNs);
         output.WriteStartAttribute("", "numFmtId", "");
@@ -671,7 +671,7 @@ public static partial class SpreadsheetConverter2Oox {
             do {
                 if (sibling.NodeType == XPathNodeType.Element && string.Equals(AttributeValue(runtime, sibling, 10, 15), target)) {
                     runtime.StartRtfConstruction(NumberStylesheetUri, out output);
-                    js(runtime, sibling, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+                    WriteNumberFormatCode(runtime, sibling, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
                     codes = string.Concat(codes, runtime.EndRtfConstruction(out output).Value, ";");
                     break;
                 }
@@ -681,35 +681,35 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The next step of a P0/P1/P2 currency part: the following currency style goes through jr
+    /// The next step of a P0/P1/P2 currency part: the following currency style goes through WriteCurrencyNumberFormat
     /// with numId, formatCode (the part's code and ";") written before its own code when it is
     /// the style the part belongs to (styleName).
     /// </summary>
-    private static void aaz(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator formatCode, XPathNavigator styleName) {
-        jr(runtime, map, AsSequence(numId), AsSequence(formatCode), AsSequence(styleName));
+    private static void WriteNextCurrencyPartFormat(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator formatCode, XPathNavigator styleName) {
+        WriteCurrencyNumberFormat(runtime, map, AsSequence(numId), AsSequence(formatCode), AsSequence(styleName));
     }
 
     /// <summary>
     /// The next step after a currency style's numFmt: the following currency style goes through
-    /// jr with numId (the previous id + 1) and format.
+    /// WriteCurrencyNumberFormat with numId (the previous id + 1) and format.
     /// </summary>
-    private static void aba(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator format, string styleName) {
-        jr(runtime, map, AsSequence(numId), AsSequence(format), AsSequence(runtime.TextRtfConstruction(styleName, NumberStylesheetUri)));
+    private static void WriteNextCurrencyFormat(XmlQueryRuntime runtime, XPathNavigator map, XPathNavigator numId, XPathNavigator format, string styleName) {
+        WriteCurrencyNumberFormat(runtime, map, AsSequence(numId), AsSequence(format), AsSequence(runtime.TextRtfConstruction(styleName, NumberStylesheetUri)));
     }
 
     /// <summary>
-    /// The chart number-format mode of acr with no parameters (built-in recursion): the same rules
+    /// The chart number-format mode of ApplyChartNumberFormatTemplates with no parameters (built-in recursion): the same rules
     /// with an empty style, empty key and sequence 0.
     /// </summary>
-    private static void aar(XmlQueryRuntime runtime, XPathNavigator input) {
-        acr(runtime, input, runtime.TextRtfConstruction("", NumberStylesheetUri), "", 0d);
+    private static void ApplyDefaultChartNumberFormatTemplates(XmlQueryRuntime runtime, XPathNavigator input) {
+        ApplyChartNumberFormatTemplates(runtime, input, runtime.TextRtfConstruction("", NumberStylesheetUri), "", 0d);
     }
 
     /// <summary>
-    /// The mode of abl with no parameter (built-in recursion): the same rules with an empty param.
+    /// The mode of ApplyHyperlinkTextPropertyTemplates with no parameter (built-in recursion): the same rules with an empty param.
     /// </summary>
     private static void abd(XmlQueryRuntime runtime, XPathNavigator node) {
-        abl(runtime, node, runtime.TextRtfConstruction("", NumberStylesheetUri));
+        ApplyHyperlinkTextPropertyTemplates(runtime, node, runtime.TextRtfConstruction("", NumberStylesheetUri));
     }
 
     private const string WorksheetsStylesheetUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl";
@@ -719,7 +719,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// size, colour and font name. A hyperlink style without its own colour or underline gets
     /// the usual blue underlined link font.
     /// </summary>
-    private static void aco(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> parentCellStyleName, IList<XPathItem> defaultCellStyleName, IList<XPathItem> hyperlinkExist) {
+    private static void WriteFontOfTextProperties(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> parentCellStyleName, IList<XPathItem> defaultCellStyleName, IList<XPathItem> hyperlinkExist) {
         XmlQueryOutput output = runtime.Output;
         bool hyperlink = string.Equals(XsltConvert.ToString(hyperlinkExist), "true");
         output.WriteStartElement("", "font", SpreadsheetMainNs);
@@ -847,11 +847,11 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// autoFilter of a sheet, from the first database range on it that has a filter (or shows
-    /// filter buttons): conditions directly under the filter go to bt, an OR group to bu, an AND
-    /// group to bv. In "check" mode nothing is written except "true" when the filter nests
+    /// filter buttons): conditions directly under the filter go to WriteConditionAutoFilter, an OR group to WriteOrGroupAutoFilter, an AND
+    /// group to WriteAndGroupAutoFilter. In "check" mode nothing is written except "true" when the filter nests
     /// groups, which the sheet's filter cannot hold, so that the caller drops it.
     /// </summary>
-    private static void bs(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> tableName, IList<XPathItem> mode) {
+    private static void WriteAutoFilter(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> tableName, IList<XPathItem> mode) {
         XmlQueryOutput output = runtime.Output;
         bool check = string.Equals(XsltConvert.ToString(mode), "check");
         foreach (XPathNavigator range in DatabaseRangesOfTable(runtime, table, XsltConvert.ToString(tableName))) {
@@ -883,13 +883,13 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
             else if (hasOr) {
-                bu(runtime, range);
+                WriteOrGroupAutoFilter(runtime, range);
             }
             else if (hasAnd) {
-                bv(runtime, range);
+                WriteAndGroupAutoFilter(runtime, range);
             }
             else {
-                bt(runtime, range);
+                WriteConditionAutoFilter(runtime, range);
             }
             // A sheet holds one autoFilter.
             return;
@@ -900,7 +900,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// sortState of a database range: its ref, then one sortCondition per table:sort-by, over the
     /// column that the field number names (counted from the range's first column).
     /// </summary>
-    private static void ca(XmlQueryRuntime runtime, XPathNavigator range) {
+    private static void WriteSortState(XmlQueryRuntime runtime, XPathNavigator range) {
         XmlQueryOutput output = runtime.Output;
         string cells = RangeCells(AttributeValue(runtime, range, 79, 8) ?? "");
         string[] ends = cells.Split(':');
@@ -943,13 +943,13 @@ public static partial class SpreadsheetConverter2Oox {
     /// sortState of a sheet whose database range is sorted but has no filter (a filtered range
     /// carries its sortState inside autoFilter).
     /// </summary>
-    private static void bz(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator tableName) {
+    private static void WriteUnfilteredSortState(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator tableName) {
         foreach (XPathNavigator range in DatabaseRangesOfTable(runtime, table, tableName.Value)) {
             ElementContentIterator filters = default(ElementContentIterator), sorts = default(ElementContentIterator);
             filters.Create(range, runtime.GetAtomizedName(77), runtime.GetAtomizedName(8));
             sorts.Create(range, runtime.GetAtomizedName(86), runtime.GetAtomizedName(8));
             if (!filters.MoveNext() && AttributeValue(runtime, range, 528, 8) != "true" && sorts.MoveNext()) {
-                ca(runtime, range);
+                WriteSortState(runtime, range);
                 return;
             }
         }
@@ -959,7 +959,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Reports what of the table the sheet cannot keep: a linked table (table:table-source) or a
     /// DDE source loses its link and keeps only the values.
     /// </summary>
-    private static void bf(XmlQueryRuntime runtime, XPathNavigator table) {
+    private static void ReportLinkedTableSources(XmlQueryRuntime runtime, XPathNavigator table) {
         ElementContentIterator children = default(ElementContentIterator);
         children.Create(table, runtime.GetAtomizedName(537), runtime.GetAtomizedName(8));
         if (children.MoveNext()) {
@@ -975,7 +975,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// dataRef entries of one consolidation: one per source range (the source attribute holds
     /// them separated by spaces), each with its ref and sheet.
     /// </summary>
-    private static void bm(XmlQueryRuntime runtime, XPathNavigator source, IList<XPathItem> target) {
+    private static void WriteConsolidationDataRefs(XmlQueryRuntime runtime, XPathNavigator source, IList<XPathItem> target) {
         XmlQueryOutput output = runtime.Output;
         foreach (string address in source.Value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) {
             output.WriteStartElement("", "dataRef", SpreadsheetMainNs);
@@ -1054,7 +1054,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// One border element from a style's table-cell-properties: fo:border for every side, or the
     /// fo:border-left/right/top/bottom sides, then an empty diagonal.
     /// </summary>
-    private static void cc(XmlQueryRuntime runtime, XPathNavigator properties) {
+    private static void WriteCellBorder(XmlQueryRuntime runtime, XPathNavigator properties) {
         XmlQueryOutput output = runtime.Output;
         string all = AttributeValue(runtime, properties, 539, 93);
         output.WriteStartElement("", "border", SpreadsheetMainNs);
@@ -1154,12 +1154,12 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>oddHeader of the sheet, from the header of its master page.</summary>
-    private static void cf(XmlQueryRuntime runtime, XPathNavigator stylesDocument, XPathNavigator masterPage) {
+    private static void WriteOddHeader(XmlQueryRuntime runtime, XPathNavigator stylesDocument, XPathNavigator masterPage) {
         WriteHeaderFooterPart(runtime, stylesDocument, masterPage, 98, "oddHeader");
     }
 
     /// <summary>oddFooter of the sheet, from the footer of its master page.</summary>
-    private static void cg(XmlQueryRuntime runtime, XPathNavigator stylesDocument, XPathNavigator masterPage) {
+    private static void WriteOddFooter(XmlQueryRuntime runtime, XPathNavigator stylesDocument, XPathNavigator masterPage) {
         WriteHeaderFooterPart(runtime, stylesDocument, masterPage, 100, "oddFooter");
     }
 
@@ -1187,7 +1187,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>headerFooter of the sheet for its master page.</summary>
-    private static void dj(XmlQueryRuntime runtime, XPathNavigator masterPage) {
+    private static void WriteSheetHeaderFooter(XmlQueryRuntime runtime, XPathNavigator masterPage) {
         WriteHeaderFooter(runtime, masterPage);
     }
 
@@ -1195,14 +1195,14 @@ public static partial class SpreadsheetConverter2Oox {
     /// printOptions, pageMargins and pageSetup of the sheet, from the page layout named by
     /// pageStyle (style:page-layout in styles.xml, its page-layout-properties).
     /// </summary>
-    private static void dk(XmlQueryRuntime runtime, XPathNavigator pageStyle) {
+    private static void WritePrintAndPageSetup(XmlQueryRuntime runtime, XPathNavigator pageStyle) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", WorksheetsStylesheetUri);
         if (styles == null) {
             return;
         }
         ElementContentIterator properties = default(ElementContentIterator);
-        foreach (XPathNavigator layout in ao(runtime, styles, pageStyle.Value)) {
+        foreach (XPathNavigator layout in FindPageLayoutsByName(runtime, styles, pageStyle.Value)) {
             properties.Create(layout, runtime.GetAtomizedName(556), runtime.GetAtomizedName(15));
             if (!properties.MoveNext()) {
                 return;
@@ -1223,7 +1223,7 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndElement();
             }
             WritePageMargins(runtime, layoutProperties, pageStyle);
-            xo(runtime, layoutProperties, pageStyle);
+            WritePageSetup(runtime, layoutProperties, pageStyle);
             return;
         }
     }
@@ -1233,7 +1233,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// "in"), either orientation: Letter 1, Tabloid 3, Legal 5, Executive 7, A3 8, A4 9, A5 11,
     /// B4 12, B5 13; other sizes give A4.
     /// </summary>
-    private static void dm(XmlQueryRuntime runtime, XPathNavigator height, XPathNavigator width, XPathNavigator unit) {
+    private static void WritePaperSize(XmlQueryRuntime runtime, XPathNavigator height, XPathNavigator width, XPathNavigator unit) {
         XmlQueryOutput output = runtime.Output;
         double h = XsltConvert.ToDouble(height.Value);
         double w = XsltConvert.ToDouble(width.Value);
@@ -1320,25 +1320,25 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The worksheet element of one sheet: gathers the sheet's merge lists (mf, mk), its master
+    /// The worksheet element of one sheet: gathers the sheet's merge lists (ListTableMergedCells, WriteTableMergeCells), its master
     /// page and page layout, default font size, column count and pivot cells, and writes the
-    /// sheet parts through xw.
+    /// sheet parts through WriteWorksheetBody.
     /// </summary>
-    private static void dg(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator ConditionalCellStyle, IList<XPathItem> strSheetName) {
+    private static void WriteWorksheet(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator ConditionalCellStyle, IList<XPathItem> strSheetName) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "worksheet", SpreadsheetMainNs);
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
 
         runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-        mf(runtime, table);
+        ListTableMergedCells(runtime, table);
         XPathNavigator mergeCell = runtime.EndRtfConstruction(out output);
         runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-        mk(runtime, table);
+        WriteTableMergeCells(runtime, table);
         XPathNavigator mergeCellStyle = runtime.EndRtfConstruction(out output);
 
         // Master page from the table's style, page layout from the master page.
         string masterPageName = "";
-        IList<XPathNavigator> tableStyles = k(runtime, table, AttributeValue(runtime, table, 33, 8) ?? "");
+        IList<XPathNavigator> tableStyles = FindTableStylesByName(runtime, table, AttributeValue(runtime, table, 33, 8) ?? "");
         XPathNavigator tableStyle = tableStyles.Count > 0 ? tableStyles[0] : null;
         if (tableStyle != null) {
             masterPageName = AttributeValue(runtime, tableStyle, 562, 15) ?? "";
@@ -1370,28 +1370,28 @@ public static partial class SpreadsheetConverter2Oox {
         // The cells of the pivot tables placed on this sheet, "column:row;" each (numbers).
         string sheetName = AttributeValue(runtime, table, 10, 8) ?? "";
         runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-        foreach (XPathNavigator pivot in e(runtime, table, "")) {
+        foreach (XPathNavigator pivot in LookupPivotKey(runtime, table, "")) {
             string address = AttributeValue(runtime, pivot, 79, 8);
             if (address != null && XsltFunctions.Contains(address, ":") && RangeSheet(address) == sheetName) {
                 string first = XsltFunctions.SubstringBefore(XsltFunctions.SubstringAfter(address, "."), ":");
                 string last = XsltFunctions.SubstringAfter(XsltFunctions.SubstringAfter(address, ":"), ".");
                 runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-                mx(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)));
+                WriteAddressRow(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)));
                 XPathNavigator rowStart = runtime.EndRtfConstruction(out output);
                 runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-                mx(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)));
+                WriteAddressRow(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)));
                 XPathNavigator rowEnd = runtime.EndRtfConstruction(out output);
                 runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-                my(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)), "");
+                WriteAddressColumnNumber(runtime, AsSequence(runtime.TextRtfConstruction(first, WorksheetsStylesheetUri)), "");
                 XPathNavigator colStart = runtime.EndRtfConstruction(out output);
                 runtime.StartRtfConstruction(WorksheetsStylesheetUri, out output);
-                my(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)), "");
+                WriteAddressColumnNumber(runtime, AsSequence(runtime.TextRtfConstruction(last, WorksheetsStylesheetUri)), "");
                 XPathNavigator colEnd = runtime.EndRtfConstruction(out output);
                 WriteCellRangeRows(runtime, rowStart, rowEnd, colStart, colEnd, AsSequence(rowStart));
             }
         }
         XPathNavigator pivotCells = runtime.EndRtfConstruction(out output);
-        xw(runtime, table,
+        WriteWorksheetBody(runtime, table,
             runtime.TextRtfConstruction("", WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(XsltConvert.ToString(DeclaredColumnCount(runtime, table)), WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(defaultFontSize, WorksheetsStylesheetUri),
@@ -1404,11 +1404,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// sheetFormatPr, then cols, sheetData and the parts after them (xp): works out the default
+    /// sheetFormatPr, then cols, sheetData and the parts after them (WriteColsAndSheetData): works out the default
     /// row height, whether rows are hidden, whether hidden columns run to column 256 and whether
     /// the default cell style has a border, which the row and column steps read.
     /// </summary>
-    private static void di(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> sheetId, string sheetNum, IList<XPathItem> cellNumber, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator pivotCells) {
+    private static void WriteSheetFormatAndData(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> sheetId, string sheetNum, IList<XPathItem> cellNumber, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, XPathNavigator pivotCells) {
         XmlQueryOutput output = runtime.Output;
         // The default row height is the height of the first row (its style), else 12.75pt.
         string rowHeight = "";
@@ -1424,12 +1424,12 @@ public static partial class SpreadsheetConverter2Oox {
         if (rowHeight.Length == 0) {
             rowHeight = "12.75";
         }
-        // Whether a collapsed run of columns ends at column 256 (the column walk of ej).
+        // Whether a collapsed run of columns ends at column 256 (the column walk of CheckCollapsedLastColumn).
         runtime.StartRtfConstruction(CellStylesheetUri, out output);
         DescendantIterator columns = default(DescendantIterator);
         columns.Create(table, runtime.GetNameFilter(42), false);
         if (columns.MoveNext()) {
-            zt(runtime, columns.Current, runtime.TextRtfConstruction("1", CellStylesheetUri), runtime.TextRtfConstruction("false", CellStylesheetUri));
+            ApplyColumnWalkModeTemplates(runtime, columns.Current, runtime.TextRtfConstruction("1", CellStylesheetUri), runtime.TextRtfConstruction("false", CellStylesheetUri));
         }
         bool columnHidden = string.Equals(runtime.EndRtfConstruction(out output).Value, "true");
         string border = StylesTextPropertyOfCell(runtime, 539);
@@ -1442,7 +1442,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttribute();
         output.WriteEndElement();
 
-        xp(runtime, table,
+        WriteColsAndSheetData(runtime, table,
             runtime.TextRtfConstruction(defaultFontSize.Value, WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(fontName, WorksheetsStylesheetUri),
             runtime.TextRtfConstruction(rowHidden ? "true" : "false", WorksheetsStylesheetUri),
@@ -1553,7 +1553,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// turned into character widths of the default font) and hidden for a collapsed column;
     /// then the next column of the table, numbered on.
     /// </summary>
-    private static void ei(XmlQueryRuntime runtime, XPathNavigator column, IList<XPathItem> colNumber, IList<XPathItem> defaultFontSize, IList<XPathItem> baseFontSize, IList<XPathItem> defaultFontStyle) {
+    private static void WriteColumnAndNextColumns(XmlQueryRuntime runtime, XPathNavigator column, IList<XPathItem> colNumber, IList<XPathItem> defaultFontSize, IList<XPathItem> baseFontSize, IList<XPathItem> defaultFontStyle) {
         XmlQueryOutput output = runtime.Output;
         double first = XsltConvert.ToDouble(colNumber);
         if (double.IsNaN(first) || first < 1d) {
@@ -1613,7 +1613,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             XPathNavigator next = NextColumnOfTable(runtime, current);
             if (next != null) {
-                acw(runtime, next, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), defaultFontSize, baseFontSize, defaultFontStyle);
+                ApplyWorksheetModeToNextColumn(runtime, next, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), defaultFontSize, baseFontSize, defaultFontStyle);
             }
         }
     }
@@ -1622,7 +1622,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Column mode of the style steps: writes "first:last:style;" for this column and each
     /// following column of the table that names a default cell style, numbered from colNumber.
     /// </summary>
-    private static void em(XmlQueryRuntime runtime, XPathNavigator column, double position, IList<XPathItem> colNumber, IList<XPathItem> setting) {
+    private static void WriteColumnDefaultCellStyles(XmlQueryRuntime runtime, XPathNavigator column, double position, IList<XPathItem> colNumber, IList<XPathItem> setting) {
         XmlQueryOutput output = runtime.Output;
         double first = XsltConvert.ToDouble(colNumber);
         if (double.IsNaN(first) || first < 1d) {
@@ -1638,7 +1638,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             XPathNavigator next = NextColumnOfTable(runtime, current);
             if (next != null) {
-                aak(runtime, next, position + 1d, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(setting), CellStylesheetUri));
+                ApplyNextColumnStyleTemplates(runtime, next, position + 1d, runtime.TextRtfConstruction(XsltConvert.ToString(last + 1d), CellStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(setting), CellStylesheetUri));
             }
         }
     }
@@ -1646,10 +1646,10 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Row template of the default mode: writes the row element of this table-row (with its
     /// cells) at rowNumber, or at its place in the table when rowNumber is not given, handing the
-    /// row's settings on to its cells; then the next row of the same table (acu), the row number
-    /// moved on by the repeat count. (The rows of sheetData are walked by acy.)
+    /// row's settings on to its cells; then the next row of the same table (ApplyTemplatesWithRowSettings), the row number
+    /// moved on by the repeat count. (The rows of sheetData are walked by WriteSheetDataRows.)
     /// </summary>
-    private static void eo(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> defaultRowHeight, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> CheckRowHidden, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
+    private static void WriteRowAndNextRows(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> defaultRowHeight, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> CheckRowHidden, IList<XPathItem> CheckIfDefaultBorder, IList<XPathItem> ignoreFilter, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double number = XsltConvert.ToDouble(rowNumber);
         if (double.IsNaN(number) || number < 1d) {
             number = RowNumberOf(runtime, row);
@@ -1660,7 +1660,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         XPathNavigator next = NextRowOfTable(runtime, row);
         if (next != null) {
-            acu(runtime, next,
+            ApplyTemplatesWithRowSettings(runtime, next,
                 runtime.TextRtfConstruction(XsltConvert.ToString(number + RepeatCount(repeated, 1048576d, 65536d)), CellStylesheetUri),
                 runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), CellStylesheetUri),
                 defaultRowHeight,
@@ -1685,9 +1685,9 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Cell template of the default mode: writes the c element of this table-cell or covered
     /// cell (WriteTableCell) at colNumber (or its place in the row) in rowNumber (or the row's
-    /// number); then the next cell of the row (aal), the column moved on by the repeat count.
+    /// number); then the next cell of the row (ApplyWorksheetTemplatesWithSettings), the column moved on by the repeat count.
     /// </summary>
-    private static void eq(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
+    private static void WriteCellAndNextCells(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> colNumber, IList<XPathItem> rowNumber, IList<XPathItem> cellNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> MergeCellStyle, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> pivotCells) {
         double column = XsltConvert.ToDouble(colNumber);
         if (double.IsNaN(column) || column < 1d) {
             column = ColumnNumberOfCell(runtime, cell);
@@ -1701,7 +1701,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator next = cell.Clone();
         while (next.MoveToNext()) {
             if (next.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(next, 32, 8) || runtime.IsQNameEqual(next, 152, 8))) {
-                aal(runtime, next,
+                ApplyWorksheetTemplatesWithSettings(runtime, next,
                     runtime.TextRtfConstruction(XsltConvert.ToString(column + repeat), CellStylesheetUri),
                     runtime.TextRtfConstruction(XsltConvert.ToString(number), CellStylesheetUri),
                     runtime.TextRtfConstruction(XsltConvert.ToString(cellNumber), CellStylesheetUri),
@@ -1726,7 +1726,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// A cell comment: comment element with the ref of the annotation's cell, author 0 and the
     /// annotation's paragraphs as one run of text (lines joined by line breaks) and postfix.
     /// </summary>
-    private static void er(XmlQueryRuntime runtime, XPathNavigator annotation, IList<XPathItem> pStyle, IList<XPathItem> postfix) {
+    private static void WriteComment(XmlQueryRuntime runtime, XPathNavigator annotation, IList<XPathItem> pStyle, IList<XPathItem> postfix) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator cell = annotation.Clone();
         if (!cell.MoveToParent()) {
@@ -1770,7 +1770,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// counted) of the cell at position target among the row's cells. column and index are the
     /// column number and position of this cell.
     /// </summary>
-    private static void ew(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> target, IList<XPathItem> column, IList<XPathItem> index) {
+    private static void WriteColumnNumberAtPosition(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> target, IList<XPathItem> column, IList<XPathItem> index) {
         XmlQueryOutput output = runtime.Output;
         double wanted = XsltConvert.ToDouble(target);
         double number = XsltConvert.ToDouble(column);
@@ -1794,7 +1794,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// row whose generated id is rowId. number is the number of this row; tableId is the
     /// generated id of the table the walk stays in.
     /// </summary>
-    private static void ex(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowId, IList<XPathItem> tableId, IList<XPathItem> number) {
+    private static void WriteRowNumberOfRowId(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowId, IList<XPathItem> tableId, IList<XPathItem> number) {
         XmlQueryOutput output = runtime.Output;
         double rowNumber = XsltConvert.ToDouble(number);
         XPathNavigator current = row;
@@ -1816,7 +1816,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Shape properties of a picture: xfrm from the frame's svg:x, svg:y, svg:width and
     /// svg:height (in EMU), and a rectangle geometry.
     /// </summary>
-    private static void gc(XmlQueryRuntime runtime, XPathNavigator frame) {
+    private static void WritePictureShapeProperties(XmlQueryRuntime runtime, XPathNavigator frame) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("xdr", "spPr", SpreadsheetDrawingNs);
         double x = ConvertLength(AttributeValue(runtime, frame, 182, 111), "emu");
@@ -1860,7 +1860,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// attribute, looked up in the chart's styles document (or styles.xml), measured against the
     /// dot, dash and long-dash lengths: sysDot, sysDash, dash, lgDash, and the dash-dot forms.
     /// </summary>
-    private static void go(XmlQueryRuntime runtime, IList<XPathItem> dashName, XPathNavigator chartStyleDirectory) {
+    private static void WritePresetDash(XmlQueryRuntime runtime, IList<XPathItem> dashName, XPathNavigator chartStyleDirectory) {
         XmlQueryOutput output = runtime.Output;
         string name = XsltConvert.ToString(dashName);
         XPathNavigator dash = null;
@@ -1926,7 +1926,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// relationship, so the fill keeps the element's draw:fill-color when it has one and is
     /// left empty (noFill) otherwise.
     /// </summary>
-    private static void gq(XmlQueryRuntime runtime, XPathNavigator properties, IList<XPathItem> chartDirectory) {
+    private static void WriteChartBitmapFill(XmlQueryRuntime runtime, XPathNavigator properties, IList<XPathItem> chartDirectory) {
         XmlQueryOutput output = runtime.Output;
         string color = AttributeValue(runtime, properties, 199, 52);
         if (color != null && color.StartsWith("#")) {
@@ -1949,7 +1949,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// A chart or axis title (chart:title): its paragraphs as rich text, placed by svg:x/svg:y
     /// as a share of the chart's width and height (both in cm), not over the plot.
     /// </summary>
-    private static void gw(XmlQueryRuntime runtime, XPathNavigator title, XPathNavigator chartWidth, XPathNavigator chartHeight, XPathNavigator chartDirectory) {
+    private static void WriteChartTitle(XmlQueryRuntime runtime, XPathNavigator title, XPathNavigator chartWidth, XPathNavigator chartHeight, XPathNavigator chartDirectory) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("c", "title", ChartNs);
         output.WriteStartElement("c", "tx", ChartNs);
@@ -1959,7 +1959,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("a", "lstStyle", DrawingMainNs);
         output.WriteEndElement();
         // One a:p per text:p of the title, or one for its whole text when it has none, its text
-        // as the drawing text writes it: gg for text, gh for the spaces of a text:s, and gi's end.
+        // as the drawing text writes it: WriteTextContent for text, WriteTextSpaces for the spaces of a text:s, and gi's end.
         ElementContentIterator paragraphs = default(ElementContentIterator);
         ContentIterator content = default(ContentIterator);
         paragraphs.Create(title, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
@@ -1971,15 +1971,15 @@ public static partial class SpreadsheetConverter2Oox {
             content.Create(any ? paragraphs.Current : title);
             while (content.MoveNext()) {
                 if (runtime.IsQNameEqual(content.Current, 185, 41)) {
-                    gh(runtime, content.Current);
+                    WriteTextSpaces(runtime, content.Current);
                 }
                 else {
-                    gg(runtime, content.Current);
+                    WriteTextContent(runtime, content.Current);
                 }
             }
             output.WriteEndElement();
             output.WriteEndElement();
-            gi(runtime);
+            WriteEndParagraphProperties(runtime);
             output.WriteEndElement();
         } while (any && paragraphs.MoveNext());
         output.WriteEndElement();
@@ -2013,7 +2013,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>The pivot tables of the document (table:data-pilot-table), each one a cache.</summary>
     private static IList<XPathNavigator> Get_PivotCaches(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
-        return e(runtime, context, keyValue);
+        return LookupPivotKey(runtime, context, keyValue);
     }
 
     // The cell that an object is anchored in (its nearest table-cell ancestor), or null.
@@ -2062,28 +2062,28 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>Left column (zero-based) of an object's VML anchor.</summary>
-    private static void fu(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteAnchorLeftColumn(XmlQueryRuntime runtime, XPathNavigator node) {
         double column, row;
         AnchorStart(runtime, node, out column, out row);
         runtime.Output.WriteString(XsltConvert.ToString(column));
     }
 
     /// <summary>Top row (zero-based) of an object's VML anchor.</summary>
-    private static void fv(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteAnchorTopRow(XmlQueryRuntime runtime, XPathNavigator node) {
         double column, row;
         AnchorStart(runtime, node, out column, out row);
         runtime.Output.WriteString(XsltConvert.ToString(row));
     }
 
     /// <summary>Right column (zero-based) of an object's VML anchor.</summary>
-    private static void fw(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteAnchorRightColumn(XmlQueryRuntime runtime, XPathNavigator node) {
         double column, row;
         AnchorEnd(runtime, node, out column, out row);
         runtime.Output.WriteString(XsltConvert.ToString(column));
     }
 
     /// <summary>Bottom row (zero-based) of an object's VML anchor.</summary>
-    private static void fx(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteAnchorBottomRow(XmlQueryRuntime runtime, XPathNavigator node) {
         double column, row;
         AnchorEnd(runtime, node, out column, out row);
         runtime.Output.WriteString(XsltConvert.ToString(row));
@@ -2093,18 +2093,18 @@ public static partial class SpreadsheetConverter2Oox {
     private static readonly ConditionalWeakTable<XmlQueryRuntime, int[]> conditionalPriorities = new ConditionalWeakTable<XmlQueryRuntime, int[]>();
 
     /// <summary>
-    /// The chart number-format mode of acr for a style reached through a key, with the given
+    /// The chart number-format mode of ApplyChartNumberFormatTemplates for a style reached through a key, with the given
     /// sequence value and an empty style and key.
     /// </summary>
     private static void aaq(XmlQueryRuntime runtime, XPathNavigator style, double seq) {
-        acr(runtime, style, runtime.TextRtfConstruction("", NumberStylesheetUri), "", seq);
+        ApplyChartNumberFormatTemplates(runtime, style, runtime.TextRtfConstruction("", NumberStylesheetUri), "", seq);
     }
 
     /// <summary>
     /// fillToRect of a radial, ellipsoid, square or rectangular gradient, around its centre
     /// (draw:cx, draw:cy, in percent; 50% when absent), in thousandths of a percent.
     /// </summary>
-    private static void fe(XmlQueryRuntime runtime, XPathNavigator gradient) {
+    private static void WriteGradientFillToRect(XmlQueryRuntime runtime, XPathNavigator gradient) {
         XmlQueryOutput output = runtime.Output;
         double cx = XsltConvert.ToDouble((AttributeValue(runtime, gradient, 584, 52) ?? "50").TrimEnd('%'));
         double cy = XsltConvert.ToDouble((AttributeValue(runtime, gradient, 585, 52) ?? "50").TrimEnd('%'));
@@ -2122,7 +2122,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>tileRect of a path gradient: the whole shape (an empty rectangle).</summary>
-    private static void fd(XmlQueryRuntime runtime, XPathNavigator gradient) {
+    private static void WriteGradientTileRect(XmlQueryRuntime runtime, XPathNavigator gradient) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("a", "tileRect", DrawingMainNs);
         output.WriteEndElement();
@@ -2147,10 +2147,10 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Row breaks of a table, from this row on: "id;" for each row whose style breaks the page
     /// before it, id being the number of the row before the break; each row of a repeated row
-    /// breaks the page (dv lists the ids after the first). tableId (a generated id) keeps the
+    /// breaks the page (ListRepeatedRowBreaks lists the ids after the first). tableId (a generated id) keeps the
     /// walk in its table.
     /// </summary>
-    private static void adb(XmlQueryRuntime runtime, XPathNavigator row, string tableId) {
+    private static void WriteRowBreakIds(XmlQueryRuntime runtime, XPathNavigator row, string tableId) {
         XmlQueryOutput output = runtime.Output;
         double number = RowNumberOf(runtime, row);
         XPathNavigator current = row;
@@ -2163,7 +2163,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (number > 1d && RowBreaksBefore(runtime, current)) {
                 output.WriteString(XsltConvert.ToString(number - 1d));
                 if (repeat > 1d) {
-                    dv(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime)));
+                    ListRepeatedRowBreaks(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(number, 2, runtime)));
                 }
                 output.WriteString(";");
             }
@@ -2173,10 +2173,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// dataValidation entries of a table, from this row on: each row's cells go through ade
+    /// dataValidation entries of a table, from this row on: each row's cells go through WriteCellDataValidation
     /// (which walks on along the row), the row number moving on by each row's repeat count.
     /// </summary>
-    private static void ada(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowNumber, XPathNavigator colNumber, XPathNavigator tableName, XPathNavigator ColumnTagNum, XPathNavigator MergeCell) {
+    private static void WriteDataValidations(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowNumber, XPathNavigator colNumber, XPathNavigator tableName, XPathNavigator ColumnTagNum, XPathNavigator MergeCell) {
         double number = XsltConvert.ToDouble(rowNumber.Value);
         XPathNavigator current = row;
         while (current != null) {
@@ -2184,7 +2184,7 @@ public static partial class SpreadsheetConverter2Oox {
             cells.Create(current);
             while (cells.MoveNext()) {
                 if (cells.Current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(cells.Current, 32, 8) || runtime.IsQNameEqual(cells.Current, 152, 8))) {
-                    ade(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ValidationStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(number), ValidationStylesheetUri), AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
+                    WriteCellDataValidation(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ValidationStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(number), ValidationStylesheetUri), AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
                     break;
                 }
             }
@@ -2241,10 +2241,10 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// dataValidation of one cell that names a content validation: type, operator, blank,
     /// input and error messages from the table:content-validation, over the cell's columns
-    /// (colNumber on, by its repeat) in rowNumber, its formulas written by bq; then the next
+    /// (colNumber on, by its repeat) in rowNumber, its formulas written by WriteValidationFormulas; then the next
     /// cell of the row (ProcessNextValidationCell).
     /// </summary>
-    private static void ade(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
+    private static void WriteCellDataValidation(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
         XmlQueryOutput output = runtime.Output;
         string validationName = AttributeValue(runtime, cell, 68, 8);
         XPathNavigator validation = string.IsNullOrEmpty(validationName) ? null : FindValidation(runtime, cell, validationName);
@@ -2302,7 +2302,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             WriteAttribute(output, "sqref", sqref);
             XmlQueryNodeSequence names = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(XsltConvert.ToString(tableName), ValidationStylesheetUri));
-            bq(runtime, validation, names);
+            WriteValidationFormulas(runtime, validation, names);
             output.WriteEndElement();
         }
         ProcessNextValidationCell(runtime, cell, tableName, MergeCell, TableColumnTagNum, AsSequence(rowNumber), AsSequence(colNumber));
@@ -2327,7 +2327,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// references to the table named tableName lose their sheet, and ";" separates arguments
     /// as ",".
     /// </summary>
-    private static void br(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> formula, IList<XPathNavigator> tableName) {
+    private static void WriteTranslatedFormula(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> formula, IList<XPathNavigator> tableName) {
         XmlQueryOutput output = runtime.Output;
         string text = XsltConvert.ToString(formula);
         string table = tableName.Count > 0 ? tableName[0].Value : "";
@@ -2383,7 +2383,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // The dxf position (1-based: dxf 0 is the fixed one) of a style:map among the maps with a
-    // condition in the content's automatic styles, as ee writes them.
+    // condition in the content's automatic styles, as WriteDxfs writes them.
     private static int DxfPosition(XmlQueryRuntime runtime, XPathNavigator map) {
         XPathNavigator root = map.Clone();
         root.MoveToRoot();
@@ -2496,10 +2496,10 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Conditional formatting of a table, from this row on: the cells of each row are walked
-    /// from the first (aaf, or aag for a repeated row), the row number moving on by each row's
+    /// from the first (ProcessConditionalCell, or ProcessRepeatedRowConditionalCell for a repeated row), the row number moving on by each row's
     /// repeat count.
     /// </summary>
-    private static void acz(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowNumber, XPathNavigator colNumber, XPathNavigator tableName, XPathNavigator ColumnTagNum, XPathNavigator MergeCell) {
+    private static void WriteTableConditionalFormats(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator rowNumber, XPathNavigator colNumber, XPathNavigator tableName, XPathNavigator ColumnTagNum, XPathNavigator MergeCell) {
         double number = XsltConvert.ToDouble(rowNumber.Value);
         XPathNavigator current = row;
         while (current != null) {
@@ -2511,10 +2511,10 @@ public static partial class SpreadsheetConverter2Oox {
                 if (cells.Current.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(cells.Current, 32, 8) || runtime.IsQNameEqual(cells.Current, 152, 8))) {
                     XPathNavigator rowText = runtime.TextRtfConstruction(XsltConvert.ToString(number), ConditionalStylesheetUri);
                     if (repeat > 1d) {
-                        aag(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ConditionalStylesheetUri), rowText, runtime.TextRtfConstruction(XsltConvert.ToString(repeat), ConditionalStylesheetUri), AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
+                        ProcessRepeatedRowConditionalCell(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ConditionalStylesheetUri), rowText, runtime.TextRtfConstruction(XsltConvert.ToString(repeat), ConditionalStylesheetUri), AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
                     }
                     else {
-                        aaf(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ConditionalStylesheetUri), rowText, AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
+                        ProcessConditionalCell(runtime, cells.Current, runtime.TextRtfConstruction(colNumber.Value, ConditionalStylesheetUri), rowText, AsSequence(ColumnTagNum), AsSequence(MergeCell), AsSequence(tableName));
                     }
                     break;
                 }
@@ -2526,28 +2526,28 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Conditional step for one cell of a row: its conditional formatting at colNumber in
-    /// rowNumber, then the next cell of the row through eb.
+    /// rowNumber, then the next cell of the row through ProcessNextConditionalCell.
     /// </summary>
-    private static void aaf(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
+    private static void ProcessConditionalCell(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
         double repeat = RepeatCount(AttributeValue(runtime, cell, 62, 8), 16384d, 256d);
         WriteCellConditional(runtime, cell, XsltConvert.ToDouble(colNumber.Value), XsltConvert.ToDouble(rowNumber.Value), 1d, repeat, XsltConvert.ToString(tableName));
-        eb(runtime, cell, AsSequence(colNumber), AsSequence(rowNumber), TableColumnTagNum, MergeCell, tableName);
+        ProcessNextConditionalCell(runtime, cell, AsSequence(colNumber), AsSequence(rowNumber), TableColumnTagNum, MergeCell, tableName);
     }
 
     /// <summary>
-    /// Conditional step for one cell of a repeated row: hands the cell to ec with the row's
-    /// repeat count and the cell's own column repeat, ec writing it (ed) and walking on.
+    /// Conditional step for one cell of a repeated row: hands the cell to ProcessNextRepeatedConditionalCell with the row's
+    /// repeat count and the cell's own column repeat, ProcessNextRepeatedConditionalCell writing it (WriteRepeatedCellConditional) and walking on.
     /// </summary>
-    private static void aag(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, XPathNavigator RepetedRow, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
+    private static void ProcessRepeatedRowConditionalCell(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, XPathNavigator RepetedRow, IList<XPathItem> TableColumnTagNum, IList<XPathItem> MergeCell, IList<XPathItem> tableName) {
         double repeat = RepeatCount(AttributeValue(runtime, cell, 62, 8), 16384d, 256d);
-        ec(runtime, cell, AsSequence(colNumber), AsSequence(rowNumber), TableColumnTagNum, MergeCell, tableName, AsSequence(RepetedRow), repeat);
+        ProcessNextRepeatedConditionalCell(runtime, cell, AsSequence(colNumber), AsSequence(rowNumber), TableColumnTagNum, MergeCell, tableName, AsSequence(RepetedRow), repeat);
     }
 
     /// <summary>
     /// Conditional formatting of one cell over RepetedRow rows from rowNumber and RepetedCol
     /// columns from colNumber.
     /// </summary>
-    private static void ed(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator tableName, XPathNavigator RepetedRow, XPathNavigator RepetedCol) {
+    private static void WriteRepeatedCellConditional(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber, XPathNavigator TableColumnTagNum, XPathNavigator MergeCell, XPathNavigator tableName, XPathNavigator RepetedRow, XPathNavigator RepetedCol) {
         WriteCellConditional(runtime, cell, XsltConvert.ToDouble(colNumber.Value), XsltConvert.ToDouble(rowNumber.Value), XsltConvert.ToDouble(RepetedRow.Value), XsltConvert.ToDouble(RepetedCol.Value), tableName.Value);
     }
 
@@ -2556,7 +2556,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// whose default cell style has conditions (it is in ConditionalCellStyle, "name|..."), the
     /// rules over the whole of its columns.
     /// </summary>
-    private static void eh(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator tableName, XPathNavigator ConditionalCellStyle) {
+    private static void WriteColumnConditionalFormats(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator tableName, XPathNavigator ConditionalCellStyle) {
         DescendantIterator columns = default(DescendantIterator);
         columns.Create(table, runtime.GetNameFilter(42), false);
         if (!columns.MoveNext()) {

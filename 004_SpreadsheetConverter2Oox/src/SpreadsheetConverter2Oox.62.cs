@@ -14,27 +14,27 @@ public static partial class SpreadsheetConverter2Oox {
     // ---- xsl:key lookups (key() dispatches to these by key name) ----
 
     // key "OldValue"
-    private static IList<XPathNavigator> h(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindContentChangesById(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_8(runtime, context, keyValue);
     }
 
     // key "table-row"
-    private static IList<XPathNavigator> i(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupTableRowKey(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_9(runtime, context, keyValue);
     }
 
     // key "StyleFamily": style:style by @style:family
-    private static IList<XPathNavigator> j(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindStylesByFamily(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index1_9(runtime, context, keyValue);
     }
 
     // key "tableMasterPage": table styles
-    private static IList<XPathNavigator> k(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindTableStylesByName(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index2_9(runtime, context, keyValue);
     }
 
     // key "ConfigItem", first definition: config:config-item by @config:name
-    private static IList<XPathNavigator> l(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindConfigItemsByName(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         XmlILIndex index;
         XmlILIndex globIndex;
         DescendantIterator descendants = default(DescendantIterator);
@@ -60,17 +60,17 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // key "ConfigItem", second definition
-    private static IList<XPathNavigator> m(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindConfigItemsByNameSecondDefinition(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_11(runtime, context, keyValue);
     }
 
     // key "style", first definition: style:style by @style:name
-    private static IList<XPathNavigator> n(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindStylesByName(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_12(runtime, context, keyValue);
     }
 
     // key "style", second definition: style:style by @style:name
-    private static IList<XPathNavigator> o(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindStylesByNameSecondDefinition(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         XmlILIndex index;
         XmlILIndex globIndex;
         DescendantIterator descendants = default(DescendantIterator);
@@ -96,7 +96,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // key "style", third definition: style:style by @style:name
-    private static IList<XPathNavigator> p(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> FindStylesByNameThirdDefinition(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         XmlILIndex index;
         XmlILIndex globIndex;
         DescendantIterator descendants = default(DescendantIterator);
@@ -126,7 +126,7 @@ public static partial class SpreadsheetConverter2Oox {
     // Writes the format code of a number style's children: number:number, number:scientific-number,
     // number:fraction, number:currency-symbol (replaced by currencyCode when that is not empty),
     // number:text and number:text-content.
-    private static void ik(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> currencyCode) {
+    private static void WriteNumberFormatCodeParts(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> currencyCode) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         ContentIterator children = default(ContentIterator);
@@ -149,7 +149,7 @@ public static partial class SpreadsheetConverter2Oox {
                     minInteger = 1d;
                 }
                 runtime.StartRtfConstruction(BaseUri, out output);
-                il(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(minInteger - 1d), BaseUri), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("0", 1, runtime)));
+                WriteLeadingZeros(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(minInteger - 1d), BaseUri), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("0", 1, runtime)));
                 string zeros = runtime.EndRtfConstruction(out output).Value;
                 attribute = SyncToNavigator(attribute, child);
                 string integerPart = zeros;
@@ -158,7 +158,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 else if (attribute.MoveToAttribute(runtime.GetAtomizedName(600), runtime.GetAtomizedName(27)) && string.Equals(attribute.Value, "true")) {
                     runtime.StartRtfConstruction(BaseUri, out output);
-                    io(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(Math.Max(0d, 3d - zeros.Length)), BaseUri), runtime.TextRtfConstruction(zeros, BaseUri));
+                    WriteDigitGrouping(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(Math.Max(0d, 3d - zeros.Length)), BaseUri), runtime.TextRtfConstruction(zeros, BaseUri));
                     integerPart = runtime.EndRtfConstruction(out output).Value;
                 }
                 if (isFraction) {
@@ -174,7 +174,7 @@ public static partial class SpreadsheetConverter2Oox {
                         attribute = SyncToNavigator(attribute, child);
                         denominator = "digits|" + (attribute.MoveToAttribute(runtime.GetAtomizedName(606), runtime.GetAtomizedName(27)) ? attribute.Value : "1");
                     }
-                    iq(runtime, runtime.TextRtfConstruction(integerPart, BaseUri), runtime.TextRtfConstruction(numeratorDigits, BaseUri), runtime.TextRtfConstruction(denominator, BaseUri));
+                    WriteFractionFormat(runtime, runtime.TextRtfConstruction(integerPart, BaseUri), runtime.TextRtfConstruction(numeratorDigits, BaseUri), runtime.TextRtfConstruction(denominator, BaseUri));
                     continue;
                 }
                 // Decimal part: "." and decimal-places zeros.
@@ -183,19 +183,19 @@ public static partial class SpreadsheetConverter2Oox {
                 string numberPart = integerPart;
                 if (XsltConvert.ToDouble(decimals) > 0d) {
                     runtime.StartRtfConstruction(BaseUri, out output);
-                    ip(runtime, runtime.TextRtfConstruction(integerPart + ".", BaseUri), runtime.TextRtfConstruction(decimals, BaseUri), runtime.TextRtfConstruction("0", BaseUri));
+                    WriteDecimalPlaces(runtime, runtime.TextRtfConstruction(integerPart + ".", BaseUri), runtime.TextRtfConstruction(decimals, BaseUri), runtime.TextRtfConstruction("0", BaseUri));
                     numberPart = runtime.EndRtfConstruction(out output).Value;
                 }
                 if (isScientific) {
                     // number:scientific-number: the exponent gets min-exponent-digits zeros.
                     attribute = SyncToNavigator(attribute, child);
                     string exponentDigits = attribute.MoveToAttribute(runtime.GetAtomizedName(603), runtime.GetAtomizedName(27)) ? attribute.Value : "1";
-                    im(runtime, runtime.TextRtfConstruction(exponentDigits, BaseUri), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(numberPart + "E+", 1, runtime)));
+                    WriteExponentZeros(runtime, runtime.TextRtfConstruction(exponentDigits, BaseUri), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(numberPart + "E+", 1, runtime)));
                     continue;
                 }
                 // number:display-factor (1000, 1000000, ...) scales by one "," per thousand.
                 output.WriteString(numberPart);
-                te(runtime, context, runtime.TextRtfConstruction(numberPart, BaseUri), currencyCode);
+                WriteDisplayFactorScaling(runtime, context, runtime.TextRtfConstruction(numberPart, BaseUri), currencyCode);
             }
             else if (runtime.IsQNameEqual(child, 249, 27)) {
                 string code = XsltConvert.ToString(currencyCode);
@@ -209,7 +209,7 @@ public static partial class SpreadsheetConverter2Oox {
             else if (runtime.IsQNameEqual(child, 608, 27)) {
                 // The percent sign of a percentage style is added by the caller.
                 if (!string.Equals(child.Value, "%")) {
-                    ke(runtime, child);
+                    WriteQuotedFormatText(runtime, child);
                 }
             }
             else if (runtime.IsQNameEqual(child, 609, 27)) {
@@ -219,9 +219,9 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // number.xsl: the format code of a number style, currencyCode standing for number:currency-symbol;
-    // a percentage style's code ends with the percent sign that ik leaves out.
-    private static void js(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> currencyCode) {
-        ik(runtime, node, currencyCode);
+    // a percentage style's code ends with the percent sign that WriteNumberFormatCodeParts leaves out.
+    private static void WriteNumberFormatCode(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> currencyCode) {
+        WriteNumberFormatCodeParts(runtime, node, currencyCode);
         if (runtime.IsQNameEqual(node, 35, 27)) {
             runtime.Output.WriteString("%");
         }
@@ -229,7 +229,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // Writes the currency part of a format code: [$symbol-LCID], the locale id taken from the
     // number:language and number:country of the currency symbol; [$symbol] when that locale is unknown.
-    private static void iw(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator symbol, IList<XPathItem> country, IList<XPathItem> language) {
+    private static void WriteCurrencySymbolCode(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator symbol, IList<XPathItem> country, IList<XPathItem> language) {
         XmlQueryOutput output = runtime.Output;
         string locale = string.Concat(XsltConvert.ToString(language), "-", XsltConvert.ToString(country)).ToLowerInvariant();
         string lcid;
@@ -275,8 +275,8 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteString(string.Equals(lcid, "") ? string.Concat("[$", symbolText, "]") : string.Concat("[$", symbolText, "-", lcid, "]"));
     }
 
-    // acr, number:date-style: c:formatCode (flag 1) or c:numFmt/@formatCode from the style's parts.
-    private static void hv(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag) {
+    // ApplyChartNumberFormatTemplates, number:date-style: c:formatCode (flag 1) or c:numFmt/@formatCode from the style's parts.
+    private static void WriteChartDateStyleFormat(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence flagValue = null;
         flagValue = XmlQueryItemSequence.CreateOrReuse(flagValue, XmlILStorageConverter.DoubleToAtomicValue(1d, 2, runtime));
@@ -285,7 +285,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartElement("c", "formatCode", "http://schemas.openxmlformats.org/drawingml/2006/chart");
             contentIterator.Create(node);
             while (contentIterator.MoveNext()) {
-                aas(runtime, contentIterator.Current);
+                WriteDateTimePartCode(runtime, contentIterator.Current);
             }
             output.WriteString(";@");
             output.WriteEndElement();
@@ -295,7 +295,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartAttributeUnchecked("formatCode");
             contentIterator.Create(node);
             while (contentIterator.MoveNext()) {
-                aas(runtime, contentIterator.Current);
+                WriteDateTimePartCode(runtime, contentIterator.Current);
             }
             output.WriteStringUnchecked(";@");
             output.WriteEndAttributeUnchecked();
@@ -306,20 +306,20 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
 
-    // acr, number:time-style: as hv.
-    private static void hw(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag) {
-        hv(runtime, node, numId, flag);
+    // ApplyChartNumberFormatTemplates, number:time-style: as WriteChartDateStyleFormat.
+    private static void WriteChartTimeStyleFormat(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> flag) {
+        WriteChartDateStyleFormat(runtime, node, numId, flag);
     }
 
-    // acr, number:boolean-style / number:text-style (name 34) and the general number style
-    // (kf, ki, iy): c:formatCode (flag 1) or c:numFmt/@formatCode holding ik's format code.
-    private static void ih(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> styleName, IList<XPathItem> flag) {
+    // ApplyChartNumberFormatTemplates, number:boolean-style / number:text-style (name 34) and the general number style
+    // (kf, ki, WriteChartNumberStyleFormat): c:formatCode (flag 1) or c:numFmt/@formatCode holding ik's format code.
+    private static void WriteChartFormatCode(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> styleName, IList<XPathItem> flag) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryItemSequence flagValue = null;
         flagValue = XmlQueryItemSequence.CreateOrReuse(flagValue, XmlILStorageConverter.DoubleToAtomicValue(1d, 2, runtime));
         XmlQueryOutput textOutput = output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out output);
-        ik(runtime, node, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+        WriteNumberFormatCodeParts(runtime, node, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
         string formatCode = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(formatCode, "")) {
             formatCode = "General";
@@ -341,26 +341,26 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
 
-    // acr, branch 2: as ih.
+    // ApplyChartNumberFormatTemplates, branch 2: as WriteChartFormatCode.
     private static void kf(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> numId, IList<XPathItem> styleName, IList<XPathItem> flag) {
-        ih(runtime, node, numId, styleName, flag);
+        WriteChartFormatCode(runtime, node, numId, styleName, flag);
     }
 
-    // acr, branch 5: as ih, without a number id.
+    // ApplyChartNumberFormatTemplates, branch 5: as WriteChartFormatCode, without a number id.
     private static void ki(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> flag) {
-        ih(runtime, node, flag, flag, flag);
+        WriteChartFormatCode(runtime, node, flag, flag, flag);
     }
 
-    // acr, number:number-style (name 26): as ih.
-    private static void iy(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> flag) {
-        ih(runtime, node, flag, flag, flag);
+    // ApplyChartNumberFormatTemplates, number:number-style (name 26): as WriteChartFormatCode.
+    private static void WriteChartNumberStyleFormat(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> flag) {
+        WriteChartFormatCode(runtime, node, flag, flag, flag);
     }
 
-    // ---- document properties (common-meta.xsl), templates of the abx and aby modes ----
+    // ---- document properties (common-meta.xsl), templates of the ApplyCorePropertyTemplates and ApplyCustomPropertyTemplates modes ----
 
     // office:document-meta/office:meta, core properties: the cp:coreProperties root around the
     // known properties, in the order of the core-properties part.
-    private static void ou(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreProperties(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("cp", "coreProperties", "http://schemas.openxmlformats.org/package/2006/metadata/core-properties");
         output.WriteNamespaceDeclaration("dc", "http://purl.org/dc/elements/1.1/");
@@ -372,99 +372,99 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // office:document-meta/office:meta, custom properties: one property per meta:user-defined.
-    private static void ov(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCustomProperties(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_Properties(runtime, node);
     }
 
     // meta:creation-date -> dcterms:created
-    private static void ow(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreCreated(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_3(runtime, node);
     }
 
     // meta:initial-creator -> dc:creator
-    private static void ox(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreCreator(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_4(runtime, node);
     }
 
     // dc:description -> dc:description
-    private static void oy(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreDescription(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_5(runtime, node);
     }
 
     // dc:identifier -> dc:identifier
-    private static void oz(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreIdentifier(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_6(runtime, node);
     }
 
     // dc:language -> dc:language
-    private static void pb(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreLanguage(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_8(runtime, node);
     }
 
     // dc:creator (the last author) -> cp:lastModifiedBy
-    private static void pc(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreLastModifiedBy(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_9(runtime, node);
     }
 
     // meta:print-date -> cp:lastPrinted
-    private static void pd(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreLastPrinted(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_10(runtime, node);
     }
 
     // dc:date -> dcterms:modified
-    private static void pe(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreModified(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_11(runtime, node);
     }
 
     // meta:editing-cycles -> cp:revision
-    private static void pf(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreRevision(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_12(runtime, node);
     }
 
     // dc:subject -> dc:subject
-    private static void pg(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreSubject(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_13(runtime, node);
     }
 
     // dc:title -> dc:title
-    private static void ph(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreTitle(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_14(runtime, node);
     }
 
     // meta:user-defined named "Category" -> cp:category
-    private static void pi(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreCategory(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_15(runtime, node);
     }
 
     // meta:user-defined named "Content Status" -> cp:contentStatus
-    private static void pj(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCoreContentStatus(XmlQueryRuntime runtime, XPathNavigator node) {
         Create_CoreProperties_16(runtime, node);
     }
 
     // Internet properties (auto-reload) have no OOXML counterpart: reported, nothing written.
-    private static IList<XPathNavigator> pk(XmlQueryRuntime runtime) {
+    private static IList<XPathNavigator> ReportAutoReload(XmlQueryRuntime runtime) {
         return ReportInternetProperties(runtime);
     }
 
     // Internet properties (hyperlink behaviour) have no OOXML counterpart: reported, nothing written.
-    private static IList<XPathNavigator> pl(XmlQueryRuntime runtime) {
+    private static IList<XPathNavigator> ReportHyperlinkBehaviour(XmlQueryRuntime runtime) {
         return Get_InternetProperties(runtime);
     }
 
     // docProps/app.xml: the Application element, from the generator parameter.
-    private static void pp(XmlQueryRuntime runtime, IList<XPathItem> generator) {
+    private static void WriteApplicationProperty(XmlQueryRuntime runtime, IList<XPathItem> generator) {
         WriteApplication(runtime, generator);
     }
 
     // docProps/app.xml: DocSecurity.
-    private static void pq(XmlQueryRuntime runtime) {
+    private static void WriteDocSecurityProperty(XmlQueryRuntime runtime) {
         WriteDocSecurity(runtime);
     }
 
     // ---- cell references (common.xsl) ----
 
     // Writes the column name of a zero-based column number: 0 gives "A", 25 "Z", 26 "AA".
-    private static void ms(XmlQueryRuntime runtime, IList<XPathItem> columnNumber) {
+    private static void WriteColumnName(XmlQueryRuntime runtime, IList<XPathItem> columnNumber) {
         XmlQueryOutput output = runtime.Output;
         double number = XsltConvert.ToDouble(columnNumber);
         if (double.IsNaN(number) || number < 0d) {
@@ -481,7 +481,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // Writes the row part of a cell address: "B3" and "$B$3" give "3".
-    private static void mx(XmlQueryRuntime runtime, IList<XPathItem> cellAddress) {
+    private static void WriteAddressRow(XmlQueryRuntime runtime, IList<XPathItem> cellAddress) {
         XmlQueryOutput output = runtime.Output;
         string address = XsltFunctions.Translate(XsltConvert.ToString(cellAddress), "$", "");
         int start = 0;
@@ -493,7 +493,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // Writes the one-based column number of a cell address: "B3" gives 2, "AA10" gives 27.
     // letters holds the column letters already read (the template starts with "").
-    private static void my(XmlQueryRuntime runtime, IList<XPathItem> cellAddress, string letters) {
+    private static void WriteAddressColumnNumber(XmlQueryRuntime runtime, IList<XPathItem> cellAddress, string letters) {
         XmlQueryOutput output = runtime.Output;
         string address = XsltFunctions.Translate(XsltConvert.ToString(cellAddress), "$", "");
         string column = letters;
@@ -509,7 +509,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // Writes the one-based number of column letters ("C" gives 3, "AB" 28), added to accumulator
     // times 26 for each letter; position is the number of letters already read.
-    private static void mt(XmlQueryRuntime runtime, IList<XPathItem> columnLetters, IList<XPathItem> accumulator, double position) {
+    private static void WriteColumnLettersNumber(XmlQueryRuntime runtime, IList<XPathItem> columnLetters, IList<XPathItem> accumulator, double position) {
         XmlQueryOutput output = runtime.Output;
         string letters = XsltFunctions.Translate(XsltConvert.ToString(columnLetters), "$", "").ToUpperInvariant();
         double number = XsltConvert.ToDouble(accumulator);
@@ -527,7 +527,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // Writes the value of one column letter: "A" gives 1, "Z" 26.
-    private static void mu(XmlQueryRuntime runtime, XPathNavigator letter) {
+    private static void WriteColumnLetterValue(XmlQueryRuntime runtime, XPathNavigator letter) {
         XmlQueryOutput output = runtime.Output;
         string text = letter.Value.ToUpperInvariant();
         if (text.Length == 0 || text[0] < 'A' || text[0] > 'Z') {
@@ -538,7 +538,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // Writes a cell address in absolute form: "B3" and "$B$3" give "$B$3".
-    private static void nc(XmlQueryRuntime runtime, XPathNavigator cellAddress) {
+    private static void WriteAbsoluteAddress(XmlQueryRuntime runtime, XPathNavigator cellAddress) {
         XmlQueryOutput output = runtime.Output;
         string address = XsltFunctions.Translate(cellAddress.Value, "$", "");
         int split = 0;
@@ -548,52 +548,52 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteString(string.Concat("$", address.Substring(0, split), "$", address.Substring(split)));
     }
 
-    // ---- cell text (abq mode), pivot source ranges (abr/abs/abt modes), change tracking ----
+    // ---- cell text (ApplyCellTextTemplates mode), pivot source ranges (ApplyPivotRangeTemplates/abs/abt modes), change tracking ----
 
     // Text node of a cell: copied.
-    private static void ny(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCellTextNode(XmlQueryRuntime runtime, XPathNavigator node) {
         WriteNodeValue(runtime, node);
     }
 
     // text:p: its content, after a space when a paragraph precedes it.
-    private static void nu(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCellParagraphText(XmlQueryRuntime runtime, XPathNavigator node) {
         ApplyTemplatesWithSpace(runtime, node);
     }
 
     // text:span: its content.
-    private static void nv(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCellSpanText(XmlQueryRuntime runtime, XPathNavigator node) {
         ApplyTemplatesToContent(runtime, node);
     }
 
     // text:a: its content.
-    private static void nw(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCellLinkText(XmlQueryRuntime runtime, XPathNavigator node) {
         ApplyTemplatesToChildren(runtime, node);
     }
 
     // text:s: text:c spaces.
-    private static void nx(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteCellSpaces(XmlQueryRuntime runtime, XPathNavigator node) {
         ApplyWithRepeatCount(runtime, node);
     }
 
     // table:table-row: the walk over its cells.
-    private static void nz(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> rowNumber, IList<XPathItem> cellStart, IList<XPathItem> cellEnd) {
+    private static void ProcessPivotSourceRow(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> rowNumber, IList<XPathItem> cellStart, IList<XPathItem> cellEnd) {
         ProcessRowCells(runtime, node, rowNumber, cellStart, cellEnd);
     }
 
     // table:table-cell: checks the cell against the pivot table range and walks on.
-    private static void oa(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> rowNumber, IList<XPathItem> colNumber, IList<XPathItem> cellStart, IList<XPathItem> cellEnd, IList<XPathItem> isInPivotTable) {
+    private static void CheckPivotSourceCell(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> rowNumber, IList<XPathItem> colNumber, IList<XPathItem> cellStart, IList<XPathItem> cellEnd, IList<XPathItem> isInPivotTable) {
         CheckPivotTableRow(runtime, node, rowNumber, colNumber, cellStart, cellEnd, isInPivotTable);
     }
 
     // A tracked change: its revision log relationship.
-    private static void oe(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteTrackedChangeRelationship(XmlQueryRuntime runtime, XPathNavigator node) {
         WriteRevisionLogRelationship(runtime, node);
     }
 
     // A tracked change: its revision log part, xl/revisions/revisionLog<id>.xml (the id is the one
     // that WriteRevisionLogRelationship gives), holding the revision record. revisionId is the
     // revision number; when it is empty, the change's position among the tracked changes is used.
-    private static void oo(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> revisionId) {
+    private static void WriteRevisionLogEntry(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> revisionId) {
         XmlQueryOutput output = runtime.Output;
         string id = runtime.GenerateId(node);
         string revision = XsltConvert.ToString(revisionId);
@@ -610,7 +610,7 @@ public static partial class SpreadsheetConverter2Oox {
         WriteZipTarget(output, string.Concat("xl/revisions/revisionLog", id, ".xml"));
         output.WriteStartElement("", "revisions", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-        ya(runtime, node, runtime.TextRtfConstruction(revision, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
+        WriteDeletionRevision(runtime, node, runtime.TextRtfConstruction(revision, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -620,7 +620,7 @@ public static partial class SpreadsheetConverter2Oox {
     // [Content_Types].xml: the defaults by extension and one override per part the archive holds:
     // workbook, styles, shared strings, document properties, connections, and per sheet the
     // worksheet, its comments, its drawing, its charts and its pivot tables with their caches.
-    private static void px(XmlQueryRuntime runtime) {
+    private static void WriteContentTypes(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string TypesNs = "http://schemas.openxmlformats.org/package/2006/content-types";
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl";
@@ -671,7 +671,7 @@ public static partial class SpreadsheetConverter2Oox {
                 while (bodies.MoveNext()) {
                     spreadsheets.Create(bodies.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
                     while (spreadsheets.MoveNext()) {
-                        // The revision headers and the revision log of each tracked change (yr).
+                        // The revision headers and the revision log of each tracked change (WriteDocumentLevelParts).
                         ElementContentIterator trackedChanges = default(ElementContentIterator);
                         trackedChanges.Create(spreadsheets.Current, runtime.GetAtomizedName(118), runtime.GetAtomizedName(8));
                         if (trackedChanges.MoveNext()) {
@@ -739,14 +739,14 @@ public static partial class SpreadsheetConverter2Oox {
         }
         // The pivot tables of each sheet they are placed on, and the caches of their sources.
         if (content != null) {
-            qg(runtime, content);
+            WritePivotContentTypeOverrides(runtime, content);
         }
         output.WriteEndElement();
     }
 
     // xl/comments<sheetId>.xml: one comment per office:annotation of the sheetId-th table, at the
     // cell that holds it; its author (dc:creator) in the authors list, its paragraphs as the text.
-    private static void jk(XmlQueryRuntime runtime, double sheetId) {
+    private static void WriteSheetComments(XmlQueryRuntime runtime, double sheetId) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         List<string> authors = new List<string>();
@@ -815,17 +815,17 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteStartElement("", "commentList", MainNs);
         // Each comment through the comments mode, with its author's position as the author id.
         for (int index = 0; index < comments.Count; index++) {
-            acs(runtime, comments[index], runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(commentAuthors[index])), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl"));
+            ApplyCommentTemplates(runtime, comments[index], runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(commentAuthors[index])), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/comments.xsl"));
         }
         output.WriteEndElement();
         output.WriteEndElement();
     }
 
     // xl/drawings/_rels/drawing<drawingId>.xml.rels: one image relationship per picture frame of
-    // the sheet (as WriteDrawing writes them), with the frame's generated id, the id that wz gives
-    // the picture's r:embed / r:link. A picture of the package goes to the media folder (ys copies
+    // the sheet (as WriteDrawing writes them), with the frame's generated id, the id that WritePictureBlipFill gives
+    // the picture's r:embed / r:link. A picture of the package goes to the media folder (WriteSheetPartsAndRels copies
     // it there); any other link stays external. A chart frame's id reaches its chart part.
-    private static void oi(XmlQueryRuntime runtime, XPathNavigator context, double drawingId) {
+    private static void WriteDrawingRelationships(XmlQueryRuntime runtime, XPathNavigator context, double drawingId) {
         XmlQueryOutput output = runtime.Output;
         const string RelsNs = "http://schemas.openxmlformats.org/package/2006/relationships";
         DescendantIterator frames = default(DescendantIterator);
@@ -875,9 +875,9 @@ public static partial class SpreadsheetConverter2Oox {
 
     // xl/styles.xml: number formats, fonts (the default font, then one per cell style of
     // styles.xml, then one per automatic cell style of content.xml, then the fonts of the links
-    // that md writes), fills, borders, the named cell styles (cellStyleXfs and cellStyles), the
+    // that WriteHyperlinkCellFonts writes), fills, borders, the named cell styles (cellStyleXfs and cellStyles), the
     // cell formats and the conditional formats.
-    private static void kj(XmlQueryRuntime runtime) {
+    private static void WriteStyleSheet(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
@@ -917,7 +917,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         if (content != null) {
-            automaticCellStyles.AddRange(j(runtime, content, "table-cell"));
+            automaticCellStyles.AddRange(FindStylesByFamily(runtime, content, "table-cell"));
         }
 
         output.WriteStartElement("", "styleSheet", MainNs);
@@ -932,7 +932,7 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteStartElement("", "font", MainNs);
         if (defaultTextProperties != null) {
-            acc(runtime, defaultTextProperties);
+            ApplyFontTemplates(runtime, defaultTextProperties);
         }
         else {
             output.WriteStartElement("", "sz", MainNs);
@@ -948,22 +948,22 @@ public static partial class SpreadsheetConverter2Oox {
         }
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            acc(runtime, namedCellStyles[index]);
+            ApplyFontTemplates(runtime, namedCellStyles[index]);
         }
         for (int index = 0; index < automaticCellStyles.Count; index++) {
-            acc(runtime, automaticCellStyles[index]);
+            ApplyFontTemplates(runtime, automaticCellStyles[index]);
         }
-        md(runtime);
+        WriteHyperlinkCellFonts(runtime);
         output.WriteEndElement();
 
         if (content != null) {
-            ko(runtime, content);
-            ks(runtime, content);
+            WriteFills(runtime, content);
+            WriteBorders(runtime, content);
         }
 
         // The number format counts that the ids of WriteNumberFormats run on (content, then
-        // styles.xml, for number, percentage, currency, date and time styles): iv reads a cell
-        // style's numFmtId from them, in kz.
+        // styles.xml, for number, percentage, currency, date and time styles): WriteNumFmtIdOfDataStyle reads a cell
+        // style's numFmtId from them, in WriteCellStyleXf.
         XPathNavigator[] formatCounts = new XPathNavigator[9];
         int[] formatKinds = { 26, 35, 36, 37, 38 };
         for (int kind = 0; kind < formatKinds.Length; kind++) {
@@ -973,7 +973,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         // The settings of kz: not a cell with several lines, the part of the styles, the fonts of
-        // content.xml and of styles.xml, and the fills that ko writes for content.xml.
+        // content.xml and of styles.xml, and the fills that WriteFills writes for content.xml.
         int contentFills = 0;
         if (content != null) {
             documents.Create(content, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
@@ -1019,13 +1019,13 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         for (int index = 0; index < namedCellStyles.Count; index++) {
-            abi(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], contentFontsCount, namedFontsCount, contentFillCount, emptyText, emptyText, emptyText, emptyText);
+            ApplyNamedStyleXfTemplates(runtime, namedCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], contentFontsCount, namedFontsCount, contentFillCount, emptyText, emptyText, emptyText, emptyText);
         }
         output.WriteEndElement();
 
-        // Cell formats: the default one, one per automatic cell style of content.xml (abe, in
+        // Cell formats: the default one, one per automatic cell style of content.xml (ApplyAutomaticStyleXfTemplates, in
         // their order, so that a cell's s is its style's position), then the formats of the cells
-        // with several paragraphs (lh), then those of the cells holding a link (mc, from the first
+        // with several paragraphs (WriteMultiParagraphCellXfs), then those of the cells holding a link (WriteHyperlinkCellXfs, from the first
         // such cell on). Their fonts follow the default and the named styles' ones.
         output.WriteStartElement("", "cellXfs", MainNs);
         output.WriteStartElement("", "xf", MainNs);
@@ -1046,10 +1046,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         for (int index = 0; index < automaticCellStyles.Count; index++) {
-            abe(runtime, automaticCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], falseText, contentPart, contentFontsCount, namedFontsCount, contentFillCount);
+            ApplyAutomaticStyleXfTemplates(runtime, automaticCellStyles[index], XsltConvert.ToDouble(index + 1), formatCounts[0], formatCounts[1], formatCounts[2], formatCounts[3], formatCounts[4], formatCounts[5], formatCounts[6], formatCounts[7], formatCounts[8], falseText, contentPart, contentFontsCount, namedFontsCount, contentFillCount);
         }
         if (styles != null) {
-            lh(runtime, styles);
+            WriteMultiParagraphCellXfs(runtime, styles);
         }
         if (content != null) {
             DescendantIterator cells = default(DescendantIterator), links = default(DescendantIterator);
@@ -1057,14 +1057,14 @@ public static partial class SpreadsheetConverter2Oox {
             while (cells.MoveNext()) {
                 links.Create(cells.Current, runtime.GetNameFilter(26), false);
                 if (links.MoveNext()) {
-                    mc(runtime, cells.Current, AsSequence(formatCounts[0]), AsSequence(formatCounts[1]), AsSequence(formatCounts[2]), AsSequence(formatCounts[3]), AsSequence(formatCounts[4]), AsSequence(formatCounts[5]), AsSequence(formatCounts[6]), AsSequence(formatCounts[7]), AsSequence(formatCounts[8]), "content.xml", "", AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), XmlQueryNodeSequence.CreateOrReuse(null), AsSequence(emptyText));
+                    WriteHyperlinkCellXfs(runtime, cells.Current, AsSequence(formatCounts[0]), AsSequence(formatCounts[1]), AsSequence(formatCounts[2]), AsSequence(formatCounts[3]), AsSequence(formatCounts[4]), AsSequence(formatCounts[5]), AsSequence(formatCounts[6]), AsSequence(formatCounts[7]), AsSequence(formatCounts[8]), "content.xml", "", AsSequence(contentFontsCount), AsSequence(namedFontsCount), AsSequence(contentFillCount), XmlQueryNodeSequence.CreateOrReuse(null), AsSequence(emptyText));
                     break;
                 }
             }
         }
         output.WriteEndElement();
 
-        // Cell style names: "Normal", then the cell styles of styles.xml (through the abg mode).
+        // Cell style names: "Normal", then the cell styles of styles.xml (through the ApplyCellStyleEntryTemplates mode).
         output.WriteStartElement("", "cellStyles", MainNs);
         output.WriteStartElement("", "cellStyle", MainNs);
         output.WriteStartAttributeUnchecked("name");
@@ -1086,7 +1086,7 @@ public static partial class SpreadsheetConverter2Oox {
                     styleElements.Create(groups.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                     while (styleElements.MoveNext()) {
                         position++;
-                        abg(runtime, styleElements.Current, XsltConvert.ToDouble(position));
+                        ApplyCellStyleEntryTemplates(runtime, styleElements.Current, XsltConvert.ToDouble(position));
                     }
                 }
             }
@@ -1094,13 +1094,13 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndElement();
 
         if (content != null) {
-            ee(runtime, content);
+            WriteDxfs(runtime, content);
         }
         output.WriteEndElement();
     }
 
-    // abg mode, a cell style of office:styles: its cellStyle entry (name and named-style xf).
-    private static void kv(XmlQueryRuntime runtime, XPathNavigator style, double position) {
+    // ApplyCellStyleEntryTemplates mode, a cell style of office:styles: its cellStyle entry (name and named-style xf).
+    private static void WriteNamedCellStyle(XmlQueryRuntime runtime, XPathNavigator style, double position) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         PrecedingSiblingIterator preceding = default(PrecedingSiblingIterator);
@@ -1133,18 +1133,18 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // A cell style (style:style of family table-cell): its xf, with the number format of its
-    // style:data-style-name (iv, from the nine number format counts p1 ... p9), the style's font
+    // style:data-style-name (WriteNumFmtIdOfDataStyle, from the nine number format counts p1 ... p9), the style's font
     // (the font list holds one per cell style after the default one, so the font id is the
     // style's number, after the p13 fonts of the named styles for an automatic style), its fill
-    // and border (ko and ks write one of each per table-cell-properties, those of content.xml
+    // and border (WriteFills and WriteBorders write one of each per table-cell-properties, those of content.xml
     // first: after the two default fills and the default border come the p14 ones of content.xml
-    // before those of a named style) and its alignment (la). p10 is "true" for a format of a
+    // before those of a named style) and its alignment (WriteCellAlignment). p10 is "true" for a format of a
     // cell with several lines, p11 the part the style is in (a named style is one of
     // office:styles), p12 the number of fonts of content.xml, p15 "true" for a hyperlink format
-    // (its font is the one md writes for the first cell of the style holding a link, after the
+    // (its font is the one WriteHyperlinkCellFonts writes for the first cell of the style holding a link, after the
     // fonts of the styles), p16 its hyperlink id; p17 and p18 hold only their defaults from the
-    // callers that reach kz.
-    private static void kz(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
+    // callers that reach WriteCellStyleXf.
+    private static void WriteCellStyleXf(XmlQueryRuntime runtime, XPathNavigator style, double position, IList<XPathItem> p1, IList<XPathItem> p2, IList<XPathItem> p3, IList<XPathItem> p4, IList<XPathItem> p5, IList<XPathItem> p6, IList<XPathItem> p7, IList<XPathItem> p8, IList<XPathItem> p9, IList<XPathItem> p10, IList<XPathItem> p11, IList<XPathItem> p12, IList<XPathItem> p13, IList<XPathItem> p14, IList<XPathItem> p15, IList<XPathItem> p16, IList<XPathItem> p17, IList<XPathItem> p18) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         PrecedingSiblingIterator preceding = default(PrecedingSiblingIterator);
@@ -1185,7 +1185,7 @@ public static partial class SpreadsheetConverter2Oox {
         attribute = SyncToNavigator(attribute, style);
         if (attribute.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15)) && !double.IsNaN(XsltConvert.ToDouble(XsltConvert.ToString(p1)))) {
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl", out output);
-            iv(runtime, style, runtime.TextRtfConstruction(attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), p1, p2, p3, p4, p5, p6, p7, p8, p9);
+            WriteNumFmtIdOfDataStyle(runtime, style, runtime.TextRtfConstruction(attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), p1, p2, p3, p4, p5, p6, p7, p8, p9);
             numberFormat = runtime.EndRtfConstruction(out output).Value;
             if (string.Equals(numberFormat, "")) {
                 numberFormat = "0";
@@ -1224,11 +1224,11 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStringUnchecked("1");
             output.WriteEndAttributeUnchecked();
         }
-        la(runtime, style, p10, p15, p14, p13, p12, p11, p16);
+        WriteCellAlignment(runtime, style, p10, p15, p14, p13, p12, p11, p16);
         output.WriteEndElement();
     }
 
-    // The number of fonts that md writes (one per text:a of each cell holding a link, in document
+    // The number of fonts that WriteHyperlinkCellFonts writes (one per text:a of each cell holding a link, in document
     // order) in the content document of node: all of them, or those before the first cell of the
     // style named styleName that holds a link.
     private static double LinkFontCount(XmlQueryRuntime runtime, XPathNavigator node, string styleName) {
@@ -1252,10 +1252,10 @@ public static partial class SpreadsheetConverter2Oox {
 
     // Alignment of a cell style: reads wrapping, text direction, rotation, repeat, vertical and
     // horizontal alignment from its table-cell and paragraph properties and writes applyAlignment
-    // and the alignment element through sr. multiline ("true" for a cell with several lines) forces
+    // and the alignment element through WriteAlignmentElement. multiline ("true" for a cell with several lines) forces
     // the alignment; the next five values are the hyperlink, fill and font settings of the cell
     // format, hyperlinkId its hyperlink id.
-    private static void la(XmlQueryRuntime runtime, XPathNavigator style, IList<XPathItem> multiline, IList<XPathItem> hyperlink, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> fileName, IList<XPathItem> hyperlinkId) {
+    private static void WriteCellAlignment(XmlQueryRuntime runtime, XPathNavigator style, IList<XPathItem> multiline, IList<XPathItem> hyperlink, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> fileName, IList<XPathItem> hyperlinkId) {
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
         ElementContentIterator properties = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -1297,19 +1297,19 @@ public static partial class SpreadsheetConverter2Oox {
             XPathNavigator node = multiline[index] as XPathNavigator;
             multilineNodes.AddClone(node != null ? node : runtime.TextRtfConstruction(multiline[index].Value, BaseUri));
         }
-        sr(runtime, style, runtime.TextRtfConstruction(wrap, BaseUri), runtime.TextRtfConstruction(direction, BaseUri), runtime.TextRtfConstruction(rotation, BaseUri), runtime.TextRtfConstruction(repeat, BaseUri), runtime.TextRtfConstruction(vertical, BaseUri), runtime.TextRtfConstruction(horizontal, BaseUri), runtime.TextRtfConstruction(parentStyleName, BaseUri), hyperlinkId, hyperlink, contentFillCount, styleFontsCount, contentFontsCount, fileName, multilineNodes);
+        WriteAlignmentElement(runtime, style, runtime.TextRtfConstruction(wrap, BaseUri), runtime.TextRtfConstruction(direction, BaseUri), runtime.TextRtfConstruction(rotation, BaseUri), runtime.TextRtfConstruction(repeat, BaseUri), runtime.TextRtfConstruction(vertical, BaseUri), runtime.TextRtfConstruction(horizontal, BaseUri), runtime.TextRtfConstruction(parentStyleName, BaseUri), hyperlinkId, hyperlink, contentFillCount, styleFontsCount, contentFontsCount, fileName, multilineNodes);
     }
 
-    // A style:style in the fonts list: its font element, from its text properties (lf), or the
+    // A style:style in the fonts list: its font element, from its text properties (WriteTextPropertiesFont), or the
     // default font size and name when it has none.
-    private static void le(XmlQueryRuntime runtime, XPathNavigator style, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> third) {
+    private static void WriteStyleFont(XmlQueryRuntime runtime, XPathNavigator style, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> third) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator textProperties = default(ElementContentIterator);
         output.WriteStartElement("", "font", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         bool written = false;
         textProperties.Create(style, runtime.GetAtomizedName(106), runtime.GetAtomizedName(15));
         if (textProperties.MoveNext()) {
-            lf(runtime, textProperties.Current, first, second, third);
+            WriteTextPropertiesFont(runtime, textProperties.Current, first, second, third);
             written = true;
         }
         if (!written) {
@@ -1329,21 +1329,21 @@ public static partial class SpreadsheetConverter2Oox {
 
     // style:text-properties in the fonts list: the children of its font element; third is the
     // hyperlink flag ("true" for a hyperlink font).
-    private static void lf(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> third) {
-        lg(runtime, textProperties, runtime.TextRtfConstruction("fonts", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), first, second, third);
+    private static void WriteTextPropertiesFont(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> third) {
+        WriteFontProperties(runtime, textProperties, runtime.TextRtfConstruction("fonts", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), first, second, third);
     }
 
-    // A text-properties element in the hyperlink pass (abl): a font element of its own (km), with
+    // A text-properties element in the hyperlink pass (ApplyHyperlinkTextPropertyTemplates): a font element of its own (WriteHyperlinkFontElement), with
     // the hyperlink underline.
-    private static void kx(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> hyperlink) {
-        km(runtime, textProperties, XsltConvert.ToString(hyperlink));
+    private static void WriteHyperlinkFont(XmlQueryRuntime runtime, XPathNavigator textProperties, IList<XPathItem> hyperlink) {
+        WriteHyperlinkFontElement(runtime, textProperties, XsltConvert.ToString(hyperlink));
     }
 
     // The children of a font element (b, i, strike, u, sz, color, name in schema order) from
     // style:text-properties: node is the text-properties element or a style holding one. mode is
     // the caller's mode ("fonts", "default"); hyperlink "true" adds the hyperlink underline and
     // colour when the style sets none.
-    private static void lg(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator mode, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> hyperlink) {
+    private static void WriteFontProperties(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator mode, IList<XPathItem> first, IList<XPathItem> second, IList<XPathItem> hyperlink) {
         XmlQueryOutput output = runtime.Output;
         const string MainNs = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
@@ -1358,18 +1358,18 @@ public static partial class SpreadsheetConverter2Oox {
         }
         XPathNavigator attribute = null;
         bool isHyperlink = string.Equals(XsltConvert.ToString(hyperlink), "true");
-        // Weight, posture and font name as the style inherits them (lo, lq, lp follow its parent
+        // Weight, posture and font name as the style inherits them (WriteInheritedFontWeight, WriteInheritedFontStyle, WriteInheritedFontName follow its parent
         // styles when its own text properties leave them out).
         XPathNavigator style = properties.Clone();
         style.MoveToParent();
         runtime.StartRtfConstruction(BaseUri, out output);
-        lo(runtime, style);
+        WriteInheritedFontWeight(runtime, style);
         string weight = runtime.EndRtfConstruction(out output).Value;
         runtime.StartRtfConstruction(BaseUri, out output);
-        lq(runtime, style);
+        WriteInheritedFontStyle(runtime, style);
         string posture = runtime.EndRtfConstruction(out output).Value;
         runtime.StartRtfConstruction(BaseUri, out output);
-        lp(runtime, style);
+        WriteInheritedFontName(runtime, style);
         string fontName = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(weight, "bold") || XsltConvert.ToDouble(weight) >= 600d) {
             output.WriteStartElement("", "b", MainNs);
@@ -1429,9 +1429,9 @@ public static partial class SpreadsheetConverter2Oox {
     // ---- merged cells (merge_cell.xsl) ----
 
     // The worksheet's mergeCells element, when a cell of the table spans columns or rows: one
-    // mergeCell per spanning cell, written by the mk/abo/mp walk over the rows. (mergeCell holds
+    // mergeCell per spanning cell, written by the WriteTableMergeCells/abo/mp walk over the rows. (mergeCell holds
     // the covered cells gathered for the cell formats; the spans are read from the cells here.)
-    private static void ml(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator mergeCell) {
+    private static void WriteMergeCells(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator mergeCell) {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator rows = default(DescendantIterator);
         ElementContentIterator cells = default(ElementContentIterator);
@@ -1451,14 +1451,14 @@ public static partial class SpreadsheetConverter2Oox {
             return;
         }
         output.WriteStartElement("", "mergeCells", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-        mk(runtime, table);
+        WriteTableMergeCells(runtime, table);
         output.WriteEndElement();
     }
 
     // One table row of the merged-cells walk: a mergeCell for each of its cells that spans columns
     // or rows, then the next row. rowNumber is the number of the row's last line (the first row's
     // count of repeated lines when the walk starts).
-    private static void mp(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber) {
+    private static void WriteRowMergeCells(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> rowNumber) {
         XmlQueryOutput output = runtime.Output;
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl";
         ContentIterator cells = default(ContentIterator);
@@ -1491,10 +1491,10 @@ public static partial class SpreadsheetConverter2Oox {
             }
             if (columnsSpanned > 1d || rowsSpanned > 1d) {
                 runtime.StartRtfConstruction(BaseUri, out output);
-                ms(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(column, 2, runtime)));
+                WriteColumnName(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(column, 2, runtime)));
                 string startColumn = runtime.EndRtfConstruction(out output).Value;
                 runtime.StartRtfConstruction(BaseUri, out output);
-                ms(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(column + columnsSpanned - 1d, 2, runtime)));
+                WriteColumnName(runtime, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(column + columnsSpanned - 1d, 2, runtime)));
                 string endColumn = runtime.EndRtfConstruction(out output).Value;
                 output.WriteStartElement("", "mergeCell", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
                 output.WriteStartAttributeUnchecked("ref");
@@ -1533,7 +1533,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (double.IsNaN(nextRepeated) || nextRepeated < 1d) {
                 nextRepeated = 1d;
             }
-            abo(runtime, nextRow, runtime.TextRtfConstruction(XsltConvert.ToString(number + nextRepeated), BaseUri));
+            ApplyMergeCellTemplates(runtime, nextRow, runtime.TextRtfConstruction(XsltConvert.ToString(number + nextRepeated), BaseUri));
         }
     }
 
@@ -1541,10 +1541,10 @@ public static partial class SpreadsheetConverter2Oox {
 
     // c:spPr of a chart element (major or minor gridlines, a series, a data point, the wall, the
     // chart) from its chart:style-name (style:graphic-properties of that style, found through the
-    // "style" key): fill (mode "fill", through gm; gridlines and lines take none) and line colour,
+    // "style" key): fill (mode "fill", through WriteChartElementFill; gridlines and lines take none) and line colour,
     // width and dash.
     // Nothing is written when the style sets neither.
-    private static void hl(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator chartDirectory, string mode) {
+    private static void WriteChartShapeProperties(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator chartDirectory, string mode) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         const string DrawingNs = "http://schemas.openxmlformats.org/drawingml/2006/main";
@@ -1555,16 +1555,16 @@ public static partial class SpreadsheetConverter2Oox {
             return;
         }
         XmlQueryNodeSequence styleNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-        foreach (XPathNavigator node in n(runtime, context, styleName)) {
+        foreach (XPathNavigator node in FindStylesByName(runtime, context, styleName)) {
             styleNodes.AddClone(node);
         }
-        foreach (XPathNavigator node in o(runtime, context, styleName)) {
+        foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, context, styleName)) {
             styleNodes.AddClone(node);
         }
-        foreach (XPathNavigator node in p(runtime, context, styleName)) {
+        foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, context, styleName)) {
             styleNodes.AddClone(node);
         }
-        foreach (XPathNavigator node in q(runtime, context, styleName)) {
+        foreach (XPathNavigator node in LookupStyleKey4(runtime, context, styleName)) {
             styleNodes.AddClone(node);
         }
         string fill = "", fillColor = "", stroke = "", strokeColor = "", strokeWidth = "";
@@ -1604,9 +1604,9 @@ public static partial class SpreadsheetConverter2Oox {
             return;
         }
         output.WriteStartElement("c", "spPr", ChartNs);
-        // The fill as gm writes it from the graphic properties that set it.
+        // The fill as WriteChartElementFill writes it from the graphic properties that set it.
         if (writeFill) {
-            gm(runtime, fillProperties, new XmlQueryNodeSequence(chartDirectory), "");
+            WriteChartElementFill(runtime, fillProperties, new XmlQueryNodeSequence(chartDirectory), "");
         }
         if (writeLine) {
             output.WriteStartElement("a", "ln", DrawingNs);
@@ -1641,9 +1641,9 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
                 output.WriteEndElement();
-                // A dashed line's preset (wu), its dash named in the chart's styles.xml.
+                // A dashed line's preset (WriteLineDash), its dash named in the chart's styles.xml.
                 if (strokeProperties != null) {
-                    wu(runtime, strokeProperties, runtime.TextRtfConstruction(string.Concat(chartDirectory.Value, "/styles.xml"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), new XmlQueryNodeSequence(chartDirectory), "");
+                    WriteLineDash(runtime, strokeProperties, runtime.TextRtfConstruction(string.Concat(chartDirectory.Value, "/styles.xml"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), new XmlQueryNodeSequence(chartDirectory), "");
                 }
             }
             output.WriteEndElement();
@@ -1654,27 +1654,27 @@ public static partial class SpreadsheetConverter2Oox {
     // The points of a series cache from the chart table's rows (key rows gives their
     // table:table-rows): one c:pt per row, with the row's position among them as index and the
     // value of its column-th cell (counted from 0, the categories).
-    private static void hg(XmlQueryRuntime runtime, XPathNavigator rows, double column, XPathNavigator seriesFrom) {
+    private static void WriteSeriesCachePoints(XmlQueryRuntime runtime, XPathNavigator rows, double column, XPathNavigator seriesFrom) {
         ElementContentIterator row = default(ElementContentIterator);
         double index = 0d;
         row.Create(rows, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
         while (row.MoveNext()) {
-            hh(runtime, row.Current, column, runtime.TextRtfConstruction(XsltConvert.ToString(index), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), -1d, null);
+            WriteSeriesCachePoint(runtime, row.Current, column, runtime.TextRtfConstruction(XsltConvert.ToString(index), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), -1d, null);
             index = index + 1d;
         }
     }
 
     // A point of a series cache in reverse category order: the index counts from the last row
     // (numPoints - 1 - position); given the table:table-rows, each of its rows. With counter -1
-    // the third argument is the index itself (hg).
-    private static void hh(XmlQueryRuntime runtime, XPathNavigator row, double column, XPathNavigator numPoints, double counter, IList<XPathItem> numPointsList) {
+    // the third argument is the index itself (WriteSeriesCachePoints).
+    private static void WriteSeriesCachePoint(XmlQueryRuntime runtime, XPathNavigator row, double column, XPathNavigator numPoints, double counter, IList<XPathItem> numPointsList) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         if (!runtime.IsQNameEqual(row, 13, 8)) {
             ElementContentIterator rows = default(ElementContentIterator);
             rows.Create(row, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
             while (rows.MoveNext()) {
-                hh(runtime, rows.Current, column, numPoints, counter, numPointsList);
+                WriteSeriesCachePoint(runtime, rows.Current, column, numPoints, counter, numPointsList);
             }
             return;
         }
@@ -1751,7 +1751,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // c:view3D for a chart whose plot area style is three-dimensional.
-    private static void hr(XmlQueryRuntime runtime, XPathNavigator chart) {
+    private static void WriteView3D(XmlQueryRuntime runtime, XPathNavigator chart) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         ElementContentIterator plotAreas = default(ElementContentIterator);
@@ -1766,16 +1766,16 @@ public static partial class SpreadsheetConverter2Oox {
             }
             string styleName = attribute.Value;
             XmlQueryNodeSequence styleNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (XPathNavigator node in n(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
             foreach (XPathNavigator style in runtime.DocOrderDistinct(styleNodes)) {
@@ -1804,7 +1804,7 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     // After the plot area: c:legend (from chart:legend and its position) and c:plotVisOnly.
-    private static void gy(XmlQueryRuntime runtime, XPathNavigator chart, XPathNavigator chartWidth, XPathNavigator chartHeight, XPathNavigator chartDirectory) {
+    private static void WriteChartLegend(XmlQueryRuntime runtime, XPathNavigator chart, XPathNavigator chartWidth, XPathNavigator chartHeight, XPathNavigator chartDirectory) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         ElementContentIterator legends = default(ElementContentIterator);
@@ -1844,7 +1844,7 @@ public static partial class SpreadsheetConverter2Oox {
     // c:dPt for the data points of a series that have a style of their own, starting at point:
     // forward through the following data points, or (reverse "true", reversed categories) backward
     // from the last one. index is the index of the first point written; chart:repeated counts.
-    private static void hn(XmlQueryRuntime runtime, XPathNavigator point, XPathNavigator styleName, string reverse, double index, XPathNavigator chartDirectory) {
+    private static void WriteStyledDataPoints(XmlQueryRuntime runtime, XPathNavigator point, XPathNavigator styleName, string reverse, double index, XPathNavigator chartDirectory) {
         XmlQueryOutput output = runtime.Output;
         bool backward = string.Equals(reverse, "true");
         XPathNavigator current = point.Clone();
@@ -1863,7 +1863,7 @@ public static partial class SpreadsheetConverter2Oox {
                     for (double i = 0d; i < repeated; i = i + 1d) {
                         output.WriteStartElement("c", "dPt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
                         WriteDataLabelElement(output, "idx", XsltConvert.ToString(number + i));
-                        hl(runtime, current, chartDirectory, "fill");
+                        WriteChartShapeProperties(runtime, current, chartDirectory, "fill");
                         output.WriteEndElement();
                     }
                 }
@@ -1877,7 +1877,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     // Ring (doughnut) chart: c:dPt for the styled data points of the series, up to numPoints.
     // index is the index of the first point; position is the series' position.
-    private static void hs(XmlQueryRuntime runtime, XPathNavigator series, XPathNavigator numPoints, XPathNavigator number, double index, XPathNavigator chartDirectory, double position) {
+    private static void WriteRingDataPoints(XmlQueryRuntime runtime, XPathNavigator series, XPathNavigator numPoints, XPathNavigator number, double index, XPathNavigator chartDirectory, double position) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator points = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -1899,7 +1899,7 @@ public static partial class SpreadsheetConverter2Oox {
                 if (!string.Equals(pointStyle, "")) {
                     output.WriteStartElement("c", "dPt", "http://schemas.openxmlformats.org/drawingml/2006/chart");
                     WriteDataLabelElement(output, "idx", XsltConvert.ToString(pointIndex));
-                    hl(runtime, points.Current, chartDirectory, "fill");
+                    WriteChartShapeProperties(runtime, points.Current, chartDirectory, "fill");
                     output.WriteEndElement();
                 }
                 pointIndex = pointIndex + 1d;
@@ -1909,8 +1909,8 @@ public static partial class SpreadsheetConverter2Oox {
 
     // A chart-type group (c:barChart, c:lineChart, c:pieChart, ...) for the primary or the
     // secondary axis, after the chart's class and the plot area's properties (bar direction,
-    // stacking), holding its series and axis ids (hp).
-    private static void ha(XmlQueryRuntime runtime, XPathNavigator chart, XPathNavigator chartDirectory, IList<XPathItem> axis) {
+    // stacking), holding its series and axis ids (WriteChartTypeGroupBody).
+    private static void WriteChartTypeGroup(XmlQueryRuntime runtime, XPathNavigator chart, XPathNavigator chartDirectory, IList<XPathItem> axis) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         XPathNavigator attribute = SyncToNavigator(null, chart);
@@ -1928,16 +1928,16 @@ public static partial class SpreadsheetConverter2Oox {
             }
             string styleName = attribute.Value;
             XmlQueryNodeSequence styleNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (XPathNavigator node in n(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in o(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in p(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in q(runtime, chart, styleName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, chart, styleName)) {
                 styleNodes.AddClone(node);
             }
             foreach (XPathNavigator style in runtime.DocOrderDistinct(styleNodes)) {
@@ -1993,33 +1993,33 @@ public static partial class SpreadsheetConverter2Oox {
                 WriteDataLabelElement(output, "varyColors", "0");
                 break;
         }
-        hp(runtime, chart, chartDirectory, string.Equals(axisName, "secondary") ? "secondary" : "primary");
+        WriteChartTypeGroupBody(runtime, chart, chartDirectory, string.Equals(axisName, "secondary") ? "secondary" : "primary");
         output.WriteEndElement();
     }
 
     // The body of a chart-type group: its series and what follows them (gap width and overlap of
     // bars, hole size of a doughnut, axis ids). mode "primary" takes the series of the primary axis
-    // (he), "secondary" those attached to the secondary y axis, "chart-class" those with a chart
+    // (WritePrimaryAxisSeries), "secondary" those attached to the secondary y axis, "chart-class" those with a chart
     // class of their own (bars in a scatter chart). Axis ids: 1 and 2 for the primary axes, 3 and 4
     // for the secondary ones.
-    private static void hp(XmlQueryRuntime runtime, XPathNavigator chart, XPathNavigator chartDirectory, string mode) {
+    private static void WriteChartTypeGroupBody(XmlQueryRuntime runtime, XPathNavigator chart, XPathNavigator chartDirectory, string mode) {
         XmlQueryOutput output = runtime.Output;
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
         XPathNavigator attribute = SyncToNavigator(null, chart);
         string chartClass = attribute.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) ? attribute.Value : "chart:bar";
         XmlQueryNodeSequence seriesNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-        foreach (XPathNavigator node in ac(runtime, chart, "")) {
+        foreach (XPathNavigator node in LookupSeriesKey(runtime, chart, "")) {
             seriesNodes.AddClone(node);
         }
-        foreach (XPathNavigator node in ad(runtime, chart, "")) {
+        foreach (XPathNavigator node in LookupSeriesKeySecondDefinition(runtime, chart, "")) {
             seriesNodes.AddClone(node);
         }
         IList<XPathNavigator> series = runtime.DocOrderDistinct(seriesNodes);
         XmlQueryNodeSequence rowNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-        foreach (XPathNavigator node in y(runtime, chart, "")) {
+        foreach (XPathNavigator node in LookupRowsKey1(runtime, chart, "")) {
             rowNodes.AddClone(node);
         }
-        foreach (XPathNavigator node in z(runtime, chart, "")) {
+        foreach (XPathNavigator node in LookupRowsKey2(runtime, chart, "")) {
             rowNodes.AddClone(node);
         }
         // The points: the rows of the chart table's table:table-rows.
@@ -2037,7 +2037,7 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator seriesFrom = runtime.TextRtfConstruction("columns", BaseUri);
         XPathNavigator chartType = runtime.TextRtfConstruction(string.Equals(mode, "chart-class") ? "chart:bar" : chartClass, BaseUri);
         if (string.Equals(mode, "primary")) {
-            he(runtime, chart, chartDirectory, numSeries, numPoints, 0d, notReversed, notReversed, seriesFrom, chartType, "");
+            WritePrimaryAxisSeries(runtime, chart, chartDirectory, numSeries, numPoints, 0d, notReversed, notReversed, seriesFrom, chartType, "");
         }
         else {
             XmlQueryNodeSequence numSeriesSequence = XmlQueryNodeSequence.CreateOrReuse(null, numSeries);
@@ -2051,7 +2051,7 @@ public static partial class SpreadsheetConverter2Oox {
                     take = attribute.MoveToAttribute(runtime.GetAtomizedName(218), runtime.GetAtomizedName(6)) && !string.Equals(attribute.Value, chartClass);
                 }
                 if (take) {
-                    hf(runtime, chart, numSeriesSequence, numPoints, XsltConvert.ToDouble(index), notReversed, notReversed, chartDirectory, seriesFrom, 0d, chartType, "");
+                    WriteChartSeries(runtime, chart, numSeriesSequence, numPoints, XsltConvert.ToDouble(index), notReversed, notReversed, chartDirectory, seriesFrom, 0d, chartType, "");
                 }
             }
         }
@@ -2075,17 +2075,17 @@ public static partial class SpreadsheetConverter2Oox {
 
     // One series (c:ser) of a chart-type group: index and order, its name (the header cell of its
     // column in the chart's table), its shape properties, then the styled data points and data
-    // labels (vk) and its categories and values (x and y values for scatter and bubble charts, the
-    // y values by their range, wc).
-    private static void hf(XmlQueryRuntime runtime, XPathNavigator chart, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache) {
+    // labels (WriteSeriesDataLabels) and its categories and values (x and y values for scatter and bubble charts, the
+    // y values by their range, WriteSeriesYValues).
+    private static void WriteChartSeries(XmlQueryRuntime runtime, XPathNavigator chart, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
         XmlQueryNodeSequence seriesNodes = XmlQueryNodeSequence.CreateOrReuse(null);
-        foreach (XPathNavigator node in ac(runtime, chart, "")) {
+        foreach (XPathNavigator node in LookupSeriesKey(runtime, chart, "")) {
             seriesNodes.AddClone(node);
         }
-        foreach (XPathNavigator node in ad(runtime, chart, "")) {
+        foreach (XPathNavigator node in LookupSeriesKeySecondDefinition(runtime, chart, "")) {
             seriesNodes.AddClone(node);
         }
         IList<XPathNavigator> series = runtime.DocOrderDistinct(seriesNodes);
@@ -2117,7 +2117,7 @@ public static partial class SpreadsheetConverter2Oox {
             rows.Create(tables.Current, runtime.GetNameFilter(5), false);
             if (rows.MoveNext()) {
                 runtime.StartRtfConstruction(BaseUri, out output);
-                hh(runtime, rows.Current, count + 1d + (string.Equals(chartType.Value, "chart:scatter") ? domainColumns : 0d), runtime.TextRtfConstruction("0", BaseUri), -1d, null);
+                WriteSeriesCachePoint(runtime, rows.Current, count + 1d + (string.Equals(chartType.Value, "chart:scatter") ? domainColumns : 0d), runtime.TextRtfConstruction("0", BaseUri), -1d, null);
                 XPathNavigator cache = runtime.EndRtfConstruction(out output);
                 name = cache.Value;
             }
@@ -2148,13 +2148,13 @@ public static partial class SpreadsheetConverter2Oox {
             }
             output.WriteEndElement();
         }
-        hl(runtime, seriesNode, chartDirectory, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar") ? "" : "fill");
+        WriteChartShapeProperties(runtime, seriesNode, chartDirectory, string.Equals(chartType.Value, "chart:line") || string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:radar") ? "" : "fill");
 
-        // The style whose data labels vk writes: the series' own, when its chart properties show
-        // a value, a percentage or the category (as tj tests them); none otherwise.
+        // The style whose data labels WriteSeriesDataLabels writes: the series' own, when its chart properties show
+        // a value, a percentage or the category (as WriteDataLabelSwitches tests them); none otherwise.
         bool labelShown = false;
         ElementContentIterator labelProperties = default(ElementContentIterator);
-        foreach (XPathNavigator labelStyle in n(runtime, seriesNode, styleName)) {
+        foreach (XPathNavigator labelStyle in FindStylesByName(runtime, seriesNode, styleName)) {
             labelProperties.Create(labelStyle, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
             while (labelProperties.MoveNext()) {
                 labelShown |= MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 326, "value") || MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 326, "percentage") || MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 326, "value-and-percentage") || MatchesChartAttribute(runtime, ref attribute, labelProperties.Current, 327, "true");
@@ -2165,14 +2165,14 @@ public static partial class SpreadsheetConverter2Oox {
         XPathNavigator style = runtime.TextRtfConstruction(styleName, BaseUri);
         XPathNavigator number = runtime.TextRtfConstruction(XsltConvert.ToString(count + 1d), BaseUri);
         XPathNavigator japaneseCandle = runtime.TextRtfConstruction("false", BaseUri);
-        vk(runtime, chart, label, localTable, style, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
+        WriteSeriesDataLabels(runtime, chart, label, localTable, style, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
         if (string.Equals(chartType.Value, "chart:scatter") || string.Equals(chartType.Value, "chart:bubble")) {
-            vs(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
-            vt(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
+            InvokeXValuesTemplate(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
+            InvokeYValuesTemplate(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
         }
         else {
-            vq(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
-            vr(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
+            InvokeCategoriesTemplate(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
+            InvokeValuesTemplate(runtime, chart, seriesNode, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, style, localTable, label, japaneseCandle);
         }
         output.WriteEndElement();
     }

@@ -13,7 +13,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// editing duration of meta.xml give the extended properties. Every other node falls back to
     /// the built-in rules: children in order with their 1-based position, text copied.
     /// </summary>
-    private static void yw(XmlQueryRuntime runtime, XPathNavigator node, double position) {
+    private static void ApplyDefaultModeTemplates(XmlQueryRuntime runtime, XPathNavigator node, double position) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         ContentIterator contentIterator = default(ContentIterator);
@@ -63,7 +63,7 @@ public static partial class SpreadsheetConverter2Oox {
             WriteArchive(runtime, node);
             return;
         case 1:
-            qi(runtime, node);
+            ReportCellProgress(runtime, node);
             return;
         case 2:
             WriteTotalTime(runtime, node);
@@ -77,7 +77,7 @@ public static partial class SpreadsheetConverter2Oox {
                 do {
                     if (runtime.IsQNameEqual(attribute, 702, 4) || runtime.IsQNameEqual(attribute, 703, 4) || runtime.IsQNameEqual(attribute, 704, 4) || runtime.IsQNameEqual(attribute, 705, 4) || runtime.IsQNameEqual(attribute, 706, 4)) {
                         attributePosition++;
-                        yw(runtime, attribute.Clone(), XsltConvert.ToDouble(attributePosition));
+                        ApplyDefaultModeTemplates(runtime, attribute.Clone(), XsltConvert.ToDouble(attributePosition));
                     }
                 } while (attribute.MoveToNextAttribute());
             }
@@ -104,7 +104,7 @@ public static partial class SpreadsheetConverter2Oox {
                 contentIterator.Create(node);
                 while (contentIterator.MoveNext()) {
                     index++;
-                    yw(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
+                    ApplyDefaultModeTemplates(runtime, contentIterator.Current, XsltConvert.ToDouble(index));
                 }
             }
             else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -118,7 +118,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// The core-properties mode ("none" variant): office:meta writes its properties in the
     /// package order; each ODF meta element goes to the writer of its OOXML core property. The
     /// user-defined properties named "Category" and "Content Status" become cp:category and
-    /// cp:contentStatus; the internet properties (287, 288) are reported through pk / pl. Any other
+    /// cp:contentStatus; the internet properties (287, 288) are reported through ReportAutoReload / ReportHyperlinkBehaviour. Any other
     /// node gets the built-in rules of this mode.
     /// </summary>
     private static void Template_office_document_value_whitespace_preserve_value_of_meta_element_s_n_none(XmlQueryRuntime runtime, XPathNavigator current) {
@@ -166,9 +166,9 @@ public static partial class SpreadsheetConverter2Oox {
         case 16: Create_CoreProperties_16(runtime, current); return;
         case 17:
         case 18:
-            // The internet properties have no core property: as in abx, the nodes that pk / pl
+            // The internet properties have no core property: as in ApplyCorePropertyTemplates, the nodes that ReportAutoReload / ReportHyperlinkBehaviour
             // give (none; they report the loss) are copied and the element's content is skipped.
-            foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(branch == 17 ? pk(runtime) : pl(runtime))) {
+            foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(branch == 17 ? ReportAutoReload(runtime) : ReportHyperlinkBehaviour(runtime))) {
                 output.WriteItem(item);
             }
             return;
@@ -256,7 +256,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// give to the worksheet part of the same number. Tables that carry scenarios get no part of
     /// their own and are left out. The first sheet is the active tab.
     /// </summary>
-    private static void qu(XmlQueryRuntime runtime) {
+    private static void WriteWorkbook(XmlQueryRuntime runtime) {
         ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator), scenarioIter = default(ElementContentIterator);
         PrecedingSiblingDocOrderIterator precedingIter = default(PrecedingSiblingDocOrderIterator);
         XPathNavigator nameNav = null;
@@ -288,11 +288,11 @@ public static partial class SpreadsheetConverter2Oox {
                                 continue;
                             }
                             nameNav = SyncToNavigator(nameNav, tableIter.Current);
-                            // The sheet name is the one qz gives the table, the same that the
+                            // The sheet name is the one WriteUniqueSheetName gives the table, the same that the
                             // references to the sheet use.
                             string rawName = nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
                             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl", out output);
-                            qz(runtime, tableIter.Current, runtime.TextRtfConstruction(XsltFunctions.Substring(XsltFunctions.Translate(rawName, "*\\/[]:'?", ""), 1d, 31d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(sheetNumber)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl"));
+                            WriteUniqueSheetName(runtime, tableIter.Current, runtime.TextRtfConstruction(XsltFunctions.Substring(XsltFunctions.Translate(rawName, "*\\/[]:'?", ""), 1d, 31d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(sheetNumber)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/workbook.xsl"));
                             string sheetName = runtime.EndRtfConstruction(out output).Value;
                             output.WriteStartElement("", "sheet", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
                             output.WriteStartAttributeUnchecked("name");
@@ -311,12 +311,12 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         output.WriteEndElement();
-        // Every pivot cache that ys writes (those that qg gives content types: the first data
-        // pilot table of each source range) is listed with the cache id that ng gives the tables
+        // Every pivot cache that WriteSheetPartsAndRels writes (those that WritePivotContentTypeOverrides gives content types: the first data
+        // pilot table of each source range) is listed with the cache id that WritePivotTableDefinition gives the tables
         // using it: the number of data pilot tables before that first one.
         if (content != null) {
             string pivotTypes = PivotContentTypes(runtime, content);
-            IList<XPathNavigator> pivots = e(runtime, content, "");
+            IList<XPathNavigator> pivots = LookupPivotKey(runtime, content, "");
             bool cachesOpen = false;
             for (int i = 0; i < pivots.Count; i++) {
                 XPathNavigator pivot = pivots[i];
@@ -352,9 +352,9 @@ public static partial class SpreadsheetConverter2Oox {
     /// Writes the workbook relationships (worksheets "rId" + sheet number, then styles, shared
     /// strings and, when a cell carries a linked range, connections) and starts the chain of
     /// worksheet parts at the first table: sheet 1, cell count 0. Each worksheet hands the next
-    /// table its number itself (df, zp).
+    /// table its number itself (WriteWorksheetEntry, ApplyWorksheetModeToNextTable).
     /// </summary>
-    private static void qy(XmlQueryRuntime runtime) {
+    private static void WriteWorkbookRelsAndWorksheets(XmlQueryRuntime runtime) {
         ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator);
         ElementContentIterator rowIter = default(ElementContentIterator), cellIter = default(ElementContentIterator), sourceIter = default(ElementContentIterator), scenarioIter = default(ElementContentIterator);
         XPathNavigator nameNav = null;
@@ -438,7 +438,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        // The revision headers of the tracked changes (yr writes them).
+        // The revision headers of the tracked changes (WriteDocumentLevelParts writes them).
         if (hasChanges) {
             output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
             output.WriteStartAttributeUnchecked("Id");
@@ -452,10 +452,10 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        // The pivot caches that qu lists, under the same ids: those that qg gives content types.
+        // The pivot caches that WriteWorkbook lists, under the same ids: those that WritePivotContentTypeOverrides gives content types.
         if (content != null) {
             string pivotTypes = PivotContentTypes(runtime, content);
-            IList<XPathNavigator> pivots = e(runtime, content, "");
+            IList<XPathNavigator> pivots = LookupPivotKey(runtime, content, "");
             for (int i = 0; i < pivots.Count; i++) {
                 XPathNavigator pivot = pivots[i];
                 if (!XsltFunctions.Contains(pivotTypes, string.Concat("/xl/pivotCache/pivotCacheDefinition_", runtime.GenerateId(pivot), ".xml"))) {
@@ -483,9 +483,9 @@ public static partial class SpreadsheetConverter2Oox {
             if (nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
                 sheetName.AddClone(nameNav);
             }
-            // The cell formats that kj writes before those of the cells with several paragraphs
+            // The cell formats that WriteStyleSheet writes before those of the cells with several paragraphs
             // (the default one and one per automatic cell style), and those cells' generated ids,
-            // each followed by ";", in the order lh writes their formats (only with styles.xml).
+            // each followed by ";", in the order WriteMultiParagraphCellXfs writes their formats (only with styles.xml).
             int cellFormats = 1;
             System.Text.StringBuilder multilines = new System.Text.StringBuilder();
             ElementContentIterator stylesIter = default(ElementContentIterator), styleIter = default(ElementContentIterator), paragraphIter = default(ElementContentIterator);
@@ -513,7 +513,7 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
             // The automatic cell styles of the cells holding a link (text:a), each name once and
-            // followed by ";", in the order mc writes their link formats after lh's.
+            // followed by ";", in the order WriteHyperlinkCellXfs writes their link formats after lh's.
             System.Text.StringBuilder hyperlinkStyle = new System.Text.StringBuilder();
             DescendantIterator linkCells = default(DescendantIterator), links = default(DescendantIterator);
             linkCells.Create(content, runtime.GetNameFilter(19), false);
@@ -525,18 +525,18 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
             XPathNavigator none = runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
-            acg(runtime, firstTable, 0d, 1d, runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction(hyperlinkStyle.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), none, none, CountAsFragment(runtime, cellFormats), none, none, sheetName);
+            ApplyTemplatesWithSheetSettings(runtime, firstTable, 0d, 1d, runtime.TextRtfConstruction(multilines.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), runtime.TextRtfConstruction(hyperlinkStyle.ToString(), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"), none, none, CountAsFragment(runtime, cellFormats), none, none, sheetName);
         }
     }
 
     /// <summary>
-    /// The Override elements that qg writes for the pivot tables and pivot caches of the content
+    /// The Override elements that WritePivotContentTypeOverrides writes for the pivot tables and pivot caches of the content
     /// document, as text: a pivot table or cache is written when its part is named there.
     /// </summary>
     private static string PivotContentTypes(XmlQueryRuntime runtime, XPathNavigator content) {
         XmlQueryOutput output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/contentTypes.xsl", out output);
-        qg(runtime, content);
+        WritePivotContentTypeOverrides(runtime, content);
         return XsltFunctions.OuterXml(runtime.EndRtfConstruction(out output));
     }
 
@@ -545,11 +545,11 @@ public static partial class SpreadsheetConverter2Oox {
     /// the sheet carries an annotation, the drawing when a frame holds a picture or a chart (with
     /// each chart's part), and the pivot
     /// tables placed on this sheet, named pivotTable{sheet}_{n} as the content types name them
-    /// (qg), each with its relationships; a pivot cache is written once, for the first pivot table
+    /// (WritePivotContentTypeOverrides), each with its relationships; a pivot cache is written once, for the first pivot table
     /// of a source range. The sheet's relationships part then lists its comments, its drawing,
     /// its pivot tables and the targets of its hyperlinks.
     /// </summary>
-    private static void ys(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
+    private static void WriteSheetPartsAndRels(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator annotationIter = default(DescendantIterator);
         ElementContentIterator sourceIter = default(ElementContentIterator);
@@ -590,11 +590,11 @@ public static partial class SpreadsheetConverter2Oox {
         nameNav = SyncToNavigator(nameNav, table);
         string tableName = nameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) ? nameNav.Value : "";
         XPathNavigator sheetNum = runtime.TextRtfConstruction(XsltConvert.ToString(sheetNumber), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
-        // The pivot tables and caches are those that qg gives content types.
+        // The pivot tables and caches are those that WritePivotContentTypeOverrides gives content types.
         XPathNavigator root = table.Clone();
         root.MoveToRoot();
         string pivotTypes = PivotContentTypes(runtime, root);
-        IList<XPathNavigator> pivots = e(runtime, table, "");
+        IList<XPathNavigator> pivots = LookupPivotKey(runtime, table, "");
         List<string> pivotNumbers = new List<string>();
         int pivotIndex = 0;
         for (int i = 0; i < pivots.Count; i++) {
@@ -630,7 +630,7 @@ public static partial class SpreadsheetConverter2Oox {
                 WritePivotCacheRecordsEntry(runtime, pivot);
             }
         }
-        // The links that the sheet's hyperlinks element (ds) writes: those outside shapes,
+        // The links that the sheet's hyperlinks element (WriteHyperlinks) writes: those outside shapes,
         // comments and text boxes.
         List<XPathNavigator> links = new List<XPathNavigator>();
         DescendantIterator linkIter = default(DescendantIterator);
@@ -651,7 +651,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         // The sheet's relationships reach its comments, its drawing (the worksheet's drawing
-        // element, xy), its pivot tables (a worksheet names them nowhere else) and each link's
+        // element, WriteColumnBreaksAndDrawingRefs), its pivot tables (a worksheet names them nowhere else) and each link's
         // target under the generated id that the link's r:id names.
         if (pivotNumbers.Count > 0 || hasAnnotation || hasDrawing || links.Count > 0) {
             output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
@@ -669,7 +669,7 @@ public static partial class SpreadsheetConverter2Oox {
                 output.WriteStringUnchecked(string.Concat("../comments", XsltConvert.ToString(sheetNumber), ".xml"));
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
-                // The comments' VML drawing, which the worksheet's legacyDrawing element (xy) names.
+                // The comments' VML drawing, which the worksheet's legacyDrawing element (WriteColumnBreaksAndDrawingRefs) names.
                 output.WriteStartElement("", "Relationship", "http://schemas.openxmlformats.org/package/2006/relationships");
                 output.WriteStartAttributeUnchecked("Id");
                 output.WriteStringUnchecked("rIdVml1");
@@ -738,8 +738,8 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// xl/drawings/vmlDrawing{sheetNumber}.vml: one note shape per office:annotation of the
     /// table, beside the cell that holds it and hidden unless the annotation is displayed
-    /// (office:display), numbered after the shape ids that yp gives the table's frames; then the
-    /// shapes of the table's objects (yp).
+    /// (office:display), numbered after the shape ids that WriteVmlPictureShapes gives the table's frames; then the
+    /// shapes of the table's objects (WriteVmlPictureShapes).
     /// </summary>
     private static void WriteCommentDrawingEntry(XmlQueryRuntime runtime, XPathNavigator table, double sheetNumber) {
         XmlQueryOutput output = runtime.Output;
@@ -878,7 +878,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        yp(runtime, sheetNumber);
+        WriteVmlPictureShapes(runtime, sheetNumber);
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -889,7 +889,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// when the document tracks changes, the revision headers, the revision logs and the headers'
     /// relationships.
     /// </summary>
-    private static void yr(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteDocumentLevelParts(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator contentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), changesIter = default(ElementContentIterator);
 
@@ -915,7 +915,7 @@ public static partial class SpreadsheetConverter2Oox {
             WriteZipTarget(output, "docProps/custom.xml");
             XPathNavigator meta = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common-meta.xsl");
             if (meta != null) {
-                aby(runtime, meta);
+                ApplyCustomPropertyTemplates(runtime, meta);
             }
             output.WriteEndElement();
         }
@@ -971,17 +971,17 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             output.WriteEndElement();
             // One revision log part per tracked change.
-            abv(runtime, changesIter.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
+            ApplyRevisionLogTemplatesWithId(runtime, changesIter.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
             WriteRevisionHeadersRelsEntry(runtime);
         }
     }
 
     /// <summary>
     /// The worksheet mode without parameters (the children of an unmatched element): the same
-    /// five rules as acw, each template getting its parameter defaults, an empty string; a table
+    /// five rules as ApplyWorksheetModeToNextColumn, each template getting its parameter defaults, an empty string; a table
     /// gets its generated id as table id.
     /// </summary>
-    private static void zq(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void ApplyWorksheetModeTemplates(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         ContentIterator iterator = default(ContentIterator);
         int branch = node.NodeType == XPathNodeType.Element ? (runtime.IsQNameEqual(node, 9, 8) ? 4 : runtime.IsQNameEqual(node, 32, 8) ? 3 : runtime.IsQNameEqual(node, 152, 8) ? 2 : runtime.IsQNameEqual(node, 13, 8) ? 1 : runtime.IsQNameEqual(node, 132, 8) ? 0 : -1) : -1;
@@ -992,18 +992,18 @@ public static partial class SpreadsheetConverter2Oox {
             }
             switch (branch) {
             case 0:
-                ei(runtime, node, d[0], d[1], d[2], d[3]);
+                WriteColumnAndNextColumns(runtime, node, d[0], d[1], d[2], d[3]);
                 return;
             case 1:
-                eo(runtime, node, d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10], d[11], d[12], d[13], d[14], d[15], d[16], d[17]);
+                WriteRowAndNextRows(runtime, node, d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10], d[11], d[12], d[13], d[14], d[15], d[16], d[17]);
                 return;
             case 2:
             case 3:
-                eq(runtime, node, d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10], d[11], d[12], d[13]);
+                WriteCellAndNextCells(runtime, node, d[0], d[1], d[2], d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10], d[11], d[12], d[13]);
                 return;
             case 4: {
                 XmlQueryItemSequence tableId = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue(runtime.GenerateId(node), 1, runtime));
-                df(runtime, node, d[0], d[1], tableId, d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10]);
+                WriteWorksheetEntry(runtime, node, d[0], d[1], tableId, d[3], d[4], d[5], d[6], d[7], d[8], d[9], d[10]);
                 return;
             }
             }
@@ -1011,7 +1011,7 @@ public static partial class SpreadsheetConverter2Oox {
         if ((1 << (int)node.NodeType & 508) == 0) {
             iterator.Create(node);
             while (iterator.MoveNext()) {
-                zq(runtime, iterator.Current);
+                ApplyWorksheetModeTemplates(runtime, iterator.Current);
             }
         }
         else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -1021,27 +1021,27 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The worksheet mode as the chain of sheets applies it to the next table: a table goes to
-    /// df with the running cell number and sheet id, its generated id as table id, and the sheet
-    /// name node; the other rules of the mode get their defaults. Unmatched nodes fall back to zq.
+    /// WriteWorksheetEntry with the running cell number and sheet id, its generated id as table id, and the sheet
+    /// name node; the other rules of the mode get their defaults. Unmatched nodes fall back to ApplyWorksheetModeTemplates.
     /// </summary>
-    private static void zp(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator cellNumber, double sheetId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> sheetName) {
+    private static void ApplyWorksheetModeToNextTable(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator cellNumber, double sheetId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> sheetName) {
         XmlQueryOutput output = runtime.Output;
         ContentIterator iterator = default(ContentIterator);
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 9, 8)) {
             XmlQueryNodeSequence cellNumberSeq = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, cellNumber);
             XmlQueryItemSequence sheetIdSeq = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(sheetId, 2, runtime));
             XmlQueryItemSequence tableId = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue(runtime.GenerateId(node), 1, runtime));
-            df(runtime, node, cellNumberSeq, sheetIdSeq, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, sheetName);
+            WriteWorksheetEntry(runtime, node, cellNumberSeq, sheetIdSeq, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, sheetName);
             return;
         }
         if (node.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(node, 32, 8) || runtime.IsQNameEqual(node, 152, 8) || runtime.IsQNameEqual(node, 13, 8) || runtime.IsQNameEqual(node, 132, 8))) {
-            zq(runtime, node);
+            ApplyWorksheetModeTemplates(runtime, node);
             return;
         }
         if ((1 << (int)node.NodeType & 508) == 0) {
             iterator.Create(node);
             while (iterator.MoveNext()) {
-                zq(runtime, iterator.Current);
+                ApplyWorksheetModeTemplates(runtime, iterator.Current);
             }
         }
         else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -1050,16 +1050,16 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The parameterless form of the mode of aak and abh: a 132/8 element goes to em with its
+    /// The parameterless form of the mode of ApplyNextColumnStyleTemplates and abh: a 132/8 element goes to WriteColumnDefaultCellStyles with its
     /// position and empty strings for both settings; children of other elements are numbered
     /// from 1 and handed back to this mode.
     /// </summary>
-    private static void zs(XmlQueryRuntime runtime, XPathNavigator node, double position) {
+    private static void ApplyColumnStyleModeTemplates(XmlQueryRuntime runtime, XPathNavigator node, double position) {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 132, 8)) {
             XmlQueryItemSequence first = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             XmlQueryItemSequence second = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-            em(runtime, node, position, first, second);
+            WriteColumnDefaultCellStyles(runtime, node, position, first, second);
             return;
         }
         if ((1 << (int)node.NodeType & 508) == 0) {
@@ -1068,7 +1068,7 @@ public static partial class SpreadsheetConverter2Oox {
             iterator.Create(node);
             while (iterator.MoveNext()) {
                 index++;
-                zs(runtime, iterator.Current, XsltConvert.ToDouble(index));
+                ApplyColumnStyleModeTemplates(runtime, iterator.Current, XsltConvert.ToDouble(index));
             }
         }
         else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -1077,10 +1077,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The parameterless form of the scenario mode (adf): a table goes to bg, a row to bh and a
-    /// cell to bj, each with empty strings for their parameters.
+    /// The parameterless form of the scenario mode (ApplyScenarioTemplates): a table goes to WriteScenario, a row to ProcessScenarioRows and a
+    /// cell to WriteScenarioInputCells, each with empty strings for their parameters.
     /// </summary>
-    private static void yx(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void ApplyScenarioModeTemplates(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         int branch = current.NodeType == XPathNodeType.Element ? (runtime.IsQNameEqual(current, 32, 8) ? 2 : runtime.IsQNameEqual(current, 13, 8) ? 1 : runtime.IsQNameEqual(current, 9, 8) ? 0 : -1) : -1;
         if (branch >= 0) {
@@ -1089,16 +1089,16 @@ public static partial class SpreadsheetConverter2Oox {
                 d[i] = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
             }
             switch (branch) {
-            case 0: bg(runtime, current, d[0]); return;
-            case 1: bh(runtime, current, d[0], d[1], d[2], d[3], d[4], d[5]); return;
-            case 2: bj(runtime, current, d[0], d[1], d[2], d[3], d[4], d[5]); return;
+            case 0: WriteScenario(runtime, current, d[0]); return;
+            case 1: ProcessScenarioRows(runtime, current, d[0], d[1], d[2], d[3], d[4], d[5]); return;
+            case 2: WriteScenarioInputCells(runtime, current, d[0], d[1], d[2], d[3], d[4], d[5]); return;
             }
         }
         if ((1 << (int)current.NodeType & 508) == 0) {
             ContentIterator iterator = default(ContentIterator);
             iterator.Create(current);
             while (iterator.MoveNext()) {
-                yx(runtime, iterator.Current);
+                ApplyScenarioModeTemplates(runtime, iterator.Current);
             }
         }
         else if ((1 << (int)current.NodeType & 395) == 0) {

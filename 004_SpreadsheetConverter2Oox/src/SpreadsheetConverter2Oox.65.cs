@@ -11,8 +11,8 @@ public static partial class SpreadsheetConverter2Oox {
     /// Writes the drawing part of a sheet: one anchor per frame that holds a picture (PictureHref)
     /// or a chart (ChartHref): a frame anchored in a cell spans from that cell to its end cell;
     /// any other is placed absolutely by its svg:x / svg:y and sized by svg:width / svg:height
-    /// (converted to EMU). The picture's fill and shape properties are written by wz; a chart is a
-    /// graphic frame naming its chart part by the frame's generated id, as oi relates it.
+    /// (converted to EMU). The picture's fill and shape properties are written by WritePictureBlipFill; a chart is a
+    /// graphic frame naming its chart part by the frame's generated id, as WriteDrawingRelationships relates it.
     /// </summary>
     private static void WriteDrawing(XmlQueryRuntime runtime, XPathNavigator odfData) {
         XmlQueryOutput output = runtime.Output;
@@ -43,7 +43,7 @@ public static partial class SpreadsheetConverter2Oox {
             XPathNavigator cell = frames.Current.Clone();
             if (cell.MoveToParent() && (runtime.IsQNameEqual(cell, 32, 8) || runtime.IsQNameEqual(cell, 152, 8)) && AttributeValue(runtime, frames.Current, 575, 8) != null) {
                 // A frame anchored in a cell (its svg:x / svg:y measured from that cell) spans to
-                // its table:end-cell-address: the offsets are those of fy, fz (start) and ga, gb
+                // its table:end-cell-address: the offsets are those of WriteAnchorStartColumnOffset, WriteAnchorStartRowOffset (start) and WriteAnchorEndColumnOffset, WriteAnchorEndRowOffset
                 // (end, table:end-x / table:end-y).
                 double startColumn, startRow, endColumn, endRow;
                 AnchorStart(runtime, frames.Current, out startColumn, out startRow);
@@ -58,13 +58,13 @@ public static partial class SpreadsheetConverter2Oox {
                     output.WriteString(XsltConvert.ToString(corner == 0 ? startColumn : endColumn));
                     output.WriteEndElement();
                     output.WriteStartElement("xdr", "colOff", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
-                    if (corner == 0) fy(runtime, frames.Current); else ga(runtime, frames.Current);
+                    if (corner == 0) WriteAnchorStartColumnOffset(runtime, frames.Current); else WriteAnchorEndColumnOffset(runtime, frames.Current);
                     output.WriteEndElement();
                     output.WriteStartElement("xdr", "row", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
                     output.WriteString(XsltConvert.ToString(corner == 0 ? startRow : endRow));
                     output.WriteEndElement();
                     output.WriteStartElement("xdr", "rowOff", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
-                    if (corner == 0) fz(runtime, frames.Current); else gb(runtime, frames.Current);
+                    if (corner == 0) WriteAnchorStartRowOffset(runtime, frames.Current); else WriteAnchorEndRowOffset(runtime, frames.Current);
                     output.WriteEndElement();
                     output.WriteEndElement();
                 }
@@ -146,7 +146,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartElement("xdr", "cNvPicPr", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteEndElement();
             output.WriteEndElement();
-            wz(runtime, frames.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"));
+            WritePictureBlipFill(runtime, frames.Current, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"), runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/drawing.xsl"));
             output.WriteEndElement();
             output.WriteStartElement("xdr", "clientData", "http://schemas.openxmlformats.org/drawingml/2006/spreadsheetDrawing");
             output.WriteEndElement();
@@ -186,7 +186,7 @@ public static partial class SpreadsheetConverter2Oox {
         while (objects.MoveNext()) {
             string href = AttributeValue(runtime, objects.Current, 42, 43);
             XPathNavigator content = href == null ? null : runtime.ExternalContext.GetDataSource(string.Concat(href, "/content.xml"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-            if (content != null && b(runtime, content, "").Count != 0) {
+            if (content != null && LookupChartKey(runtime, content, "").Count != 0) {
                 return href;
             }
         }
@@ -230,7 +230,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// The relationships of a sheet's VML drawing: one image relationship per picture object,
-    /// numbered "rId" + the object's count among the sheet objects, as yp numbers o:relid.
+    /// numbered "rId" + the object's count among the sheet objects, as WriteVmlPictureShapes numbers o:relid.
     /// Objects without a picture, marked pictures and embedded objects are counted but get none.
     /// </summary>
     private static void WriteVmlDrawingRels(XmlQueryRuntime runtime, XPathNavigator odfData, XPathNavigator sheetNum) {
@@ -295,7 +295,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// The pivot table definition of one data pilot table.
     /// </summary>
     private static void WritePivotTable(XmlQueryRuntime runtime, XPathNavigator odfData) {
-        ng(runtime, odfData);
+        WritePivotTableDefinition(runtime, odfData);
     }
 
     /// <summary>
@@ -404,11 +404,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Applies the scenario mode to a table with a scenario count of 1: bg writes its scenario
+    /// Applies the scenario mode to a table with a scenario count of 1: WriteScenario writes its scenario
     /// and the following scenario tables are chained from there.
     /// </summary>
     private static void WriteTableScenarios(XmlQueryRuntime runtime, XPathNavigator table) {
-        adf(runtime, table, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
+        ApplyScenarioTemplates(runtime, table, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/scenario.xsl"));
     }
 
     /// <summary>
@@ -424,26 +424,26 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// Writes the number of a one-letter column: "A" gives 1, "Z" gives 26 (mu).
+    /// Writes the number of a one-letter column: "A" gives 1, "Z" gives 26 (WriteColumnLetterValue).
     /// </summary>
     private static void WriteColumnNumber(XmlQueryRuntime runtime, XPathNavigator column) {
-        mu(runtime, column);
+        WriteColumnLetterValue(runtime, column);
     }
 
     /// <summary>
-    /// Writes the number of a column of several letters added to the running value (ne): "AB"
+    /// Writes the number of a column of several letters added to the running value (WriteColumnNumberOfLetters): "AB"
     /// from 0 gives 28.
     /// </summary>
     private static void WriteMultiLetterColumnNumber(XmlQueryRuntime runtime, XPathNavigator columnName, XPathNavigator currentValue) {
-        ne(runtime, columnName, currentValue);
+        WriteColumnNumberOfLetters(runtime, columnName, currentValue);
     }
 
     /// <summary>
-    /// The column letters of a column number counted from 0 (ms): CheckPivotTableRow names a
+    /// The column letters of a column number counted from 0 (WriteColumnName): CheckPivotTableRow names a
     /// cell by them and its row number, in the form of the range's end cell ("C7").
     /// </summary>
     private static void XsltCopyOf(XmlQueryRuntime runtime, IList<XPathItem> items) {
-        ms(runtime, items);
+        WriteColumnName(runtime, items);
     }
 
     /// <summary>
@@ -498,52 +498,52 @@ public static partial class SpreadsheetConverter2Oox {
     // SpreadsheetConverter2Oox.cs build. ----
 
     // key style, fourth definition (style:style by style:name).
-    private static IList<XPathNavigator> q(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupStyleKey4(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index1_12(runtime, context, keyValue);
     }
 
     // key numtextStyle, first definition.
-    private static IList<XPathNavigator> r(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumTextStyleKey1(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_16(runtime, context, keyValue);
     }
 
     // key numtextStyle, second definition.
-    private static IList<XPathNavigator> s(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumTextStyleKey2(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index1_16(runtime, context, keyValue);
     }
 
     // key numtextStyle, third definition.
-    private static IList<XPathNavigator> t(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumTextStyleKey3(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index2_16(runtime, context, keyValue);
     }
 
     // key number, first definition (number styles by style:name).
-    private static IList<XPathNavigator> u(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumberKey1(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_19(runtime, context, keyValue);
     }
 
     // key number, second definition.
-    private static IList<XPathNavigator> v(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumberKey2(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_20(runtime, context, keyValue);
     }
 
     // key number, third definition.
-    private static IList<XPathNavigator> w(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumberKey3(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index1_20(runtime, context, keyValue);
     }
 
     // key number, fourth definition.
-    private static IList<XPathNavigator> x(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupNumberKey4(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index2_20(runtime, context, keyValue);
     }
 
     // key rows, first definition.
-    private static IList<XPathNavigator> y(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupRowsKey1(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index0_23(runtime, context, keyValue);
     }
 
     // key rows, second definition.
-    private static IList<XPathNavigator> z(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
+    private static IList<XPathNavigator> LookupRowsKey2(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {
         return Index1_23(runtime, context, keyValue);
     }
 
@@ -551,11 +551,11 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Writes one shared-string item per text cell of content.xml, in the order and by the rule
-    /// that qj counts them (cells with a paragraph that are not numbers, currencies, dates or
+    /// that WriteSharedStringTable counts them (cells with a paragraph that are not numbers, currencies, dates or
     /// times), so that the cells' string indices follow the same numbering. The paragraphs of
     /// a cell are joined by line feeds.
     /// </summary>
-    private static void qk(XmlQueryRuntime runtime, XPathNavigator content) {
+    private static void WriteSharedStringItems(XmlQueryRuntime runtime, XPathNavigator content) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator documentIter = default(ElementContentIterator), bodyIter = default(ElementContentIterator), spreadsheetIter = default(ElementContentIterator), tableIter = default(ElementContentIterator);
         ElementContentIterator textIter = default(ElementContentIterator);
@@ -625,7 +625,7 @@ public static partial class SpreadsheetConverter2Oox {
                         if (paragraphs++ > 0) {
                             output.WriteString("\n");
                         }
-                        // The paragraph's content through the text mode (abq), which writes the
+                        // The paragraph's content through the text mode (ApplyCellTextTemplates), which writes the
                         // spaces of text:s and the text of spans and links.
                         ApplyTemplatesToContent(runtime, textIter.Current);
                     }
@@ -644,7 +644,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Writes the spaces of a text:s element: one space when no count is given, otherwise one
     /// space per step from the counter up to the count ("1" and "3" give three spaces).
     /// </summary>
-    private static void qq(XmlQueryRuntime runtime, XPathNavigator counter, XPathNavigator count) {
+    private static void WriteCountedSpaces(XmlQueryRuntime runtime, XPathNavigator counter, XPathNavigator count) {
         XmlQueryOutput output = runtime.Output;
         if (string.Equals(count.Value, "")) {
             output.WriteString(" ");
@@ -652,7 +652,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         if (XsltConvert.ToDouble(counter.Value) <= XsltConvert.ToDouble(count.Value)) {
             output.WriteString(" ");
-            qq(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(counter.Value) + 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"), count);
+            WriteCountedSpaces(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(counter.Value) + 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"), count);
         }
     }
 
@@ -662,7 +662,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// number is appended after "_" (and the name shortened to keep 31 characters), so that
     /// every sheet name of the workbook stays unique. An empty name becomes "Sheet" + number.
     /// </summary>
-    private static void qz(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator validSheetName, XPathNavigator sheetNumber) {
+    private static void WriteUniqueSheetName(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator validSheetName, XPathNavigator sheetNumber) {
         XmlQueryOutput output = runtime.Output;
         PrecedingSiblingDocOrderIterator precedingTables = default(PrecedingSiblingDocOrderIterator);
         XPathNavigator nameNav = null;
@@ -695,13 +695,13 @@ public static partial class SpreadsheetConverter2Oox {
     /// the change's generated id, as WriteRevisionLogRelationship targets it, holding the
     /// revisions written from this change on, starting with revision id 1.
     /// </summary>
-    private static void qf(XmlQueryRuntime runtime, XPathNavigator change) {
+    private static void WriteRevisionLogFromChange(XmlQueryRuntime runtime, XPathNavigator change) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("pzip", "entry", "urn:lanlebex:xmlns:post-processings:zip");
         WriteZipTarget(output, string.Concat("xl/revisions/revisionLog", runtime.GenerateId(change), ".xml"));
         output.WriteStartElement("", "revisions", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-        ya(runtime, change, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
+        WriteDeletionRevision(runtime, change, runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
         output.WriteEndElement();
         output.WriteEndElement();
     }
@@ -710,13 +710,13 @@ public static partial class SpreadsheetConverter2Oox {
     /// Hands the revision chain on to the next tracked change after current (a following
     /// sibling change element) with the revision id increased by one.
     /// </summary>
-    private static void yb(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator rId) {
+    private static void ProcessNextRevisionChange(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator rId) {
         FollowingSiblingIterator siblings = default(FollowingSiblingIterator);
         siblings.Create(current, runtime.GetTypeFilter(XPathNodeType.Element));
         if (siblings.MoveNext()) {
             string name = RevisionChangeName(siblings.Current);
             if (string.Equals(name, "table:cell-content-change") || string.Equals(name, "table:deletion") || string.Equals(name, "table:movement") || string.Equals(name, "table:insertion")) {
-                ya(runtime, siblings.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(rId.Value) + 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
+                WriteDeletionRevision(runtime, siblings.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(rId.Value) + 1d), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/change_tracking.xsl"));
             }
         }
     }
@@ -752,7 +752,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// Moves the merge walk to the next cell of the row (a table cell or covered cell), whose
     /// column is this one plus this cell's repeat count (1 when it has none).
     /// </summary>
-    private static void sh(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber) {
+    private static void ProcessNextMergeCell(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator colNumber, XPathNavigator rowNumber) {
         FollowingSiblingIterator siblings = default(FollowingSiblingIterator);
         XPathNavigator repeat = null;
         siblings.Create(cell, runtime.GetTypeFilter(XPathNodeType.Element));
@@ -762,7 +762,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             repeat = SyncToNavigator(repeat, cell);
             double step = repeat.MoveToAttribute(runtime.GetAtomizedName(62), runtime.GetAtomizedName(8)) ? XsltConvert.ToDouble(repeat.Value) : 1d;
-            mh(runtime, siblings.Current, rowNumber, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(colNumber.Value) + step), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
+            ListCellMergedRange(runtime, siblings.Current, rowNumber, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(colNumber.Value) + step), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/merge_cell.xsl"));
             return;
         }
     }
@@ -772,7 +772,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// whose table has the generated id tableId), whose number is this one plus this row's
     /// repeat count (1 when it has none).
     /// </summary>
-    private static void si(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator tableId, IList<XPathItem> rowNumber) {
+    private static void ProcessNextMergeRow(XmlQueryRuntime runtime, XPathNavigator row, XPathNavigator tableId, IList<XPathItem> rowNumber) {
         XPathFollowingIterator followingRows = default(XPathFollowingIterator);
         AncestorIterator tables = default(AncestorIterator);
         XPathNavigator repeat = null;
@@ -789,7 +789,7 @@ public static partial class SpreadsheetConverter2Oox {
                 continue;
             }
             XmlQueryItemSequence next = XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.DoubleToAtomicValue(XsltConvert.ToDouble(rowNumber) + step, 2, runtime));
-            mg(runtime, followingRows.Current, next);
+            ListRowMergedCells(runtime, followingRows.Current, next);
             return;
         }
     }
@@ -802,7 +802,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// order WritePivotCacheDefinition lists them) with its axis, then the row, column and data
     /// fields that point at them by index.
     /// </summary>
-    private static void rw(XmlQueryRuntime runtime, XPathNavigator pivot, XPathNavigator sourceRange) {
+    private static void WritePivotTableLocationAndFields(XmlQueryRuntime runtime, XPathNavigator pivot, XPathNavigator sourceRange) {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator fields = default(DescendantIterator);
         XPathNavigator attribute = null;
@@ -954,7 +954,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// One entry of a ";"-separated name list: the name given, or, when it is empty, the
     /// source field name of the node.
     /// </summary>
-    private static void rv(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator name) {
+    private static void WriteNameOrSourceFieldName(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator name) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         if (!string.Equals(name.Value, "")) {
@@ -966,10 +966,10 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The pivot-table mode of ach for a row: the row's content goes on through ach with the
+    /// The pivot-table mode of ApplyPivotValueTemplates for a row: the row's content goes on through ApplyPivotValueTemplates with the
     /// same settings.
     /// </summary>
-    private static void ri(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> firstNode, IList<XPathItem> secondNode, IList<XPathItem> thirdNode, IList<XPathItem> nodeList) {
+    private static void ApplyPivotModeToRowContent(XmlQueryRuntime runtime, XPathNavigator row, IList<XPathItem> firstNode, IList<XPathItem> secondNode, IList<XPathItem> thirdNode, IList<XPathItem> nodeList) {
         ContentIterator iterator = default(ContentIterator);
         XPathNavigator first = firstNode.Count > 0 && firstNode[0].IsNode ? (XPathNavigator)firstNode[0] : runtime.TextRtfConstruction(XsltConvert.ToString(firstNode), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
         XPathNavigator second = secondNode.Count > 0 && secondNode[0].IsNode ? (XPathNavigator)secondNode[0] : runtime.TextRtfConstruction(XsltConvert.ToString(secondNode), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
@@ -982,25 +982,25 @@ public static partial class SpreadsheetConverter2Oox {
         }
         iterator.Create(row);
         while (iterator.MoveNext()) {
-            ach(runtime, iterator.Current, first, second, third, nodes);
+            ApplyPivotValueTemplates(runtime, iterator.Current, first, second, third, nodes);
         }
     }
 
     /// <summary>
-    /// The pivot-table mode of ach for a covered cell: its value is written (office:value when
+    /// The pivot-table mode of ApplyPivotValueTemplates for a covered cell: its value is written (office:value when
     /// present, else its text).
     /// </summary>
-    private static void rj(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> value, IList<XPathItem> firstNode, IList<XPathItem> thirdNode, IList<XPathItem> nodeList) {
+    private static void WritePivotCoveredCellValue(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> value, IList<XPathItem> firstNode, IList<XPathItem> thirdNode, IList<XPathItem> nodeList) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = SyncToNavigator(null, cell);
         output.WriteString(attribute.MoveToAttribute(runtime.GetAtomizedName(741), runtime.GetAtomizedName(1)) ? attribute.Value : cell.Value);
     }
 
     /// <summary>
-    /// The pivot-table mode of ach for a cell: its value is written (office:value when present,
+    /// The pivot-table mode of ApplyPivotValueTemplates for a cell: its value is written (office:value when present,
     /// else its text).
     /// </summary>
-    private static void rk(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> value, IList<XPathItem> firstNode, IList<XPathItem> thirdNode, IList<XPathItem> nodeList) {
+    private static void WritePivotCellValue(XmlQueryRuntime runtime, XPathNavigator cell, IList<XPathItem> value, IList<XPathItem> firstNode, IList<XPathItem> thirdNode, IList<XPathItem> nodeList) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = SyncToNavigator(null, cell);
         output.WriteString(attribute.MoveToAttribute(runtime.GetAtomizedName(741), runtime.GetAtomizedName(1)) ? attribute.Value : cell.Value);
@@ -1013,7 +1013,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// style has no link format yet: neither styleName (navitem's) nor one of postStyleName, which
     /// it hands on with styleName added, with the same counts in mc's own order.
     /// </summary>
-    private static void sj(XmlQueryRuntime runtime, XPathNavigator navitem, XPathNavigator styleName, IList<XPathItem> hyperlinkId, IList<XPathNavigator> postStyleName, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, string AtributeName, string FileName, IList<XPathItem> timeStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> numStyleCount) {
+    private static void ProcessNextHyperlinkCellFormat(XmlQueryRuntime runtime, XPathNavigator navitem, XPathNavigator styleName, IList<XPathItem> hyperlinkId, IList<XPathNavigator> postStyleName, IList<XPathItem> contentFillCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, string AtributeName, string FileName, IList<XPathItem> timeStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> numStyleCount) {
         XPathFollowingIterator cells = default(XPathFollowingIterator);
         DescendantIterator links = default(DescendantIterator);
         XmlQueryNodeSequence posted = XmlQueryNodeSequence.CreateOrReuse(null, styleName);
@@ -1029,7 +1029,7 @@ public static partial class SpreadsheetConverter2Oox {
                 done = done || string.Equals(posted[index].Value, cellStyle);
             }
             if (!done && links.MoveNext()) {
-                mc(runtime, cells.Current, numStyleCount, styleNumStyleCount, percentStyleCount, stylePercentStyleCount, currencyStyleCount, styleCurrencyStyleCount, dateStyleCount, styleDateStyleCount, timeStyleCount, FileName, AtributeName, contentFontsCount, styleFontsCount, contentFillCount, posted, hyperlinkId);
+                WriteHyperlinkCellXfs(runtime, cells.Current, numStyleCount, styleNumStyleCount, percentStyleCount, stylePercentStyleCount, currencyStyleCount, styleCurrencyStyleCount, dateStyleCount, styleDateStyleCount, timeStyleCount, FileName, AtributeName, contentFontsCount, styleFontsCount, contentFillCount, posted, hyperlinkId);
                 return;
             }
         }
@@ -1037,11 +1037,11 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// Ends the cell format of a cell with several paragraphs: the number format is applied when
-    /// there is one, and sl writes the alignment (the text wraps, so that each paragraph keeps its
+    /// there is one, and WriteColumnStyleCellFormat writes the alignment (the text wraps, so that each paragraph keeps its
     /// own line) of the cell's automatic style, or of the default cell style that the column
     /// table (firstMatchResult, "first:last:style;" per column) gives the cell's column.
     /// </summary>
-    private static void sk(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator numberFormat, XPathNavigator cellStyleIndex, IList<XPathNavigator> tableStyles, XPathNavigator firstMatchResult, XPathNavigator cellPropertiesInContent, XPathNavigator textPropertiesInStyles, XPathNavigator contentTextCount, XPathNavigator contentFormats5, XPathNavigator stylesFormats4, XPathNavigator contentFormats4, XPathNavigator stylesFormats3, XPathNavigator contentFormats3, XPathNavigator stylesFormats2, XPathNavigator contentFormats2, XPathNavigator stylesFormats1, XPathNavigator contentFormats1) {
+    private static void WriteMultilineCellXfAlignment(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator numberFormat, XPathNavigator cellStyleIndex, IList<XPathNavigator> tableStyles, XPathNavigator firstMatchResult, XPathNavigator cellPropertiesInContent, XPathNavigator textPropertiesInStyles, XPathNavigator contentTextCount, XPathNavigator contentFormats5, XPathNavigator stylesFormats4, XPathNavigator contentFormats4, XPathNavigator stylesFormats3, XPathNavigator contentFormats3, XPathNavigator stylesFormats2, XPathNavigator contentFormats2, XPathNavigator stylesFormats1, XPathNavigator contentFormats1) {
         XmlQueryOutput output = runtime.Output;
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl";
         if (!string.Equals(numberFormat.Value, "") && !string.Equals(numberFormat.Value, "0")) {
@@ -1061,7 +1061,7 @@ public static partial class SpreadsheetConverter2Oox {
             style = "";
         }
         XPathNavigator colNum = runtime.TextRtfConstruction(XsltConvert.ToString(column), BaseUri);
-        sl(runtime, cell, runtime.TextRtfConstruction(style, BaseUri), colNum, colNum, numberFormat, cellStyleIndex, tableStyles, firstMatchResult, cellPropertiesInContent, textPropertiesInStyles, contentTextCount, contentFormats5, stylesFormats4, contentFormats4, stylesFormats3, contentFormats3, stylesFormats2, contentFormats2, stylesFormats1, contentFormats1);
+        WriteColumnStyleCellFormat(runtime, cell, runtime.TextRtfConstruction(style, BaseUri), colNum, colNum, numberFormat, cellStyleIndex, tableStyles, firstMatchResult, cellPropertiesInContent, textPropertiesInStyles, contentTextCount, contentFormats5, stylesFormats4, contentFormats4, stylesFormats3, contentFormats3, stylesFormats2, contentFormats2, stylesFormats1, contentFormats1);
     }
 
     /// <summary>
@@ -1069,7 +1069,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// text; ODF angles counted clockwise below the baseline become 91-180) and wrapping
     /// (style:wrap-option "wrap", or a multi-line cell).
     /// </summary>
-    private static void st(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathNavigator> multiline, IList<XPathItem> FileName, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFillCount, IList<XPathItem> hyperlink, IList<XPathItem> hyperlinkId, XPathNavigator StyleParentStyleName, XPathNavigator horizontalAlign, XPathNavigator verticalAlign, XPathNavigator repeatContent, XPathNavigator rotation, XPathNavigator verticalText, XPathNavigator wordWrap) {
+    private static void WriteTextRotationAndWrap(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathNavigator> multiline, IList<XPathItem> FileName, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFillCount, IList<XPathItem> hyperlink, IList<XPathItem> hyperlinkId, XPathNavigator StyleParentStyleName, XPathNavigator horizontalAlign, XPathNavigator verticalAlign, XPathNavigator repeatContent, XPathNavigator rotation, XPathNavigator verticalText, XPathNavigator wordWrap) {
         XmlQueryOutput output = runtime.Output;
         string textRotation = null;
         if (string.Equals(verticalText.Value, "ttb")) {
@@ -1108,7 +1108,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// "none" unlocks the cell, a value containing "hidden" hides its formula. Nothing is
     /// written for the default (locked, shown).
     /// </summary>
-    private static void ss(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathNavigator> multiline, IList<XPathItem> FileName, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFillCount, IList<XPathItem> hyperlink, IList<XPathItem> hyperlinkId, XPathNavigator StyleParentStyleName, XPathNavigator horizontalAlign, XPathNavigator verticalAlign, XPathNavigator repeatContent, XPathNavigator rotation, XPathNavigator verticalText, XPathNavigator wordWrap) {
+    private static void WriteCellProtection(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathNavigator> multiline, IList<XPathItem> FileName, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFillCount, IList<XPathItem> hyperlink, IList<XPathItem> hyperlinkId, XPathNavigator StyleParentStyleName, XPathNavigator horizontalAlign, XPathNavigator verticalAlign, XPathNavigator repeatContent, XPathNavigator rotation, XPathNavigator verticalText, XPathNavigator wordWrap) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator properties = default(ElementContentIterator);
         XPathNavigator attribute = null;
@@ -1141,7 +1141,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// The strike-through of a run, from style:text-line-through-style ("none" or absent: no
     /// strike) and style:text-line-through-type ("double": a double strike).
     /// </summary>
-    private static void ww(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static void WriteStrikeAttribute(XmlQueryRuntime runtime, XPathNavigator node) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = SyncToNavigator(null, node);
         if (!attribute.MoveToAttribute(runtime.GetAtomizedName(735), runtime.GetAtomizedName(15)) || string.Equals(attribute.Value, "none")) {
@@ -1157,11 +1157,11 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// The column page breaks of a worksheet: one manual break before each column whose style
     /// has fo:break-before="page" (table-column-properties), each column of a repeated column
-    /// breaking the page (dy lists the ids after the first, dz writes them). The colBreaks
+    /// breaking the page (ListRepeatedColumnBreaks lists the ids after the first, WriteColumnBreaks writes them). The colBreaks
     /// element follows rowBreaks; the sheet's drawing element, when it has pictures,
     /// comes last.
     /// </summary>
-    private static void xy(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator ignoreFilter, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator baseFontSize, XPathNavigator pageStyle, XPathNavigator masterPage, XPathNavigator pivotCells, XPathNavigator MergeCellStyle, XPathNavigator MergeCell, IList<XPathItem> strSheetName, XPathNavigator ConditionalCellStyle, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> sheetId, IList<XPathItem> cellNumber) {
+    private static void WriteColumnBreaksAndDrawingRefs(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator ignoreFilter, XPathNavigator ColumnTagNum, XPathNavigator defaultFontSize, XPathNavigator baseFontSize, XPathNavigator pageStyle, XPathNavigator masterPage, XPathNavigator pivotCells, XPathNavigator MergeCellStyle, XPathNavigator MergeCell, IList<XPathItem> strSheetName, XPathNavigator ConditionalCellStyle, IList<XPathItem> CheckIfConditional, IList<XPathItem> cellStyles, IList<XPathItem> cellFormats, IList<XPathItem> styleFontsCount, IList<XPathItem> contentFontsCount, IList<XPathItem> hyperlinkStyle, IList<XPathItem> multilines, IList<XPathItem> tableId, IList<XPathItem> sheetId, IList<XPathItem> cellNumber) {
         XmlQueryOutput output = runtime.Output;
         DescendantIterator columns = default(DescendantIterator);
         ElementContentIterator properties = default(ElementContentIterator);
@@ -1180,10 +1180,10 @@ public static partial class SpreadsheetConverter2Oox {
             bool pageBreak = false;
             if (styleName.Length != 0) {
                 XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null);
-                foreach (XPathNavigator style in n(runtime, columns.Current, styleName)) styles.AddClone(style);
-                foreach (XPathNavigator style in o(runtime, columns.Current, styleName)) styles.AddClone(style);
-                foreach (XPathNavigator style in p(runtime, columns.Current, styleName)) styles.AddClone(style);
-                foreach (XPathNavigator style in q(runtime, columns.Current, styleName)) styles.AddClone(style);
+                foreach (XPathNavigator style in FindStylesByName(runtime, columns.Current, styleName)) styles.AddClone(style);
+                foreach (XPathNavigator style in FindStylesByNameSecondDefinition(runtime, columns.Current, styleName)) styles.AddClone(style);
+                foreach (XPathNavigator style in FindStylesByNameThirdDefinition(runtime, columns.Current, styleName)) styles.AddClone(style);
+                foreach (XPathNavigator style in LookupStyleKey4(runtime, columns.Current, styleName)) styles.AddClone(style);
                 foreach (XPathNavigator style in runtime.DocOrderDistinct(styles)) {
                     properties.Create(style, runtime.GetAtomizedName(737), runtime.GetAtomizedName(15));
                     while (properties.MoveNext()) {
@@ -1198,7 +1198,7 @@ public static partial class SpreadsheetConverter2Oox {
             if (pageBreak && column > 0d) {
                 output.WriteString(XsltConvert.ToString(column));
                 if (repeat > 1d) {
-                    dy(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(column + 1d, 2, runtime)));
+                    ListRepeatedColumnBreaks(runtime, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(repeat - 1d, 2, runtime)), XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, XmlILStorageConverter.DoubleToAtomicValue(column + 1d, 2, runtime)));
                 }
                 output.WriteString(";");
             }
@@ -1215,10 +1215,10 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStartAttributeUnchecked("manualBreakCount");
             output.WriteStringUnchecked(count);
             output.WriteEndAttributeUnchecked();
-            dz(runtime, breaks);
+            WriteColumnBreaks(runtime, breaks);
             output.WriteEndElement();
         }
-        // The drawing element follows the page breaks; its relationship is written by ys.
+        // The drawing element follows the page breaks; its relationship is written by WriteSheetPartsAndRels.
         if (HasPictureFrame(runtime, current)) {
             output.WriteStartElement("", "drawing", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
             output.WriteStartAttribute("r", "id", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -1226,7 +1226,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndAttribute();
             output.WriteEndElement();
         }
-        // The comments' VML drawing (ys relates it when the table has an annotation).
+        // The comments' VML drawing (WriteSheetPartsAndRels relates it when the table has an annotation).
         DescendantIterator annotations = default(DescendantIterator);
         annotations.Create(current, runtime.GetNameFilter(140), false);
         if (annotations.MoveNext()) {
@@ -1243,7 +1243,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// After a scenario: the next scenario table is handled, with the scenario count.
     /// </summary>
-    private static void yn(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> count) {
+    private static void ContinueWithNextScenarioTable(XmlQueryRuntime runtime, XPathNavigator table, IList<XPathItem> count) {
         ProcessNextScenarioTable(runtime, table, count);
     }
 
@@ -1251,23 +1251,23 @@ public static partial class SpreadsheetConverter2Oox {
     /// The input cells of a scenario: the walk starts at the first row of the scenario table,
     /// column 1, row 1, within the scenario's range.
     /// </summary>
-    private static void yo(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator endColumnNumber, XPathNavigator startColumnNumber, XPathNavigator endColumn, XPathNavigator startColumn, XPathNavigator endRow, XPathNavigator startRow, XPathNavigator rangeText, IList<XPathItem> count) {
+    private static void StartScenarioCellWalk(XmlQueryRuntime runtime, XPathNavigator table, XPathNavigator endColumnNumber, XPathNavigator startColumnNumber, XPathNavigator endColumn, XPathNavigator startColumn, XPathNavigator endRow, XPathNavigator startRow, XPathNavigator rangeText, IList<XPathItem> count) {
         ProcessFirstScenarioCell(runtime, table, endColumnNumber, startColumnNumber, endColumn, startColumn, endRow, startRow, rangeText, count);
     }
 
     /// <summary>
     /// Moves the scenario walk to the next cell of the row, with the repeat count of this cell.
     /// </summary>
-    private static void ym(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator repeat, XPathNavigator column, IList<XPathItem> endCol, IList<XPathItem> startCol, IList<XPathItem> row2, IList<XPathItem> row1, IList<XPathItem> rowNumber, IList<XPathItem> colNumber) {
+    private static void ContinueWithNextScenarioCell(XmlQueryRuntime runtime, XPathNavigator cell, XPathNavigator repeat, XPathNavigator column, IList<XPathItem> endCol, IList<XPathItem> startCol, IList<XPathItem> row2, IList<XPathItem> row1, IList<XPathItem> rowNumber, IList<XPathItem> colNumber) {
         ProcessNextScenarioCell(runtime, cell, repeat, column, endCol, startCol, row2, row1, rowNumber, colNumber);
     }
 
     /// <summary>
-    /// The scenario mode applied with the walk's position (column first): a row goes to bh, a
-    /// cell to bj, each with the position and the range bounds. Other nodes get the built-in
+    /// The scenario mode applied with the walk's position (column first): a row goes to ProcessScenarioRows, a
+    /// cell to WriteScenarioInputCells, each with the position and the range bounds. Other nodes get the built-in
     /// rules of the mode.
     /// </summary>
-    private static void yz(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator colNumber, XPathNavigator rowNumber, XPathNavigator row1, XPathNavigator row2, XPathNavigator startCol, XPathNavigator endCol) {
+    private static void ApplyScenarioModeAtPosition(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator colNumber, XPathNavigator rowNumber, XPathNavigator row1, XPathNavigator row2, XPathNavigator startCol, XPathNavigator endCol) {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Element && (runtime.IsQNameEqual(node, 13, 8) || runtime.IsQNameEqual(node, 32, 8))) {
             XmlQueryNodeSequence col = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, colNumber);
@@ -1277,10 +1277,10 @@ public static partial class SpreadsheetConverter2Oox {
             XmlQueryNodeSequence start = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, startCol);
             XmlQueryNodeSequence end = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, endCol);
             if (runtime.IsQNameEqual(node, 13, 8)) {
-                bh(runtime, node, row, col, first, last, start, end);
+                ProcessScenarioRows(runtime, node, row, col, first, last, start, end);
             }
             else {
-                bj(runtime, node, col, row, first, last, start, end);
+                WriteScenarioInputCells(runtime, node, col, row, first, last, start, end);
             }
             return;
         }
@@ -1288,7 +1288,7 @@ public static partial class SpreadsheetConverter2Oox {
             ContentIterator iterator = default(ContentIterator);
             iterator.Create(node);
             while (iterator.MoveNext()) {
-                yx(runtime, iterator.Current);
+                ApplyScenarioModeTemplates(runtime, iterator.Current);
             }
         }
         else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -1297,30 +1297,30 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The scenario mode applied to the next row (row number first): as yz.
+    /// The scenario mode applied to the next row (row number first): as ApplyScenarioModeAtPosition.
     /// </summary>
-    private static void yy(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator rowNumber, XPathNavigator colNumber, XPathNavigator row1, XPathNavigator row2, XPathNavigator startCol, XPathNavigator endCol) {
-        yz(runtime, node, colNumber, rowNumber, row1, row2, startCol, endCol);
+    private static void ApplyScenarioModeToNextRow(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator rowNumber, XPathNavigator colNumber, XPathNavigator row1, XPathNavigator row2, XPathNavigator startCol, XPathNavigator endCol) {
+        ApplyScenarioModeAtPosition(runtime, node, colNumber, rowNumber, row1, row2, startCol, endCol);
     }
 
     // ---- filters ----
 
     /// <summary>
     /// The filter-condition mode with the list of fields already written (a text): a condition
-    /// goes to bx. Other nodes get the built-in rules of the mode.
+    /// goes to WriteFilterColumnOfField. Other nodes get the built-in rules of the mode.
     /// </summary>
-    private static void zd(XmlQueryRuntime runtime, XPathNavigator node, double position, string fieldsConversed) {
-        ze(runtime, node, position, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue(fieldsConversed, 1, runtime)));
+    private static void ApplyFilterConditionModeFromText(XmlQueryRuntime runtime, XPathNavigator node, double position, string fieldsConversed) {
+        ApplyFilterConditionMode(runtime, node, position, XmlQueryItemSequence.CreateOrReuse((XmlQueryItemSequence)null, (XPathItem)XmlILStorageConverter.StringToAtomicValue(fieldsConversed, 1, runtime)));
     }
 
     /// <summary>
     /// The filter-condition mode with the list of fields already written: a table:filter-condition
-    /// goes to bx with the list; children of other elements are numbered and handed on.
+    /// goes to WriteFilterColumnOfField with the list; children of other elements are numbered and handed on.
     /// </summary>
-    private static void ze(XmlQueryRuntime runtime, XPathNavigator node, double position, IList<XPathItem> fieldsConversed) {
+    private static void ApplyFilterConditionMode(XmlQueryRuntime runtime, XPathNavigator node, double position, IList<XPathItem> fieldsConversed) {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 80, 8)) {
-            bx(runtime, node, fieldsConversed);
+            WriteFilterColumnOfField(runtime, node, fieldsConversed);
             return;
         }
         if ((1 << (int)node.NodeType & 508) == 0) {
@@ -1329,7 +1329,7 @@ public static partial class SpreadsheetConverter2Oox {
             iterator.Create(node);
             while (iterator.MoveNext()) {
                 index++;
-                ze(runtime, iterator.Current, XsltConvert.ToDouble(index), fieldsConversed);
+                ApplyFilterConditionMode(runtime, iterator.Current, XsltConvert.ToDouble(index), fieldsConversed);
             }
         }
         else if ((1 << (int)node.NodeType & 395) == 0) {
@@ -1338,27 +1338,27 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The filter-condition mode with the extended field list (a tree fragment): as ze.
+    /// The filter-condition mode with the extended field list (a tree fragment): as ApplyFilterConditionMode.
     /// </summary>
-    private static void zf(XmlQueryRuntime runtime, XPathNavigator node, double position, XPathNavigator fieldsConversed) {
-        ze(runtime, node, position, XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, fieldsConversed));
+    private static void ApplyFilterConditionModeFromTree(XmlQueryRuntime runtime, XPathNavigator node, double position, XPathNavigator fieldsConversed) {
+        ApplyFilterConditionMode(runtime, node, position, XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, fieldsConversed));
     }
 
     /// <summary>
-    /// The column walk mode: a table:table-column goes to ej with its column number and the
+    /// The column walk mode: a table:table-column goes to CheckCollapsedLastColumn with its column number and the
     /// running result. Other nodes get the built-in rules of the mode.
     /// </summary>
-    private static void zt(XmlQueryRuntime runtime, XPathNavigator column, XPathNavigator colNumber, XPathNavigator result) {
+    private static void ApplyColumnWalkModeTemplates(XmlQueryRuntime runtime, XPathNavigator column, XPathNavigator colNumber, XPathNavigator result) {
         XmlQueryOutput output = runtime.Output;
         if (column.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(column, 132, 8)) {
-            ej(runtime, column, XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, colNumber), XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, result));
+            CheckCollapsedLastColumn(runtime, column, XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, colNumber), XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null, result));
             return;
         }
         if ((1 << (int)column.NodeType & 508) == 0) {
             ContentIterator iterator = default(ContentIterator);
             iterator.Create(column);
             while (iterator.MoveNext()) {
-                zt(runtime, iterator.Current, colNumber, result);
+                ApplyColumnWalkModeTemplates(runtime, iterator.Current, colNumber, result);
             }
         }
         else if ((1 << (int)column.NodeType & 395) == 0) {
@@ -1372,7 +1372,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// The series-values mode: an element gets its c:val written by WriteSeriesValues with the
     /// series settings. Other nodes get the built-in rules, passing the settings on.
     /// </summary>
-    private static void uh(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, IList<XPathItem> seriesFrmCache, IList<XPathItem> chartType, IList<XPathItem> primarySeries, IList<XPathItem> seriesFrom, IList<XPathItem> chartDirectory, IList<XPathItem> reverseCategories, IList<XPathItem> reverseSeries, IList<XPathItem> count, IList<XPathItem> numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
+    private static void ApplySeriesValuesModeTemplates(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, IList<XPathItem> seriesFrmCache, IList<XPathItem> chartType, IList<XPathItem> primarySeries, IList<XPathItem> seriesFrom, IList<XPathItem> chartDirectory, IList<XPathItem> reverseCategories, IList<XPathItem> reverseSeries, IList<XPathItem> count, IList<XPathItem> numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryOutput output = runtime.Output;
         if (contextNode.NodeType == XPathNodeType.Element) {
             WriteSeriesValues(runtime, contextNode, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
@@ -1382,7 +1382,7 @@ public static partial class SpreadsheetConverter2Oox {
             ContentIterator iterator = default(ContentIterator);
             iterator.Create(contextNode);
             while (iterator.MoveNext()) {
-                uh(runtime, iterator.Current, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+                ApplySeriesValuesModeTemplates(runtime, iterator.Current, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
             }
         }
         else if ((1 << (int)contextNode.NodeType & 395) == 0) {
@@ -1396,7 +1396,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// column of the chart's table as its cache (that column alone when the chart has no
     /// categories range).
     /// </summary>
-    private static void vv(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
+    private static void WriteSeriesCategories(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator plotAreas = default(ElementContentIterator), axes = default(ElementContentIterator), categories = default(ElementContentIterator);
         string address = null;
@@ -1424,10 +1424,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         XmlQueryNodeSequence points = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null);
-        foreach (XPathNavigator point in y(runtime, node, "")) points.AddClone(point);
-        foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
+        foreach (XPathNavigator point in LookupRowsKey1(runtime, node, "")) points.AddClone(point);
+        foreach (XPathNavigator point in LookupRowsKey2(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
-            hg(runtime, point, 0d, seriesFrom);
+            WriteSeriesCachePoints(runtime, point, 0d, seriesFrom);
         }
         if (address != null) {
             output.WriteEndElement();
@@ -1469,7 +1469,7 @@ public static partial class SpreadsheetConverter2Oox {
 
     /// <summary>
     /// A cell range of a chart's sheet ("Sales.A2:Sales.A4") as a chart formula
-    /// ('Sales'!$A$2:$A$4), as WriteSeriesValues writes a series' values: the sheet's name as qz
+    /// ('Sales'!$A$2:$A$4), as WriteSeriesValues writes a series' values: the sheet's name as WriteUniqueSheetName
     /// gives it (key table), the cells through ChartRangeColumnText and ChartRangeRowText.
     /// </summary>
     private static string ChartRangeFormula(XmlQueryRuntime runtime, string address) {
@@ -1479,14 +1479,14 @@ public static partial class SpreadsheetConverter2Oox {
         string sheetName = XsltFunctions.Translate(XsltFunctions.SubstringBefore(range, "!"), "'", "");
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", BaseUri);
         runtime.StartRtfConstruction(BaseUri, out output);
-        foreach (XPathNavigator table in content == null ? new List<XPathNavigator>() : g(runtime, content, sheetName)) {
+        foreach (XPathNavigator table in content == null ? new List<XPathNavigator>() : FindTablesByName(runtime, content, sheetName)) {
             PrecedingSiblingIterator tables = default(PrecedingSiblingIterator);
             double position = 1d;
             tables.Create(table, runtime.GetNameFilter(3));
             while (tables.MoveNext()) {
                 position = position + 1d;
             }
-            qz(runtime, table, runtime.TextRtfConstruction(XsltFunctions.Substring(XsltFunctions.Translate(sheetName, "*\\/[]:'?", ""), 1d, 31d), BaseUri), runtime.TextRtfConstruction(XsltConvert.ToString(position), BaseUri));
+            WriteUniqueSheetName(runtime, table, runtime.TextRtfConstruction(XsltFunctions.Substring(XsltFunctions.Translate(sheetName, "*\\/[]:'?", ""), 1d, 31d), BaseUri), runtime.TextRtfConstruction(XsltConvert.ToString(position), BaseUri));
         }
         string sheet = runtime.EndRtfConstruction(out output).Value;
         XPathNavigator start = runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(XsltFunctions.SubstringBefore(range, ":"), "!"), BaseUri);
@@ -1495,11 +1495,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The values of a series: its c:val in the series-values mode (uh), the range of the
+    /// The values of a series: its c:val in the series-values mode (ApplySeriesValuesModeTemplates), the range of the
     /// series' chart:values-cell-range-address with the cache of the column after the categories
-    /// that belongs to the series (count + 1), as wd takes the y values.
+    /// that belongs to the series (count + 1), as WriteCachedSeriesYValues takes the y values.
     /// </summary>
-    private static void vy(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
+    private static void WriteSeriesColumnValues(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
         InvokeSeriesTemplate(runtime, node, lableAttributes, numSeries, new XmlQueryNodeSequence(numPoints), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(count + 1d), BaseUri)), new XmlQueryNodeSequence(reverseSeries), new XmlQueryNodeSequence(reverseCategories), new XmlQueryNodeSequence(chartDirectory), new XmlQueryNodeSequence(seriesFrom), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(primarySeries), BaseUri)), new XmlQueryNodeSequence(chartType), new XmlQueryNodeSequence(runtime.TextRtfConstruction(seriesFrmCache, BaseUri)), number, styleName, IsLocalTablePresent, label, japaneseCandle);
     }
@@ -1509,7 +1509,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// domain's column of the chart's table as its cache (the first column, the row numbers, as
     /// a literal when no series has a domain).
     /// </summary>
-    private static void vz(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
+    private static void WriteSeriesXValues(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator japaneseCandle, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries, XPathNavigator lableAttributes) {
         XmlQueryOutput output = runtime.Output;
         double column, domainColumns;
         string address = ChartDomain(runtime, lableAttributes, out column, out domainColumns);
@@ -1530,10 +1530,10 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
         XmlQueryNodeSequence points = XmlQueryNodeSequence.CreateOrReuse((XmlQueryNodeSequence)null);
-        foreach (XPathNavigator point in y(runtime, node, "")) points.AddClone(point);
-        foreach (XPathNavigator point in z(runtime, node, "")) points.AddClone(point);
+        foreach (XPathNavigator point in LookupRowsKey1(runtime, node, "")) points.AddClone(point);
+        foreach (XPathNavigator point in LookupRowsKey2(runtime, node, "")) points.AddClone(point);
         foreach (XPathNavigator point in runtime.DocOrderDistinct(points)) {
-            hg(runtime, point, column, seriesFrom);
+            WriteSeriesCachePoints(runtime, point, column, seriesFrom);
         }
         if (address != null) {
             output.WriteEndElement();
@@ -1543,11 +1543,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The data labels of a series: when the label part built by vk holds anything, it is
+    /// The data labels of a series: when the label part built by WriteSeriesDataLabels holds anything, it is
     /// written inside c:dLbls in the order of the chart schema: its delete or text properties,
-    /// the label position (wf) of the series style's chart properties, then its switches.
+    /// the label position (WriteSeriesLabelPosition) of the series style's chart properties, then its switches.
     /// </summary>
-    private static void vl(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator labels, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label) {
+    private static void WriteSeriesDataLabelsElement(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator labels, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label) {
         XmlQueryOutput output = runtime.Output;
         const string ChartNs = "http://schemas.openxmlformats.org/drawingml/2006/chart";
         if (XsltFunctions.OuterXml(labels).Length == 0) {
@@ -1566,10 +1566,10 @@ public static partial class SpreadsheetConverter2Oox {
             }
             else if (part.Length == 0) {
                 ElementContentIterator properties = default(ElementContentIterator);
-                foreach (XPathNavigator style in n(runtime, node, styleName.Value)) {
+                foreach (XPathNavigator style in FindStylesByName(runtime, node, styleName.Value)) {
                     properties.Create(style, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
                     while (properties.MoveNext()) {
-                        wf(runtime, properties.Current, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label, new XmlQueryNodeSequence());
+                        WriteSeriesLabelPosition(runtime, properties.Current, numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label, new XmlQueryNodeSequence());
                     }
                 }
             }
@@ -1578,20 +1578,20 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The label switches of a series: tj on the style that holds these chart properties (delete,
-    /// or which of value, percentage, category name and legend key show; then tk).
+    /// The label switches of a series: WriteDataLabelSwitches on the style that holds these chart properties (delete,
+    /// or which of value, percentage, category name and legend key show; then WriteShowLeaderLines).
     /// </summary>
-    private static void we(XmlQueryRuntime runtime, XPathNavigator labelNode, IList<XPathNavigator> labelStyleAttributes, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries) {
+    private static void WriteSeriesLabelSwitches(XmlQueryRuntime runtime, XPathNavigator labelNode, IList<XPathNavigator> labelStyleAttributes, XPathNavigator label, XPathNavigator IsLocalTablePresent, XPathNavigator styleName, XPathNavigator number, string seriesFrmCache, XPathNavigator chartType, double primarySeries, XPathNavigator seriesFrom, XPathNavigator chartDirectory, XPathNavigator reverseCategories, XPathNavigator reverseSeries, double count, XPathNavigator numPoints, IList<XPathItem> numSeries) {
         XPathNavigator style = labelNode.Clone();
         style.MoveToParent();
-        tj(runtime, style, labelStyleAttributes, new XmlQueryNodeSequence(styleName), numPoints, new XmlQueryNodeSequence(chartType), new XmlQueryNodeSequence(chartDirectory), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(count), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl")), new XmlQueryNodeSequence(reverseCategories), new XmlQueryNodeSequence(label));
+        WriteDataLabelSwitches(runtime, style, labelStyleAttributes, new XmlQueryNodeSequence(styleName), numPoints, new XmlQueryNodeSequence(chartType), new XmlQueryNodeSequence(chartDirectory), new XmlQueryNodeSequence(runtime.TextRtfConstruction(XsltConvert.ToString(count), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl")), new XmlQueryNodeSequence(reverseCategories), new XmlQueryNodeSequence(label));
     }
 
     /// <summary>
     /// Closes the data labels of a pie or ring chart with leader lines from the labels to their
     /// slices; other chart types have none.
     /// </summary>
-    private static void tk(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> parentStyleName, IList<XPathItem> reverse, IList<XPathItem> count, IList<XPathItem> ChartDirectory, IList<XPathItem> chartType, XPathNavigator points, IList<XPathNavigator> styleName, IList<XPathNavigator> dataStylename) {
+    private static void WriteShowLeaderLines(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> parentStyleName, IList<XPathItem> reverse, IList<XPathItem> count, IList<XPathItem> ChartDirectory, IList<XPathItem> chartType, XPathNavigator points, IList<XPathNavigator> styleName, IList<XPathNavigator> dataStylename) {
         XmlQueryOutput output = runtime.Output;
         string type = XsltConvert.ToString(chartType);
         if (!string.Equals(type, "chart:circle") && !string.Equals(type, "chart:ring")) {
@@ -1608,7 +1608,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// The end of an axis: a category axis (dimension "x", or type "category") gets the fixed
     /// category settings of us; a value axis says that it crosses between the categories.
     /// </summary>
-    private static void uq(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> type, IList<XPathItem> priority, IList<XPathItem> chartDirectory, IList<XPathItem> chartHeight, IList<XPathItem> chartWidth, XPathNavigator direction) {
+    private static void WriteAxisEndSettings(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> type, IList<XPathItem> priority, IList<XPathItem> chartDirectory, IList<XPathItem> chartHeight, IList<XPathItem> chartWidth, XPathNavigator direction) {
         XmlQueryOutput output = runtime.Output;
         if (string.Equals(direction.Value, "x") || string.Equals(XsltConvert.ToString(type), "category")) {
             us(runtime, type, priority, chartDirectory, chartHeight, chartWidth, direction);
@@ -1622,11 +1622,11 @@ public static partial class SpreadsheetConverter2Oox {
     }
 
     /// <summary>
-    /// The end of an axis, as uq, for wl's axes: its tick marks and labels, the axis it crosses
-    /// (the ids that wq gives: x 1 and y 2, secondary 3 and 4; a secondary y axis crosses at the
-    /// maximum), then category settings from wo, or crossBetween.
+    /// The end of an axis, as WriteAxisEndSettings, for wl's axes: its tick marks and labels, the axis it crosses
+    /// (the ids that WritePlotAreaAxes gives: x 1 and y 2, secondary 3 and 4; a secondary y axis crosses at the
+    /// maximum), then category settings from WriteCategoryAxisSettings, or crossBetween.
     /// </summary>
-    private static void wm(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator type, XPathNavigator priority, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth, XPathNavigator direction) {
+    private static void WriteAxisTicksAndCrossing(XmlQueryRuntime runtime, XPathNavigator contextNode, XPathNavigator type, XPathNavigator priority, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth, XPathNavigator direction) {
         XmlQueryOutput output = runtime.Output;
         bool secondary = string.Equals(priority.Value, "secondary"), x = string.Equals(direction.Value, "x");
         WriteDataLabelElement(output, "majorTickMark", "out");
@@ -1635,7 +1635,7 @@ public static partial class SpreadsheetConverter2Oox {
         WriteDataLabelElement(output, "crossAx", x ? (secondary ? "4" : "2") : (secondary ? "3" : "1"));
         WriteDataLabelElement(output, "crosses", secondary && !x ? "max" : "autoZero");
         if (string.Equals(type.Value, "category")) {
-            wo(runtime, type, priority, chartDirectory, chartHeight, chartWidth, direction);
+            WriteCategoryAxisSettings(runtime, type, priority, chartDirectory, chartHeight, chartWidth, direction);
             return;
         }
         output.WriteStartElement("c", "crossBetween", "http://schemas.openxmlformats.org/drawingml/2006/chart");
@@ -1648,11 +1648,11 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// The axes of the plot area, after its chart groups: per x or y chart:axis a c:catAx (the x
     /// axis of a chart with categories) or c:valAx, with the id that hp's axId names (x 1, y 2;
-    /// secondary 3, 4), its orientation and side, and its body through wl; then the plot area's
-    /// fill and line from its chart:wall (hl). A pie or ring chart has no axes. y and x are the
+    /// secondary 3, 4), its orientation and side, and its body through WriteAxisGridlinesAndTitle; then the plot area's
+    /// fill and line from its chart:wall (WriteChartShapeProperties). A pie or ring chart has no axes. y and x are the
     /// plot area's position over the chart's height and width.
     /// </summary>
-    private static void wq(XmlQueryRuntime runtime, XPathNavigator plotArea, XPathNavigator y, XPathNavigator x, XPathNavigator chartClass, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth) {
+    private static void WritePlotAreaAxes(XmlQueryRuntime runtime, XPathNavigator plotArea, XPathNavigator y, XPathNavigator x, XPathNavigator chartClass, XPathNavigator chartDirectory, XPathNavigator chartHeight, XPathNavigator chartWidth) {
         XmlQueryOutput output = runtime.Output;
         const string BaseUri = "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl";
         string chartType = chartClass.Value;
@@ -1672,13 +1672,13 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteEndElement();
             WriteDataLabelElement(output, "delete", "0");
             WriteDataLabelElement(output, "axPos", string.Equals(direction, "x") ? "b" : (secondary ? "r" : "l"));
-            wl(runtime, axes.Current, runtime.TextRtfConstruction(direction, BaseUri), chartWidth, chartHeight, chartDirectory, runtime.TextRtfConstruction(secondary ? "secondary" : "primary", BaseUri), runtime.TextRtfConstruction(category ? "category" : "value", BaseUri));
+            WriteAxisGridlinesAndTitle(runtime, axes.Current, runtime.TextRtfConstruction(direction, BaseUri), chartWidth, chartHeight, chartDirectory, runtime.TextRtfConstruction(secondary ? "secondary" : "primary", BaseUri), runtime.TextRtfConstruction(category ? "category" : "value", BaseUri));
             output.WriteEndElement();
         }
         ElementContentIterator walls = default(ElementContentIterator);
         walls.Create(plotArea, runtime.GetAtomizedName(222), runtime.GetAtomizedName(6));
         if (walls.MoveNext()) {
-            hl(runtime, walls.Current, chartDirectory, "fill");
+            WriteChartShapeProperties(runtime, walls.Current, chartDirectory, "fill");
         }
     }
 }

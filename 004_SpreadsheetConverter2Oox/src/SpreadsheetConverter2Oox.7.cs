@@ -10,7 +10,7 @@ static public partial class SpreadsheetConverter2Oox {
     /// Writes one autoFilter for a range whose conditions are direct children of each filter. Every
     /// condition becomes its own filterColumn, so two conditions on one column are not merged here.
     /// </summary>
-    private static void bt(XmlQueryRuntime runtime, XPathNavigator tableDatabaseRangesElement) {
+    private static void WriteConditionAutoFilter(XmlQueryRuntime runtime, XPathNavigator tableDatabaseRangesElement) {
       XmlQueryOutput queryOutput = runtime.Output;
       XPathNavigator navigator = null;
       ElementContentIterator filterIterator = default(ElementContentIterator);
@@ -52,7 +52,7 @@ static public partial class SpreadsheetConverter2Oox {
            ? ""
            : navigator.Value;
 
-          // These four conditions are rank rules mapped to top10. bw adds top="0" for the bottom
+          // These four conditions are rank rules mapped to top10. WriteFilterConditionAttributes adds top="0" for the bottom
           // variants and percent="1" for the percent variants.
           if (string.Equals(condition, "top values")
            || string.Equals(condition, "bottom values")
@@ -64,7 +64,7 @@ static public partial class SpreadsheetConverter2Oox {
             // replaced by val="500", so top10 never gets a larger count here.
             if (navigator.MoveToAttribute(runtime.GetAtomizedName(85), runtime.GetAtomizedName(8))
              && XsltConvert.ToDouble(navigator.Value) <= 500d) {
-              bw(runtime, filterConditionElement);
+              WriteFilterConditionAttributes(runtime, filterConditionElement);
             }
             else {
               queryOutput.WriteStartAttributeUnchecked("val");
@@ -80,7 +80,7 @@ static public partial class SpreadsheetConverter2Oox {
             queryOutput.StartElementContentUnchecked();
             queryOutput.WriteStartElementUnchecked("", "filters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
             queryOutput.WriteStartElement("", "filter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-            bw(runtime, filterConditionElement);
+            WriteFilterConditionAttributes(runtime, filterConditionElement);
             queryOutput.WriteEndElement();
             queryOutput.WriteEndElementUnchecked("", "filters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
           }
@@ -88,7 +88,7 @@ static public partial class SpreadsheetConverter2Oox {
             queryOutput.StartElementContentUnchecked();
             queryOutput.WriteStartElementUnchecked("", "customFilters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
             queryOutput.WriteStartElement("", "customFilter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-            bw(runtime, filterConditionElement);
+            WriteFilterConditionAttributes(runtime, filterConditionElement);
             queryOutput.WriteEndElement();
             queryOutput.WriteEndElementUnchecked("", "customFilters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
           }
@@ -96,10 +96,10 @@ static public partial class SpreadsheetConverter2Oox {
         }
       }
 
-      // ca runs once, and only when at least one such child exists, however many there are.
+      // WriteSortState runs once, and only when at least one such child exists, however many there are.
       sortIterator.Create(tableDatabaseRangesElement, runtime.GetAtomizedName(86), runtime.GetAtomizedName(8));
       if (sortIterator.MoveNext()) {
-        ca(runtime, tableDatabaseRangesElement);
+        WriteSortState(runtime, tableDatabaseRangesElement);
       }
       queryOutput.WriteEndElement();
     }
@@ -108,7 +108,7 @@ static public partial class SpreadsheetConverter2Oox {
     /// Variant for OR groups: each group yields one filterColumn whose filters list holds every
     /// condition of the group.
     /// </summary>
-    private static void bu(XmlQueryRuntime runtime, XPathNavigator tableDatabaseRangesElement) {
+    private static void WriteOrGroupAutoFilter(XmlQueryRuntime runtime, XPathNavigator tableDatabaseRangesElement) {
       XmlQueryOutput queryOutput = runtime.Output;
       XPathNavigator navigator = null;
       ElementContentIterator filterIterator = default(ElementContentIterator);
@@ -153,7 +153,7 @@ static public partial class SpreadsheetConverter2Oox {
           conditionIterator.Create(orIterator.Current, runtime.GetAtomizedName(80), runtime.GetAtomizedName(8));
           while (conditionIterator.MoveNext()) {
             queryOutput.WriteStartElement("", "filter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-            bw(runtime, conditionIterator.Current);
+            WriteFilterConditionAttributes(runtime, conditionIterator.Current);
             queryOutput.WriteEndElement();
           }
           queryOutput.WriteEndElement();
@@ -163,16 +163,16 @@ static public partial class SpreadsheetConverter2Oox {
 
       sortIterator.Create(tableDatabaseRangesElement, runtime.GetAtomizedName(86), runtime.GetAtomizedName(8));
       if (sortIterator.MoveNext()) {
-        ca(runtime, tableDatabaseRangesElement);
+        WriteSortState(runtime, tableDatabaseRangesElement);
       }
       queryOutput.WriteEndElement();
     }
 
     /// <summary>
-    /// Variant for AND groups: only the first condition of each group is passed to zd, and a group
+    /// Variant for AND groups: only the first condition of each group is passed to ApplyFilterConditionModeFromText, and a group
     /// with no condition is skipped.
     /// </summary>
-    private static void bv(XmlQueryRuntime runtime, XPathNavigator tableDatabaseRangesElement) {
+    private static void WriteAndGroupAutoFilter(XmlQueryRuntime runtime, XPathNavigator tableDatabaseRangesElement) {
       XmlQueryOutput queryOutput = runtime.Output;
       XPathNavigator navigator = null;
       ElementContentIterator filterIterator = default(ElementContentIterator);
@@ -198,14 +198,14 @@ static public partial class SpreadsheetConverter2Oox {
         while (andIterator.MoveNext()) {
           conditionIterator.Create(andIterator.Current, runtime.GetAtomizedName(80), runtime.GetAtomizedName(8));
           if (conditionIterator.MoveNext()) {
-            zd(runtime, conditionIterator.Current, 1d, ",");
+            ApplyFilterConditionModeFromText(runtime, conditionIterator.Current, 1d, ",");
           }
         }
       }
 
       sortIterator.Create(tableDatabaseRangesElement, runtime.GetAtomizedName(86), runtime.GetAtomizedName(8));
       if (sortIterator.MoveNext()) {
-        ca(runtime, tableDatabaseRangesElement);
+        WriteSortState(runtime, tableDatabaseRangesElement);
       }
       queryOutput.WriteEndElement();
     }
@@ -214,7 +214,7 @@ static public partial class SpreadsheetConverter2Oox {
     /// Writes the attributes of one condition onto an open filter, customFilter or top10 start tag,
     /// in the order val, operator, top, percent.
     /// </summary>
-    private static void bw(XmlQueryRuntime runtime, XPathNavigator filterConditionElement) {
+    private static void WriteFilterConditionAttributes(XmlQueryRuntime runtime, XPathNavigator filterConditionElement) {
       XmlQueryOutput queryOutput = runtime.Output;
       XPathNavigator navigator = null;
 
@@ -309,7 +309,7 @@ static public partial class SpreadsheetConverter2Oox {
     /// Converts one condition, then passes the next sibling on. It carries a comma-framed list of
     /// field numbers already written, and a field in that list is skipped here.
     /// </summary>
-    private static void bx(XmlQueryRuntime runtime, XPathNavigator filterConditionElement, IList<XPathItem> fieldsConversed) {
+    private static void WriteFilterColumnOfField(XmlQueryRuntime runtime, XPathNavigator filterConditionElement, IList<XPathItem> fieldsConversed) {
       XmlQueryOutput queryOutput = runtime.Output;
       XPathNavigator navigator = null;
       FollowingSiblingIterator siblingIterator = default(FollowingSiblingIterator);
@@ -325,10 +325,10 @@ static public partial class SpreadsheetConverter2Oox {
       // inside ",11,".
       if (XsltFunctions.Contains(conversedFields, string.Concat(",", fieldNumber, ","))) {
         // A field already written is skipped. Nothing is output for this condition, and the next
-        // sibling, if any, goes to ze with the list unchanged.
+        // sibling, if any, goes to ApplyFilterConditionMode with the list unchanged.
         siblingIterator.Create(filterConditionElement, runtime.GetNameFilter(36));
         if (siblingIterator.MoveNext()) {
-          ze(runtime, siblingIterator.Current, 1d, fieldsConversed);
+          ApplyFilterConditionMode(runtime, siblingIterator.Current, 1d, fieldsConversed);
         }
         return;
       }
@@ -369,7 +369,7 @@ static public partial class SpreadsheetConverter2Oox {
             if (conditionNavigator.MoveToAttribute(runtime.GetAtomizedName(83), runtime.GetAtomizedName(8))
              && string.Equals(conditionNavigator.Value, columnId.Value)) {
               queryOutput.WriteStartElement("", "customFilter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-              bw(runtime, conditionIterator.Current);
+              WriteFilterConditionAttributes(runtime, conditionIterator.Current);
               queryOutput.WriteEndElement();
             }
           }
@@ -389,14 +389,14 @@ static public partial class SpreadsheetConverter2Oox {
          || string.Equals(condition, "top percent")
          || string.Equals(condition, "bottom percent")) {
           queryOutput.WriteStartElement("", "top10", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-          bw(runtime, filterConditionElement);
+          WriteFilterConditionAttributes(runtime, filterConditionElement);
           queryOutput.WriteEndElement();
         }
         else if (string.Equals(condition, "=")) {
           queryOutput.StartElementContentUnchecked();
           queryOutput.WriteStartElementUnchecked("", "filters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
           queryOutput.WriteStartElement("", "filter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-          bw(runtime, filterConditionElement);
+          WriteFilterConditionAttributes(runtime, filterConditionElement);
           queryOutput.WriteEndElement();
           queryOutput.WriteEndElementUnchecked("", "filters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         }
@@ -404,7 +404,7 @@ static public partial class SpreadsheetConverter2Oox {
           queryOutput.StartElementContentUnchecked();
           queryOutput.WriteStartElementUnchecked("", "customFilters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
           queryOutput.WriteStartElement("", "customFilter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
-          bw(runtime, filterConditionElement);
+          WriteFilterConditionAttributes(runtime, filterConditionElement);
           queryOutput.WriteEndElement();
           queryOutput.WriteEndElementUnchecked("", "customFilters", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         }
@@ -415,7 +415,7 @@ static public partial class SpreadsheetConverter2Oox {
       // ",0,2," after field 2.
       siblingIterator.Create(filterConditionElement, runtime.GetNameFilter(36));
       if (siblingIterator.MoveNext()) {
-        zf(runtime, siblingIterator.Current, 1d, runtime.TextRtfConstruction(string.Concat(XsltConvert.ToString(fieldsConversed), columnId.Value, ","), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/sortFilter.xsl"));
+        ApplyFilterConditionModeFromTree(runtime, siblingIterator.Current, 1d, runtime.TextRtfConstruction(string.Concat(XsltConvert.ToString(fieldsConversed), columnId.Value, ","), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/sortFilter.xsl"));
       }
     }
 }

@@ -10,11 +10,11 @@ using System.CodeDom.Compiler;
 
 public static partial class SpreadsheetConverter2Oox {
     /// <summary>
-    /// Writes the worksheet part for the current table and then moves to the next one by calling zp
+    /// Writes the worksheet part for the current table and then moves to the next one by calling ApplyWorksheetModeToNextTable
     /// on the first following sibling that passes name filter 3. cellNumber and sheetId carry the
     /// running totals from one sheet to the next.
     /// </summary>
-    private static void df(XmlQueryRuntime ctx, XPathNavigator input, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> strSheetName) {
+    private static void WriteWorksheetEntry(XmlQueryRuntime ctx, XPathNavigator input, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> strSheetName) {
         ElementContentIterator spreadsheetIter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         ElementContentIterator tableIter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         XPathNavigator rootNav = null;
@@ -41,7 +41,7 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryOutput output = ctx.Output;
         spreadsheetIter.Create(input, ctx.GetAtomizedName(55), ctx.GetAtomizedName(8));
         // If input has a child element with atomized name 55 in namespace 8, no worksheet entry is
-        // written for this table. The cell count and the call to zp below still run.
+        // written for this table. The cell count and the call to ApplyWorksheetModeToNextTable below still run.
         if (spreadsheetIter.MoveNext()) {
         }
         else {
@@ -64,7 +64,7 @@ public static partial class SpreadsheetConverter2Oox {
             output.WriteStringUnchecked(string.Concat(string.Concat("xl/worksheets/sheet", XsltConvert.ToString(sheetId)), ".xml"));
             output.WriteEndAttributeUnchecked();
             // Output is sent to a temporary tree so that the gathered formula text can be passed
-            // to dg as one value. EndRtfConstruction must be called before the entry element is
+            // to WriteWorksheet as one value. EndRtfConstruction must be called before the entry element is
             // closed.
             ctx.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
             // The scan starts at the document root, so it covers every table, not only input.
@@ -90,11 +90,11 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                 }
             }
-            dg(ctx, input, cellNumber, sheetId, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, ctx.EndRtfConstruction(out output), strSheetName);
+            WriteWorksheet(ctx, input, cellNumber, sheetId, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, ctx.EndRtfConstruction(out output), strSheetName);
             output.WriteEndElement();
         }
         // Only the first following sibling that passes the filter is used. When there is none, the
-        // loop never runs, zp is not called, and the chain of sheets stops here.
+        // loop never runs, ApplyWorksheetModeToNextTable is not called, and the chain of sheets stops here.
         int siblingPosition = 0;
         siblingIter.Create(input, ctx.GetNameFilter(3));
         while (siblingIter.MoveNext()) {
@@ -190,7 +190,7 @@ public static partial class SpreadsheetConverter2Oox {
             // sheet 4.
             double nextSheetId = XsltConvert.ToDouble(sheetId) + 1d;
             // Holds the attribute from the first matching sibling, if it has one. Otherwise the
-            // sequence stays empty and is passed to zp empty.
+            // sequence stays empty and is passed to ApplyWorksheetModeToNextTable empty.
             XmlQueryNodeSequence addressSequence = addresses = XmlQueryNodeSequence.CreateOrReuse(addresses);
             int addressPosition = 0;
             addressIter.Create(input, ctx.GetNameFilter(3));
@@ -207,7 +207,7 @@ public static partial class SpreadsheetConverter2Oox {
                     }
                 }
             }
-            zp(ctx, nextSibling, nextCellNumber, nextSheetId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, addresses);
+            ApplyWorksheetModeToNextTable(ctx, nextSibling, nextCellNumber, nextSheetId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, addresses);
             return;
         }
     }
@@ -215,9 +215,9 @@ public static partial class SpreadsheetConverter2Oox {
     /// <summary>
     /// Writes sheetViews with a single sheetView (workbookViewId 0). It reads the active table and
     /// the page-break preview flag from settings.xml, and sets rightToLeft from the table's font or
-    /// style properties. xr writes the rest.
+    /// style properties. WriteSheetViewAttributes writes the rest.
     /// </summary>
-    private static void dh(XmlQueryRuntime ctx, XPathNavigator input, IList<XPathItem> sheetId, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> strSheetName) {
+    private static void WriteSheetViews(XmlQueryRuntime ctx, XPathNavigator input, IList<XPathItem> sheetId, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> strSheetName) {
         XmlQueryNodeSequence activeTables = null;
         XmlQueryNodeSequence fontStyles = null;
         XPathNavigator fontNameNav = null;
@@ -256,11 +256,11 @@ public static partial class SpreadsheetConverter2Oox {
             XmlQueryNodeSequence activeTableSequence = activeTables = XmlQueryNodeSequence.CreateOrReuse(activeTables);
             // Matches from l come before matches from m. DocOrderDistinct then removes duplicates
             // and sorts them into document order, and only the first one is used.
-            foreach (XPathNavigator node in l(ctx, settings, "ActiveTable")) {
+            foreach (XPathNavigator node in FindConfigItemsByName(ctx, settings, "ActiveTable")) {
                 activeTableSequence.AddClone(node);
                 activeTableSequence = activeTables;
             }
-            foreach (XPathNavigator node in m(ctx, settings, "ActiveTable")) {
+            foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(ctx, settings, "ActiveTable")) {
                 activeTableSequence.AddClone(node);
                 activeTableSequence = activeTables;
             }
@@ -278,19 +278,19 @@ public static partial class SpreadsheetConverter2Oox {
         // If input has no attribute 33, no styles are collected and rightToLeft is never written.
         if (fontNameNav.MoveToAttribute(ctx.GetAtomizedName(33), ctx.GetAtomizedName(8))) {
             string fontName = fontNameNav.Value;
-            foreach (XPathNavigator node in n(ctx, input, fontName)) {
+            foreach (XPathNavigator node in FindStylesByName(ctx, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
-            foreach (XPathNavigator node in o(ctx, input, fontName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(ctx, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
-            foreach (XPathNavigator node in p(ctx, input, fontName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(ctx, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
-            foreach (XPathNavigator node in q(ctx, input, fontName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(ctx, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
@@ -317,11 +317,11 @@ public static partial class SpreadsheetConverter2Oox {
         if (pageSettings != null) {
             XmlQueryOutput rtfOutput = output;
             XmlQueryNodeSequence previewSequence = pageBreakPreviews = XmlQueryNodeSequence.CreateOrReuse(pageBreakPreviews);
-            foreach (XPathNavigator node in l(ctx, pageSettings, "ShowPageBreakPreview")) {
+            foreach (XPathNavigator node in FindConfigItemsByName(ctx, pageSettings, "ShowPageBreakPreview")) {
                 previewSequence.AddClone(node);
                 previewSequence = pageBreakPreviews;
             }
-            foreach (XPathNavigator node in m(ctx, pageSettings, "ShowPageBreakPreview")) {
+            foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(ctx, pageSettings, "ShowPageBreakPreview")) {
                 previewSequence.AddClone(node);
                 previewSequence = pageBreakPreviews;
             }
@@ -334,11 +334,11 @@ public static partial class SpreadsheetConverter2Oox {
             else {
                 // This runs the same lookup again to read the first value in document order.
                 XmlQueryNodeSequence valueSequence = pageBreakPreviewValues = XmlQueryNodeSequence.CreateOrReuse(pageBreakPreviewValues);
-                foreach (XPathNavigator node in l(ctx, pageSettings, "ShowPageBreakPreview")) {
+                foreach (XPathNavigator node in FindConfigItemsByName(ctx, pageSettings, "ShowPageBreakPreview")) {
                     valueSequence.AddClone(node);
                     valueSequence = pageBreakPreviewValues;
                 }
-                foreach (XPathNavigator node in m(ctx, pageSettings, "ShowPageBreakPreview")) {
+                foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(ctx, pageSettings, "ShowPageBreakPreview")) {
                     valueSequence.AddClone(node);
                     valueSequence = pageBreakPreviewValues;
                 }
@@ -358,7 +358,7 @@ public static partial class SpreadsheetConverter2Oox {
             while (nameIter.MoveNext()) {
                 tableNameNav = SyncToNavigator(tableNameNav, nameIter.Current);
                 if (tableNameNav.MoveToAttribute(ctx.GetAtomizedName(10), ctx.GetAtomizedName(8))) {
-                    // When no table name matches the active table, nothing is written, so xr
+                    // When no table name matches the active table, nothing is written, so WriteSheetViewAttributes
                     // receives an empty index.
                     if (string.Equals(tableNameNav.Value, activeTable.Value)) {
                         XmlQueryOutput rtfOutput = output;
@@ -373,9 +373,9 @@ public static partial class SpreadsheetConverter2Oox {
                 }
             }
         }
-        // The argument order for xr differs from the parameter order of this method.
+        // The argument order for WriteSheetViewAttributes differs from the parameter order of this method.
         // MergeCellStyle is passed before MergeCell.
-        xr(ctx, pageBreakPreview, ctx.EndRtfConstruction(out output), activeTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
+        WriteSheetViewAttributes(ctx, pageBreakPreview, ctx.EndRtfConstruction(out output), activeTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
         // This call closes sheetView, and the next one closes sheetViews.
         output.WriteEndElement();
         output.WriteEndElement();

@@ -78,7 +78,7 @@ public static partial class SpreadsheetConverter2Oox
 				return;
 			}
 
-			// The element is opened here and closed only after the cf and cg output below, so
+			// The element is opened here and closed only after the WriteOddHeader and WriteOddFooter output below, so
 			// everything written in between lands inside it.
 			output.WriteStartElement("", "headerFooter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
 			output.WriteNamespaceDeclaration("pzip", "urn:cleverage:xmlns:post-processings:zip");
@@ -178,10 +178,10 @@ public static partial class SpreadsheetConverter2Oox
 				eval_iter00.Create(root2, runtime.GetAtomizedName(126), runtime.GetAtomizedName(1));
 				while (eval_iter00.MoveNext())
 				{
-					// cf runs before cg for each source root, and that order fixes the order of
+					// WriteOddHeader runs before WriteOddFooter for each source root, and that order fixes the order of
 					// their output inside headerFooter.
-					cf(runtime, eval_iter00.Current, masterPage);
-					cg(runtime, eval_iter00.Current, masterPage);
+					WriteOddHeader(runtime, eval_iter00.Current, masterPage);
+					WriteOddFooter(runtime, eval_iter00.Current, masterPage);
 				}
 			}
 			output.WriteEndElement();
@@ -249,12 +249,12 @@ public static partial class SpreadsheetConverter2Oox
 						navCtxt_22 = SyncToNavigator(navCtxt_22, properties);
 						if (navCtxt_22.MoveToAttribute(runtime.GetAtomizedName(145), runtime.GetAtomizedName(93)))
 						{
-							// The sequence holds a clone of the attribute, so fh gets either a
+							// The sequence holds a clone of the attribute, so WriteConvertedLength gets either a
 							// one-node set or an empty one.
 							seq0.AddClone(navCtxt_22);
 							seq0 = seq_0;
 						}
-						fh(runtime, seq_0, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+						WriteConvertedLength(runtime, seq_0, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
 						// fh's text is converted to twips, and dividing by 1440 gives inches. For
 						// example, 1440 gives 1 and 720 gives 0.5. Text that does not parse
 						// becomes NaN.
@@ -281,7 +281,7 @@ public static partial class SpreadsheetConverter2Oox
 							seq1.AddClone(navCtxt_24);
 							seq1 = seq_1;
 						}
-						fh(runtime, seq_1, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+						WriteConvertedLength(runtime, seq_1, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
 						// This follows the same twips-to-inches steps as above. For example, 2160
 						// twips gives 1.5.
 						XPathNavigator rtfNav1 = runtime.TextRtfConstruction(XsltConvert.ToString(
@@ -310,15 +310,15 @@ public static partial class SpreadsheetConverter2Oox
 							seq2.AddClone(navCtxt_26);
 							seq2 = seq_2;
 						}
-						fh(runtime, seq_2, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
+						WriteConvertedLength(runtime, seq_2, runtime.TextRtfConstruction("twips", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl"));
 						// This uses the same division by 1440 as the other margins, but there is
 						// no NaN check here, so whatever text results is written.
 						attributeOutput.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) / 1440));
 						output.WriteEndAttribute();
 					}
-					// xn writes into the same pageMargins element, after the attributes above, so
+					// WritePageMarginAttributes writes into the same pageMargins element, after the attributes above, so
 					// it has to run before the element is closed.
-					xn(runtime, properties, pageStyle);
+					WritePageMarginAttributes(runtime, properties, pageStyle);
 					output.WriteEndElement();
 			}
 		}

@@ -11,7 +11,7 @@ public static partial class SpreadsheetConverter2Oox
     /// when that attribute is absent or holds any value outside the seven listed. Only runtime and
     /// contextNode are read; the other parameters go unused here.
     /// </summary>
-    private static void wf(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label, IList<XPathNavigator> dataStylename)
+    private static void WriteSeriesLabelPosition(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> numSeries, XPathNavigator numPoints, double count, XPathNavigator reverseSeries, XPathNavigator reverseCategories, XPathNavigator chartDirectory, XPathNavigator seriesFrom, double primarySeries, XPathNavigator chartType, string seriesFrmCache, XPathNavigator number, XPathNavigator styleName, XPathNavigator IsLocalTablePresent, XPathNavigator label, IList<XPathNavigator> dataStylename)
     {
         XPathNavigator attributeNavigator = null;
         string position = null;

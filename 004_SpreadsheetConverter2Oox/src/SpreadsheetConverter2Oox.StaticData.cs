@@ -292,8 +292,8 @@ public static partial class SpreadsheetConverter2Oox {
     "creator", // 284: dc:creator
     "http://purl.org/dc/elements/1.1/", // 285: dc namespace
     "date", // 286: dc:date
-    "auto-reload", // 287: meta:auto-reload (internet property, reported by pk)
-    "hyperlink-behaviour", // 288: meta:hyperlink-behaviour (internet property, reported by pl)
+    "auto-reload", // 287: meta:auto-reload (internet property, reported by ReportAutoReload)
+    "hyperlink-behaviour", // 288: meta:hyperlink-behaviour (internet property, reported by ReportHyperlinkBehaviour)
     "creation-date", // 289: meta:creation-date
     "initial-creator", // 290: meta:initial-creator
     "description", // 291: dc:description
@@ -908,17 +908,17 @@ public static partial class SpreadsheetConverter2Oox {
   private static readonly string[] globals = {
     "outputFile", // 0: parameter outputFile
     "generator", // 1: parameter generator
-    "adg", // 2: "1" when meta.xml has a non-empty meta:user-defined
+    "UserDefinedPropertiesFlag", // 2: "1" when meta.xml has a non-empty meta:user-defined
     "dot", // 3: dot length 0.07
     "dash", // 4: dash length 0.282
     "longDash", // 5: long dash length 0.564
     "adh", // 6: decimal format "#"
     "adi", // 7: decimal format "#.##"
     "adj", // 8: decimal format "#"
-    "adk", // 9: decimal format "#.##"
-    "adl", // 10: decimal format "#.##"
-    "adm", // 11: decimal format "#.##"
-    "adn", // 12: decimal format "#.##"
+    "PageWidthInchesFormat", // 9: decimal format "#.##"
+    "PageWidthCmFormat", // 10: decimal format "#.##"
+    "PageHeightInchesFormat", // 11: decimal format "#.##"
+    "PageHeightCmFormat", // 12: decimal format "#.##"
   };
 
   private static readonly string[] earlyBound = { };

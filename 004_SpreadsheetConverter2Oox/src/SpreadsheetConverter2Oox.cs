@@ -22,7 +22,7 @@ public static partial class SpreadsheetConverter2Oox {
   private static void Root(XmlQueryRuntime runtime) {
     XmlQueryOutput output = runtime.Output;
     output.WriteStartRoot();
-    yw(runtime, runtime.ExternalContext.DefaultDataSource, 1d);
+    ApplyDefaultModeTemplates(runtime, runtime.ExternalContext.DefaultDataSource, 1d);
     output.WriteEndRoot();
   }
   private static IList<XPathNavigator> Index0_0(XmlQueryRuntime runtime, XPathNavigator parameter0, string value) {

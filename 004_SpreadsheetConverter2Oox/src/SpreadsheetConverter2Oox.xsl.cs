@@ -4,7 +4,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
-   private static void tj(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathNavigator> dataStylename, IList<XPathNavigator> styleName, XPathNavigator points, IList<XPathItem> chartType, IList<XPathItem> ChartDirectory, IList<XPathItem> count, IList<XPathItem> reverse, IList<XPathItem> parentStyleName) {
+   private static void WriteDataLabelSwitches(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathNavigator> dataStylename, IList<XPathNavigator> styleName, XPathNavigator points, IList<XPathItem> chartType, IList<XPathItem> ChartDirectory, IList<XPathItem> count, IList<XPathItem> reverse, IList<XPathItem> parentStyleName) {
       ElementContentIterator iterator = default(ElementContentIterator);
       XPathNavigator attributeNavigator = null;
       XmlQueryItemSequence circleSequence = null;
@@ -57,7 +57,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
          }
 
-         tk(runtime, iterator.Current, parentStyleName, reverse, count, ChartDirectory, chartType, points, styleName, dataStylename);
+         WriteShowLeaderLines(runtime, iterator.Current, parentStyleName, reverse, count, ChartDirectory, chartType, points, styleName, dataStylename);
       }
    }
 

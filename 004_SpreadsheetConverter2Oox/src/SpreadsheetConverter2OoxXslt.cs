@@ -14,7 +14,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// and text-like leaf nodes are written as string output. Output goes through runtime.Output,
     /// so nothing is returned to the caller.
     /// </summary>
-    private static void acw(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator current, IList<XPathItem> firstParam, IList<XPathItem> secondParam, IList<XPathItem> thirdParam) {
+    private static void ApplyWorksheetModeToNextColumn(XmlQueryRuntime runtime, XPathNavigator input, XPathNavigator current, IList<XPathItem> firstParam, IList<XPathItem> secondParam, IList<XPathItem> thirdParam) {
         // Only the default branch writes here directly; the matched templates write through the
         // runtime themselves.
         XmlQueryOutput output = runtime.Output;
@@ -83,12 +83,12 @@ public static partial class SpreadsheetConverter2Oox {
         switch( (input.NodeType == XPathNodeType.Element ? (runtime.IsQNameEqual(input, 9, 8) ? 4 : (runtime.IsQNameEqual(input, 32, 8) ? 3 : (runtime.IsQNameEqual(input, 152, 8) ? 2 : (runtime.IsQNameEqual(input, 13, 8) ? 1 : (runtime.IsQNameEqual(input, 132, 8) ? 0 : -1))))) : -1) ) {
             case 0 : {
                 // The current node, not the matched input, is wrapped as the node sequence handed
-                // to ei, so ei sees the caller's context node as that argument while input stays
+                // to WriteColumnAndNextColumns, so WriteColumnAndNextColumns sees the caller's context node as that argument while input stays
                 // the node being processed.
                 eiResult = XmlQueryNodeSequence.CreateOrReuse(eiResult, current);
-                // The three incoming parameter lists are forwarded unchanged only to ei; the other
+                // The three incoming parameter lists are forwarded unchanged only to WriteColumnAndNextColumns; the other
                 // matched templates get fresh empty defaults instead.
-                ei(runtime, input, eiResult, firstParam, secondParam, thirdParam);
+                WriteColumnAndNextColumns(runtime, input, eiResult, firstParam, secondParam, thirdParam);
                 return;
             }
             case 1 : {
@@ -133,7 +133,7 @@ public static partial class SpreadsheetConverter2Oox {
                 // The eighteenth argument is passed as the field itself rather than through a
                 // local copy, unlike the first seventeen; both forms hold the same sequence at the
                 // call.
-                eo(runtime, input, eoArg1, eoArg2, eoArg3, eoArg4, eoArg5, eoArg6, eoArg7, eoArg8, eoArg9, eoArg10, eoArg11, eoArg12, eoArg13, eoArg14, eoArg15, eoArg16, eoArg17, eoDefault18);
+                WriteRowAndNextRows(runtime, input, eoArg1, eoArg2, eoArg3, eoArg4, eoArg5, eoArg6, eoArg7, eoArg8, eoArg9, eoArg10, eoArg11, eoArg12, eoArg13, eoArg14, eoArg15, eoArg16, eoArg17, eoDefault18);
                 return;
             }
             case 2 : {
@@ -167,7 +167,7 @@ public static partial class SpreadsheetConverter2Oox {
                 // Cases 2 and 3 call the same template with the same shape of arguments but keep
                 // separate cached sequences, so reuse in one branch never overwrites the other's
                 // values.
-                eq(runtime, input, eqOutputA, eqArgA1, eqArgA2, eqArgA3, eqArgA4, eqArgA5, eqArgA6, eqArgA7, eqArgA8, eqArgA9, eqArgA10, eqArgA11, eqArgA12, eqDefaultA13);
+                WriteCellAndNextCells(runtime, input, eqOutputA, eqArgA1, eqArgA2, eqArgA3, eqArgA4, eqArgA5, eqArgA6, eqArgA7, eqArgA8, eqArgA9, eqArgA10, eqArgA11, eqArgA12, eqDefaultA13);
                 return;
             }
             case 3 : {
@@ -198,7 +198,7 @@ public static partial class SpreadsheetConverter2Oox {
                 eqDefaultB12 = XmlQueryItemSequence.CreateOrReuse(eqDefaultB12, (XPathItem)XmlILStorageConverter.StringToAtomicValue((""), 1, runtime));
                 XmlQueryItemSequence eqArgB12 = eqDefaultB12;
                 eqDefaultB13 = XmlQueryItemSequence.CreateOrReuse(eqDefaultB13, (XPathItem)XmlILStorageConverter.StringToAtomicValue((""), 1, runtime));
-                eq(runtime, input, eqOutputB, eqArgB1, eqArgB2, eqArgB3, eqArgB4, eqArgB5, eqArgB6, eqArgB7, eqArgB8, eqArgB9, eqArgB10, eqArgB11, eqArgB12, eqDefaultB13);
+                WriteCellAndNextCells(runtime, input, eqOutputB, eqArgB1, eqArgB2, eqArgB3, eqArgB4, eqArgB5, eqArgB6, eqArgB7, eqArgB8, eqArgB9, eqArgB10, eqArgB11, eqArgB12, eqDefaultB13);
                 return;
             }
             case 4 : {
@@ -207,7 +207,7 @@ public static partial class SpreadsheetConverter2Oox {
                 dfDefault2 = XmlQueryItemSequence.CreateOrReuse(dfDefault2, (XPathItem)XmlILStorageConverter.StringToAtomicValue((""), 1, runtime));
                 XmlQueryItemSequence dfArg2 = dfDefault2;
                 // The third argument differs from every other default: it carries the generated id
-                // of the matched element instead of an empty string, so df receives a value unique
+                // of the matched element instead of an empty string, so WriteWorksheetEntry receives a value unique
                 // to this node within the current transform.
                 dfDefault3 = XmlQueryItemSequence.CreateOrReuse(dfDefault3, (XPathItem)XmlILStorageConverter.StringToAtomicValue((runtime.GenerateId(input)), 1, runtime));
                 XmlQueryItemSequence dfArg3 = dfDefault3;
@@ -226,7 +226,7 @@ public static partial class SpreadsheetConverter2Oox {
                 dfDefault10 = XmlQueryItemSequence.CreateOrReuse(dfDefault10, (XPathItem)XmlILStorageConverter.StringToAtomicValue((""), 1, runtime));
                 XmlQueryItemSequence dfArg10 = dfDefault10;
                 dfDefault11 = XmlQueryItemSequence.CreateOrReuse(dfDefault11, (XPathItem)XmlILStorageConverter.StringToAtomicValue((""), 1, runtime));
-                df(runtime, input, dfArg1, dfArg2, dfArg3, dfArg4, dfArg5, dfArg6, dfArg7, dfArg8, dfArg9, dfArg10, dfDefault11);
+                WriteWorksheetEntry(runtime, input, dfArg1, dfArg2, dfArg3, dfArg4, dfArg5, dfArg6, dfArg7, dfArg8, dfArg9, dfArg10, dfDefault11);
                 return;
             }
             default : {
@@ -242,10 +242,10 @@ public static partial class SpreadsheetConverter2Oox {
                         // decided and nothing after the loop reads the original node except the
                         // return.
                         input = iter.Current;
-                        // Each child is processed with zq, which takes no parameters, so the three
+                        // Each child is processed with ApplyWorksheetModeTemplates, which takes no parameters, so the three
                         // incoming parameter lists are not passed on to children of unmatched
                         // elements.
-                        zq(runtime, input);
+                        ApplyWorksheetModeTemplates(runtime, input);
                     }
                 }
                 else {

@@ -12,7 +12,7 @@ using System.CodeDom.Compiler;
 /// </summary>
 public static partial class SpreadsheetConverter2Oox
 {
-	private static void km(XmlQueryRuntime runtime, XPathNavigator contextNode, string hyperlink)
+	private static void WriteHyperlinkFontElement(XmlQueryRuntime runtime, XPathNavigator contextNode, string hyperlink)
 	{
 		XmlQueryOutput output = runtime.Output;
 		output.WriteStartElement("", "font", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
@@ -23,7 +23,7 @@ public static partial class SpreadsheetConverter2Oox
 		XmlQueryItemSequence firstValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
 		XmlQueryItemSequence secondValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
 		XmlQueryNodeSequence hyperlinkRoot = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(hyperlink, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
-		lg(runtime, contextNode, fontsRoot, firstValue, secondValue, hyperlinkRoot);
+		WriteFontProperties(runtime, contextNode, fontsRoot, firstValue, secondValue, hyperlinkRoot);
 		output.WriteEndElement();
 	}
 
@@ -38,11 +38,11 @@ public static partial class SpreadsheetConverter2Oox
 		XmlQueryItemSequence firstValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
 		XmlQueryItemSequence secondValue = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
 		XmlQueryNodeSequence hyperlinkRoot = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(hyperlink, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
-		lg(runtime, contextNode, fontsRoot, firstValue, secondValue, hyperlinkRoot);
+		WriteFontProperties(runtime, contextNode, fontsRoot, firstValue, secondValue, hyperlinkRoot);
 		output.WriteEndElement();
 	}
 
-	private static void ko(XmlQueryRuntime runtime, XPathNavigator contextNode)
+	private static void WriteFills(XmlQueryRuntime runtime, XPathNavigator contextNode)
 	{
 		ElementContentIterator eci0, eci1;
 		ContentIterator ici;
@@ -94,7 +94,7 @@ public static partial class SpreadsheetConverter2Oox
 					while (eci2.MoveNext())
 					{
 						iter0 = XmlQueryItemSequence.CreateOrReuse(iter0, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-						kq(runtime, eci2.Current, iter0);
+						WriteBackgroundColorFill(runtime, eci2.Current, iter0);
 					}
 				}
 			}
@@ -119,7 +119,7 @@ public static partial class SpreadsheetConverter2Oox
 						while (eci5.MoveNext())
 						{
 							iter1 = XmlQueryItemSequence.CreateOrReuse(iter1, XmlILStorageConverter.StringToAtomicValue("", 1, runtime));
-							kq(runtime, eci5.Current, iter1);
+							WriteBackgroundColorFill(runtime, eci5.Current, iter1);
 						}
 					}
 				}
@@ -128,13 +128,13 @@ public static partial class SpreadsheetConverter2Oox
 		output.WriteEndElement();
 	}
 
-	private static void kp(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> Object)
+	private static void WriteTableCellPropertiesFill(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> Object)
 	{
 		XmlQueryOutput output = runtime.Output;
-		kq(runtime, contextNode, Object);
+		WriteBackgroundColorFill(runtime, contextNode, Object);
 	}
 
-	private static void kq(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> Object)
+	private static void WriteBackgroundColorFill(XmlQueryRuntime runtime, XPathNavigator contextNode, IList<XPathItem> Object)
 	{
 		XPathNavigator wwf1 = null, wwf2 = null, wxf = null;
 		bool colorWritten = false;
@@ -151,7 +151,7 @@ public static partial class SpreadsheetConverter2Oox
 			if (wwf2.MoveToAttribute(runtime.GetAtomizedName(267), runtime.GetAtomizedName(93)) && !string.Equals(wwf2.Value, "transparent"))
 			{
 				wxf = SyncToNavigator(wxf, contextNode);
-				kr(runtime, runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(!wxf.MoveToAttribute(runtime.GetAtomizedName(267), runtime.GetAtomizedName(93)) ? "" : wxf.Value, "#"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(Object), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
+				WriteSolidPatternFill(runtime, runtime.TextRtfConstruction(XsltFunctions.SubstringAfter(!wxf.MoveToAttribute(runtime.GetAtomizedName(267), runtime.GetAtomizedName(93)) ? "" : wxf.Value, "#"), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"), runtime.TextRtfConstruction(XsltConvert.ToString(Object), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl"));
 				colorWritten = true;
 			}
 		}
@@ -169,7 +169,7 @@ public static partial class SpreadsheetConverter2Oox
 		output.WriteEndElement();
 	}
 
-	private static void kr(XmlQueryRuntime runtime, XPathNavigator color, XPathNavigator Object)
+	private static void WriteSolidPatternFill(XmlQueryRuntime runtime, XPathNavigator color, XPathNavigator Object)
 	{
 		XmlQueryOutput output = runtime.Output;
 
@@ -219,7 +219,7 @@ public static partial class SpreadsheetConverter2Oox
 		}
 	}
 
-	private static void ks(XmlQueryRuntime runtime, XPathNavigator contextNode)
+	private static void WriteBorders(XmlQueryRuntime runtime, XPathNavigator contextNode)
 	{
 		ElementContentIterator eci0, eci1;
 		ElementContentIterator eci3;
@@ -257,7 +257,7 @@ public static partial class SpreadsheetConverter2Oox
 			eci1.Create(eci0.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
 			while (eci1.MoveNext())
 			{
-				aaj(runtime, eci1.Current);
+				ApplyBorderTemplates(runtime, eci1.Current);
 			}
 		}
 		XPathNavigator contentRoot = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/styles.xsl");
@@ -271,7 +271,7 @@ public static partial class SpreadsheetConverter2Oox
 				eci4.Create(eci3.Current, runtime.GetAtomizedName(128), runtime.GetAtomizedName(1));
 				while (eci4.MoveNext())
 				{
-					aaj(runtime, eci4.Current);
+					ApplyBorderTemplates(runtime, eci4.Current);
 				}
 			}
 		}

@@ -5,7 +5,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox
 {
-    private static void iv(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator numStyle, IList<XPathItem> numStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> timeStyleCount)
+    private static void WriteNumFmtIdOfDataStyle(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator numStyle, IList<XPathItem> numStyleCount, IList<XPathItem> styleNumStyleCount, IList<XPathItem> percentStyleCount, IList<XPathItem> stylePercentStyleCount, IList<XPathItem> currencyStyleCount, IList<XPathItem> styleCurrencyStyleCount, IList<XPathItem> dateStyleCount, IList<XPathItem> styleDateStyleCount, IList<XPathItem> timeStyleCount)
     {
         XmlQueryOutput output = runtime.Output;
         string styleName = numStyle.Value;
@@ -54,19 +54,19 @@ public static partial class SpreadsheetConverter2Oox
         };
 
         XmlQueryNodeSequence sequence = XmlQueryNodeSequence.CreateOrReuse(null);
-        foreach (XPathNavigator node in u(runtime, current, styleName))
+        foreach (XPathNavigator node in LookupNumberKey1(runtime, current, styleName))
         {
             sequence.AddClone(node);
         }
-        foreach (XPathNavigator node in v(runtime, current, styleName))
+        foreach (XPathNavigator node in LookupNumberKey2(runtime, current, styleName))
         {
             sequence.AddClone(node);
         }
-        foreach (XPathNavigator node in w(runtime, current, styleName))
+        foreach (XPathNavigator node in LookupNumberKey3(runtime, current, styleName))
         {
             sequence.AddClone(node);
         }
-        foreach (XPathNavigator node in x(runtime, current, styleName))
+        foreach (XPathNavigator node in LookupNumberKey4(runtime, current, styleName))
         {
             sequence.AddClone(node);
         }
@@ -74,7 +74,7 @@ public static partial class SpreadsheetConverter2Oox
 
         if (dataStyles.Count == 0)
         {
-            IList<XPathNavigator> numberStyles = ah(runtime, current, numStyle.Value);
+            IList<XPathNavigator> numberStyles = FindTextStylesByName(runtime, current, numStyle.Value);
             if (numberStyles.Count == 0)
             {
                 List<XPathNavigator> matches = findStyles(26);
@@ -87,7 +87,7 @@ public static partial class SpreadsheetConverter2Oox
                 }
                 else
                 {
-                    IList<XPathNavigator> percentStyles = ai(runtime, current, numStyle.Value);
+                    IList<XPathNavigator> percentStyles = FindPercentageStylesByName(runtime, current, numStyle.Value);
                     if (percentStyles.Count == 0)
                     {
                         matches = findStyles(35);
@@ -110,7 +110,7 @@ public static partial class SpreadsheetConverter2Oox
                             }
                             else
                             {
-                                IList<XPathNavigator> currencyStyles = aj(runtime, current, numStyle.Value);
+                                IList<XPathNavigator> currencyStyles = FindCurrencyStylesByName(runtime, current, numStyle.Value);
                                 if (currencyStyles.Count == 0)
                                 {
                                     matches = findStyles(36);
@@ -123,7 +123,7 @@ public static partial class SpreadsheetConverter2Oox
                                     }
                                     else
                                     {
-                                        IList<XPathNavigator> dateStyles = ak(runtime, current, numStyle.Value);
+                                        IList<XPathNavigator> dateStyles = FindDateStylesByName(runtime, current, numStyle.Value);
                                         if (dateStyles.Count == 0)
                                         {
                                             matches = findStyles(37);
@@ -136,7 +136,7 @@ public static partial class SpreadsheetConverter2Oox
                                             }
                                             else
                                             {
-                                                IList<XPathNavigator> timeStyles = al(runtime, current, numStyle.Value);
+                                                IList<XPathNavigator> timeStyles = FindTimeStylesByName(runtime, current, numStyle.Value);
                                                 if (timeStyles.Count == 0)
                                                 {
                                                     matches = findStyles(38);

@@ -9,7 +9,7 @@ public static partial class SpreadsheetConverter2Oox
 	/// letter's share to varCurrentValue. Callers start with a running value of 0. The result goes
 	/// to the current output, not back to the caller.
 	/// </summary>
-	private static void ne(XmlQueryRuntime varRuntime, XPathNavigator varColumnName, XPathNavigator varCurrentValue)
+	private static void WriteColumnNumberOfLetters(XmlQueryRuntime varRuntime, XPathNavigator varColumnName, XPathNavigator varCurrentValue)
 	{
 		XmlQueryOutput output = varRuntime.Output;
 		XmlQueryNodeSequence baseSequence = null;
@@ -29,18 +29,18 @@ public static partial class SpreadsheetConverter2Oox
 			// for "ABC".
 			exponentSequence = XmlQueryNodeSequence.CreateOrReuse(exponentSequence, varRuntime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(varColumnName.Value.Length) - 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
 			factorSequence = XmlQueryNodeSequence.CreateOrReuse(factorSequence, baseValue);
-			// fn writes into the result tree fragment opened just above. Its text is read back as
-			// a number in the next line, so fn must run between the Start and End calls.
-			fn(varRuntime, baseSequence, exponentSequence, factorSequence);
+			// WritePower writes into the result tree fragment opened just above. Its text is read back as
+			// a number in the next line, so WritePower must run between the Start and End calls.
+			WritePower(varRuntime, baseSequence, exponentSequence, factorSequence);
 			double num = XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value);
 			varRuntime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
-			// mu writes the value of the first letter into a second captured fragment. That
-			// fragment is closed inside the next line's argument, after mu has returned.
-			mu(varRuntime, varRuntime.TextRtfConstruction(XsltFunctions.Substring(varColumnName.Value, 1.0, 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
+			// WriteColumnLetterValue writes the value of the first letter into a second captured fragment. That
+			// fragment is closed inside the next line's argument, after WriteColumnLetterValue has returned.
+			WriteColumnLetterValue(varRuntime, varRuntime.TextRtfConstruction(XsltFunctions.Substring(varColumnName.Value, 1.0, 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
 			// The new running value is num times the first letter's value, plus the value carried
 			// in. If either captured text is not numeric, the result becomes NaN and NaN then
 			// carries through every later call.
-			ne(varRuntime, navigator, varRuntime.TextRtfConstruction(varRuntime.TextRtfConstruction(XsltConvert.ToString(num * XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value) + XsltConvert.ToDouble(varCurrentValue.Value)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl").Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
+			WriteColumnNumberOfLetters(varRuntime, navigator, varRuntime.TextRtfConstruction(varRuntime.TextRtfConstruction(XsltConvert.ToString(num * XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value) + XsltConvert.ToDouble(varCurrentValue.Value)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl").Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
 			return;
 		}
 		// XsltConvert gives NaN for a non-numeric running value, so the text written here is "NaN"
@@ -54,7 +54,7 @@ public static partial class SpreadsheetConverter2Oox
 	/// repeat attribute values, minus the number of columns that carry that attribute. For example,
 	/// three column elements where one repeats 5 times give 3 + 5 - 1 = 7.
 	/// </summary>
-	private static void nf(XmlQueryRuntime varRuntime, XPathNavigator varSheetName, XPathNavigator varCellAddress)
+	private static void WriteSheetRowCount(XmlQueryRuntime varRuntime, XPathNavigator varSheetName, XPathNavigator varCellAddress)
 	{
 		XPathNavigator tableName = null;
 		XPathNavigator repeatedAttribute = null;
@@ -208,10 +208,10 @@ public static partial class SpreadsheetConverter2Oox
 
 	/// <summary>
 	/// Writes one pivotTableDefinition element for the pivot table in varRow. All attributes are
-	/// written before rw adds child content. Any attribute written after rw runs would come too
+	/// written before WritePivotTableLocationAndFields adds child content. Any attribute written after WritePivotTableLocationAndFields runs would come too
 	/// late in the element.
 	/// </summary>
-	private static void ng(XmlQueryRuntime varRuntime, XPathNavigator varRow)
+	private static void WritePivotTableDefinition(XmlQueryRuntime varRuntime, XPathNavigator varRow)
 	{
 		XmlQueryOutput output = varRuntime.Output;
 		// The namespace declarations come right after the start tag, ahead of every attribute.
@@ -374,7 +374,7 @@ public static partial class SpreadsheetConverter2Oox
 			}
 		}
 		XPathNavigator sourceRange = varRuntime.TextRtfConstruction(text, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
-		IList<XPathNavigator> pivotTables = e(varRuntime, varRow, "");
+		IList<XPathNavigator> pivotTables = LookupPivotKey(varRuntime, varRow, "");
 		for (int num = 0; num < pivotTables.Count; num++)
 		{
 			XPathNavigator pivotTable = pivotTables[num];
@@ -428,7 +428,7 @@ public static partial class SpreadsheetConverter2Oox
 			}
 		}
 		output.WriteEndAttributeUnchecked();
-		// The source range is looked up again, in the same way as for cacheId, so that rw gets it
+		// The source range is looked up again, in the same way as for cacheId, so that WritePivotTableLocationAndFields gets it
 		// as its own fragment.
 		string text2 = "";
 		ElementContentIterator sources2 = default(ElementContentIterator);
@@ -442,7 +442,7 @@ public static partial class SpreadsheetConverter2Oox
 				break;
 			}
 		}
-		rw(varRuntime, varRow, varRuntime.TextRtfConstruction(text2, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
+		WritePivotTableLocationAndFields(varRuntime, varRow, varRuntime.TextRtfConstruction(text2, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
 		output.WriteEndElement();
 	}
 
@@ -451,7 +451,7 @@ public static partial class SpreadsheetConverter2Oox
 	/// next sibling condition on the same field number, if there is one. Through this chain, every
 	/// condition on that field comes out in document order, one element per call.
 	/// </summary>
-	private static void nh(XmlQueryRuntime varRuntime, XPathNavigator varAutoFilter)
+	private static void WriteCustomFiltersOfField(XmlQueryRuntime varRuntime, XPathNavigator varAutoFilter)
 	{
 		XmlQueryOutput output = varRuntime.Output;
 		XPathNavigator attribute = null;
@@ -539,7 +539,7 @@ public static partial class SpreadsheetConverter2Oox
 				// earlier condition.
 				if (num == 1)
 				{
-					nh(varRuntime, nextSiblings.Current);
+					WriteCustomFiltersOfField(varRuntime, nextSiblings.Current);
 					return;
 				}
 				break;

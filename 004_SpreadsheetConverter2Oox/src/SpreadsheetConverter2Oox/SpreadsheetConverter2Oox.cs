@@ -105,7 +105,7 @@ using System.Xml.Xsl.Runtime;
                 }
             }
 
-            ade(runtime, cell, runtime.TextRtfConstruction(columnNumber, ValidationStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), ValidationStylesheetUri), TableColumnTagNum, MergeCell, tableName);
+            WriteCellDataValidation(runtime, cell, runtime.TextRtfConstruction(columnNumber, ValidationStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), ValidationStylesheetUri), TableColumnTagNum, MergeCell, tableName);
         }
 
         private static void ProcessNextScenarioCell(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator tableNumberColumnsRepeated, XPathNavigator colChar, IList<XPathItem> endCol, IList<XPathItem> startCol, IList<XPathItem> row2, IList<XPathItem> row1, IList<XPathItem> rowNumber, IList<XPathItem> colNumber) {
@@ -129,7 +129,7 @@ using System.Xml.Xsl.Runtime;
                 string columnNumber = string.Equals(tableNumberColumnsRepeated.Value, "")
                     ? XsltConvert.ToString(XsltConvert.ToDouble(colNumber) + 1d)
                     : XsltConvert.ToString(XsltConvert.ToDouble(colNumber) + XsltConvert.ToDouble(tableNumberColumnsRepeated.Value));
-                yz(runtime, nodeIterator.Current, runtime.TextRtfConstruction(columnNumber, ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(row1), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(row2), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(startCol), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), ScenarioStylesheetUri));
+                ApplyScenarioModeAtPosition(runtime, nodeIterator.Current, runtime.TextRtfConstruction(columnNumber, ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(rowNumber), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(row1), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(row2), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(startCol), ScenarioStylesheetUri), runtime.TextRtfConstruction(XsltConvert.ToString(endCol), ScenarioStylesheetUri));
                 return;
             }
         }
@@ -158,7 +158,7 @@ using System.Xml.Xsl.Runtime;
                 nextIterator.Create(current, runtime.GetNameFilter(3));
                 if (nextIterator.MoveNext()) {
                     // The incremented count is passed forward. This is the only place it grows.
-                    adf(runtime, nextIterator.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(count) + 1d), ScenarioStylesheetUri));
+                    ApplyScenarioTemplates(runtime, nextIterator.Current, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(count) + 1d), ScenarioStylesheetUri));
                 }
             }
             else {
@@ -175,7 +175,7 @@ using System.Xml.Xsl.Runtime;
             if (rowIterator.MoveNext()) {
                 // The first cell always starts at column 1 and row 1, and the range bounds are
                 // passed through as given.
-                yz(runtime, rowIterator.Current, runtime.TextRtfConstruction("1", ScenarioStylesheetUri), runtime.TextRtfConstruction("1", ScenarioStylesheetUri), runtime.TextRtfConstruction(row1.Value, ScenarioStylesheetUri), runtime.TextRtfConstruction(row2.Value, ScenarioStylesheetUri), runtime.TextRtfConstruction(startCol.Value, ScenarioStylesheetUri), runtime.TextRtfConstruction(endCol.Value, ScenarioStylesheetUri));
+                ApplyScenarioModeAtPosition(runtime, rowIterator.Current, runtime.TextRtfConstruction("1", ScenarioStylesheetUri), runtime.TextRtfConstruction("1", ScenarioStylesheetUri), runtime.TextRtfConstruction(row1.Value, ScenarioStylesheetUri), runtime.TextRtfConstruction(row2.Value, ScenarioStylesheetUri), runtime.TextRtfConstruction(startCol.Value, ScenarioStylesheetUri), runtime.TextRtfConstruction(endCol.Value, ScenarioStylesheetUri));
             }
         }
     }

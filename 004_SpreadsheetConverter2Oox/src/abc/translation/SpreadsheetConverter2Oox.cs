@@ -10,7 +10,7 @@
         /// Writes one VML picture shape for each embedded image in the sheet whose 1-based position
         /// among the spreadsheet's tables equals sheetId; other sheets produce no output here.
         /// </summary>
-        private static void yp(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double sheetId) {
+        private static void WriteVmlPictureShapes(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, double sheetId) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
             // Counts every descendant visited under the matching table, including those skipped
             // below, so z-index, shape id and relationship id stay tied to document position
@@ -142,10 +142,10 @@
                                                 xTarget.AddClone(xNav);
                                                 xTarget = xSequence;
                                             }
-                                            // The unit conversion in fl writes the value that
+                                            // The unit conversion in WriteLengthInPoints writes the value that
                                             // becomes the number before "pt"; its third argument
                                             // is the text "true".
-                                            fl(marginLeftRuntime, xSequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
+                                            WriteLengthInPoints(marginLeftRuntime, xSequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
                                             marginLeftOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
                                             output.WriteStringUnchecked("pt;margin-top:");
                                             System.Xml.Xsl.Runtime.XmlQueryOutput marginTopOutput = output;
@@ -158,7 +158,7 @@
                                                 yTarget.AddClone(yNav);
                                                 yTarget = ySequence;
                                             }
-                                            fl(marginTopRuntime, ySequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
+                                            WriteLengthInPoints(marginTopRuntime, ySequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
                                             marginTopOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
                                             output.WriteStringUnchecked("pt;width:");
                                             System.Xml.Xsl.Runtime.XmlQueryOutput widthOutput = output;
@@ -171,7 +171,7 @@
                                                 widthTarget.AddClone(widthNav);
                                                 widthTarget = widthSequence;
                                             }
-                                            fl(widthRuntime, widthSequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
+                                            WriteLengthInPoints(widthRuntime, widthSequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
                                             widthOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
                                             output.WriteStringUnchecked("pt;height:");
                                             System.Xml.Xsl.Runtime.XmlQueryOutput heightOutput = output;
@@ -184,7 +184,7 @@
                                                 heightTarget.AddClone(heightNav);
                                                 heightTarget = heightSequence;
                                             }
-                                            fl(heightRuntime, heightSequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
+                                            WriteLengthInPoints(heightRuntime, heightSequence, runtime.TextRtfConstruction("true", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/measures.xsl"));
                                             heightOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
                                             output.WriteStringUnchecked("pt;z-index:");
                                             // z-index is objectCount formatted as an XPath number,
@@ -247,7 +247,7 @@
                                             output.WriteStartElementUnchecked("x", "Anchor", "urn:schemas-microsoft-com:office:excel");
                                             output.StartElementContentUnchecked();
                                             // The Anchor text is gathered into one string and
-                                            // written once, because the calls to fu, fv, fw and fx
+                                            // written once, because the calls to WriteAnchorLeftColumn, WriteAnchorTopRow, WriteAnchorRightColumn and WriteAnchorBottomRow
                                             // each need output redirected to their own temporary
                                             // tree.
                                             System.Xml.Xsl.Runtime.XmlQueryOutput anchorOutput = output;
@@ -258,7 +258,7 @@
                                             // Anchor order is: left column, left offset, top row,
                                             // top offset, right column, right offset, bottom row,
                                             // bottom offset, separated by commas.
-                                            fu(runtime, objectIter.Current);
+                                            WriteAnchorLeftColumn(runtime, objectIter.Current);
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime leftOffsetRuntime = runtime;
@@ -271,7 +271,7 @@
                                                                     * 96.21212))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value);
                                             anchor.Concat(",");
                                             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl", out output);
-                                            fv(runtime, objectIter.Current);
+                                            WriteAnchorTopRow(runtime, objectIter.Current);
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime topOffsetRuntime = runtime;
@@ -282,7 +282,7 @@
                                                                     * 96.21212))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value);
                                             anchor.Concat(",");
                                             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl", out output);
-                                            fw(runtime, objectIter.Current);
+                                            WriteAnchorRightColumn(runtime, objectIter.Current);
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime rightOffsetRuntime = runtime;
@@ -295,7 +295,7 @@
                                                                     * 96.21212))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value);
                                             anchor.Concat(",");
                                             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl", out output);
-                                            fx(runtime, objectIter.Current);
+                                            WriteAnchorBottomRow(runtime, objectIter.Current);
                                             anchor.Concat(runtime.EndRtfConstruction(out output).Value);
                                             anchor.Concat(",");
                                             System.Xml.Xsl.Runtime.XmlQueryRuntime bottomOffsetRuntime = runtime;
@@ -331,13 +331,13 @@
         
         /// <summary>
         /// For every sheet, warns about oversized scenario ranges and about hyperlinks in text
-        /// boxes, passes the sheet on to ys with its 1-based number, and finally calls yr with the
+        /// boxes, passes the sheet on to WriteSheetPartsAndRels with its 1-based number, and finally calls WriteDocumentLevelParts with the
         /// original context.
         /// </summary>
-        private static void yq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+        private static void WritePerSheetAndDocumentParts(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
             System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-            // The sheet number given to ys counts tables across all spreadsheet elements and does
-            // not restart, unlike the position used in yp.
+            // The sheet number given to WriteSheetPartsAndRels counts tables across all spreadsheet elements and does
+            // not restart, unlike the position used in WriteVmlPictureShapes.
             int tableCount = 0;
             System.Xml.XPath.XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl");
             if ((content != null)) {
@@ -362,7 +362,7 @@
                             while (tableIter.MoveNext()) {
                                 tableCount = (tableCount + 1);
                                 // Each scenario's range attribute is split into a start cell and
-                                // an end cell, and each part is passed to nc before the size is
+                                // an end cell, and each part is passed to WriteAbsoluteAddress before the size is
                                 // worked out.
                                 scenarioIter.Create(tableIter.Current, runtime.GetAtomizedName(55), runtime.GetAtomizedName(8));
                                 while (scenarioIter.MoveNext()) {
@@ -373,7 +373,7 @@
                                     rangeStartNav = SyncToNavigator(rangeStartNav, scenarioIter.Current);
                                     // The start cell is the text between the first "." and the
                                     // first ":", so "Sheet1.$A$1:Sheet1.$C$4" gives "$A$1".
-                                    nc(startRuntime, startOuterRuntime.TextRtfConstruction(startInnerRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!rangeStartNav.MoveToAttribute(runtime.GetAtomizedName(56), 
+                                    WriteAbsoluteAddress(startRuntime, startOuterRuntime.TextRtfConstruction(startInnerRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore((!rangeStartNav.MoveToAttribute(runtime.GetAtomizedName(56), 
                                                                 runtime.GetAtomizedName(8)) ? "" : rangeStartNav.Value), ":"), "."), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value, 
                                                 @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
                                     System.Xml.XPath.XPathNavigator rangeStart = runtime.EndRtfConstruction(out output);
@@ -385,7 +385,7 @@
                                     // The end cell is the text after the second ".", so the same
                                     // range gives "$C$4"; a sheet name containing "." would move
                                     // this split.
-                                    nc(endRuntime, endOuterRuntime.TextRtfConstruction(endInnerRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter((!rangeEndNav.MoveToAttribute(runtime.GetAtomizedName(56), 
+                                    WriteAbsoluteAddress(endRuntime, endOuterRuntime.TextRtfConstruction(endInnerRuntime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter((!rangeEndNav.MoveToAttribute(runtime.GetAtomizedName(56), 
                                                                 runtime.GetAtomizedName(8)) ? "" : rangeEndNav.Value), "."), "."), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value, 
                                                 @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
                                     System.Xml.XPath.XPathNavigator rangeEnd = runtime.EndRtfConstruction(out output);
@@ -397,15 +397,15 @@
                                                                 @"$"), "$"), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value))), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl").Value);
                                     System.Xml.Xsl.Runtime.XmlQueryRuntime columnSpanRuntime = runtime;
                                     runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl", out output);
-                                    // A one-letter column goes to mu and a longer one to ne with a
+                                    // A one-letter column goes to WriteColumnLetterValue and a longer one to WriteColumnNumberOfLetters with a
                                     // start value of "0"; both are expected to write the column as
                                     // a number.
                                     if ((System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeEnd.Value, "$"), "$").Length == 1)) {
-                                        mu(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeEnd.Value, "$"), 
+                                        WriteColumnLetterValue(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeEnd.Value, "$"), 
                                                             "$"), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
                                     }
                                     else {
-                                        ne(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeEnd.Value, "$"), 
+                                        WriteColumnNumberOfLetters(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeEnd.Value, "$"), 
                                                             "$"), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"), runtime.TextRtfConstruction("0", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
                                     }
                                     // The end column number is read here; the start column is read
@@ -414,11 +414,11 @@
                                     double endColumn = System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
                                     runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl", out output);
                                     if ((System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeStart.Value, "$"), "$").Length == 1)) {
-                                        mu(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeStart.Value, "$"), 
+                                        WriteColumnLetterValue(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeStart.Value, "$"), 
                                                             "$"), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"));
                                     }
                                     else {
-                                        ne(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeStart.Value, "$"), 
+                                        WriteColumnNumberOfLetters(runtime, runtime.TextRtfConstruction(System.Xml.Xsl.Runtime.XsltFunctions.SubstringBefore(System.Xml.Xsl.Runtime.XsltFunctions.SubstringAfter(rangeStart.Value, "$"), 
                                                             "$"), @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/odf2oox.xsl"), runtime.TextRtfConstruction("0", @"file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
                                     }
                                     // The warning is raised when rowSpan times
@@ -452,15 +452,15 @@
                                 // The sheet is handed on only after both warnings have been
                                 // checked, so the messages for a sheet come before its converted
                                 // content.
-                                ys(runtime, tableIter.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tableCount));
+                                WriteSheetPartsAndRels(runtime, tableIter.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tableCount));
                             }
                         }
                     }
                 }
             }
-            // yr runs once after all sheets, and also when content.xml is missing, in which case
+            // WriteDocumentLevelParts runs once after all sheets, and also when content.xml is missing, in which case
             // it is the only thing done.
-            yr(runtime, context);
+            WriteDocumentLevelParts(runtime, context);
         }
     }
 
