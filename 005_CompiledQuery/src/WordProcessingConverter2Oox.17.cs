@@ -4,16 +4,16 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox
 {
-    private static void lt(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void WriteEditableSectionContent(XmlQueryRuntime runtime, XPathNavigator current)
     {
         XmlQueryOutput output = runtime.Output;
         int position;
         ContentIterator children = default(ContentIterator);
         int plainPosition;
         ContentIterator plainChildren = default(ContentIterator);
-        // When vq is true, the children are wrapped in an editable range open to everyone.
+        // When IsLoadReadonly is true, the children are wrapped in an editable range open to everyone.
         // Otherwise the same children are copied with no markers.
-        if (vq(runtime))
+        if (IsLoadReadonly(runtime))
         {
             // This permStart is an empty marker written before the children, not an element around
             // them. A matching permEnd follows after the children, and the two must stay paired.
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox
                 position++;
                 // Positions start at 1 and are passed as doubles to match XSLT position()
                 // numbering.
-                ui(runtime, children.Current, XsltConvert.ToDouble(position));
+                ApplyDefaultTemplates(runtime, children.Current, XsltConvert.ToDouble(position));
             }
             // The permEnd closes the range opened by permStart above. It is written even when
             // current has no children.
@@ -56,7 +56,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else
         {
-            // The plain branch uses the same 1-based numbering, so ui sees identical positions
+            // The plain branch uses the same 1-based numbering, so ApplyDefaultTemplates sees identical positions
             // whether or not the markers are written.
             plainPosition = 0;
             plainChildren.Create(current);
@@ -67,28 +67,28 @@ public static partial class WordprocessingConverter2Oox
                     break;
                 }
                 plainPosition++;
-                ui(runtime, plainChildren.Current, XsltConvert.ToDouble(plainPosition));
+                ApplyDefaultTemplates(runtime, plainChildren.Current, XsltConvert.ToDouble(plainPosition));
             }
         }
     }
 
-    private static void lu(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void WriteUnprotectedSectionContent(XmlQueryRuntime runtime, XPathNavigator current)
     {
         ContentIterator wrappedChildren = default(ContentIterator), plainChildren = default(ContentIterator);
         XmlQueryOutput output = runtime.Output;
         int position = 0;
         int index;
         // The loop below wraps the children only when this list has at least one entry.
-        IList<XPathNavigator> nodes = vs(runtime);
+        IList<XPathNavigator> nodes = ProtectedSections(runtime);
         index = -1;
         while (index + 1 < nodes.Count)
         {
             index++;
             position++;
             // Only the first node in the list is examined, because the loop always returns or
-            // breaks on its first pass. An empty list, or a true result from vq, skips straight to
+            // breaks on its first pass. An empty list, or a true result from IsLoadReadonly, skips straight to
             // the plain copy without the editable range.
-            if (position == 1 && !vq(runtime))
+            if (position == 1 && !IsLoadReadonly(runtime))
             {
                 output.WriteStartElement("w", "permStart", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -110,7 +110,7 @@ public static partial class WordprocessingConverter2Oox
                         break;
                     }
                     wrappedPosition++;
-                    ui(runtime, wrappedChildren.Current, XsltConvert.ToDouble(wrappedPosition));
+                    ApplyDefaultTemplates(runtime, wrappedChildren.Current, XsltConvert.ToDouble(wrappedPosition));
                 }
                 output.WriteStartElement("w", "permEnd", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -135,11 +135,11 @@ public static partial class WordprocessingConverter2Oox
                 break;
             }
             plainPosition++;
-            ui(runtime, plainChildren.Current, XsltConvert.ToDouble(plainPosition));
+            ApplyDefaultTemplates(runtime, plainChildren.Current, XsltConvert.ToDouble(plainPosition));
         }
     }
 
-    private static void lv(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> styleName,
+    private static void FindDropCapInStyleChain(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> styleName,
     IList<XPathItem> context)
     {
         XmlQueryNodeSequence documents = default(XmlQueryNodeSequence), loadedDocuments = default(XmlQueryNodeSequence);
@@ -194,7 +194,7 @@ public static partial class WordprocessingConverter2Oox
             {
                 // The matches for all style names are merged into one sequence in document order,
                 // with duplicates removed.
-                styleMatches.AddSequence(p(runtime, document, styleName[styleIndex].Value));
+                styleMatches.AddSequence(LookupStyle(runtime, document, styleName[styleIndex].Value));
             }
             rtfOutput.WriteStringUnchecked(styleMatches.MergeSequences().Count != 0 ? "true" : "false");
         }
@@ -239,7 +239,7 @@ public static partial class WordprocessingConverter2Oox
                 styleMatches.Create(runtime);
                 for (int styleIndex = 0; styleIndex < styleName.Count; styleIndex++)
                 {
-                    styleMatches.AddSequence(p(runtime, document, styleName[styleIndex].Value));
+                    styleMatches.AddSequence(LookupStyle(runtime, document, styleName[styleIndex].Value));
                 }
                 IList<XPathNavigator> matches = styleMatches.MergeSequences();
                 if (matches.Count == 0)
@@ -274,7 +274,7 @@ public static partial class WordprocessingConverter2Oox
                     }
                     // All paragraphs under every matching text element are handed over together in
                     // a single call.
-                    lw(runtime, paragraphNodes);
+                    ReportDropCaps(runtime, paragraphNodes);
                 }
                 else
                 {
@@ -298,7 +298,7 @@ public static partial class WordprocessingConverter2Oox
                             // The recursion passes the current document as the new current node
                             // and keeps the original context, so the parent is looked up in the
                             // same file or files.
-                            lv(runtime, document, parentStyles, context);
+                            FindDropCapInStyleChain(runtime, document, parentStyles, context);
                         }
                     }
                 }
@@ -313,12 +313,12 @@ public static partial class WordprocessingConverter2Oox
             if (runtime.XsltFunctions.EqualityOperator(1d, context, comparedFile))
             {
                 stylesFile = XmlQueryItemSequence.CreateOrReuse(stylesFile, XmlILStorageConverter.StringToAtomicValue("styles.xml", 1, runtime));
-                lv(runtime, current, styleName, stylesFile);
+                FindDropCapInStyleChain(runtime, current, styleName, stylesFile);
             }
         }
     }
 
-    private static void lx(XmlQueryRuntime runtime, XPathNavigator count)
+    private static void WriteSpaces(XmlQueryRuntime runtime, XPathNavigator count)
     {
         XmlQueryOutput output = runtime.Output;
         // The padding is written in chunks no longer than spaces. For example, a count of 25 with
@@ -334,11 +334,11 @@ public static partial class WordprocessingConverter2Oox
             output.WriteString(spaces(runtime).Value);
             // The remaining count is handed back as a text node, because the recursive call reads
             // count through its Value.
-            lx(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(count.Value) - XsltConvert.ToDouble(spaces(runtime).Value.Length)), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+            WriteSpaces(runtime, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(count.Value) - XsltConvert.ToDouble(spaces(runtime).Value.Length)), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
         }
     }
 
-    private static void ma(XmlQueryRuntime runtime, XPathNavigator current)
+    private static void WriteReferenceField(XmlQueryRuntime runtime, XPathNavigator current)
     {
         XmlQueryNodeSequence identifiers = default(XmlQueryNodeSequence);
         XPathNavigator identifier = default(XPathNavigator);
@@ -385,14 +385,14 @@ public static partial class WordprocessingConverter2Oox
             }
         }
 
-        // Three checks run in order and stop at the first hit. First the ad lookup on each
+        // Three checks run in order and stop at the first hit. First the LookupReferenceStarts lookup on each
         // identifier, then references of one element kind in the declarations, then references of
         // a second kind. A reference counts only if its attribute equals one of the identifiers
         // exactly.
         bool found = false;
         for (int index = 0; index < identifiers.Count && !found; index++)
         {
-            found = ad(runtime, current, identifiers[index].Value).Count != 0;
+            found = LookupReferenceStarts(runtime, current, identifiers[index].Value).Count != 0;
         }
         for (int index = 0; index < declarations.Count && !found; index++)
         {
@@ -444,8 +444,8 @@ public static partial class WordprocessingConverter2Oox
         output.WriteEndElement();
         output.WriteStartElement("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // The same run properties are written on both the instruction run and the result run.
-        le(runtime, current);
-        mf(runtime, current, identifiers);
+        WriteRunProperties(runtime, current);
+        WriteRefFieldInstruction(runtime, current, identifiers);
         output.WriteEndElement();
         output.WriteStartElement("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.StartElementContentUnchecked();
@@ -459,7 +459,7 @@ public static partial class WordprocessingConverter2Oox
         output.WriteStartElement("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // The result run holds the converted children of current, so the text shown before any
         // field update is the source text.
-        le(runtime, current);
+        WriteRunProperties(runtime, current);
         children.Create(current);
         while (true)
         {
@@ -467,7 +467,7 @@ public static partial class WordprocessingConverter2Oox
             {
                 break;
             }
-            uo(runtime, children.Current);
+            ApplyNoteReferenceTemplates(runtime, children.Current);
         }
 
         output.WriteEndElement();

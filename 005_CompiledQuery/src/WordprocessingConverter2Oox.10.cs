@@ -7,7 +7,7 @@ public static partial class WordprocessingConverter2Oox {
     /// that style's parent attribute and resolves again. It writes nothing when no style is found
     /// anywhere, or when the property is missing and no usable parent exists.
     /// </summary>
-    private static void ia(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> styleNames, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> attributeName, string context) {
+    private static void WriteParagraphStyleProperty(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> styleNames, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> attributeName, string context) {
         System.Xml.Xsl.Runtime.DodSequenceMerge nameMerge = default(System.Xml.Xsl.Runtime.DodSequenceMerge);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence styles = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.DodSequenceMerge styleMerge = default(System.Xml.Xsl.Runtime.DodSequenceMerge);
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox {
                 System.Xml.XPath.XPathNavigator styleNameNode = styleNames[nameIndex];
                 // Each name can match in several places. The merge joins the per-name results into
                 // one document-ordered list, so the count below reflects all names together.
-                nameMerge.AddSequence(p(runtime, stylesDocument, styleNameNode.Value));
+                nameMerge.AddSequence(LookupStyle(runtime, stylesDocument, styleNameNode.Value));
             }
             rtfOutput.WriteStringUnchecked(((nameMerge.MergeSequences().Count != 0) ? @"true" : @"false"));
         }
@@ -62,7 +62,7 @@ public static partial class WordprocessingConverter2Oox {
                         break;
                     }
                     styleName = styleNames[styleNameIndex];
-                    styleMerge.AddSequence(p(runtime, styleDocument, styleName.Value));
+                    styleMerge.AddSequence(LookupStyle(runtime, styleDocument, styleName.Value));
                 }
                 int matchIndex;
                 System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> matches = styleMerge.MergeSequences();
@@ -188,7 +188,7 @@ public static partial class WordprocessingConverter2Oox {
                             // The recursion keeps the same context document, so inheritance is
                             // resolved within the document where the child style was found. The
                             // return stops this level from writing a value of its own.
-                            ia(recursionRuntime, parentNames, attributeName, context);
+                            WriteParagraphStyleProperty(recursionRuntime, parentNames, attributeName, context);
                             return;
                         }
                     }
@@ -229,7 +229,7 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         else if ((string.Equals(context, @"styles.xml") == false)) {
-            ia(runtime, styleNames, attributeName, "styles.xml");
+            WriteParagraphStyleProperty(runtime, styleNames, attributeName, "styles.xml");
             return;
         }
     }
@@ -239,7 +239,7 @@ public static partial class WordprocessingConverter2Oox {
     /// of content.xml. When content.xml is unavailable the result is an empty w:fonts element, not
     /// an error.
     /// </summary>
-    private static void ib(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+    private static void WriteFontTable(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.ElementContentIterator documentIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator fontFaceDeclsIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator fontFaceIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -262,9 +262,9 @@ public static partial class WordprocessingConverter2Oox {
                         if ((fontFaceIterator.MoveNext() == false)) {
                             break;
                         }
-                        // Each font face is handed to uv. The root element is always closed below,
+                        // Each font face is handed to WriteFontFace. The root element is always closed below,
                         // whether or not any faces were written.
-                        uv(runtime, fontFaceIterator.Current);
+                        WriteFontFace(runtime, fontFaceIterator.Current);
                     }
                 }
             }
@@ -277,7 +277,7 @@ public static partial class WordprocessingConverter2Oox {
     /// attribute when it is usable, otherwise from the face's own name attribute. Charset, family
     /// class and pitch are then added.
     /// </summary>
-    private static void ic(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator fontFace) {
+    private static void WriteFontTableEntry(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator fontFace) {
         System.Xml.XPath.XPathNavigator styleNameNavigator = default(System.Xml.XPath.XPathNavigator);
         System.Xml.XPath.XPathNavigator emptyFamilyNavigator = default(System.Xml.XPath.XPathNavigator);
         System.Xml.XPath.XPathNavigator symbolNavigator = default(System.Xml.XPath.XPathNavigator);
@@ -413,7 +413,7 @@ public static partial class WordprocessingConverter2Oox {
     /// the family list of the first face that has one. If no face has a family, it is the first
     /// reference name in document order. An empty list writes an empty string.
     /// </summary>
-    private static void id(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> fontName) {
+    private static void WriteFontName(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator contextNode, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> fontName) {
         System.Xml.Xsl.Runtime.DodSequenceMerge fontMerge = default(System.Xml.Xsl.Runtime.DodSequenceMerge);
         System.Xml.XPath.XPathNavigator familyNavigator = default(System.Xml.XPath.XPathNavigator);
         System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> distinctNames = default(System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>);
@@ -448,7 +448,7 @@ public static partial class WordprocessingConverter2Oox {
                     break;
                 }
                 System.Xml.XPath.XPathNavigator lookupName = fontName[lookupIndex];
-                fontMerge.AddSequence(q(runtime, contextNode, lookupName.Value));
+                fontMerge.AddSequence(LookupFontFace(runtime, contextNode, lookupName.Value));
             }
             System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> fontFaces = fontMerge.MergeSequences();
             bool hasFamily = false;
@@ -476,7 +476,7 @@ public static partial class WordprocessingConverter2Oox {
                         break;
                     }
                     System.Xml.XPath.XPathNavigator familyLookupName = fontName[familyLookupIndex];
-                    familyMerge.AddSequence(q(runtime, contextNode, familyLookupName.Value));
+                    familyMerge.AddSequence(LookupFontFace(runtime, contextNode, familyLookupName.Value));
                 }
                 System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> familyFaces = familyMerge.MergeSequences();
                 string family = string.Empty;
@@ -520,9 +520,9 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the w:hdr root with the relationship, drawing and VML prefixes declared up front.
-    /// This lets content written by ui use them without repeating declarations on nested elements.
+    /// This lets content written by ApplyDefaultTemplates use them without repeating declarations on nested elements.
     /// </summary>
-    private static void ie(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator headerNode) {
+    private static void WriteHeader(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator headerNode) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "hdr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -533,15 +533,15 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
         // The content is written between the root's start and end, so the declarations above must
         // come before this call.
-        ui(runtime, headerNode, 1);
+        ApplyDefaultTemplates(runtime, headerNode, 1);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Footer counterpart of the header writer. It uses the same namespace set and the same ui
+    /// Footer counterpart of the header writer. It uses the same namespace set and the same ApplyDefaultTemplates
     /// call, and differs only in the w:ftr root.
     /// </summary>
-    private static void ig(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator footerNode) {
+    private static void WriteFooter(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator footerNode) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "ftr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -550,7 +550,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
         output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-        ui(runtime, footerNode, 1);
+        ApplyDefaultTemplates(runtime, footerNode, 1);
         output.WriteEndElement();
     }
 }

@@ -9,7 +9,7 @@ using System.Collections.Generic;
 #pragma warning disable 1591
 
 public static partial class WordprocessingConverter2Oox {
-  private static void ii(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+  private static void WriteHeaderReferences(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
     const string StylesBaseUri = @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-header-footer.xsl";
     const string WordNamespace = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
     const string RelationshipsNamespace = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
@@ -200,6 +200,6 @@ public static partial class WordprocessingConverter2Oox {
       }
     }
     // Runs even when the context has no header, and passes along the left-pages result.
-    rx(runtime, hasLeftPages, context);
+    WriteFooterReferences(runtime, hasLeftPages, context);
   }
 }

@@ -40,7 +40,7 @@ static public partial class WordprocessingConverter2Oox
 
     /// <summary>
     /// Writes a w:fldSimple element with the given instruction. It then passes each content node of
-    /// context to um, so any existing text becomes the field's content.
+    /// context to ApplyRunTemplates, so any existing text becomes the field's content.
     /// </summary>
     private static void WriteSimpleField(XmlQueryRuntime runtime, XPathNavigator context, string instruction)
     {
@@ -60,7 +60,7 @@ static public partial class WordprocessingConverter2Oox
         content.Create(context);
         while (content.MoveNext())
         {
-            um(runtime, content.Current);
+            ApplyRunTemplates(runtime, content.Current);
         }
         output.WriteEndElement();
     }
@@ -96,7 +96,7 @@ static public partial class WordprocessingConverter2Oox
 
             // The three groups are written in this fixed order. Reordering these calls changes the
             // order of relationships in the output.
-            bm(runtime, SelectFromSamePage(runtime, z(runtime, styles, ""), pageName, nodeName));
+            WriteHyperlinkRelationships(runtime, SelectFromSamePage(runtime, ListHyperlinks(runtime, styles, ""), pageName, nodeName));
 
             List<XPathNavigator> firstNodes = new List<XPathNavigator>();
             List<XPathNavigator> secondNodes = new List<XPathNavigator>();
@@ -127,9 +127,9 @@ static public partial class WordprocessingConverter2Oox
             }
             // Merging puts the nodes from both descendant filters back into document order with
             // duplicates removed, instead of writing all of one kind before the other.
-            bi(runtime, MergeInDocumentOrder(runtime, firstNodes, secondNodes));
+            WriteOleImageRelationships(runtime, MergeInDocumentOrder(runtime, firstNodes, secondNodes));
 
-            bl(runtime, SelectFromSamePage(runtime, l(runtime, styles, ""), pageName, nodeName));
+            WriteImageRelationships(runtime, SelectFromSamePage(runtime, ListLinkedImages(runtime, styles, ""), pageName, nodeName));
         }
         output.WriteEndElement();
     }
@@ -298,7 +298,7 @@ static public partial class WordprocessingConverter2Oox
             WriteStartZipEntry(output, string.Concat("word/header", number, ".xml"));
             // Each zip entry element opened by WriteStartZipEntry is closed right after its
             // content is written. Without that, entries would nest inside one another.
-            ie(runtime, headers[i]);
+            WriteHeader(runtime, headers[i]);
             output.WriteEndElement();
             WriteStartZipEntry(output, string.Concat("word/_rels/header", number, ".xml.rels"));
             WriteHeaderFooterRelationships(runtime, headers[i]);
@@ -310,7 +310,7 @@ static public partial class WordprocessingConverter2Oox
         {
             string number = XsltConvert.ToString(XsltConvert.ToDouble(i + 1));
             WriteStartZipEntry(output, string.Concat("word/footer", number, ".xml"));
-            ig(runtime, footers[i]);
+            WriteFooter(runtime, footers[i]);
             output.WriteEndElement();
             WriteStartZipEntry(output, string.Concat("word/_rels/footer", number, ".xml.rels"));
             WriteHeaderFooterRelationships(runtime, footers[i]);

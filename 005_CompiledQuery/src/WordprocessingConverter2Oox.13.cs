@@ -14,7 +14,7 @@ public static partial class WordprocessingConverter2Oox
     /// one normal note per entry returned by s. Ids 0 and 1 are taken by the two separator notes,
     /// so normal notes start at 2.
     /// </summary>
-    private static void iu(XmlQueryRuntime n)
+    private static void WriteFootnotesPart(XmlQueryRuntime n)
     {
         ElementContentIterator rootChildren = default(ElementContentIterator);
         ElementContentIterator stylesChildren = default(ElementContentIterator);
@@ -38,10 +38,10 @@ public static partial class WordprocessingConverter2Oox
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
         output.WriteStartElementUnchecked("w", "p", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        // Checked start: iv writes this paragraph's properties and may add attributes or content,
+        // Checked start: WriteSeparatorParagraphSpacing writes this paragraph's properties and may add attributes or content,
         // so the writer must track state here.
         output.WriteStartElement("w", "pPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        iv(n);
+        WriteSeparatorParagraphSpacing(n);
         output.WriteEndElement();
         output.WriteStartElementUnchecked("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.StartElementContentUnchecked();
@@ -165,7 +165,7 @@ public static partial class WordprocessingConverter2Oox
         if (contentDocument != null)
         {
             int noteNumber = 0;
-            IList<XPathNavigator> notes = s(n, contentDocument, "");
+            IList<XPathNavigator> notes = ListFootnotes(n, contentDocument, "");
             for (int noteIndex = 0; noteIndex < notes.Count; noteIndex++)
             {
                 XPathNavigator note = notes[noteIndex];
@@ -198,7 +198,7 @@ public static partial class WordprocessingConverter2Oox
                 while (noteBodyItems.MoveNext())
                 {
                     bodyPosition = bodyPosition + 1;
-                    ui(n, noteBodyItems.Current, XsltConvert.ToDouble(bodyPosition));
+                    ApplyDefaultTemplates(n, noteBodyItems.Current, XsltConvert.ToDouble(bodyPosition));
                 }
                 output.WriteEndElement();
             }
@@ -209,7 +209,7 @@ public static partial class WordprocessingConverter2Oox
     /// Writes w:footnotePr for renderXsl. wide is a node list; its first node whose value is "yes"
     /// adds the footnote id 0 and id 1 entries.
     /// </summary>
-    private static void iw(XmlQueryRuntime n, XPathNavigator renderXsl, IList<XPathNavigator> wide)
+    private static void WriteFootnoteProperties(XmlQueryRuntime n, XPathNavigator renderXsl, IList<XPathNavigator> wide)
     {
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         XPathNavigator ancestorAttribute = null;
@@ -262,7 +262,7 @@ public static partial class WordprocessingConverter2Oox
         {
             output.WriteStartElement("w", "numFmt", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            // The number format attribute is handed to jq as a one-node sequence, and jq writes
+            // The number format attribute is handed to WriteNumberFormat as a one-node sequence, and WriteNumberFormat writes
             // the w:val text.
             formatSequence = XmlQueryNodeSequence.CreateOrReuse(formatSequence);
             attribute = SyncToNavigator(attribute, renderXsl);
@@ -270,7 +270,7 @@ public static partial class WordprocessingConverter2Oox
             {
                 formatSequence.AddClone(attribute);
             }
-            jq(n, formatSequence);
+            WriteNumberFormat(n, formatSequence);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
@@ -385,7 +385,7 @@ public static partial class WordprocessingConverter2Oox
     /// Writes a footnote reference only when renderXsl has no ancestor matching the name filter.
     /// Otherwise nothing is written.
     /// </summary>
-    private static void ix(XmlQueryRuntime n, XPathNavigator renderXsl)
+    private static void WriteFootnoteReference(XmlQueryRuntime n, XPathNavigator renderXsl)
     {
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         XmlQueryNodeSequence idSequence = null;
@@ -399,13 +399,13 @@ public static partial class WordprocessingConverter2Oox
             output.WriteStartAttributeUnchecked("w", "id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             idSequence = XmlQueryNodeSequence.CreateOrReuse(idSequence);
             attribute = SyncToNavigator(attribute, renderXsl);
-            // qr receives the attribute as a sequence, and an empty sequence when the attribute is
+            // WriteNoteReferenceId receives the attribute as a sequence, and an empty sequence when the attribute is
             // absent. It writes the id text.
             if (attribute.MoveToAttribute(n.GetAtomizedName(48), n.GetAtomizedName(21)))
             {
                 idSequence.AddClone(attribute);
             }
-            qr(n, renderXsl, renderXsl, idSequence);
+            WriteNoteReferenceId(n, renderXsl, renderXsl, idSequence);
             output.WriteEndAttributeUnchecked();
             // customMarkFollows must be written before the element is closed, because attributes
             // cannot follow content or an end tag.
@@ -454,10 +454,10 @@ public static partial class WordprocessingConverter2Oox
         }
     }
     /// <summary>
-    /// Writes the relationships entries for the footnotes part. Candidates from z go to bm first,
-    /// then candidates from l go to bl; the order of the entries follows that sequence.
+    /// Writes the relationships entries for the footnotes part. Candidates from z go to WriteHyperlinkRelationships first,
+    /// then candidates from l go to WriteImageRelationships; the order of the entries follows that sequence.
     /// </summary>
-    private static void iy(XmlQueryRuntime n)
+    private static void WriteFootnotesRelationships(XmlQueryRuntime n)
     {
         XmlQueryNodeSequence firstNotes = null;
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
@@ -471,7 +471,7 @@ public static partial class WordprocessingConverter2Oox
         if (contentDocument != null)
         {
             firstNotes = XmlQueryNodeSequence.CreateOrReuse(firstNotes);
-            IList<XPathNavigator> firstCandidates = z(n, contentDocument, "");
+            IList<XPathNavigator> firstCandidates = ListHyperlinks(n, contentDocument, "");
             for (int candidateIndex = 0; candidateIndex < firstCandidates.Count; candidateIndex++)
             {
                 XPathNavigator candidate = firstCandidates[candidateIndex];
@@ -488,9 +488,9 @@ public static partial class WordprocessingConverter2Oox
                     }
                 }
             }
-            bm(n, firstNotes);
+            WriteHyperlinkRelationships(n, firstNotes);
             secondNotes = XmlQueryNodeSequence.CreateOrReuse(secondNotes);
-            IList<XPathNavigator> secondCandidates = l(n, contentDocument, "");
+            IList<XPathNavigator> secondCandidates = ListLinkedImages(n, contentDocument, "");
             for (int candidateIndex = 0; candidateIndex < secondCandidates.Count; candidateIndex++)
             {
                 XPathNavigator candidate = secondCandidates[candidateIndex];
@@ -505,14 +505,14 @@ public static partial class WordprocessingConverter2Oox
                     }
                 }
             }
-            bl(n, secondNotes);
+            WriteImageRelationships(n, secondNotes);
         }
         output.WriteEndElement();
     }
     /// <summary>
     /// Writes one w:abstractNum for list style t.
     /// </summary>
-    private static void iz(XmlQueryRuntime n, XPathNavigator t, double offset)
+    private static void WriteListStyleAbstractNumbering(XmlQueryRuntime n, XPathNavigator t, double offset)
     {
         PrecedingSiblingDocOrderIterator precedingSiblings = default(PrecedingSiblingDocOrderIterator);
         UnionIterator outerUnion = default(UnionIterator);
@@ -522,7 +522,7 @@ public static partial class WordprocessingConverter2Oox
         ElementContentIterator thirdChildren = default(ElementContentIterator);
         XmlQueryOutput output = n.Output;
         output.WriteStartElement("w", "abstractNum", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        // The namespaces are declared once on this element so that levels written by uw can use
+        // The namespaces are declared once on this element so that levels written by WriteListStyleLevel can use
         // these prefixes without redeclaring them.
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -613,7 +613,7 @@ public static partial class WordprocessingConverter2Oox
                 default:
                     // Each merged node is written once, in document order. Passing null back tells
                     // the outer union to produce its next node.
-                    uw(n, outerUnion.Current);
+                    WriteListStyleLevel(n, outerUnion.Current);
                     outerInput = null;
                     break;
             }

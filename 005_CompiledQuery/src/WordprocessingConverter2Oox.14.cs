@@ -1,5 +1,5 @@
 public static partial class WordprocessingConverter2Oox {
-    private static void ja(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double offset) {
+    private static void WriteListStyleNumbering(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double offset) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output;
         output = runtime.Output;
         output.WriteStartElement("w", "num", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -39,7 +39,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteEndElementUnchecked("w", "abstractNumId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElement();
     }
-    private static void jb(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> style) {
+    private static void WriteNumberingLevel(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> style) {
         System.Xml.Xsl.Runtime.ElementContentIterator alignmentProperties = new System.Xml.Xsl.Runtime.ElementContentIterator();
         System.Xml.XPath.XPathNavigator alignmentAttribute = null;
         System.Xml.Xsl.Runtime.ElementContentIterator secondAlignmentProperties = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -117,7 +117,7 @@ public static partial class WordprocessingConverter2Oox {
                 bulletCharOutput.WriteStringUnchecked(((!bulletCharAttribute.MoveToAttribute(runtime.GetAtomizedName(279), runtime.GetAtomizedName(21))) ? "" : bulletCharAttribute.Value));
                 output.WriteEndAttributeUnchecked();
                 output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-                jm(runtime, current);
+                WriteBulletCharacter(runtime, current);
                 output.WriteEndAttributeUnchecked();
                 output.WriteEndElement();
             }
@@ -162,7 +162,7 @@ public static partial class WordprocessingConverter2Oox {
                 System.Xml.Xsl.Runtime.XmlQueryNodeSequence firstMeasureArgument;
                 firstMeasureArgument = firstMeasureSequence;
                 firstTrueSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(firstTrueSequence, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/measures.xsl"));
-                rc(firstConvertRuntime, firstMeasureArgument, firstTrueSequence);
+                WriteMeasureInTwips(firstConvertRuntime, firstMeasureArgument, firstTrueSequence);
                 double firstMeasure;
                 firstMeasure = System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
@@ -186,7 +186,7 @@ public static partial class WordprocessingConverter2Oox {
                 System.Xml.Xsl.Runtime.XmlQueryNodeSequence secondMeasureArgument;
                 secondMeasureArgument = secondMeasureSequence;
                 secondTrueSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(secondTrueSequence, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/measures.xsl"));
-                rc(secondConvertRuntime, secondMeasureArgument, secondTrueSequence);
+                WriteMeasureInTwips(secondConvertRuntime, secondMeasureArgument, secondTrueSequence);
                 suffixOutput.WriteStringUnchecked(((!(firstMeasure > System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value))) ? "tab" : "nothing"));
                 output.WriteEndAttributeUnchecked();
                 output.StartElementContentUnchecked();
@@ -199,7 +199,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndElementUnchecked("w", "lvlText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteStartElementUnchecked("w", "lvlPicBulletId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-                ji(runtime, current);
+                WritePictureBulletNumber(runtime, current);
                 output.WriteEndAttributeUnchecked();
                 output.StartElementContentUnchecked();
                 output.WriteEndElementUnchecked("w", "lvlPicBulletId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -209,11 +209,11 @@ public static partial class WordprocessingConverter2Oox {
             string numberLocalName;
             numberLocalName = current.LocalName;
             if (string.Equals(((numberPrefix.Length != 0) ? (numberPrefix + ":" + numberLocalName) : numberLocalName), "text:list-level-style-number")) {
-                jo(runtime, current, style);
+                WriteNumberedLevelFormat(runtime, current, style);
             }
-            jl(runtime, current);
+            WriteLevelJustification(runtime, current);
             output.WriteStartElement("w", "pPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            jj(runtime, current);
+            WriteLevelIndentation(runtime, current);
             output.WriteEndElement();
             string fontPrefix;
             fontPrefix = current.Prefix;
@@ -225,16 +225,16 @@ public static partial class WordprocessingConverter2Oox {
                 System.Xml.XPath.XPathNavigator bulletNode;
                 bulletNode = current;
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-                jm(runtime, current);
-                jn(bulletRuntime, bulletNode, runtime.EndRtfConstruction(out output));
+                WriteBulletCharacter(runtime, current);
+                WriteBulletLevelRunProperties(bulletRuntime, bulletNode, runtime.EndRtfConstruction(out output));
             }
             else {
-                jk(runtime, current);
+                WriteLevelFontRunProperties(runtime, current);
             }
             output.WriteEndElement();
         }
     }
-    private static void jc(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+    private static void WriteOutlineNumbering(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output;
         output = runtime.Output;
         output.WriteStartElement("w", "num", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -256,7 +256,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteEndElementUnchecked("w", "abstractNumId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElement();
     }
-    private static void jd(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void WriteOutlineAbstractNumbering(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output;
         output = runtime.Output;
         output.WriteStartElement("w", "abstractNum", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -269,10 +269,10 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartAttributeUnchecked("w", "abstractNumId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStringUnchecked("1");
         output.WriteEndAttributeUnchecked();
-        js(runtime, current, 0);
+        WriteNumberingLevelsFrom(runtime, current, 0);
         output.WriteEndElement();
     }
-    private static void je(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double offset) {
+    private static void WriteRestartingListAbstractNumbering(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double offset) {
         System.Xml.XPath.XPathNavigator ownStyleCheck = null, parentNavigator = null, grandparentNavigator = null, grandparentStyle = null, ownStyle = null;
         System.Xml.Xsl.Runtime.XmlQueryOutput output;
         output = runtime.Output;
@@ -309,22 +309,22 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartAttributeUnchecked("w", "abstractNumId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         System.Xml.Xsl.Runtime.XmlQueryOutput abstractNumIdOutput;
         abstractNumIdOutput = output;
-        // The restarting lists (ab) before this one in document order, wherever they stand.
+        // The restarting lists (ListRestartingLists) before this one in document order, wherever they stand.
         int precedingCount;
         precedingCount = 0;
         System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> restartingLists;
-        restartingLists = ab(runtime, current, "");
+        restartingLists = ListRestartingLists(runtime, current, "");
         while (precedingCount < restartingLists.Count && !restartingLists[precedingCount].IsSamePosition(current)) {
             precedingCount = precedingCount + 1;
         }
         abstractNumIdOutput.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.Runtime.XsltConvert.ToDouble(precedingCount) + 2) + offset)));
         output.WriteEndAttributeUnchecked();
-        if (((t(runtime, current, styleName.Value)).Count == 0)) {
+        if (((LookupListStyle(runtime, current, styleName.Value)).Count == 0)) {
             System.Xml.XPath.XPathNavigator stylesDocument;
             stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
-            if (stylesDocument != null && ((t(runtime, stylesDocument, styleName.Value)).Count != 0)) {
+            if (stylesDocument != null && ((LookupListStyle(runtime, stylesDocument, styleName.Value)).Count != 0)) {
                 System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> stylesListStyles;
-                stylesListStyles = t(runtime, stylesDocument, styleName.Value);
+                stylesListStyles = LookupListStyle(runtime, stylesDocument, styleName.Value);
                 for (int index = 0; index < stylesListStyles.Count; index++) {
                     System.Xml.XPath.XPathNavigator levelStyle;
                     levelStyle = stylesListStyles[index].Clone();
@@ -335,7 +335,7 @@ public static partial class WordprocessingConverter2Oox {
                                 && (levelStyle.LocalName == runtime.GetAtomizedName(276)
                                     || levelStyle.LocalName == runtime.GetAtomizedName(277)
                                     || levelStyle.LocalName == runtime.GetAtomizedName(51))) {
-                                uw(runtime, levelStyle);
+                                WriteListStyleLevel(runtime, levelStyle);
                             }
                         } while (levelStyle.MoveToNext());
                     }
@@ -344,7 +344,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         else {
             System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> listStyles;
-            listStyles = t(runtime, current, styleName.Value);
+            listStyles = LookupListStyle(runtime, current, styleName.Value);
             for (int index = 0; index < listStyles.Count; index++) {
                 System.Xml.XPath.XPathNavigator levelStyle;
                 levelStyle = listStyles[index].Clone();
@@ -355,7 +355,7 @@ public static partial class WordprocessingConverter2Oox {
                             && (levelStyle.LocalName == runtime.GetAtomizedName(276)
                                 || levelStyle.LocalName == runtime.GetAtomizedName(277)
                                 || levelStyle.LocalName == runtime.GetAtomizedName(51))) {
-                            uw(runtime, levelStyle);
+                            WriteListStyleLevel(runtime, levelStyle);
                         }
                     } while (levelStyle.MoveToNext());
                 }

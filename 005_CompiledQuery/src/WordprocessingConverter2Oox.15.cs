@@ -3,7 +3,7 @@ using System.CodeDom.Compiler;
 public static partial class WordprocessingConverter2Oox
 {
 
-    private static void ke(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator level, System.Xml.XPath.XPathNavigator listStyleName) { 
+    private static void WriteDisplayedLevels(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator level, System.Xml.XPath.XPathNavigator listStyleName) { 
       System.Xml.Xsl.Runtime.XmlQueryOutput by = n.Output;
       if (string.Equals(listStyleName.Value, "") || string.Equals(listStyleName.Value, "outline-style")) {
         System.Xml.XPath.XPathNavigator cx = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox
           }
         }
       } else {
-        System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wh = t(n, @as, listStyleName.Value);
+        System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wh = LookupListStyle(n, @as, listStyleName.Value);
         System.Xml.XPath.XPathNavigator wk = null;
         System.Xml.XPath.XPathNavigator wl = null;
         bool foundInContext = false;
@@ -64,7 +64,7 @@ public static partial class WordprocessingConverter2Oox
         } else {
           System.Xml.XPath.XPathNavigator wm = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
           if (wm != null) {
-            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wp = t(n, wm, listStyleName.Value);
+            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wp = LookupListStyle(n, wm, listStyleName.Value);
             string xl = "1";
             if (wp.Count > 0) {
               System.Xml.XPath.XPathNavigator ws = null;
@@ -87,7 +87,7 @@ public static partial class WordprocessingConverter2Oox
         }
       }
     }
-    private static void kf(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator defaultOutlineLevel, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator minLabelDistanceTwip, System.Xml.XPath.XPathNavigator minLabelWidthTwip, System.Xml.XPath.XPathNavigator spaceBeforeTwip) { 
+    private static void WriteListParagraphIndent(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator defaultOutlineLevel, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator minLabelDistanceTwip, System.Xml.XPath.XPathNavigator minLabelWidthTwip, System.Xml.XPath.XPathNavigator spaceBeforeTwip) { 
       System.Xml.Xsl.Runtime.XmlQueryOutput by = n.Output;
       double outlineLevel = System.Xml.Xsl.Runtime.XsltConvert.ToDouble(defaultOutlineLevel.Value);
       bool plainIndent = false;

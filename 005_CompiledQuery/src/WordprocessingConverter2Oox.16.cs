@@ -13,7 +13,7 @@ public static partial class WordprocessingConverter2Oox
 {
 
     /// <summary>
-    /// Builds the numbering relationships part by running bl over content.xml first and then
+    /// Builds the numbering relationships part by running WriteImageRelationships over content.xml first and then
     /// styles.xml. Either missing source is skipped without error, and the root element is still
     /// written.
     /// </summary>
@@ -40,13 +40,13 @@ public static partial class WordprocessingConverter2Oox
         XPathNavigator value_1 = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
         if ((value_1 != null))
         {
-            bl(runtime, v(runtime, value_1, ""));
+            WriteImageRelationships(runtime, ListImageBulletLevels(runtime, value_1, ""));
         }
 
         XPathNavigator value_2 = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
         if ((value_2 != null))
         {
-            bl(runtime, v(runtime, value_2, ""));
+            WriteImageRelationships(runtime, ListImageBulletLevels(runtime, value_2, ""));
         }
 
         output.WriteEndElement();
@@ -87,7 +87,7 @@ public static partial class WordprocessingConverter2Oox
 
             DodSequenceMerge seqmerge_4 = default(DodSequenceMerge);
             seqmerge_4.Create(runtime);
-            IList<XPathNavigator> list_7 = vo(runtime);
+            IList<XPathNavigator> list_7 = FirstMasterPages(runtime);
             XPathNavigator styleAttribute = null;
 
             for (int index_8 = 0; index_8 < list_7.Count; index_8++)
@@ -97,7 +97,7 @@ public static partial class WordprocessingConverter2Oox
                 // The merged result keeps document order, and only its first node is looked at.
                 if (styleAttribute.MoveToAttribute(runtime.GetAtomizedName(113), runtime.GetAtomizedName(8)))
                 {
-                    seqmerge_4.AddSequence(d(runtime, value_1, styleAttribute.Value));
+                    seqmerge_4.AddSequence(LookupPageLayout(runtime, value_1, styleAttribute.Value));
                 }
             }
 
@@ -165,7 +165,7 @@ public static partial class WordprocessingConverter2Oox
                 // numbers are.
                 value_31 = value_31 + 1;
 
-                ui(runtime, iterator_33.Current, XsltConvert.ToDouble(value_31));
+                ApplyDefaultTemplates(runtime, iterator_33.Current, XsltConvert.ToDouble(value_31));
             }
         }
 
@@ -173,8 +173,8 @@ public static partial class WordprocessingConverter2Oox
     }
 
     /// <summary>
-    /// Writes w:body. The permStart and permEnd markers only appear together, when vq is false and
-    /// vs is non-empty, and both conditions are checked twice, once around each marker.
+    /// Writes w:body. The permStart and permEnd markers only appear together, when IsLoadReadonly is false and
+    /// ProtectedSections is non-empty, and both conditions are checked twice, once around each marker.
     /// </summary>
     private static void WriteBody(XmlQueryRuntime runtime, XPathNavigator position)
     {
@@ -193,9 +193,9 @@ public static partial class WordprocessingConverter2Oox
 
         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
 
-        if (!(vq(runtime)))
+        if (!(IsLoadReadonly(runtime)))
         {
-            IList<XPathNavigator> list_38 = vs(runtime);
+            IList<XPathNavigator> list_38 = ProtectedSections(runtime);
 
             if (list_38.Count > 0)
             {
@@ -224,12 +224,12 @@ public static partial class WordprocessingConverter2Oox
         {
             value_47 = value_47 + 1;
 
-            ui(runtime, iterator_48.Current, XsltConvert.ToDouble(value_47));
+            ApplyDefaultTemplates(runtime, iterator_48.Current, XsltConvert.ToDouble(value_47));
         }
 
-        if (!(vq(runtime)))
+        if (!(IsLoadReadonly(runtime)))
         {
-            IList<XPathNavigator> list_53 = vs(runtime);
+            IList<XPathNavigator> list_53 = ProtectedSections(runtime);
 
             if (list_53.Count > 0)
             {
@@ -239,16 +239,16 @@ public static partial class WordprocessingConverter2Oox
             }
         }
 
-        // bp runs after all content and after permEnd, so what it writes ends the body, before the
+        // WriteBodySectionProperties runs after all content and after permEnd, so what it writes ends the body, before the
         // closing tag.
-        bp(runtime);
+        WriteBodySectionProperties(runtime);
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// Writes one w:p. The order is fixed by the schema: the paragraph mark properties through bq,
+    /// Writes one w:p. The order is fixed by the schema: the paragraph mark properties through ReportTrackedFormatChanges,
     /// then w:pPr, then bookmarks and section content, then the runs, and after the paragraph
-    /// closes, whatever bt adds.
+    /// closes, whatever WritePageBreakAfterAsParagraph adds.
     /// </summary>
     private static void WriteParagraph(XmlQueryRuntime runtime, XPathNavigator o, Double numberOfSections, IList<XPathItem> level, IList<XPathItem> isFirstRow)
     {
@@ -272,7 +272,7 @@ public static partial class WordprocessingConverter2Oox
 
         ParentIterator iterator_62 = default(ParentIterator);
         iterator_62.Create(o, runtime.GetNameFilter(72));
-        // Paragraphs under an ancestor matching name filter 72 skip this step. For all others, lv
+        // Paragraphs under an ancestor matching name filter 72 skip this step. For all others, FindDropCapInStyleChain
         // gets the style attribute, when present, and the name of the part it came from.
         if (!iterator_62.MoveNext())
         {
@@ -293,23 +293,23 @@ public static partial class WordprocessingConverter2Oox
             string sourceFile = rootIterator.MoveNext() ? "styles.xml" : "content.xml";
 
             XmlQueryNodeSequence sourceSeq = XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction(sourceFile, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
-            lv(runtime, o, attributeSeq, sourceSeq);
+            FindDropCapInStyleChain(runtime, o, attributeSeq, sourceSeq);
         }
 
-        bq(runtime, o);
+        ReportTrackedFormatChanges(runtime, o);
 
         output.WriteStartElement("w", "pPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
-        // kr writes the paragraph properties and is the only place that receives the section
-        // count, level and first-row flags. ns is added only outside the name-filter-73 context,
-        // the same context WriteParagraphContent hands to mm.
-        kr(runtime, o, numberOfSections, level, isFirstRow);
+        // WriteParagraphProperties writes the paragraph properties and is the only place that receives the section
+        // count, level and first-row flags. WriteSectionEndProperties is added only outside the name-filter-73 context,
+        // the same context WriteParagraphContent hands to WriteIndexBodyParagraph.
+        WriteParagraphProperties(runtime, o, numberOfSections, level, isFirstRow);
 
         ParentIterator iterator_63 = default(ParentIterator);
         iterator_63.Create(o, runtime.GetNameFilter(73));
         if (!iterator_63.MoveNext())
         {
-            ns(runtime, o);
+            WriteSectionEndProperties(runtime, o);
         }
 
         output.WriteEndElement();
@@ -335,10 +335,10 @@ public static partial class WordprocessingConverter2Oox
         // generated id, and only when such an element exists.
         if (found && string.Equals(runtime.GenerateId(o), firstParaId(runtime)))
         {
-            gb(runtime, o);
+            WriteUserFieldDeclarations(runtime, o);
         }
 
-        el(runtime, o);
+        WriteHeadingRefBookmark(runtime, o);
 
         // The table-of-contents bookmark is passed the paragraph's style attribute, when it has
         // one, so the call is skipped entirely while the count is zero.
@@ -351,15 +351,15 @@ public static partial class WordprocessingConverter2Oox
             {
                 currentPosSeq.AddClone(currentPosNav);
             }
-            me(runtime, o, parameter_75, "", currentPosSeq);
+            WriteTocBookmarksForHeading(runtime, o, parameter_75, "", currentPosSeq);
         }
 
-        kq(runtime, o);
+        WriteColumnBreakBefore(runtime, o);
 
         ParentIterator iterator_76 = default(ParentIterator);
         iterator_76.Create(o, runtime.GetNameFilter(50));
         // Only when there is exactly one section, and the paragraph has an ancestor matching name
-        // filter 50, are the grandparent's child elements sent to uk. A missing parent or
+        // filter 50, are the grandparent's child elements sent to ApplyNotesConfigurationTemplates. A missing parent or
         // grandparent quietly skips this.
         if (iterator_76.MoveNext() && numberOfSections == 1)
         {
@@ -374,7 +374,7 @@ public static partial class WordprocessingConverter2Oox
 
                     while (iterator_79.MoveNext())
                     {
-                        uk(runtime, iterator_79.Current);
+                        ApplyNotesConfigurationTemplates(runtime, iterator_79.Current);
                     }
                 }
             }
@@ -382,31 +382,31 @@ public static partial class WordprocessingConverter2Oox
 
         WriteParagraphContent(runtime, o);
 
-        nh(runtime, o);
+        WriteFrameBookmark(runtime, o);
 
-        kp(runtime, o);
+        WriteBreakAfterAsRun(runtime, o);
 
         output.WriteEndElement();
-        bt(runtime, o);
+        WritePageBreakAfterAsParagraph(runtime, o);
     }
 
     /// <summary>
-    /// Writes the runs of a paragraph, bracketed by lm before and ln after. Frames inside the
+    /// Writes the runs of a paragraph, bracketed by WriteHeadingTextBookmarkStart before and WriteHeadingTextBookmarkEnd after. Frames inside the
     /// paragraph decide which children are written and which are dropped with a warning message.
     /// </summary>
     private static void WriteParagraphContent(XmlQueryRuntime runtime, XPathNavigator position)
     {
         XmlQueryOutput output = runtime.Output;
 
-        lm(runtime, position);
+        WriteHeadingTextBookmarkStart(runtime, position);
 
         ParentIterator iterator_0 = default(ParentIterator);
         iterator_0.Create(position, runtime.GetNameFilter(73));
-        // A paragraph under an ancestor matching name filter 73 is handed to mm entirely, and none
+        // A paragraph under an ancestor matching name filter 73 is handed to WriteIndexBodyParagraph entirely, and none
         // of the frame handling below runs.
         if (iterator_0.MoveNext())
         {
-            mm(runtime, position);
+            WriteIndexBodyParagraph(runtime, position);
         }
         else
         {
@@ -429,7 +429,7 @@ public static partial class WordprocessingConverter2Oox
                 runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.nestedFrames", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl")));
 
                 // A child that is a frame or holds one anywhere below it is skipped, so only
-                // frame-free children reach um and the nested frames are lost after the warning.
+                // frame-free children reach ApplyRunTemplates and the nested frames are lost after the warning.
                 ContentIterator children = default(ContentIterator);
                 children.Create(position);
                 while (children.MoveNext())
@@ -442,7 +442,7 @@ public static partial class WordprocessingConverter2Oox
                     {
                         continue;
                     }
-                    um(runtime, children.Current);
+                    ApplyRunTemplates(runtime, children.Current);
                 }
             }
             else
@@ -482,7 +482,7 @@ public static partial class WordprocessingConverter2Oox
                     runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.positionInsideTextbox", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl")));
 
                     // Output is redirected into a temporary result tree so the wrap value produced
-                    // by eq can be read back as a string. output must be restored by
+                    // by WriteStyleProperty can be read back as a string. output must be restored by
                     // EndRtfConstruction before anything else is written.
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
                     XPathNavigator wrapName = runtime.TextRtfConstruction("style:wrap", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
@@ -498,12 +498,12 @@ public static partial class WordprocessingConverter2Oox
                         if (styleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(37)))
                         {
                             // Each frame's style name is looked up and the results merged in
-                            // document order. If none of the frames has a style attribute, eq gets
+                            // document order. If none of the frames has a style attribute, WriteStyleProperty gets
                             // an empty sequence.
-                            frameStyles.AddSequence(p(runtime, position, styleName.Value));
+                            frameStyles.AddSequence(LookupStyle(runtime, position, styleName.Value));
                         }
                     }
-                    eq(runtime, wrapName, frameStyles.MergeSequences());
+                    WriteStyleProperty(runtime, wrapName, frameStyles.MergeSequences());
 
                     // Only a wrap value of exactly "none" changes the output. Any other value,
                     // including an empty one, falls through to the normal loop, which writes the
@@ -537,7 +537,7 @@ public static partial class WordprocessingConverter2Oox
                                 {
                                     continue;
                                 }
-                                um(runtime, children.Current);
+                                ApplyRunTemplates(runtime, children.Current);
                             }
                             applyChildren = false;
                         }
@@ -550,12 +550,12 @@ public static partial class WordprocessingConverter2Oox
                     children.Create(position);
                     while (children.MoveNext())
                     {
-                        um(runtime, children.Current);
+                        ApplyRunTemplates(runtime, children.Current);
                     }
                 }
             }
         }
 
-        ln(runtime, position);
+        WriteHeadingTextBookmarkEnd(runtime, position);
     }
 }

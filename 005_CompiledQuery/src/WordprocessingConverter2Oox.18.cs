@@ -148,7 +148,7 @@ public static partial class WordprocessingConverter2Oox {
 		int matchCount = 0;
 		// Only the first candidate whose element child carries a matching value adds its generated
 		// id to the name; scanning stops at a second match, so at most one id is appended.
-		foreach (N3.XPathNavigator candidate in af(n, heading, "")) {
+		foreach (N3.XPathNavigator candidate in ListIndexes(n, heading, "")) {
 			N2.NodeKindContentIterator children = default(N2.NodeKindContentIterator);
 			children.Create(candidate, N3.XPathNodeType.Element);
 			N3.XPathNavigator child = default(N3.XPathNavigator);

@@ -89,7 +89,7 @@ public static partial class WordprocessingConverter2Oox {
         ContentIterator children = default(ContentIterator);
         children.Create(context);
         while (children.MoveNext()) {
-            um(runtime, children.Current);
+            ApplyRunTemplates(runtime, children.Current);
         }
 
         // The field closes only when no further sibling passes the name filter and the parent
@@ -145,29 +145,29 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
 
         // The ancestor kinds are tried in a fixed order and the first match picks the instruction
-        // writer; mq is used when none match, so each field gets exactly one instruction run.
+        // writer; WriteTcEntriesTocInstruction is used when none match, so each field gets exactly one instruction run.
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         ancestors.Create(context, runtime.GetNameFilter(24), false);
         if (ancestors.MoveNext()) {
-            mw(runtime, context);
+            WriteTableOfContentsInstruction(runtime, context);
         } else {
             ancestors.Create(context, runtime.GetNameFilter(27), false);
             if (ancestors.MoveNext()) {
-                mx(runtime, context);
+                WriteIllustrationIndexInstruction(runtime, context);
             } else {
                 ancestors.Create(context, runtime.GetNameFilter(25), false);
                 if (ancestors.MoveNext()) {
-                    ms(runtime, context);
+                    WriteAlphabeticalIndexInstruction(runtime, context);
                 } else {
                     ancestors.Create(context, runtime.GetNameFilter(29), false);
                     if (ancestors.MoveNext()) {
-                        mr(runtime, context);
+                        WriteTableIndexInstruction(runtime, context);
                     } else {
                         ancestors.Create(context, runtime.GetNameFilter(84), false);
                         if (ancestors.MoveNext()) {
-                            ni(runtime, context);
+                            WriteBibliographyTocInstruction(runtime, context);
                         } else {
-                            mq(runtime, context);
+                            WriteTcEntriesTocInstruction(runtime, context);
                         }
                     }
                 }

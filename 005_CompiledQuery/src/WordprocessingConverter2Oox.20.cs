@@ -6,10 +6,10 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox {
     /// <summary>
-    /// Writes a TC field for the context node only when it has the key attribute and ah finds a
+    /// Writes a TC field for the context node only when it has the key attribute and LookupUserIndexSource finds a
     /// node with the flag set to "true" for that key. Otherwise nothing is written.
     /// </summary>
-    private static void ne(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteUserIndexMarkField(XmlQueryRuntime runtime, XPathNavigator context) {
         XPathNavigator idNavigator = null;
         XPathNavigator keyNavigator = null;
         XmlQueryNodeSequence entryText = null;
@@ -19,7 +19,7 @@ public static partial class WordprocessingConverter2Oox {
         if (!idNavigator.MoveToAttribute(runtime.GetAtomizedName(69), runtime.GetAtomizedName(21))) {
             return;
         }
-        IList<XPathNavigator> keyed = ah(runtime, context, idNavigator.Value);
+        IList<XPathNavigator> keyed = LookupUserIndexSource(runtime, context, idNavigator.Value);
         bool found = false;
         for (int i = 0; i < keyed.Count; i++) {
             keyNavigator = SyncToNavigator(keyNavigator, keyed[i]);
@@ -33,14 +33,14 @@ public static partial class WordprocessingConverter2Oox {
         }
         entryText = XmlQueryNodeSequence.CreateOrReuse(entryText);
         entryNavigator = SyncToNavigator(entryNavigator, context);
-        // When the text attribute is missing, entryText stays empty, and ng then writes an empty
+        // When the text attribute is missing, entryText stays empty, and WriteTcFieldRun then writes an empty
         // string between the quotes.
         if (entryNavigator.MoveToAttribute(runtime.GetAtomizedName(207), runtime.GetAtomizedName(21))) {
             entryText.AddClone(entryNavigator);
         }
-        // The "true" fragment tells ng to take the key from the context's own attribute and to add
+        // The "true" fragment tells WriteTcFieldRun to take the key from the context's own attribute and to add
         // the \l level switch.
-        ng(runtime, context, entryText, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
+        WriteTcFieldRun(runtime, context, entryText, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
     }
     
     /// <summary>
@@ -48,7 +48,7 @@ public static partial class WordprocessingConverter2Oox {
     /// fragment, then writes a TC field for each preceding mark with that id whose key is flagged
     /// "true".
     /// </summary>
-    private static void nf(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteUserIndexRangeFields(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryNodeSequence ids = null;
         XPathNavigator idNavigator = null;
         PrecedingSiblingDocOrderIterator attributes = new PrecedingSiblingDocOrderIterator();
@@ -103,12 +103,12 @@ public static partial class WordprocessingConverter2Oox {
             }
             // Bit mask 112 is 0b1110000, which selects node types 4, 5 and 6 (Text,
             // SignificantWhitespace, Whitespace); such nodes are written as plain strings, and
-            // every other node type goes through ui at priority 1.
+            // every other node type goes through ApplyDefaultTemplates at priority 1.
             if (((1 << (int)attributes.Current.NodeType) & 112) != 0) {
                 output.WriteStringUnchecked(attributes.Current.Value);
             }
             else {
-                ui(runtime, attributes.Current, 1d);
+                ApplyDefaultTemplates(runtime, attributes.Current, 1d);
             }
         }
         XPathNavigator entryFragment = runtime.EndRtfConstruction(out output);
@@ -132,9 +132,9 @@ public static partial class WordprocessingConverter2Oox {
             if (!markKeyNavigator.MoveToAttribute(runtime.GetAtomizedName(69), runtime.GetAtomizedName(21))) {
                 continue;
             }
-            // A mark is used only if at least one node returned by ah for its key has the flagged
-            // attribute equal to "true"; if ah returns an empty list, the mark is skipped.
-            IList<XPathNavigator> keyed = ah(runtime, marks.Current, markKeyNavigator.Value);
+            // A mark is used only if at least one node returned by LookupUserIndexSource for its key has the flagged
+            // attribute equal to "true"; if LookupUserIndexSource returns an empty list, the mark is skipped.
+            IList<XPathNavigator> keyed = LookupUserIndexSource(runtime, marks.Current, markKeyNavigator.Value);
             bool found = false;
             for (int i = 0; i < keyed.Count; i++) {
                 keyNavigator = SyncToNavigator(keyNavigator, keyed[i]);
@@ -149,7 +149,7 @@ public static partial class WordprocessingConverter2Oox {
             // The same fragment, entryFragment, is rebound for each qualifying mark, so every mark
             // that shares the id writes an identical entry text.
             entryText = XmlQueryNodeSequence.CreateOrReuse(entryText, entryFragment);
-            ng(runtime, marks.Current, entryText, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
+            WriteTcFieldRun(runtime, marks.Current, entryText, runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
         }
     }
     
@@ -158,14 +158,14 @@ public static partial class WordprocessingConverter2Oox {
     /// example: TC "text" \f "key" \l "2". Separators that begin or end with a space get
     /// xml:space="preserve" so the spaces are kept; the text, key and level pieces do not get it.
     /// </summary>
-    private static void ng(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> entryText, XPathNavigator isIndexMark) {
+    private static void WriteTcFieldRun(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> entryText, XPathNavigator isIndexMark) {
         XPathNavigator keyNavigator = null;
         ElementContentIterator children = new ElementContentIterator();
         XPathNavigator childNavigator = null;
         XPathNavigator levelNavigator = null;
         XmlQueryOutput output = runtime.Output;
-        // mo and mn bracket the run, and they must stay paired around the w:r element.
-        mo(runtime);
+        // WriteTcFieldBegin and WriteTcFieldEnd bracket the run, and they must stay paired around the w:r element.
+        WriteTcFieldBegin(runtime);
         output.WriteStartElement("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.StartElementContentUnchecked();
@@ -257,7 +257,7 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndElementUnchecked("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         }
         output.WriteEndElement();
-        mn(runtime);
+        WriteTcFieldEnd(runtime);
     }
     
     /// <summary>
@@ -265,7 +265,7 @@ public static partial class WordprocessingConverter2Oox {
     /// "Bibliography_&lt;id&gt;" \n. The id comes from GenerateId of the nearest ancestor that
     /// matches name filter 92.
     /// </summary>
-    private static void ni(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteBibliographyTocInstruction(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -320,7 +320,7 @@ public static partial class WordprocessingConverter2Oox {
     /// instrText, then a w:tab is written, and the method calls itself on the parts after the tab.
     /// With no tab, the whole template goes into a single instrText and recursion stops.
     /// </summary>
-    private static void nk(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> entryTemplate, IList<XPathNavigator> bibliographyConfiguration) {
+    private static void WriteBibliographyEntrySplitAtTabs(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> entryTemplate, IList<XPathNavigator> bibliographyConfiguration) {
         XmlQueryNodeSequence leading = null;
         XmlQueryNodeSequence remaining = null;
         PrecedingSiblingDocOrderIterator remainingSiblings = new PrecedingSiblingDocOrderIterator();
@@ -338,7 +338,7 @@ public static partial class WordprocessingConverter2Oox {
         if (!hasTab) {
             output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-            nl(runtime, context, bibliographyConfiguration, entryTemplate);
+            WriteBibliographyEntryFields(runtime, context, bibliographyConfiguration, entryTemplate);
             output.WriteEndElement();
             return;
         }
@@ -350,7 +350,7 @@ public static partial class WordprocessingConverter2Oox {
         for (int i = 0; i < tabIndex; i++) {
             leading.AddClone(entryTemplate[i]);
         }
-        nl(runtime, context, bibliographyConfiguration, leading);
+        WriteBibliographyEntryFields(runtime, context, bibliographyConfiguration, leading);
         output.WriteEndElement();
         output.WriteStartElement("w", "tab", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -365,14 +365,14 @@ public static partial class WordprocessingConverter2Oox {
         }
         // Each call moves past one tab, so the depth of recursion grows with the number of tabs in
         // the template.
-        nk(runtime, context, remaining, bibliographyConfiguration);
+        WriteBibliographyEntrySplitAtTabs(runtime, context, remaining, bibliographyConfiguration);
     }
     
     /// <summary>
     /// Handles the template one item at a time, recursing on the tail. An empty template ends the
     /// recursion, and the depth equals the number of template items.
     /// </summary>
-    private static void nl(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> bibliographyConfiguration, IList<XPathNavigator> entryTemplate) {
+    private static void WriteBibliographyEntryFields(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> bibliographyConfiguration, IList<XPathNavigator> entryTemplate) {
         XPathNavigator typeNavigator = null;
         XPathNavigator configNavigator = null;
         XPathNavigator contextNavigator = null;
@@ -453,7 +453,7 @@ public static partial class WordprocessingConverter2Oox {
         for (int i = 1; i < entryTemplate.Count; i++) {
             rest.AddClone(entryTemplate[i]);
         }
-        nl(runtime, context, bibliographyConfiguration, rest);
+        WriteBibliographyEntryFields(runtime, context, bibliographyConfiguration, rest);
     }
     
     /// <summary>
@@ -472,16 +472,16 @@ public static partial class WordprocessingConverter2Oox {
     }
     
     /// <summary>
-    /// Starts processing from the first node that ae returns for content.xml. If the document
+    /// Starts processing from the first node that ListTablesOfContent returns for content.xml. If the document
     /// cannot be loaded, or nothing matches, no output is written.
     /// </summary>
-    private static void nm(XmlQueryRuntime runtime) {
+    private static void WriteTocStylesIfTocPresent(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
         if (content != null) {
-            IList<XPathNavigator> nodes = ae(runtime, content, "");
+            IList<XPathNavigator> nodes = ListTablesOfContent(runtime, content, "");
             if (nodes.Count > 0) {
-                nn(runtime, nodes[0], 1d);
+                WriteTocLevelStyles(runtime, nodes[0], 1d);
             }
         }
     }

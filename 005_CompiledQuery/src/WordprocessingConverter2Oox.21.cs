@@ -14,23 +14,23 @@ public static partial class WordprocessingConverter2Oox {
     /// table:table: a w:tbl where the table stands. w:tblPr holds the width of the table's style,
     /// w:tblGrid a w:gridCol per column (table:number-columns-repeated counted) with the
     /// style:column-width of its style in twips, and each row (those of table:table-header-rows
-    /// too) is a w:tr. A table:table-cell is a w:tc (its w:tcPr through oq) whose content goes
+    /// too) is a w:tr. A table:table-cell is a w:tc (its w:tcPr through WriteTableCellProperties) whose content goes
     /// through the default mode and which ends with a paragraph. A table:covered-table-cell
     /// covered by a column span writes nothing; one covered by a row span continues the merge of
     /// the cell above that starts in its column.
     /// </summary>
-    private static void ou(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteTable(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-        IList<XPathNavigator> tableProp = ox(runtime, ow(runtime, current), 728);
+        IList<XPathNavigator> tableProp = SelectStylePropertyElements(runtime, FindTableElementStyles(runtime, current), 728);
         List<double> widths = new List<double>();
         List<XPathNavigator> rows = new List<XPathNavigator>();
         NodeKindContentIterator children = default(NodeKindContentIterator);
         children.Create(current, XPathNodeType.Element);
         while (children.MoveNext()) {
             if (runtime.IsQNameEqual(children.Current, 720, 718)) {
-                double width = oy(runtime, ow(runtime, children.Current), "style:column-width");
-                for (double repeated = oo(runtime, children.Current, 725); repeated > 0d; repeated--) {
+                double width = StyleLengthInTwips(runtime, FindTableElementStyles(runtime, children.Current), "style:column-width");
+                for (double repeated = TableRepeatOrSpanCount(runtime, children.Current, 725); repeated > 0d; repeated--) {
                     widths.Add(width);
                 }
             } else if (runtime.IsQNameEqual(children.Current, 721, 718)) {
@@ -47,7 +47,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartElement("w", "tblPr", w);
         output.WriteStartElement("w", "tblW", w);
         output.WriteStartAttributeUnchecked("w", "w", w);
-        output.WriteStringUnchecked(XsltConvert.ToString(oy(runtime, ow(runtime, current), "style:width")));
+        output.WriteStringUnchecked(XsltConvert.ToString(StyleLengthInTwips(runtime, FindTableElementStyles(runtime, current), "style:width")));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("w", "type", w);
         output.WriteStringUnchecked(type(runtime).Value);
@@ -64,7 +64,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         output.WriteEndElement();
         for (int row = 0; row < rows.Count; row++) {
-            IList<XPathNavigator> rowProp = ox(runtime, ow(runtime, rows[row]), 729);
+            IList<XPathNavigator> rowProp = SelectStylePropertyElements(runtime, FindTableElementStyles(runtime, rows[row]), 729);
             output.WriteStartElement("w", "tr", w);
             // column is where the next cell starts; spanEnd is the column after the span of the
             // last table:table-cell of the row.
@@ -72,11 +72,11 @@ public static partial class WordprocessingConverter2Oox {
             NodeKindContentIterator cells = default(NodeKindContentIterator);
             cells.Create(rows[row], XPathNodeType.Element);
             while (cells.MoveNext()) {
-                for (double repeated = oo(runtime, cells.Current, 725); repeated > 0d; repeated--, column++) {
+                for (double repeated = TableRepeatOrSpanCount(runtime, cells.Current, 725); repeated > 0d; repeated--, column++) {
                     if (runtime.IsQNameEqual(cells.Current, 723, 718)) {
-                        spanEnd = column + oo(runtime, cells.Current, 726);
+                        spanEnd = column + TableRepeatOrSpanCount(runtime, cells.Current, 726);
                         output.WriteStartElement("w", "tc", w);
-                        oq(runtime, cells.Current, widths, column, rowProp, tableProp, oo(runtime, cells.Current, 727) > 1d ? "restart" : null);
+                        WriteTableCellProperties(runtime, cells.Current, widths, column, rowProp, tableProp, TableRepeatOrSpanCount(runtime, cells.Current, 727) > 1d ? "restart" : null);
                         int position = 0;
                         XPathNavigator last = null;
                         ContentIterator content = default(ContentIterator);
@@ -86,7 +86,7 @@ public static partial class WordprocessingConverter2Oox {
                             if (content.Current.NodeType == XPathNodeType.Element) {
                                 last = SyncToNavigator(last, content.Current);
                             }
-                            ui(runtime, content.Current, XsltConvert.ToDouble(position));
+                            ApplyDefaultTemplates(runtime, content.Current, XsltConvert.ToDouble(position));
                         }
                         // A cell must end with a paragraph: an empty cell or one that ends with a
                         // table gets an empty one.
@@ -108,14 +108,14 @@ public static partial class WordprocessingConverter2Oox {
                                     found = SyncToNavigator(found, aboveCells.Current);
                                     foundStart = start;
                                 }
-                                start += oo(runtime, aboveCells.Current, 725);
+                                start += TableRepeatOrSpanCount(runtime, aboveCells.Current, 725);
                             }
-                            if (found == null || foundStart + oo(runtime, found, 726) <= column) {
+                            if (found == null || foundStart + TableRepeatOrSpanCount(runtime, found, 726) <= column) {
                                 continue;
                             }
                             if (foundStart == column) {
                                 output.WriteStartElement("w", "tc", w);
-                                oq(runtime, found, widths, column, rowProp, tableProp, "");
+                                WriteTableCellProperties(runtime, found, widths, column, rowProp, tableProp, "");
                                 output.WriteStartElement("w", "p", w);
                                 output.WriteEndElement();
                                 output.WriteEndElement();
@@ -133,14 +133,14 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The w:tcPr of a cell starting at column: w:tcW (the widths of the columns it spans),
     /// w:gridSpan (table:number-columns-spanned), w:vMerge with the value merge ("restart", or
-    /// "" where the merge goes on; none when merge is null), then the borders (ot), shading (ov)
-    /// and text direction (oz) of the style:table-cell-properties of its style.
+    /// "" where the merge goes on; none when merge is null), then the borders (WriteTableCellBorders), shading (WriteTableCellShading)
+    /// and text direction (WriteTableCellTextDirection) of the style:table-cell-properties of its style.
     /// </summary>
-    private static void oq(XmlQueryRuntime runtime, XPathNavigator cell, List<double> widths, double column, IList<XPathNavigator> rowProp, IList<XPathNavigator> tableProp, string merge) {
+    private static void WriteTableCellProperties(XmlQueryRuntime runtime, XPathNavigator cell, List<double> widths, double column, IList<XPathNavigator> rowProp, IList<XPathNavigator> tableProp, string merge) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-        IList<XPathNavigator> cellProp = ox(runtime, ow(runtime, cell), 730);
-        double span = oo(runtime, cell, 726);
+        IList<XPathNavigator> cellProp = SelectStylePropertyElements(runtime, FindTableElementStyles(runtime, cell), 730);
+        double span = TableRepeatOrSpanCount(runtime, cell, 726);
         double width = 0d;
         for (int index = (int)column; index < column + span && index < widths.Count; index++) {
             width += widths[index];
@@ -170,9 +170,9 @@ public static partial class WordprocessingConverter2Oox {
             }
             output.WriteEndElement();
         }
-        ot(runtime, cell, cellProp);
-        ov(runtime, cellProp, rowProp, tableProp);
-        oz(runtime, cellProp, tableProp);
+        WriteTableCellBorders(runtime, cell, cellProp);
+        WriteTableCellShading(runtime, cellProp, rowProp, tableProp);
+        WriteTableCellTextDirection(runtime, cellProp, tableProp);
         output.WriteEndElement();
     }
 
@@ -180,7 +180,7 @@ public static partial class WordprocessingConverter2Oox {
     /// A whole-number table attribute of node (table:number-columns-repeated, -spanned,
     /// table:number-rows-spanned), 1 when it is missing.
     /// </summary>
-    private static double oo(XmlQueryRuntime runtime, XPathNavigator node, int name) {
+    private static double TableRepeatOrSpanCount(XmlQueryRuntime runtime, XPathNavigator node, int name) {
         XPathNavigator attribute = SyncToNavigator(null, node);
         return attribute.MoveToAttribute(runtime.GetAtomizedName(name), runtime.GetAtomizedName(718)) ? XsltConvert.ToDouble(attribute.Value) : 1d;
     }
@@ -188,19 +188,19 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The style:style that the table:style-name of node names.
     /// </summary>
-    private static IList<XPathNavigator> ow(XmlQueryRuntime runtime, XPathNavigator node) {
+    private static IList<XPathNavigator> FindTableElementStyles(XmlQueryRuntime runtime, XPathNavigator node) {
         XPathNavigator name = SyncToNavigator(null, node);
         if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(718))) {
             return XmlQueryNodeSequence.Empty;
         }
-        return p(runtime, node, name.Value);
+        return LookupStyle(runtime, node, name.Value);
     }
 
     /// <summary>
     /// The properties elements (style:table-properties, style:table-row-properties,
     /// style:table-cell-properties: the name at index properties) of the styles.
     /// </summary>
-    private static IList<XPathNavigator> ox(XmlQueryRuntime runtime, IList<XPathNavigator> styles, int properties) {
+    private static IList<XPathNavigator> SelectStylePropertyElements(XmlQueryRuntime runtime, IList<XPathNavigator> styles, int properties) {
         XmlQueryNodeSequence result = XmlQueryNodeSequence.CreateOrReuse(null);
         for (int index = 0; index < styles.Count; index++) {
             ElementContentIterator children = default(ElementContentIterator);
@@ -213,21 +213,21 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// A length property of the styles (read through eq) in whole twips (rc), 0 when no style
+    /// A length property of the styles (read through WriteStyleProperty) in whole twips (WriteMeasureInTwips), 0 when no style
     /// sets it.
     /// </summary>
-    private static double oy(XmlQueryRuntime runtime, IList<XPathNavigator> styles, string property) {
+    private static double StyleLengthInTwips(XmlQueryRuntime runtime, IList<XPathNavigator> styles, string property) {
         XmlQueryOutput output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-tables.xsl";
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction(property, baseUri), styles);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(property, baseUri), styles);
         XPathNavigator measure = runtime.EndRtfConstruction(out output);
         runtime.StartRtfConstruction(baseUri, out output);
-        rc(runtime, XmlQueryNodeSequence.CreateOrReuse(null, measure), XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction("true", baseUri)));
+        WriteMeasureInTwips(runtime, XmlQueryNodeSequence.CreateOrReuse(null, measure), XmlQueryNodeSequence.CreateOrReuse(null, runtime.TextRtfConstruction("true", baseUri)));
         return XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
     }
 
-    private static void ot(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> cellProp) {
+    private static void WriteTableCellBorders(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> cellProp) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "tcBorders", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
 
@@ -263,7 +263,7 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
 
-                os(runtime, borders, lineWidths, side);
+                WriteTableCellBorderSide(runtime, borders, lineWidths, side);
             }
         } else {
             int[] borderNames = { 238, 239, 240, 241 };
@@ -301,14 +301,14 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
 
-                os(runtime, borders, lineWidths, sides[s]);
+                WriteTableCellBorderSide(runtime, borders, lineWidths, sides[s]);
             }
         }
 
         output.WriteEndElement();
     }
 
-    private static void ov(XmlQueryRuntime runtime, IList<XPathNavigator> cellProp, IList<XPathNavigator> rowProp, IList<XPathNavigator> tableProp) {
+    private static void WriteTableCellShading(XmlQueryRuntime runtime, IList<XPathNavigator> cellProp, IList<XPathNavigator> rowProp, IList<XPathNavigator> tableProp) {
         XmlQueryOutput output = runtime.Output;
         IList<XPathNavigator>[] sources = { cellProp, rowProp, tableProp };
 
@@ -366,7 +366,7 @@ public static partial class WordprocessingConverter2Oox {
         }
     }
 
-    private static void oz(XmlQueryRuntime runtime, IList<XPathNavigator> cellProp, IList<XPathNavigator> tableProp) {
+    private static void WriteTableCellTextDirection(XmlQueryRuntime runtime, IList<XPathNavigator> cellProp, IList<XPathNavigator> tableProp) {
         XmlQueryOutput output = runtime.Output;
         string direction = null;
 

@@ -8,7 +8,7 @@ public static partial class WordprocessingConverter2Oox
     /// pages have no footer, it writes only "first". Otherwise it writes "first" plus references
     /// taken from the next and after-next styles.
     /// </summary>
-    private static void rx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, bool evenElementFound, System.Xml.XPath.XPathNavigator masterPage)
+    private static void WriteFooterReferences(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, bool evenElementFound, System.Xml.XPath.XPathNavigator masterPage)
     {
         System.Xml.Xsl.Runtime.ElementContentIterator footers = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator leftFooters = default(System.Xml.Xsl.Runtime.ElementContentIterator);

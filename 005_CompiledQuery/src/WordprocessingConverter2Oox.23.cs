@@ -6,7 +6,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox {
 
-    private static void ry(XmlQueryRuntime n, XPathNavigator borderLineWidth, XPathNavigator padding,
+    private static void WriteBorderSizeColorAndShadow(XmlQueryRuntime n, XPathNavigator borderLineWidth, XPathNavigator padding,
             XPathNavigator borderStr, IList<XPathNavigator> node, string side) {
         XmlQueryNodeSequence widthSequence = default(XmlQueryNodeSequence);
         XPathNavigator shadowNav = default(XPathNavigator);
@@ -19,27 +19,27 @@ public static partial class WordprocessingConverter2Oox {
         n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                 "2oox-styles.xsl", out output);
         // An explicit line width takes precedence; when it is empty, the width is computed from
-        // the border string with factor 1 and then passed through rb before conversion.
+        // the border string with factor 1 and then passed through WriteClampedBorderWidth before conversion.
         if (!string.Equals(borderLineWidth.Value, "")) {
-            hs(n, borderLineWidth, n.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Con" +
+            WriteDoubleBorderWidth(n, borderLineWidth, n.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Con" +
                         "verter/resources/odf2oox/2oox-styles.xsl"));
         }
         else {
             n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                     "2oox-styles.xsl", out output);
-            hr(n, borderStr, 1d);
+            WriteBorderWidth(n, borderStr, 1d);
             widthSequence = XmlQueryNodeSequence.CreateOrReuse(widthSequence, n.EndRtfConstruction(out output));
-            rb(n, widthSequence);
+            WriteClampedBorderWidth(n, widthSequence);
         }
         // Ends the outer fragment that holds the width and converts it to eighths of a point for
         // w:sz. The output is restored by this call, so WriteEndAttribute must come after it.
-        qm(n, n.EndRtfConstruction(out output), n.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"));
+        WriteLengthInUnit(n, n.EndRtfConstruction(out output), n.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"));
         output.WriteEndAttribute();
         // w:space is written only when padding is non-empty, and a missing attribute is left for
         // the consumer to default.
         if (!string.Equals(padding.Value, "")) {
             output.WriteStartAttribute("w", "space", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            qk(n, padding);
+            WriteBorderSpaceInPoints(n, padding);
             output.WriteEndAttribute();
         }
         output.WriteStartAttribute("w", "color", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -124,7 +124,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the right border and the border drawn between paragraphs. The order of the w:right
     /// element and then w:between has to be kept in the output.
     /// </summary>
-    private static void rz(XmlQueryRuntime n, XPathNavigator borderStr, IList<XPathNavigator> node, XPathNavigator allSides) {
+    private static void WriteRightAndBetweenBorders(XmlQueryRuntime n, XPathNavigator borderStr, IList<XPathNavigator> node, XPathNavigator allSides) {
         XPathNavigator rightNav = default(XPathNavigator);
         XPathNavigator joinNav = default(XPathNavigator);
         XPathNavigator joinCheckNav = default(XPathNavigator);
@@ -152,7 +152,7 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
             output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
             output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-            hp(n, borderStr, "right", node);
+            WriteBorderSideAttributes(n, borderStr, "right", node);
             output.WriteEndElement();
         }
 
@@ -176,7 +176,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                hq(n, borderStr, "middle", node);
+                WriteBetweenBorderAttributes(n, borderStr, "middle", node);
                 output.WriteEndElement();
             }
         }
@@ -244,26 +244,26 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                hq(n, borderStr, "middle", node);
+                WriteBetweenBorderAttributes(n, borderStr, "middle", node);
                 output.WriteEndElement();
             }
         }
     }
 
     /// <summary>
-    /// Forwards to sc with the node-set arguments given in a different order: the second, first,
+    /// Forwards to WriteFooterAndGutterMargins with the node-set arguments given in a different order: the second, first,
     /// header and footer lists.
     /// </summary>
-    private static void sb(XmlQueryRuntime n, XPathNavigator pageLayout, IList<XPathNavigator> hasFooter,
+    private static void WriteFooterAndGutterAttributes(XmlQueryRuntime n, XPathNavigator pageLayout, IList<XPathNavigator> hasFooter,
             IList<XPathNavigator> hasHeader, IList<XPathNavigator> firstNodes, IList<XPathNavigator> secondNodes) {
-        sc(n, pageLayout, secondNodes, firstNodes, hasHeader, hasFooter);
+        WriteFooterAndGutterMargins(n, pageLayout, secondNodes, firstNodes, hasHeader, hasFooter);
     }
 
     /// <summary>
     /// Writes the page footer and gutter margin attributes on a section's page-margin element. Only
     /// pageLayout is read; the four lists are accepted but not used.
     /// </summary>
-    private static void sc(XmlQueryRuntime n, XPathNavigator pageLayout, IList<XPathNavigator> firstNodes, IList<XPathNavigator> secondNodes,
+    private static void WriteFooterAndGutterMargins(XmlQueryRuntime n, XPathNavigator pageLayout, IList<XPathNavigator> firstNodes, IList<XPathNavigator> secondNodes,
             IList<XPathNavigator> hasHeader, IList<XPathNavigator> hasFooter) {
         XPathNavigator firstNav = default(XPathNavigator);
         XPathNavigator secondNav = default(XPathNavigator);
@@ -295,7 +295,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (writeFooter) {
             output.WriteStartAttribute("w", "footer", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            hk(n, pageLayout, n.TextRtfConstruction("bottom", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
+            WritePageMarginInTwips(n, pageLayout, n.TextRtfConstruction("bottom", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                         "2oox-styles.xsl"));
             output.WriteEndAttribute();
         }
@@ -309,7 +309,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes w:val and w:leader for a tab stop. An explicit style type wins over the tab's own
     /// alignment attribute.
     /// </summary>
-    private static void se(XmlQueryRuntime n, XPathNavigator tabStop, IList<XPathItem> styleType) {
+    private static void WriteTabStopAlignmentAndLeader(XmlQueryRuntime n, XPathNavigator tabStop, IList<XPathItem> styleType) {
         XPathNavigator leftNav = default(XPathNavigator);
         XPathNavigator rightNav = default(XPathNavigator);
         XPathNavigator centerNav = default(XPathNavigator);
@@ -348,10 +348,10 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStringUnchecked(alignment);
         output.WriteEndAttribute();
         output.WriteStartAttribute("w", "leader", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        // Wraps the tab stop as a one-node sequence so hf can take both the node and a sequence;
+        // Wraps the tab stop as a one-node sequence so WriteTabLeader can take both the node and a sequence;
         // the leader value is written inside the open w:leader attribute.
         tabSequence = XmlQueryNodeSequence.CreateOrReuse(tabSequence, tabStop);
-        hf(n, tabStop, tabSequence);
+        WriteTabLeader(n, tabStop, tabSequence);
         output.WriteEndAttribute();
     }
 }

@@ -11,7 +11,7 @@ using System.Runtime.CompilerServices;
 
 public static partial class WordprocessingConverter2Oox {
 
-    private static void sh(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathNavigator> textProp, IList<XPathItem> paraStylName) {
+    private static void WriteItalicRunProperties(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathNavigator> textProp, IList<XPathItem> paraStylName) {
         XPathNavigator fontStyleCheck = default(XPathNavigator);
         XPathNavigator fontStyleRecheck = default(XPathNavigator);
         XPathNavigator itemFontStyle = default(XPathNavigator);
@@ -218,6 +218,6 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
 
-        si(runtime, node, paraStylName, textProp);
+        WriteCapsAndSmallCaps(runtime, node, paraStylName, textProp);
     }
 }

@@ -151,7 +151,7 @@ public static partial class WordprocessingConverter2Oox
             }
         }
 
-        sk(runtime, context, paraStylName, textProp);
+        WriteShadowReliefColorAndSize(runtime, context, paraStylName, textProp);
     }
 
     private static void WriteWordToggle(System.Xml.Xsl.Runtime.XmlQueryOutput output, string localName, string value) {

@@ -6,7 +6,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The paragraph's own background takes precedence over its text properties. Those are only
     /// consulted when the paragraph node lacks the attribute.
     /// </summary>
-    private static void sp(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator @as, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> textProp, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathItem> paraStylName) {
+    private static void WriteRunBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator @as, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> textProp, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathItem> paraStylName) {
         global::System.Xml.XPath.XPathNavigator styleCur = default(global::System.Xml.XPath.XPathNavigator), propCur = default(global::System.Xml.XPath.XPathNavigator);
         styleCur = SyncToNavigator(styleCur, @as);
         if (styleCur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
@@ -33,7 +33,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         // The remaining paragraph properties are written after the background, so a highlight or
         // shading element always precedes them in the output.
-        sq(n, @as, paraStylName, textProp);
+        WriteUnderlineAndBlink(n, @as, paraStylName, textProp);
     }
 
     private static void WriteBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator current) {
@@ -42,21 +42,21 @@ public static partial class WordprocessingConverter2Oox {
         global::System.Xml.Xsl.Runtime.AncestorDocOrderIterator ancestors = default(global::System.Xml.Xsl.Runtime.AncestorDocOrderIterator);
         global::System.Xml.Xsl.Runtime.XmlQueryOutput output;
         // This captures qn's output as a result tree fragment. Its string value is the highlight
-        // name qn derives, and `output` is only valid again after EndRtfConstruction restores the
+        // name WriteHighlightColorName derives, and `output` is only valid again after EndRtfConstruction restores the
         // outer writer.
         n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.x" +
                 "sl", out output);
         colorSeq = global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(colorSeq);
         cur = SyncToNavigator(cur, current);
         if (cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
-            // The sequence stays empty when the attribute is missing, and qn still runs with that
+            // The sequence stays empty when the attribute is missing, and WriteHighlightColorName still runs with that
             // empty input.
             colorSeq.AddClone(cur);
         }
-        qn(n, colorSeq);
+        WriteHighlightColorName(n, colorSeq);
         global::System.Xml.XPath.XPathNavigator colorName = n.EndRtfConstruction(out output);
         cur = SyncToNavigator(cur, current);
-        // A literal "transparent" background always becomes highlight "none", whatever qn
+        // A literal "transparent" background always becomes highlight "none", whatever WriteHighlightColorName
         // produced. It never becomes shading.
         if (cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110)) && string.Equals(cur.Value, "transparent")) {
             WriteHighlight(output, "none");

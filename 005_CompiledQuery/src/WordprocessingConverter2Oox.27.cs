@@ -10,7 +10,7 @@ using System.Collections.Generic;
 
 public static partial class WordprocessingConverter2Oox {
     
-    private static void sr(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, IList<System.Xml.XPath.XPathNavigator> textProp, IList<System.Xml.XPath.XPathItem> paraStylName) {
+    private static void WriteVertAlignAndEmphasis(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, IList<System.Xml.XPath.XPathNavigator> textProp, IList<System.Xml.XPath.XPathItem> paraStylName) {
         System.Xml.XPath.XPathNavigator positionNav = null;
         System.Xml.XPath.XPathNavigator positionRecheckNav = null;
         System.Xml.XPath.XPathNavigator positionSearchNav = null;
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox {
             // as "sub 58%" gives "sub" and matches. A missing attribute is read as "", which never
             // matches, so nothing is written.
             if (string.Equals(System.Xml.Xsl.Runtime.XsltFunctions.Substring(!subNav.MoveToAttribute(runtime.GetAtomizedName(230), runtime.GetAtomizedName(8)) ? "" : subNav.Value, 1, 3), "sub")) {
-                // The output order here is vertAlign, cs, em, then lang from ss. The
+                // The output order here is vertAlign, cs, em, then lang from WriteRunLanguage. The
                 // WordprocessingML run properties are a fixed sequence in the schema, so changing
                 // the order can produce a document that fails validation.
                 output.WriteStartElement("w", "vertAlign", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -269,15 +269,15 @@ public static partial class WordprocessingConverter2Oox {
         }
         // Language tags come last, after the emphasis elements, to keep the schema sequence of run
         // properties.
-        ss(runtime, current, paraStylName, textProp);
+        WriteRunLanguage(runtime, current, paraStylName, textProp);
     }
     
     /// <summary>
-    /// Writes a w:lang element for the run, then hands on to st. The element is written when vr
+    /// Writes a w:lang element for the run, then hands on to WriteCombinedCharacters. The element is written when MetaLanguages
     /// returns any node, or when current has at least one complete language and country pair. Each
     /// pair is read from a different pair of attribute names.
     /// </summary>
-    private static void ss(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, IList<System.Xml.XPath.XPathItem> paraStylName, IList<System.Xml.XPath.XPathNavigator> textProp) {
+    private static void WriteRunLanguage(XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, IList<System.Xml.XPath.XPathItem> paraStylName, IList<System.Xml.XPath.XPathNavigator> textProp) {
         System.Xml.XPath.XPathNavigator languageCheckNav = null;
         System.Xml.XPath.XPathNavigator countryCheckNav = null;
         System.Xml.XPath.XPathNavigator asianLanguageCheckNav = null;
@@ -297,9 +297,9 @@ public static partial class WordprocessingConverter2Oox {
         System.Xml.XPath.XPathNavigator complexLanguageValueNav = null;
         System.Xml.XPath.XPathNavigator complexCountryValueNav = null;
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        // A non-empty vr result is enough on its own to emit w:lang, even when current has no
+        // A non-empty MetaLanguages result is enough on its own to emit w:lang, even when current has no
         // language attributes.
-        bool writeLanguage = vr(runtime).Count != 0;
+        bool writeLanguage = MetaLanguages(runtime).Count != 0;
         if (!writeLanguage) {
             // A language attribute counts only together with its country attribute. A language
             // with no country does not trigger w:lang here.
@@ -359,10 +359,10 @@ public static partial class WordprocessingConverter2Oox {
                 }
             }
             // Without a full language and country pair on current, w:val falls back to the value
-            // of the first node returned by vr. If vr is empty too, w:val is left out.
-            if (!valueWritten && vr(runtime).Count != 0) {
+            // of the first node returned by MetaLanguages. If MetaLanguages is empty too, w:val is left out.
+            if (!valueWritten && MetaLanguages(runtime).Count != 0) {
                 output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-                System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> defaultLanguage = vr(runtime);
+                System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> defaultLanguage = MetaLanguages(runtime);
                 output.WriteStringUnchecked(defaultLanguage.Count == 0 ? "" : defaultLanguage[0].Value);
                 output.WriteEndAttributeUnchecked();
             }
@@ -401,8 +401,8 @@ public static partial class WordprocessingConverter2Oox {
             // is closed.
             output.WriteEndElement();
         }
-        // st runs whether or not w:lang was written, so the rest of the run properties always
+        // WriteCombinedCharacters runs whether or not w:lang was written, so the rest of the run properties always
         // follow.
-        st(runtime, current, textProp, paraStylName);
+        WriteCombinedCharacters(runtime, current, textProp, paraStylName);
     }
 }

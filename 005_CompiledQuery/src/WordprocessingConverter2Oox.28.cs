@@ -4,7 +4,7 @@ using System.Xml.Xsl.Runtime;
 public static partial class WordprocessingConverter2Oox
 {
     // Paragraph properties
-    private static void sy(XmlQueryRuntime runtime, XPathNavigator context)
+    private static void WriteStyleParagraphBordersAndLayout(XmlQueryRuntime runtime, XPathNavigator context)
     {
         XPathNavigator borderBottom = null;
         XPathNavigator borderBottomValue = null;
@@ -48,10 +48,10 @@ public static partial class WordprocessingConverter2Oox
                 output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                // The literal "true" is passed to hn as a text fragment, while the side-border
-                // branch passes "false". This flag is the only difference between the two hn
-                // calls, so keep the two strings in step with what hn expects.
-                hn(runtime, context, runtime.TextRtfConstruction(@"true", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"), visibleBorderArgs = XmlQueryNodeSequence.CreateOrReuse(visibleBorderArgs, context));
+                // The literal "true" is passed to WriteParagraphBorderSides as a text fragment, while the side-border
+                // branch passes "false". This flag is the only difference between the two WriteParagraphBorderSides
+                // calls, so keep the two strings in step with what WriteParagraphBorderSides expects.
+                WriteParagraphBorderSides(runtime, context, runtime.TextRtfConstruction(@"true", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"), visibleBorderArgs = XmlQueryNodeSequence.CreateOrReuse(visibleBorderArgs, context));
                 output.WriteEndElement();
                 bordersWritten = true;
             }
@@ -72,7 +72,7 @@ public static partial class WordprocessingConverter2Oox
                 output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                ho(runtime, context, context);
+                WriteRemovedBorderSides(runtime, context, context);
                 output.WriteEndElement();
             }
             else {
@@ -92,13 +92,13 @@ public static partial class WordprocessingConverter2Oox
                     output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                     output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                     output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                    hn(runtime, context, runtime.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"), sideBorderArgs = XmlQueryNodeSequence.CreateOrReuse(sideBorderArgs, context));
+                    WriteParagraphBorderSides(runtime, context, runtime.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"), sideBorderArgs = XmlQueryNodeSequence.CreateOrReuse(sideBorderArgs, context));
                     output.WriteEndElement();
                 }
                 else {
                     borderStyle = SyncToNavigator(borderStyle, context);
                     // This last fallback tests for a child element rather than an attribute and
-                    // shares ho with the "none" case. If none of the checks match, no w:pBdr is
+                    // shares WriteRemovedBorderSides with the "none" case. If none of the checks match, no w:pBdr is
                     // emitted at all.
                     if (borderStyle.MoveToAttribute(runtime.GetAtomizedName(242), runtime.GetAtomizedName(8))) {
                         output.WriteStartElement("w", "pBdr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -108,7 +108,7 @@ public static partial class WordprocessingConverter2Oox
                         output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                         output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                        ho(runtime, context, context);
+                        WriteRemovedBorderSides(runtime, context, context);
                         output.WriteEndElement();
                     }
                 }
@@ -189,9 +189,9 @@ public static partial class WordprocessingConverter2Oox
             output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
             output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
             output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-            // gt writes the individual tab entries. The w:tabs wrapper is opened only after the
+            // WriteTabStops writes the individual tab entries. The w:tabs wrapper is opened only after the
             // existence check, so an empty w:tabs is never produced.
-            gt(runtime, context);
+            WriteTabStops(runtime, context);
             output.WriteEndElement();
         }
 
@@ -275,10 +275,10 @@ public static partial class WordprocessingConverter2Oox
             || (indentation = SyncToNavigator(indentation, context)).MoveToAttribute(runtime.GetAtomizedName(171), runtime.GetAtomizedName(110))
             || (indentation = SyncToNavigator(indentation, context)).MoveToAttribute(runtime.GetAtomizedName(170), runtime.GetAtomizedName(110))
             || (indentation = SyncToNavigator(indentation, context)).MoveToAttribute(runtime.GetAtomizedName(223), runtime.GetAtomizedName(8));
-        // gv is called if any one of these five indentation attributes is present. It decides on
+        // WriteParagraphIndentation is called if any one of these five indentation attributes is present. It decides on
         // its own which of them to write.
         if (hasIndentation) {
-            gv(runtime, context);
+            WriteParagraphIndentation(runtime, context);
         }
 
         // paragraph flow
@@ -293,27 +293,27 @@ public static partial class WordprocessingConverter2Oox
             || (flow = SyncToNavigator(flow, context)).MoveToAttribute(runtime.GetAtomizedName(151), runtime.GetAtomizedName(110))
             || (flow = SyncToNavigator(flow, context)).MoveToAttribute(runtime.GetAtomizedName(239), runtime.GetAtomizedName(110))
             || (flow = SyncToNavigator(flow, context)).MoveToAttribute(runtime.GetAtomizedName(241), runtime.GetAtomizedName(110));
-        // gw covers all these flow and keep attributes together. Two of the names tested here are
-        // also used in the border checks above, so a border attribute alone is enough to call gw.
+        // WriteParagraphPagination covers all these flow and keep attributes together. Two of the names tested here are
+        // also used in the border checks above, so a border attribute alone is enough to call WriteParagraphPagination.
         if (hasFlow) {
-            gw(runtime, context);
+            WriteParagraphPagination(runtime, context);
         }
 
         // last line alignment
         alignLast = SyncToNavigator(alignLast, context);
-        // gs is called only when this attribute is present. Its value is not checked here.
+        // WriteLastLineJustification is called only when this attribute is present. Its value is not checked here.
         if (alignLast.MoveToAttribute(runtime.GetAtomizedName(217), runtime.GetAtomizedName(110))) {
-            gs(runtime, context);
+            WriteLastLineJustification(runtime, context);
         }
 
         // The vertical alignment and outline level elements are written last, after everything
         // above. Child elements of w:pPr follow a fixed schema sequence, so moving this call or
         // reordering the blocks above can produce invalid output.
-        sz(runtime, context);
+        WriteTextAlignmentAndOutlineLevel(runtime, context);
     }
 
     // Vertical alignment and outline level
-    private static void sz(XmlQueryRuntime runtime, XPathNavigator context)
+    private static void WriteTextAlignmentAndOutlineLevel(XmlQueryRuntime runtime, XPathNavigator context)
     {
         XPathNavigator verticalAlign = null;
         XPathNavigator bottom = null;

@@ -6,7 +6,7 @@ using System.Xml.Xsl;
 using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox {
-    private static void tb(XmlQueryRuntime runtime) {
+    private static void WriteLatentStylesAndStyles(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "latentStyles", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -304,12 +304,12 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteEndAttributeUnchecked();
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("w", "lsdException", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        td(runtime);
+        WriteLatentStylesStrongToColorfulGrid(runtime);
         output.WriteEndElement();
-        tc(runtime);
+        WriteStyleDefinitions(runtime);
     }
 
-    private static void tc(XmlQueryRuntime runtime) {
+    private static void WriteStyleDefinitions(XmlQueryRuntime runtime) {
         ElementContentIterator rootIterator = default, childIterator = default, outerIterator = default, middleIterator = default, innerIterator = default;
         XmlQueryOutput output = runtime.Output;
         XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
@@ -318,12 +318,12 @@ public static partial class WordprocessingConverter2Oox {
             while (rootIterator.MoveNext()) {
                 childIterator.Create(rootIterator.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
                 while (childIterator.MoveNext()) {
-                    vj(runtime, childIterator.Current);
+                    WriteOfficeStyles(runtime, childIterator.Current);
                 }
             }
         }
-        hg(runtime);
-        nm(runtime);
+        WriteHyperlinkAndNoteReferenceStyles(runtime);
+        WriteTocStylesIfTocPresent(runtime);
         int matchCount = 0;
         XPathNavigator layoutDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
         if ((layoutDocument != null)) {

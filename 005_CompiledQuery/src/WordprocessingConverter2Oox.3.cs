@@ -8,7 +8,7 @@ using System.CodeDom.Compiler;
 
 public static partial class WordprocessingConverter2Oox {
     
-    private static void cd(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteRectangleTextBox(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence styleNames = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator attribute = SyncToNavigator(null, context);
@@ -30,22 +30,22 @@ public static partial class WordprocessingConverter2Oox {
         union.Create(runtime);
         XmlQueryNodeSequence keyedNodes = XmlQueryNodeSequence.CreateOrReuse(null);
         // With no name attribute on the context, no keys are looked up and no entry can match, so
-        // styles ends up empty. The styles part is still walked and ci is still called.
+        // styles ends up empty. The styles part is still walked and WriteTextBoxShape is still called.
         for (int nameIndex = 0; nameIndex < styleNames.Count; nameIndex++) {
             string name = styleNames[nameIndex].Value;
-            foreach (XPathNavigator node in g(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in h(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticListStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in i(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticPageLayout(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in j(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticDateStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in k(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticTimeStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
         }
@@ -130,13 +130,13 @@ public static partial class WordprocessingConverter2Oox {
             }
             state = union.MoveNext(next);
         }
-        ci(runtime, context, styles, context);
+        WriteTextBoxShape(runtime, context, styles, context);
         // Closes w:pict, then w:r.
         output.WriteEndElement();
         output.WriteEndElement();
     }
     
-    private static void ce(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteTextBoxRun(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // Declaring every prefix on w:r lets the unchecked writes below use these prefixes without
@@ -149,7 +149,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteNamespaceDeclarationUnchecked("w10", "urn:schemas-microsoft-com:office:word");
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // From here until EndRtfConstruction, output points to a temporary fragment, so whatever
-        // gm writes becomes the run style name rather than markup inside w:rPr. The outer writer
+        // WriteStyleId writes becomes the run style name rather than markup inside w:rPr. The outer writer
         // comes back from the end call.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
         XmlQueryNodeSequence parentStyleNames = XmlQueryNodeSequence.CreateOrReuse(null);
@@ -164,7 +164,7 @@ public static partial class WordprocessingConverter2Oox {
                 parentStyleNames.AddClone(parentAttribute);
             }
         }
-        gm(runtime, context, parentStyleNames);
+        WriteStyleId(runtime, context, parentStyleNames);
         XPathNavigator runStyle = runtime.EndRtfConstruction(out output);
         // The fragment's string value is the style name. When it is empty, no w:rStyle is written
         // and w:rPr stays empty.
@@ -210,7 +210,7 @@ public static partial class WordprocessingConverter2Oox {
         output.StartElementContentUnchecked();
         output.WriteEndElementUnchecked("v", "path", "urn:schemas-microsoft-com:vml");
         output.WriteEndElementUnchecked("v", "shapetype", "urn:schemas-microsoft-com:vml");
-        // v:shape stays open while cj and ej write into it, in that order, and is closed only
+        // v:shape stays open while WriteTextBoxShapeAttributes and WriteVmlTextboxElement write into it, in that order, and is closed only
         // after both return.
         output.WriteStartElement("v", "shape", "urn:schemas-microsoft-com:vml");
         output.WriteStartAttributeUnchecked("id");
@@ -238,19 +238,19 @@ public static partial class WordprocessingConverter2Oox {
         XmlQueryNodeSequence keyedNodes = XmlQueryNodeSequence.CreateOrReuse(null);
         for (int nameIndex = 0; nameIndex < styleNames.Count; nameIndex++) {
             string name = styleNames[nameIndex].Value;
-            foreach (XPathNavigator node in g(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in h(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticListStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in i(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticPageLayout(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in j(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticDateStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
-            foreach (XPathNavigator node in k(runtime, context, name)) {
+            foreach (XPathNavigator node in LookupAutomaticTimeStyle(runtime, context, name)) {
                 keyedNodes.AddClone(node);
             }
         }
@@ -318,22 +318,22 @@ public static partial class WordprocessingConverter2Oox {
             }
             state = union.MoveNext(next);
         }
-        // Two separate sequences holding the same parent node are built, one for cj and one for
-        // ej.
+        // Two separate sequences holding the same parent node are built, one for WriteTextBoxShapeAttributes and one for
+        // WriteVmlTextboxElement.
         XmlQueryNodeSequence parents = XmlQueryNodeSequence.CreateOrReuse(null);
         ParentIterator firstParentIterator = default(ParentIterator);
         firstParentIterator.Create(context, runtime.GetNameFilter(8));
         while (firstParentIterator.MoveNext()) {
             parents.AddClone(firstParentIterator.Current);
         }
-        cj(runtime, context, styles, parents);
+        WriteTextBoxShapeAttributes(runtime, context, styles, parents);
         XmlQueryNodeSequence otherParents = XmlQueryNodeSequence.CreateOrReuse(null);
         ParentIterator secondParentIterator = default(ParentIterator);
         secondParentIterator.Create(context, runtime.GetNameFilter(8));
         while (secondParentIterator.MoveNext()) {
             otherParents.AddClone(secondParentIterator.Current);
         }
-        ej(runtime, context, styles, otherParents);
+        WriteVmlTextboxElement(runtime, context, styles, otherParents);
         // Closes v:shape, and the two lines after it close w:pict and w:r.
         output.WriteEndElement();
         output.WriteEndElementUnchecked("w", "pict", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");

@@ -6,13 +6,13 @@ public static partial class WordprocessingConverter2Oox
 {
   /// <summary>
   /// Writes a fixed run of w:lsdException elements, one per table style, then passes the same
-  /// runtime on to tg so the sequence continues. Fourteen entries cover Accent 2, from Light List
+  /// runtime on to WriteLatentStylesAccent3To4 so the sequence continues. Fourteen entries cover Accent 2, from Light List
   /// to Colorful Grid. Six more cover Accent 3, from Light Shading to Medium List 1. Nothing here
   /// reads the input document, so every call writes the same output. Each element is opened and
   /// closed here, so the writer ends at the depth it had on entry and the entries become siblings
   /// inside whatever element the caller has open.
   /// </summary>
-  private static void tf(XmlQueryRuntime n)
+  private static void WriteLatentStylesAccent2To3(XmlQueryRuntime n)
   {
     // Every write below goes through this one output object in call order. The writer streams, so
     // the order of these statements is the order of the elements and attributes in the result.
@@ -413,7 +413,7 @@ public static partial class WordprocessingConverter2Oox
     xmlQueryOutput.WriteStringUnchecked("0");
     xmlQueryOutput.WriteEndAttributeUnchecked();
     xmlQueryOutput.WriteEndElement();
-    // The last entry written here is Medium List 1 Accent 3, with priority 65. Output from tg
+    // The last entry written here is Medium List 1 Accent 3, with priority 65. Output from WriteLatentStylesAccent3To4
     // follows directly after this element closes.
     xmlQueryOutput.WriteStartElement("w", "lsdException", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
     xmlQueryOutput.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -435,9 +435,9 @@ public static partial class WordprocessingConverter2Oox
     xmlQueryOutput.WriteStringUnchecked("0");
     xmlQueryOutput.WriteEndAttributeUnchecked();
     xmlQueryOutput.WriteEndElement();
-    // This must stay the last statement so that everything tg writes comes after these entries in
-    // the output. Calling it earlier would put its output ahead of the entries not yet written. tg
+    // This must stay the last statement so that everything WriteLatentStylesAccent3To4 writes comes after these entries in
+    // the output. Calling it earlier would put its output ahead of the entries not yet written. WriteLatentStylesAccent3To4
     // receives the same runtime, and so the same output writer.
-    WordprocessingConverter2Oox.tg(n);
+    WordprocessingConverter2Oox.WriteLatentStylesAccent3To4(n);
   }
 }

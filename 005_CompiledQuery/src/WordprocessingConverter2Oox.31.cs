@@ -1,6 +1,6 @@
 public static partial class WordprocessingConverter2Oox
 {
-    private static void tg(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n)
+    private static void WriteLatentStylesAccent3To4(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n)
     {
         const string wordNs = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         // Each row is a name and a uiPriority, written in row order; priorities restart per
@@ -55,8 +55,8 @@ public static partial class WordprocessingConverter2Oox
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        // Called only after the last entry is closed, so whatever th writes follows these elements
+        // Called only after the last entry is closed, so whatever WriteLatentStylesAccent4To6 writes follows these elements
         // in the output stream.
-        th(n);
+        WriteLatentStylesAccent4To6(n);
     }
 }

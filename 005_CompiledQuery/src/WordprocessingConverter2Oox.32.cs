@@ -4,10 +4,10 @@ public static partial class WordprocessingConverter2Oox {
     private const string LatentStyleWordprocessingNamespace = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
 
     /// <summary>
-    /// Writes one stretch of the latent style exception list, then calls ti to continue it, so the
+    /// Writes one stretch of the latent style exception list, then calls WriteLatentStylesAccent6ToTocHeading to continue it, so the
     /// order of calls here is the order of elements in the output.
     /// </summary>
-    private static void th(XmlQueryRuntime runtime) {
+    private static void WriteLatentStylesAccent4To6(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         // Priorities repeat per accent: Light Shading is 60 and Colorful Grid is 73, so Accent 5
         // reuses 60 through 73 in the same order as Accent 4.
@@ -29,10 +29,10 @@ public static partial class WordprocessingConverter2Oox {
         WriteLatentStyleException(output, "Colorful List Accent 5", "72");
         WriteLatentStyleException(output, "Colorful Grid Accent 5", "73");
         // Accent 6 starts again at 60 and is only partly written here; its remaining entries come
-        // after the call to ti.
+        // after the call to WriteLatentStylesAccent6ToTocHeading.
         WriteLatentStyleException(output, "Light Shading Accent 6", "60");
         WriteLatentStyleException(output, "Light List Accent 6", "61");
-        ti(runtime);
+        WriteLatentStylesAccent6ToTocHeading(runtime);
     }
 
     private static void WriteLatentStyleException(XmlQueryOutput output, string styleName, string uiPriority) {

@@ -6,7 +6,7 @@ public static partial class WordprocessingConverter2Oox
     /// same elements in the same order. Each element is closed before the next one opens, so the
     /// output is left at the nesting depth it had on entry.
     /// </summary>
-    private static void ti(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
+    private static void WriteLatentStylesAccent6ToTocHeading(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
     {
         // The output writer is fetched once and shared by every element below. All writes go to
         // the same stream in call order.

@@ -1,6 +1,6 @@
 public static partial class WordprocessingConverter2Oox {
     // Functions
-    private static void ui(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
+    private static void ApplyDefaultTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current, double position) {
         // Picks the template for a node in this mode. A lower state number means an earlier rule
         // in the checks below, and any state above 34 cannot be replaced by the "draw:" override
         // further down.
@@ -64,19 +64,19 @@ public static partial class WordprocessingConverter2Oox {
                             // element falls through to state 26.
                             if (navigator.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
                                 string attributeValue = navigator.Value;
-                                foreach (System.Xml.XPath.XPathNavigator node in g(runtime, current, attributeValue)) {
+                                foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticStyle(runtime, current, attributeValue)) {
                                     candidates.AddClone(node);
                                 }
-                                foreach (System.Xml.XPath.XPathNavigator node in h(runtime, current, attributeValue)) {
+                                foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticListStyle(runtime, current, attributeValue)) {
                                     candidates.AddClone(node);
                                 }
-                                foreach (System.Xml.XPath.XPathNavigator node in i(runtime, current, attributeValue)) {
+                                foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticPageLayout(runtime, current, attributeValue)) {
                                     candidates.AddClone(node);
                                 }
-                                foreach (System.Xml.XPath.XPathNavigator node in j(runtime, current, attributeValue)) {
+                                foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticDateStyle(runtime, current, attributeValue)) {
                                     candidates.AddClone(node);
                                 }
-                                foreach (System.Xml.XPath.XPathNavigator node in k(runtime, current, attributeValue)) {
+                                foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticTimeStyle(runtime, current, attributeValue)) {
                                     candidates.AddClone(node);
                                 }
                             }
@@ -198,38 +198,38 @@ public static partial class WordprocessingConverter2Oox {
         }
         switch (state) {
             case 0:
-                qb(runtime, current);
+                WriteParagraphsProperty(runtime, current);
                 return;
             case 1:
-                qc(runtime, current);
+                WritePagesProperty(runtime, current);
                 return;
             case 2:
-                qf(runtime, current);
+                WriteCharactersWithSpacesProperty(runtime, current);
                 return;
             case 3:
-                qg(runtime, current);
+                WriteDocumentStatistics(runtime, current);
                 return;
             case 4:
-                qh(runtime, current);
+                WriteWordsProperty(runtime, current);
                 return;
             case 5:
-                qi(runtime, current);
+                WriteCharactersProperty(runtime, current);
                 return;
             case 6:
-                qa(runtime, current, position);
+                WriteCustomProperty(runtime, current, position);
                 return;
             case 7:
-                nt(runtime, current);
+                WriteCoreTitle(runtime, current);
                 return;
             case 8:
-                nu(runtime, current);
+                WriteCoreSubject(runtime, current);
                 return;
             case 9:
                 // The empty string is passed as the default value of nv's last parameter.
-                nv(runtime, current, position, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+                WriteCoreModified(runtime, current, position, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
                 return;
             case 10:
-                nw(runtime, current, position);
+                WriteCoreLastModifiedBy(runtime, current, position);
                 return;
             case 11:
             case 12:
@@ -238,36 +238,36 @@ public static partial class WordprocessingConverter2Oox {
             case 15:
             case 16:
             case 17:
-                nq(runtime, current);
+                WriteIndexBody(runtime, current);
                 return;
             case 18:
-                // Whatever nr returns is copied to the output as items. No template is applied to
+                // Whatever SoftPageBreakParagraph returns is copied to the output as items. No template is applied to
                 // them.
-                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(nr(runtime))) {
+                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(SoftPageBreakParagraph(runtime))) {
                     output.WriteItem(item);
                 }
                 break;
             case 19:
                 break;
             case 20:
-                km(runtime, current);
+                WriteOfficeBody(runtime, current);
                 return;
             case 21:
             case 22:
-                kn(runtime, current, position,
+                WriteParagraphOrHeading(runtime, current, position,
                     new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(0d, 3, runtime)),
                     new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("false", 1, runtime)));
                 return;
             case 23:
-                // -1 is passed to lb as a double.
-                lb(runtime, current, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(-1d, 3, runtime)));
+                // -1 is passed to WriteListItems as a double.
+                WriteListItems(runtime, current, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.DoubleToAtomicValue(-1d, 3, runtime)));
                 return;
             case 24:
             case 25:
-                lc(runtime, current, position, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+                WriteListItemContent(runtime, current, position, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
                 return;
             case 26:
-                lu(runtime, current);
+                WriteUnprotectedSectionContent(runtime, current);
                 return;
             case 27:
                 // States 27 and 28 match elements on purpose and output nothing, so their whole
@@ -276,43 +276,43 @@ public static partial class WordprocessingConverter2Oox {
             case 28:
                 break;
             case 29:
-                lt(runtime, current);
+                WriteEditableSectionContent(runtime, current);
                 return;
             case 30:
-                ls(runtime, current);
+                WriteProtectedSection(runtime, current);
                 return;
             case 31:
-                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(lq(runtime))) {
+                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(UndisplayedSectionParagraph(runtime))) {
                     output.WriteItem(item);
                 }
                 break;
             case 32:
-                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(lr(runtime))) {
+                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(HiddenSectionParagraph(runtime))) {
                     output.WriteItem(item);
                 }
                 break;
             case 33:
-                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(gi(runtime))) {
+                foreach (System.Xml.XPath.XPathItem item in System.Xml.Xsl.Runtime.XmlILStorageConverter.NavigatorsToItems(UserFieldBookmarks(runtime))) {
                     output.WriteItem(item);
                 }
                 break;
             case 34:
-                dr(runtime, current);
+                WriteDrawingParagraph(runtime, current);
                 return;
             case 35:
-                am(runtime, current);
+                ReportFormatChangeStart(runtime, current);
                 return;
             case 36:
-                ap(runtime, current);
+                IgnoreChangeEnd(runtime, current);
                 return;
             case 37:
-                at(runtime, current);
+                WriteDeletedParagraphs(runtime, current);
                 return;
             case 38:
-                al(runtime, current);
+                WritePackageArchive(runtime, current);
                 return;
             case 39:
-                ou(runtime, current);
+                WriteTable(runtime, current);
                 return;
             default:
                 // Mask 508 covers every node type from Attribute to Comment. A zero result means
@@ -326,7 +326,7 @@ public static partial class WordprocessingConverter2Oox {
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
                         childPosition++;
-                        ui(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
+                        ApplyDefaultTemplates(runtime, contentIterator.Current, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(childPosition));
                     }
                 } else if ((1 << (int)current.NodeType & 395) == 0) {
                     output.WriteString(current.Value);
@@ -336,20 +336,20 @@ public static partial class WordprocessingConverter2Oox {
     }
     
     /// <summary>
-    /// Single-rule mode: element 54/1 goes to bc. All other nodes get the default recursion, which
+    /// Single-rule mode: element 54/1 goes to WriteComment. All other nodes get the default recursion, which
     /// copies text.
     /// </summary>
-    private static void uj(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyAnnotationTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element && runtime.IsQNameEqual(current, 54, 1)) {
-            bc(runtime, current);
+            WriteComment(runtime, current);
             return;
         }
         if ((1 << (int)current.NodeType & 508) == 0) {
             System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
             contentIterator.Create(current);
             while (contentIterator.MoveNext()) {
-                uj(runtime, contentIterator.Current);
+                ApplyAnnotationTemplates(runtime, contentIterator.Current);
             }
         } else if ((1 << (int)current.NodeType & 395) == 0) {
             output.WriteString(current.Value);
@@ -360,7 +360,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Note dispatch. The attribute 48 value is compared case-sensitively with "endnote" and then
     /// "footnote". Any other value, or no value at all, falls to the default.
     /// </summary>
-    private static void uk(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyNotesConfigurationTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.XPath.XPathNavigator navigator = null;
         int state = -1;
@@ -381,10 +381,10 @@ public static partial class WordprocessingConverter2Oox {
         }
         switch (state) {
             case 0:
-                ky(runtime, current);
+                WriteNoteRefRun(runtime, current);
                 return;
             case 1:
-                // The 466/119 children are collected in document order and passed to iw as one
+                // The 466/119 children are collected in document order and passed to WriteFootnoteProperties as one
                 // sequence. If there are none, the sequence is empty.
                 System.Xml.Xsl.Runtime.XmlQueryNodeSequence notes = new System.Xml.Xsl.Runtime.XmlQueryNodeSequence();
                 System.Xml.Xsl.Runtime.ElementContentIterator childIterator = new System.Xml.Xsl.Runtime.ElementContentIterator();
@@ -392,12 +392,12 @@ public static partial class WordprocessingConverter2Oox {
                 while (childIterator.MoveNext()) {
                     notes.AddClone(childIterator.Current);
                 }
-                iw(runtime, current, notes);
+                WriteFootnoteProperties(runtime, current, notes);
                 return;
             case 2:
-                // The result-tree fragment text given to iq is the stylesheet path string built
+                // The result-tree fragment text given to WriteEndnoteProperties is the stylesheet path string built
                 // from the two literals. "no" is the first argument passed with it.
-                iq(runtime, current, runtime.TextRtfConstruction("no", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-endno" +
+                WriteEndnoteProperties(runtime, current, runtime.TextRtfConstruction("no", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-endno" +
                             "tes.xsl"));
                 return;
             default:
@@ -405,7 +405,7 @@ public static partial class WordprocessingConverter2Oox {
                     System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
-                        uk(runtime, contentIterator.Current);
+                        ApplyNotesConfigurationTemplates(runtime, contentIterator.Current);
                     }
                 } else if ((1 << (int)current.NodeType & 395) == 0) {
                     output.WriteString(current.Value);
@@ -415,19 +415,19 @@ public static partial class WordprocessingConverter2Oox {
     }
     
     /// <summary>
-    /// Single-rule mode: element 107/8 goes to hm. Everything else recurses, and text is copied.
+    /// Single-rule mode: element 107/8 goes to WriteSectionColumns. Everything else recurses, and text is copied.
     /// </summary>
-    private static void ul(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplySectionPropertiesTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element && runtime.IsQNameEqual(current, 107, 8)) {
-            hm(runtime, current);
+            WriteSectionColumns(runtime, current);
             return;
         }
         if ((1 << (int)current.NodeType & 508) == 0) {
             System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
             contentIterator.Create(current);
             while (contentIterator.MoveNext()) {
-                ul(runtime, contentIterator.Current);
+                ApplySectionPropertiesTemplates(runtime, contentIterator.Current);
             }
         } else if ((1 << (int)current.NodeType & 395) == 0) {
             output.WriteString(current.Value);
@@ -438,7 +438,7 @@ public static partial class WordprocessingConverter2Oox {
     /// States 0 and 1 match text nodes and element 301/21 and output nothing, so text is dropped
     /// and that element's subtree is skipped.
     /// </summary>
-    private static void un(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyDrawingShapeTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         int state = -1;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element) {
@@ -464,26 +464,26 @@ public static partial class WordprocessingConverter2Oox {
             case 1:
                 break;
             case 2:
-                cb(runtime, current);
+                WriteVmlShape(runtime, current);
                 return;
             case 3:
-                cc(runtime, current);
+                WriteEllipseShape(runtime, current);
                 return;
             case 4:
-                cd(runtime, current);
+                WriteRectangleTextBox(runtime, current);
                 return;
             case 5:
-                cf(runtime, current);
+                WriteLineShape(runtime, current);
                 return;
             case 6:
-                cg(runtime, current);
+                WriteConnectorShape(runtime, current);
                 return;
             default:
                 if ((1 << (int)current.NodeType & 508) == 0) {
                     System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
-                        un(runtime, contentIterator.Current);
+                        ApplyDrawingShapeTemplates(runtime, contentIterator.Current);
                     }
                 } else if ((1 << (int)current.NodeType & 395) == 0) {
                     output.WriteString(current.Value);
@@ -493,10 +493,10 @@ public static partial class WordprocessingConverter2Oox {
     }
     
     /// <summary>
-    /// The same endnote and footnote split as in uk, but here text nodes go to lh instead of being
+    /// The same endnote and footnote split as in ApplyNotesConfigurationTemplates, but here text nodes go to WritePreservedText instead of being
     /// copied.
     /// </summary>
-    private static void uo(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyNoteReferenceTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.XPath.XPathNavigator navigator = null;
         int state = -1;
@@ -521,27 +521,27 @@ public static partial class WordprocessingConverter2Oox {
         }
         switch (state) {
             case 0:
-                lh(runtime, current);
+                WritePreservedText(runtime, current);
                 return;
             case 1:
-                lg(runtime, current);
+                WriteSpacesAsText(runtime, current);
                 return;
             case 2:
-                // ll is given only the runtime and not the matched node.
-                ll(runtime);
+                // WriteTabElement is given only the runtime and not the matched node.
+                WriteTabElement(runtime);
                 return;
             case 3:
-                ix(runtime, current);
+                WriteFootnoteReference(runtime, current);
                 return;
             case 4:
-                ir(runtime, current);
+                WriteEndnoteReference(runtime, current);
                 return;
             default:
                 if ((1 << (int)current.NodeType & 508) == 0) {
                     System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
-                        uo(runtime, contentIterator.Current);
+                        ApplyNoteReferenceTemplates(runtime, contentIterator.Current);
                     }
                 } else if ((1 << (int)current.NodeType & 395) == 0) {
                     output.WriteString(current.Value);
@@ -554,7 +554,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Every rule here uses namespace index 44. An element in any other namespace falls to the
     /// default recursion.
     /// </summary>
-    private static void up(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyFormControlTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         int state = -1;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element) {
@@ -580,39 +580,39 @@ public static partial class WordprocessingConverter2Oox {
         }
         switch (state) {
             case 0:
-                ey(runtime, current);
+                WriteLegacyFormField(runtime, current);
                 return;
             case 1:
-                ez(runtime, current);
+                WriteNumberFormField(runtime, current);
                 return;
             case 2:
-                fa(runtime, current);
+                WriteFormattedTextFormField(runtime, current);
                 return;
             case 3:
-                fb(runtime, current);
+                WritePasswordFormField(runtime, current);
                 return;
             case 4:
-                fc(runtime, current);
+                WriteTextAreaFormField(runtime, current);
                 return;
             case 5:
-                fe(runtime, current);
+                WriteComboBoxFormField(runtime, current);
                 return;
             case 6:
-                ff(runtime, current);
+                WriteListBoxFormField(runtime, current);
                 return;
             case 7:
-                fg(runtime, current);
+                WriteCheckBoxFormField(runtime, current);
                 return;
             case 8:
-                // fh is given only the runtime and not the matched node.
-                fh(runtime);
+                // ReportButtonFormControl is given only the runtime and not the matched node.
+                ReportButtonFormControl(runtime);
                 return;
             default:
                 if ((1 << (int)current.NodeType & 508) == 0) {
                     System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
                     contentIterator.Create(current);
                     while (contentIterator.MoveNext()) {
-                        up(runtime, contentIterator.Current);
+                        ApplyFormControlTemplates(runtime, contentIterator.Current);
                     }
                 } else if ((1 << (int)current.NodeType & 395) == 0) {
                     output.WriteString(current.Value);
@@ -622,19 +622,19 @@ public static partial class WordprocessingConverter2Oox {
     }
     
     /// <summary>
-    /// Single-rule mode: element 199/21 goes to gc. Everything else recurses, and text is copied.
+    /// Single-rule mode: element 199/21 goes to WriteUserFieldSetField. Everything else recurses, and text is copied.
     /// </summary>
-    private static void uq(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyUserFieldDeclTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element && runtime.IsQNameEqual(current, 199, 21)) {
-            gc(runtime, current);
+            WriteUserFieldSetField(runtime, current);
             return;
         }
         if ((1 << (int)current.NodeType & 508) == 0) {
             System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
             contentIterator.Create(current);
             while (contentIterator.MoveNext()) {
-                uq(runtime, contentIterator.Current);
+                ApplyUserFieldDeclTemplates(runtime, contentIterator.Current);
             }
         } else if ((1 << (int)current.NodeType & 395) == 0) {
             output.WriteString(current.Value);
@@ -642,20 +642,20 @@ public static partial class WordprocessingConverter2Oox {
     }
     
     /// <summary>
-    /// Single-rule mode: element 208/8 goes to gx, with the empty string as the default value of
+    /// Single-rule mode: element 208/8 goes to WriteTextProperties, with the empty string as the default value of
     /// its last parameter.
     /// </summary>
-    private static void ur(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
+    private static void ApplyTextPropertiesTemplates(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator current) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         if (current.NodeType == System.Xml.XPath.XPathNodeType.Element && runtime.IsQNameEqual(current, 208, 8)) {
-            gx(runtime, current, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+            WriteTextProperties(runtime, current, new System.Xml.Xsl.Runtime.XmlQueryItemSequence(System.Xml.Xsl.Runtime.XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
             return;
         }
         if ((1 << (int)current.NodeType & 508) == 0) {
             System.Xml.Xsl.Runtime.ContentIterator contentIterator = new System.Xml.Xsl.Runtime.ContentIterator();
             contentIterator.Create(current);
             while (contentIterator.MoveNext()) {
-                ur(runtime, contentIterator.Current);
+                ApplyTextPropertiesTemplates(runtime, contentIterator.Current);
             }
         } else if ((1 << (int)current.NodeType & 395) == 0) {
             output.WriteString(current.Value);

@@ -14,7 +14,7 @@ public static partial class WordprocessingConverter2Oox
     /// falls to the default: recurse into children, or copy text and attribute values. Branch order
     /// matters, because the first name test that succeeds wins.
     /// </summary>
-    private static void vc(XmlQueryRuntime runtime, XPathNavigator node, double position, IList<XPathItem> parameters)
+    private static void ApplyListLevelTemplates(XmlQueryRuntime runtime, XPathNavigator node, double position, IList<XPathItem> parameters)
     {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator navigator = null;
@@ -102,23 +102,23 @@ public static partial class WordprocessingConverter2Oox
                             if (navigator.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21)))
                             {
                                 string keyValue = navigator.Value;
-                                foreach (XPathNavigator item in g(runtime, node, keyValue))
+                                foreach (XPathNavigator item in LookupAutomaticStyle(runtime, node, keyValue))
                                 {
                                     keyed.AddClone(item);
                                 }
-                                foreach (XPathNavigator item in h(runtime, node, keyValue))
+                                foreach (XPathNavigator item in LookupAutomaticListStyle(runtime, node, keyValue))
                                 {
                                     keyed.AddClone(item);
                                 }
-                                foreach (XPathNavigator item in i(runtime, node, keyValue))
+                                foreach (XPathNavigator item in LookupAutomaticPageLayout(runtime, node, keyValue))
                                 {
                                     keyed.AddClone(item);
                                 }
-                                foreach (XPathNavigator item in j(runtime, node, keyValue))
+                                foreach (XPathNavigator item in LookupAutomaticDateStyle(runtime, node, keyValue))
                                 {
                                     keyed.AddClone(item);
                                 }
-                                foreach (XPathNavigator item in k(runtime, node, keyValue))
+                                foreach (XPathNavigator item in LookupAutomaticTimeStyle(runtime, node, keyValue))
                                 {
                                     keyed.AddClone(item);
                                 }
@@ -316,65 +316,65 @@ public static partial class WordprocessingConverter2Oox
         switch (match)
         {
             case 0:
-                qb(runtime, node);
+                WriteParagraphsProperty(runtime, node);
                 return;
             case 1:
-                qc(runtime, node);
+                WritePagesProperty(runtime, node);
                 return;
             case 2:
-                qf(runtime, node);
+                WriteCharactersWithSpacesProperty(runtime, node);
                 return;
             case 3:
-                qg(runtime, node);
+                WriteDocumentStatistics(runtime, node);
                 return;
             case 4:
-                qh(runtime, node);
+                WriteWordsProperty(runtime, node);
                 return;
             case 5:
-                qi(runtime, node);
+                WriteCharactersProperty(runtime, node);
                 return;
             case 6:
-                qa(runtime, node, position);
+                WriteCustomProperty(runtime, node, position);
                 return;
             case 7:
-                nt(runtime, node);
+                WriteCoreTitle(runtime, node);
                 return;
             case 8:
-                nu(runtime, node);
+                WriteCoreSubject(runtime, node);
                 return;
             case 9:
                 // Rule 9 passes an empty string as its extra argument.
-                nv(runtime, node, position, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
+                WriteCoreModified(runtime, node, position, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
                 return;
             case 10:
-                nw(runtime, node, position);
+                WriteCoreLastModifiedBy(runtime, node, position);
                 return;
             case 11:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 12:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 13:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 14:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 15:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 16:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 17:
-                nq(runtime, node);
+                WriteIndexBody(runtime, node);
                 return;
             case 18:
                 {
                     // Rules 18, 31, 32 and 33 write a fixed result that does not depend on the
                     // current node's content.
-                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(nr(runtime)))
+                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(SoftPageBreakParagraph(runtime)))
                     {
                         output.WriteItem(item);
                     }
@@ -385,40 +385,40 @@ public static partial class WordprocessingConverter2Oox
             case 19:
                 break;
             case 20:
-                km(runtime, node);
+                WriteOfficeBody(runtime, node);
                 return;
             case 21:
                 // Rules 21 and 22 share one handler, with the extra argument set to "false".
-                kn(runtime, node, position, parameters, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime)));
+                WriteParagraphOrHeading(runtime, node, position, parameters, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime)));
                 return;
             case 22:
-                kn(runtime, node, position, parameters, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime)));
+                WriteParagraphOrHeading(runtime, node, position, parameters, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("false", 1, runtime)));
                 return;
             case 23:
-                lb(runtime, node, parameters);
+                WriteListItems(runtime, node, parameters);
                 return;
             case 24:
-                lc(runtime, node, position, parameters);
+                WriteListItemContent(runtime, node, position, parameters);
                 return;
             case 25:
-                lc(runtime, node, position, parameters);
+                WriteListItemContent(runtime, node, position, parameters);
                 return;
             case 26:
-                lu(runtime, node);
+                WriteUnprotectedSectionContent(runtime, node);
                 return;
             case 27:
                 break;
             case 28:
                 break;
             case 29:
-                lt(runtime, node);
+                WriteEditableSectionContent(runtime, node);
                 return;
             case 30:
-                ls(runtime, node);
+                WriteProtectedSection(runtime, node);
                 return;
             case 31:
                 {
-                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(lq(runtime)))
+                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(UndisplayedSectionParagraph(runtime)))
                     {
                         output.WriteItem(item);
                     }
@@ -426,7 +426,7 @@ public static partial class WordprocessingConverter2Oox
                 break;
             case 32:
                 {
-                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(lr(runtime)))
+                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(HiddenSectionParagraph(runtime)))
                     {
                         output.WriteItem(item);
                     }
@@ -434,26 +434,26 @@ public static partial class WordprocessingConverter2Oox
                 break;
             case 33:
                 {
-                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(gi(runtime)))
+                    foreach (XPathItem item in XmlILStorageConverter.NavigatorsToItems(UserFieldBookmarks(runtime)))
                     {
                         output.WriteItem(item);
                     }
                 }
                 break;
             case 34:
-                dr(runtime, node);
+                WriteDrawingParagraph(runtime, node);
                 return;
             case 35:
-                am(runtime, node);
+                ReportFormatChangeStart(runtime, node);
                 return;
             case 36:
-                ap(runtime, node);
+                IgnoreChangeEnd(runtime, node);
                 return;
             case 37:
-                at(runtime, node);
+                WriteDeletedParagraphs(runtime, node);
                 return;
             case 38:
-                al(runtime, node);
+                WritePackageArchive(runtime, node);
                 return;
             default:
                 if (node.NodeType == XPathNodeType.Root || node.NodeType == XPathNodeType.Element)
@@ -467,7 +467,7 @@ public static partial class WordprocessingConverter2Oox
                     while (content.MoveNext())
                     {
                         childPosition++;
-                        ui(runtime, content.Current, XsltConvert.ToDouble(childPosition));
+                        ApplyDefaultTemplates(runtime, content.Current, XsltConvert.ToDouble(childPosition));
                     }
                 }
                 else if (node.NodeType == XPathNodeType.Attribute
@@ -484,17 +484,17 @@ public static partial class WordprocessingConverter2Oox
     }
 
     /// <summary>
-    /// Handles the second mode. Element 208 in namespace 8 goes to gx, with the context node
-    /// wrapped as a one-item sequence. Other elements and the root recurse through ur without a
+    /// Handles the second mode. Element 208 in namespace 8 goes to WriteTextProperties, with the context node
+    /// wrapped as a one-item sequence. Other elements and the root recurse through ApplyTextPropertiesTemplates without a
     /// position.
     /// </summary>
-    private static void vd(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator context)
+    private static void ApplyStyleTextPropertiesTemplates(XmlQueryRuntime runtime, XPathNavigator node, XPathNavigator context)
     {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(node, 208, 8))
         {
             XmlQueryNodeSequence value = XmlQueryNodeSequence.CreateOrReuse(null, context);
-            gx(runtime, node, value);
+            WriteTextProperties(runtime, node, value);
             return;
         }
         // As in the default above, attributes are not visited as children. Comments and processing
@@ -505,7 +505,7 @@ public static partial class WordprocessingConverter2Oox
             content.Create(node);
             while (content.MoveNext())
             {
-                ur(runtime, content.Current);
+                ApplyTextPropertiesTemplates(runtime, content.Current);
             }
         }
         else if (node.NodeType == XPathNodeType.Attribute
@@ -518,18 +518,18 @@ public static partial class WordprocessingConverter2Oox
     }
 
     /// <summary>
-    /// Handles the third mode. Text and whitespace go to nd, and elements recurse back into this
+    /// Handles the third mode. Text and whitespace go to WritePlainTextRun, and elements recurse back into this
     /// same method. Attribute values are copied verbatim. Comments and processing instructions
     /// produce nothing.
     /// </summary>
-    private static void ve(XmlQueryRuntime runtime, XPathNavigator node)
+    private static void ApplyTextOnlyTemplates(XmlQueryRuntime runtime, XPathNavigator node)
     {
         XmlQueryOutput output = runtime.Output;
         if (node.NodeType == XPathNodeType.Text
             || node.NodeType == XPathNodeType.SignificantWhitespace
             || node.NodeType == XPathNodeType.Whitespace)
         {
-            nd(runtime, node);
+            WritePlainTextRun(runtime, node);
             return;
         }
         if (node.NodeType == XPathNodeType.Root || node.NodeType == XPathNodeType.Element)
@@ -539,8 +539,8 @@ public static partial class WordprocessingConverter2Oox
             while (content.MoveNext())
             {
                 // The recursion stays in this mode, so the text of every descendant goes through
-                // nd in document order.
-                ve(runtime, content.Current);
+                // WritePlainTextRun in document order.
+                ApplyTextOnlyTemplates(runtime, content.Current);
             }
         }
         else if (node.NodeType == XPathNodeType.Attribute)

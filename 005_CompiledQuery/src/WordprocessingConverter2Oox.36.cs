@@ -1,7 +1,7 @@
 public static partial class WordprocessingConverter2Oox {
 
     // Functions
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> vo(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> FirstMasterPages(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox {
         return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(7)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> vp(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> OooConfigurationSettings(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -72,13 +72,13 @@ public static partial class WordprocessingConverter2Oox {
         return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(8)));
     }
 
-    private static bool vq(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static bool IsLoadReadonly(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
         System.Xml.Xsl.Runtime.ElementContentIterator items = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator nameAttribute = default(System.Xml.XPath.XPathNavigator);
         System.Xml.XPath.XPathNavigator typeAttribute = default(System.Xml.XPath.XPathNavigator);
         if (!n.IsGlobalComputed(9)) {
             bool result = false;
-            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> settings = vp(n);
+            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> settings = OooConfigurationSettings(n);
             // The loop ends at the first settings node that yields a match, so later
             // configuration-settings blocks are not searched once a true value is found.
             for (int index = 0; index < settings.Count && !result; index++) {
@@ -104,7 +104,7 @@ public static partial class WordprocessingConverter2Oox {
         return ((bool)(n.GetGlobalValue(9)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> vr(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MetaLanguages(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -240,7 +240,7 @@ public static partial class WordprocessingConverter2Oox {
         return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(14)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> vs(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ProtectedSections(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator bodies = default(System.Xml.Xsl.Runtime.ElementContentIterator);
@@ -286,7 +286,7 @@ public static partial class WordprocessingConverter2Oox {
                 // Duplicates are removed before counting, and the count goes through double to
                 // string, so five nodes are written as the text "5". If content.xml is missing,
                 // the fragment is left empty, not "0".
-                output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(n.DocOrderDistinct(ae(n, content, "")).Count)));
+                output.WriteStringUnchecked(System.Xml.Xsl.Runtime.XsltConvert.ToString(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(n.DocOrderDistinct(ListTablesOfContent(n, content, "")).Count)));
             }
             runtime.SetGlobalValue(index, n.EndRtfConstruction(out output));
         }

@@ -1,9 +1,9 @@
 #pragma warning disable 1591
-// The text converter's keys, style-property lookup (eq), measures, pictures, drawing shapes,
+// The text converter's keys, style-property lookup (WriteStyleProperty), measures, pictures, drawing shapes,
 // relationships and numbering levels. Key function n of the key() dispatcher keeps the
 // runtime's index n, as LookupKeyN does (b = 0, c..f = LookupKey1..4, g..j = 5..8,
-// aa..ae = LookupKey24..28, af..ak = 29..34). Style properties are read by their qualified
-// name through eq; the names table and the name filters are in
+// ListHeadersAndFooters..ae = LookupKey24..28, ListIndexes..ak = 29..34). Style properties are read by their qualified
+// name through WriteStyleProperty; the names table and the name filters are in
 // WordprocessingConverter2Oox.StaticData.cs.
 
 using System;
@@ -16,7 +16,7 @@ public static partial class WordprocessingConverter2Oox {
     // ---- Keys of the stylesheet (see key()): key i is kept in the runtime's index i ----
 
     // changed-regions: text:changed-region by @text:id.
-    private static IList<XPathNavigator> b(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupChangedRegion(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 0, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -36,27 +36,27 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // master-pages: style:master-page by @style:name.
-    private static IList<XPathNavigator> c(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupMasterPage(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey1(runtime, context, key);
     }
 
     // page-layouts: style:page-layout by @style:name.
-    private static IList<XPathNavigator> d(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupPageLayout(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey2(runtime, context, key);
     }
 
     // master-based-styles: style:style with a master page name, by @style:name.
-    private static IList<XPathNavigator> e(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupMasterBasedStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey3(runtime, context, key);
     }
 
     // sections: style:style of family "section", by @style:name.
-    private static IList<XPathNavigator> f(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupSectionStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey4(runtime, context, key);
     }
 
     // automatic-styles (first of five): office:automatic-styles/style:style by @style:name.
-    private static IList<XPathNavigator> g(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupAutomaticStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 5, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -78,7 +78,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // automatic-styles (second): office:automatic-styles/text:list-style by @style:name.
-    private static IList<XPathNavigator> h(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupAutomaticListStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 6, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -100,7 +100,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // automatic-styles (third): office:automatic-styles/style:page-layout by @style:name.
-    private static IList<XPathNavigator> i(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupAutomaticPageLayout(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 7, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -122,7 +122,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // automatic-styles (fourth): office:automatic-styles/number:date-style by @style:name.
-    private static IList<XPathNavigator> j(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupAutomaticDateStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 8, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -144,35 +144,35 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // headers: every header/footer element, under "".
-    private static IList<XPathNavigator> aa(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListHeadersAndFooters(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey24(runtime, context, key);
     }
 
     // restarting-lists: text:list that restarts numbering, under "": one outside a list item
     // that does not continue the list before it (text:continue-numbering, text:continue-list),
     // or one whose item sets where numbering starts (text:start-value).
-    private static IList<XPathNavigator> ab(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListRestartingLists(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey25(runtime, context, key);
     }
 
     // style-modified-hyperlinks: text:a by the style name of a text:span inside it.
-    private static IList<XPathNavigator> ac(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupStyledHyperlinks(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey26(runtime, context, key);
     }
 
     // bookmark-reference-start: reference marks and bookmarks by name.
-    private static IList<XPathNavigator> ad(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupReferenceStarts(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey27(runtime, context, key);
     }
 
     // toc: every text:table-of-content, under "".
-    private static IList<XPathNavigator> ae(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListTablesOfContent(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey28(runtime, context, key);
     }
 
     // indexes: every index of the document (table of contents, illustration, table, object,
     // user, alphabetical index, bibliography), in document order, under "".
-    private static IList<XPathNavigator> af(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListIndexes(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 29, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -196,7 +196,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // user-indexes: every text:user-index, under "".
-    private static IList<XPathNavigator> ag(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListUserIndexes(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 30, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -212,7 +212,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // user-index-by-name: text:user-index-source by @text:index-name.
-    private static IList<XPathNavigator> ah(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupUserIndexSource(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 31, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -232,7 +232,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // alphabetical-indexes: every text:alphabetical-index, under "".
-    private static IList<XPathNavigator> ai(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListAlphabeticalIndexes(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 32, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -248,7 +248,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // bibliography-entries: text:bibliography-mark by @text:identifier.
-    private static IList<XPathNavigator> aj(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupBibliographyMarks(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 33, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -268,7 +268,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // index-styles: style:style of class "index", by @style:name.
-    private static IList<XPathNavigator> ak(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupIndexStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 34, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -299,7 +299,7 @@ public static partial class WordprocessingConverter2Oox {
     /// holds it, the parent styles (style:parent-style-name) in styles.xml are searched, so an
     /// inherited value is found too. Nothing is written when the property is not set anywhere.
     /// </summary>
-    private static void eq(XmlQueryRuntime runtime, XPathNavigator propertyName, IList<XPathNavigator> styles) {
+    private static void WriteStyleProperty(XmlQueryRuntime runtime, XPathNavigator propertyName, IList<XPathNavigator> styles) {
         XmlQueryOutput output = runtime.Output;
         string qualifiedName = propertyName.Value;
         string prefix = XsltFunctions.SubstringBefore(qualifiedName, ":");
@@ -373,17 +373,17 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the inner padding of a frame for one side ("left", "top", "right", "bottom"):
     /// fo:padding-side, else fo:padding, else "0cm".
     /// </summary>
-    private static void er(XmlQueryRuntime n, IList<XPathNavigator> frameStyle, XPathNavigator side) {
+    private static void WriteFramePadding(XmlQueryRuntime n, IList<XPathNavigator> frameStyle, XPathNavigator side) {
         XmlQueryOutput output = n.Output;
         n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        eq(n, n.TextRtfConstruction(string.Concat("fo:padding-", side.Value), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:padding-", side.Value), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
         XPathNavigator sidePadding = n.EndRtfConstruction(out output);
         if (!string.Equals(sidePadding.Value, "")) {
             output.WriteString(sidePadding.Value);
             return;
         }
         n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        eq(n, n.TextRtfConstruction("fo:padding", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        WriteStyleProperty(n, n.TextRtfConstruction("fo:padding", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
         XPathNavigator padding = n.EndRtfConstruction(out output);
         output.WriteString(string.Equals(padding.Value, "") ? "0cm" : padding.Value);
     }
@@ -392,10 +392,10 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the distance kept between the picture and the text on one side, in EMU: the
     /// picture's fo:margin-side, or 0 when it has none.
     /// </summary>
-    private static void df(XmlQueryRuntime runtime, XPathNavigator draw, XPathNavigator side, IList<XPathNavigator> imageStyle) {
+    private static void WritePictureWrapDistance(XmlQueryRuntime runtime, XPathNavigator draw, XPathNavigator side, IList<XPathNavigator> imageStyle) {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction(string.Concat("fo:margin-", side.Value), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(string.Concat("fo:margin-", side.Value), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         XPathNavigator margin = runtime.EndRtfConstruction(out output);
         if (string.Equals(margin.Value, "")) {
             output.WriteString("0");
@@ -409,7 +409,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the picture's width or height (svg:width / svg:height of the first context node,
     /// else of its parent frame) in the given unit.
     /// </summary>
-    private static void ek(XmlQueryRuntime runtime, IList<XPathNavigator> context, XPathNavigator dimension, XPathNavigator unit) {
+    private static void WritePictureDimension(XmlQueryRuntime runtime, IList<XPathNavigator> context, XPathNavigator dimension, XPathNavigator unit) {
         XmlQueryOutput output = runtime.Output;
         int nameIndex = string.Equals(dimension.Value, "height") ? 525 : 524;
         string size = "";
@@ -441,7 +441,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the horizontal position of a drawing in points: the sum of svg:x over the drawing
     /// and its enclosing draw elements (a drawing inside a group or frame is placed relative to it).
     /// </summary>
-    private static void em(XmlQueryRuntime runtime, XPathNavigator draw, IList<XPathNavigator> ancestors) {
+    private static void WriteDrawingXPosition(XmlQueryRuntime runtime, XPathNavigator draw, IList<XPathNavigator> ancestors) {
         XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XPathNavigator attribute = null;
@@ -459,7 +459,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the vertical position of a drawing in points: the sum of svg:y over the drawing
     /// and its enclosing draw elements.
     /// </summary>
-    private static void ep(XmlQueryRuntime runtime, XPathNavigator draw, IList<XPathNavigator> ancestors) {
+    private static void WriteDrawingYPosition(XmlQueryRuntime runtime, XPathNavigator draw, IList<XPathNavigator> ancestors) {
         XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XPathNavigator attribute = null;
@@ -479,7 +479,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// Writes the VML shape id of a picture: the generated id of the node.
     /// </summary>
-    private static void dk(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WritePictureShapeId(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteString(runtime.GenerateId(current));
     }
@@ -488,7 +488,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the style attribute of a picture's v:shape: its size in points, and for a frame
     /// not anchored as a character its absolute position and stacking order.
     /// </summary>
-    private static void dw(XmlQueryRuntime runtime, XPathNavigator image, IList<XPathNavigator> imageStyle, IList<XPathNavigator> frame) {
+    private static void WritePictureShapeStyle(XmlQueryRuntime runtime, XPathNavigator image, IList<XPathNavigator> imageStyle, IList<XPathNavigator> frame) {
         XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XPathNavigator owner = frame.Count > 0 ? frame[0] : image;
@@ -529,7 +529,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the text wrapping of an anchored picture that text flows beside: wp:wrapSquare, on
     /// both sides for "parallel", on the larger side for "dynamic", else on the named side.
     /// </summary>
-    private static void dg(XmlQueryRuntime runtime, XPathNavigator wrap, IList<XPathNavigator> imageStyle) {
+    private static void WriteWrapSquare(XmlQueryRuntime runtime, XPathNavigator wrap, IList<XPathNavigator> imageStyle) {
         XmlQueryOutput output = runtime.Output;
         string wrapText;
         if (string.Equals(wrap.Value, "left")) {
@@ -555,14 +555,14 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the wrapping of a picture with wrap "none" (no text beside it): wp:wrapTopAndBottom,
     /// keeping the top and bottom margins as distances in EMU.
     /// </summary>
-    private static void dh(XmlQueryRuntime runtime, XPathNavigator wrap, IList<XPathNavigator> imageStyle) {
+    private static void WriteWrapTopAndBottom(XmlQueryRuntime runtime, XPathNavigator wrap, IList<XPathNavigator> imageStyle) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("wp", "wrapTopAndBottom", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
         output.WriteStartAttributeUnchecked("distT");
-        df(runtime, wrap, runtime.TextRtfConstruction("top", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        WritePictureWrapDistance(runtime, wrap, runtime.TextRtfConstruction("top", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("distB");
-        df(runtime, wrap, runtime.TextRtfConstruction("bottom", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        WritePictureWrapDistance(runtime, wrap, runtime.TextRtfConstruction("bottom", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
     }
@@ -573,7 +573,7 @@ public static partial class WordprocessingConverter2Oox {
     /// holding a pic:pic whose blip is the picture's relationship (the generated id of the
     /// draw:image, as the relationships part writes it) and whose size is width x height EMU.
     /// </summary>
-    private static void cz(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator imageId, XPathNavigator width, XPathNavigator height, IList<XPathNavigator> imageStyle) {
+    private static void WritePictureDocPrAndGraphic(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator imageId, XPathNavigator width, XPathNavigator height, IList<XPathNavigator> imageStyle) {
         XmlQueryOutput output = runtime.Output;
         const string wp = "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing";
         const string a = "http://schemas.openxmlformats.org/drawingml/2006/main";
@@ -594,7 +594,7 @@ public static partial class WordprocessingConverter2Oox {
         if (runtime.IsQNameEqual(current, 36, 37)) {
             frame.MoveToParent();
         }
-        IList<XPathNavigator> frames = m(runtime, current, "");
+        IList<XPathNavigator> frames = ListFrames(runtime, current, "");
         int place = 0;
         while (place < frames.Count && !frames[place].IsSamePosition(frame)) {
             place++;
@@ -685,7 +685,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes, into the open style attribute of a v:shape, the shape's box: absolute position
     /// (svg:x, svg:y) and size (svg:width, svg:height) in points.
     /// </summary>
-    private static void cp(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator shape) {
+    private static void WriteShapeBoxStyle(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator shape) {
         XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XPathNavigator attribute = null;
@@ -712,7 +712,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Continues the style attribute of a v:shape with the stacking order (draw:z-index of the
     /// shape) and, when the shape's style hides it, "visibility:hidden".
     /// </summary>
-    private static void cl(XmlQueryRuntime runtime, IList<XPathNavigator> shapeStyle, IList<XPathNavigator> shape) {
+    private static void WriteShapeZIndexAndVisibility(XmlQueryRuntime runtime, IList<XPathNavigator> shapeStyle, IList<XPathNavigator> shape) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         for (int index = 0; index < shape.Count; index++) {
@@ -723,7 +723,7 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("draw:visibility", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("draw:visibility", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         if (string.Equals(runtime.EndRtfConstruction(out output).Value, "hidden")) {
             output.WriteString(";visibility:hidden");
         }
@@ -733,13 +733,13 @@ public static partial class WordprocessingConverter2Oox {
     /// Ends the style attribute of a v:shape with what the position is relative to
     /// (style:horizontal-rel and style:vertical-rel of the shape's style).
     /// </summary>
-    private static void ec(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> shapeStyle, IList<XPathNavigator> shape) {
+    private static void WriteShapeRelativePosition(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> shapeStyle, IList<XPathNavigator> shape) {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("style:horizontal-rel", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:horizontal-rel", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         string horizontal = runtime.EndRtfConstruction(out output).Value;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("style:vertical-rel", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:vertical-rel", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         string vertical = runtime.EndRtfConstruction(out output).Value;
         output.WriteString(";mso-position-horizontal-relative:");
         output.WriteString(horizontal.StartsWith("page", StringComparison.Ordinal) ? (string.Equals(horizontal, "page-content") ? "margin" : "page")
@@ -753,7 +753,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the from and to attributes of a VML line: its end points svg:x1,svg:y1 and
     /// svg:x2,svg:y2 in points.
     /// </summary>
-    private static void cn(XmlQueryRuntime runtime, XPathNavigator line, IList<XPathNavigator> shapeStyle) {
+    private static void WriteLineEndPoints(XmlQueryRuntime runtime, XPathNavigator line, IList<XPathNavigator> shapeStyle) {
         XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XPathNavigator attribute = null;
@@ -776,10 +776,10 @@ public static partial class WordprocessingConverter2Oox {
     /// draw:fill="none", else the fill colour (draw:fill-color); then stroked="f" for
     /// draw:stroke="none", else the stroke colour (svg:stroke-color) and weight (svg:stroke-width).
     /// </summary>
-    private static void cq(XmlQueryRuntime runtime, IList<XPathNavigator> shapeStyle) {
+    private static void WriteShapePaintAttributes(XmlQueryRuntime runtime, IList<XPathNavigator> shapeStyle) {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("draw:fill", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("draw:fill", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         string fill = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(fill, "none")) {
             output.WriteStartAttributeUnchecked("filled");
@@ -788,7 +788,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         else {
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-            eq(runtime, runtime.TextRtfConstruction("draw:fill-color", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction("draw:fill-color", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
             string fillColor = runtime.EndRtfConstruction(out output).Value;
             if (!string.Equals(fillColor, "")) {
                 output.WriteStartAttributeUnchecked("fillcolor");
@@ -797,7 +797,7 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("draw:stroke", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("draw:stroke", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         string stroke = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(stroke, "none")) {
             output.WriteStartAttributeUnchecked("stroked");
@@ -806,7 +806,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("svg:stroke-color", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("svg:stroke-color", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         string color = runtime.EndRtfConstruction(out output).Value;
         if (!string.Equals(color, "")) {
             output.WriteStartAttributeUnchecked("strokecolor");
@@ -814,7 +814,7 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndAttributeUnchecked();
         }
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("svg:stroke-width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("svg:stroke-width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-shapes.xsl"), shapeStyle);
         string weight = runtime.EndRtfConstruction(out output).Value;
         if (!string.Equals(weight, "")) {
             output.WriteStartAttributeUnchecked("strokeweight");
@@ -826,10 +826,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the v:shape of a text-box shape (closed here; the caller closes w:pict and w:r):
-    /// its id, its box and position (cp, cl, ec), its paint (cq), the text it holds inside
-    /// v:textbox, then its wrapping (ei) and shadow (eh).
+    /// its id, its box and position (WriteShapeBoxStyle, WriteShapeZIndexAndVisibility, WriteShapeRelativePosition), its paint (WriteShapePaintAttributes), the text it holds inside
+    /// v:textbox, then its wrapping (WriteVmlWrap) and shadow (WriteVmlShadow).
     /// </summary>
-    private static void ci(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> shapeStyle, XPathNavigator shape) {
+    private static void WriteTextBoxShape(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> shapeStyle, XPathNavigator shape) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence shapeSequence = XmlQueryNodeSequence.CreateOrReuse(null, shape);
         output.WriteStartElement("v", "shape", "urn:schemas-microsoft-com:vml");
@@ -840,11 +840,11 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStringUnchecked("#_x0000_t202");
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("style");
-        cp(runtime, context, shape);
-        cl(runtime, shapeStyle, shapeSequence);
-        ec(runtime, context, shapeStyle, shapeSequence);
+        WriteShapeBoxStyle(runtime, context, shape);
+        WriteShapeZIndexAndVisibility(runtime, shapeStyle, shapeSequence);
+        WriteShapeRelativePosition(runtime, context, shapeStyle, shapeSequence);
         output.WriteEndAttributeUnchecked();
-        cq(runtime, shapeStyle);
+        WriteShapePaintAttributes(runtime, shapeStyle);
         // The shape's own paragraphs become the text box content.
         ContentIterator content = default(ContentIterator);
         content.Create(shape);
@@ -863,13 +863,13 @@ public static partial class WordprocessingConverter2Oox {
             while (content.MoveNext()) {
                 if (content.Current.NodeType != XPathNodeType.Element || runtime.IsQNameEqual(content.Current, 132, 127)) continue;
                 position++;
-                ui(runtime, content.Current, XsltConvert.ToDouble(position));
+                ApplyDefaultTemplates(runtime, content.Current, XsltConvert.ToDouble(position));
             }
             output.WriteEndElement();
             output.WriteEndElement();
         }
-        ei(runtime, shape, shapeStyle);
-        eh(runtime, shapeStyle);
+        WriteVmlWrap(runtime, shape, shapeStyle);
+        WriteVmlShadow(runtime, shapeStyle);
         output.WriteEndElement();
     }
 
@@ -877,23 +877,23 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the attributes of a text box's v:shape: the style (box and position of the
     /// enclosing frame, its stacking order and what it is relative to) and the paint.
     /// </summary>
-    private static void cj(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> shapeStyle, IList<XPathNavigator> frame) {
+    private static void WriteTextBoxShapeAttributes(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> shapeStyle, IList<XPathNavigator> frame) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator owner = frame.Count > 0 ? frame[0] : context;
         XmlQueryNodeSequence ownerSequence = XmlQueryNodeSequence.CreateOrReuse(null, owner);
         output.WriteStartAttributeUnchecked("style");
-        cp(runtime, context, owner);
-        cl(runtime, shapeStyle, ownerSequence);
-        ec(runtime, context, shapeStyle, ownerSequence);
+        WriteShapeBoxStyle(runtime, context, owner);
+        WriteShapeZIndexAndVisibility(runtime, shapeStyle, ownerSequence);
+        WriteShapeRelativePosition(runtime, context, shapeStyle, ownerSequence);
         output.WriteEndAttributeUnchecked();
-        cq(runtime, shapeStyle);
+        WriteShapePaintAttributes(runtime, shapeStyle);
     }
 
     /// <summary>
     /// Writes the style id for a style: the first of the given names, as it stands (w:basedOn
     /// and w:pStyle/w:rStyle references use the same names, so they match).
     /// </summary>
-    private static void gm(XmlQueryRuntime runtime, XPathNavigator style, IList<XPathNavigator> styleNames) {
+    private static void WriteStyleId(XmlQueryRuntime runtime, XPathNavigator style, IList<XPathNavigator> styleNames) {
         XmlQueryOutput output = runtime.Output;
         if (styleNames.Count > 0) {
             output.WriteString(styleNames[0].Value);
@@ -905,12 +905,12 @@ public static partial class WordprocessingConverter2Oox {
     /// run holding a VML shape: v:rect, v:oval or v:line after the element's kind, with its box,
     /// position, paint, wrapping and shadow from its graphic style.
     /// </summary>
-    private static void cb(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteVmlShape(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence shapeStyle = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator styleName = SyncToNavigator(null, context);
         if (styleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(37))) {
-            foreach (XPathNavigator style in g(runtime, context, styleName.Value)) {
+            foreach (XPathNavigator style in LookupAutomaticStyle(runtime, context, styleName.Value)) {
                 shapeStyle.AddClone(style);
             }
             // A common graphic style sits in the styles part.
@@ -949,33 +949,33 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStringUnchecked(runtime.GenerateId(context));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("style");
-        cp(runtime, context, context);
-        cl(runtime, shapeStyle, shapeSequence);
-        ec(runtime, context, shapeStyle, shapeSequence);
+        WriteShapeBoxStyle(runtime, context, context);
+        WriteShapeZIndexAndVisibility(runtime, shapeStyle, shapeSequence);
+        WriteShapeRelativePosition(runtime, context, shapeStyle, shapeSequence);
         output.WriteEndAttributeUnchecked();
         if (isLine) {
-            cn(runtime, context, shapeStyle);
+            WriteLineEndPoints(runtime, context, shapeStyle);
         }
-        cq(runtime, shapeStyle);
-        ei(runtime, context, shapeStyle);
-        eh(runtime, shapeStyle);
+        WriteShapePaintAttributes(runtime, shapeStyle);
+        WriteVmlWrap(runtime, context, shapeStyle);
+        WriteVmlShadow(runtime, shapeStyle);
         output.WriteEndElement();
         output.WriteEndElement();
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// A drawing shape of the second kind: written as cb writes shapes.
+    /// A drawing shape of the second kind: written as WriteVmlShape writes shapes.
     /// </summary>
-    private static void cc(XmlQueryRuntime runtime, XPathNavigator context) {
-        cb(runtime, context);
+    private static void WriteEllipseShape(XmlQueryRuntime runtime, XPathNavigator context) {
+        WriteVmlShape(runtime, context);
     }
 
     /// <summary>
-    /// A drawing shape of the third kind: written as cb writes shapes.
+    /// A drawing shape of the third kind: written as WriteVmlShape writes shapes.
     /// </summary>
-    private static void cg(XmlQueryRuntime runtime, XPathNavigator context) {
-        cb(runtime, context);
+    private static void WriteConnectorShape(XmlQueryRuntime runtime, XPathNavigator context) {
+        WriteVmlShape(runtime, context);
     }
 
 
@@ -987,7 +987,7 @@ public static partial class WordprocessingConverter2Oox {
     /// is the node's generated id. A link to an outside address gets an external relationship and
     /// no copy.
     /// </summary>
-    private static void bl(XmlQueryRuntime runtime, IList<XPathNavigator> images) {
+    private static void WriteImageRelationships(XmlQueryRuntime runtime, IList<XPathNavigator> images) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator href = null;
         for (int index = 0; index < images.Count; index++) {
@@ -1052,7 +1052,7 @@ public static partial class WordprocessingConverter2Oox {
     /// (xlink:href not starting with "#"). Its Id is the link's generated id, which the
     /// w:hyperlink of the link refers to.
     /// </summary>
-    private static void bm(XmlQueryRuntime runtime, IList<XPathNavigator> links) {
+    private static void WriteHyperlinkRelationships(XmlQueryRuntime runtime, IList<XPathNavigator> links) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator href = null;
         for (int index = 0; index < links.Count; index++) {
@@ -1088,7 +1088,7 @@ public static partial class WordprocessingConverter2Oox {
     /// InsertOlePictureRelationship, with the picture's extension as its type ("" when the
     /// file has none, as the object replacements have: these become the placeholder picture).
     /// </summary>
-    private static void bi(XmlQueryRuntime runtime, IList<XPathNavigator> objects) {
+    private static void WriteOleImageRelationships(XmlQueryRuntime runtime, IList<XPathNavigator> objects) {
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-header-footer.xsl";
         XmlQueryNodeSequence images = XmlQueryNodeSequence.CreateOrReuse(null);
         for (int index = 0; index < objects.Count; index++) {
@@ -1126,10 +1126,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the levels of an abstract numbering from level (0-based) to level 8: each level
-    /// style of the list style with text:level = level + 1 goes through jb; a level the list style
+    /// style of the list style with text:level = level + 1 goes through WriteNumberingLevel; a level the list style
     /// does not define is written as an unnumbered level.
     /// </summary>
-    private static void js(XmlQueryRuntime runtime, XPathNavigator current, double level) {
+    private static void WriteNumberingLevelsFrom(XmlQueryRuntime runtime, XPathNavigator current, double level) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator levelAttribute = null;
         for (double index = level; index < 9d; index++) {
@@ -1139,7 +1139,7 @@ public static partial class WordprocessingConverter2Oox {
             while (!written && levels.MoveNext()) {
                 levelAttribute = SyncToNavigator(levelAttribute, levels.Current);
                 if (levelAttribute.MoveToAttribute(runtime.GetAtomizedName(196), runtime.GetAtomizedName(21)) && XsltConvert.ToDouble(levelAttribute.Value) == index + 1d) {
-                    jb(runtime, levels.Current, XmlQueryItemSequence.CreateOrReuse(null));
+                    WriteNumberingLevel(runtime, levels.Current, XmlQueryItemSequence.CreateOrReuse(null));
                     written = true;
                 }
             }
@@ -1165,10 +1165,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the bullet character of a bullet level as Word shows it: the usual ODF bullets are
-    /// mapped to the Symbol or Wingdings character that looks the same (jn picks the matching
+    /// mapped to the Symbol or Wingdings character that looks the same (WriteBulletLevelRunProperties picks the matching
     /// font); any other character is kept.
     /// </summary>
-    private static void jm(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteBulletCharacter(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator bulletChar = SyncToNavigator(null, current);
         string bullet = bulletChar.MoveToAttribute(runtime.GetAtomizedName(279), runtime.GetAtomizedName(21)) ? bulletChar.Value : "";
@@ -1188,9 +1188,9 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the run properties of a bullet level: the font that shows the bullet character
-    /// chosen by jm (Symbol, Wingdings or Courier New), or the level's own bullet font.
+    /// chosen by WriteBulletCharacter (Symbol, Wingdings or Courier New), or the level's own bullet font.
     /// </summary>
-    private static void jn(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator bulletChar) {
+    private static void WriteBulletLevelRunProperties(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator bulletChar) {
         XmlQueryOutput output = runtime.Output;
         string bullet = bulletChar.Value;
         string font;
@@ -1206,7 +1206,7 @@ public static partial class WordprocessingConverter2Oox {
         else {
             // The level's own font (style:font-name of its text properties).
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-            eq(runtime, runtime.TextRtfConstruction("style:font-name", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), XmlQueryNodeSequence.CreateOrReuse(null, current));
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:font-name", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), XmlQueryNodeSequence.CreateOrReuse(null, current));
             font = runtime.EndRtfConstruction(out output).Value;
         }
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -1230,10 +1230,10 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the run properties of a number or image level: the font named by the level's text
     /// properties (style:font-name), if any.
     /// </summary>
-    private static void jk(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteLevelFontRunProperties(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("style:font-name", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), XmlQueryNodeSequence.CreateOrReuse(null, current));
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:font-name", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), XmlQueryNodeSequence.CreateOrReuse(null, current));
         string font = runtime.EndRtfConstruction(out output).Value;
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         if (font.Length != 0) {
@@ -1253,7 +1253,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the picture bullet number of an image level: its place (from 0) among the image
     /// level styles of the document, in document order.
     /// </summary>
-    private static void ji(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WritePictureBulletNumber(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         int count = 0;
         XPathPrecedingDocOrderIterator preceding = default(XPathPrecedingDocOrderIterator);
@@ -1268,10 +1268,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the number of a numbered level: w:start (text:start-value, else 1), w:numFmt from
-    /// style:num-format (through jq), w:suff and w:lvlText, built from style:num-prefix, one
+    /// style:num-format (through WriteNumberFormat), w:suff and w:lvlText, built from style:num-prefix, one
     /// "%n" for each of the text:display-levels last levels, and style:num-suffix.
     /// </summary>
-    private static void jo(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> style) {
+    private static void WriteNumberedLevelFormat(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> style) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator attribute = null;
         attribute = SyncToNavigator(attribute, current);
@@ -1292,7 +1292,7 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteStringUnchecked("none");
         }
         else {
-            jq(runtime, formatSequence);
+            WriteNumberFormat(runtime, formatSequence);
         }
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
@@ -1304,10 +1304,10 @@ public static partial class WordprocessingConverter2Oox {
         if (double.IsNaN(displayLevels) || displayLevels < 1d) displayLevels = 1d;
         XmlQueryNodeSequence levelSequence = XmlQueryNodeSequence.CreateOrReuse(null, current);
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("style:num-prefix", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:num-prefix", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
         string prefix = runtime.EndRtfConstruction(out output).Value;
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("style:num-suffix", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:num-suffix", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
         string suffix = runtime.EndRtfConstruction(out output).Value;
         StringConcat text = default(StringConcat);
         text.Clear();
@@ -1331,11 +1331,11 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes w:lvlJc of a level from the alignment of its label (fo:text-align of
     /// style:list-level-properties): "left" unless it says end/right or center.
     /// </summary>
-    private static void jl(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteLevelJustification(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         string alignment = "left";
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:text-align", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), XmlQueryNodeSequence.CreateOrReuse(null, current));
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:text-align", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), XmlQueryNodeSequence.CreateOrReuse(null, current));
         string align = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(align, "end") || string.Equals(align, "right")) alignment = "right";
         else if (string.Equals(align, "center")) alignment = "center";
@@ -1352,15 +1352,15 @@ public static partial class WordprocessingConverter2Oox {
     /// with its label at fo:text-indent from there; otherwise the text starts at
     /// text:space-before + text:min-label-width and the label hangs by text:min-label-width.
     /// </summary>
-    private static void jj(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteLevelIndentation(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XmlQueryNodeSequence levelSequence = XmlQueryNodeSequence.CreateOrReuse(null, current);
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("text:space-before", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("text:space-before", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
         double spaceBefore = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction("text:min-label-width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("text:min-label-width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl"), levelSequence);
         double labelWidth = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         double left = spaceBefore + labelWidth;
         double indent = -labelWidth;
@@ -1391,7 +1391,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the Word number format for an ODF style:num-format: "1" decimal, "i"/"I" lower and
     /// upper roman, "a"/"A" lower and upper letter, "1st"-like ordinal; anything else decimal.
     /// </summary>
-    private static void jq(XmlQueryRuntime n, IList<XPathNavigator> format) {
+    private static void WriteNumberFormat(XmlQueryRuntime n, IList<XPathNavigator> format) {
         XmlQueryOutput output = n.Output;
         string value = format.Count > 0 ? format[0].Value : "";
         string word;
@@ -1410,7 +1410,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the paragraph properties of the separator paragraphs of the notes part: no space
     /// after and single line spacing.
     /// </summary>
-    private static void iv(XmlQueryRuntime n) {
+    private static void WriteSeparatorParagraphSpacing(XmlQueryRuntime n) {
         XmlQueryOutput output = n.Output;
         output.WriteStartElement("w", "spacing", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("w", "after", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -1433,12 +1433,12 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// For a paragraph in a list, writes the list's tab stop ("tab") or indentation ("indent")
-    /// through rs, from the list level's geometry: the level is the depth of the list, the list
+    /// through WriteTabOrIndentFromListLevel, from the list level's geometry: the level is the depth of the list, the list
     /// style the one the list names, the outline level the one of the paragraph's style; the
     /// paragraph style's own left and right margins are added to the level's. A paragraph in no
-    /// list writes, for "indent", the w:ind of its style's margins and first-line indent (gv).
+    /// list writes, for "indent", the w:ind of its style's margins and first-line indent (WriteParagraphIndentation).
     /// </summary>
-    private static void jz(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level, XPathNavigator property) {
+    private static void WriteListParagraphTabOrIndent(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level, XPathNavigator property) {
         XmlQueryOutput output = n.Output;
         AncestorIterator lists = default(AncestorIterator);
         lists.Create(context, n.GetNameFilter(14), false);
@@ -1453,17 +1453,17 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
-        // The paragraph style's margins in twips ("0" when not set), as mz reads its spacing.
+        // The paragraph style's margins in twips ("0" when not set), as WriteParagraphSpacing reads its spacing.
         string[] margins = { "0", "0" };
         bool indented = false;
         IList<XPathNavigator> paragraphStyles = null;
         attribute = SyncToNavigator(attribute, context);
         if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
-            paragraphStyles = p(n, context, attribute.Value);
+            paragraphStyles = LookupStyle(n, context, attribute.Value);
             string[] indentNames = { "fo:margin-left", "fo:margin-right", "fo:text-indent" };
             for (int index = 0; index < indentNames.Length; index++) {
                 n.StartRtfConstruction(baseUri, out output);
-                eq(n, n.TextRtfConstruction(indentNames[index], baseUri), paragraphStyles);
+                WriteStyleProperty(n, n.TextRtfConstruction(indentNames[index], baseUri), paragraphStyles);
                 string value = n.EndRtfConstruction(out output).Value;
                 if (!string.Equals(value, "")) {
                     indented = true;
@@ -1475,7 +1475,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (depth == 0 || listStyleName == null) {
             if (indented && paragraphStyles.Count > 0 && string.Equals(property.Value, "indent")) {
-                gv(n, paragraphStyles[0]);
+                WriteParagraphIndentation(n, paragraphStyles[0]);
             }
             return;
         }
@@ -1485,7 +1485,7 @@ public static partial class WordprocessingConverter2Oox {
         attribute = SyncToNavigator(attribute, context);
         if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
             styleName = attribute.Value;
-            foreach (XPathNavigator style in g(n, context, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticStyle(n, context, styleName)) {
                 XPathNavigator parent = SyncToNavigator(null, style);
                 if (parent.MoveToAttribute(n.GetAtomizedName(90), n.GetAtomizedName(8))) {
                     parentStyleName.AddClone(parent);
@@ -1496,11 +1496,11 @@ public static partial class WordprocessingConverter2Oox {
                 }
             }
         }
-        // The levels that the number shows, as ke reads them from the list level.
+        // The levels that the number shows, as WriteDisplayedLevels reads them from the list level.
         n.StartRtfConstruction(baseUri, out output);
-        ke(n, context, n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri), n.TextRtfConstruction(listStyleName, baseUri));
+        WriteDisplayedLevels(n, context, n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri), n.TextRtfConstruction(listStyleName, baseUri));
         XPathNavigator displayedLevels = n.EndRtfConstruction(out output);
-        rs(n, context,
+        WriteTabOrIndentFromListLevel(n, context,
             displayedLevels,
             n.TextRtfConstruction("false", baseUri),
             n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri),
@@ -1519,15 +1519,15 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the paragraph alignment w:jc from the paragraph's style (fo:text-align: start or
     /// left to "left", end or right to "right", center, justify to "both").
     /// </summary>
-    private static void gp(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WriteParagraphJustification(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator attribute = SyncToNavigator(null, context);
         if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
-            foreach (XPathNavigator style in g(n, context, attribute.Value)) styles.AddClone(style);
+            foreach (XPathNavigator style in LookupAutomaticStyle(n, context, attribute.Value)) styles.AddClone(style);
         }
         n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-        eq(n, n.TextRtfConstruction("fo:text-align", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
+        WriteStyleProperty(n, n.TextRtfConstruction("fo:text-align", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
         string align = n.EndRtfConstruction(out output).Value;
         string justification;
         switch (align) {
@@ -1551,9 +1551,9 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the attributes of one side of a paragraph border (the open w:top, w:left, w:bottom,
     /// w:right or w:between): the border type from the border string (or, when given the
     /// properties element, from its fo:border-side or fo:border), then the width, spacing, colour
-    /// and shadow through ry, with the side's own line width and padding.
+    /// and shadow through WriteBorderSizeColorAndShadow, with the side's own line width and padding.
     /// </summary>
-    private static void hp(XmlQueryRuntime n, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
+    private static void WriteBorderSideAttributes(XmlQueryRuntime n, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         string suffix = string.Equals(side, "middle") ? "" : string.Concat("-", side);
@@ -1562,11 +1562,11 @@ public static partial class WordprocessingConverter2Oox {
         // used, else the common one.
         if (string.Equals(border, "")) {
             n.StartRtfConstruction(baseUri, out output);
-            eq(n, n.TextRtfConstruction(string.Concat("fo:border", suffix), baseUri), node);
+            WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:border", suffix), baseUri), node);
             border = n.EndRtfConstruction(out output).Value;
             if (string.Equals(border, "") && suffix.Length != 0) {
                 n.StartRtfConstruction(baseUri, out output);
-                eq(n, n.TextRtfConstruction("fo:border", baseUri), node);
+                WriteStyleProperty(n, n.TextRtfConstruction("fo:border", baseUri), node);
                 border = n.EndRtfConstruction(out output).Value;
             }
         }
@@ -1587,42 +1587,42 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction(string.Concat("style:border-line-width", suffix), baseUri), node);
+        WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("style:border-line-width", suffix), baseUri), node);
         XPathNavigator lineWidth = n.EndRtfConstruction(out output);
         if (string.Equals(lineWidth.Value, "") && suffix.Length != 0) {
             n.StartRtfConstruction(baseUri, out output);
-            eq(n, n.TextRtfConstruction("style:border-line-width", baseUri), node);
+            WriteStyleProperty(n, n.TextRtfConstruction("style:border-line-width", baseUri), node);
             lineWidth = n.EndRtfConstruction(out output);
         }
         XPathNavigator padding = n.TextRtfConstruction("", baseUri);
         if (suffix.Length != 0) {
             n.StartRtfConstruction(baseUri, out output);
-            eq(n, n.TextRtfConstruction(string.Concat("fo:padding", suffix), baseUri), node);
+            WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:padding", suffix), baseUri), node);
             padding = n.EndRtfConstruction(out output);
             if (string.Equals(padding.Value, "")) {
                 n.StartRtfConstruction(baseUri, out output);
-                eq(n, n.TextRtfConstruction("fo:padding", baseUri), node);
+                WriteStyleProperty(n, n.TextRtfConstruction("fo:padding", baseUri), node);
                 padding = n.EndRtfConstruction(out output);
             }
         }
-        ry(n, lineWidth, padding, borderText, node, side);
+        WriteBorderSizeColorAndShadow(n, lineWidth, padding, borderText, node, side);
     }
 
     /// <summary>
-    /// Writes the attributes of the border drawn between paragraphs (w:between): as hp does, from
+    /// Writes the attributes of the border drawn between paragraphs (w:between): as WriteBorderSideAttributes does, from
     /// the common border string and line width, without padding.
     /// </summary>
-    private static void hq(XmlQueryRuntime n, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
-        hp(n, borderStr, "middle", node);
+    private static void WriteBetweenBorderAttributes(XmlQueryRuntime n, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
+        WriteBorderSideAttributes(n, borderStr, "middle", node);
     }
 
     /// <summary>
     /// Writes the sides of a paragraph border (inside the open w:pBdr): with allSides "true" the
     /// common fo:border for top, left, bottom and right; otherwise each side from its own
-    /// fo:border-side. Sides set to "none" are left to rz, which then writes the right side and
+    /// fo:border-side. Sides set to "none" are left to WriteRightAndBetweenBorders, which then writes the right side and
     /// the border between paragraphs.
     /// </summary>
-    private static void hn(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator allSides, IList<XPathNavigator> node) {
+    private static void WriteParagraphBorderSides(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator allSides, IList<XPathNavigator> node) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         bool all = string.Equals(allSides.Value, "true");
@@ -1649,18 +1649,18 @@ public static partial class WordprocessingConverter2Oox {
                 continue;
             }
             output.WriteStartElement("w", sides[s], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            hp(runtime, runtime.TextRtfConstruction(border, baseUri), sides[s], node);
+            WriteBorderSideAttributes(runtime, runtime.TextRtfConstruction(border, baseUri), sides[s], node);
             output.WriteEndElement();
         }
-        // rz tests the properties element itself to decide on the border between paragraphs.
-        rz(runtime, context, node, allSides);
+        // WriteRightAndBetweenBorders tests the properties element itself to decide on the border between paragraphs.
+        WriteRightAndBetweenBorders(runtime, context, node, allSides);
     }
 
     /// <summary>
     /// Writes the sides of a paragraph border that are switched off (fo:border or a side set to
     /// "none") as w:val="nil", so that a border inherited from the style is removed.
     /// </summary>
-    private static void ho(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator properties) {
+    private static void WriteRemovedBorderSides(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator properties) {
         XmlQueryOutput output = runtime.Output;
         string[] sides = { "top", "left", "bottom", "right" };
         int[] sideNames = { 238, 239, 240, 241 };
@@ -1682,7 +1682,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the width of a border from its border string ("0.06pt solid #000000": the first
     /// word), multiplied by factor, as a length in points.
     /// </summary>
-    private static void hr(XmlQueryRuntime n, XPathNavigator borderStr, double factor) {
+    private static void WriteBorderWidth(XmlQueryRuntime n, XPathNavigator borderStr, double factor) {
         XmlQueryOutput output = n.Output;
         string width = XsltFunctions.Contains(borderStr.Value, " ") ? XsltFunctions.SubstringBefore(borderStr.Value, " ") : borderStr.Value;
         double points = ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(width, 4) * factor;
@@ -1693,7 +1693,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the total width of a double border from style:border-line-width ("inner distance
     /// outer", e.g. "0.002cm 0.035cm 0.002cm"): the sum of the three, as a length in points.
     /// </summary>
-    private static void hs(XmlQueryRuntime n, XPathNavigator borderLineWidth, XPathNavigator unit) {
+    private static void WriteDoubleBorderWidth(XmlQueryRuntime n, XPathNavigator borderLineWidth, XPathNavigator unit) {
         XmlQueryOutput output = n.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
         double total = 0d;

@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 // The text converter's run and paragraph properties of styles, the paragraph surroundings and
 // the body, endnotes and form controls. Style properties are read by their qualified name
-// through eq.
+// through WriteStyleProperty.
 
 using System;
 using System.Collections.Generic;
@@ -15,18 +15,18 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Mode template for style:text-properties: the fonts of the run (w:rFonts from
-    /// style:font-name, named as the font table names its font-face (id), or fo:font-family, for
+    /// style:font-name, named as the font table names its font-face (WriteFontName), or fo:font-family, for
     /// the Latin, East Asian and complex scripts), bold (w:b, w:bCs), then the rest of the run
-    /// properties through sh. paraStylName names the automatic styles whose text properties
+    /// properties through WriteItalicRunProperties. paraStylName names the automatic styles whose text properties
     /// apply beneath these (an enclosing span's, the paragraph's): a property that the node does
     /// not set is taken from them, the nearest first.
     /// </summary>
-    private static void gx(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName) {
+    private static void WriteTextProperties(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         XmlQueryNodeSequence properties = XmlQueryNodeSequence.CreateOrReuse(null, node);
         for (int index = 0; index < paraStylName.Count; index++) {
-            IList<XPathNavigator> automatic = g(runtime, node, paraStylName[index].Value);
+            IList<XPathNavigator> automatic = LookupAutomaticStyle(runtime, node, paraStylName[index].Value);
             if (automatic.Count > 0) {
                 ElementContentIterator textProperties = default(ElementContentIterator);
                 textProperties.Create(automatic[0], runtime.GetAtomizedName(208), runtime.GetAtomizedName(8));
@@ -40,13 +40,13 @@ public static partial class WordprocessingConverter2Oox {
         XPathNavigator fontName = null;
         for (int index = 0; index < names.Length; index++) {
             runtime.StartRtfConstruction(baseUri, out output);
-            eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
             for (int item = 0; item < properties.Count && !string.Equals(values[index], ""); item++) {
                 fontName = SyncToNavigator(fontName, properties[item]);
                 if (fontName.MoveToAttribute(XsltFunctions.SubstringAfter(names[index], ":"), runtime.GetAtomizedName(8))) {
                     runtime.StartRtfConstruction(baseUri, out output);
-                    id(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
+                    WriteFontName(runtime, node, XmlQueryNodeSequence.CreateOrReuse(null, fontName));
                     values[index] = runtime.EndRtfConstruction(out output).Value;
                     break;
                 }
@@ -54,7 +54,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (string.Equals(values[0], "")) {
             runtime.StartRtfConstruction(baseUri, out output);
-            eq(runtime, runtime.TextRtfConstruction("fo:font-family", baseUri), properties);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:font-family", baseUri), properties);
             values[0] = XsltFunctions.Translate(runtime.EndRtfConstruction(out output).Value, "'", "");
         }
         if (!string.Equals(values[0], "") || !string.Equals(values[1], "") || !string.Equals(values[2], "")) {
@@ -102,18 +102,18 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndElement();
             }
         }
-        sh(runtime, node, properties, paraStylName);
+        WriteItalicRunProperties(runtime, node, properties, paraStylName);
     }
 
     /// <summary>
     /// Writes a font size property (propertyName, e.g. "fo:font-size") of the given text
     /// properties in half-points, as w:sz takes it. A percentage is taken of 12pt.
     /// </summary>
-    private static void gz(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> properties, XPathNavigator propertyName) {
+    private static void WriteFontSizeInHalfPoints(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> properties, XPathNavigator propertyName) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, propertyName, properties);
+        WriteStyleProperty(runtime, propertyName, properties);
         string size = runtime.EndRtfConstruction(out output).Value;
         double points;
         if (XsltFunctions.Contains(size, "%")) {
@@ -130,14 +130,14 @@ public static partial class WordprocessingConverter2Oox {
     /// "_" underscore, middle dot) or else style:leader-style (dotted, dash, solid); "none"
     /// when the tab has no leader.
     /// </summary>
-    private static void hf(XmlQueryRuntime n, XPathNavigator tabStop, IList<XPathNavigator> tab) {
+    private static void WriteTabLeader(XmlQueryRuntime n, XPathNavigator tabStop, IList<XPathNavigator> tab) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("style:leader-text", baseUri), tab);
+        WriteStyleProperty(n, n.TextRtfConstruction("style:leader-text", baseUri), tab);
         string text = n.EndRtfConstruction(out output).Value;
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("style:leader-style", baseUri), tab);
+        WriteStyleProperty(n, n.TextRtfConstruction("style:leader-style", baseUri), tab);
         string style = n.EndRtfConstruction(out output).Value;
         string leader;
         if (string.Equals(text, ".")) leader = "dot";
@@ -154,16 +154,16 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the tab stops of paragraph properties (inside the open w:tabs): one w:tab per
-    /// style:tab-stop, its kind and leader through se, its position in twips. ODF measures tab
+    /// style:tab-stop, its kind and leader through WriteTabStopAlignmentAndLeader, its position in twips. ODF measures tab
     /// positions from the paragraph's left margin, Word from the page margin, so the margin is
     /// added.
     /// </summary>
-    private static void gt(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteTabStops(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:margin-left", baseUri), XmlQueryNodeSequence.CreateOrReuse(null, context));
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:margin-left", baseUri), XmlQueryNodeSequence.CreateOrReuse(null, context));
         double margin = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         ElementContentIterator tabStops = default(ElementContentIterator);
         tabStops.Create(context, runtime.GetAtomizedName(541), runtime.GetAtomizedName(8));
@@ -174,17 +174,17 @@ public static partial class WordprocessingConverter2Oox {
                 XPathNavigator tab = tabs.Current.Clone();
                 XmlQueryNodeSequence tabSequence = XmlQueryNodeSequence.CreateOrReuse(null, tab);
                 runtime.StartRtfConstruction(baseUri, out output);
-                eq(runtime, runtime.TextRtfConstruction("style:position", baseUri), tabSequence);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:position", baseUri), tabSequence);
                 double position = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
                 runtime.StartRtfConstruction(baseUri, out output);
-                eq(runtime, runtime.TextRtfConstruction("style:type", baseUri), tabSequence);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:type", baseUri), tabSequence);
                 string kind = runtime.EndRtfConstruction(out output).Value;
                 output.WriteStartElement("w", "tab", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 XmlQueryItemSequence styleType = XmlQueryItemSequence.CreateOrReuse(null);
                 if (string.Equals(kind, "char")) {
                     styleType = XmlQueryItemSequence.CreateOrReuse(styleType, XmlILStorageConverter.StringToAtomicValue("decimal", 1, runtime));
                 }
-                se(runtime, tab, styleType);
+                WriteTabStopAlignmentAndLeader(runtime, tab, styleType);
                 output.WriteStartAttribute("w", "pos", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteString(XsltConvert.ToString(System.Math.Round((position + margin) * 20d)));
                 output.WriteEndAttribute();
@@ -197,7 +197,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes w:ind from paragraph properties, in twips: left and right from fo:margin-left and
     /// fo:margin-right, the first line from fo:text-indent (negative: hanging).
     /// </summary>
-    private static void gv(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteParagraphIndentation(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
@@ -206,7 +206,7 @@ public static partial class WordprocessingConverter2Oox {
         string[] values = new string[3];
         for (int index = 0; index < names.Length; index++) {
             runtime.StartRtfConstruction(baseUri, out output);
-            eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
         }
         output.WriteStartElement("w", "ind", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -234,7 +234,7 @@ public static partial class WordprocessingConverter2Oox {
     /// w:keepLines (fo:keep-together="always"), w:pageBreakBefore (fo:break-before="page") and
     /// w:widowControl (off when fo:widows or fo:orphans is "0").
     /// </summary>
-    private static void gw(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteParagraphPagination(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -243,7 +243,7 @@ public static partial class WordprocessingConverter2Oox {
         string[] values = new string[5];
         for (int index = 0; index < names.Length; index++) {
             runtime.StartRtfConstruction(baseUri, out output);
-            eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(names[index], baseUri), properties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
         }
         if (!string.Equals(values[0], "")) {
@@ -277,11 +277,11 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the alignment asked for the last line of a paragraph (fo:text-align-last): a
     /// justified last line makes Word spread every line (w:jc="distribute").
     /// </summary>
-    private static void gs(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteLastLineJustification(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:text-align-last", baseUri), XmlQueryNodeSequence.CreateOrReuse(null, context));
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:text-align-last", baseUri), XmlQueryNodeSequence.CreateOrReuse(null, context));
         if (string.Equals(runtime.EndRtfConstruction(out output).Value, "justify")) {
             output.WriteStartElement("w", "jc", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStartAttribute("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -295,11 +295,11 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes, in twips, the page margin of a page layout on the given side (fo:margin-side),
     /// the distance Word keeps between the page edge and the header or footer.
     /// </summary>
-    private static void hk(XmlQueryRuntime n, XPathNavigator pageLayout, XPathNavigator side) {
+    private static void WritePageMarginInTwips(XmlQueryRuntime n, XPathNavigator pageLayout, XPathNavigator side) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction(string.Concat("fo:margin-", side.Value), baseUri), XmlQueryNodeSequence.CreateOrReuse(null, pageLayout));
+        WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:margin-", side.Value), baseUri), XmlQueryNodeSequence.CreateOrReuse(null, pageLayout));
         double points = ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(n.EndRtfConstruction(out output).Value, 4);
         output.WriteString(XsltConvert.ToString(System.Math.Round(points * 20d)));
     }
@@ -310,7 +310,7 @@ public static partial class WordprocessingConverter2Oox {
     /// it) and the footnote and endnote reference styles (superscript). A style the styles part
     /// already defines under that name is not written again.
     /// </summary>
-    private static void hg(XmlQueryRuntime runtime) {
+    private static void WriteHyperlinkAndNoteReferenceStyles(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
@@ -378,15 +378,15 @@ public static partial class WordprocessingConverter2Oox {
     /// columns (fo:column-count of style:columns) and the gap between them (fo:column-gap, in
     /// twips).
     /// </summary>
-    private static void hm(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteSectionColumns(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-sections.xsl";
         XmlQueryNodeSequence properties = XmlQueryNodeSequence.CreateOrReuse(null, current);
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:column-count", baseUri), properties);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:column-count", baseUri), properties);
         double count = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:column-gap", baseUri), properties);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:column-gap", baseUri), properties);
         double gap = ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         if (double.IsNaN(count) || count < 1d) count = 1d;
         output.WriteStartElement("w", "cols", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -405,9 +405,9 @@ public static partial class WordprocessingConverter2Oox {
     /// Reports what a Word paragraph cannot carry from the ODF paragraph: a tracked change marked
     /// inside it (text:change, text:change-start) that is neither an insertion nor a deletion
     /// (a format change) is converted as plain text. Insertions and deletions are carried by the
-    /// runs (um).
+    /// runs (ApplyRunTemplates).
     /// </summary>
-    private static void bq(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void ReportTrackedFormatChanges(XmlQueryRuntime runtime, XPathNavigator o) {
         DescendantIterator descendants = default(DescendantIterator);
         descendants.Create(o, runtime.GetTypeFilter(XPathNodeType.Element), false);
         while (descendants.MoveNext()) {
@@ -424,17 +424,17 @@ public static partial class WordprocessingConverter2Oox {
     /// After a paragraph whose style breaks the page after it (fo:break-after="page"), writes an
     /// empty paragraph holding the page break, so the next content starts on a new page.
     /// </summary>
-    private static void bt(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void WritePageBreakAfterAsParagraph(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator attribute = SyncToNavigator(null, o);
         if (attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
-            foreach (XPathNavigator style in g(runtime, o, attribute.Value)) styles.AddClone(style);
+            foreach (XPathNavigator style in LookupAutomaticStyle(runtime, o, attribute.Value)) styles.AddClone(style);
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:break-after", baseUri), styles);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:break-after", baseUri), styles);
         if (!string.Equals(runtime.EndRtfConstruction(out output).Value, "page")) {
             return;
         }
@@ -453,7 +453,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Marks a heading with a bookmark ("_Ref" and its generated id, numbered by the query's
     /// script) so that references and the table of contents can point at it.
     /// </summary>
-    private static void el(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void WriteHeadingRefBookmark(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         if (!string.Equals(o.LocalName, "h") || !string.Equals(o.NamespaceURI, runtime.GetAtomizedName(21))) {
@@ -481,10 +481,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// At the start of the document (in its first paragraph): the declarations of the document's
-    /// user fields (the office:text children that hold them), through the mode uq, which writes
+    /// user fields (the office:text children that hold them), through the mode ApplyUserFieldDeclTemplates, which writes
     /// each declaration as a SET field.
     /// </summary>
-    private static void gb(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void WriteUserFieldDeclarations(XmlQueryRuntime runtime, XPathNavigator o) {
         IList<XPathNavigator> bodies = body(runtime);
         for (int index = 0; index < bodies.Count; index++) {
             ElementContentIterator texts = default(ElementContentIterator);
@@ -493,7 +493,7 @@ public static partial class WordprocessingConverter2Oox {
                 ElementContentIterator declarations = default(ElementContentIterator);
                 declarations.Create(texts.Current, runtime.GetAtomizedName(198), runtime.GetAtomizedName(21));
                 while (declarations.MoveNext()) {
-                    uq(runtime, declarations.Current);
+                    ApplyUserFieldDeclTemplates(runtime, declarations.Current);
                 }
             }
         }
@@ -503,7 +503,7 @@ public static partial class WordprocessingConverter2Oox {
     /// One user field declaration: a hidden SET field that gives the Word bookmark of the field's
     /// name (text:name) its value (office:string-value, else office:value).
     /// </summary>
-    private static void gc(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteUserFieldSetField(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator attribute = SyncToNavigator(null, current);
@@ -539,10 +539,10 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Ends the body with the section properties of the document (bo), in the columns of the
+    /// Ends the body with the section properties of the document (WriteSectionProperties), in the columns of the
     /// text:section that ends the body, if one does.
     /// </summary>
-    private static void bp(XmlQueryRuntime runtime) {
+    private static void WriteBodySectionProperties(XmlQueryRuntime runtime) {
         XPathNavigator section = null;
         IList<XPathNavigator> bodies = body(runtime);
         if (bodies.Count > 0) {
@@ -556,21 +556,21 @@ public static partial class WordprocessingConverter2Oox {
                 }
             }
         }
-        bo(runtime, section);
+        WriteSectionProperties(runtime, section);
     }
 
     /// <summary>
-    /// The section properties of the document: header and footer references (ii), a continuous
+    /// The section properties of the document: header and footer references (WriteHeaderReferences), a continuous
     /// section start, page size and orientation, and margins, from the master page that the first
     /// paragraph asks for (style:master-page-name of its style), else "Standard", else the first
-    /// master page, and its page layout; for a text:section, the columns of its style (ul).
+    /// master page, and its page layout; for a text:section, the columns of its style (ApplySectionPropertiesTemplates).
     /// </summary>
-    private static void bo(XmlQueryRuntime runtime, XPathNavigator section) {
+    private static void WriteSectionProperties(XmlQueryRuntime runtime, XPathNavigator section) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-sections.xsl";
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
-        IList<XPathNavigator> masterPages = vo(runtime);
+        IList<XPathNavigator> masterPages = FirstMasterPages(runtime);
         // The master page named by the style of the first paragraph or heading of the body.
         string wanted = null;
         IList<XPathNavigator> bodies = body(runtime);
@@ -582,7 +582,7 @@ public static partial class WordprocessingConverter2Oox {
                 if (!string.Equals(paragraph.NamespaceURI, runtime.GetAtomizedName(21)) || !(string.Equals(paragraph.LocalName, "p") || string.Equals(paragraph.LocalName, "h"))) continue;
                 XPathNavigator styleName = SyncToNavigator(null, paragraph);
                 if (styleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
-                    foreach (XPathNavigator style in e(runtime, paragraph, styleName.Value)) {
+                    foreach (XPathNavigator style in LookupMasterBasedStyle(runtime, paragraph, styleName.Value)) {
                         XPathNavigator master = SyncToNavigator(null, style);
                         if (master.MoveToAttribute(runtime.GetAtomizedName(34), runtime.GetAtomizedName(8)) && !string.Equals(master.Value, "")) {
                             wanted = master.Value;
@@ -596,7 +596,7 @@ public static partial class WordprocessingConverter2Oox {
         for (int pass = 0; pass < 2 && masterPage == null; pass++) {
             string name = pass == 0 ? wanted : "Standard";
             if (string.IsNullOrEmpty(name) || masterPages.Count == 0) continue;
-            IList<XPathNavigator> named = c(runtime, masterPages[0], name);
+            IList<XPathNavigator> named = LookupMasterPage(runtime, masterPages[0], name);
             if (named.Count > 0) masterPage = named[0];
         }
         if (masterPage == null && masterPages.Count > 0) {
@@ -609,7 +609,7 @@ public static partial class WordprocessingConverter2Oox {
             XPathNavigator layoutName = SyncToNavigator(null, masterPage);
             XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", baseUri);
             if (stylesDocument != null && layoutName.MoveToAttribute(runtime.GetAtomizedName(113), runtime.GetAtomizedName(8))) {
-                foreach (XPathNavigator layout in d(runtime, stylesDocument, layoutName.Value)) {
+                foreach (XPathNavigator layout in LookupPageLayout(runtime, stylesDocument, layoutName.Value)) {
                     ElementContentIterator properties = default(ElementContentIterator);
                     properties.Create(layout, runtime.GetAtomizedName(114), runtime.GetAtomizedName(8));
                     while (properties.MoveNext()) layoutProperties.AddClone(properties.Current);
@@ -623,14 +623,14 @@ public static partial class WordprocessingConverter2Oox {
         string[] values = new string[names.Length];
         for (int index = 0; index < names.Length; index++) {
             runtime.StartRtfConstruction(baseUri, out output);
-            eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), layoutProperties);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(names[index], baseUri), layoutProperties);
             values[index] = runtime.EndRtfConstruction(out output).Value;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:min-height", baseUri), headerProperties);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:min-height", baseUri), headerProperties);
         double headerHeight = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:margin-bottom", baseUri), headerProperties);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:margin-bottom", baseUri), headerProperties);
         double headerSpacing = script.PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         // A4 and 2cm margins when the styles part gives no page layout.
         double width = string.Equals(values[0], "") ? 595.3d : script.PtFromMeasuredUnit(values[0], 4);
@@ -647,7 +647,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         output.WriteStartElement("w", "sectPr", w);
         if (masterPage != null) {
-            ii(runtime, masterPage);
+            WriteHeaderReferences(runtime, masterPage);
         }
         // Every section break is continuous: the text after a text:section stays on its page.
         output.WriteStartElement("w", "type", w);
@@ -671,24 +671,24 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartElement("w", "pgMar", w);
         string[] sides = { "top", "right", "bottom", "left", "header", "footer", "gutter" };
         double[] sizes = { top, right, bottom, left, header, bottom, 0d };
-        // With a page layout, sb writes the footer distance and the gutter from it.
+        // With a page layout, WriteFooterAndGutterAttributes writes the footer distance and the gutter from it.
         for (int index = 0; index < (layoutProperties.Count > 0 ? 5 : sides.Length); index++) {
             output.WriteStartAttribute("w", sides[index], w);
             output.WriteString(XsltConvert.ToString(System.Math.Round(sizes[index] * 20d)));
             output.WriteEndAttribute();
         }
         if (layoutProperties.Count > 0) {
-            sb(runtime, layoutProperties[0], XmlQueryNodeSequence.Empty, headerProperties, XmlQueryNodeSequence.Empty, XmlQueryNodeSequence.Empty);
+            WriteFooterAndGutterAttributes(runtime, layoutProperties[0], XmlQueryNodeSequence.Empty, headerProperties, XmlQueryNodeSequence.Empty, XmlQueryNodeSequence.Empty);
         }
         output.WriteEndElement();
         XPathNavigator sectionStyle = section == null ? null : SyncToNavigator(null, section);
         if (sectionStyle != null && sectionStyle.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
-            IList<XPathNavigator> styles = f(runtime, section, sectionStyle.Value);
+            IList<XPathNavigator> styles = LookupSectionStyle(runtime, section, sectionStyle.Value);
             for (int index = 0; index < styles.Count; index++) {
                 ElementContentIterator properties = default(ElementContentIterator);
                 properties.Create(styles[index], runtime.GetAtomizedName(107), runtime.GetAtomizedName(8));
                 while (properties.MoveNext()) {
-                    ul(runtime, properties.Current);
+                    ApplySectionPropertiesTemplates(runtime, properties.Current);
                 }
             }
         }
@@ -699,7 +699,7 @@ public static partial class WordprocessingConverter2Oox {
     /// One annotation (office:annotation) as a Word comment: w:comment numbered by its place among
     /// the annotations before it, with its author (dc:creator), date (dc:date), and paragraphs.
     /// </summary>
-    private static void bc(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteComment(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         int number = 0;
@@ -733,7 +733,7 @@ public static partial class WordprocessingConverter2Oox {
         while (children.MoveNext()) {
             if (string.Equals(children.Current.NamespaceURI, "http://purl.org/dc/elements/1.1/")) continue;
             position++;
-            ui(runtime, children.Current, XsltConvert.ToDouble(position));
+            ApplyDefaultTemplates(runtime, children.Current, XsltConvert.ToDouble(position));
         }
         output.WriteEndElement();
     }
@@ -742,11 +742,11 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes w:endnotePr from the endnote configuration (text:notes-configuration of class
-    /// "endnote"): the numbering format (style:num-format, through jq), the first number
+    /// "endnote"): the numbering format (style:num-format, through WriteNumberFormat), the first number
     /// (text:start-value) and where numbering restarts; with wide "yes" also the separator notes
     /// 0 and 1.
     /// </summary>
-    private static void iq(XmlQueryRuntime runtime, XPathNavigator renderXsl, XPathNavigator wide) {
+    private static void WriteEndnoteProperties(XmlQueryRuntime runtime, XPathNavigator renderXsl, XPathNavigator wide) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator attribute = null;
@@ -762,7 +762,7 @@ public static partial class WordprocessingConverter2Oox {
             formatSequence.AddClone(attribute);
             output.WriteStartElement("w", "numFmt", w);
             output.WriteStartAttribute("w", "val", w);
-            jq(runtime, formatSequence);
+            WriteNumberFormat(runtime, formatSequence);
             output.WriteEndAttribute();
             output.WriteEndElement();
         }
@@ -796,10 +796,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes the reference to an endnote (w:endnoteReference), numbered as the endnotes part
-    /// numbers its notes (through qr); a note with its own citation text keeps that text as a
+    /// numbers its notes (through WriteNoteReferenceId); a note with its own citation text keeps that text as a
     /// custom mark. Nothing is written inside a frame's text, as for footnotes.
     /// </summary>
-    private static void ir(XmlQueryRuntime runtime, XPathNavigator renderXsl) {
+    private static void WriteEndnoteReference(XmlQueryRuntime runtime, XPathNavigator renderXsl) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
@@ -824,7 +824,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         output.WriteStartElement("w", "endnoteReference", w);
         output.WriteStartAttributeUnchecked("w", "id", w);
-        qr(runtime, renderXsl, renderXsl, idSequence);
+        WriteNoteReferenceId(runtime, renderXsl, renderXsl, idSequence);
         output.WriteEndAttributeUnchecked();
         if (customMark != null) {
             output.WriteStartAttributeUnchecked("w", "customMarkFollows", w);
@@ -847,7 +847,7 @@ public static partial class WordprocessingConverter2Oox {
     /// one entry per item or option label, any other control as FORMTEXT holding its value
     /// (form:current-value, form:value or form:label). The field is named after form:name.
     /// </summary>
-    private static void ey(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteLegacyFormField(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         const string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         string formNamespace = current.NamespaceURI;
@@ -961,46 +961,46 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteEndElement();
     }
 
-    /// <summary>A form control of the second kind: a legacy form field, as ey writes it.</summary>
-    private static void ez(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the second kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WriteNumberFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
-    /// <summary>A form control of the third kind: a legacy form field, as ey writes it.</summary>
-    private static void fa(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the third kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WriteFormattedTextFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
-    /// <summary>A form control of the fourth kind: a legacy form field, as ey writes it.</summary>
-    private static void fb(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the fourth kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WritePasswordFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
-    /// <summary>A form control of the fifth kind: a legacy form field, as ey writes it.</summary>
-    private static void fc(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the fifth kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WriteTextAreaFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
-    /// <summary>A form control of the sixth kind: a legacy form field, as ey writes it.</summary>
-    private static void fe(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the sixth kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WriteComboBoxFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
-    /// <summary>A form control of the seventh kind: a legacy form field, as ey writes it.</summary>
-    private static void ff(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the seventh kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WriteListBoxFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
-    /// <summary>A form control of the eighth kind: a legacy form field, as ey writes it.</summary>
-    private static void fg(XmlQueryRuntime runtime, XPathNavigator current) {
-        ey(runtime, current);
+    /// <summary>A form control of the eighth kind: a legacy form field, as WriteLegacyFormField writes it.</summary>
+    private static void WriteCheckBoxFormField(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteLegacyFormField(runtime, current);
     }
 
     /// <summary>
     /// A form control that Word's legacy form fields cannot hold: only a conversion message is
     /// sent, and the control is left out.
     /// </summary>
-    private static void fh(XmlQueryRuntime runtime) {
+    private static void ReportButtonFormControl(XmlQueryRuntime runtime) {
         runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.formControl", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-forms.xsl")));
     }
 }

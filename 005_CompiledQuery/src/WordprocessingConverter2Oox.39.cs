@@ -1,11 +1,11 @@
 #pragma warning disable 1591
-// The start of the query (vl), the archive template (al), the templates of the default mode (ui)
+// The start of the query (EvaluateGlobalParameters), the archive template (WritePackageArchive), the templates of the default mode (ApplyDefaultTemplates)
 // for the body, lists and sections, and the paragraph-property and table-of-contents members.
-// The run mode (um), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
+// The run mode (ApplyRunTemplates), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
 //
-// The input document is META-INF/manifest.xml: al is the rule of ui for its document element
+// The input document is META-INF/manifest.xml: WritePackageArchive is the rule of ApplyDefaultTemplates for its document element
 // manifest:manifest (names 455/456), and every other part is read through GetDataSource.
-// WriteDocument applies ui to content.xml's office:document-content.
+// WriteDocument applies ApplyDefaultTemplates to content.xml's office:document-content.
 
 using System;
 using System.Collections.Generic;
@@ -19,7 +19,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Evaluates the global parameters before the root template runs, so that a parameter of the
     /// wrong type fails at the start and every later read finds its slot filled.
     /// </summary>
-    private static void vl(XmlQueryRuntime runtime) {
+    private static void EvaluateGlobalParameters(XmlQueryRuntime runtime) {
         outputFile(runtime);
         generator(runtime);
         documentType(runtime);
@@ -29,7 +29,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The archive template: the input's document element becomes the pzip:archive that describes
     /// the whole DOCX package, one pzip:entry per part.
     /// </summary>
-    private static void al(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WritePackageArchive(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         string pzip = "urn:lanlebex:xmlns:post-processings:zip";
         output.WriteStartElement("pzip", "archive", pzip);
@@ -68,9 +68,9 @@ public static partial class WordprocessingConverter2Oox {
         bool hasEndnotes = false;
         bool hasComments = false;
         if (content != null) {
-            hasFootnotes = s(runtime, content, "").Count > 0;
-            hasEndnotes = r(runtime, content, "").Count > 0;
-            hasComments = y(runtime, content, "").Count > 0;
+            hasFootnotes = ListFootnotes(runtime, content, "").Count > 0;
+            hasEndnotes = ListEndnotes(runtime, content, "").Count > 0;
+            hasComments = ListAnnotations(runtime, content, "").Count > 0;
         }
         bool hasCustom = false;
         bool hasStatistics = false;
@@ -225,7 +225,7 @@ public static partial class WordprocessingConverter2Oox {
                 if (runtime.IsQNameEqual(child, 3, 4) || runtime.IsQNameEqual(child, 188, 4)) {
                     continue;
                 }
-                ui(runtime, child, XsltConvert.ToDouble(position));
+                ApplyDefaultTemplates(runtime, child, XsltConvert.ToDouble(position));
             }
             output.WriteEndElement();
             output.WriteEndElement();
@@ -242,7 +242,7 @@ public static partial class WordprocessingConverter2Oox {
                 foreach (XPathNavigator child in metaChildren) {
                     position++;
                     if (runtime.IsQNameEqual(child, 188, 4)) {
-                        ui(runtime, child, XsltConvert.ToDouble(position));
+                        ApplyDefaultTemplates(runtime, child, XsltConvert.ToDouble(position));
                     }
                 }
             }
@@ -257,7 +257,7 @@ public static partial class WordprocessingConverter2Oox {
                 foreach (XPathNavigator child in metaChildren) {
                     if (runtime.IsQNameEqual(child, 3, 4)) {
                         position++;
-                        ui(runtime, child, XsltConvert.ToDouble(position));
+                        ApplyDefaultTemplates(runtime, child, XsltConvert.ToDouble(position));
                     }
                 }
                 output.WriteEndElement();
@@ -315,7 +315,7 @@ public static partial class WordprocessingConverter2Oox {
             // Links and pictures of the body; those inside footnotes belong to the footnotes part.
             XmlQueryNodeSequence links = XmlQueryNodeSequence.CreateOrReuse(null);
             XmlQueryNodeSequence pictures = XmlQueryNodeSequence.CreateOrReuse(null);
-            IList<XPathNavigator>[] candidates = { z(runtime, content, ""), l(runtime, content, "") };
+            IList<XPathNavigator>[] candidates = { ListHyperlinks(runtime, content, ""), ListLinkedImages(runtime, content, "") };
             XmlQueryNodeSequence[] targets = { links, pictures };
             for (int set = 0; set < 2; set++) {
                 for (int index = 0; index < candidates[set].Count; index++) {
@@ -335,21 +335,21 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
             }
-            bm(runtime, links);
-            bl(runtime, pictures);
+            WriteHyperlinkRelationships(runtime, links);
+            WriteImageRelationships(runtime, pictures);
         }
         output.WriteEndElement();
         output.WriteEndElement();
 
         // word/styles.xml
         WriteStartZipEntry(output, "word/styles.xml");
-        gl(runtime);
+        WriteStylesPart(runtime);
         output.WriteEndElement();
 
         // word/numbering.xml: the outline numbering first (ids 1), then one abstract numbering and
         // one numbering per list style, the automatic ones of content.xml before those of
         // styles.xml, whose ids follow after the automatic ones, then one of each for every list
-        // of content.xml that restarts numbering (ab), whose ids follow after those of the list
+        // of content.xml that restarts numbering (ListRestartingLists), whose ids follow after those of the list
         // styles and whose numbering starts again at its first number.
         WriteStartZipEntry(output, "word/numbering.xml");
         output.WriteStartElement("w", "numbering", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -395,21 +395,21 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         if (outlineStyles.Count > 0) {
-            jd(runtime, outlineStyles[0]);
+            WriteOutlineAbstractNumbering(runtime, outlineStyles[0]);
         }
         for (int index = 0; index < listStyles.Count; index++) {
-            iz(runtime, listStyles[index], offsets[index]);
+            WriteListStyleAbstractNumbering(runtime, listStyles[index], offsets[index]);
         }
-        IList<XPathNavigator> restarting = content != null ? ab(runtime, content, "") : XmlQueryNodeSequence.Empty;
+        IList<XPathNavigator> restarting = content != null ? ListRestartingLists(runtime, content, "") : XmlQueryNodeSequence.Empty;
         double listStylesCount = automaticListStylesCount(runtime) + stylesListOfficeStyleCount(runtime);
         for (int index = 0; index < restarting.Count; index++) {
-            je(runtime, restarting[index], listStylesCount);
+            WriteRestartingListAbstractNumbering(runtime, restarting[index], listStylesCount);
         }
         if (outlineStyles.Count > 0) {
-            jc(runtime);
+            WriteOutlineNumbering(runtime);
         }
         for (int index = 0; index < listStyles.Count; index++) {
-            ja(runtime, listStyles[index], offsets[index]);
+            WriteListStyleNumbering(runtime, listStyles[index], offsets[index]);
         }
         for (int index = 0; index < restarting.Count; index++) {
             // The first number: that of the list's first item that sets one, else that of the
@@ -472,7 +472,7 @@ public static partial class WordprocessingConverter2Oox {
         WriteStartZipEntry(output, "word/settings.xml");
         output.WriteStartElement("w", "settings", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         WriteDocumentNamespaces(output);
-        if (vq(runtime) || vs(runtime).Count > 0) {
+        if (IsLoadReadonly(runtime) || ProtectedSections(runtime).Count > 0) {
             // A document saved read-only in the source opens read-only; with protected sections the
             // document is protected too, and the editable ranges (w:permStart/w:permEnd of the
             // body and of the other sections) stay open to everyone.
@@ -498,21 +498,21 @@ public static partial class WordprocessingConverter2Oox {
 
         // word/fontTable.xml
         WriteStartZipEntry(output, "word/fontTable.xml");
-        ib(runtime);
+        WriteFontTable(runtime);
         output.WriteEndElement();
 
         // word/footnotes.xml and its relationships
         if (hasFootnotes) {
             WriteStartZipEntry(output, "word/footnotes.xml");
-            iu(runtime);
+            WriteFootnotesPart(runtime);
             output.WriteEndElement();
             WriteStartZipEntry(output, "word/_rels/footnotes.xml.rels");
-            iy(runtime);
+            WriteFootnotesRelationships(runtime);
             output.WriteEndElement();
         }
 
         // word/endnotes.xml: the two separator notes (ids 0 and 1), then each endnote with the
-        // id that qr gives its reference (its place among the endnotes + 1).
+        // id that WriteNoteReferenceId gives its reference (its place among the endnotes + 1).
         if (hasEndnotes) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
             WriteStartZipEntry(output, "word/endnotes.xml");
@@ -534,7 +534,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndElement();
                 output.WriteEndElement();
             }
-            IList<XPathNavigator> endnotes = r(runtime, content, "");
+            IList<XPathNavigator> endnotes = ListEndnotes(runtime, content, "");
             for (int index = 0; index < endnotes.Count; index++) {
                 output.WriteStartElement("w", "endnote", w);
                 output.WriteStartAttributeUnchecked("w", "id", w);
@@ -548,7 +548,7 @@ public static partial class WordprocessingConverter2Oox {
                     items.Create(noteBodies.Current);
                     while (items.MoveNext()) {
                         position++;
-                        ui(runtime, items.Current, XsltConvert.ToDouble(position));
+                        ApplyDefaultTemplates(runtime, items.Current, XsltConvert.ToDouble(position));
                     }
                 }
                 output.WriteEndElement();
@@ -557,13 +557,13 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndElement();
         }
 
-        // word/comments.xml: each annotation of content.xml through the comment mode (uj).
+        // word/comments.xml: each annotation of content.xml through the comment mode (ApplyAnnotationTemplates).
         if (hasComments) {
             WriteStartZipEntry(output, "word/comments.xml");
             output.WriteStartElement("w", "comments", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            IList<XPathNavigator> annotations = y(runtime, content, "");
+            IList<XPathNavigator> annotations = ListAnnotations(runtime, content, "");
             for (int index = 0; index < annotations.Count; index++) {
-                uj(runtime, annotations[index]);
+                ApplyAnnotationTemplates(runtime, annotations[index]);
             }
             output.WriteEndElement();
             output.WriteEndElement();
@@ -583,7 +583,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// office:body: the w:body of the document, built from the office:text it holds.
     /// </summary>
-    private static void km(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteOfficeBody(XmlQueryRuntime runtime, XPathNavigator current) {
         ElementContentIterator texts = default(ElementContentIterator);
         texts.Create(current, runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
         if (texts.MoveNext()) {
@@ -597,7 +597,7 @@ public static partial class WordprocessingConverter2Oox {
     /// text:p and text:h: one paragraph. The position goes to WriteParagraph as its first number,
     /// so a paragraph knows whether it is the first of its container.
     /// </summary>
-    private static void kn(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> level, IList<XPathItem> isFirstRow) {
+    private static void WriteParagraphOrHeading(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> level, IList<XPathItem> isFirstRow) {
         WriteParagraph(runtime, current, position, level, isFirstRow);
     }
 
@@ -605,7 +605,7 @@ public static partial class WordprocessingConverter2Oox {
     /// text:list: its items and header one level deeper than the given level (-1 at the top, so
     /// the items of a top-level list are at level 0).
     /// </summary>
-    private static void lb(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> level) {
+    private static void WriteListItems(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> level) {
         double newLevel = XsltConvert.ToDouble(level) + 1d;
         XmlQueryItemSequence levelSequence = XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.DoubleToAtomicValue(newLevel, 3, runtime));
         int position = 0;
@@ -618,7 +618,7 @@ public static partial class WordprocessingConverter2Oox {
                 continue;
             }
             position++;
-            vc(runtime, child, XsltConvert.ToDouble(position), levelSequence);
+            ApplyListLevelTemplates(runtime, child, XsltConvert.ToDouble(position), levelSequence);
         } while (child.MoveToNext());
     }
 
@@ -626,7 +626,7 @@ public static partial class WordprocessingConverter2Oox {
     /// text:list-item and text:list-header: their paragraphs at the item's level, nested lists
     /// one level deeper. Only the first paragraph of an item carries the number.
     /// </summary>
-    private static void lc(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> level) {
+    private static void WriteListItemContent(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> level) {
         int childPosition = 0;
         XPathNavigator child = current.Clone();
         if (!child.MoveToFirstChild()) {
@@ -637,7 +637,7 @@ public static partial class WordprocessingConverter2Oox {
                 continue;
             }
             childPosition++;
-            vc(runtime, child, XsltConvert.ToDouble(childPosition), level);
+            ApplyListLevelTemplates(runtime, child, XsltConvert.ToDouble(childPosition), level);
         } while (child.MoveToNext());
     }
 
@@ -645,9 +645,9 @@ public static partial class WordprocessingConverter2Oox {
     /// A protected text:section: the editable range that WriteBody opens for everyone is closed
     /// before the section and opened again after it, so only the section stays read-only.
     /// </summary>
-    private static void ls(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteProtectedSection(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
-        bool editable = !vq(runtime);
+        bool editable = !IsLoadReadonly(runtime);
         if (editable) {
             output.WriteStartElement("w", "permEnd", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteEndElement();
@@ -657,7 +657,7 @@ public static partial class WordprocessingConverter2Oox {
         children.Create(current);
         while (children.MoveNext()) {
             position++;
-            ui(runtime, children.Current, XsltConvert.ToDouble(position));
+            ApplyDefaultTemplates(runtime, children.Current, XsltConvert.ToDouble(position));
         }
         if (editable) {
             output.WriteStartElement("w", "permStart", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -672,7 +672,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Global: what stands for a text:section that is not displayed (text:display="none"): one
     /// empty paragraph whose mark is hidden, so the section leaves no visible trace.
     /// </summary>
-    private static IList<XPathNavigator> lq(XmlQueryRuntime runtime) {
+    private static IList<XPathNavigator> UndisplayedSectionParagraph(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(35)) {
             XmlQueryOutput output;
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -698,9 +698,9 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Global: what stands for a text:section hidden by its condition (attribute 462 = "true"):
-    /// one empty paragraph whose mark is hidden, as for lq.
+    /// one empty paragraph whose mark is hidden, as for UndisplayedSectionParagraph.
     /// </summary>
-    private static IList<XPathNavigator> lr(XmlQueryRuntime runtime) {
+    private static IList<XPathNavigator> HiddenSectionParagraph(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(36)) {
             XmlQueryOutput output;
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -729,17 +729,17 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The paragraph properties: w:pStyle (an automatic style stands for the common style it is
     /// based on, its own settings follow as direct properties), w:keepNext and w:keepLines
-    /// (fo:keep-with-next, fo:keep-together of the style, which the schema puts before what rp
-    /// writes), then the rest through rp.
+    /// (fo:keep-with-next, fo:keep-together of the style, which the schema puts before what WriteRemainingParagraphProperties
+    /// writes), then the rest through WriteRemainingParagraphProperties.
     /// </summary>
-    private static void kr(XmlQueryRuntime runtime, XPathNavigator o, double number, IList<XPathItem> level, IList<XPathItem> isFirstRow) {
+    private static void WriteParagraphProperties(XmlQueryRuntime runtime, XPathNavigator o, double number, IList<XPathItem> level, IList<XPathItem> isFirstRow) {
         XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence styleName = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator attribute = SyncToNavigator(null, o);
         if (attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             styleName.AddClone(attribute);
             XmlQueryNodeSequence styleId = XmlQueryNodeSequence.CreateOrReuse(null);
-            IList<XPathNavigator> automatic = g(runtime, o, attribute.Value);
+            IList<XPathNavigator> automatic = LookupAutomaticStyle(runtime, o, attribute.Value);
             if (automatic.Count > 0) {
                 XPathNavigator parentName = SyncToNavigator(null, automatic[0]);
                 if (parentName.MoveToAttribute(runtime.GetAtomizedName(90), runtime.GetAtomizedName(8))) {
@@ -751,7 +751,7 @@ public static partial class WordprocessingConverter2Oox {
             if (styleId.Count > 0) {
                 XmlQueryOutput targetOutput = output;
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-                gm(runtime, o, styleId);
+                WriteStyleId(runtime, o, styleId);
                 string id = runtime.EndRtfConstruction(out output).Value;
                 if (!string.Equals(id, "")) {
                     output.WriteStartElement("w", "pStyle", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -765,7 +765,7 @@ public static partial class WordprocessingConverter2Oox {
             string[] elements = { "keepNext", "keepLines" };
             for (int index = 0; index < properties.Length; index++) {
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-                ia(runtime, styleName, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, runtime)), "content.xml");
+                WriteParagraphStyleProperty(runtime, styleName, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, runtime)), "content.xml");
                 string keep = runtime.EndRtfConstruction(out output).Value;
                 if (!string.Equals(keep, "")) {
                     output.WriteStartElement("w", elements[index], "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -776,13 +776,13 @@ public static partial class WordprocessingConverter2Oox {
                 }
             }
         }
-        rp(runtime, o, number, level, isFirstRow, styleName);
+        WriteRemainingParagraphProperties(runtime, o, number, level, isFirstRow, styleName);
     }
 
     /// <summary>
     /// w:pageBreakBefore when the paragraph's style breaks the page before it.
     /// </summary>
-    private static void pc(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WritePageBreakBeforeFromStyle(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
@@ -790,7 +790,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, n)), "content.xml");
+        WriteParagraphStyleProperty(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, n)), "content.xml");
         string value = n.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page")) {
             output.WriteStartElement("w", "pageBreakBefore", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -802,7 +802,7 @@ public static partial class WordprocessingConverter2Oox {
     /// w:widowControl off when the paragraph's style allows single lines (no widows or orphans
     /// setting above 0).
     /// </summary>
-    private static void kt(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WriteWidowControlFromStyle(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
@@ -811,10 +811,10 @@ public static partial class WordprocessingConverter2Oox {
         }
         XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
         n.StartRtfConstruction(baseUri, out output);
-        ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:widows", 1, n)), "content.xml");
+        WriteParagraphStyleProperty(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:widows", 1, n)), "content.xml");
         string widows = n.EndRtfConstruction(out output).Value;
         n.StartRtfConstruction(baseUri, out output);
-        ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:orphans", 1, n)), "content.xml");
+        WriteParagraphStyleProperty(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:orphans", 1, n)), "content.xml");
         string orphans = n.EndRtfConstruction(out output).Value;
         if (string.Equals(widows, "0") || string.Equals(orphans, "0")) {
             output.WriteStartElement("w", "widowControl", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -828,10 +828,10 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:numPr of a paragraph that opens a list item: the item's level and the numbering of its
     /// list: that of the list that restarts numbering it counts in, else the one that the
-    /// list's style became (the same ids as ja gives: preceding list styles + 2, after the
+    /// list's style became (the same ids as WriteListStyleNumbering gives: preceding list styles + 2, after the
     /// automatic ones for a list style of styles.xml). Other paragraphs of an item carry none.
     /// </summary>
-    private static void kg(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level) {
+    private static void WriteListItemNumbering(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level) {
         XmlQueryOutput output = n.Output;
         XPathNavigator item = SyncToNavigator(null, context);
         if (!item.MoveToParent() || item.NodeType != XPathNodeType.Element || !n.IsQNameEqual(item, 56, 21)) {
@@ -868,11 +868,11 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         double offset = 0d;
-        IList<XPathNavigator> styles = t(n, context, listStyle);
+        IList<XPathNavigator> styles = LookupListStyle(n, context, listStyle);
         if (styles.Count == 0) {
             XPathNavigator stylesDocument = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
             if (stylesDocument != null) {
-                styles = t(n, stylesDocument, listStyle);
+                styles = LookupListStyle(n, stylesDocument, listStyle);
                 offset = automaticListStylesCount(n);
             }
         }
@@ -885,7 +885,7 @@ public static partial class WordprocessingConverter2Oox {
         while (siblings.MoveNext()) {
             preceding++;
         }
-        // A list that restarts numbering (ab) has a numbering of its own, after those of the list
+        // A list that restarts numbering (ListRestartingLists) has a numbering of its own, after those of the list
         // styles: the paragraph takes that of the last such list of its list style that starts
         // before it, the list it stands in or the one that its list continues; a list that names
         // the list it continues (text:continue-list) counts from that list's place.
@@ -911,7 +911,7 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
             }
-            IList<XPathNavigator> restarting = ab(n, contentDocument, "");
+            IList<XPathNavigator> restarting = ListRestartingLists(n, contentDocument, "");
             for (int index = 0; index < restarting.Count; index++) {
                 attribute = SyncToNavigator(attribute, restarting[index]);
                 XmlNodeOrder order = restarting[index].ComparePosition(place);
@@ -944,7 +944,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:suppressLineNumbers when the paragraph's style leaves it out of the line numbering.
     /// </summary>
-    private static void kj(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WriteSuppressLineNumbers(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
@@ -952,7 +952,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("text:number-lines", 1, n)), "content.xml");
+        WriteParagraphStyleProperty(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("text:number-lines", 1, n)), "content.xml");
         if (string.Equals(n.EndRtfConstruction(out output).Value, "false")) {
             output.WriteStartElement("w", "suppressLineNumbers", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteEndElement();
@@ -962,7 +962,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:shd for the background colour of the paragraph's style.
     /// </summary>
-    private static void ku(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WriteParagraphShading(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
@@ -970,7 +970,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         n.StartRtfConstruction(baseUri, out output);
-        ia(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:background-color", 1, n)), "content.xml");
+        WriteParagraphStyleProperty(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:background-color", 1, n)), "content.xml");
         string color = n.EndRtfConstruction(out output).Value;
         if (XsltFunctions.StartsWith(color, "#")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -992,7 +992,7 @@ public static partial class WordprocessingConverter2Oox {
     /// w:spacing: the space above and below the paragraph (fo:margin-top, fo:margin-bottom) in
     /// twips, and a proportional or fixed line height.
     /// </summary>
-    private static void mz(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WriteParagraphSpacing(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
@@ -1005,7 +1005,7 @@ public static partial class WordprocessingConverter2Oox {
         string[] values = new string[3];
         for (int index = 0; index < properties.Length; index++) {
             n.StartRtfConstruction(baseUri, out output);
-            ia(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, n)), "content.xml");
+            WriteParagraphStyleProperty(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, n)), "content.xml");
             values[index] = n.EndRtfConstruction(out output).Value;
         }
         if (string.Equals(values[0], "") && string.Equals(values[1], "") && string.Equals(values[2], "")) {
@@ -1045,7 +1045,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:outlineLvl of a heading (text:outline-level 1 to 9 gives 0 to 8).
     /// </summary>
-    private static void kx(XmlQueryRuntime n, XPathNavigator context, double number) {
+    private static void WriteHeadingOutlineLevel(XmlQueryRuntime n, XPathNavigator context, double number) {
         XmlQueryOutput output = n.Output;
         XPathNavigator level = SyncToNavigator(null, context);
         if (!level.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
@@ -1065,11 +1065,11 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:rPr of a run (or of a paragraph mark): the character style of the nearest span, or for
     /// an automatic span style the style it is based on; then the text properties that apply
-    /// (gx): those of the nearest automatic style among the enclosing spans and the paragraph,
+    /// (WriteTextProperties): those of the nearest automatic style among the enclosing spans and the paragraph,
     /// over those of the styles further out. Text in a link with no such style takes the link
-    /// style's properties (rn).
+    /// style's properties (WriteLinkStyleRunProperties).
     /// </summary>
-    private static void le(XmlQueryRuntime n, XPathNavigator context) {
+    private static void WriteRunProperties(XmlQueryRuntime n, XPathNavigator context) {
         XmlQueryOutput output = n.Output;
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // The style names of the spans and of the paragraph that hold the context, nearest first.
@@ -1088,7 +1088,7 @@ public static partial class WordprocessingConverter2Oox {
             if (paragraph) break;
         }
         if (span != null) {
-            IList<XPathNavigator> automatic = g(n, span, styleNames[0].Value);
+            IList<XPathNavigator> automatic = LookupAutomaticStyle(n, span, styleNames[0].Value);
             XmlQueryNodeSequence styleId = XmlQueryNodeSequence.CreateOrReuse(null);
             if (automatic.Count > 0) {
                 XPathNavigator parentName = SyncToNavigator(null, automatic[0]);
@@ -1100,7 +1100,7 @@ public static partial class WordprocessingConverter2Oox {
             }
             if (styleId.Count > 0) {
                 n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-                gm(n, span, styleId);
+                WriteStyleId(n, span, styleId);
                 string id = n.EndRtfConstruction(out output).Value;
                 if (!string.Equals(id, "")) {
                     output.WriteStartElement("w", "rStyle", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -1118,7 +1118,7 @@ public static partial class WordprocessingConverter2Oox {
                 further.AddClone(styleNames[index]);
                 continue;
             }
-            IList<XPathNavigator> automatic = g(n, styleNames[index], styleNames[index].Value);
+            IList<XPathNavigator> automatic = LookupAutomaticStyle(n, styleNames[index], styleNames[index].Value);
             ElementContentIterator textProperties = default(ElementContentIterator);
             if (automatic.Count > 0) {
                 textProperties.Create(automatic[0], n.GetAtomizedName(208), n.GetAtomizedName(8));
@@ -1126,21 +1126,21 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         if (properties != null) {
-            gx(n, properties, further);
+            WriteTextProperties(n, properties, further);
         } else {
-            rn(n, context, styleNames, n.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+            WriteLinkStyleRunProperties(n, context, styleNames, n.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
         }
         output.WriteEndElement();
     }
 
     /// <summary>
-    /// The w:sectPr (bo) of a paragraph that ends a section of the body: the paragraph just before
+    /// The w:sectPr (WriteSectionProperties) of a paragraph that ends a section of the body: the paragraph just before
     /// a text:section (also the last one of a list just before it) ends the text before it, in the
     /// columns of the page; the paragraph that
     /// closes a text:section (its last paragraph, when more content follows the section) ends the
     /// section, in the columns of the section's style.
     /// </summary>
-    private static void ns(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void WriteSectionEndProperties(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         // The text:section follows the paragraph, or the list that the paragraph ends.
         XPathNavigator section = null;
@@ -1151,7 +1151,7 @@ public static partial class WordprocessingConverter2Oox {
             while (section.MoveToNext()) {
                 if (section.NodeType == XPathNodeType.Element) {
                     if (runtime.IsQNameEqual(section, 24, 21)) {
-                        bo(runtime, null);
+                        WriteSectionProperties(runtime, null);
                         return;
                     }
                     isLast = false;
@@ -1210,14 +1210,14 @@ public static partial class WordprocessingConverter2Oox {
         if (!hasFollowing) {
             return;
         }
-        bo(runtime, section);
+        WriteSectionProperties(runtime, section);
     }
 
     /// <summary>
     /// Opens the bookmark of a heading (a paragraph with an outline level), named after its
-    /// text, so that links to the heading find it; ln closes it after the runs.
+    /// text, so that links to the heading find it; WriteHeadingTextBookmarkEnd closes it after the runs.
     /// </summary>
-    private static void lm(XmlQueryRuntime runtime, XPathNavigator position) {
+    private static void WriteHeadingTextBookmarkStart(XmlQueryRuntime runtime, XPathNavigator position) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator level = SyncToNavigator(null, position);
         if (!level.MoveToAttribute(runtime.GetAtomizedName(192), runtime.GetAtomizedName(21)) || string.Equals(position.Value, "")) {
@@ -1238,9 +1238,9 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Closes the heading bookmark that lm opened.
+    /// Closes the heading bookmark that WriteHeadingTextBookmarkStart opened.
     /// </summary>
-    private static void ln(XmlQueryRuntime runtime, XPathNavigator position) {
+    private static void WriteHeadingTextBookmarkEnd(XmlQueryRuntime runtime, XPathNavigator position) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator level = SyncToNavigator(null, position);
         if (!level.MoveToAttribute(runtime.GetAtomizedName(192), runtime.GetAtomizedName(21)) || string.Equals(position.Value, "")) {
@@ -1260,14 +1260,14 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// A paragraph of an index body: the index field logic of ProcessIndexParagraph.
     /// </summary>
-    private static void mm(XmlQueryRuntime runtime, XPathNavigator position) {
+    private static void WriteIndexBodyParagraph(XmlQueryRuntime runtime, XPathNavigator position) {
         ProcessIndexParagraph(runtime, position);
     }
 
     /// <summary>
     /// An empty bookmark named after a frame (draw:name), so links to the frame find a target.
     /// </summary>
-    private static void nh(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteFrameBookmark(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator name = SyncToNavigator(null, current);
         if (!(current.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(current, 38, 37)) || !name.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(37))) {
@@ -1296,7 +1296,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The break after a paragraph (fo:break-after): a page or column break run at its end.
     /// </summary>
-    private static void kp(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void WriteBreakAfterAsRun(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, o);
@@ -1304,7 +1304,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        ia(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-after", 1, runtime)), "content.xml");
+        WriteParagraphStyleProperty(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-after", 1, runtime)), "content.xml");
         string value = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page") || string.Equals(value, "column")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -1322,7 +1322,7 @@ public static partial class WordprocessingConverter2Oox {
     /// A column break before the paragraph (fo:break-before="column"): a break run before its
     /// text (a page break before is a paragraph property, see pc).
     /// </summary>
-    private static void kq(XmlQueryRuntime runtime, XPathNavigator o) {
+    private static void WriteColumnBreakBefore(XmlQueryRuntime runtime, XPathNavigator o) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, o);
@@ -1330,7 +1330,7 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        ia(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, runtime)), "content.xml");
+        WriteParagraphStyleProperty(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, runtime)), "content.xml");
         if (string.Equals(runtime.EndRtfConstruction(out output).Value, "column")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
             output.WriteStartElement("w", "r", w);
@@ -1347,10 +1347,10 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// The bookmarks that the tables of contents link to: for a heading, one per table of
-    /// contents, counting tocNum down to 1 (rl goes one lower), named after the table and the
+    /// contents, counting tocNum down to 1 (WriteLowerTocBookmarks goes one lower), named after the table and the
     /// heading's number among the headings.
     /// </summary>
-    private static void me(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> tocNum, string bookmarkType, IList<XPathNavigator> styleName) {
+    private static void WriteTocBookmarksForHeading(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> tocNum, string bookmarkType, IList<XPathNavigator> styleName) {
         double number = XsltConvert.ToDouble(tocNum);
         if (!(number >= 1d)) {
             return;
@@ -1375,23 +1375,23 @@ public static partial class WordprocessingConverter2Oox {
         }
         XPathNavigator linkNr = n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(headingNumber)), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
         XPathNavigator isBookmarked = n.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
-        rm(n, linkNr, XsltConvert.ToString(number), XmlQueryNodeSequence.CreateOrReuse(null), isBookmarked, styleName, bookmarkType, tocNum);
-        rl(n, context, isBookmarked, styleName, bookmarkType, tocNum);
+        WriteTocBookmarkForNumber(n, linkNr, XsltConvert.ToString(number), XmlQueryNodeSequence.CreateOrReuse(null), isBookmarked, styleName, bookmarkType, tocNum);
+        WriteLowerTocBookmarks(n, context, isBookmarked, styleName, bookmarkType, tocNum);
     }
 
     /// <summary>
     /// One table of contents bookmark around the point where the heading starts.
     /// </summary>
-    private static void mh(XmlQueryRuntime n, XPathNavigator linkNr, string myTocId) {
+    private static void WriteTocBookmarkStartAndEnd(XmlQueryRuntime n, XPathNavigator linkNr, string myTocId) {
         WriteTocBookmarkStart(n, linkNr, myTocId);
         WriteTocBookmarkEnd(n, linkNr, myTocId);
     }
 
     /// <summary>
-    /// The instruction of a table of contents: TOC, the outline and style switches of rh for the
+    /// The instruction of a table of contents: TOC, the outline and style switches of WriteTocOutlineAndStyleSwitches for the
     /// index's source.
     /// </summary>
-    private static void mw(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteTableOfContentsInstruction(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1409,11 +1409,11 @@ public static partial class WordprocessingConverter2Oox {
                 sources.AddClone(source.Current);
             }
         }
-        rh(runtime, context, sources);
+        WriteTocOutlineAndStyleSwitches(runtime, context, sources);
     }
 
     /// <summary>The instruction of an illustration index: a TOC of the captions.</summary>
-    private static void mx(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteIllustrationIndexInstruction(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1424,7 +1424,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>The instruction of an alphabetical index.</summary>
-    private static void ms(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteAlphabeticalIndexInstruction(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1435,7 +1435,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>The instruction of a table index: a TOC of the table captions.</summary>
-    private static void mr(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteTableIndexInstruction(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1446,7 +1446,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>The instruction of any other index (object or user index): a TOC of its entries.</summary>
-    private static void mq(XmlQueryRuntime runtime, XPathNavigator context) {
+    private static void WriteTcEntriesTocInstruction(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1460,7 +1460,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The closing switches of a table of contents: hyperlinked entries, page numbers hidden on
     /// the web, and \u when the source takes the outline levels of the paragraphs.
     /// </summary>
-    private static void ri(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> tocSource) {
+    private static void WriteTocClosingSwitches(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> tocSource) {
         XmlQueryOutput output = n.Output;
         bool useOutline = false;
         XPathNavigator level = null;
@@ -1480,13 +1480,13 @@ public static partial class WordprocessingConverter2Oox {
     /// The smallest outline level, from the given one up to 10, that some style of styles.xml
     /// takes as its default outline level (the given one when none does).
     /// </summary>
-    private static void mt(XmlQueryRuntime n, IList<XPathItem> minArgs) {
+    private static void WriteTocMinOutlineLevel(XmlQueryRuntime n, IList<XPathItem> minArgs) {
         XmlQueryOutput output = n.Output;
         double start = XsltConvert.ToDouble(minArgs);
         XPathNavigator styles = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
         if (styles != null) {
             for (double level = start; level <= 10d; level++) {
-                if (w(n, styles, XsltConvert.ToString(level)).Count > 0) {
+                if (LookupStylesByOutlineLevel(n, styles, XsltConvert.ToString(level)).Count > 0) {
                     output.WriteString(XsltConvert.ToString(level));
                     return;
                 }
@@ -1499,7 +1499,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The last outline level of the unbroken run that starts at the minimum: each following
     /// level counts while some style takes it and it stays within maxConsidered.
     /// </summary>
-    private static void mv(XmlQueryRuntime n, IList<XPathNavigator> maxArgs, XPathNavigator maxConsidered) {
+    private static void WriteTocMaxOutlineLevel(XmlQueryRuntime n, IList<XPathNavigator> maxArgs, XPathNavigator maxConsidered) {
         XmlQueryOutput output = n.Output;
         double level = maxArgs.Count > 0 ? XsltConvert.ToDouble(maxArgs[0].Value) : 1d;
         double bound = XsltConvert.ToDouble(maxConsidered.Value);
@@ -1508,7 +1508,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         XPathNavigator styles = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
         if (styles != null && !double.IsNaN(level)) {
-            while (level + 1d <= bound && w(n, styles, XsltConvert.ToString(level + 1d)).Count > 0) {
+            while (level + 1d <= bound && LookupStylesByOutlineLevel(n, styles, XsltConvert.ToString(level + 1d)).Count > 0) {
                 level++;
             }
         }
@@ -1516,12 +1516,12 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>The begin of a TC field (field begin run).</summary>
-    private static void mo(XmlQueryRuntime runtime) {
+    private static void WriteTcFieldBegin(XmlQueryRuntime runtime) {
         WriteFieldBegin(runtime);
     }
 
     /// <summary>The end of a TC field (field end run).</summary>
-    private static void mn(XmlQueryRuntime runtime) {
+    private static void WriteTcFieldEnd(XmlQueryRuntime runtime) {
         WriteFieldEnd(runtime);
     }
 
@@ -1529,7 +1529,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The paragraph styles of the table of contents levels (TOC 1 to TOC 9, each indented one
     /// step more), written once when the document has a table of contents.
     /// </summary>
-    private static void nn(XmlQueryRuntime runtime, XPathNavigator toc, double level) {
+    private static void WriteTocLevelStyles(XmlQueryRuntime runtime, XPathNavigator toc, double level) {
         if (level > 9d) {
             return;
         }
@@ -1568,14 +1568,14 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteEndElement();
         output.WriteEndElement();
         output.WriteEndElement();
-        nn(runtime, toc, level + 1d);
+        WriteTocLevelStyles(runtime, toc, level + 1d);
     }
 
     /// <summary>
     /// The instruction of a reference field: REF to the bookmark of the first identifier, as a
     /// hyperlink.
     /// </summary>
-    private static void mf(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> identifiers) {
+    private static void WriteRefFieldInstruction(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> identifiers) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1593,7 +1593,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Drop caps (style:drop-cap of a paragraph style) have no counterpart inside one Word
     /// paragraph: their loss is reported.
     /// </summary>
-    private static void lw(XmlQueryRuntime runtime, IList<XPathNavigator> dropCaps) {
+    private static void ReportDropCaps(XmlQueryRuntime runtime, IList<XPathNavigator> dropCaps) {
         for (int index = 0; index < dropCaps.Count; index++) {
             XPathNavigator length = SyncToNavigator(null, dropCaps[index]);
             if (length.MoveToFirstAttribute()) {

@@ -2,7 +2,7 @@
 
 public static partial class WordprocessingConverter2Oox {
 
-    private static void cf(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
+    private static void WriteLineShape(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence ids = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
         System.Xml.XPath.XPathNavigator idAttribute = SyncToNavigator(null, context);
@@ -12,19 +12,19 @@ public static partial class WordprocessingConverter2Oox {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence shapeNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
         for (int idIndex = 0; idIndex < ids.Count; idIndex++) {
             string id = ids[idIndex].Value;
-            foreach (System.Xml.XPath.XPathNavigator node in g(runtime, context, id)) {
+            foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticStyle(runtime, context, id)) {
                 shapeNodes.AddClone(node);
             }
-            foreach (System.Xml.XPath.XPathNavigator node in h(runtime, context, id)) {
+            foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticListStyle(runtime, context, id)) {
                 shapeNodes.AddClone(node);
             }
-            foreach (System.Xml.XPath.XPathNavigator node in i(runtime, context, id)) {
+            foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticPageLayout(runtime, context, id)) {
                 shapeNodes.AddClone(node);
             }
-            foreach (System.Xml.XPath.XPathNavigator node in j(runtime, context, id)) {
+            foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticDateStyle(runtime, context, id)) {
                 shapeNodes.AddClone(node);
             }
-            foreach (System.Xml.XPath.XPathNavigator node in k(runtime, context, id)) {
+            foreach (System.Xml.XPath.XPathNavigator node in LookupAutomaticTimeStyle(runtime, context, id)) {
                 shapeNodes.AddClone(node);
             }
         }
@@ -133,17 +133,17 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndAttributeUnchecked();
         }
         output.WriteStartAttributeUnchecked("style");
-        cp(runtime, context, context);
-        cl(runtime, Union(runtime, sortedShapeNodes, graphicProperties), System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null, context));
-        ec(runtime, context, Union(runtime, sortedShapeNodes, graphicProperties), System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null, context));
+        WriteShapeBoxStyle(runtime, context, context);
+        WriteShapeZIndexAndVisibility(runtime, Union(runtime, sortedShapeNodes, graphicProperties), System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null, context));
+        WriteShapeRelativePosition(runtime, context, Union(runtime, sortedShapeNodes, graphicProperties), System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null, context));
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked("o", "connectortype", "urn:schemas-microsoft-com:office:office");
         output.WriteStringUnchecked("straight");
         output.WriteEndAttributeUnchecked();
-        cn(runtime, context, Union(runtime, sortedShapeNodes, graphicProperties));
-        cq(runtime, Union(runtime, sortedShapeNodes, graphicProperties));
-        ei(runtime, context, Union(runtime, sortedShapeNodes, graphicProperties));
-        eh(runtime, Union(runtime, sortedShapeNodes, graphicProperties));
+        WriteLineEndPoints(runtime, context, Union(runtime, sortedShapeNodes, graphicProperties));
+        WriteShapePaintAttributes(runtime, Union(runtime, sortedShapeNodes, graphicProperties));
+        WriteVmlWrap(runtime, context, Union(runtime, sortedShapeNodes, graphicProperties));
+        WriteVmlShadow(runtime, Union(runtime, sortedShapeNodes, graphicProperties));
         output.WriteEndElement();
         output.WriteEndElementUnchecked("w", "pict", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElement();

@@ -1,5 +1,5 @@
 #pragma warning disable 1591
-// The keys k to z, the run mode (um), the remaining templates of the default mode, tracked
+// The keys k to z, the run mode (ApplyRunTemplates), the remaining templates of the default mode, tracked
 // changes, the document properties, notes, styles, measures, borders and the run-property chain.
 
 using System;
@@ -13,7 +13,7 @@ public static partial class WordprocessingConverter2Oox {
     // ---- Keys of the stylesheet (see key()): key function n keeps the runtime's index n ----
 
     // automatic-styles (fifth of five): office:automatic-styles/number:time-style by @style:name.
-    private static IList<XPathNavigator> k(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupAutomaticTimeStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 9, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -35,7 +35,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // images: every draw:image that names its picture (xlink:href), under "".
-    private static IList<XPathNavigator> l(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListLinkedImages(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 10, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -55,17 +55,17 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // frames: every draw:frame.
-    private static IList<XPathNavigator> m(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListFrames(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey11(runtime, context, key);
     }
 
     // date-style: number:date-style by @style:name.
-    private static IList<XPathNavigator> o(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupDateStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey12(runtime, context, key);
     }
 
     // fonts: style:font-face by @style:name.
-    private static IList<XPathNavigator> q(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupFontFace(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 14, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -85,37 +85,37 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // endnotes: every text:note of class endnote.
-    private static IList<XPathNavigator> r(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListEndnotes(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey15(runtime, context, key);
     }
 
     // footnotes: every text:note of class footnote.
-    private static IList<XPathNavigator> s(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListFootnotes(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey16(runtime, context, key);
     }
 
     // list-style: text:list-style by @style:name.
-    private static IList<XPathNavigator> t(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupListStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey17(runtime, context, key);
     }
 
     // list-content: text:list by @text:style-name.
-    private static IList<XPathNavigator> u(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupListsByStyleName(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey18(runtime, context, key);
     }
 
     // bullets: every picture bullet level.
-    private static IList<XPathNavigator> v(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListImageBulletLevels(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey19(runtime, context, key);
     }
 
     // outlined-styles: style:style with a default outline level, by that level.
-    private static IList<XPathNavigator> w(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupStylesByOutlineLevel(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey20(runtime, context, key);
     }
 
     // list-styles: every text:list-style, under "".
-    private static IList<XPathNavigator> x(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListListStyles(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         XmlILIndex index;
         if (!runtime.FindIndex(context, 21, out index)) {
             XPathNavigator root = SyncToNavigator(null, context);
@@ -131,17 +131,17 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     // annotations: every office:annotation.
-    private static IList<XPathNavigator> y(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListAnnotations(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey22(runtime, context, key);
     }
 
     // hyperlinks: every text:a.
-    private static IList<XPathNavigator> z(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> ListHyperlinks(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey23(runtime, context, key);
     }
 
     // styles: style:style by @style:name.
-    private static IList<XPathNavigator> p(XmlQueryRuntime runtime, XPathNavigator context, string key) {
+    private static IList<XPathNavigator> LookupStyle(XmlQueryRuntime runtime, XPathNavigator context, string key) {
         return LookupKey13(runtime, context, key);
     }
 
@@ -153,7 +153,7 @@ public static partial class WordprocessingConverter2Oox {
     /// notes, frames, bookmarks, page fields) become their WordprocessingML counterparts. Any
     /// other element hands its children to this same mode.
     /// </summary>
-    private static void um(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void ApplyRunTemplates(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator navigator = null;
@@ -166,7 +166,7 @@ public static partial class WordprocessingConverter2Oox {
                 WriteChangeAttributes(runtime, TrackedChange(runtime, insertionStart, 711), string.Concat("change", runtime.GenerateId(current)));
             }
             output.WriteStartElement("w", "r", w);
-            le(runtime, current);
+            WriteRunProperties(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
@@ -183,17 +183,17 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         if (runtime.IsQNameEqual(current, 301, 21)) {
-            // text:s: text:c spaces (lx), one when the count is missing.
+            // text:s: text:c spaces (WriteSpaces), one when the count is missing.
             navigator = SyncToNavigator(navigator, current);
             XPathNavigator count = navigator.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21)) ? navigator
                 : runtime.TextRtfConstruction("1", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
             output.WriteStartElement("w", "r", w);
-            le(runtime, current);
+            WriteRunProperties(runtime, current);
             output.WriteStartElement("w", "t", w);
             output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
             output.WriteStringUnchecked("preserve");
             output.WriteEndAttributeUnchecked();
-            lx(runtime, count);
+            WriteSpaces(runtime, count);
             output.WriteEndElement();
             output.WriteEndElement();
             return;
@@ -201,7 +201,7 @@ public static partial class WordprocessingConverter2Oox {
         if (runtime.IsQNameEqual(current, 495, 21) || runtime.IsQNameEqual(current, 603, 21)) {
             // text:tab and text:line-break.
             output.WriteStartElement("w", "r", w);
-            le(runtime, current);
+            WriteRunProperties(runtime, current);
             output.WriteStartElement("w", runtime.IsQNameEqual(current, 495, 21) ? "tab" : "br", w);
             output.WriteEndElement();
             output.WriteEndElement();
@@ -210,7 +210,7 @@ public static partial class WordprocessingConverter2Oox {
         if (runtime.IsQNameEqual(current, 605, 21)) {
             // text:a: a link inside the document goes to its bookmark (a link to a heading,
             // "#1.2.Text|outline", to the bookmark named after the heading's text), any other to
-            // the relationship that bm writes under the link's generated id.
+            // the relationship that WriteHyperlinkRelationships writes under the link's generated id.
             output.WriteStartElement("w", "hyperlink", w);
             navigator = SyncToNavigator(navigator, current);
             string href = navigator.MoveToAttribute(runtime.GetAtomizedName(41), runtime.GetAtomizedName(42)) ? navigator.Value : "";
@@ -236,7 +236,7 @@ public static partial class WordprocessingConverter2Oox {
             ContentIterator linkChildren = default(ContentIterator);
             linkChildren.Create(current);
             while (linkChildren.MoveNext()) {
-                um(runtime, linkChildren.Current);
+                ApplyRunTemplates(runtime, linkChildren.Current);
             }
             output.WriteEndElement();
             return;
@@ -251,14 +251,14 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
             output.WriteEndElement();
-            uo(runtime, current);
+            ApplyNoteReferenceTemplates(runtime, current);
             output.WriteEndElement();
             return;
         }
         if (runtime.IsQNameEqual(current, 54, 1)) {
-            // office:annotation: the reference run of the comment that uj writes into the comments
-            // part, under the number that bc gives it (its place among the annotations).
-            IList<XPathNavigator> annotations = y(runtime, current, "");
+            // office:annotation: the reference run of the comment that ApplyAnnotationTemplates writes into the comments
+            // part, under the number that WriteComment gives it (its place among the annotations).
+            IList<XPathNavigator> annotations = ListAnnotations(runtime, current, "");
             int number = 0;
             while (number < annotations.Count && !annotations[number].IsSamePosition(current)) {
                 number++;
@@ -273,13 +273,13 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         if (runtime.IsQNameEqual(current, 38, 37)) {
-            // draw:frame: a VML text box run (ce) when it holds a text box, else a picture run when
+            // draw:frame: a VML text box run (WriteTextBoxRun) when it holds a text box, else a picture run when
             // it holds an image: a VML picture (WritePictureRun) inside a text box, as the box
             // itself is written, and a DrawingML picture anywhere else.
             ElementContentIterator boxes = default(ElementContentIterator);
             boxes.Create(current, runtime.GetAtomizedName(610), runtime.GetAtomizedName(37));
             if (boxes.MoveNext()) {
-                ce(runtime, boxes.Current);
+                WriteTextBoxRun(runtime, boxes.Current);
                 return;
             }
             AncestorIterator textBoxes = default(AncestorIterator);
@@ -293,7 +293,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (runtime.IsQNameEqual(current, 717, 37)) {
             // draw:control: the form control that it shows (the one of office:forms whose form:id
-            // it names) through the form mode (up).
+            // it names) through the form mode (ApplyFormControlTemplates).
             navigator = SyncToNavigator(navigator, current);
             if (!navigator.MoveToAttribute(runtime.GetAtomizedName(717), runtime.GetAtomizedName(37))) {
                 return;
@@ -310,7 +310,7 @@ public static partial class WordprocessingConverter2Oox {
                     while (controls.MoveNext()) {
                         id = SyncToNavigator(id, controls.Current);
                         if (id.MoveToAttribute(runtime.GetAtomizedName(31), runtime.GetAtomizedName(44)) && string.Equals(id.Value, navigator.Value)) {
-                            up(runtime, controls.Current);
+                            ApplyFormControlTemplates(runtime, controls.Current);
                             return;
                         }
                     }
@@ -320,7 +320,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         if ((object)current.NamespaceURI == (object)runtime.GetAtomizedName(37)) {
             // The other drawing elements (shapes, lines, groups) go to the drawing mode.
-            un(runtime, current);
+            ApplyDrawingShapeTemplates(runtime, current);
             return;
         }
         if (runtime.IsQNameEqual(current, 607, 21) || runtime.IsQNameEqual(current, 608, 21) || runtime.IsQNameEqual(current, 609, 21)) {
@@ -369,23 +369,23 @@ public static partial class WordprocessingConverter2Oox {
         }
         if (runtime.IsQNameEqual(current, 662, 21) || runtime.IsQNameEqual(current, 663, 21)) {
             // text:bookmark-ref and text:reference-ref: a REF field to the bookmark.
-            ma(runtime, current);
+            WriteReferenceField(runtime, current);
             return;
         }
         if (runtime.IsQNameEqual(current, 664, 21)) {
             // text:user-index-mark: a TC field of the user index.
-            ne(runtime, current);
+            WriteUserIndexMarkField(runtime, current);
             return;
         }
         if (runtime.IsQNameEqual(current, 665, 21)) {
             // text:user-index-mark-end: a TC field of the text since its start mark.
-            nf(runtime, current);
+            WriteUserIndexRangeFields(runtime, current);
             return;
         }
         if (runtime.IsQNameEqual(current, 457, 21)) {
             // text:change inside a paragraph: where text was deleted, the deleted text as
             // deleted runs. (The runs of an insertion are marked in the text branch; what
-            // cannot be carried is reported once per paragraph by bq.)
+            // cannot be carried is reported once per paragraph by ReportTrackedFormatChanges.)
             XPathNavigator deletion = TrackedChange(runtime, current, 712);
             if (deletion != null) {
                 WriteDeletedRuns(runtime, deletion, current);
@@ -403,7 +403,7 @@ public static partial class WordprocessingConverter2Oox {
         ContentIterator children = default(ContentIterator);
         children.Create(current);
         while (children.MoveNext()) {
-            um(runtime, children.Current);
+            ApplyRunTemplates(runtime, children.Current);
         }
     }
 
@@ -413,19 +413,19 @@ public static partial class WordprocessingConverter2Oox {
     /// A drawing element standing directly in the body: Word needs a paragraph around it, and the
     /// run mode writes the drawing.
     /// </summary>
-    private static void dr(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteDrawingParagraph(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "p", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        um(runtime, current);
+        ApplyRunTemplates(runtime, current);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// text:change-start (name 459): the start of a tracked insertion or format change. The runs
-    /// of an insertion are marked inserted one by one (um), since Word has no mark that opens a
+    /// of an insertion are marked inserted one by one (ApplyRunTemplates), since Word has no mark that opens a
     /// range of changed text; a format change is not carried, and that loss is reported.
     /// </summary>
-    private static void am(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void ReportFormatChangeStart(XmlQueryRuntime runtime, XPathNavigator current) {
         if (TrackedChange(runtime, current, 711) == null) {
             runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.trackChanges", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-track-changes.xsl")));
         }
@@ -435,7 +435,7 @@ public static partial class WordprocessingConverter2Oox {
     /// text:change-end in the body (name 458): it closes the range that am opened; Word's runs
     /// carry their own marks, so there is nothing to close.
     /// </summary>
-    private static void ap(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void IgnoreChangeEnd(XmlQueryRuntime runtime, XPathNavigator current) {
     }
 
     /// <summary>
@@ -443,12 +443,12 @@ public static partial class WordprocessingConverter2Oox {
     /// paragraph becomes a w:p whose mark and runs are deleted (w:del), so Word shows the
     /// deletion and can reject it; a change of another kind is reported as for am.
     /// </summary>
-    private static void at(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteDeletedParagraphs(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator deletion = TrackedChange(runtime, current, 712);
         if (deletion == null) {
-            am(runtime, current);
+            ReportFormatChangeStart(runtime, current);
             return;
         }
         DescendantIterator paragraphs = default(DescendantIterator);
@@ -480,7 +480,7 @@ public static partial class WordprocessingConverter2Oox {
         if (!changeId.MoveToAttribute(runtime.GetAtomizedName(710), runtime.GetAtomizedName(21))) {
             return null;
         }
-        IList<XPathNavigator> regions = b(runtime, mark, changeId.Value);
+        IList<XPathNavigator> regions = LookupChangedRegion(runtime, mark, changeId.Value);
         for (int index = 0; index < regions.Count; index++) {
             ElementContentIterator changes = default(ElementContentIterator);
             changes.Create(regions[index], runtime.GetAtomizedName(kind), runtime.GetAtomizedName(21));
@@ -603,7 +603,7 @@ public static partial class WordprocessingConverter2Oox {
     /// user index, bibliography): only their index-body is content; its paragraphs open and
     /// close the index field themselves.
     /// </summary>
-    private static void nq(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteIndexBody(XmlQueryRuntime runtime, XPathNavigator current) {
         ElementContentIterator bodies = default(ElementContentIterator);
         bodies.Create(current, runtime.GetAtomizedName(606), runtime.GetAtomizedName(21));
         while (bodies.MoveNext()) {
@@ -612,7 +612,7 @@ public static partial class WordprocessingConverter2Oox {
             children.Create(bodies.Current);
             while (children.MoveNext()) {
                 position++;
-                ui(runtime, children.Current, XsltConvert.ToDouble(position));
+                ApplyDefaultTemplates(runtime, children.Current, XsltConvert.ToDouble(position));
             }
         }
     }
@@ -621,7 +621,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Global: what a soft page break between paragraphs becomes (name 464): a paragraph that
     /// only records where the last layout broke the page.
     /// </summary>
-    private static IList<XPathNavigator> nr(XmlQueryRuntime runtime) {
+    private static IList<XPathNavigator> SoftPageBreakParagraph(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(37)) {
             XmlQueryOutput output;
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -648,7 +648,7 @@ public static partial class WordprocessingConverter2Oox {
     /// text:user-field-decl), each as an empty bookmark of its name, so that references to the
     /// field find a target.
     /// </summary>
-    private static IList<XPathNavigator> gi(XmlQueryRuntime runtime) {
+    private static IList<XPathNavigator> UserFieldBookmarks(XmlQueryRuntime runtime) {
         if (!runtime.IsGlobalComputed(38)) {
             XmlQueryOutput output;
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -706,7 +706,7 @@ public static partial class WordprocessingConverter2Oox {
     // ---- Document properties (meta.xml through the default mode) ----
 
     /// <summary>dc:title (name 101) as the core title.</summary>
-    private static void nt(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteCoreTitle(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("dc", "title", "http://purl.org/dc/elements/1.1/");
         output.WriteString(current.Value);
@@ -714,7 +714,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>dc:subject (name 357) as the core subject.</summary>
-    private static void nu(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteCoreSubject(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("dc", "subject", "http://purl.org/dc/elements/1.1/");
         output.WriteString(current.Value);
@@ -726,7 +726,7 @@ public static partial class WordprocessingConverter2Oox {
     /// zone; zone (empty by default) is written after it, "Z" when it is empty. Fractions of a
     /// second are dropped.
     /// </summary>
-    private static void nv(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> zone) {
+    private static void WriteCoreModified(XmlQueryRuntime runtime, XPathNavigator current, double position, IList<XPathItem> zone) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("dcterms", "modified", "http://purl.org/dc/terms/");
         output.WriteStartAttributeUnchecked("xsi", "type", "http://www.w3.org/2001/XMLSchema-instance");
@@ -742,7 +742,7 @@ public static partial class WordprocessingConverter2Oox {
     /// dc:creator (name 377): in ODF the last one who changed the document, so the core
     /// lastModifiedBy. Only the first of several is kept.
     /// </summary>
-    private static void nw(XmlQueryRuntime runtime, XPathNavigator current, double position) {
+    private static void WriteCoreLastModifiedBy(XmlQueryRuntime runtime, XPathNavigator current, double position) {
         XmlQueryOutput output = runtime.Output;
         ElementContentIterator earlier = default(ElementContentIterator);
         XPathNavigator parent = current.Clone();
@@ -761,7 +761,7 @@ public static partial class WordprocessingConverter2Oox {
     /// meta:user-defined: one custom property. Its pid follows its position (pids start at 2), its
     /// value type follows meta:value-type.
     /// </summary>
-    private static void qa(XmlQueryRuntime runtime, XPathNavigator current, double position) {
+    private static void WriteCustomProperty(XmlQueryRuntime runtime, XPathNavigator current, double position) {
         XmlQueryOutput output = runtime.Output;
         string customNs = "http://schemas.openxmlformats.org/officeDocument/2006/custom-properties";
         string vtNs = "http://schemas.openxmlformats.org/officeDocument/2006/docPropsVTypes";
@@ -803,20 +803,20 @@ public static partial class WordprocessingConverter2Oox {
     /// counts of pages, words, characters, characters without spaces and paragraphs) go through
     /// it, which writes them as the extended properties.
     /// </summary>
-    private static void qg(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteDocumentStatistics(XmlQueryRuntime runtime, XPathNavigator current) {
         XPathNavigator attribute = current.Clone();
         if (attribute.MoveToFirstAttribute()) {
             do {
                 if (runtime.IsQNameEqual(attribute, 177, 4) || runtime.IsQNameEqual(attribute, 178, 4) || runtime.IsQNameEqual(attribute, 179, 4)
                         || runtime.IsQNameEqual(attribute, 385, 4) || runtime.IsQNameEqual(attribute, 386, 4)) {
-                    ui(runtime, attribute, 1d);
+                    ApplyDefaultTemplates(runtime, attribute, 1d);
                 }
             } while (attribute.MoveToNextAttribute());
         }
     }
 
     /// <summary>meta:paragraph-count (name 385) as Paragraphs.</summary>
-    private static void qb(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteParagraphsProperty(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Paragraphs", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
         output.WriteString(current.Value);
@@ -824,7 +824,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>meta:page-count (name 177) as Pages.</summary>
-    private static void qc(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WritePagesProperty(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Pages", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
         output.WriteString(current.Value);
@@ -832,7 +832,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>meta:character-count (name 179) as CharactersWithSpaces.</summary>
-    private static void qf(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteCharactersWithSpacesProperty(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "CharactersWithSpaces", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
         output.WriteString(current.Value);
@@ -840,7 +840,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>meta:word-count (name 178) as Words.</summary>
-    private static void qh(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteWordsProperty(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Words", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
         output.WriteString(current.Value);
@@ -848,7 +848,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>meta:non-whitespace-character-count (name 386) as Characters.</summary>
-    private static void qi(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteCharactersProperty(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Characters", "http://schemas.openxmlformats.org/officeDocument/2006/extended-properties");
         output.WriteString(current.Value);
@@ -861,7 +861,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The note citation at the start of a note's first paragraph: the run that shows the
     /// note's number (w:footnoteRef, or w:endnoteRef in an endnote).
     /// </summary>
-    private static void ky(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteNoteRefRun(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         bool endnote = false;
@@ -884,7 +884,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>Text inside a run of the note and field mode: its w:t.</summary>
-    private static void lh(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WritePreservedText(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "t", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -895,7 +895,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>Spaces (text:s, name 301) inside a run: text:c of them, one by default.</summary>
-    private static void lg(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WriteSpacesAsText(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         XPathNavigator c = SyncToNavigator(null, current);
         XPathNavigator count = c.MoveToAttribute(runtime.GetAtomizedName(604), runtime.GetAtomizedName(21)) ? c
@@ -904,33 +904,33 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
         output.WriteStringUnchecked("preserve");
         output.WriteEndAttributeUnchecked();
-        lx(runtime, count);
+        WriteSpaces(runtime, count);
         output.WriteEndElement();
     }
 
     /// <summary>A tab (text:tab, name 495) inside a run.</summary>
-    private static void ll(XmlQueryRuntime runtime) {
+    private static void WriteTabElement(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "tab", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElement();
     }
 
     /// <summary>Text in the text-only mode: a plain run holding it.</summary>
-    private static void nd(XmlQueryRuntime runtime, XPathNavigator current) {
+    private static void WritePlainTextRun(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        lh(runtime, current);
+        WritePreservedText(runtime, current);
         output.WriteEndElement();
     }
 
     /// <summary>
     /// The id of a note reference: the note's place among the notes of its class in its
-    /// document, after the two separator notes (ids 0 and 1), as iu numbers them.
+    /// document, after the two separator notes (ids 0 and 1), as WriteFootnotesPart numbers them.
     /// </summary>
-    private static void qr(XmlQueryRuntime n, XPathNavigator note, XPathNavigator renderXsl, IList<XPathNavigator> noteClass) {
+    private static void WriteNoteReferenceId(XmlQueryRuntime n, XPathNavigator note, XPathNavigator renderXsl, IList<XPathNavigator> noteClass) {
         XmlQueryOutput output = n.Output;
         bool endnote = noteClass.Count > 0 && string.Equals(noteClass[0].Value, "endnote");
-        IList<XPathNavigator> notes = endnote ? r(n, note, "") : s(n, note, "");
+        IList<XPathNavigator> notes = endnote ? ListEndnotes(n, note, "") : ListFootnotes(n, note, "");
         int number = 0;
         for (int index = 0; index < notes.Count; index++) {
             if (notes[index].IsSamePosition(note)) {
@@ -943,12 +943,12 @@ public static partial class WordprocessingConverter2Oox {
 
     // ---- Styles ----
 
-    /// <summary>Every style:style of office:styles becomes a w:style (through gn).</summary>
-    private static void vj(XmlQueryRuntime runtime, XPathNavigator current) {
+    /// <summary>Every style:style of office:styles becomes a w:style (through WriteStyle).</summary>
+    private static void WriteOfficeStyles(XmlQueryRuntime runtime, XPathNavigator current) {
         ElementContentIterator styles = default(ElementContentIterator);
         styles.Create(current, runtime.GetAtomizedName(33), runtime.GetAtomizedName(8));
         while (styles.MoveNext()) {
-            gn(runtime, styles.Current);
+            WriteStyle(runtime, styles.Current);
         }
     }
 
@@ -956,7 +956,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The end of a w:style: the style that follows it (w:next), its paragraph properties and
     /// its run properties.
     /// </summary>
-    private static void ta(XmlQueryRuntime n, XPathNavigator style, XPathNavigator styleId) {
+    private static void WriteStyleNextAndProperties(XmlQueryRuntime n, XPathNavigator style, XPathNavigator styleId) {
         XmlQueryOutput output = n.Output;
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator next = SyncToNavigator(null, style);
@@ -974,35 +974,35 @@ public static partial class WordprocessingConverter2Oox {
             properties.Create(style, n.GetAtomizedName(104), n.GetAtomizedName(8));
             if (properties.MoveNext()) {
                 output.WriteStartElement("w", "pPr", w);
-                us(n, properties.Current);
+                WriteParagraphPropertiesOfStyle(n, properties.Current);
                 output.WriteEndElement();
             }
         }
         properties.Create(style, n.GetAtomizedName(208), n.GetAtomizedName(8));
         if (properties.MoveNext()) {
             output.WriteStartElement("w", "rPr", w);
-            vd(n, properties.Current, styleId);
+            ApplyStyleTextPropertiesTemplates(n, properties.Current, styleId);
             output.WriteEndElement();
         }
     }
 
     /// <summary>
     /// The paragraph properties of a style:paragraph-properties: borders, shading, tabs and the
-    /// rest through sy, then text alignment and outline level through sz.
+    /// rest through WriteStyleParagraphBordersAndLayout, then text alignment and outline level through WriteTextAlignmentAndOutlineLevel.
     /// </summary>
-    private static void us(XmlQueryRuntime n, XPathNavigator current) {
-        sy(n, current);
-        sz(n, current);
+    private static void WriteParagraphPropertiesOfStyle(XmlQueryRuntime n, XPathNavigator current) {
+        WriteStyleParagraphBordersAndLayout(n, current);
+        WriteTextAlignmentAndOutlineLevel(n, current);
     }
 
-    /// <summary>A style:font-face of the font table: its w:font (through ic).</summary>
-    private static void uv(XmlQueryRuntime runtime, XPathNavigator current) {
-        ic(runtime, current);
+    /// <summary>A style:font-face of the font table: its w:font (through WriteFontTableEntry).</summary>
+    private static void WriteFontFace(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteFontTableEntry(runtime, current);
     }
 
-    /// <summary>A level of a list style: its w:lvl (through jb).</summary>
-    private static void uw(XmlQueryRuntime n, XPathNavigator current) {
-        jb(n, current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, n)));
+    /// <summary>A level of a list style: its w:lvl (through WriteNumberingLevel).</summary>
+    private static void WriteListStyleLevel(XmlQueryRuntime n, XPathNavigator current) {
+        WriteNumberingLevel(n, current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, n)));
     }
 
     // ---- Measures ----
@@ -1010,7 +1010,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// A measure in twips; rounded to a whole number when round is "true".
     /// </summary>
-    private static void rc(XmlQueryRuntime runtime, IList<XPathNavigator> measure, IList<XPathNavigator> round) {
+    private static void WriteMeasureInTwips(XmlQueryRuntime runtime, IList<XPathNavigator> measure, IList<XPathNavigator> round) {
         XmlQueryOutput output = runtime.Output;
         string value = measure.Count > 0 ? measure[0].Value : "";
         double twips = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4) * 20d;
@@ -1024,7 +1024,7 @@ public static partial class WordprocessingConverter2Oox {
     /// A length converted to the unit named by unit: "eightspoint" (w:sz of borders), "twips",
     /// "halfpoint", "emu", "mm", "cm" or "pt".
     /// </summary>
-    private static void qm(XmlQueryRuntime n, XPathNavigator length, XPathNavigator unit) {
+    private static void WriteLengthInUnit(XmlQueryRuntime n, XPathNavigator length, XPathNavigator unit) {
         XmlQueryOutput output = n.Output;
         string value = length.Value;
         double points = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4);
@@ -1042,7 +1042,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The space between a border and the text (w:space) in whole points, at most 31.
     /// </summary>
-    private static void qk(XmlQueryRuntime n, XPathNavigator padding) {
+    private static void WriteBorderSpaceInPoints(XmlQueryRuntime n, XPathNavigator padding) {
         XmlQueryOutput output = n.Output;
         double points = ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(padding.Value, 2);
         if (double.IsNaN(points) || points < 0d) {
@@ -1054,7 +1054,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// A border width kept within what Word draws: from a quarter point to six points.
     /// </summary>
-    private static void rb(XmlQueryRuntime n, IList<XPathNavigator> width) {
+    private static void WriteClampedBorderWidth(XmlQueryRuntime n, IList<XPathNavigator> width) {
         XmlQueryOutput output = n.Output;
         double points = width.Count > 0 ? ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(width[0].Value, 4) : 0d;
         if (double.IsNaN(points) || points < 0.25d) {
@@ -1070,7 +1070,7 @@ public static partial class WordprocessingConverter2Oox {
     /// A length in millimetres (the VML inset), rounded to whole millimetres when round is "true";
     /// 0 for an empty length.
     /// </summary>
-    private static void ra(XmlQueryRuntime n, IList<XPathNavigator> length, XPathNavigator round) {
+    private static void WriteLengthInMillimetres(XmlQueryRuntime n, IList<XPathNavigator> length, XPathNavigator round) {
         XmlQueryOutput output = n.Output;
         string value = length.Count > 0 ? length[0].Value : "";
         double millimetres = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4) * 25.4d / 72d;
@@ -1082,7 +1082,7 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>A length in EMU (whole numbers), as wp:posOffset takes it.</summary>
-    private static void rd(XmlQueryRuntime runtime, IList<XPathNavigator> length) {
+    private static void WriteLengthInEmu(XmlQueryRuntime runtime, IList<XPathNavigator> length) {
         XmlQueryOutput output = runtime.Output;
         string value = length.Count > 0 ? length[0].Value : "";
         double points = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4);
@@ -1096,7 +1096,7 @@ public static partial class WordprocessingConverter2Oox {
     /// The Word highlight colour named like the given colour, or nothing when no highlight colour
     /// matches it exactly.
     /// </summary>
-    private static void qn(XmlQueryRuntime n, IList<XPathNavigator> color) {
+    private static void WriteHighlightColorName(XmlQueryRuntime n, IList<XPathNavigator> color) {
         XmlQueryOutput output = n.Output;
         if (color.Count == 0) {
             return;
@@ -1122,7 +1122,7 @@ public static partial class WordprocessingConverter2Oox {
     /// One border of a table cell (w:top, w:left, ...) from its ODF border string ("0.05pt solid
     /// #000000"); a double line takes its width from style:border-line-width.
     /// </summary>
-    private static void os(XmlQueryRuntime runtime, IList<XPathNavigator> borders, IList<XPathNavigator> lineWidths, string side) {
+    private static void WriteTableCellBorderSide(XmlQueryRuntime runtime, IList<XPathNavigator> borders, IList<XPathNavigator> lineWidths, string side) {
         XmlQueryOutput output = runtime.Output;
         if (borders.Count == 0) {
             return;
@@ -1185,7 +1185,7 @@ public static partial class WordprocessingConverter2Oox {
     /// wp:positionV of an anchored picture: aligned to the top, middle or bottom when
     /// style:vertical-pos says so, otherwise at yOffset from what style:vertical-rel names.
     /// </summary>
-    private static void tt(XmlQueryRuntime runtime, XPathNavigator draw, XPathNavigator verticalRel, XPathNavigator horizontalPos, XPathNavigator yOffset, XPathNavigator xOffset, IList<XPathNavigator> imageStyle) {
+    private static void WriteAnchorVerticalPosition(XmlQueryRuntime runtime, XPathNavigator draw, XPathNavigator verticalRel, XPathNavigator horizontalPos, XPathNavigator yOffset, XPathNavigator xOffset, IList<XPathNavigator> imageStyle) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl";
         string wp = "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing";
@@ -1197,7 +1197,7 @@ public static partial class WordprocessingConverter2Oox {
             default: relativeFrom = "paragraph"; break;
         }
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("style:vertical-pos", baseUri), imageStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:vertical-pos", baseUri), imageStyle);
         string verticalPos = runtime.EndRtfConstruction(out output).Value;
         output.WriteStartElement("wp", "positionV", wp);
         output.WriteStartAttributeUnchecked("relativeFrom");
@@ -1218,7 +1218,7 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The content of a text box (v:textbox): w:txbxContent with the paragraphs of the box.
     /// </summary>
-    private static void tk(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
+    private static void WriteTextBoxContent(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
         XmlQueryOutput output = n.Output;
         output.WriteStartElement("w", "txbxContent", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         int position = 0;
@@ -1226,7 +1226,7 @@ public static partial class WordprocessingConverter2Oox {
         children.Create(context);
         while (children.MoveNext()) {
             position++;
-            ui(n, children.Current, XsltConvert.ToDouble(position));
+            ApplyDefaultTemplates(n, children.Current, XsltConvert.ToDouble(position));
         }
         output.WriteEndElement();
     }
@@ -1235,33 +1235,33 @@ public static partial class WordprocessingConverter2Oox {
     /// The end of a text box's style attribute: a box that grows with its text (a minimum height,
     /// or draw:auto-grow-height) fits its shape to the text.
     /// </summary>
-    private static void tl(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
+    private static void WriteFitShapeToTextStyle(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl";
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("fo:min-height", baseUri), frame);
+        WriteStyleProperty(n, n.TextRtfConstruction("fo:min-height", baseUri), frame);
         string minHeight = n.EndRtfConstruction(out output).Value;
         n.StartRtfConstruction(baseUri, out output);
-        eq(n, n.TextRtfConstruction("draw:auto-grow-height", baseUri), frameStyle);
+        WriteStyleProperty(n, n.TextRtfConstruction("draw:auto-grow-height", baseUri), frameStyle);
         string autoGrow = n.EndRtfConstruction(out output).Value;
         if (!string.Equals(minHeight, "") || string.Equals(autoGrow, "true")) {
             output.WriteString("mso-fit-shape-to-text:t;");
         }
     }
 
-    // ---- Run properties (the chain of sh) ----
+    // ---- Run properties (the chain of WriteItalicRunProperties) ----
 
     /// <summary>
     /// w:caps and w:smallCaps, then the strike-through and outline properties.
     /// </summary>
-    private static void si(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
+    private static void WriteCapsAndSmallCaps(XmlQueryRuntime runtime, XPathNavigator node, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:text-transform", baseUri), textProp);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:text-transform", baseUri), textProp);
         string transform = runtime.EndRtfConstruction(out output).Value;
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("fo:font-variant", baseUri), textProp);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:font-variant", baseUri), textProp);
         string variant = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(transform, "uppercase")) {
             WriteWordToggle(output, "caps", "1");
@@ -1276,7 +1276,7 @@ public static partial class WordprocessingConverter2Oox {
     /// w:shadow, w:emboss or w:imprint, w:vanish, w:color, w:spacing, w:w and w:sz, then the
     /// highlight or shading.
     /// </summary>
-    private static void sk(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
+    private static void WriteShadowReliefColorAndSize(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -1285,7 +1285,7 @@ public static partial class WordprocessingConverter2Oox {
         string[] values = new string[names.Length];
         for (int index = 0; index < names.Length; index++) {
             runtime.StartRtfConstruction(baseUri, out output);
-            eq(runtime, runtime.TextRtfConstruction(names[index], baseUri), textProp);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(names[index], baseUri), textProp);
             values[index] = runtime.EndRtfConstruction(out output).Value;
         }
         if (!string.Equals(values[0], "") && !string.Equals(values[0], "none")) {
@@ -1324,18 +1324,18 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteStartElement("w", "sz", w);
             output.WriteStartAttributeUnchecked("w", "val", w);
             // hb: the size itself, or scaled for a raised or lowered run that gives its size.
-            hb(runtime, context);
+            WriteScaledFontSize(runtime, context);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        sp(runtime, context, textProp, paraStylName);
+        WriteRunBackground(runtime, context, textProp, paraStylName);
     }
 
     /// <summary>
     /// w:u (underline style, double or bold lines, colour) and w:effect for blinking text, then
     /// the vertical alignment and the rest.
     /// </summary>
-    private static void sq(XmlQueryRuntime n, XPathNavigator current, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
+    private static void WriteUnderlineAndBlink(XmlQueryRuntime n, XPathNavigator current, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -1343,7 +1343,7 @@ public static partial class WordprocessingConverter2Oox {
         string[] values = new string[names.Length];
         for (int index = 0; index < names.Length; index++) {
             n.StartRtfConstruction(baseUri, out output);
-            eq(n, n.TextRtfConstruction(names[index], baseUri), textProp);
+            WriteStyleProperty(n, n.TextRtfConstruction(names[index], baseUri), textProp);
             values[index] = n.EndRtfConstruction(out output).Value;
         }
         if (!string.Equals(values[0], "") && !string.Equals(values[0], "none")) {
@@ -1389,17 +1389,17 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        sr(n, current, textProp, paraStylName);
+        WriteVertAlignAndEmphasis(n, current, textProp, paraStylName);
     }
 
     /// <summary>
     /// The last run property: combined characters (style:text-combine) as w:eastAsianLayout.
     /// </summary>
-    private static void st(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> textProp, IList<XPathItem> paraStylName) {
+    private static void WriteCombinedCharacters(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathNavigator> textProp, IList<XPathItem> paraStylName) {
         XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         runtime.StartRtfConstruction(baseUri, out output);
-        eq(runtime, runtime.TextRtfConstruction("style:text-combine", baseUri), textProp);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:text-combine", baseUri), textProp);
         string combine = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(combine, "letters") || string.Equals(combine, "lines")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
@@ -1417,14 +1417,14 @@ public static partial class WordprocessingConverter2Oox {
     /// The value of one list level property (a qualified name such as "text:min-label-width") of
     /// level newLevel (0-based) of the list style listStyleName, in twips; 0 when not set.
     /// </summary>
-    private static void kb(XmlQueryRuntime n, XPathNavigator context, string property, XPathNavigator newLevel, XPathNavigator listStyleName) {
+    private static void WriteListLevelPropertyInTwips(XmlQueryRuntime n, XPathNavigator context, string property, XPathNavigator newLevel, XPathNavigator listStyleName) {
         XmlQueryOutput output = n.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl";
-        IList<XPathNavigator> styles = t(n, context, listStyleName.Value);
+        IList<XPathNavigator> styles = LookupListStyle(n, context, listStyleName.Value);
         if (styles.Count == 0) {
             XPathNavigator stylesDocument = n.ExternalContext.GetDataSource("styles.xml", baseUri);
             if (stylesDocument != null) {
-                styles = t(n, stylesDocument, listStyleName.Value);
+                styles = LookupListStyle(n, stylesDocument, listStyleName.Value);
             }
         }
         string value = "";
@@ -1446,7 +1446,7 @@ public static partial class WordprocessingConverter2Oox {
                             properties.AddClone(levelProperties.Current);
                         }
                         n.StartRtfConstruction(baseUri, out output);
-                        eq(n, n.TextRtfConstruction(property, baseUri), properties);
+                        WriteStyleProperty(n, n.TextRtfConstruction(property, baseUri), properties);
                         value = n.EndRtfConstruction(out output).Value;
                         break;
                     }
@@ -1462,7 +1462,7 @@ public static partial class WordprocessingConverter2Oox {
     /// space before and label width), written when the label has a width or the paragraph
     /// overrides its indents.
     /// </summary>
-    private static void kc(XmlQueryRuntime n, XPathNavigator context, XPathNavigator styleName, XPathNavigator defaultOutlineLevel, XPathNavigator enforceOverride, XPathNavigator addLeftIndent, XPathNavigator firstLineIndent, XPathNavigator displayedLevels, XPathNavigator minLabelDistance, XPathNavigator minLabelWidth, XPathNavigator spaceBefore) {
+    private static void WriteListNumberTabStop(XmlQueryRuntime n, XPathNavigator context, XPathNavigator styleName, XPathNavigator defaultOutlineLevel, XPathNavigator enforceOverride, XPathNavigator addLeftIndent, XPathNavigator firstLineIndent, XPathNavigator displayedLevels, XPathNavigator minLabelDistance, XPathNavigator minLabelWidth, XPathNavigator spaceBefore) {
         XmlQueryOutput output = n.Output;
         double left = XsltConvert.ToDouble(addLeftIndent.Value);
         double before = XsltConvert.ToDouble(spaceBefore.Value);
@@ -1491,7 +1491,7 @@ public static partial class WordprocessingConverter2Oox {
     /// margin, the level's space before and its label width; the label hangs into that width
     /// (less the first-line indent).
     /// </summary>
-    private static void rr(XmlQueryRuntime n, XPathNavigator context, XPathNavigator TextIndent, XPathNavigator MinLabelDistance, XPathNavigator MinLabelWidth, XPathNavigator SpaceBefore, IList<XPathNavigator> OutlineLvlProperties, XPathNavigator OutlineLvl, IList<XPathNavigator> MarginLeft, IList<XPathNavigator> ParagraphProperties, IList<XPathNavigator> styleName, IList<XPathItem> isFirstRow, IList<XPathItem> level) {
+    private static void WriteListLabelHangingIndent(XmlQueryRuntime n, XPathNavigator context, XPathNavigator TextIndent, XPathNavigator MinLabelDistance, XPathNavigator MinLabelWidth, XPathNavigator SpaceBefore, IList<XPathNavigator> OutlineLvlProperties, XPathNavigator OutlineLvl, IList<XPathNavigator> MarginLeft, IList<XPathNavigator> ParagraphProperties, IList<XPathNavigator> styleName, IList<XPathItem> isFirstRow, IList<XPathItem> level) {
         XmlQueryOutput output = n.Output;
         System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
         double margin = 0d;

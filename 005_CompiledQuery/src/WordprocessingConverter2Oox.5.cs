@@ -14,7 +14,7 @@ public static partial class WordprocessingConverter2Oox {
         XmlQueryOutput output = runtime.Output;
         // Runs before the anchored-frame test, so anything it writes comes first even when the
         // test later writes nothing.
-        nh(runtime, current);
+        WriteFrameBookmark(runtime, current);
         // Begin construction of result tree fragment
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
         // ForEach
@@ -36,7 +36,7 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         // Closing ForEach
-        da(runtime, anchoredFrames);
+        WriteImageTypeSupported(runtime, anchoredFrames);
         // End of RTF construction
         XPathNavigator result = runtime.EndRtfConstruction(out output);
         // The fragment is compared as a string. "True", " true" or an empty result all skip the
@@ -87,7 +87,7 @@ public static partial class WordprocessingConverter2Oox {
                 runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
                 // The id is built from the current node, not the frame. Every frame under the same
                 // node therefore gets the same shape id.
-                dk(runtime, current);
+                WritePictureShapeId(runtime, current);
                 // End of RTF construction
                 attributeOutput.WriteStringUnchecked(runtime.EndRtfConstruction(out output).Value);
                 // End attribute construction
@@ -120,23 +120,23 @@ public static partial class WordprocessingConverter2Oox {
                     string styleName = parent.Value;
                     // Each of the five lookups can add styles for the same name. Duplicates are
                     // removed later by DocOrderDistinct.
-                    foreach (XPathNavigator style in g(runtime, drawFrames.Current, styleName)) {
+                    foreach (XPathNavigator style in LookupAutomaticStyle(runtime, drawFrames.Current, styleName)) {
                         localSequence.AddClone(style);
                         localSequence = localStyles;
                     }
-                    foreach (XPathNavigator style in h(runtime, drawFrames.Current, styleName)) {
+                    foreach (XPathNavigator style in LookupAutomaticListStyle(runtime, drawFrames.Current, styleName)) {
                         localSequence.AddClone(style);
                         localSequence = localStyles;
                     }
-                    foreach (XPathNavigator style in i(runtime, drawFrames.Current, styleName)) {
+                    foreach (XPathNavigator style in LookupAutomaticPageLayout(runtime, drawFrames.Current, styleName)) {
                         localSequence.AddClone(style);
                         localSequence = localStyles;
                     }
-                    foreach (XPathNavigator style in j(runtime, drawFrames.Current, styleName)) {
+                    foreach (XPathNavigator style in LookupAutomaticDateStyle(runtime, drawFrames.Current, styleName)) {
                         localSequence.AddClone(style);
                         localSequence = localStyles;
                     }
-                    foreach (XPathNavigator style in k(runtime, drawFrames.Current, styleName)) {
+                    foreach (XPathNavigator style in LookupAutomaticTimeStyle(runtime, drawFrames.Current, styleName)) {
                         localSequence.AddClone(style);
                         localSequence = localStyles;
                     }
@@ -229,7 +229,7 @@ public static partial class WordprocessingConverter2Oox {
                     parentSequence.AddClone(frameParentIterator.Current);
                     parentSequence = frameParents;
                 }
-                dw(runtime, drawFrames.Current, styleNodes, frameParents);
+                WritePictureShapeStyle(runtime, drawFrames.Current, styleNodes, frameParents);
 
                 // Element v:imagedata
                 // Start element construction
@@ -251,7 +251,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndElement();
                 // Called after v:imagedata is closed, so anything it writes becomes a sibling
                 // inside v:shape.
-                ei(runtime, drawFrames.Current, styleNodes);
+                WriteVmlWrap(runtime, drawFrames.Current, styleNodes);
                 // Element v:shape
                 output.WriteEndElement();
                 // Element w:pict
@@ -269,7 +269,7 @@ public static partial class WordprocessingConverter2Oox {
     /// </summary>
     private static void WriteDrawingRun(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
-        nh(runtime, current);
+        WriteFrameBookmark(runtime, current);
         // Begin construction of result tree fragment
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
         XmlQueryRuntime frameRuntime = runtime;
@@ -288,7 +288,7 @@ public static partial class WordprocessingConverter2Oox {
             }
         }
         // Closing ForEach
-        da(frameRuntime, anchoredFrames);
+        WriteImageTypeSupported(frameRuntime, anchoredFrames);
         // End of RTF construction
         XPathNavigator result = runtime.EndRtfConstruction(out output);
         // Only the exact string "true" produces the run. Any other result writes nothing.
@@ -307,7 +307,7 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes w:drawing and chooses between wp:inline (through WriteInline) and the anchored form
-    /// (through cw).
+    /// (through WriteAnchor).
     /// </summary>
     private static void WriteDrawing(XmlQueryRuntime runtime, XPathNavigator current) {
         XmlQueryOutput output = runtime.Output;
@@ -330,7 +330,7 @@ public static partial class WordprocessingConverter2Oox {
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
         // The id, width and height are each collected as a separate fragment before any placement
         // markup is written. Only their text values are used later.
-        dk(runtime, current);
+        WritePictureShapeId(runtime, current);
         // End of RTF construction
         XPathNavigator imageId = runtime.EndRtfConstruction(out output);
         // Begin construction of result tree fragment
@@ -339,7 +339,7 @@ public static partial class WordprocessingConverter2Oox {
         XmlQueryNodeSequence widthContext;
         // The size fragments use a context sequence that holds only the current node.
         widthContext = XmlQueryNodeSequence.CreateOrReuse(null, current);
-        ek(widthRuntime, widthContext, runtime.TextRtfConstruction("width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), runtime.TextRtfConstruction("emu", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"));
+        WritePictureDimension(widthRuntime, widthContext, runtime.TextRtfConstruction("width", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), runtime.TextRtfConstruction("emu", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"));
         // End of RTF construction
         XPathNavigator width = runtime.EndRtfConstruction(out output);
         // Begin construction of result tree fragment
@@ -347,7 +347,7 @@ public static partial class WordprocessingConverter2Oox {
         XmlQueryRuntime heightRuntime = runtime;
         XmlQueryNodeSequence heightContext;
         heightContext = XmlQueryNodeSequence.CreateOrReuse(null, current);
-        ek(heightRuntime, heightContext, runtime.TextRtfConstruction("height", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), runtime.TextRtfConstruction("emu", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"));
+        WritePictureDimension(heightRuntime, heightContext, runtime.TextRtfConstruction("height", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), runtime.TextRtfConstruction("emu", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"));
         // End of RTF construction
         XPathNavigator height = runtime.EndRtfConstruction(out output);
 
@@ -364,23 +364,23 @@ public static partial class WordprocessingConverter2Oox {
         XPathNavigator styleNameOwner = SyncToNavigator(null, current);
         if (styleNameOwner.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(37))) {
             string styleName = styleNameOwner.Value;
-            foreach (XPathNavigator style in g(runtime, current, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticStyle(runtime, current, styleName)) {
                 localSequence.AddClone(style);
                 localSequence = localStyles;
             }
-            foreach (XPathNavigator style in h(runtime, current, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticListStyle(runtime, current, styleName)) {
                 localSequence.AddClone(style);
                 localSequence = localStyles;
             }
-            foreach (XPathNavigator style in i(runtime, current, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticPageLayout(runtime, current, styleName)) {
                 localSequence.AddClone(style);
                 localSequence = localStyles;
             }
-            foreach (XPathNavigator style in j(runtime, current, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticDateStyle(runtime, current, styleName)) {
                 localSequence.AddClone(style);
                 localSequence = localStyles;
             }
-            foreach (XPathNavigator style in k(runtime, current, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticTimeStyle(runtime, current, styleName)) {
                 localSequence.AddClone(style);
                 localSequence = localStyles;
             }
@@ -480,9 +480,9 @@ public static partial class WordprocessingConverter2Oox {
                     // Two fragments are open at once. The inner one reads style:wrap, and the
                     // outer one collects the wrapped-paragraph count only when wrap is "parallel".
                     runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-                    eq(runtime, runtime.TextRtfConstruction("style:wrap", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), styleNodes);
+                    WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:wrap", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), styleNodes);
                     if (string.Equals(runtime.EndRtfConstruction(out output).Value, "parallel")) {
-                        eq(runtime, runtime.TextRtfConstruction("style:number-wrapped-paragraphs", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), styleNodes);
+                        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:number-wrapped-paragraphs", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), styleNodes);
                     }
                     // End of RTF construction
                     isInline = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) == 1d;
@@ -494,7 +494,7 @@ public static partial class WordprocessingConverter2Oox {
             WriteInline(runtime, current, width, height, imageId, styleNodes);
         }
         else {
-            cw(runtime, current, width, height, imageId, styleNodes);
+            WriteAnchor(runtime, current, width, height, imageId, styleNodes);
         }
         // Element w:drawing
         output.WriteEndElement();
@@ -508,7 +508,7 @@ public static partial class WordprocessingConverter2Oox {
         XmlQueryOutput output = runtime.Output;
         // Element wp:inline
         output.WriteStartElement("wp", "inline", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
-        // These namespaces are declared on wp:inline so that child markup written by cz can use
+        // These namespaces are declared on wp:inline so that child markup written by WritePictureDocPrAndGraphic can use
         // the prefixes.
         output.WriteNamespaceDeclaration("w", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -548,7 +548,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteEndElementUnchecked("wp", "effectExtent", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
         // Writes the rest of the inline content after wp:extent and wp:effectExtent, keeping that
         // element order.
-        cz(runtime, current, imageId, width, height, imageStyle);
+        WritePictureDocPrAndGraphic(runtime, current, imageId, width, height, imageStyle);
         // Element wp:inline
         output.WriteEndElement();
     }

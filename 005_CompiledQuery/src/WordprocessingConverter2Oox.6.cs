@@ -1,10 +1,10 @@
 public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// Writes one wp:anchor for a floating picture. The children go in the order the anchor schema
-    /// requires: positioning from db, then wp:extent, then the effect extent and wrap element from
-    /// dd, then the rest from cz. Reordering these calls produces an anchor that does not validate.
+    /// requires: positioning from WriteAnchorHorizontalPosition, then wp:extent, then the effect extent and wrap element from
+    /// WriteAnchorWrapping, then the rest from WritePictureDocPrAndGraphic. Reordering these calls produces an anchor that does not validate.
     /// </summary>
-    private static void cw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Xml.XPath.XPathNavigator cx, System.Xml.XPath.XPathNavigator cy, System.Xml.XPath.XPathNavigator imageId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
+    private static void WriteAnchor(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Xml.XPath.XPathNavigator cx, System.Xml.XPath.XPathNavigator cy, System.Xml.XPath.XPathNavigator imageId, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
         System.Xml.XPath.XPathNavigator yTest = default(System.Xml.XPath.XPathNavigator), yCheck = default(System.Xml.XPath.XPathNavigator), yPresence = default(System.Xml.XPath.XPathNavigator), yValue = default(System.Xml.XPath.XPathNavigator);
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("wp", "anchor", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
@@ -57,22 +57,22 @@ public static partial class WordprocessingConverter2Oox {
         // fragment instead of on behindDoc.
         System.Xml.Xsl.Runtime.XmlQueryOutput behindDocOutput = output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         string behindDoc = "0";
         // behindDoc is "1" only when style:wrap is "run-through" and style:run-through is
         // "background". Every other combination, including missing properties, leaves it at "0".
         if (string.Equals(runtime.EndRtfConstruction(out output).Value, @"run-through")) {
             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-            eq(runtime, runtime.TextRtfConstruction(@"style:run-through", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:run-through", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
             if (string.Equals(runtime.EndRtfConstruction(out output).Value, @"background")) {
                 behindDoc = "1";
             }
         }
         behindDocOutput.WriteStringUnchecked(behindDoc);
         output.WriteEndAttributeUnchecked();
-        // db emits simplePos, positionH and the vertical position. These must come before
+        // WriteAnchorHorizontalPosition emits simplePos, positionH and the vertical position. These must come before
         // wp:extent.
-        db(runtime, draw, imageStyle);
+        WriteAnchorHorizontalPosition(runtime, draw, imageStyle);
         output.WriteStartElement("wp", "extent", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
         output.WriteStartAttributeUnchecked("cx");
         output.WriteStringUnchecked(cx.Value);
@@ -81,10 +81,10 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStringUnchecked(cy.Value);
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
-        // dd must run after wp:extent, because effectExtent and the wrap element follow extent in
+        // WriteAnchorWrapping must run after wp:extent, because effectExtent and the wrap element follow extent in
         // the anchor.
-        dd(runtime, draw, imageStyle);
-        cz(runtime, draw, imageId, cx, cy, imageStyle);
+        WriteAnchorWrapping(runtime, draw, imageStyle);
+        WritePictureDocPrAndGraphic(runtime, draw, imageId, cx, cy, imageStyle);
         output.WriteEndElement();
     }
 
@@ -92,7 +92,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes "true" or "false" for whether the picture name has a supported type. The result is
     /// built in a temporary fragment and then copied to the real output as plain text.
     /// </summary>
-    private static void da(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> name) {
+    private static void WriteImageTypeSupported(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> name) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         // Keeps the real writer, because StartRtfConstruction below swaps output for a temporary
         // one.
@@ -193,13 +193,13 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>
-    /// Writes wp:simplePos and wp:positionH, then hands the vertical position to tt. The horizontal
-    /// and vertical offsets are both computed first, because tt receives both together with the
+    /// Writes wp:simplePos and wp:positionH, then hands the vertical position to WriteAnchorVerticalPosition. The horizontal
+    /// and vertical offsets are both computed first, because WriteAnchorVerticalPosition receives both together with the
     /// horizontal alignment.
     /// </summary>
-    private static void db(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
+    private static void WriteAnchorHorizontalPosition(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        // Two fragments are nested here. The outer one captures what rd writes. The inner one
+        // Two fragments are nested here. The outer one captures what WriteLengthInEmu writes. The inner one
         // captures em's value followed by "pt", which becomes rd's input.
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
         System.Xml.Xsl.Runtime.XmlQueryRuntime xRuntime = runtime;
@@ -225,16 +225,16 @@ public static partial class WordprocessingConverter2Oox {
                 xAncestorsTail = xAncestors;
             }
         }
-        em(xInnerRuntime, xDraw, xAncestors);
+        WriteDrawingXPosition(xInnerRuntime, xDraw, xAncestors);
         // The unit suffix is appended after em's number. For example, "1.5" becomes "1.5pt" before
-        // rd sees it.
+        // WriteLengthInEmu sees it.
         output.WriteStringUnchecked("pt");
         xSequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(xSequenceCache, runtime.EndRtfConstruction(out output));
-        rd(xRuntime, xSequence);
+        WriteLengthInEmu(xRuntime, xSequence);
         // Closing the outer fragment yields the horizontal offset as text. It is used for
-        // posOffset below and also passed to tt.
+        // posOffset below and also passed to WriteAnchorVerticalPosition.
         System.Xml.XPath.XPathNavigator xOffset = runtime.EndRtfConstruction(out output);
-        // Same construction as above for the vertical offset, using ep in place of em.
+        // Same construction as above for the vertical offset, using WriteDrawingYPosition in place of em.
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
         System.Xml.Xsl.Runtime.XmlQueryRuntime yRuntime = runtime;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence ySequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
@@ -254,14 +254,14 @@ public static partial class WordprocessingConverter2Oox {
                 yAncestorsTail = yAncestors;
             }
         }
-        ep(yInnerRuntime, yDraw, yAncestors);
+        WriteDrawingYPosition(yInnerRuntime, yDraw, yAncestors);
         output.WriteStringUnchecked("pt");
         ySequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(ySequenceCache, runtime.EndRtfConstruction(out output));
-        rd(yRuntime, ySequence);
+        WriteLengthInEmu(yRuntime, ySequence);
         System.Xml.XPath.XPathNavigator yOffset = runtime.EndRtfConstruction(out output);
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-        // horizontalPos is read once here and reused both for positionH and by tt.
-        eq(runtime, runtime.TextRtfConstruction(@"style:horizontal-pos", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        // horizontalPos is read once here and reused both for positionH and by WriteAnchorVerticalPosition.
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:horizontal-pos", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         System.Xml.XPath.XPathNavigator horizontalPos = runtime.EndRtfConstruction(out output);
         output.WriteStartElement("wp", "simplePos", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
         output.WriteNamespaceDeclarationUnchecked("w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -287,7 +287,7 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStartAttributeUnchecked("relativeFrom");
         System.Xml.Xsl.Runtime.XmlQueryOutput relativeFromOutput = output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction(@"style:horizontal-rel", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:horizontal-rel", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         System.Xml.XPath.XPathNavigator horizontalRel = runtime.EndRtfConstruction(out output);
         // ODF "page" maps to "page". "paragraph" and "paragraph-content" map to "column".
         // Everything else, including an empty value, maps to "margin".
@@ -319,23 +319,23 @@ public static partial class WordprocessingConverter2Oox {
         System.Xml.Xsl.Runtime.XmlQueryRuntime verticalRuntime = runtime;
         System.Xml.XPath.XPathNavigator verticalDraw = draw;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction(@"style:vertical-rel", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
-        // tt receives the vertical-rel value along with both offsets and the horizontal position,
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:vertical-rel", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        // WriteAnchorVerticalPosition receives the vertical-rel value along with both offsets and the horizontal position,
         // and writes the rest of the positioning.
-        tt(verticalRuntime, verticalDraw, runtime.EndRtfConstruction(out output), horizontalPos, yOffset, xOffset, imageStyle);
+        WriteAnchorVerticalPosition(verticalRuntime, verticalDraw, runtime.EndRtfConstruction(out output), horizontalPos, yOffset, xOffset, imageStyle);
     }
 
     /// <summary>
     /// Writes wp:effectExtent and the wrap element that follows it. For every wrap value except
-    /// "parallel", de is called first, so effectExtent always precedes the wrap element.
+    /// "parallel", WriteEffectExtent is called first, so effectExtent always precedes the wrap element.
     /// </summary>
-    private static void dd(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
+    private static void WriteAnchorWrapping(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-        eq(runtime, runtime.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
         System.Xml.XPath.XPathNavigator wrap = runtime.EndRtfConstruction(out output);
         if (!string.Equals(wrap.Value, @"parallel")) {
-            de(runtime, draw, wrap, imageStyle);
+            WriteEffectExtent(runtime, draw, wrap, imageStyle);
         }
 
         // "parallel" whose number-wrapped-paragraphs is exactly 1 is written as zero margins plus
@@ -343,7 +343,7 @@ public static partial class WordprocessingConverter2Oox {
         // 1), takes the else branch.
         if (string.Equals(wrap.Value, @"parallel")) {
             runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl", out output);
-            eq(runtime, runtime.TextRtfConstruction(@"style:number-wrapped-paragraphs", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:number-wrapped-paragraphs", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
             if (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) == 1.0) {
                 output.WriteStartElement("wp", "effectExtent", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclarationUnchecked("w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -375,18 +375,18 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndElement();
             }
             else {
-                // This is where de runs for "parallel", since the unconditional call above skips
+                // This is where WriteEffectExtent runs for "parallel", since the unconditional call above skips
                 // that value.
-                de(runtime, draw, wrap, imageStyle);
-                dg(runtime, wrap, imageStyle);
+                WriteEffectExtent(runtime, draw, wrap, imageStyle);
+                WriteWrapSquare(runtime, wrap, imageStyle);
             }
         }
         else if (string.Equals(wrap.Value, @"left") || string.Equals(wrap.Value, @"right") || string.Equals(wrap.Value, @"dynamic")) {
-            dg(runtime, wrap, imageStyle);
+            WriteWrapSquare(runtime, wrap, imageStyle);
         }
         else if (string.Equals(wrap.Value, @"run-through")) {
             // Run-through text needs no wrap geometry. Whether the picture is drawn behind the
-            // text is decided separately by behindDoc in cw.
+            // text is decided separately by behindDoc in WriteAnchor.
             output.WriteStartElement("wp", "wrapNone", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
             output.WriteNamespaceDeclarationUnchecked("w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteNamespaceDeclarationUnchecked("r", @"http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -397,7 +397,7 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndElement();
         }
         else if (string.Equals(wrap.Value, @"none")) {
-            dh(runtime, wrap, imageStyle);
+            WriteWrapTopAndBottom(runtime, wrap, imageStyle);
         }
         else {
             output.WriteStartElement("wp", "wrapTopAndBottom", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
@@ -413,11 +413,11 @@ public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
     /// Writes wp:effectExtent. For wrap values that flow text around the picture, each side comes
-    /// from df. For all other values the four sides are "0".
+    /// from WritePictureWrapDistance. For all other values the four sides are "0".
     /// </summary>
-    private static void de(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Xml.XPath.XPathNavigator wrap, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
+    private static void WriteEffectExtent(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator draw, System.Xml.XPath.XPathNavigator wrap, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> imageStyle) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
-        // This list must stay in line with the wrap values that dd passes here, so that each of
+        // This list must stay in line with the wrap values that WriteAnchorWrapping passes here, so that each of
         // them gets real margins rather than zeros.
         if (string.Equals(wrap.Value, @"parallel") || string.Equals(wrap.Value, @"left") || string.Equals(wrap.Value, @"right") || string.Equals(wrap.Value, @"dynamic") || string.Equals(wrap.Value, @"none")) {
             output.WriteStartElement("wp", "effectExtent", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
@@ -428,18 +428,18 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteNamespaceDeclarationUnchecked("o", @"urn:schemas-microsoft-com:office:office");
             output.WriteNamespaceDeclarationUnchecked("w10", @"urn:schemas-microsoft-com:office:word");
             output.WriteStartAttributeUnchecked("l");
-            // Each df call writes its text into the attribute opened just before it. The side
+            // Each WritePictureWrapDistance call writes its text into the attribute opened just before it. The side
             // names must match the attribute order l, t, r, b.
-            df(runtime, draw, runtime.TextRtfConstruction(@"left", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+            WritePictureWrapDistance(runtime, draw, runtime.TextRtfConstruction(@"left", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("t");
-            df(runtime, draw, runtime.TextRtfConstruction(@"top", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+            WritePictureWrapDistance(runtime, draw, runtime.TextRtfConstruction(@"top", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("r");
-            df(runtime, draw, runtime.TextRtfConstruction(@"right", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+            WritePictureWrapDistance(runtime, draw, runtime.TextRtfConstruction(@"right", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
             output.WriteEndAttributeUnchecked();
             output.WriteStartAttributeUnchecked("b");
-            df(runtime, draw, runtime.TextRtfConstruction(@"bottom", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
+            WritePictureWrapDistance(runtime, draw, runtime.TextRtfConstruction(@"bottom", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl"), imageStyle);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }

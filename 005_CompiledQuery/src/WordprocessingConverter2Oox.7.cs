@@ -3,12 +3,12 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes a VML v:shadow for a frame, or nothing. The style:shadow property is checked first;
     /// only when it is empty or "none" are the draw:shadow* properties used instead.
     /// </summary>
-    private static void eh(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
+    private static void WriteVmlShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
         n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        // The style:shadow value is read as text through eq into a temporary tree, so it is a
+        // The style:shadow value is read as text through WriteStyleProperty into a temporary tree, so it is a
         // string and never a node set. Empty means the property was not found.
-        eq(n, n.TextRtfConstruction(@"style:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        WriteStyleProperty(n, n.TextRtfConstruction(@"style:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
         System.Xml.XPath.XPathNavigator shadowString = n.EndRtfConstruction(out output);
         // Both "" and "none" send control to the draw:shadow branch, so a frame with
         // style:shadow="none" can still get a shadow from its draw:shadow properties.
@@ -44,7 +44,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteEndAttributeUnchecked();
             }
             n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            eq(n, n.TextRtfConstruction(@"style:background-transparency", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            WriteStyleProperty(n, n.TextRtfConstruction(@"style:background-transparency", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
             // Only an exact "100%" background transparency marks the shadow as obscured. Other
             // percentages, and the same value written with spaces, add nothing.
             if (string.Equals((n.EndRtfConstruction(out output)).Value, "100%")) {
@@ -58,20 +58,20 @@ public static partial class WordprocessingConverter2Oox {
         }
         else {
             n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            eq(n, n.TextRtfConstruction(@"draw:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
             System.Xml.XPath.XPathNavigator shadow = n.EndRtfConstruction(out output);
             n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            eq(n, n.TextRtfConstruction(@"draw:shadow-color", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-color", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
             System.Xml.XPath.XPathNavigator shadowColor = n.EndRtfConstruction(out output);
             n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            eq(n, n.TextRtfConstruction(@"draw:shadow-offset-x", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-offset-x", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
             System.Xml.XPath.XPathNavigator shadowOffsetX = n.EndRtfConstruction(out output);
             // "", "none" and "hidden" all count as no shadow. In that case no element is written,
             // even though shadow-color and offset-x have already been read.
             bool hasShadow = !(string.Equals(shadow.Value, "") || string.Equals(shadow.Value, "none") || string.Equals(shadow.Value, "hidden"));
             if (hasShadow) {
                 n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                eq(n, n.TextRtfConstruction(@"draw:shadow-offset-y", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-offset-y", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
                 System.Xml.XPath.XPathNavigator shadowOffsetY = n.EndRtfConstruction(out output);
                 output.WriteStartElement(@"v", @"shadow", @"urn:schemas-microsoft-com:vml");
                 output.WriteNamespaceDeclarationUnchecked(@"w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -98,7 +98,7 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteEndAttributeUnchecked();
                 }
                 n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                eq(n, n.TextRtfConstruction(@"draw:shadow-opacity", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-opacity", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
                 System.Xml.XPath.XPathNavigator shadowOpacity = n.EndRtfConstruction(out output);
                 output.WriteStartAttributeUnchecked(@"opacity");
                 // This turns a percentage into a fraction by taking the text before "%". For
@@ -123,12 +123,12 @@ public static partial class WordprocessingConverter2Oox {
     /// position. The checks run in order: an as-char anchor in a draw parent wins over any wrap
     /// value.
     /// </summary>
-    private static void ei(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
+    private static void WriteVmlWrap(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
         System.Xml.XPath.XPathNavigator parent = null;
         System.Xml.XPath.XPathNavigator anchorType = null;
         System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
         n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        eq(n, n.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        WriteStyleProperty(n, n.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
         System.Xml.XPath.XPathNavigator wrap = n.EndRtfConstruction(out output);
         bool asCharInDrawParent = false;
         // parent starts as a copy of the context node and then moves up. If context has no parent,
@@ -226,7 +226,7 @@ public static partial class WordprocessingConverter2Oox {
                 // compared as a number, so "1" and "1.0" both match, and an empty value becomes
                 // NaN, which fails the test.
                 n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                eq(n, n.TextRtfConstruction(@"style:number-wrapped-paragraphs", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                WriteStyleProperty(n, n.TextRtfConstruction(@"style:number-wrapped-paragraphs", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
                 if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble((n.EndRtfConstruction(out output)).Value) == 1.0)) {
                     output.WriteStartElement(@"w10", @"wrap", @"urn:schemas-microsoft-com:office:word");
                     output.WriteNamespaceDeclarationUnchecked(@"w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -250,7 +250,7 @@ public static partial class WordprocessingConverter2Oox {
                 }
                 else {
                     n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                    eq(n, n.TextRtfConstruction(@"style:wrap-contour", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                    WriteStyleProperty(n, n.TextRtfConstruction(@"style:wrap-contour", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
                     // This must be exactly "true". Any other value, or no value, falls back to
                     // square wrap.
                     if (string.Equals((n.EndRtfConstruction(out output)).Value, "true")) {
@@ -304,7 +304,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes v:textbox. The style attribute carries the chain link, and the inset attribute
     /// carries the four inner margins in the order left, top, right, bottom, in millimetres.
     /// </summary>
-    private static void ej(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frame) {
+    private static void WriteVmlTextboxElement(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frame) {
         System.Xml.XPath.XPathNavigator nextStyle = null;
         System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence leftMargin = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
@@ -320,8 +320,8 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteNamespaceDeclaration(@"wp", @"http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
         output.WriteNamespaceDeclaration(@"a", @"http://schemas.openxmlformats.org/drawingml/2006/main");
         output.WriteNamespaceDeclaration(@"w10", @"urn:schemas-microsoft-com:office:word");
-        // The style attribute stays open while the chain link is written and tl runs. Whatever tl
-        // writes is added to the same attribute value, so tl must write only text.
+        // The style attribute stays open while the chain link is written and WriteFitShapeToTextStyle runs. Whatever WriteFitShapeToTextStyle
+        // writes is added to the same attribute value, so WriteFitShapeToTextStyle must write only text.
         output.WriteStartAttributeUnchecked(@"style");
         nextStyle = SyncToNavigator(nextStyle, context);
         // The attribute is looked up by atomized name indexes 157 and 37 on the context node. Its
@@ -332,38 +332,38 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteStringUnchecked(nextStyle.Value);
             output.WriteStringUnchecked(@";");
         }
-        tl(n, context, frame, frameStyle);
+        WriteFitShapeToTextStyle(n, context, frame, frameStyle);
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked(@"inset");
         n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        // Each margin is built into a temporary tree by er and then formatted by ra with the
-        // argument "false". The unit "mm" is written here, not by ra, so ra must write only the
+        // Each margin is built into a temporary tree by WriteFramePadding and then formatted by WriteLengthInMillimetres with the
+        // argument "false". The unit "mm" is written here, not by WriteLengthInMillimetres, so WriteLengthInMillimetres must write only the
         // number.
-        er(n, frameStyle, n.TextRtfConstruction(@"left", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"left", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         leftMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(leftMargin, n.EndRtfConstruction(out output));
-        ra(n, leftMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteLengthInMillimetres(n, leftMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         output.WriteStringUnchecked(@"mm,");
         n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        er(n, frameStyle, n.TextRtfConstruction(@"top", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"top", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         topMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(topMargin, n.EndRtfConstruction(out output));
-        ra(n, topMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteLengthInMillimetres(n, topMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         output.WriteStringUnchecked(@"mm,");
         n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        er(n, frameStyle, n.TextRtfConstruction(@"right", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"right", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         rightMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(rightMargin, n.EndRtfConstruction(out output));
-        ra(n, rightMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteLengthInMillimetres(n, rightMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         // The commas separate the four inset values. The last one, bottom, has no trailing comma,
         // so the order of these four blocks must not change.
         output.WriteStringUnchecked(@"mm,");
         n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        er(n, frameStyle, n.TextRtfConstruction(@"bottom", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"bottom", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         bottomMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(bottomMargin, n.EndRtfConstruction(out output));
-        ra(n, bottomMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteLengthInMillimetres(n, bottomMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         output.WriteStringUnchecked(@"mm");
         output.WriteEndAttributeUnchecked();
-        // tk runs after inset is closed, so what it writes becomes child content of v:textbox and
+        // WriteTextBoxContent runs after inset is closed, so what it writes becomes child content of v:textbox and
         // not attribute text.
-        tk(n, context, frame, frameStyle);
+        WriteTextBoxContent(n, context, frame, frameStyle);
         output.WriteEndElement();
     }
 }

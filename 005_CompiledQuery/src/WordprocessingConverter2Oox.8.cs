@@ -13,7 +13,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox
 {
-    private static void gl(XmlQueryRuntime n)
+    private static void WriteStylesPart(XmlQueryRuntime n)
     {
         // This collects every style of family "paragraph" found in styles.xml. Its order is
         // document order, and the defaults below are written in that order.
@@ -81,7 +81,7 @@ public static partial class WordprocessingConverter2Oox
                 textPropertiesIter.Create(textStyle, n.GetAtomizedName(208), n.GetAtomizedName(8));
                 while (textPropertiesIter.MoveNext())
                 {
-                    ur(n, textPropertiesIter.Current);
+                    ApplyTextPropertiesTemplates(n, textPropertiesIter.Current);
                 }
             }
             else
@@ -107,7 +107,7 @@ public static partial class WordprocessingConverter2Oox
                 paragraphPropertiesIter.Create(paragraphStyle, n.GetAtomizedName(104), n.GetAtomizedName(8));
                 while (paragraphPropertiesIter.MoveNext())
                 {
-                    us(n, paragraphPropertiesIter.Current);
+                    WriteParagraphPropertiesOfStyle(n, paragraphPropertiesIter.Current);
                 }
             }
             else
@@ -117,16 +117,16 @@ public static partial class WordprocessingConverter2Oox
         }
 
         output.WriteEndElement();
-        // This order closes pPr, then pPrDefault, then docDefaults, so that tb writes its output
+        // This order closes pPr, then pPrDefault, then docDefaults, so that WriteLatentStylesAndStyles writes its output
         // as the next child of w:styles.
         output.WriteEndElementUnchecked("w", "pPrDefault", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElementUnchecked("w", "docDefaults", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        tb(n);
+        WriteLatentStylesAndStyles(n);
         // This closes w:styles and must come last.
         output.WriteEndElement();
     }
 
-    private static void gn(XmlQueryRuntime n, XPathNavigator style)
+    private static void WriteStyle(XmlQueryRuntime n, XPathNavigator style)
     {
         XmlQueryNodeSequence styleNames = null;
         XPathNavigator nameNav = null;
@@ -135,7 +135,7 @@ public static partial class WordprocessingConverter2Oox
         XPathNavigator parentNav = null;
         AncestorDocOrderIterator ancestorIter = new AncestorDocOrderIterator();
         XmlQueryOutput output = n.Output;
-        // Output is redirected into a temporary tree here, so whatever gm writes becomes the style
+        // Output is redirected into a temporary tree here, so whatever WriteStyleId writes becomes the style
         // id rather than part of the document. EndRtfConstruction must run before w:style is
         // opened, or the id text would end up inside the styles part.
         n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl", out output);
@@ -145,7 +145,7 @@ public static partial class WordprocessingConverter2Oox
         {
             styleNames.AddClone(nameNav);
         }
-        gm(n, style, styleNames);
+        WriteStyleId(n, style, styleNames);
         // The id is read from the temporary tree as a string, and the same value feeds w:styleId,
         // the customStyle check and the w:name fallback below. All three therefore always agree.
         XPathNavigator styleId = n.EndRtfConstruction(out output);
@@ -238,7 +238,7 @@ public static partial class WordprocessingConverter2Oox
                     if (contentDocument != null && (nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)))
                     {
                         // Any match at all is enough. A count of 0 leaves the style with no base.
-                        if (ac(n, contentDocument, nameNav.Value).Count > 0)
+                        if (LookupStyledHyperlinks(n, contentDocument, nameNav.Value).Count > 0)
                         {
                             output.WriteStartElement("w", "basedOn", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -250,7 +250,7 @@ public static partial class WordprocessingConverter2Oox
                 }
                 else if ((nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)))
                 {
-                    if (ac(n, style, nameNav.Value).Count > 0)
+                    if (LookupStyledHyperlinks(n, style, nameNav.Value).Count > 0)
                     {
                         output.WriteStartElement("w", "basedOn", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                         output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -270,9 +270,9 @@ public static partial class WordprocessingConverter2Oox
             output.WriteEndElement();
         }
 
-        // ta runs after w:name and w:basedOn so that its content follows them inside the same
+        // WriteStyleNextAndProperties runs after w:name and w:basedOn so that its content follows them inside the same
         // w:style element.
-        ta(n, style, styleId);
+        WriteStyleNextAndProperties(n, style, styleId);
         output.WriteEndElement();
     }
 }

@@ -25,7 +25,7 @@ public static partial class WordprocessingConverter2Oox
         // writes nothing and raises no error.
         if ((keyQName.Equals(new XmlQualifiedName("index-styles", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ak(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupIndexStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -33,7 +33,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("bibliography-entries", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(aj(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupBibliographyMarks(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("alphabetical-indexes", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ai(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListAlphabeticalIndexes(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -49,7 +49,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("user-index-by-name", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ah(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupUserIndexSource(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -57,7 +57,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("user-indexes", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ag(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListUserIndexes(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -65,7 +65,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("indexes", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(af(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListIndexes(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -73,7 +73,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("toc", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ae(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListTablesOfContent(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -81,7 +81,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("bookmark-reference-start", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ad(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupReferenceStarts(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -89,7 +89,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("style-modified-hyperlinks", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ac(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupStyledHyperlinks(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -97,7 +97,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("restarting-lists", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(ab(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListRestartingLists(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -105,7 +105,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("headers", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(aa(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListHeadersAndFooters(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -113,7 +113,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("hyperlinks", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(z(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListHyperlinks(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -121,7 +121,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("annotations", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(y(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListAnnotations(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -129,7 +129,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("list-styles", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(x(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListListStyles(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -137,7 +137,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("outlined-styles", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(w(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupStylesByOutlineLevel(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -145,7 +145,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("bullets", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(v(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListImageBulletLevels(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -153,7 +153,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("list-content", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(u(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupListsByStyleName(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -161,7 +161,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("list-style", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(t(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupListStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -169,7 +169,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("footnotes", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(s(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListFootnotes(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -177,7 +177,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("endnotes", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(r(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListEndnotes(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -185,7 +185,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("fonts", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(q(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupFontFace(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -193,7 +193,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("styles", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(p(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -201,7 +201,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("date-style", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(o(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupDateStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -209,7 +209,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("frames", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(m(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListFrames(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -217,7 +217,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("images", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(l(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(ListLinkedImages(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -227,27 +227,27 @@ public static partial class WordprocessingConverter2Oox
         {
             // This key joins five lookups in a fixed order, g, h, i, j, then k. Duplicates are not
             // removed, so a node found by two lookups is written twice.
-            items = XmlILStorageConverter.NavigatorsToItems(g(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupAutomaticStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
             }
-            items = XmlILStorageConverter.NavigatorsToItems(h(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupAutomaticListStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
             }
-            items = XmlILStorageConverter.NavigatorsToItems(i(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupAutomaticPageLayout(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
             }
-            items = XmlILStorageConverter.NavigatorsToItems(j(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupAutomaticDateStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
             }
-            items = XmlILStorageConverter.NavigatorsToItems(k(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupAutomaticTimeStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -255,7 +255,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("sections", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(f(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupSectionStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -263,7 +263,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("master-based-styles", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(e(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupMasterBasedStyle(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -271,7 +271,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("page-layouts", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(d(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupPageLayout(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -279,7 +279,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("master-pages", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(c(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupMasterPage(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -287,7 +287,7 @@ public static partial class WordprocessingConverter2Oox
         }
         else if ((keyQName.Equals(new XmlQualifiedName("changed-regions", ""))))
         {
-            items = XmlILStorageConverter.NavigatorsToItems(b(runtime, context, keyValue));
+            items = XmlILStorageConverter.NavigatorsToItems(LookupChangedRegion(runtime, context, keyValue));
             for (int index = 0; index < items.Count; index++)
             {
                 output.WriteItem(items[index]);
@@ -304,11 +304,11 @@ public static partial class WordprocessingConverter2Oox
     
     /// <summary>
     /// Writes the font size for a run with raised or lowered text. When the position attribute
-    /// gives a relative size after a space, the size from gz is scaled by that percentage and
-    /// rounded. Otherwise the size from gz is written unchanged, and only when the run has its own
+    /// gives a relative size after a space, the size from WriteFontSizeInHalfPoints is scaled by that percentage and
+    /// rounded. Otherwise the size from WriteFontSizeInHalfPoints is written unchanged, and only when the run has its own
     /// font-size attribute.
     /// </summary>
-    private static void hb(XmlQueryRuntime runtime, XPathNavigator context)
+    private static void WriteScaledFontSize(XmlQueryRuntime runtime, XPathNavigator context)
     {
         XmlQueryOutput output = runtime.Output;
         // The scratch fragment holds only the percentage digits; it is read back into percentage
@@ -355,12 +355,12 @@ public static partial class WordprocessingConverter2Oox
             runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf" +
                     "2oox/2oox-styles.xsl", out output);
             XmlQueryNodeSequence contextSequence;
-            // gz takes the context node as a one-item sequence. CreateOrReuse with null always
+            // WriteFontSizeInHalfPoints takes the context node as a one-item sequence. CreateOrReuse with null always
             // builds a new one.
             contextSequence = XmlQueryNodeSequence.CreateOrReuse(null, context);
-            // gz writes the font size into a temporary fragment, so it can be read back as a
+            // WriteFontSizeInHalfPoints writes the font size into a temporary fragment, so it can be read back as a
             // number before scaling.
-            gz(runtime, context, contextSequence, runtime.TextRtfConstruction("fo:font-size", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf" +
+            WriteFontSizeInHalfPoints(runtime, context, contextSequence, runtime.TextRtfConstruction("fo:font-size", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf" +
                             "2oox/2oox-styles.xsl"));
             // The scaled size is rounded with XPath round, which rounds halves toward positive
             // infinity. A size of 24 at 58% gives 13.92, written as "14".
@@ -375,9 +375,9 @@ public static partial class WordprocessingConverter2Oox
             {
                 XmlQueryNodeSequence contextSequence;
                 contextSequence = XmlQueryNodeSequence.CreateOrReuse(null, context);
-                // No fragment is open here, so gz writes straight to the caller's output without
+                // No fragment is open here, so WriteFontSizeInHalfPoints writes straight to the caller's output without
                 // scaling.
-                gz(runtime, context, contextSequence, runtime.TextRtfConstruction("fo:font-size", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf" +
+                WriteFontSizeInHalfPoints(runtime, context, contextSequence, runtime.TextRtfConstruction("fo:font-size", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf" +
                                 "2oox/2oox-styles.xsl"));
             }
         }

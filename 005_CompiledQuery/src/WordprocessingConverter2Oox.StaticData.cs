@@ -75,7 +75,7 @@ public static partial class WordprocessingConverter2Oox {
         "user-index", // 65: text:user-index
         "bibliography", // 66: text:bibliography
         "table-of-content", // 67: text:table-of-content
-        "user-index-source", // 68: text:user-index-source (the child that gives ng its key)
+        "user-index-source", // 68: text:user-index-source (the child that gives WriteTcFieldRun its key)
         "index-name", // 69: text:index-name
         "alphabetical-index", // 70: text:alphabetical-index
         "", // 71
@@ -308,13 +308,13 @@ public static partial class WordprocessingConverter2Oox {
         "", // 298
         "", // 299
         "", // 300
-        "s", // 301: text:s (un skips it, uo hands it to lg)
+        "s", // 301: text:s (ApplyDrawingShapeTemplates skips it, ApplyNoteReferenceTemplates hands it to WriteSpacesAsText)
         "", // 302
         "", // 303
         "", // 304
         "", // 305
         "", // 306
-        "drop-cap", // 307: style:drop-cap (lv hands them to lw, which reports their loss)
+        "drop-cap", // 307: style:drop-cap (FindDropCapInStyleChain hands them to ReportDropCaps, which reports their loss)
         "", // 308
         "", // 309
         "", // 310
@@ -462,7 +462,7 @@ public static partial class WordprocessingConverter2Oox {
         "", // 452
         "", // 453
         "", // 454
-        "manifest", // 455: manifest:manifest: the document element of the transform's input (the archive rule al)
+        "manifest", // 455: manifest:manifest: the document element of the transform's input (the archive rule WritePackageArchive)
         "urn:oasis:names:tc:opendocument:xmlns:manifest:1.0", // 456: manifest namespace
         "change", // 457: text:change
         "change-end", // 458: text:change-end
@@ -769,12 +769,12 @@ public static partial class WordprocessingConverter2Oox {
         { 60, 21 }, // 21: text:bookmark-start
         { 704, 21 }, // 22: text:reference-mark-start
         { 703, 21 }, // 23: text:sequence
-        { 67, 21 }, // 24: text:table-of-content (mw, key toc)
-        { 70, 21 }, // 25: text:alphabetical-index (ms)
+        { 67, 21 }, // 24: text:table-of-content (WriteTableOfContentsInstruction, key toc)
+        { 70, 21 }, // 25: text:alphabetical-index (WriteAlphabeticalIndexInstruction)
         { 29, 29 }, // 26
-        { 319, 21 }, // 27: text:illustration-index (mx)
+        { 319, 21 }, // 27: text:illustration-index (WriteIllustrationIndexInstruction)
         { 29, 29 }, // 28
-        { 465, 21 }, // 29: text:table-index (mr)
+        { 465, 21 }, // 29: text:table-index (WriteTableIndexInstruction)
         { 29, 29 }, // 30
         { 29, 29 }, // 31
         { 29, 29 }, // 32
@@ -829,7 +829,7 @@ public static partial class WordprocessingConverter2Oox {
         { 29, 29 }, // 81
         { 29, 29 }, // 82
         { 29, 29 }, // 83
-        { 66, 21 }, // 84: text:bibliography (ni)
+        { 66, 21 }, // 84: text:bibliography (WriteBibliographyTocInstruction)
         { 29, 29 }, // 85
         { 29, 29 }, // 86
         { 29, 29 }, // 87
@@ -887,15 +887,15 @@ public static partial class WordprocessingConverter2Oox {
         "", // 4
         "", // 5
         "", // 6
-        "vo", // 7: computed by vo
-        "vp", // 8: computed by vp
-        "vq", // 9: computed by vq
-        "vr", // 10: computed by vr
+        "FirstMasterPages", // 7: computed by FirstMasterPages
+        "OooConfigurationSettings", // 8: computed by OooConfigurationSettings
+        "IsLoadReadonly", // 9: computed by IsLoadReadonly
+        "MetaLanguages", // 10: computed by MetaLanguages
         "automaticListStylesCount", // 11: computed by automaticListStylesCount
         "stylesListStyleCount", // 12: computed by stylesListStyleCount
         "stylesListOfficeStyleCount", // 13: computed by stylesListOfficeStyleCount
         "body", // 14: computed by body
-        "vs", // 15: computed by vs
+        "ProtectedSections", // 15: computed by ProtectedSections
         "tocCount", // 16: computed by tocCount
         "firstParaId", // 17: computed by firstParaId
         "spaces", // 18: computed by spaces
@@ -915,10 +915,10 @@ public static partial class WordprocessingConverter2Oox {
         "", // 32
         "", // 33
         "", // 34
-        "hiddenSectionMark", // 35: computed by lq
-        "hiddenTextMark", // 36: computed by lr
-        "softPageBreakMark", // 37: computed by nr
-        "userFieldBookmarks", // 38: computed by gi
+        "hiddenSectionMark", // 35: computed by UndisplayedSectionParagraph
+        "hiddenTextMark", // 36: computed by HiddenSectionParagraph
+        "softPageBreakMark", // 37: computed by SoftPageBreakParagraph
+        "userFieldBookmarks", // 38: computed by UserFieldBookmarks
         "", // 39
     };
 

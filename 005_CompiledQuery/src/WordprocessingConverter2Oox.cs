@@ -19,14 +19,14 @@ public static partial class WordprocessingConverter2Oox {
     }
     // Stylesheet Level Functions
     private static void Execute(XmlQueryRuntime runtime) {
-        vl(runtime);
+        EvaluateGlobalParameters(runtime);
         Root(runtime);
     }
     // Root Template
     private static void Root(XmlQueryRuntime runtime) {
         XmlQueryOutput output = runtime.Output;
         output.WriteStartRoot();
-        ui(runtime, runtime.ExternalContext.DefaultDataSource, 1d);
+        ApplyDefaultTemplates(runtime, runtime.ExternalContext.DefaultDataSource, 1d);
         output.WriteEndRoot();
     }
 

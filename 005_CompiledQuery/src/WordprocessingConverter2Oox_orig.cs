@@ -1,5 +1,5 @@
 public static partial class WordprocessingConverter2Oox {
-    private static void te(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static void WriteLatentStylesAccent1(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
         System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
         output.WriteStartElement(
             "w",
@@ -977,6 +977,6 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStringUnchecked("0");
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
-        tf(n);
+        WriteLatentStylesAccent2To3(n);
     }
 }

@@ -11,7 +11,7 @@
 
   public static partial class WordprocessingConverter2Oox
   {
-    private static void td(XmlQueryRuntime runtime)
+    private static void WriteLatentStylesStrongToColorfulGrid(XmlQueryRuntime runtime)
     {
       XmlQueryOutput output = runtime.Output;
       output.WriteStartElement("w", "lsdException", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -397,7 +397,7 @@
       output.WriteStringUnchecked("0");
       output.WriteEndAttributeUnchecked();
       output.WriteEndElement();
-      te(runtime);
+      WriteLatentStylesAccent1(runtime);
     }
   }
 #pragma warning restore 162

@@ -15,9 +15,9 @@ public static partial class WordprocessingConverter2Oox {
 /// <summary>
 /// Writes the table-of-contents field switches for one index source. The \o outline range and the
 /// \t style list are written only when some tocSource node has the level attribute and none has the
-/// flag attribute equal to "false". ri at the end always runs.
+/// flag attribute equal to "false". WriteTocClosingSwitches at the end always runs.
 /// </summary>
-private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
+private static void WriteTocOutlineAndStyleSwitches(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
   XPathNavigator levelNav = null;
   XPathNavigator flagNav = null;
   XmlQueryOutput by = n.Output;
@@ -44,10 +44,10 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
   if (hasLevel && !hasFalseFlag) {
     n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl", out by);
     XmlQueryItemSequence minArgs = null;
-    // mt receives the literal 1 and writes the smallest outline level into a temporary tree, which
+    // WriteTocMinOutlineLevel receives the literal 1 and writes the smallest outline level into a temporary tree, which
     // is read back as @or.
     minArgs = XmlQueryItemSequence.CreateOrReuse(minArgs, XmlILStorageConverter.DoubleToAtomicValue(1d, 3, n));
-    mt(n, minArgs);
+    WriteTocMinOutlineLevel(n, minArgs);
     XPathNavigator @or = n.EndRtfConstruction(out by);
     XPathNavigator tenNav = null;
     XPathNavigator anyNav = null;
@@ -72,13 +72,13 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
         }
       }
     }
-    // maxConsidered is the upper bound for styles listed under \t. on, built below by mv from the
+    // maxConsidered is the upper bound for styles listed under \t. on, built below by WriteTocMaxOutlineLevel from the
     // minimum and this bound, is the upper end of the \o range.
     XPathNavigator maxConsidered = n.TextRtfConstruction(iNum, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
     n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl", out by);
     XmlQueryNodeSequence maxArgs = null;
     maxArgs = XmlQueryNodeSequence.CreateOrReuse(maxArgs, n.TextRtfConstruction(@or.Value, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
-    mv(n, maxArgs, n.TextRtfConstruction(maxConsidered.Value, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
+    WriteTocMaxOutlineLevel(n, maxArgs, n.TextRtfConstruction(maxConsidered.Value, "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl"));
     XPathNavigator on = n.EndRtfConstruction(out by);
     // The \o range is omitted when the minimum is "0" or when it exceeds on. For example, minimum
     // 1 and on 3 write \o "1-3", while minimum 4 and on 3 write nothing here.
@@ -128,7 +128,7 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     by.WriteEndElement();
     by.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
     by.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
-    // If styles.xml is unavailable, the \t element is still closed, only with empty text. rj then
+    // If styles.xml is unavailable, the \t element is still closed, only with empty text. EndTocStyleSwitch then
     // still writes the closing quote.
     XPathNavigator is2 = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
     if (is2 != null) {
@@ -197,24 +197,24 @@ private static void rh(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     }
     by.WriteEndElement();
     // Closes the \t value with a quote and a space after the style list.
-    rj(n, on, maxConsidered, @or, tocSource);
+    EndTocStyleSwitch(n, on, maxConsidered, @or, tocSource);
   }
   // Runs whether or not any switch above was written.
-  ri(n, context, tocSource);
+  WriteTocClosingSwitches(n, context, tocSource);
 }
 
 /// <summary>
-/// Forwards to rk. No parameter other than n affects the output.
+/// Forwards to WriteTocStyleSwitchClosingQuote. No parameter other than n affects the output.
 /// </summary>
-private static void rj(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxConsecutiveOutline, System.Xml.XPath.XPathNavigator MaxConsideredOutline, System.Xml.XPath.XPathNavigator MinOutline, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
+private static void EndTocStyleSwitch(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxConsecutiveOutline, System.Xml.XPath.XPathNavigator MaxConsideredOutline, System.Xml.XPath.XPathNavigator MinOutline, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
   XmlQueryOutput output = n.Output;
-  rk(n, MaxConsecutiveOutline, MaxConsideredOutline, MinOutline, tocSource);
+  WriteTocStyleSwitchClosingQuote(n, MaxConsecutiveOutline, MaxConsideredOutline, MinOutline, tocSource);
 }
 
 /// <summary>
 /// Writes the closing quote of the \t switch. xml:space is kept so the trailing space survives.
 /// </summary>
-private static void rk(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxConsecutiveOutline, System.Xml.XPath.XPathNavigator MaxConsideredOutline, System.Xml.XPath.XPathNavigator MinOutline, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
+private static void WriteTocStyleSwitchClosingQuote(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxConsecutiveOutline, System.Xml.XPath.XPathNavigator MaxConsideredOutline, System.Xml.XPath.XPathNavigator MinOutline, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ tocSource) {
   XmlQueryOutput output = n.Output;
   output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
   output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -230,19 +230,19 @@ private static void rk(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator MaxCon
 /// Passes one less than tableOfContentsNum to me. For example, 3 becomes 2. A value that does not
 /// convert to a number becomes NaN.
 /// </summary>
-private static void rl(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator isBookmarked, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName, string bookmarkType, IList<System.Xml.XPath.XPathItem> tableOfContentsNum) {
+private static void WriteLowerTocBookmarks(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator isBookmarked, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName, string bookmarkType, IList<System.Xml.XPath.XPathItem> tableOfContentsNum) {
   XmlQueryOutput output = n.Output;
   XmlQueryItemSequence previousNum = null;
   previousNum = XmlQueryItemSequence.CreateOrReuse(previousNum, XmlILStorageConverter.DoubleToAtomicValue(System.Xml.Xsl.Runtime.XsltConvert.ToDouble(tableOfContentsNum) - 1d, 3, n));
-  me(n, context, previousNum, bookmarkType, styleName);
+  WriteTocBookmarksForHeading(n, context, previousNum, bookmarkType, styleName);
 }
 
 /// <summary>
-/// Only linkNr and myTocId reach mh. The other parameters are unused here.
+/// Only linkNr and myTocId reach WriteTocBookmarkStartAndEnd. The other parameters are unused here.
 /// </summary>
-private static void rm(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator linkNr, string myTocId, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ myToc, System.Xml.XPath.XPathNavigator isBookmarked, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName, string bookmarkType, IList<System.Xml.XPath.XPathItem> tableOfContentsNum) {
+private static void WriteTocBookmarkForNumber(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator linkNr, string myTocId, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ myToc, System.Xml.XPath.XPathNavigator isBookmarked, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName, string bookmarkType, IList<System.Xml.XPath.XPathItem> tableOfContentsNum) {
   XmlQueryOutput output = n.Output;
-  mh(n, linkNr, myTocId);
+  WriteTocBookmarkStartAndEnd(n, linkNr, myTocId);
 }
 
 /// <summary>
@@ -250,7 +250,7 @@ private static void rm(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator linkNr
 /// nearestMatches is true only when the nearest such element is one of the first two names;
 /// reaching a second match stops the walk.
 /// </summary>
-private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ paraStyleName, System.Xml.XPath.XPathNavigator styleName) {
+private static void WriteLinkStyleRunProperties(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ paraStyleName, System.Xml.XPath.XPathNavigator styleName) {
   AncestorIterator iterator0 = new AncestorIterator();
   XmlQueryOutput output = n.Output;
   int found = 0;
@@ -310,7 +310,7 @@ private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
   iterator6.Create(context, n.GetNameFilter(18));
   bool needInput = true;
   // Feeds the content-merge iterator from styles.xml nodes found by p for the parent's style
-  // value. A parent without that attribute contributes nothing. ur is then called once for each
+  // value. A parent without that attribute contributes nothing. ApplyTextPropertiesTemplates is then called once for each
   // merged child that matches filter 61.
   while (true) {
     XPathNavigator input = null;
@@ -328,7 +328,7 @@ private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
       if (!iterator6.MoveNext()) break;
       parentStyle = SyncToNavigator(parentStyle, iterator6.Current);
       if (!parentStyle.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) continue;
-      matches = p(n, on, parentStyle.Value);
+      matches = LookupStyle(n, on, parentStyle.Value);
       listpos = -1;
     }
     IteratorResult result = iterator5.MoveNext(input);
@@ -337,7 +337,7 @@ private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
       needInput = true;
       continue;
     }
-    ur(n, iterator5.Current);
+    ApplyTextPropertiesTemplates(n, iterator5.Current);
     needInput = false;
   }
 }
@@ -346,7 +346,7 @@ private static void rn(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
 /// Writes paragraph properties for a list row. The calls below emit elements in this order, so
 /// reordering them changes the output order.
 /// </summary>
-private static void rp(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, double number, IList<System.Xml.XPath.XPathItem> level, IList<System.Xml.XPath.XPathItem> isFirstRow, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName) {
+private static void WriteRemainingParagraphProperties(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, double number, IList<System.Xml.XPath.XPathItem> level, IList<System.Xml.XPath.XPathItem> isFirstRow, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName) {
   XmlQueryOutput output = n.Output;
   XsltLibrary functions = n.XsltFunctions;
   double equalOp = 0d;
@@ -368,44 +368,44 @@ private static void rp(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     output.WriteEndAttributeUnchecked();
     output.WriteEndElement();
   } else {
-    pc(n, context);
+    WritePageBreakBeforeFromStyle(n, context);
   }
-  kt(n, context);
-  kg(n, context, level);
-  kj(n, context);
-  ku(n, context);
-  // jz runs twice, with "tab" and then "indent", and mz runs between the two calls.
-  jz(n, context, level, n.TextRtfConstruction("tab", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
-  mz(n, context);
-  jz(n, context, level, n.TextRtfConstruction("indent", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
-  gp(n, context);
-  kx(n, context, number);
-  le(n, context);
+  WriteWidowControlFromStyle(n, context);
+  WriteListItemNumbering(n, context, level);
+  WriteSuppressLineNumbers(n, context);
+  WriteParagraphShading(n, context);
+  // WriteListParagraphTabOrIndent runs twice, with "tab" and then "indent", and WriteParagraphSpacing runs between the two calls.
+  WriteListParagraphTabOrIndent(n, context, level, n.TextRtfConstruction("tab", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+  WriteParagraphSpacing(n, context);
+  WriteListParagraphTabOrIndent(n, context, level, n.TextRtfConstruction("indent", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+  WriteParagraphJustification(n, context);
+  WriteHeadingOutlineLevel(n, context, number);
+  WriteRunProperties(n, context);
 }
 
 /// <summary>
-/// Forwards to rr. Note that styleName, isFirstRow and level are passed in a different order from
+/// Forwards to WriteListLabelHangingIndent. Note that styleName, isFirstRow and level are passed in a different order from
 /// this method's own parameters.
 /// </summary>
 private static void rq(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator TextIndent, System.Xml.XPath.XPathNavigator MinLabelDistance, System.Xml.XPath.XPathNavigator MinLabelWidth, System.Xml.XPath.XPathNavigator SpaceBefore, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ OutlineLvlProperties, System.Xml.XPath.XPathNavigator OutlineLvl, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ MarginLeft, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ ParagraphProperties, IList<System.Xml.XPath.XPathItem> level, IList<System.Xml.XPath.XPathItem> isFirstRow, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ styleName) {
-  XmlQueryOutput output = n.Output; rr(n, context, TextIndent, MinLabelDistance, MinLabelWidth, SpaceBefore, OutlineLvlProperties, OutlineLvl, MarginLeft, ParagraphProperties, styleName, isFirstRow, level);
+  XmlQueryOutput output = n.Output; WriteListLabelHangingIndent(n, context, TextIndent, MinLabelDistance, MinLabelWidth, SpaceBefore, OutlineLvlProperties, OutlineLvl, MarginLeft, ParagraphProperties, styleName, isFirstRow, level);
 }
 
 /// <summary>
-/// Collects three list-level values through kb into temporary trees, then delegates to kc for "tab"
-/// or kf for "indent". Any other property value writes nothing.
+/// Collects three list-level values through WriteListLevelPropertyInTwips into temporary trees, then delegates to WriteListNumberTabStop for "tab"
+/// or WriteListParagraphIndent for "indent". Any other property value writes nothing.
 /// </summary>
-private static void rs(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator displayedLevels, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator newLevel, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator listStyleName, System.Xml.XPath.XPathNavigator defaultOutlineLevel, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ parentStyleName, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator property, IList<System.Xml.XPath.XPathItem> level) {
+private static void WriteTabOrIndentFromListLevel(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Xml.XPath.XPathNavigator displayedLevels, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator newLevel, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator listStyleName, System.Xml.XPath.XPathNavigator defaultOutlineLevel, IList<System.Xml.XPath.XPathNavigator> /*->xs:boolean*/ parentStyleName, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator property, IList<System.Xml.XPath.XPathItem> level) {
   XmlQueryOutput output = n.Output;
   n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-  kb(n, context, "text:min-label-width", newLevel, listStyleName);
+  WriteListLevelPropertyInTwips(n, context, "text:min-label-width", newLevel, listStyleName);
   XPathNavigator minLabelWidth = n.EndRtfConstruction(out output);
   n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-  kb(n, context, "text:space-before", newLevel, listStyleName);
+  WriteListLevelPropertyInTwips(n, context, "text:space-before", newLevel, listStyleName);
   XPathNavigator spaceBefore = n.EndRtfConstruction(out output);
   XPathNavigator minLabelDistance;
   n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl", out output);
-  kb(n, context, "text:min-label-distance", newLevel, listStyleName);
+  WriteListLevelPropertyInTwips(n, context, "text:min-label-distance", newLevel, listStyleName);
   minLabelDistance = n.EndRtfConstruction(out output);
   // Sends a conversion message whenever the distance is not exactly 0. An empty or non-numeric
   // value converts to NaN, which also triggers it.
@@ -413,11 +413,11 @@ private static void rs(XmlQueryRuntime n, System.Xml.XPath.XPathNavigator contex
     n.SendMessage(System.Xml.Xsl.Runtime.XsltFunctions.OuterXml(n.TextRtfConstruction("translation.odf2oox.distanceNumberingText", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl")));
   }
   if (string.Equals(property.Value, "tab")) {
-    kc(n, context, styleName, defaultOutlineLevel, enforceOverride, addLeftIndent, firstLineIndent, displayedLevels, minLabelDistance, minLabelWidth, spaceBefore);
+    WriteListNumberTabStop(n, context, styleName, defaultOutlineLevel, enforceOverride, addLeftIndent, firstLineIndent, displayedLevels, minLabelDistance, minLabelWidth, spaceBefore);
     return;
   }
   if (string.Equals(property.Value, "indent")) {
-    kf(n, context, defaultOutlineLevel, enforceOverride, addLeftIndent, addRightIndent, firstLineIndent, minLabelDistance, minLabelWidth, spaceBefore);
+    WriteListParagraphIndent(n, context, defaultOutlineLevel, enforceOverride, addLeftIndent, addRightIndent, firstLineIndent, minLabelDistance, minLabelWidth, spaceBefore);
     return;
   }
 }
