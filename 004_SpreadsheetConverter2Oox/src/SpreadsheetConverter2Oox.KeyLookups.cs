@@ -3,7 +3,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
 // The xsl:key lookups, one per key definition, in the order that the key dispatcher
-// (SpreadsheetConverter2Oox.51.cs) names them; each uses the index id of its key definition.
+// (SpreadsheetConverter2Oox.KeyFunction.cs) names them; each uses the index id of its key definition.
 public static partial class SpreadsheetConverter2Oox {
     // key 'chart': chart, first definition.
     private static IList<XPathNavigator> LookupChartKey(XmlQueryRuntime runtime, XPathNavigator context, string keyValue) {

@@ -493,7 +493,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
     }
 
-    // ---- xsl:key lookups: key() (SpreadsheetConverter2Oox.51.cs) names them in key order; the
+    // ---- xsl:key lookups: key() (SpreadsheetConverter2Oox.KeyFunction.cs) names them in key order; the
     // key definitions q ... z have the index ids 15 ... 24, which the Index* builders of
     // SpreadsheetConverter2Oox.cs build. ----
 
