@@ -1,7 +1,7 @@
 #pragma warning disable 1591
 // The start of the query (EvaluateGlobalParameters), the archive template (WritePackageArchive), the templates of the default mode (ApplyDefaultTemplates)
 // for the body, lists and sections, and the paragraph-property and table-of-contents members.
-// The run mode (ApplyRunTemplates), the document properties and the rest are in WordprocessingConverter2Oox.40.cs.
+// The run mode (ApplyRunTemplates), the document properties and the rest are in WordprocessingConverter2Oox.RunsTrackedChangesAndMeasures.cs.
 //
 // The input document is META-INF/manifest.xml: WritePackageArchive is the rule of ApplyDefaultTemplates for its document element
 // manifest:manifest (names 455/456), and every other part is read through GetDataSource.
