@@ -4,7 +4,7 @@ using System.Xml.XPath;
 using System.Xml.Xsl.Runtime;
 
 public static partial class SpreadsheetConverter2Oox {
-  private static void WriteCachedSeriesYValues(XmlQueryRuntime xmlQueryRuntime, XPathNavigator navigatorTable, XPathNavigator navigatorJapaneseCandle, XPathNavigator navigatorLabel, XPathNavigator navigatorIsLocalTablePresent, XPathNavigator navigatorStyleName, XPathNavigator navigatorNumber, string variableSeriesFrmCache, XPathNavigator navigatorChartType, double variablePrimarySeries, XPathNavigator navigatorSeriesFrom, XPathNavigator navigatorChartDirectory, XPathNavigator navigatorReverseCategories, XPathNavigator navigatorReverseSeries, double variableCount, XPathNavigator navigatorNumPoints, IList<XPathItem> variableNumSeries, XPathNavigator navigatorLableAttributes) {
+  private static void WriteCachedSeriesYValues(XmlQueryRuntime runtime, XPathNavigator navigatorTable, XPathNavigator navigatorJapaneseCandle, XPathNavigator navigatorLabel, XPathNavigator navigatorIsLocalTablePresent, XPathNavigator navigatorStyleName, XPathNavigator navigatorNumber, string variableSeriesFrmCache, XPathNavigator navigatorChartType, double variablePrimarySeries, XPathNavigator navigatorSeriesFrom, XPathNavigator navigatorChartDirectory, XPathNavigator navigatorReverseCategories, XPathNavigator navigatorReverseSeries, double variableCount, XPathNavigator navigatorNumPoints, IList<XPathItem> variableNumSeries, XPathNavigator navigatorLableAttributes) {
     XmlQueryNodeSequence pointNodes = null;
     IList<XPathNavigator> firstNodes;
     IList<XPathNavigator> secondNodes;
@@ -12,7 +12,7 @@ public static partial class SpreadsheetConverter2Oox {
     IList<XPathNavigator> orderedPoints;
     int index;
     XPathNavigator navigatorPoint;
-    XmlQueryOutput output = xmlQueryRuntime.Output;
+    XmlQueryOutput output = runtime.Output;
     output.WriteStartElement("c", "yVal", "http://schemas.openxmlformats.org/drawingml/2006/chart");
     output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
     output.WriteNamespaceDeclarationUnchecked("number", "urn:oasis:names:tc:opendocument:xmlns:datastyle:1.0");
@@ -43,18 +43,18 @@ public static partial class SpreadsheetConverter2Oox {
     output.StartElementContentUnchecked();
     output.WriteEndElementUnchecked("c", "ptCount", "http://schemas.openxmlformats.org/drawingml/2006/chart");
     pointNodes = XmlQueryNodeSequence.CreateOrReuse(pointNodes);
-    firstNodes = LookupRowsKey1(xmlQueryRuntime, navigatorTable, "");
+    firstNodes = LookupRowsKey1(runtime, navigatorTable, "");
     for (position = 0; position < firstNodes.Count; position++) {
       pointNodes.AddClone(firstNodes[position]);
     }
-    secondNodes = LookupRowsKey2(xmlQueryRuntime, navigatorTable, "");
+    secondNodes = LookupRowsKey2(runtime, navigatorTable, "");
     for (position = 0; position < secondNodes.Count; position++) {
       pointNodes.AddClone(secondNodes[position]);
     }
-    orderedPoints = xmlQueryRuntime.DocOrderDistinct(pointNodes);
+    orderedPoints = runtime.DocOrderDistinct(pointNodes);
     for (index = 0; index < orderedPoints.Count; index++) {
       navigatorPoint = orderedPoints[index];
-      WriteSeriesCachePoints(xmlQueryRuntime, navigatorPoint, variableCount + 1d, navigatorSeriesFrom);
+      WriteSeriesCachePoints(runtime, navigatorPoint, variableCount + 1d, navigatorSeriesFrom);
     }
     output.WriteEndElement();
     output.WriteEndElementUnchecked("c", "numRef", "http://schemas.openxmlformats.org/drawingml/2006/chart");

@@ -6,8 +6,8 @@ public static partial class SpreadsheetConverter2Oox {
     /// into a result tree fragment and passes it to WriteSeriesDataLabelsElement. The phase-one calls run before
     /// StartRtfConstruction, so their output goes to the caller's writer and not into the fragment.
     /// </summary>
-    private static void WriteSeriesDataLabels(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator number, string seriesFrmCache, System.Xml.XPath.XPathNavigator chartType, double primarySeries, System.Xml.XPath.XPathNavigator seriesFrom, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator reverseSeries, double count, System.Xml.XPath.XPathNavigator numPoints, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries) {
-        System.Xml.Xsl.Runtime.XmlQueryOutput _output = _rt.Output;
+    private static void WriteSeriesDataLabels(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator number, string seriesFrmCache, System.Xml.XPath.XPathNavigator chartType, double primarySeries, System.Xml.XPath.XPathNavigator seriesFrom, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator reverseSeries, double count, System.Xml.XPath.XPathNavigator numPoints, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries) {
+        System.Xml.Xsl.Runtime.XmlQueryOutput _output = runtime.Output;
         // A ring chart ignores number and reverseCategories: only the first series in document
         // order is styled, with 1 as the last argument to WriteRingDataPoints. If there are no series, WriteRingDataPoints is never
         // called.
@@ -16,38 +16,38 @@ public static partial class SpreadsheetConverter2Oox {
             // sorts them and drops nodes that both sources return, so a series reachable both ways
             // is counted once.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence seriesNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(runtime, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(runtime, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
             int seen = 0;
             // The counter plus break keeps only the first node, the same as a [1] predicate in the
             // source stylesheet.
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in _rt.DocOrderDistinct(seriesNodes)) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in runtime.DocOrderDistinct(seriesNodes)) {
                 ++seen;
                 if (seen > 1) {
                     break;
                 }
                 // Each WriteRingDataPoints, WriteStyledDataPoints or WriteRingDataPoints-like call builds a fresh text fragment holding
                 // chartDirectory's string value, so the callee gets a value and not the navigator.
-                WriteRingDataPoints(_rt, seriesNode, numPoints, number, 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), 1d);
+                WriteRingDataPoints(runtime, seriesNode, numPoints, number, 0d, runtime.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"), 1d);
             }
         } else if (string.Equals(reverseCategories.Value, "true")) {
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence selectedPoints = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence seriesNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(runtime, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(runtime, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
             int position = 0;
             // Positions are 1-based, as in XPath. number is converted to double, so a non-numeric
             // value becomes NaN. NaN never equals a position, so in that case no series matches
             // and WriteStyledDataPoints is not called.
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in _rt.DocOrderDistinct(seriesNodes)) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in runtime.DocOrderDistinct(seriesNodes)) {
                 ++position;
                 if (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(number.Value) != System.Xml.Xsl.Runtime.XsltConvert.ToDouble(position)) {
                     continue;
@@ -56,7 +56,7 @@ public static partial class SpreadsheetConverter2Oox {
                 System.Xml.Xsl.Runtime.ElementContentIterator pointIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
                 // The child elements are collected first because the last one can only be found
                 // once the full count is known.
-                pointIterator.Create(seriesNode, _rt.GetAtomizedName(229), _rt.GetAtomizedName(6));
+                pointIterator.Create(seriesNode, runtime.GetAtomizedName(229), runtime.GetAtomizedName(6));
                 while (pointIterator.MoveNext()) {
                     points.AddClone(pointIterator.Current);
                 }
@@ -72,68 +72,68 @@ public static partial class SpreadsheetConverter2Oox {
             }
             // If several series ever matched, each selected point would be styled in document
             // order.
-            foreach (System.Xml.XPath.XPathNavigator point in _rt.DocOrderDistinct(selectedPoints)) {
-                WriteStyledDataPoints(_rt, point, styleName, "true", 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+            foreach (System.Xml.XPath.XPathNavigator point in runtime.DocOrderDistinct(selectedPoints)) {
+                WriteStyledDataPoints(runtime, point, styleName, "true", 0d, runtime.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
             }
         } else {
             // In the default order the first point child of the chosen series is styled, and "" is
             // passed as hn's flag.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence selectedPoints = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence seriesNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKey(runtime, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(_rt, _node, "")) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in LookupSeriesKeySecondDefinition(runtime, _node, "")) {
                 seriesNodes.AddClone(seriesNode);
             }
             int position = 0;
-            foreach (System.Xml.XPath.XPathNavigator seriesNode in _rt.DocOrderDistinct(seriesNodes)) {
+            foreach (System.Xml.XPath.XPathNavigator seriesNode in runtime.DocOrderDistinct(seriesNodes)) {
                 ++position;
                 if (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(number.Value) != System.Xml.Xsl.Runtime.XsltConvert.ToDouble(position)) {
                     continue;
                 }
                 System.Xml.Xsl.Runtime.ElementContentIterator pointIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-                pointIterator.Create(seriesNode, _rt.GetAtomizedName(229), _rt.GetAtomizedName(6));
+                pointIterator.Create(seriesNode, runtime.GetAtomizedName(229), runtime.GetAtomizedName(6));
                 // A single MoveNext takes only the first child that matches, like [1]. A series
                 // with no points is skipped.
                 if (pointIterator.MoveNext()) {
                     selectedPoints.AddClone(pointIterator.Current);
                 }
             }
-            foreach (System.Xml.XPath.XPathNavigator point in _rt.DocOrderDistinct(selectedPoints)) {
-                WriteStyledDataPoints(_rt, point, styleName, "", 0d, _rt.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
+            foreach (System.Xml.XPath.XPathNavigator point in runtime.DocOrderDistinct(selectedPoints)) {
+                WriteStyledDataPoints(runtime, point, styleName, "", 0d, runtime.TextRtfConstruction(chartDirectory.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl"));
             }
         }
         // From here until EndRtfConstruction, _output is redirected to a buffer. Everything
         // written below becomes the fragment handed to WriteSeriesDataLabelsElement, and the caller's writer is restored
         // afterwards.
-        _rt.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out _output);
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl", out _output);
         // An empty label skips the whole block. WriteSeriesDataLabelsElement then receives an empty fragment and still runs.
         if (!string.Equals(label.Value, "")) {
             // styleName is resolved through four lookups, n, o, p and q. Each is called with the
             // same key, and the merged, de-duplicated result gives the style elements to read.
             System.Xml.Xsl.Runtime.XmlQueryNodeSequence styleNodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(null);
             string styleKey = styleName.Value;
-            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByName(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByName(runtime, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByNameSecondDefinition(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByNameSecondDefinition(runtime, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByNameThirdDefinition(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in FindStylesByNameThirdDefinition(runtime, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
-            foreach (System.Xml.XPath.XPathNavigator styleNode in LookupStyleKey4(_rt, _node, styleKey)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in LookupStyleKey4(runtime, _node, styleKey)) {
                 styleNodes.AddClone(styleNode);
             }
             // Each matching style node writes its own c:txPr element. Two distinct matches would
             // produce two txPr elements in the fragment.
-            foreach (System.Xml.XPath.XPathNavigator styleNode in _rt.DocOrderDistinct(styleNodes)) {
+            foreach (System.Xml.XPath.XPathNavigator styleNode in runtime.DocOrderDistinct(styleNodes)) {
                 System.Xml.Xsl.Runtime.ElementContentIterator labelIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
                 // For each matching child of the style, the style of its parent is resolved first
                 // and aaq is applied to it. Then WriteSeriesLabelSwitches receives the child and the parent's style
                 // attribute.
-                labelIterator.Create(styleNode, _rt.GetAtomizedName(217), _rt.GetAtomizedName(15));
+                labelIterator.Create(styleNode, runtime.GetAtomizedName(217), runtime.GetAtomizedName(15));
                 while (labelIterator.MoveNext()) {
                     // This is a clone, so MoveToParent does not move labelIterator.Current. The
                     // iterator stays valid for the next MoveNext.
@@ -143,29 +143,29 @@ public static partial class SpreadsheetConverter2Oox {
                         System.Xml.XPath.XPathNavigator ownerStyleAttribute = labelOwner.Clone();
                         // A parent without the attribute leaves ownerStyles empty, so aaq is
                         // skipped for that child.
-                        if (ownerStyleAttribute.MoveToAttribute(_rt.GetAtomizedName(25), _rt.GetAtomizedName(15))) {
+                        if (ownerStyleAttribute.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15))) {
                             string ownerStyleKey = ownerStyleAttribute.Value;
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByName(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByName(runtime, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByNameSecondDefinition(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByNameSecondDefinition(runtime, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByNameThirdDefinition(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in FindStylesByNameThirdDefinition(runtime, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
-                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in LookupStyleKey4(_rt, labelOwner, ownerStyleKey)) {
+                            foreach (System.Xml.XPath.XPathNavigator ownerStyle in LookupStyleKey4(runtime, labelOwner, ownerStyleKey)) {
                                 ownerStyles.AddClone(ownerStyle);
                             }
                         }
                         // Only the first resolved owner style in document order is passed to aaq.
                         int seen = 0;
-                        foreach (System.Xml.XPath.XPathNavigator ownerStyle in _rt.DocOrderDistinct(ownerStyles)) {
+                        foreach (System.Xml.XPath.XPathNavigator ownerStyle in runtime.DocOrderDistinct(ownerStyles)) {
                             ++seen;
                             if (seen > 1) {
                                 break;
                             }
-                            aaq(_rt, ownerStyle, 0d);
+                            aaq(runtime, ownerStyle, 0d);
                         }
                     }
                     System.Xml.XPath.XPathNavigator labelNode = labelIterator.Current;
@@ -175,11 +175,11 @@ public static partial class SpreadsheetConverter2Oox {
                     System.Xml.XPath.XPathNavigator labelParent = labelIterator.Current.Clone();
                     if (labelParent.MoveToParent()) {
                         System.Xml.XPath.XPathNavigator labelStyleAttribute = labelParent.Clone();
-                        if (labelStyleAttribute.MoveToAttribute(_rt.GetAtomizedName(25), _rt.GetAtomizedName(15))) {
+                        if (labelStyleAttribute.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(15))) {
                             labelStyleAttributes.AddClone(labelStyleAttribute);
                         }
                     }
-                    WriteSeriesLabelSwitches(_rt, labelNode, labelStyleAttributes, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
+                    WriteSeriesLabelSwitches(runtime, labelNode, labelStyleAttributes, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries);
                 }
                 // The namespace declarations are written unchecked so the fragment carries the
                 // stylesheet's in-scope prefixes. This matches what a literal result element
@@ -221,9 +221,9 @@ public static partial class SpreadsheetConverter2Oox {
                 // the same style node.
                 _output.WriteStartElement("a", "defRPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
                 System.Xml.Xsl.Runtime.ElementContentIterator propertiesIterator = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-                propertiesIterator.Create(styleNode, _rt.GetAtomizedName(106), _rt.GetAtomizedName(15));
+                propertiesIterator.Create(styleNode, runtime.GetAtomizedName(106), runtime.GetAtomizedName(15));
                 while (propertiesIterator.MoveNext()) {
-                    WriteRunFontAttributes(_rt, propertiesIterator.Current);
+                    WriteRunFontAttributes(runtime, propertiesIterator.Current);
                 }
                 _output.WriteEndElement();
                 _output.WriteEndElementUnchecked("a", "pPr", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -241,7 +241,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         // WriteSeriesDataLabelsElement receives the fragment even when it is empty. Its arguments follow an order different
         // from vk's own parameter list.
-        WriteSeriesDataLabelsElement(_rt, _node, _rt.EndRtfConstruction(out _output), numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label);
+        WriteSeriesDataLabelsElement(runtime, _node, runtime.EndRtfConstruction(out _output), numSeries, numPoints, count, reverseSeries, reverseCategories, chartDirectory, seriesFrom, primarySeries, chartType, seriesFrmCache, number, styleName, IsLocalTablePresent, label);
     }
     
     /// <summary>
@@ -249,23 +249,23 @@ public static partial class SpreadsheetConverter2Oox {
     /// order its chart-type routine expects. japaneseCandle and lableAttributes move from the end
     /// of the list to second and last place. Keep each call in step with its callee's signature.
     /// </summary>
-    private static void InvokeCategoriesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        WriteSeriesCategories(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeCategoriesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesCategories(runtime, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void InvokeValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        WriteSeriesColumnValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesColumnValues(runtime, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void InvokeXValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        WriteSeriesXValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeXValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesXValues(runtime, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void InvokeYValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        WriteSeriesYValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeYValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteSeriesYValues(runtime, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
     
-    private static void InvokeCachedYValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime _rt, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
-        WriteCachedSeriesYValues(_rt, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
+    private static void InvokeCachedYValuesTemplate(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator _node, System.Xml.XPath.XPathNavigator lableAttributes, System.Collections.Generic.IList<System.Xml.XPath.XPathItem> numSeries, System.Xml.XPath.XPathNavigator numPoints, double count, System.Xml.XPath.XPathNavigator reverseSeries, System.Xml.XPath.XPathNavigator reverseCategories, System.Xml.XPath.XPathNavigator chartDirectory, System.Xml.XPath.XPathNavigator seriesFrom, double primarySeries, System.Xml.XPath.XPathNavigator chartType, string seriesFrmCache, System.Xml.XPath.XPathNavigator number, System.Xml.XPath.XPathNavigator styleName, System.Xml.XPath.XPathNavigator IsLocalTablePresent, System.Xml.XPath.XPathNavigator label, System.Xml.XPath.XPathNavigator japaneseCandle) {
+        WriteCachedSeriesYValues(runtime, _node, japaneseCandle, label, IsLocalTablePresent, styleName, number, seriesFrmCache, chartType, primarySeries, seriesFrom, chartDirectory, reverseCategories, reverseSeries, count, numPoints, numSeries, lableAttributes);
     }
 }

@@ -9,9 +9,9 @@ public static partial class SpreadsheetConverter2Oox
 	/// letter's share to varCurrentValue. Callers start with a running value of 0. The result goes
 	/// to the current output, not back to the caller.
 	/// </summary>
-	private static void WriteColumnNumberOfLetters(XmlQueryRuntime varRuntime, XPathNavigator varColumnName, XPathNavigator varCurrentValue)
+	private static void WriteColumnNumberOfLetters(XmlQueryRuntime runtime, XPathNavigator varColumnName, XPathNavigator varCurrentValue)
 	{
-		XmlQueryOutput output = varRuntime.Output;
+		XmlQueryOutput output = runtime.Output;
 		XmlQueryNodeSequence baseSequence = null;
 		XmlQueryNodeSequence exponentSequence = null;
 		XmlQueryNodeSequence factorSequence = null;
@@ -21,26 +21,26 @@ public static partial class SpreadsheetConverter2Oox
 		{
 			// Everything after the first letter is passed to the next call, so each call handles
 			// exactly one letter.
-			XPathNavigator navigator = varRuntime.TextRtfConstruction(XsltFunctions.Substring(varColumnName.Value, 2.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
-			varRuntime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
-			XPathNavigator baseValue = varRuntime.TextRtfConstruction("26", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
+			XPathNavigator navigator = runtime.TextRtfConstruction(XsltFunctions.Substring(varColumnName.Value, 2.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
+			runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
+			XPathNavigator baseValue = runtime.TextRtfConstruction("26", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
 			baseSequence = XmlQueryNodeSequence.CreateOrReuse(baseSequence, baseValue);
 			// The exponent is the number of letters after the first one: 0 for "A", 1 for "AB", 2
 			// for "ABC".
-			exponentSequence = XmlQueryNodeSequence.CreateOrReuse(exponentSequence, varRuntime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(varColumnName.Value.Length) - 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
+			exponentSequence = XmlQueryNodeSequence.CreateOrReuse(exponentSequence, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(varColumnName.Value.Length) - 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
 			factorSequence = XmlQueryNodeSequence.CreateOrReuse(factorSequence, baseValue);
 			// WritePower writes into the result tree fragment opened just above. Its text is read back as
 			// a number in the next line, so WritePower must run between the Start and End calls.
-			WritePower(varRuntime, baseSequence, exponentSequence, factorSequence);
-			double num = XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value);
-			varRuntime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
+			WritePower(runtime, baseSequence, exponentSequence, factorSequence);
+			double num = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
+			runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
 			// WriteColumnLetterValue writes the value of the first letter into a second captured fragment. That
 			// fragment is closed inside the next line's argument, after WriteColumnLetterValue has returned.
-			WriteColumnLetterValue(varRuntime, varRuntime.TextRtfConstruction(XsltFunctions.Substring(varColumnName.Value, 1.0, 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
+			WriteColumnLetterValue(runtime, runtime.TextRtfConstruction(XsltFunctions.Substring(varColumnName.Value, 1.0, 1.0), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
 			// The new running value is num times the first letter's value, plus the value carried
 			// in. If either captured text is not numeric, the result becomes NaN and NaN then
 			// carries through every later call.
-			WriteColumnNumberOfLetters(varRuntime, navigator, varRuntime.TextRtfConstruction(varRuntime.TextRtfConstruction(XsltConvert.ToString(num * XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value) + XsltConvert.ToDouble(varCurrentValue.Value)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl").Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
+			WriteColumnNumberOfLetters(runtime, navigator, runtime.TextRtfConstruction(runtime.TextRtfConstruction(XsltConvert.ToString(num * XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value) + XsltConvert.ToDouble(varCurrentValue.Value)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl").Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl"));
 			return;
 		}
 		// XsltConvert gives NaN for a non-numeric running value, so the text written here is "NaN"
@@ -54,34 +54,34 @@ public static partial class SpreadsheetConverter2Oox
 	/// repeat attribute values, minus the number of columns that carry that attribute. For example,
 	/// three column elements where one repeats 5 times give 3 + 5 - 1 = 7.
 	/// </summary>
-	private static void WriteSheetRowCount(XmlQueryRuntime varRuntime, XPathNavigator varSheetName, XPathNavigator varCellAddress)
+	private static void WriteSheetRowCount(XmlQueryRuntime runtime, XPathNavigator varSheetName, XPathNavigator varCellAddress)
 	{
 		XPathNavigator tableName = null;
 		XPathNavigator repeatedAttribute = null;
-		XmlQueryOutput output = varRuntime.Output;
+		XmlQueryOutput output = runtime.Output;
 		// The real output is kept here because every Start/EndRtfConstruction below swaps output
 		// for a temporary capture.
 		XmlQueryOutput resultOutput = output;
-		varRuntime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
+		runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
 		// If content.xml cannot be loaded, nothing is captured. The empty text then turns into
 		// NaN, and so does the final result.
-		XPathNavigator document = varRuntime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
+		XPathNavigator document = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
 		if (document != null)
 		{
 			ElementContentIterator contents = default(ElementContentIterator);
-			contents.Create(document, varRuntime.GetAtomizedName(46), varRuntime.GetAtomizedName(1));
+			contents.Create(document, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
 			while (contents.MoveNext())
 			{
 				ElementContentIterator bodies = default(ElementContentIterator);
-				bodies.Create(contents.Current, varRuntime.GetAtomizedName(47), varRuntime.GetAtomizedName(1));
+				bodies.Create(contents.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
 				while (bodies.MoveNext())
 				{
 					ElementContentIterator spreadsheets = default(ElementContentIterator);
-					spreadsheets.Create(bodies.Current, varRuntime.GetAtomizedName(48), varRuntime.GetAtomizedName(1));
+					spreadsheets.Create(bodies.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
 					while (spreadsheets.MoveNext())
 					{
 						ElementContentIterator tables = default(ElementContentIterator);
-						tables.Create(spreadsheets.Current, varRuntime.GetAtomizedName(9), varRuntime.GetAtomizedName(8));
+						tables.Create(spreadsheets.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
 						while (tables.MoveNext())
 						{
 							tableName = SyncToNavigator(tableName, tables.Current);
@@ -89,11 +89,11 @@ public static partial class SpreadsheetConverter2Oox
 							// the same name would join both numbers into one string, which
 							// converts to NaN. No match leaves the text empty, which also gives
 							// NaN.
-							if (tableName.MoveToAttribute(varRuntime.GetAtomizedName(10), varRuntime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
+							if (tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
 							{
 								int num = 0;
 								ElementContentIterator columns = default(ElementContentIterator);
-								columns.Create(tables.Current, varRuntime.GetAtomizedName(13), varRuntime.GetAtomizedName(8));
+								columns.Create(tables.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
 								while (columns.MoveNext())
 								{
 									num++;
@@ -107,29 +107,29 @@ public static partial class SpreadsheetConverter2Oox
 				}
 			}
 		}
-		double num2 = XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value);
-		varRuntime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
-		XPathNavigator document2 = varRuntime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
+		double num2 = XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
+		runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
+		XPathNavigator document2 = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
 		if (document2 != null)
 		{
 			ElementContentIterator contents2 = default(ElementContentIterator);
-			contents2.Create(document2, varRuntime.GetAtomizedName(46), varRuntime.GetAtomizedName(1));
+			contents2.Create(document2, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
 			while (contents2.MoveNext())
 			{
 				ElementContentIterator bodies2 = default(ElementContentIterator);
-				bodies2.Create(contents2.Current, varRuntime.GetAtomizedName(47), varRuntime.GetAtomizedName(1));
+				bodies2.Create(contents2.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
 				while (bodies2.MoveNext())
 				{
 					ElementContentIterator spreadsheets2 = default(ElementContentIterator);
-					spreadsheets2.Create(bodies2.Current, varRuntime.GetAtomizedName(48), varRuntime.GetAtomizedName(1));
+					spreadsheets2.Create(bodies2.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
 					while (spreadsheets2.MoveNext())
 					{
 						ElementContentIterator tables2 = default(ElementContentIterator);
-						tables2.Create(spreadsheets2.Current, varRuntime.GetAtomizedName(9), varRuntime.GetAtomizedName(8));
+						tables2.Create(spreadsheets2.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
 						while (tables2.MoveNext())
 						{
 							tableName = SyncToNavigator(tableName, tables2.Current);
-							if (tableName.MoveToAttribute(varRuntime.GetAtomizedName(10), varRuntime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
+							if (tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
 							{
 								DoubleAggregator sum = default(DoubleAggregator);
 								sum.Create();
@@ -137,11 +137,11 @@ public static partial class SpreadsheetConverter2Oox
 								// contribute 0 instead of an empty value.
 								sum.Sum(0.0);
 								ElementContentIterator columns2 = default(ElementContentIterator);
-								columns2.Create(tables2.Current, varRuntime.GetAtomizedName(13), varRuntime.GetAtomizedName(8));
+								columns2.Create(tables2.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
 								while (columns2.MoveNext())
 								{
 									repeatedAttribute = SyncToNavigator(repeatedAttribute, columns2.Current);
-									if (repeatedAttribute.MoveToAttribute(varRuntime.GetAtomizedName(60), varRuntime.GetAtomizedName(8)))
+									if (repeatedAttribute.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)))
 									{
 										// The repeat value is added in full. Its column was
 										// already counted once in the first pass, and the third
@@ -156,37 +156,37 @@ public static partial class SpreadsheetConverter2Oox
 				}
 			}
 		}
-		double num6 = num2 + XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value);
-		varRuntime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
-		XPathNavigator document3 = varRuntime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
+		double num6 = num2 + XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value);
+		runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl", out output);
+		XPathNavigator document3 = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/common.xsl");
 		if (document3 != null)
 		{
 			ElementContentIterator contents3 = default(ElementContentIterator);
-			contents3.Create(document3, varRuntime.GetAtomizedName(46), varRuntime.GetAtomizedName(1));
+			contents3.Create(document3, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
 			while (contents3.MoveNext())
 			{
 				ElementContentIterator bodies3 = default(ElementContentIterator);
-				bodies3.Create(contents3.Current, varRuntime.GetAtomizedName(47), varRuntime.GetAtomizedName(1));
+				bodies3.Create(contents3.Current, runtime.GetAtomizedName(47), runtime.GetAtomizedName(1));
 				while (bodies3.MoveNext())
 				{
 					ElementContentIterator spreadsheets3 = default(ElementContentIterator);
-					spreadsheets3.Create(bodies3.Current, varRuntime.GetAtomizedName(48), varRuntime.GetAtomizedName(1));
+					spreadsheets3.Create(bodies3.Current, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
 					while (spreadsheets3.MoveNext())
 					{
 						ElementContentIterator tables3 = default(ElementContentIterator);
-						tables3.Create(spreadsheets3.Current, varRuntime.GetAtomizedName(9), varRuntime.GetAtomizedName(8));
+						tables3.Create(spreadsheets3.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
 						while (tables3.MoveNext())
 						{
 							tableName = SyncToNavigator(tableName, tables3.Current);
-							if (tableName.MoveToAttribute(varRuntime.GetAtomizedName(10), varRuntime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
+							if (tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
 							{
 								int num7 = 0;
 								ElementContentIterator columns3 = default(ElementContentIterator);
-								columns3.Create(tables3.Current, varRuntime.GetAtomizedName(13), varRuntime.GetAtomizedName(8));
+								columns3.Create(tables3.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
 								while (columns3.MoveNext())
 								{
 									repeatedAttribute = SyncToNavigator(repeatedAttribute, columns3.Current);
-									if (repeatedAttribute.MoveToAttribute(varRuntime.GetAtomizedName(60), varRuntime.GetAtomizedName(8)))
+									if (repeatedAttribute.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)))
 									{
 										// This counts only the columns that carry the repeat
 										// attribute, so each one's plain count from the first pass
@@ -203,7 +203,7 @@ public static partial class SpreadsheetConverter2Oox
 		}
 		// The final value goes to the saved output. Every temporary capture is closed by this
 		// point, so the order of the three Start/End pairs must stay as it is.
-		resultOutput.WriteStringUnchecked(XsltConvert.ToString(num6 - XsltConvert.ToDouble(varRuntime.EndRtfConstruction(out output).Value)));
+		resultOutput.WriteStringUnchecked(XsltConvert.ToString(num6 - XsltConvert.ToDouble(runtime.EndRtfConstruction(out output).Value)));
 	}
 
 	/// <summary>
@@ -211,9 +211,9 @@ public static partial class SpreadsheetConverter2Oox
 	/// written before WritePivotTableLocationAndFields adds child content. Any attribute written after WritePivotTableLocationAndFields runs would come too
 	/// late in the element.
 	/// </summary>
-	private static void WritePivotTableDefinition(XmlQueryRuntime varRuntime, XPathNavigator varRow)
+	private static void WritePivotTableDefinition(XmlQueryRuntime runtime, XPathNavigator varRow)
 	{
-		XmlQueryOutput output = varRuntime.Output;
+		XmlQueryOutput output = runtime.Output;
 		// The namespace declarations come right after the start tag, ahead of every attribute.
 		output.WriteStartElement("", "pivotTableDefinition", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
 		output.WriteNamespaceDeclaration("pzip", "urn:lanlebex:xmlns:post-processings:zip");
@@ -277,13 +277,13 @@ public static partial class SpreadsheetConverter2Oox
 		output.WriteStartAttributeUnchecked("name");
 		XPathNavigator nameAttribute = null;
 		nameAttribute = SyncToNavigator(nameAttribute, varRow);
-		output.WriteStringUnchecked((!nameAttribute.MoveToAttribute(varRuntime.GetAtomizedName(10), varRuntime.GetAtomizedName(8))) ? "" : nameAttribute.Value);
+		output.WriteStringUnchecked((!nameAttribute.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) ? "" : nameAttribute.Value);
 		output.WriteEndAttributeUnchecked();
 		XPathNavigator grandTotal = null;
 		grandTotal = SyncToNavigator(grandTotal, varRow);
 		// "none" and "column" both switch off row grand totals. A missing attribute leaves both
 		// totals at their default.
-		if (grandTotal.MoveToAttribute(varRuntime.GetAtomizedName(278), varRuntime.GetAtomizedName(8)) && (string.Equals(grandTotal.Value, "none") || string.Equals(grandTotal.Value, "column")))
+		if (grandTotal.MoveToAttribute(runtime.GetAtomizedName(278), runtime.GetAtomizedName(8)) && (string.Equals(grandTotal.Value, "none") || string.Equals(grandTotal.Value, "column")))
 		{
 			output.WriteStartAttributeUnchecked("rowGrandTotals");
 			output.WriteStringUnchecked("0");
@@ -292,7 +292,7 @@ public static partial class SpreadsheetConverter2Oox
 		grandTotal = SyncToNavigator(grandTotal, varRow);
 		// "none" and "row" switch off column grand totals. Together with the check above, "none"
 		// switches off both.
-		if (grandTotal.MoveToAttribute(varRuntime.GetAtomizedName(278), varRuntime.GetAtomizedName(8)) && (string.Equals(grandTotal.Value, "none") || string.Equals(grandTotal.Value, "row")))
+		if (grandTotal.MoveToAttribute(runtime.GetAtomizedName(278), runtime.GetAtomizedName(8)) && (string.Equals(grandTotal.Value, "none") || string.Equals(grandTotal.Value, "row")))
 		{
 			output.WriteStartAttributeUnchecked("colGrandTotals");
 			output.WriteStringUnchecked("0");
@@ -305,15 +305,15 @@ public static partial class SpreadsheetConverter2Oox
 		bool dataOnRows = false;
 		XPathNavigator fieldAttribute = null;
 		ElementContentIterator fields = default(ElementContentIterator);
-		fields.Create(varRow, varRuntime.GetAtomizedName(279), varRuntime.GetAtomizedName(8));
+		fields.Create(varRow, runtime.GetAtomizedName(279), runtime.GetAtomizedName(8));
 		while (fields.MoveNext())
 		{
 			fieldAttribute = SyncToNavigator(fieldAttribute, fields.Current);
 			// The first pass takes only fields whose attribute 280 is present and empty.
-			if (fieldAttribute.MoveToAttribute(varRuntime.GetAtomizedName(280), varRuntime.GetAtomizedName(8)) && string.Equals(fieldAttribute.Value, ""))
+			if (fieldAttribute.MoveToAttribute(runtime.GetAtomizedName(280), runtime.GetAtomizedName(8)) && string.Equals(fieldAttribute.Value, ""))
 			{
 				fieldAttribute = SyncToNavigator(fieldAttribute, fields.Current);
-				if (fieldAttribute.MoveToAttribute(varRuntime.GetAtomizedName(87), varRuntime.GetAtomizedName(8)) && string.Equals(fieldAttribute.Value, "row"))
+				if (fieldAttribute.MoveToAttribute(runtime.GetAtomizedName(87), runtime.GetAtomizedName(8)) && string.Equals(fieldAttribute.Value, "row"))
 				{
 					dataOnRows = true;
 					break;
@@ -323,23 +323,23 @@ public static partial class SpreadsheetConverter2Oox
 		if (!dataOnRows)
 		{
 			ElementContentIterator fields2 = default(ElementContentIterator);
-			fields2.Create(varRow, varRuntime.GetAtomizedName(279), varRuntime.GetAtomizedName(8));
+			fields2.Create(varRow, runtime.GetAtomizedName(279), runtime.GetAtomizedName(8));
 			while (fields2.MoveNext())
 			{
 				fieldAttribute = SyncToNavigator(fieldAttribute, fields2.Current);
 				// The second pass skips fields with no attribute 280 or an empty one, because the
 				// first pass already covered those.
-				if (!fieldAttribute.MoveToAttribute(varRuntime.GetAtomizedName(280), varRuntime.GetAtomizedName(8)) || string.Equals(fieldAttribute.Value, ""))
+				if (!fieldAttribute.MoveToAttribute(runtime.GetAtomizedName(280), runtime.GetAtomizedName(8)) || string.Equals(fieldAttribute.Value, ""))
 				{
 					continue;
 				}
 				fieldAttribute = SyncToNavigator(fieldAttribute, fields2.Current);
-				if (!fieldAttribute.MoveToAttribute(varRuntime.GetAtomizedName(87), varRuntime.GetAtomizedName(8)) || !string.Equals(fieldAttribute.Value, "row"))
+				if (!fieldAttribute.MoveToAttribute(runtime.GetAtomizedName(87), runtime.GetAtomizedName(8)) || !string.Equals(fieldAttribute.Value, "row"))
 				{
 					continue;
 				}
 				fieldAttribute = SyncToNavigator(fieldAttribute, fields2.Current);
-				if (fieldAttribute.MoveToAttribute(varRuntime.GetAtomizedName(281), varRuntime.GetAtomizedName(8)) && string.Equals(fieldAttribute.Value, "true"))
+				if (fieldAttribute.MoveToAttribute(runtime.GetAtomizedName(281), runtime.GetAtomizedName(8)) && string.Equals(fieldAttribute.Value, "true"))
 				{
 					dataOnRows = true;
 					break;
@@ -361,30 +361,30 @@ public static partial class SpreadsheetConverter2Oox
 		string text = "";
 		XPathNavigator sourceAttribute = null;
 		ElementContentIterator sources = default(ElementContentIterator);
-		sources.Create(varRow, varRuntime.GetAtomizedName(282), varRuntime.GetAtomizedName(8));
+		sources.Create(varRow, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
 		// Only the first source element with attribute 240 decides the range. Later ones are
 		// ignored.
 		while (sources.MoveNext())
 		{
 			sourceAttribute = SyncToNavigator(sourceAttribute, sources.Current);
-			if (sourceAttribute.MoveToAttribute(varRuntime.GetAtomizedName(240), varRuntime.GetAtomizedName(8)))
+			if (sourceAttribute.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)))
 			{
 				text = sourceAttribute.Value;
 				break;
 			}
 		}
-		XPathNavigator sourceRange = varRuntime.TextRtfConstruction(text, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
-		IList<XPathNavigator> pivotTables = LookupPivotKey(varRuntime, varRow, "");
+		XPathNavigator sourceRange = runtime.TextRtfConstruction(text, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
+		IList<XPathNavigator> pivotTables = LookupPivotKey(runtime, varRow, "");
 		for (int num = 0; num < pivotTables.Count; num++)
 		{
 			XPathNavigator pivotTable = pivotTables[num];
 			bool hasSameSource = false;
 			ElementContentIterator tableSources = default(ElementContentIterator);
-			tableSources.Create(pivotTable, varRuntime.GetAtomizedName(282), varRuntime.GetAtomizedName(8));
+			tableSources.Create(pivotTable, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
 			while (tableSources.MoveNext())
 			{
 				sourceAttribute = SyncToNavigator(sourceAttribute, tableSources.Current);
-				if (sourceAttribute.MoveToAttribute(varRuntime.GetAtomizedName(240), varRuntime.GetAtomizedName(8)) && string.Equals(sourceAttribute.Value, sourceRange.Value))
+				if (sourceAttribute.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)) && string.Equals(sourceAttribute.Value, sourceRange.Value))
 				{
 					hasSameSource = true;
 					break;
@@ -399,15 +399,15 @@ public static partial class SpreadsheetConverter2Oox
 			// only one number goes into the attribute.
 			bool precededBySameSource = false;
 			PrecedingSiblingDocOrderIterator preceding = default(PrecedingSiblingDocOrderIterator);
-			preceding.Create(pivotTable, varRuntime.GetNameFilter(2));
+			preceding.Create(pivotTable, runtime.GetNameFilter(2));
 			while (preceding.MoveNext() && !precededBySameSource)
 			{
 				ElementContentIterator precedingSources = default(ElementContentIterator);
-				precedingSources.Create(preceding.Current, varRuntime.GetAtomizedName(282), varRuntime.GetAtomizedName(8));
+				precedingSources.Create(preceding.Current, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
 				while (precedingSources.MoveNext())
 				{
 					sourceAttribute = SyncToNavigator(sourceAttribute, precedingSources.Current);
-					if (sourceAttribute.MoveToAttribute(varRuntime.GetAtomizedName(240), varRuntime.GetAtomizedName(8)) && string.Equals(sourceAttribute.Value, sourceRange.Value))
+					if (sourceAttribute.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)) && string.Equals(sourceAttribute.Value, sourceRange.Value))
 					{
 						precededBySameSource = true;
 						break;
@@ -419,7 +419,7 @@ public static partial class SpreadsheetConverter2Oox
 				// The count of preceding siblings starts at 0 for the first table.
 				int count = 0;
 				PrecedingSiblingDocOrderIterator precedingTables = default(PrecedingSiblingDocOrderIterator);
-				precedingTables.Create(pivotTable, varRuntime.GetNameFilter(2));
+				precedingTables.Create(pivotTable, runtime.GetNameFilter(2));
 				while (precedingTables.MoveNext())
 				{
 					count++;
@@ -432,17 +432,17 @@ public static partial class SpreadsheetConverter2Oox
 		// as its own fragment.
 		string text2 = "";
 		ElementContentIterator sources2 = default(ElementContentIterator);
-		sources2.Create(varRow, varRuntime.GetAtomizedName(282), varRuntime.GetAtomizedName(8));
+		sources2.Create(varRow, runtime.GetAtomizedName(282), runtime.GetAtomizedName(8));
 		while (sources2.MoveNext())
 		{
 			sourceAttribute = SyncToNavigator(sourceAttribute, sources2.Current);
-			if (sourceAttribute.MoveToAttribute(varRuntime.GetAtomizedName(240), varRuntime.GetAtomizedName(8)))
+			if (sourceAttribute.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(8)))
 			{
 				text2 = sourceAttribute.Value;
 				break;
 			}
 		}
-		WritePivotTableLocationAndFields(varRuntime, varRow, varRuntime.TextRtfConstruction(text2, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
+		WritePivotTableLocationAndFields(runtime, varRow, runtime.TextRtfConstruction(text2, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl"));
 		output.WriteEndElement();
 	}
 
@@ -451,14 +451,14 @@ public static partial class SpreadsheetConverter2Oox
 	/// next sibling condition on the same field number, if there is one. Through this chain, every
 	/// condition on that field comes out in document order, one element per call.
 	/// </summary>
-	private static void WriteCustomFiltersOfField(XmlQueryRuntime varRuntime, XPathNavigator varAutoFilter)
+	private static void WriteCustomFiltersOfField(XmlQueryRuntime runtime, XPathNavigator varAutoFilter)
 	{
-		XmlQueryOutput output = varRuntime.Output;
+		XmlQueryOutput output = runtime.Output;
 		XPathNavigator attribute = null;
 		attribute = SyncToNavigator(attribute, varAutoFilter);
 		// The field number is captured once, so that every later sibling comparison uses this
 		// condition's field.
-		XPathNavigator fieldNumber = varRuntime.TextRtfConstruction((!attribute.MoveToAttribute(varRuntime.GetAtomizedName(83), varRuntime.GetAtomizedName(8))) ? "" : attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
+		XPathNavigator fieldNumber = runtime.TextRtfConstruction((!attribute.MoveToAttribute(runtime.GetAtomizedName(83), runtime.GetAtomizedName(8))) ? "" : attribute.Value, "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/pivotTable.xsl");
 		output.WriteStartElement("", "customFilter", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
 		output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
 		output.WriteNamespaceDeclarationUnchecked("draw", "urn:oasis:names:tc:opendocument:xmlns:drawing:1.0");
@@ -470,7 +470,7 @@ public static partial class SpreadsheetConverter2Oox
 		attribute = SyncToNavigator(attribute, varAutoFilter);
 		// An operator attribute is written only when the condition's operator is present and is
 		// not "=".
-		if (attribute.MoveToAttribute(varRuntime.GetAtomizedName(82), varRuntime.GetAtomizedName(8)) && !string.Equals(attribute.Value, "="))
+		if (attribute.MoveToAttribute(runtime.GetAtomizedName(82), runtime.GetAtomizedName(8)) && !string.Equals(attribute.Value, "="))
 		{
 			output.WriteStartAttributeUnchecked("operator");
 			string text = attribute.Value;
@@ -503,19 +503,19 @@ public static partial class SpreadsheetConverter2Oox
 		output.WriteStartAttributeUnchecked("val");
 		attribute = SyncToNavigator(attribute, varAutoFilter);
 		// The value is the condition's attribute 85. A missing attribute gives an empty val.
-		output.WriteStringUnchecked((!attribute.MoveToAttribute(varRuntime.GetAtomizedName(85), varRuntime.GetAtomizedName(8))) ? "" : attribute.Value);
+		output.WriteStringUnchecked((!attribute.MoveToAttribute(runtime.GetAtomizedName(85), runtime.GetAtomizedName(8))) ? "" : attribute.Value);
 		output.WriteEndAttributeUnchecked();
 		output.WriteEndElement();
 		bool hasNextCondition = false;
 		XPathNavigator siblingAttribute = null;
 		FollowingSiblingIterator siblings = default(FollowingSiblingIterator);
-		siblings.Create(varAutoFilter, varRuntime.GetNameFilter(36));
+		siblings.Create(varAutoFilter, runtime.GetNameFilter(36));
 		// The first loop only checks whether any later sibling shares the field number. When none
 		// does, the chain ends here.
 		while (siblings.MoveNext())
 		{
 			siblingAttribute = SyncToNavigator(siblingAttribute, siblings.Current);
-			if (siblingAttribute.MoveToAttribute(varRuntime.GetAtomizedName(83), varRuntime.GetAtomizedName(8)) && string.Equals(siblingAttribute.Value, fieldNumber.Value))
+			if (siblingAttribute.MoveToAttribute(runtime.GetAtomizedName(83), runtime.GetAtomizedName(8)) && string.Equals(siblingAttribute.Value, fieldNumber.Value))
 			{
 				hasNextCondition = true;
 				break;
@@ -527,11 +527,11 @@ public static partial class SpreadsheetConverter2Oox
 		}
 		int num = 0;
 		FollowingSiblingIterator nextSiblings = default(FollowingSiblingIterator);
-		nextSiblings.Create(varAutoFilter, varRuntime.GetNameFilter(36));
+		nextSiblings.Create(varAutoFilter, runtime.GetNameFilter(36));
 		while (nextSiblings.MoveNext())
 		{
 			siblingAttribute = SyncToNavigator(siblingAttribute, nextSiblings.Current);
-			if (siblingAttribute.MoveToAttribute(varRuntime.GetAtomizedName(83), varRuntime.GetAtomizedName(8)) && string.Equals(siblingAttribute.Value, fieldNumber.Value))
+			if (siblingAttribute.MoveToAttribute(runtime.GetAtomizedName(83), runtime.GetAtomizedName(8)) && string.Equals(siblingAttribute.Value, fieldNumber.Value))
 			{
 				num++;
 				// Only the nearest matching sibling is handled here. Its own call goes on to the
@@ -539,7 +539,7 @@ public static partial class SpreadsheetConverter2Oox
 				// earlier condition.
 				if (num == 1)
 				{
-					WriteCustomFiltersOfField(varRuntime, nextSiblings.Current);
+					WriteCustomFiltersOfField(runtime, nextSiblings.Current);
 					return;
 				}
 				break;

@@ -14,7 +14,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// on the first following sibling that passes name filter 3. cellNumber and sheetId carry the
     /// running totals from one sheet to the next.
     /// </summary>
-    private static void WriteWorksheetEntry(XmlQueryRuntime ctx, XPathNavigator input, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> strSheetName) {
+    private static void WriteWorksheetEntry(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathItem> cellNumber, IList<XPathItem> sheetId, IList<XPathItem> tableId, IList<XPathItem> multilines, IList<XPathItem> hyperlinkStyle, IList<XPathItem> contentFontsCount, IList<XPathItem> styleFontsCount, IList<XPathItem> cellFormats, IList<XPathItem> cellStyles, IList<XPathItem> CheckIfConditional, IList<XPathItem> strSheetName) {
         ElementContentIterator spreadsheetIter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         ElementContentIterator tableIter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         XPathNavigator rootNav = null;
@@ -38,8 +38,8 @@ public static partial class SpreadsheetConverter2Oox {
         XmlQueryNodeSequence addresses = null;
         FollowingSiblingIterator addressIter = new System.Xml.Xsl.Runtime.FollowingSiblingIterator();
         XPathNavigator addressNav = null;
-        XmlQueryOutput output = ctx.Output;
-        spreadsheetIter.Create(input, ctx.GetAtomizedName(55), ctx.GetAtomizedName(8));
+        XmlQueryOutput output = runtime.Output;
+        spreadsheetIter.Create(input, runtime.GetAtomizedName(55), runtime.GetAtomizedName(8));
         // If input has a child element with atomized name 55 in namespace 8, no worksheet entry is
         // written for this table. The cell count and the call to ApplyWorksheetModeToNextTable below still run.
         if (spreadsheetIter.MoveNext()) {
@@ -66,17 +66,17 @@ public static partial class SpreadsheetConverter2Oox {
             // Output is sent to a temporary tree so that the gathered formula text can be passed
             // to WriteWorksheet as one value. EndRtfConstruction must be called before the entry element is
             // closed.
-            ctx.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
+            runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
             // The scan starts at the document root, so it covers every table, not only input.
             rootNav = SyncToNavigator(rootNav, input);
             rootNav.MoveToRoot();
-            tableIter.Create(rootNav, ctx.GetAtomizedName(46), ctx.GetAtomizedName(1));
+            tableIter.Create(rootNav, runtime.GetAtomizedName(46), runtime.GetAtomizedName(1));
             while (tableIter.MoveNext()) {
-                rowIter.Create(tableIter.Current, ctx.GetAtomizedName(24), ctx.GetAtomizedName(1));
+                rowIter.Create(tableIter.Current, runtime.GetAtomizedName(24), runtime.GetAtomizedName(1));
                 while (rowIter.MoveNext()) {
-                    cellIter.Create(rowIter.Current, ctx.GetAtomizedName(14), ctx.GetAtomizedName(15));
+                    cellIter.Create(rowIter.Current, runtime.GetAtomizedName(14), runtime.GetAtomizedName(15));
                     while (cellIter.MoveNext()) {
-                        paragraphIter.Create(cellIter.Current, ctx.GetAtomizedName(45), ctx.GetAtomizedName(15));
+                        paragraphIter.Create(cellIter.Current, runtime.GetAtomizedName(45), runtime.GetAtomizedName(15));
                         // Only cells that have at least one child of atomized name 45 add an
                         // entry.
                         if (paragraphIter.MoveNext()) {
@@ -85,18 +85,18 @@ public static partial class SpreadsheetConverter2Oox {
                             // Every cell that qualifies appends its attribute value followed by
                             // "|". A cell without the attribute still appends "|", so two cells
                             // give "A|B|" or "|B|", and entries keep their position.
-                            rtfOutput.WriteStringUnchecked(string.Concat(!formulaNav.MoveToAttribute(ctx.GetAtomizedName(10), ctx.GetAtomizedName(15)) ? "" : formulaNav.Value, "|"));
+                            rtfOutput.WriteStringUnchecked(string.Concat(!formulaNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(15)) ? "" : formulaNav.Value, "|"));
                         }
                     }
                 }
             }
-            WriteWorksheet(ctx, input, cellNumber, sheetId, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, ctx.EndRtfConstruction(out output), strSheetName);
+            WriteWorksheet(runtime, input, cellNumber, sheetId, tableId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, runtime.EndRtfConstruction(out output), strSheetName);
             output.WriteEndElement();
         }
         // Only the first following sibling that passes the filter is used. When there is none, the
         // loop never runs, ApplyWorksheetModeToNextTable is not called, and the chain of sheets stops here.
         int siblingPosition = 0;
-        siblingIter.Create(input, ctx.GetNameFilter(3));
+        siblingIter.Create(input, runtime.GetNameFilter(3));
         while (siblingIter.MoveNext()) {
             siblingPosition++;
             if (siblingPosition > 1) {
@@ -110,27 +110,27 @@ public static partial class SpreadsheetConverter2Oox {
             int cellCount = 0;
             // Counts the descendant cells that get a number, so the next sheet can continue from
             // startNumber plus this count.
-            descendantIter.Create(input, ctx.GetNameFilter(19), false);
+            descendantIter.Create(input, runtime.GetNameFilter(19), false);
             while (descendantIter.MoveNext()) {
-                valueIter.Create(descendantIter.Current, ctx.GetAtomizedName(63), ctx.GetAtomizedName(41));
+                valueIter.Create(descendantIter.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
                 // Cells with no value child are never counted.
                 if (!valueIter.MoveNext()) {
                     continue;
                 }
                 floatNav = SyncToNavigator(floatNav, descendantIter.Current);
                 // Float cells are skipped. String and boolean cells are always counted.
-                if (floatNav.MoveToAttribute(ctx.GetAtomizedName(124), ctx.GetAtomizedName(1)) && string.Equals(floatNav.Value, "float")) {
+                if (floatNav.MoveToAttribute(runtime.GetAtomizedName(124), runtime.GetAtomizedName(1)) && string.Equals(floatNav.Value, "float")) {
                     continue;
                 }
                 stringNav = SyncToNavigator(stringNav, descendantIter.Current);
-                if (stringNav.MoveToAttribute(ctx.GetAtomizedName(124), ctx.GetAtomizedName(1)) && string.Equals(stringNav.Value, "string")) {
+                if (stringNav.MoveToAttribute(runtime.GetAtomizedName(124), runtime.GetAtomizedName(1)) && string.Equals(stringNav.Value, "string")) {
                 }
                 else {
                     booleanNav = SyncToNavigator(booleanNav, descendantIter.Current);
-                    if (booleanNav.MoveToAttribute(ctx.GetAtomizedName(124), ctx.GetAtomizedName(1)) && string.Equals(booleanNav.Value, "boolean")) {
+                    if (booleanNav.MoveToAttribute(runtime.GetAtomizedName(124), runtime.GetAtomizedName(1)) && string.Equals(booleanNav.Value, "boolean")) {
                     }
                     else {
-                        numberIter.Create(descendantIter.Current, ctx.GetAtomizedName(63), ctx.GetAtomizedName(41));
+                        numberIter.Create(descendantIter.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
                         // A missing value becomes the empty string, which converts to NaN.
                         double number = XsltConvert.ToDouble(!numberIter.MoveNext() ? "" : numberIter.Current.Value);
                         // Together with the next check, this skips every nonzero number. Only zero
@@ -145,7 +145,7 @@ public static partial class SpreadsheetConverter2Oox {
                         // cells whose first value is NaN and that have no zero value go on to the
                         // remaining checks.
                         bool hasZero = false;
-                        zeroIter.Create(descendantIter.Current, ctx.GetAtomizedName(63), ctx.GetAtomizedName(41));
+                        zeroIter.Create(descendantIter.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
                         while (zeroIter.MoveNext()) {
                             if (XsltConvert.ToDouble(zeroIter.Current.Value) == 0d) {
                                 hasZero = true;
@@ -155,28 +155,28 @@ public static partial class SpreadsheetConverter2Oox {
                         if (hasZero) {
                             continue;
                         }
-                        commaIter.Create(descendantIter.Current, ctx.GetAtomizedName(63), ctx.GetAtomizedName(41));
+                        commaIter.Create(descendantIter.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
                         // Text with a comma or a percent sign is not counted. For example, "1,5"
                         // and "50%" are skipped, while "abc" can still be counted.
                         if (XsltFunctions.Contains(!commaIter.MoveNext() ? "" : commaIter.Current.Value, ",")) {
                             continue;
                         }
-                        percentIter.Create(descendantIter.Current, ctx.GetAtomizedName(63), ctx.GetAtomizedName(41));
+                        percentIter.Create(descendantIter.Current, runtime.GetAtomizedName(63), runtime.GetAtomizedName(41));
                         if (XsltFunctions.Contains(!percentIter.MoveNext() ? "" : percentIter.Current.Value, "%")) {
                             continue;
                         }
                         currencyNav = SyncToNavigator(currencyNav, descendantIter.Current);
                         // Currency, date and time cells are skipped even when their text is not
                         // numeric.
-                        if (currencyNav.MoveToAttribute(ctx.GetAtomizedName(124), ctx.GetAtomizedName(1)) && string.Equals(currencyNav.Value, "currency")) {
+                        if (currencyNav.MoveToAttribute(runtime.GetAtomizedName(124), runtime.GetAtomizedName(1)) && string.Equals(currencyNav.Value, "currency")) {
                             continue;
                         }
                         dateNav = SyncToNavigator(dateNav, descendantIter.Current);
-                        if (dateNav.MoveToAttribute(ctx.GetAtomizedName(124), ctx.GetAtomizedName(1)) && string.Equals(dateNav.Value, "date")) {
+                        if (dateNav.MoveToAttribute(runtime.GetAtomizedName(124), runtime.GetAtomizedName(1)) && string.Equals(dateNav.Value, "date")) {
                             continue;
                         }
                         timeNav = SyncToNavigator(timeNav, descendantIter.Current);
-                        if (timeNav.MoveToAttribute(ctx.GetAtomizedName(124), ctx.GetAtomizedName(1)) && string.Equals(timeNav.Value, "time")) {
+                        if (timeNav.MoveToAttribute(runtime.GetAtomizedName(124), runtime.GetAtomizedName(1)) && string.Equals(timeNav.Value, "time")) {
                             continue;
                         }
                     }
@@ -185,7 +185,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
             // For example, if cellNumber is 10 and three cells were counted, the next sheet gets
             // "13".
-            XPathNavigator nextCellNumber = ctx.TextRtfConstruction(XsltConvert.ToString(startNumber + XsltConvert.ToDouble(cellCount)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
+            XPathNavigator nextCellNumber = runtime.TextRtfConstruction(XsltConvert.ToString(startNumber + XsltConvert.ToDouble(cellCount)), "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
             // The next sheet's id is one more than this one. For example, sheet 3 is followed by
             // sheet 4.
             double nextSheetId = XsltConvert.ToDouble(sheetId) + 1d;
@@ -193,7 +193,7 @@ public static partial class SpreadsheetConverter2Oox {
             // sequence stays empty and is passed to ApplyWorksheetModeToNextTable empty.
             XmlQueryNodeSequence addressSequence = addresses = XmlQueryNodeSequence.CreateOrReuse(addresses);
             int addressPosition = 0;
-            addressIter.Create(input, ctx.GetNameFilter(3));
+            addressIter.Create(input, runtime.GetNameFilter(3));
             while (addressIter.MoveNext()) {
                 addressPosition++;
                 if (addressPosition > 1) {
@@ -201,13 +201,13 @@ public static partial class SpreadsheetConverter2Oox {
                 }
                 if (addressPosition == 1) {
                     addressNav = SyncToNavigator(addressNav, addressIter.Current);
-                    if (addressNav.MoveToAttribute(ctx.GetAtomizedName(10), ctx.GetAtomizedName(8))) {
+                    if (addressNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
                         addressSequence.AddClone(addressNav);
                         addressSequence = addresses;
                     }
                 }
             }
-            ApplyWorksheetModeToNextTable(ctx, nextSibling, nextCellNumber, nextSheetId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, addresses);
+            ApplyWorksheetModeToNextTable(runtime, nextSibling, nextCellNumber, nextSheetId, multilines, hyperlinkStyle, contentFontsCount, styleFontsCount, cellFormats, cellStyles, CheckIfConditional, addresses);
             return;
         }
     }
@@ -217,7 +217,7 @@ public static partial class SpreadsheetConverter2Oox {
     /// the page-break preview flag from settings.xml, and sets rightToLeft from the table's font or
     /// style properties. WriteSheetViewAttributes writes the rest.
     /// </summary>
-    private static void WriteSheetViews(XmlQueryRuntime ctx, XPathNavigator input, IList<XPathItem> sheetId, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> strSheetName) {
+    private static void WriteSheetViews(XmlQueryRuntime runtime, XPathNavigator input, IList<XPathItem> sheetId, XPathNavigator MergeCell, XPathNavigator MergeCellStyle, IList<XPathItem> strSheetName) {
         XmlQueryNodeSequence activeTables = null;
         XmlQueryNodeSequence fontStyles = null;
         XPathNavigator fontNameNav = null;
@@ -229,7 +229,7 @@ public static partial class SpreadsheetConverter2Oox {
         ElementContentIterator nameIter = new System.Xml.Xsl.Runtime.ElementContentIterator();
         XPathNavigator tableNameNav = null;
         PrecedingSiblingDocOrderIterator precedingIter = new System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator();
-        XmlQueryOutput output = ctx.Output;
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "sheetViews", "http://schemas.openxmlformats.org/spreadsheetml/2006/main");
         output.WriteNamespaceDeclarationUnchecked("pzip", "urn:lanlebex:xmlns:post-processings:zip");
         output.WriteNamespaceDeclarationUnchecked("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -249,22 +249,22 @@ public static partial class SpreadsheetConverter2Oox {
         output.WriteEndAttributeUnchecked();
         // The active table name is collected into a temporary tree so that output still points at
         // sheetView when the rightToLeft attribute is written below.
-        ctx.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
-        XPathNavigator settings = ctx.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
+        XPathNavigator settings = runtime.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
         if (settings != null) {
             XmlQueryOutput rtfOutput = output;
             XmlQueryNodeSequence activeTableSequence = activeTables = XmlQueryNodeSequence.CreateOrReuse(activeTables);
             // Matches from l come before matches from m. DocOrderDistinct then removes duplicates
             // and sorts them into document order, and only the first one is used.
-            foreach (XPathNavigator node in FindConfigItemsByName(ctx, settings, "ActiveTable")) {
+            foreach (XPathNavigator node in FindConfigItemsByName(runtime, settings, "ActiveTable")) {
                 activeTableSequence.AddClone(node);
                 activeTableSequence = activeTables;
             }
-            foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(ctx, settings, "ActiveTable")) {
+            foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(runtime, settings, "ActiveTable")) {
                 activeTableSequence.AddClone(node);
                 activeTableSequence = activeTables;
             }
-            IList<XPathNavigator> activeTableList = ctx.DocOrderDistinct(activeTables);
+            IList<XPathNavigator> activeTableList = runtime.DocOrderDistinct(activeTables);
             // If nothing matches, the result is "". If settings.xml is missing, the tree is also
             // empty.
             rtfOutput.WriteStringUnchecked(activeTableList.Count == 0 ? "" : activeTableList[0].Value);
@@ -272,35 +272,35 @@ public static partial class SpreadsheetConverter2Oox {
 
         // Output returns to sheetView here. No child content may be written before the rightToLeft
         // attribute, because attributes must come before children.
-        XPathNavigator activeTable = ctx.EndRtfConstruction(out output);
+        XPathNavigator activeTable = runtime.EndRtfConstruction(out output);
         XmlQueryNodeSequence fontStyleSequence = fontStyles = XmlQueryNodeSequence.CreateOrReuse(fontStyles);
         fontNameNav = SyncToNavigator(fontNameNav, input);
         // If input has no attribute 33, no styles are collected and rightToLeft is never written.
-        if (fontNameNav.MoveToAttribute(ctx.GetAtomizedName(33), ctx.GetAtomizedName(8))) {
+        if (fontNameNav.MoveToAttribute(runtime.GetAtomizedName(33), runtime.GetAtomizedName(8))) {
             string fontName = fontNameNav.Value;
-            foreach (XPathNavigator node in FindStylesByName(ctx, input, fontName)) {
+            foreach (XPathNavigator node in FindStylesByName(runtime, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
-            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(ctx, input, fontName)) {
+            foreach (XPathNavigator node in FindStylesByNameSecondDefinition(runtime, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
-            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(ctx, input, fontName)) {
+            foreach (XPathNavigator node in FindStylesByNameThirdDefinition(runtime, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
-            foreach (XPathNavigator node in LookupStyleKey4(ctx, input, fontName)) {
+            foreach (XPathNavigator node in LookupStyleKey4(runtime, input, fontName)) {
                 fontStyleSequence.AddClone(node);
                 fontStyleSequence = fontStyles;
             }
         }
-        IList<XPathNavigator> styleList = ctx.DocOrderDistinct(fontStyles);
+        IList<XPathNavigator> styleList = runtime.DocOrderDistinct(fontStyles);
         foreach (XPathNavigator style in styleList) {
-            textPropertiesIter.Create(style, ctx.GetAtomizedName(133), ctx.GetAtomizedName(15));
+            textPropertiesIter.Create(style, runtime.GetAtomizedName(133), runtime.GetAtomizedName(15));
             while (textPropertiesIter.MoveNext()) {
                 writingModeNav = SyncToNavigator(writingModeNav, textPropertiesIter.Current);
-                if (writingModeNav.MoveToAttribute(ctx.GetAtomizedName(134), ctx.GetAtomizedName(15))) {
+                if (writingModeNav.MoveToAttribute(runtime.GetAtomizedName(134), runtime.GetAtomizedName(15))) {
                     // Only the value "rl-tb" sets rightToLeft="1". Any other writing mode leaves
                     // the attribute out, which means left to right.
                     if (string.Equals(writingModeNav.Value, "rl-tb")) {
@@ -312,58 +312,58 @@ public static partial class SpreadsheetConverter2Oox {
             }
         }
         // Same pattern as the active-table lookup above.
-        ctx.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
-        XPathNavigator pageSettings = ctx.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
+        XPathNavigator pageSettings = runtime.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl");
         if (pageSettings != null) {
             XmlQueryOutput rtfOutput = output;
             XmlQueryNodeSequence previewSequence = pageBreakPreviews = XmlQueryNodeSequence.CreateOrReuse(pageBreakPreviews);
-            foreach (XPathNavigator node in FindConfigItemsByName(ctx, pageSettings, "ShowPageBreakPreview")) {
+            foreach (XPathNavigator node in FindConfigItemsByName(runtime, pageSettings, "ShowPageBreakPreview")) {
                 previewSequence.AddClone(node);
                 previewSequence = pageBreakPreviews;
             }
-            foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(ctx, pageSettings, "ShowPageBreakPreview")) {
+            foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(runtime, pageSettings, "ShowPageBreakPreview")) {
                 previewSequence.AddClone(node);
                 previewSequence = pageBreakPreviews;
             }
             string showPageBreakPreview;
             // When settings.xml exists but has no ShowPageBreakPreview entry, the value is
             // "false". When settings.xml is missing entirely, the value stays empty.
-            if (ctx.DocOrderDistinct(pageBreakPreviews).Count == 0) {
+            if (runtime.DocOrderDistinct(pageBreakPreviews).Count == 0) {
                 showPageBreakPreview = "false";
             }
             else {
                 // This runs the same lookup again to read the first value in document order.
                 XmlQueryNodeSequence valueSequence = pageBreakPreviewValues = XmlQueryNodeSequence.CreateOrReuse(pageBreakPreviewValues);
-                foreach (XPathNavigator node in FindConfigItemsByName(ctx, pageSettings, "ShowPageBreakPreview")) {
+                foreach (XPathNavigator node in FindConfigItemsByName(runtime, pageSettings, "ShowPageBreakPreview")) {
                     valueSequence.AddClone(node);
                     valueSequence = pageBreakPreviewValues;
                 }
-                foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(ctx, pageSettings, "ShowPageBreakPreview")) {
+                foreach (XPathNavigator node in FindConfigItemsByNameSecondDefinition(runtime, pageSettings, "ShowPageBreakPreview")) {
                     valueSequence.AddClone(node);
                     valueSequence = pageBreakPreviewValues;
                 }
-                IList<XPathNavigator> valueList = ctx.DocOrderDistinct(pageBreakPreviewValues);
+                IList<XPathNavigator> valueList = runtime.DocOrderDistinct(pageBreakPreviewValues);
                 showPageBreakPreview = valueList.Count == 0 ? "" : valueList[0].Value;
             }
             rtfOutput.WriteStringUnchecked(showPageBreakPreview);
         }
 
-        XPathNavigator pageBreakPreview = ctx.EndRtfConstruction(out output);
-        ctx.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
+        XPathNavigator pageBreakPreview = runtime.EndRtfConstruction(out output);
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/worksheets.xsl", out output);
         // Finds the zero-based position of the active table among its siblings that pass filter 3.
         // For example, if the active table is the third such table, the result is "2".
-        tableIter.Create(input, ctx.GetAtomizedName(48), ctx.GetAtomizedName(1));
+        tableIter.Create(input, runtime.GetAtomizedName(48), runtime.GetAtomizedName(1));
         while (tableIter.MoveNext()) {
-            nameIter.Create(tableIter.Current, ctx.GetAtomizedName(9), ctx.GetAtomizedName(8));
+            nameIter.Create(tableIter.Current, runtime.GetAtomizedName(9), runtime.GetAtomizedName(8));
             while (nameIter.MoveNext()) {
                 tableNameNav = SyncToNavigator(tableNameNav, nameIter.Current);
-                if (tableNameNav.MoveToAttribute(ctx.GetAtomizedName(10), ctx.GetAtomizedName(8))) {
+                if (tableNameNav.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8))) {
                     // When no table name matches the active table, nothing is written, so WriteSheetViewAttributes
                     // receives an empty index.
                     if (string.Equals(tableNameNav.Value, activeTable.Value)) {
                         XmlQueryOutput rtfOutput = output;
                         int precedingCount = 0;
-                        precedingIter.Create(nameIter.Current, ctx.GetNameFilter(3));
+                        precedingIter.Create(nameIter.Current, runtime.GetNameFilter(3));
                         while (precedingIter.MoveNext()) {
                             precedingCount = precedingCount + 1;
                         }
@@ -375,7 +375,7 @@ public static partial class SpreadsheetConverter2Oox {
         }
         // The argument order for WriteSheetViewAttributes differs from the parameter order of this method.
         // MergeCellStyle is passed before MergeCell.
-        WriteSheetViewAttributes(ctx, pageBreakPreview, ctx.EndRtfConstruction(out output), activeTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
+        WriteSheetViewAttributes(runtime, pageBreakPreview, runtime.EndRtfConstruction(out output), activeTable, strSheetName, MergeCellStyle, MergeCell, sheetId);
         // This call closes sheetView, and the next one closes sheetViews.
         output.WriteEndElement();
         output.WriteEndElement();
