@@ -6,40 +6,40 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox {
 
-    private static void WriteBorderSizeColorAndShadow(XmlQueryRuntime n, XPathNavigator borderLineWidth, XPathNavigator padding,
+    private static void WriteBorderSizeColorAndShadow(XmlQueryRuntime runtime, XPathNavigator borderLineWidth, XPathNavigator padding,
             XPathNavigator borderStr, IList<XPathNavigator> node, string side) {
         XmlQueryNodeSequence widthSequence = default(XmlQueryNodeSequence);
         XPathNavigator shadowNav = default(XPathNavigator);
         XPathNavigator firstShadowNav = default(XPathNavigator);
         XPathNavigator secondShadowNav = default(XPathNavigator);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         // The w:sz attribute is opened before the result tree fragment starts, so everything
         // written between here and its end becomes the attribute value.
         output.WriteStartAttribute("w", "sz", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                 "2oox-styles.xsl", out output);
         // An explicit line width takes precedence; when it is empty, the width is computed from
         // the border string with factor 1 and then passed through WriteClampedBorderWidth before conversion.
         if (!string.Equals(borderLineWidth.Value, "")) {
-            WriteDoubleBorderWidth(n, borderLineWidth, n.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Con" +
+            WriteDoubleBorderWidth(runtime, borderLineWidth, runtime.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Con" +
                         "verter/resources/odf2oox/2oox-styles.xsl"));
         }
         else {
-            n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
+            runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                     "2oox-styles.xsl", out output);
-            WriteBorderWidth(n, borderStr, 1d);
-            widthSequence = XmlQueryNodeSequence.CreateOrReuse(widthSequence, n.EndRtfConstruction(out output));
-            WriteClampedBorderWidth(n, widthSequence);
+            WriteBorderWidth(runtime, borderStr, 1d);
+            widthSequence = XmlQueryNodeSequence.CreateOrReuse(widthSequence, runtime.EndRtfConstruction(out output));
+            WriteClampedBorderWidth(runtime, widthSequence);
         }
         // Ends the outer fragment that holds the width and converts it to eighths of a point for
         // w:sz. The output is restored by this call, so WriteEndAttribute must come after it.
-        WriteLengthInUnit(n, n.EndRtfConstruction(out output), n.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"));
+        WriteLengthInUnit(runtime, runtime.EndRtfConstruction(out output), runtime.TextRtfConstruction("eightspoint", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl"));
         output.WriteEndAttribute();
         // w:space is written only when padding is non-empty, and a missing attribute is left for
         // the consumer to default.
         if (!string.Equals(padding.Value, "")) {
             output.WriteStartAttribute("w", "space", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            WriteBorderSpaceInPoints(n, padding);
+            WriteBorderSpaceInPoints(runtime, padding);
             output.WriteEndAttribute();
         }
         output.WriteStartAttribute("w", "color", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -55,7 +55,7 @@ public static partial class WordprocessingConverter2Oox {
         bool hasShadow = false;
         for (int i = 0; i < node.Count; i++) {
             shadowNav = SyncToNavigator(shadowNav, node[i]);
-            if (shadowNav.MoveToAttribute(n.GetAtomizedName(242), n.GetAtomizedName(8)) && !string.Equals(shadowNav.Value, "none")) {
+            if (shadowNav.MoveToAttribute(runtime.GetAtomizedName(242), runtime.GetAtomizedName(8)) && !string.Equals(shadowNav.Value, "none")) {
                 hasShadow = true;
                 break;
             }
@@ -67,7 +67,7 @@ public static partial class WordprocessingConverter2Oox {
         string firstShadowValue = "";
         for (int i = 0; i < node.Count; i++) {
             firstShadowNav = SyncToNavigator(firstShadowNav, node[i]);
-            if (firstShadowNav.MoveToAttribute(n.GetAtomizedName(242), n.GetAtomizedName(8))) {
+            if (firstShadowNav.MoveToAttribute(runtime.GetAtomizedName(242), runtime.GetAtomizedName(8))) {
                 firstShadowValue = firstShadowNav.Value;
                 break;
             }
@@ -79,7 +79,7 @@ public static partial class WordprocessingConverter2Oox {
         string secondShadowValue = "";
         for (int i = 0; i < node.Count; i++) {
             secondShadowNav = SyncToNavigator(secondShadowNav, node[i]);
-            if (secondShadowNav.MoveToAttribute(n.GetAtomizedName(242), n.GetAtomizedName(8))) {
+            if (secondShadowNav.MoveToAttribute(runtime.GetAtomizedName(242), runtime.GetAtomizedName(8))) {
                 secondShadowValue = secondShadowNav.Value;
                 break;
             }
@@ -95,14 +95,14 @@ public static partial class WordprocessingConverter2Oox {
         if (string.Equals(side, "top") && XsltFunctions.Contains(verticalOffset, "-")) {
             // The top and left cases both send the same translation message before writing the
             // flag; the bottom and right cases write the flag without sending it.
-            n.SendMessage(XsltFunctions.OuterXml(n.TextRtfConstruction("translation.odf2oox.paragraphPageShadow", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
+            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.paragraphPageShadow", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                         "2oox-styles.xsl")));
             output.WriteStartAttribute("w", "shadow", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStringUnchecked("true");
             output.WriteEndAttribute();
         }
         else if (string.Equals(side, "left") && XsltFunctions.Contains(horizontalOffset, "-")) {
-            n.SendMessage(XsltFunctions.OuterXml(n.TextRtfConstruction("translation.odf2oox.paragraphPageShadow", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
+            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.paragraphPageShadow", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                         "2oox-styles.xsl")));
             output.WriteStartAttribute("w", "shadow", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStringUnchecked("true");
@@ -124,7 +124,7 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the right border and the border drawn between paragraphs. The order of the w:right
     /// element and then w:between has to be kept in the output.
     /// </summary>
-    private static void WriteRightAndBetweenBorders(XmlQueryRuntime n, XPathNavigator borderStr, IList<XPathNavigator> node, XPathNavigator allSides) {
+    private static void WriteRightAndBetweenBorders(XmlQueryRuntime runtime, XPathNavigator borderStr, IList<XPathNavigator> node, XPathNavigator allSides) {
         XPathNavigator rightNav = default(XPathNavigator);
         XPathNavigator joinNav = default(XPathNavigator);
         XPathNavigator joinCheckNav = default(XPathNavigator);
@@ -132,14 +132,14 @@ public static partial class WordprocessingConverter2Oox {
         XPathNavigator firstBorderValueNav = default(XPathNavigator);
         XPathNavigator secondBorderNav = default(XPathNavigator);
         XPathNavigator secondBorderValueNav = default(XPathNavigator);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
 
         bool rightIsNone = false;
         for (int i = 0; i < node.Count; i++) {
             rightNav = SyncToNavigator(rightNav, node[i]);
             // The right border element is written only when the right-side attribute equals
             // "none"; any other value skips it here.
-            if (rightNav.MoveToAttribute(n.GetAtomizedName(241), n.GetAtomizedName(110)) && string.Equals(rightNav.Value, "none")) {
+            if (rightNav.MoveToAttribute(runtime.GetAtomizedName(241), runtime.GetAtomizedName(110)) && string.Equals(rightNav.Value, "none")) {
                 rightIsNone = true;
                 break;
             }
@@ -152,18 +152,18 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
             output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
             output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-            WriteBorderSideAttributes(n, borderStr, "right", node);
+            WriteBorderSideAttributes(runtime, borderStr, "right", node);
             output.WriteEndElement();
         }
 
         // When every side shares one border and the border string is the expected element, a
         // between-border follows only if joining of borders is explicitly turned off ("false"). An
         // absent join attribute counts as joined.
-        if (string.Equals(allSides.Value, "true") && borderStr.NodeType == XPathNodeType.Element && n.IsQNameEqual(borderStr, 104, 8)) {
+        if (string.Equals(allSides.Value, "true") && borderStr.NodeType == XPathNodeType.Element && runtime.IsQNameEqual(borderStr, 104, 8)) {
             bool joinDisabled = false;
             for (int i = 0; i < node.Count; i++) {
                 joinNav = SyncToNavigator(joinNav, node[i]);
-                if (joinNav.MoveToAttribute(n.GetAtomizedName(394), n.GetAtomizedName(8)) && string.Equals(joinNav.Value, "false")) {
+                if (joinNav.MoveToAttribute(runtime.GetAtomizedName(394), runtime.GetAtomizedName(8)) && string.Equals(joinNav.Value, "false")) {
                     joinDisabled = true;
                     break;
                 }
@@ -176,7 +176,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                WriteBetweenBorderAttributes(n, borderStr, "middle", node);
+                WriteBetweenBorderAttributes(runtime, borderStr, "middle", node);
                 output.WriteEndElement();
             }
         }
@@ -188,7 +188,7 @@ public static partial class WordprocessingConverter2Oox {
             bool joinDisabled = false;
             for (int i = 0; i < node.Count; i++) {
                 joinCheckNav = SyncToNavigator(joinCheckNav, node[i]);
-                if (joinCheckNav.MoveToAttribute(n.GetAtomizedName(394), n.GetAtomizedName(8)) && string.Equals(joinCheckNav.Value, "false")) {
+                if (joinCheckNav.MoveToAttribute(runtime.GetAtomizedName(394), runtime.GetAtomizedName(8)) && string.Equals(joinCheckNav.Value, "false")) {
                     joinDisabled = true;
                     break;
                 }
@@ -201,7 +201,7 @@ public static partial class WordprocessingConverter2Oox {
             bool hasFirstBorder = false;
             for (int i = 0; i < node.Count; i++) {
                 firstBorderNav = SyncToNavigator(firstBorderNav, node[i]);
-                if (firstBorderNav.MoveToAttribute(n.GetAtomizedName(240), n.GetAtomizedName(110))) {
+                if (firstBorderNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(110))) {
                     hasFirstBorder = true;
                     break;
                 }
@@ -209,7 +209,7 @@ public static partial class WordprocessingConverter2Oox {
             if (hasFirstBorder) {
                 for (int i = 0; i < node.Count; i++) {
                     firstBorderValueNav = SyncToNavigator(firstBorderValueNav, node[i]);
-                    if (firstBorderValueNav.MoveToAttribute(n.GetAtomizedName(240), n.GetAtomizedName(110)) && !string.Equals(firstBorderValueNav.Value, "none")) {
+                    if (firstBorderValueNav.MoveToAttribute(runtime.GetAtomizedName(240), runtime.GetAtomizedName(110)) && !string.Equals(firstBorderValueNav.Value, "none")) {
                         hasVisibleBorder = true;
                         break;
                     }
@@ -221,7 +221,7 @@ public static partial class WordprocessingConverter2Oox {
                 bool hasSecondBorder = false;
                 for (int i = 0; i < node.Count; i++) {
                     secondBorderNav = SyncToNavigator(secondBorderNav, node[i]);
-                    if (secondBorderNav.MoveToAttribute(n.GetAtomizedName(238), n.GetAtomizedName(110))) {
+                    if (secondBorderNav.MoveToAttribute(runtime.GetAtomizedName(238), runtime.GetAtomizedName(110))) {
                         hasSecondBorder = true;
                         break;
                     }
@@ -229,7 +229,7 @@ public static partial class WordprocessingConverter2Oox {
                 if (hasSecondBorder) {
                     for (int i = 0; i < node.Count; i++) {
                         secondBorderValueNav = SyncToNavigator(secondBorderValueNav, node[i]);
-                        if (secondBorderValueNav.MoveToAttribute(n.GetAtomizedName(238), n.GetAtomizedName(110)) && !string.Equals(secondBorderValueNav.Value, "none")) {
+                        if (secondBorderValueNav.MoveToAttribute(runtime.GetAtomizedName(238), runtime.GetAtomizedName(110)) && !string.Equals(secondBorderValueNav.Value, "none")) {
                             hasVisibleBorder = true;
                             break;
                         }
@@ -244,7 +244,7 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteNamespaceDeclaration("wp", "http://schemas.openxmlformats.org/drawingml/2006/wordprocessingDrawing");
                 output.WriteNamespaceDeclaration("w10", "urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
-                WriteBetweenBorderAttributes(n, borderStr, "middle", node);
+                WriteBetweenBorderAttributes(runtime, borderStr, "middle", node);
                 output.WriteEndElement();
             }
         }
@@ -254,48 +254,48 @@ public static partial class WordprocessingConverter2Oox {
     /// Forwards to WriteFooterAndGutterMargins with the node-set arguments given in a different order: the second, first,
     /// header and footer lists.
     /// </summary>
-    private static void WriteFooterAndGutterAttributes(XmlQueryRuntime n, XPathNavigator pageLayout, IList<XPathNavigator> hasFooter,
+    private static void WriteFooterAndGutterAttributes(XmlQueryRuntime runtime, XPathNavigator pageLayout, IList<XPathNavigator> hasFooter,
             IList<XPathNavigator> hasHeader, IList<XPathNavigator> firstNodes, IList<XPathNavigator> secondNodes) {
-        WriteFooterAndGutterMargins(n, pageLayout, secondNodes, firstNodes, hasHeader, hasFooter);
+        WriteFooterAndGutterMargins(runtime, pageLayout, secondNodes, firstNodes, hasHeader, hasFooter);
     }
 
     /// <summary>
     /// Writes the page footer and gutter margin attributes on a section's page-margin element. Only
     /// pageLayout is read; the four lists are accepted but not used.
     /// </summary>
-    private static void WriteFooterAndGutterMargins(XmlQueryRuntime n, XPathNavigator pageLayout, IList<XPathNavigator> firstNodes, IList<XPathNavigator> secondNodes,
+    private static void WriteFooterAndGutterMargins(XmlQueryRuntime runtime, XPathNavigator pageLayout, IList<XPathNavigator> firstNodes, IList<XPathNavigator> secondNodes,
             IList<XPathNavigator> hasHeader, IList<XPathNavigator> hasFooter) {
         XPathNavigator firstNav = default(XPathNavigator);
         XPathNavigator secondNav = default(XPathNavigator);
         XPathNavigator thirdNav = default(XPathNavigator);
         XPathNavigator fourthNav = default(XPathNavigator);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         bool writeFooter;
         firstNav = SyncToNavigator(firstNav, pageLayout);
         // The footer distance is written if any of four page-layout attributes is present and not
         // "none". They are tried in this order and the first match decides.
-        if (firstNav.MoveToAttribute(n.GetAtomizedName(246), n.GetAtomizedName(110)) && !string.Equals(firstNav.Value, "none")) {
+        if (firstNav.MoveToAttribute(runtime.GetAtomizedName(246), runtime.GetAtomizedName(110)) && !string.Equals(firstNav.Value, "none")) {
             writeFooter = true;
         }
         else {
             secondNav = SyncToNavigator(secondNav, pageLayout);
-            if (secondNav.MoveToAttribute(n.GetAtomizedName(171), n.GetAtomizedName(110)) && !string.Equals(secondNav.Value, "none")) {
+            if (secondNav.MoveToAttribute(runtime.GetAtomizedName(171), runtime.GetAtomizedName(110)) && !string.Equals(secondNav.Value, "none")) {
                 writeFooter = true;
             }
             else {
                 thirdNav = SyncToNavigator(thirdNav, pageLayout);
-                if (thirdNav.MoveToAttribute(n.GetAtomizedName(173), n.GetAtomizedName(110)) && !string.Equals(thirdNav.Value, "none")) {
+                if (thirdNav.MoveToAttribute(runtime.GetAtomizedName(173), runtime.GetAtomizedName(110)) && !string.Equals(thirdNav.Value, "none")) {
                     writeFooter = true;
                 }
                 else {
                     fourthNav = SyncToNavigator(fourthNav, pageLayout);
-                    writeFooter = fourthNav.MoveToAttribute(n.GetAtomizedName(253), n.GetAtomizedName(110)) && !string.Equals(fourthNav.Value, "none");
+                    writeFooter = fourthNav.MoveToAttribute(runtime.GetAtomizedName(253), runtime.GetAtomizedName(110)) && !string.Equals(fourthNav.Value, "none");
                 }
             }
         }
         if (writeFooter) {
             output.WriteStartAttribute("w", "footer", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            WritePageMarginInTwips(n, pageLayout, n.TextRtfConstruction("bottom", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
+            WritePageMarginInTwips(runtime, pageLayout, runtime.TextRtfConstruction("bottom", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/" +
                         "2oox-styles.xsl"));
             output.WriteEndAttribute();
         }
@@ -309,12 +309,12 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes w:val and w:leader for a tab stop. An explicit style type wins over the tab's own
     /// alignment attribute.
     /// </summary>
-    private static void WriteTabStopAlignmentAndLeader(XmlQueryRuntime n, XPathNavigator tabStop, IList<XPathItem> styleType) {
+    private static void WriteTabStopAlignmentAndLeader(XmlQueryRuntime runtime, XPathNavigator tabStop, IList<XPathItem> styleType) {
         XPathNavigator leftNav = default(XPathNavigator);
         XPathNavigator rightNav = default(XPathNavigator);
         XPathNavigator centerNav = default(XPathNavigator);
         XmlQueryNodeSequence tabSequence = default(XmlQueryNodeSequence);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartAttribute("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         string alignment;
         // A non-empty styleType sequence is true under XPath boolean rules; its string value is
@@ -324,17 +324,17 @@ public static partial class WordprocessingConverter2Oox {
         }
         else {
             leftNav = SyncToNavigator(leftNav, tabStop);
-            if (leftNav.MoveToAttribute(n.GetAtomizedName(15), n.GetAtomizedName(8)) && string.Equals(leftNav.Value, "left")) {
+            if (leftNav.MoveToAttribute(runtime.GetAtomizedName(15), runtime.GetAtomizedName(8)) && string.Equals(leftNav.Value, "left")) {
                 alignment = "left";
             }
             else {
                 rightNav = SyncToNavigator(rightNav, tabStop);
-                if (rightNav.MoveToAttribute(n.GetAtomizedName(15), n.GetAtomizedName(8)) && string.Equals(rightNav.Value, "right")) {
+                if (rightNav.MoveToAttribute(runtime.GetAtomizedName(15), runtime.GetAtomizedName(8)) && string.Equals(rightNav.Value, "right")) {
                     alignment = "right";
                 }
                 else {
                     centerNav = SyncToNavigator(centerNav, tabStop);
-                    if (centerNav.MoveToAttribute(n.GetAtomizedName(15), n.GetAtomizedName(8)) && string.Equals(centerNav.Value, "center")) {
+                    if (centerNav.MoveToAttribute(runtime.GetAtomizedName(15), runtime.GetAtomizedName(8)) && string.Equals(centerNav.Value, "center")) {
                         alignment = "center";
                     }
                     else {
@@ -351,7 +351,7 @@ public static partial class WordprocessingConverter2Oox {
         // Wraps the tab stop as a one-node sequence so WriteTabLeader can take both the node and a sequence;
         // the leader value is written inside the open w:leader attribute.
         tabSequence = XmlQueryNodeSequence.CreateOrReuse(tabSequence, tabStop);
-        WriteTabLeader(n, tabStop, tabSequence);
+        WriteTabLeader(runtime, tabStop, tabSequence);
         output.WriteEndAttribute();
     }
 }

@@ -3,30 +3,30 @@ using System.CodeDom.Compiler;
 public static partial class WordprocessingConverter2Oox
 {
 
-    private static void WriteDisplayedLevels(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator level, System.Xml.XPath.XPathNavigator listStyleName) { 
-      System.Xml.Xsl.Runtime.XmlQueryOutput by = n.Output;
+    private static void WriteDisplayedLevels(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator level, System.Xml.XPath.XPathNavigator listStyleName) { 
+      System.Xml.Xsl.Runtime.XmlQueryOutput by = runtime.Output;
       if (string.Equals(listStyleName.Value, "") || string.Equals(listStyleName.Value, "outline-style")) {
-        System.Xml.XPath.XPathNavigator cx = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+        System.Xml.XPath.XPathNavigator cx = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
         if (cx!=null) {
           System.Xml.XPath.XPathNavigator dc = null;
           System.Xml.XPath.XPathNavigator dd = null;
           bool found = false;
           System.Xml.Xsl.Runtime.ElementContentIterator cy = new System.Xml.Xsl.Runtime.ElementContentIterator();
-          cy.Create(cx, n.GetAtomizedName(5), n.GetAtomizedName(1));
+          cy.Create(cx, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
           while (!found && cy.MoveNext()) {
             System.Xml.Xsl.Runtime.ElementContentIterator cz = new System.Xml.Xsl.Runtime.ElementContentIterator();
-            cz.Create(cy.Current, n.GetAtomizedName(22), n.GetAtomizedName(1));
+            cz.Create(cy.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
             while (!found && cz.MoveNext()) {
               System.Xml.Xsl.Runtime.ElementContentIterator da = new System.Xml.Xsl.Runtime.ElementContentIterator();
-              da.Create(cz.Current, n.GetAtomizedName(194), n.GetAtomizedName(21));
+              da.Create(cz.Current, runtime.GetAtomizedName(194), runtime.GetAtomizedName(21));
               while (!found && da.MoveNext()) {
                 System.Xml.Xsl.Runtime.NodeKindContentIterator db = new System.Xml.Xsl.Runtime.NodeKindContentIterator();
                 db.Create(da.Current, System.Xml.XPath.XPathNodeType.Element);
                 while (db.MoveNext()) {
                   dc=SyncToNavigator(dc, db.Current);
-                  if (dc.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(dc.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
+                  if (dc.MoveToAttribute(runtime.GetAtomizedName(196), runtime.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(dc.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
                     dd=SyncToNavigator(dd, db.Current);
-                    if (dd.MoveToAttribute(n.GetAtomizedName(283), n.GetAtomizedName(21)))
+                    if (dd.MoveToAttribute(runtime.GetAtomizedName(283), runtime.GetAtomizedName(21)))
                     {
                       found = true;
                       break;
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox
           }
         }
       } else {
-        System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wh = LookupListStyle(n, @as, listStyleName.Value);
+        System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wh = LookupListStyle(runtime, @as, listStyleName.Value);
         System.Xml.XPath.XPathNavigator wk = null;
         System.Xml.XPath.XPathNavigator wl = null;
         bool foundInContext = false;
@@ -50,9 +50,9 @@ public static partial class WordprocessingConverter2Oox
           wj.Create(wh[0], System.Xml.XPath.XPathNodeType.Element);
           while (wj.MoveNext()) {
             wk=SyncToNavigator(wk, wj.Current);
-            if (wk.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(wk.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
+            if (wk.MoveToAttribute(runtime.GetAtomizedName(196), runtime.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(wk.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
               wl=SyncToNavigator(wl, wj.Current);
-              if (wl.MoveToAttribute(n.GetAtomizedName(283), n.GetAtomizedName(21))) {
+              if (wl.MoveToAttribute(runtime.GetAtomizedName(283), runtime.GetAtomizedName(21))) {
                 foundInContext = true;
                 break;
               }
@@ -62,9 +62,9 @@ public static partial class WordprocessingConverter2Oox
         if (foundInContext) {
           by.WriteStringUnchecked(wl.Value);
         } else {
-          System.Xml.XPath.XPathNavigator wm = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+          System.Xml.XPath.XPathNavigator wm = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
           if (wm != null) {
-            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wp = LookupListStyle(n, wm, listStyleName.Value);
+            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> wp = LookupListStyle(runtime, wm, listStyleName.Value);
             string xl = "1";
             if (wp.Count > 0) {
               System.Xml.XPath.XPathNavigator ws = null;
@@ -73,9 +73,9 @@ public static partial class WordprocessingConverter2Oox
               wr.Create(wp[0], System.Xml.XPath.XPathNodeType.Element);
               while (wr.MoveNext()) {
                 ws=SyncToNavigator(ws, wr.Current);
-                if (ws.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(ws.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
+                if (ws.MoveToAttribute(runtime.GetAtomizedName(196), runtime.GetAtomizedName(21)) && (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(ws.Value) == (System.Xml.Xsl.Runtime.XsltConvert.ToDouble(level.Value) + 1))) {
                   wt=SyncToNavigator(wt, wr.Current);
-                  if (wt.MoveToAttribute(n.GetAtomizedName(283), n.GetAtomizedName(21))) {
+                  if (wt.MoveToAttribute(runtime.GetAtomizedName(283), runtime.GetAtomizedName(21))) {
                     xl = wt.Value;
                     break;
                   }
@@ -87,19 +87,19 @@ public static partial class WordprocessingConverter2Oox
         }
       }
     }
-    private static void WriteListParagraphIndent(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator defaultOutlineLevel, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator minLabelDistanceTwip, System.Xml.XPath.XPathNavigator minLabelWidthTwip, System.Xml.XPath.XPathNavigator spaceBeforeTwip) { 
-      System.Xml.Xsl.Runtime.XmlQueryOutput by = n.Output;
+    private static void WriteListParagraphIndent(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator @as, System.Xml.XPath.XPathNavigator defaultOutlineLevel, System.Xml.XPath.XPathNavigator enforceOverride, System.Xml.XPath.XPathNavigator addLeftIndent, System.Xml.XPath.XPathNavigator addRightIndent, System.Xml.XPath.XPathNavigator firstLineIndent, System.Xml.XPath.XPathNavigator minLabelDistanceTwip, System.Xml.XPath.XPathNavigator minLabelWidthTwip, System.Xml.XPath.XPathNavigator spaceBeforeTwip) { 
+      System.Xml.Xsl.Runtime.XmlQueryOutput by = runtime.Output;
       double outlineLevel = System.Xml.Xsl.Runtime.XsltConvert.ToDouble(defaultOutlineLevel.Value);
       bool plainIndent = false;
       if (!(outlineLevel < 0d) && !(outlineLevel > 0d) && System.Xml.Xsl.Runtime.XsltConvert.ToDouble(defaultOutlineLevel.Value) != 0d) {
         System.Xml.Xsl.Runtime.AncestorDocOrderIterator cy = new System.Xml.Xsl.Runtime.AncestorDocOrderIterator();
-        cy.Create(@as, n.GetNameFilter(71), true);
+        cy.Create(@as, runtime.GetNameFilter(71), true);
         if (cy.MoveNext()) {
           plainIndent = true;
         }
-        else if (!((@as.NodeType == System.Xml.XPath.XPathNodeType.Element) && n.IsQNameEqual(@as, 56, 21))) {
+        else if (!((@as.NodeType == System.Xml.XPath.XPathNodeType.Element) && runtime.IsQNameEqual(@as, 56, 21))) {
           System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator precedingSiblings = new System.Xml.Xsl.Runtime.PrecedingSiblingDocOrderIterator();
-          precedingSiblings.Create(@as, n.GetTypeFilter(System.Xml.XPath.XPathNodeType.Element));
+          precedingSiblings.Create(@as, runtime.GetTypeFilter(System.Xml.XPath.XPathNodeType.Element));
           if (precedingSiblings.MoveNext()) {
             plainIndent = true;
           }

@@ -14,7 +14,7 @@ public static partial class WordprocessingConverter2Oox
     /// one normal note per entry returned by s. Ids 0 and 1 are taken by the two separator notes,
     /// so normal notes start at 2.
     /// </summary>
-    private static void WriteFootnotesPart(XmlQueryRuntime n)
+    private static void WriteFootnotesPart(XmlQueryRuntime runtime)
     {
         ElementContentIterator rootChildren = default(ElementContentIterator);
         ElementContentIterator stylesChildren = default(ElementContentIterator);
@@ -24,7 +24,7 @@ public static partial class WordprocessingConverter2Oox
         ElementContentIterator noteBodies = default(ElementContentIterator);
         DescendantIterator listDescendants = default(DescendantIterator);
         ElementContentIterator noteBodyItems = default(ElementContentIterator);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         // This is a checked start, unlike most writes below, because it opens the root of the
         // part.
         output.WriteStartElement("w", "footnotes", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -41,7 +41,7 @@ public static partial class WordprocessingConverter2Oox
         // Checked start: WriteSeparatorParagraphSpacing writes this paragraph's properties and may add attributes or content,
         // so the writer must track state here.
         output.WriteStartElement("w", "pPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        WriteSeparatorParagraphSpacing(n);
+        WriteSeparatorParagraphSpacing(runtime);
         output.WriteEndElement();
         output.WriteStartElementUnchecked("w", "r", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.StartElementContentUnchecked();
@@ -64,26 +64,26 @@ public static partial class WordprocessingConverter2Oox
         bool separatorStyled = false;
         // GetDataSource returns null when styles.xml cannot be loaded, and then the scan is
         // skipped and no warning is sent.
-        XPathNavigator stylesDocument = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
+        XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
         if (stylesDocument != null)
         {
-            rootChildren.Create(stylesDocument, n.GetAtomizedName(5), n.GetAtomizedName(1));
+            rootChildren.Create(stylesDocument, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
             // The break below only leaves the innermost loop. These outer loop conditions test
             // separatorStyled so that the scan stops completely after the first match.
             while (!separatorStyled && rootChildren.MoveNext())
             {
-                stylesChildren.Create(rootChildren.Current, n.GetAtomizedName(22), n.GetAtomizedName(1));
+                stylesChildren.Create(rootChildren.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
                 while (!separatorStyled && stylesChildren.MoveNext())
                 {
-                    styleChildren.Create(stylesChildren.Current, n.GetAtomizedName(108), n.GetAtomizedName(21));
+                    styleChildren.Create(stylesChildren.Current, runtime.GetAtomizedName(108), runtime.GetAtomizedName(21));
                     while (styleChildren.MoveNext())
                     {
                         styleAttribute = SyncToNavigator(styleAttribute, styleChildren.Current);
                         // Only styles whose attribute equals the exact string "footnote" count.
                         // The comparison is ordinal and case-sensitive.
-                        if (styleAttribute.MoveToAttribute(n.GetAtomizedName(48), n.GetAtomizedName(21)) && string.Equals(styleAttribute.Value, "footnote"))
+                        if (styleAttribute.MoveToAttribute(runtime.GetAtomizedName(48), runtime.GetAtomizedName(21)) && string.Equals(styleAttribute.Value, "footnote"))
                         {
-                            markChildren.Create(styleChildren.Current, n.GetAtomizedName(266), n.GetAtomizedName(21));
+                            markChildren.Create(styleChildren.Current, runtime.GetAtomizedName(266), runtime.GetAtomizedName(21));
                             if (markChildren.MoveNext())
                             {
                                 separatorStyled = true;
@@ -98,22 +98,22 @@ public static partial class WordprocessingConverter2Oox
         // for a different child name under the same footnote styles.
         if (!separatorStyled)
         {
-            XPathNavigator stylesDocumentAgain = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
+            XPathNavigator stylesDocumentAgain = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
             if (stylesDocumentAgain != null)
             {
-                rootChildren.Create(stylesDocumentAgain, n.GetAtomizedName(5), n.GetAtomizedName(1));
+                rootChildren.Create(stylesDocumentAgain, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
                 while (!separatorStyled && rootChildren.MoveNext())
                 {
-                    stylesChildren.Create(rootChildren.Current, n.GetAtomizedName(22), n.GetAtomizedName(1));
+                    stylesChildren.Create(rootChildren.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
                     while (!separatorStyled && stylesChildren.MoveNext())
                     {
-                        styleChildren.Create(stylesChildren.Current, n.GetAtomizedName(108), n.GetAtomizedName(21));
+                        styleChildren.Create(stylesChildren.Current, runtime.GetAtomizedName(108), runtime.GetAtomizedName(21));
                         while (styleChildren.MoveNext())
                         {
                             styleAttribute = SyncToNavigator(styleAttribute, styleChildren.Current);
-                            if (styleAttribute.MoveToAttribute(n.GetAtomizedName(48), n.GetAtomizedName(21)) && string.Equals(styleAttribute.Value, "footnote"))
+                            if (styleAttribute.MoveToAttribute(runtime.GetAtomizedName(48), runtime.GetAtomizedName(21)) && string.Equals(styleAttribute.Value, "footnote"))
                             {
-                                markChildren.Create(styleChildren.Current, n.GetAtomizedName(267), n.GetAtomizedName(21));
+                                markChildren.Create(styleChildren.Current, runtime.GetAtomizedName(267), runtime.GetAtomizedName(21));
                                 if (markChildren.MoveNext())
                                 {
                                     separatorStyled = true;
@@ -128,7 +128,7 @@ public static partial class WordprocessingConverter2Oox
         // Warns once at most, however many footnote styles match.
         if (separatorStyled)
         {
-            n.SendMessage(XsltFunctions.OuterXml(n.TextRtfConstruction("translation.odf2oox.footnoteContinuationSeparator", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl")));
+            runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.footnoteContinuationSeparator", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl")));
         }
         // Closes the attribute list of the continuation note opened above. No attribute may be
         // added to that note after this call.
@@ -161,11 +161,11 @@ public static partial class WordprocessingConverter2Oox
         output.WriteEndElementUnchecked("w", "p", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElementUnchecked("w", "footnote", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // When content.xml is missing, only the two separator notes are written.
-        XPathNavigator contentDocument = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
+        XPathNavigator contentDocument = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
         if (contentDocument != null)
         {
             int noteNumber = 0;
-            IList<XPathNavigator> notes = ListFootnotes(n, contentDocument, "");
+            IList<XPathNavigator> notes = ListFootnotes(runtime, contentDocument, "");
             for (int noteIndex = 0; noteIndex < notes.Count; noteIndex++)
             {
                 XPathNavigator note = notes[noteIndex];
@@ -180,25 +180,25 @@ public static partial class WordprocessingConverter2Oox
                 output.WriteStartAttributeUnchecked("w", "id", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(noteNumber) + 1));
                 output.WriteEndAttributeUnchecked();
-                noteBodies.Create(note, n.GetAtomizedName(106), n.GetAtomizedName(21));
+                noteBodies.Create(note, runtime.GetAtomizedName(106), runtime.GetAtomizedName(21));
                 // A note may have several bodies. The break stops after the first body that has a
                 // matching descendant, so each note sends this warning at most once.
                 while (noteBodies.MoveNext())
                 {
-                    listDescendants.Create(noteBodies.Current, n.GetNameFilter(14), true);
+                    listDescendants.Create(noteBodies.Current, runtime.GetNameFilter(14), true);
                     if (listDescendants.MoveNext())
                     {
-                        n.SendMessage(XsltFunctions.OuterXml(n.TextRtfConstruction("translation.odf2oox.noteInList", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl")));
+                        runtime.SendMessage(XsltFunctions.OuterXml(runtime.TextRtfConstruction("translation.odf2oox.noteInList", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl")));
                         break;
                     }
                 }
                 // A 1-based position among the note's body children, passed on as an XPath number.
                 int bodyPosition = 0;
-                noteBodyItems.Create(note, n.GetAtomizedName(106), n.GetAtomizedName(21));
+                noteBodyItems.Create(note, runtime.GetAtomizedName(106), runtime.GetAtomizedName(21));
                 while (noteBodyItems.MoveNext())
                 {
                     bodyPosition = bodyPosition + 1;
-                    ApplyDefaultTemplates(n, noteBodyItems.Current, XsltConvert.ToDouble(bodyPosition));
+                    ApplyDefaultTemplates(runtime, noteBodyItems.Current, XsltConvert.ToDouble(bodyPosition));
                 }
                 output.WriteEndElement();
             }
@@ -209,22 +209,22 @@ public static partial class WordprocessingConverter2Oox
     /// Writes w:footnotePr for renderXsl. wide is a node list; its first node whose value is "yes"
     /// adds the footnote id 0 and id 1 entries.
     /// </summary>
-    private static void WriteFootnoteProperties(XmlQueryRuntime n, XPathNavigator renderXsl, IList<XPathNavigator> wide)
+    private static void WriteFootnoteProperties(XmlQueryRuntime runtime, XPathNavigator renderXsl, IList<XPathNavigator> wide)
     {
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         XPathNavigator ancestorAttribute = null;
         XPathNavigator attribute = null;
         XmlQueryNodeSequence formatSequence = null;
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "footnotePr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         bool inSection = false;
         // A matching ancestor whose attribute equals "section" forces section-level defaults
         // below. The same ancestor test is repeated before numStart and before numRestart.
-        ancestors.Create(renderXsl, n.GetNameFilter(5), false);
+        ancestors.Create(renderXsl, runtime.GetNameFilter(5), false);
         while (ancestors.MoveNext())
         {
             ancestorAttribute = SyncToNavigator(ancestorAttribute, ancestors.Current);
-            if (ancestorAttribute.MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(ancestorAttribute.Value, "section"))
+            if (ancestorAttribute.MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(ancestorAttribute.Value, "section"))
             {
                 inSection = true;
                 break;
@@ -244,21 +244,21 @@ public static partial class WordprocessingConverter2Oox
         else
         {
             attribute = SyncToNavigator(attribute, renderXsl);
-            if (attribute.MoveToAttribute(n.GetAtomizedName(275), n.GetAtomizedName(21)))
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(275), runtime.GetAtomizedName(21)))
             {
                 output.StartElementContentUnchecked();
                 output.WriteStartElementUnchecked("w", "pos", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 attribute = SyncToNavigator(attribute, renderXsl);
                 // Only the value "text" maps to beneathText. Any other value maps to pageBottom.
-                output.WriteStringUnchecked((attribute.MoveToAttribute(n.GetAtomizedName(275), n.GetAtomizedName(21)) && string.Equals(attribute.Value, "text")) ? ("beneathText") : ("pageBottom"));
+                output.WriteStringUnchecked((attribute.MoveToAttribute(runtime.GetAtomizedName(275), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, "text")) ? ("beneathText") : ("pageBottom"));
                 output.WriteEndAttributeUnchecked();
                 output.StartElementContentUnchecked();
                 output.WriteEndElementUnchecked("w", "pos", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             }
         }
         attribute = SyncToNavigator(attribute, renderXsl);
-        if (attribute.MoveToAttribute(n.GetAtomizedName(175), n.GetAtomizedName(8)))
+        if (attribute.MoveToAttribute(runtime.GetAtomizedName(175), runtime.GetAtomizedName(8)))
         {
             output.WriteStartElement("w", "numFmt", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -266,23 +266,23 @@ public static partial class WordprocessingConverter2Oox
             // the w:val text.
             formatSequence = XmlQueryNodeSequence.CreateOrReuse(formatSequence);
             attribute = SyncToNavigator(attribute, renderXsl);
-            if (attribute.MoveToAttribute(n.GetAtomizedName(175), n.GetAtomizedName(8)))
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(175), runtime.GetAtomizedName(8)))
             {
                 formatSequence.AddClone(attribute);
             }
-            WriteNumberFormat(n, formatSequence);
+            WriteNumberFormat(runtime, formatSequence);
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
         attribute = SyncToNavigator(attribute, renderXsl);
-        if (attribute.MoveToAttribute(n.GetAtomizedName(57), n.GetAtomizedName(21)))
+        if (attribute.MoveToAttribute(runtime.GetAtomizedName(57), runtime.GetAtomizedName(21)))
         {
             inSection = false;
-            ancestors.Create(renderXsl, n.GetNameFilter(5), false);
+            ancestors.Create(renderXsl, runtime.GetNameFilter(5), false);
             while (ancestors.MoveNext())
             {
                 ancestorAttribute = SyncToNavigator(ancestorAttribute, ancestors.Current);
-                if (ancestorAttribute.MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(ancestorAttribute.Value, "section"))
+                if (ancestorAttribute.MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(ancestorAttribute.Value, "section"))
                 {
                     inSection = true;
                     break;
@@ -292,7 +292,7 @@ public static partial class WordprocessingConverter2Oox
             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             attribute = SyncToNavigator(attribute, renderXsl);
             // The attribute is known to exist here, so the empty fallback is not taken.
-            string startValue = attribute.MoveToAttribute(n.GetAtomizedName(57), n.GetAtomizedName(21)) ? (attribute.Value) : ("");
+            string startValue = attribute.MoveToAttribute(runtime.GetAtomizedName(57), runtime.GetAtomizedName(21)) ? (attribute.Value) : ("");
             // Outside a section the start value is converted to a number and increased by one. For
             // example, "0" becomes "1". A value that does not parse becomes NaN and is written as
             // "NaN". Inside a section the value is copied unchanged.
@@ -308,11 +308,11 @@ public static partial class WordprocessingConverter2Oox
             output.WriteEndElement();
         }
         inSection = false;
-        ancestors.Create(renderXsl, n.GetNameFilter(5), false);
+        ancestors.Create(renderXsl, runtime.GetNameFilter(5), false);
         while (ancestors.MoveNext())
         {
             ancestorAttribute = SyncToNavigator(ancestorAttribute, ancestors.Current);
-            if (ancestorAttribute.MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(ancestorAttribute.Value, "section"))
+            if (ancestorAttribute.MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(ancestorAttribute.Value, "section"))
             {
                 inSection = true;
                 break;
@@ -331,21 +331,21 @@ public static partial class WordprocessingConverter2Oox
         else
         {
             attribute = SyncToNavigator(attribute, renderXsl);
-            if (attribute.MoveToAttribute(n.GetAtomizedName(263), n.GetAtomizedName(21)))
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(263), runtime.GetAtomizedName(21)))
             {
                 output.WriteStartElement("w", "numRestart", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 attribute = SyncToNavigator(attribute, renderXsl);
                 // "page" maps to eachPage and "chapter" maps to eachSect. Any other value,
                 // including empty, maps to continuous.
-                if (attribute.MoveToAttribute(n.GetAtomizedName(263), n.GetAtomizedName(21)) && string.Equals(attribute.Value, "page"))
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(263), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, "page"))
                 {
                     output.WriteStringUnchecked("eachPage");
                 }
                 else
                 {
                     attribute = SyncToNavigator(attribute, renderXsl);
-                    if (attribute.MoveToAttribute(n.GetAtomizedName(263), n.GetAtomizedName(21)) && string.Equals(attribute.Value, "chapter"))
+                    if (attribute.MoveToAttribute(runtime.GetAtomizedName(263), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, "chapter"))
                     {
                         output.WriteStringUnchecked("eachSect");
                     }
@@ -385,14 +385,14 @@ public static partial class WordprocessingConverter2Oox
     /// Writes a footnote reference only when renderXsl has no ancestor matching the name filter.
     /// Otherwise nothing is written.
     /// </summary>
-    private static void WriteFootnoteReference(XmlQueryRuntime n, XPathNavigator renderXsl)
+    private static void WriteFootnoteReference(XmlQueryRuntime runtime, XPathNavigator renderXsl)
     {
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         XmlQueryNodeSequence idSequence = null;
         XPathNavigator attribute = null;
         ElementContentIterator citations = default(ElementContentIterator);
-        XmlQueryOutput output = n.Output;
-        ancestors.Create(renderXsl, n.GetNameFilter(8), false);
+        XmlQueryOutput output = runtime.Output;
+        ancestors.Create(renderXsl, runtime.GetNameFilter(8), false);
         if (!ancestors.MoveNext())
         {
             output.WriteStartElement("w", "footnoteReference", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -401,20 +401,20 @@ public static partial class WordprocessingConverter2Oox
             attribute = SyncToNavigator(attribute, renderXsl);
             // WriteNoteReferenceId receives the attribute as a sequence, and an empty sequence when the attribute is
             // absent. It writes the id text.
-            if (attribute.MoveToAttribute(n.GetAtomizedName(48), n.GetAtomizedName(21)))
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(48), runtime.GetAtomizedName(21)))
             {
                 idSequence.AddClone(attribute);
             }
-            WriteNoteReferenceId(n, renderXsl, renderXsl, idSequence);
+            WriteNoteReferenceId(runtime, renderXsl, renderXsl, idSequence);
             output.WriteEndAttributeUnchecked();
             // customMarkFollows must be written before the element is closed, because attributes
             // cannot follow content or an end tag.
             bool customMark = false;
-            citations.Create(renderXsl, n.GetAtomizedName(264), n.GetAtomizedName(21));
+            citations.Create(renderXsl, runtime.GetAtomizedName(264), runtime.GetAtomizedName(21));
             while (citations.MoveNext())
             {
                 attribute = SyncToNavigator(attribute, citations.Current);
-                if (attribute.MoveToAttribute(n.GetAtomizedName(265), n.GetAtomizedName(21)))
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(265), runtime.GetAtomizedName(21)))
                 {
                     customMark = true;
                     break;
@@ -431,11 +431,11 @@ public static partial class WordprocessingConverter2Oox
             // The same test is repeated because the first result is not kept. The text must come
             // after the reference element is closed, so that w:t is written as a sibling of the
             // reference and not inside it.
-            citations.Create(renderXsl, n.GetAtomizedName(264), n.GetAtomizedName(21));
+            citations.Create(renderXsl, runtime.GetAtomizedName(264), runtime.GetAtomizedName(21));
             while (citations.MoveNext())
             {
                 attribute = SyncToNavigator(attribute, citations.Current);
-                if (attribute.MoveToAttribute(n.GetAtomizedName(265), n.GetAtomizedName(21)))
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(265), runtime.GetAtomizedName(21)))
                 {
                     customMark = true;
                     break;
@@ -447,7 +447,7 @@ public static partial class WordprocessingConverter2Oox
                 output.StartElementContentUnchecked();
                 // Writes the value of the first citation child, which is not necessarily the child
                 // that had the attribute tested above.
-                citations.Create(renderXsl, n.GetAtomizedName(264), n.GetAtomizedName(21));
+                citations.Create(renderXsl, runtime.GetAtomizedName(264), runtime.GetAtomizedName(21));
                 output.WriteStringUnchecked((citations.MoveNext()) ? (citations.Current.Value) : (""));
                 output.WriteEndElement();
             }
@@ -457,62 +457,62 @@ public static partial class WordprocessingConverter2Oox
     /// Writes the relationships entries for the footnotes part. Candidates from z go to WriteHyperlinkRelationships first,
     /// then candidates from l go to WriteImageRelationships; the order of the entries follows that sequence.
     /// </summary>
-    private static void WriteFootnotesRelationships(XmlQueryRuntime n)
+    private static void WriteFootnotesRelationships(XmlQueryRuntime runtime)
     {
         XmlQueryNodeSequence firstNotes = null;
         AncestorDocOrderIterator ancestors = default(AncestorDocOrderIterator);
         XPathNavigator ancestorAttribute = null;
         XmlQueryNodeSequence secondNotes = null;
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("", "Relationships", "http://schemas.openxmlformats.org/package/2006/relationships");
         // Declared on the root so that output nested below can use the w prefix.
         output.WriteNamespaceDeclaration("w", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        XPathNavigator contentDocument = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
+        XPathNavigator contentDocument = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-footnotes.xsl");
         if (contentDocument != null)
         {
             firstNotes = XmlQueryNodeSequence.CreateOrReuse(firstNotes);
-            IList<XPathNavigator> firstCandidates = ListHyperlinks(n, contentDocument, "");
+            IList<XPathNavigator> firstCandidates = ListHyperlinks(runtime, contentDocument, "");
             for (int candidateIndex = 0; candidateIndex < firstCandidates.Count; candidateIndex++)
             {
                 XPathNavigator candidate = firstCandidates[candidateIndex];
                 // A candidate is kept only when some matching ancestor has an attribute equal to
                 // "footnote". The break adds each candidate at most once.
-                ancestors.Create(candidate, n.GetNameFilter(12), false);
+                ancestors.Create(candidate, runtime.GetNameFilter(12), false);
                 while (ancestors.MoveNext())
                 {
                     ancestorAttribute = SyncToNavigator(ancestorAttribute, ancestors.Current);
-                    if (ancestorAttribute.MoveToAttribute(n.GetAtomizedName(48), n.GetAtomizedName(21)) && string.Equals(ancestorAttribute.Value, "footnote"))
+                    if (ancestorAttribute.MoveToAttribute(runtime.GetAtomizedName(48), runtime.GetAtomizedName(21)) && string.Equals(ancestorAttribute.Value, "footnote"))
                     {
                         firstNotes.AddClone(candidate);
                         break;
                     }
                 }
             }
-            WriteHyperlinkRelationships(n, firstNotes);
+            WriteHyperlinkRelationships(runtime, firstNotes);
             secondNotes = XmlQueryNodeSequence.CreateOrReuse(secondNotes);
-            IList<XPathNavigator> secondCandidates = ListLinkedImages(n, contentDocument, "");
+            IList<XPathNavigator> secondCandidates = ListLinkedImages(runtime, contentDocument, "");
             for (int candidateIndex = 0; candidateIndex < secondCandidates.Count; candidateIndex++)
             {
                 XPathNavigator candidate = secondCandidates[candidateIndex];
-                ancestors.Create(candidate, n.GetNameFilter(12), false);
+                ancestors.Create(candidate, runtime.GetNameFilter(12), false);
                 while (ancestors.MoveNext())
                 {
                     ancestorAttribute = SyncToNavigator(ancestorAttribute, ancestors.Current);
-                    if (ancestorAttribute.MoveToAttribute(n.GetAtomizedName(48), n.GetAtomizedName(21)) && string.Equals(ancestorAttribute.Value, "footnote"))
+                    if (ancestorAttribute.MoveToAttribute(runtime.GetAtomizedName(48), runtime.GetAtomizedName(21)) && string.Equals(ancestorAttribute.Value, "footnote"))
                     {
                         secondNotes.AddClone(candidate);
                         break;
                     }
                 }
             }
-            WriteImageRelationships(n, secondNotes);
+            WriteImageRelationships(runtime, secondNotes);
         }
         output.WriteEndElement();
     }
     /// <summary>
     /// Writes one w:abstractNum for list style t.
     /// </summary>
-    private static void WriteListStyleAbstractNumbering(XmlQueryRuntime n, XPathNavigator t, double offset)
+    private static void WriteListStyleAbstractNumbering(XmlQueryRuntime runtime, XPathNavigator t, double offset)
     {
         PrecedingSiblingDocOrderIterator precedingSiblings = default(PrecedingSiblingDocOrderIterator);
         UnionIterator outerUnion = default(UnionIterator);
@@ -520,7 +520,7 @@ public static partial class WordprocessingConverter2Oox
         ElementContentIterator firstChildren = default(ElementContentIterator);
         ElementContentIterator secondChildren = default(ElementContentIterator);
         ElementContentIterator thirdChildren = default(ElementContentIterator);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "abstractNum", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // The namespaces are declared once on this element so that levels written by WriteListStyleLevel can use
         // these prefixes without redeclaring them.
@@ -532,7 +532,7 @@ public static partial class WordprocessingConverter2Oox
         output.WriteNamespaceDeclaration("v", "urn:schemas-microsoft-com:vml");
         output.WriteStartAttributeUnchecked("w", "abstractNumId", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         int precedingCount = 0;
-        precedingSiblings.Create(t, n.GetNameFilter(13));
+        precedingSiblings.Create(t, runtime.GetNameFilter(13));
         while (precedingSiblings.MoveNext())
         {
             precedingCount = precedingCount + 1;
@@ -545,9 +545,9 @@ public static partial class WordprocessingConverter2Oox
         // Two nested union iterators merge three child sets of t in document order and drop
         // duplicates. The inner union merges the first two sets, and the outer union adds the
         // third.
-        outerUnion.Create(n);
-        innerUnion.Create(n);
-        firstChildren.Create(t, n.GetAtomizedName(276), n.GetAtomizedName(21));
+        outerUnion.Create(runtime);
+        innerUnion.Create(runtime);
+        firstChildren.Create(t, runtime.GetAtomizedName(276), runtime.GetAtomizedName(21));
         bool firstLeftRequest = true;
         bool needLeftNode = true;
         XPathNavigator outerInput = null;
@@ -577,7 +577,7 @@ public static partial class WordprocessingConverter2Oox
                             searching = false;
                             break;
                         case SetIteratorResult.InitRightIterator:
-                            secondChildren.Create(t, n.GetAtomizedName(277), n.GetAtomizedName(21));
+                            secondChildren.Create(t, runtime.GetAtomizedName(277), runtime.GetAtomizedName(21));
                             innerInput = secondChildren.MoveNext() ? secondChildren.Current : null;
                             break;
                         case SetIteratorResult.NeedLeftNode:
@@ -604,7 +604,7 @@ public static partial class WordprocessingConverter2Oox
                     needLeftNode = true;
                     break;
                 case SetIteratorResult.InitRightIterator:
-                    thirdChildren.Create(t, n.GetAtomizedName(51), n.GetAtomizedName(21));
+                    thirdChildren.Create(t, runtime.GetAtomizedName(51), runtime.GetAtomizedName(21));
                     outerInput = thirdChildren.MoveNext() ? thirdChildren.Current : null;
                     break;
                 case SetIteratorResult.NeedRightNode:
@@ -613,7 +613,7 @@ public static partial class WordprocessingConverter2Oox
                 default:
                     // Each merged node is written once, in document order. Passing null back tells
                     // the outer union to produce its next node.
-                    WriteListStyleLevel(n, outerUnion.Current);
+                    WriteListStyleLevel(runtime, outerUnion.Current);
                     outerInput = null;
                     break;
             }

@@ -1,23 +1,23 @@
 public static partial class WordprocessingConverter2Oox {
 
     // Functions
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> FirstMasterPages(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> FirstMasterPages(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator children = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         // Slot 7 is checked before any work, so styles.xml is opened and walked at most once per
         // transform run; later calls return the cached list.
-        if (!n.IsGlobalComputed(7)) {
+        if (!runtime.IsGlobalComputed(7)) {
             sequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(sequence);
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-sections.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-sections.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(5), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    parents.Create(roots.Current, n.GetAtomizedName(6), n.GetAtomizedName(1));
+                    parents.Create(roots.Current, runtime.GetAtomizedName(6), runtime.GetAtomizedName(1));
                     while (parents.MoveNext()) {
                         int position = 0;
-                        children.Create(parents.Current, n.GetAtomizedName(7), n.GetAtomizedName(8));
+                        children.Create(parents.Current, runtime.GetAtomizedName(7), runtime.GetAtomizedName(8));
                         while (children.MoveNext()) {
                             position++;
                             // Only the first matching child per parent is kept; the loop stops at
@@ -33,64 +33,64 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
             }
-            n.SetGlobalValue(7, sequence);
+            runtime.SetGlobalValue(7, sequence);
         }
         // Each global slot is filled once per run by the branch above; this slot holds, for every
         // parent found, at most its first matching child, so the list is empty rather than null
         // when styles.xml cannot be loaded.
-        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(7)));
+        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(runtime.GetGlobalValue(7)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> OooConfigurationSettings(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> OooConfigurationSettings(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator items = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator attribute = default(System.Xml.XPath.XPathNavigator);
-        if (!n.IsGlobalComputed(8)) {
+        if (!runtime.IsGlobalComputed(8)) {
             sequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(sequence);
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-settings.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("settings.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-settings.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(9), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(9), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    parents.Create(roots.Current, n.GetAtomizedName(10), n.GetAtomizedName(1));
+                    parents.Create(roots.Current, runtime.GetAtomizedName(10), runtime.GetAtomizedName(1));
                     while (parents.MoveNext()) {
-                        items.Create(parents.Current, n.GetAtomizedName(11), n.GetAtomizedName(12));
+                        items.Create(parents.Current, runtime.GetAtomizedName(11), runtime.GetAtomizedName(12));
                         while (items.MoveNext()) {
                             attribute = SyncToNavigator(attribute, items.Current);
                             // Only items whose name attribute equals "ooo:configuration-settings"
                             // are kept; a missing attribute skips the item rather than failing.
-                            if (attribute.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(12)) && string.Equals(attribute.Value, "ooo:configuration-settings")) {
+                            if (attribute.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(12)) && string.Equals(attribute.Value, "ooo:configuration-settings")) {
                                 sequence.AddClone(items.Current);
                             }
                         }
                     }
                 }
             }
-            n.SetGlobalValue(8, sequence);
+            runtime.SetGlobalValue(8, sequence);
         }
-        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(8)));
+        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(runtime.GetGlobalValue(8)));
     }
 
-    private static bool IsLoadReadonly(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static bool IsLoadReadonly(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.ElementContentIterator items = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.XPath.XPathNavigator nameAttribute = default(System.Xml.XPath.XPathNavigator);
         System.Xml.XPath.XPathNavigator typeAttribute = default(System.Xml.XPath.XPathNavigator);
-        if (!n.IsGlobalComputed(9)) {
+        if (!runtime.IsGlobalComputed(9)) {
             bool result = false;
-            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> settings = OooConfigurationSettings(n);
+            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> settings = OooConfigurationSettings(runtime);
             // The loop ends at the first settings node that yields a match, so later
             // configuration-settings blocks are not searched once a true value is found.
             for (int index = 0; index < settings.Count && !result; index++) {
-                items.Create(settings[index], n.GetAtomizedName(14), n.GetAtomizedName(12));
+                items.Create(settings[index], runtime.GetAtomizedName(14), runtime.GetAtomizedName(12));
                 while (items.MoveNext()) {
                     nameAttribute = SyncToNavigator(nameAttribute, items.Current);
-                    if (nameAttribute.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(12)) && string.Equals(nameAttribute.Value, "LoadReadonly")) {
+                    if (nameAttribute.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(12)) && string.Equals(nameAttribute.Value, "LoadReadonly")) {
                         typeAttribute = SyncToNavigator(typeAttribute, items.Current);
                         // The flag is true only when the item is typed "boolean" and its text is
                         // exactly "true"; "True", "1" or a missing type attribute all leave it
                         // false.
-                        if (typeAttribute.MoveToAttribute(n.GetAtomizedName(15), n.GetAtomizedName(12)) && string.Equals(typeAttribute.Value, "boolean") && string.Equals(items.Current.Value, "true")) {
+                        if (typeAttribute.MoveToAttribute(runtime.GetAtomizedName(15), runtime.GetAtomizedName(12)) && string.Equals(typeAttribute.Value, "boolean") && string.Equals(items.Current.Value, "true")) {
                             result = true;
                             break;
                         }
@@ -99,51 +99,51 @@ public static partial class WordprocessingConverter2Oox {
             }
             // False is cached when settings.xml is missing or holds no matching item, so a missing
             // file reads the same as an explicit false.
-            n.SetGlobalValue(9, result);
+            runtime.SetGlobalValue(9, result);
         }
-        return ((bool)(n.GetGlobalValue(9)));
+        return ((bool)(runtime.GetGlobalValue(9)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MetaLanguages(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> MetaLanguages(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator children = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-        if (!n.IsGlobalComputed(10)) {
+        if (!runtime.IsGlobalComputed(10)) {
             sequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(sequence);
             // The items are read from meta.xml, even though the base URI named here is that of the
             // styles stylesheet; only the file name decides which part is loaded.
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("meta.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(0), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(0), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    parents.Create(roots.Current, n.GetAtomizedName(2), n.GetAtomizedName(1));
+                    parents.Create(roots.Current, runtime.GetAtomizedName(2), runtime.GetAtomizedName(1));
                     while (parents.MoveNext()) {
-                        children.Create(parents.Current, n.GetAtomizedName(16), n.GetAtomizedName(17));
+                        children.Create(parents.Current, runtime.GetAtomizedName(16), runtime.GetAtomizedName(17));
                         while (children.MoveNext()) {
                             sequence.AddClone(children.Current);
                         }
                     }
                 }
             }
-            n.SetGlobalValue(10, sequence);
+            runtime.SetGlobalValue(10, sequence);
         }
-        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(10)));
+        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(runtime.GetGlobalValue(10)));
     }
 
-    private static double automaticListStylesCount(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static double automaticListStylesCount(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator styles = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-        if (!n.IsGlobalComputed(11)) {
+        if (!runtime.IsGlobalComputed(11)) {
             int count = 0;
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(18), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    parents.Create(roots.Current, n.GetAtomizedName(19), n.GetAtomizedName(1));
+                    parents.Create(roots.Current, runtime.GetAtomizedName(19), runtime.GetAtomizedName(1));
                     while (parents.MoveNext()) {
-                        styles.Create(parents.Current, n.GetAtomizedName(20), n.GetAtomizedName(21));
+                        styles.Create(parents.Current, runtime.GetAtomizedName(20), runtime.GetAtomizedName(21));
                         while (styles.MoveNext()) {
                             count++;
                         }
@@ -152,32 +152,32 @@ public static partial class WordprocessingConverter2Oox {
             }
             // The count is stored as a double because the stylesheet reads it as an XPath number;
             // an absent content.xml stores 0.
-            n.SetGlobalValue(11, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(count));
+            runtime.SetGlobalValue(11, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(count));
         }
-        return ((double)(n.GetGlobalValue(11)));
+        return ((double)(runtime.GetGlobalValue(11)));
     }
 
-    private static double stylesListStyleCount(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static double stylesListStyleCount(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence nodes = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator styles = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-        if (!n.IsGlobalComputed(12)) {
+        if (!runtime.IsGlobalComputed(12)) {
             nodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nodes);
             // The same styles.xml is walked twice, once under each parent name, and both passes
             // feed one sequence; a parent name with no match adds nothing.
             foreach (int parentName in new int[] { 22, 19 }) {
-                System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+                System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
                 // A missing styles.xml skips that pass instead of stopping, so the count falls to
                 // zero when the file cannot be loaded.
                 if (document == null) {
                     continue;
                 }
-                roots.Create(document, n.GetAtomizedName(5), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    parents.Create(roots.Current, n.GetAtomizedName(parentName), n.GetAtomizedName(1));
+                    parents.Create(roots.Current, runtime.GetAtomizedName(parentName), runtime.GetAtomizedName(1));
                     while (parents.MoveNext()) {
-                        styles.Create(parents.Current, n.GetAtomizedName(20), n.GetAtomizedName(21));
+                        styles.Create(parents.Current, runtime.GetAtomizedName(20), runtime.GetAtomizedName(21));
                         while (styles.MoveNext()) {
                             nodes.AddClone(styles.Current);
                         }
@@ -187,25 +187,25 @@ public static partial class WordprocessingConverter2Oox {
             // Nodes gathered in both passes are merged and duplicates dropped before counting, so
             // a style reachable under both parents counts once. Three styles under one parent and
             // two under the other with one shared give four.
-            int count = n.DocOrderDistinct(nodes).Count;
-            n.SetGlobalValue(12, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(count));
+            int count = runtime.DocOrderDistinct(nodes).Count;
+            runtime.SetGlobalValue(12, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(count));
         }
-        return ((double)(n.GetGlobalValue(12)));
+        return ((double)(runtime.GetGlobalValue(12)));
     }
 
-    private static double stylesListOfficeStyleCount(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static double stylesListOfficeStyleCount(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator parents = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator styles = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-        if (!n.IsGlobalComputed(13)) {
+        if (!runtime.IsGlobalComputed(13)) {
             int count = 0;
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(5), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    parents.Create(roots.Current, n.GetAtomizedName(22), n.GetAtomizedName(1));
+                    parents.Create(roots.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
                     while (parents.MoveNext()) {
-                        styles.Create(parents.Current, n.GetAtomizedName(20), n.GetAtomizedName(21));
+                        styles.Create(parents.Current, runtime.GetAtomizedName(20), runtime.GetAtomizedName(21));
                         while (styles.MoveNext()) {
                             count++;
                         }
@@ -214,63 +214,63 @@ public static partial class WordprocessingConverter2Oox {
             }
             // Unlike the merged count above, this counts only styles under one parent name, with
             // no duplicate removal, and gives 0 when styles.xml is absent.
-            n.SetGlobalValue(13, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(count));
+            runtime.SetGlobalValue(13, System.Xml.Xsl.Runtime.XsltConvert.ToDouble(count));
         }
-        return ((double)(n.GetGlobalValue(13)));
+        return ((double)(runtime.GetGlobalValue(13)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> body(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> body(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator bodies = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-        if (!n.IsGlobalComputed(14)) {
+        if (!runtime.IsGlobalComputed(14)) {
             sequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(sequence);
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(18), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    bodies.Create(roots.Current, n.GetAtomizedName(23), n.GetAtomizedName(1));
+                    bodies.Create(roots.Current, runtime.GetAtomizedName(23), runtime.GetAtomizedName(1));
                     while (bodies.MoveNext()) {
                         sequence.AddClone(bodies.Current);
                     }
                 }
             }
-            n.SetGlobalValue(14, sequence);
+            runtime.SetGlobalValue(14, sequence);
         }
-        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(14)));
+        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(runtime.GetGlobalValue(14)));
     }
 
-    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ProtectedSections(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ProtectedSections(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence sequence = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator roots = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator bodies = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.DescendantIterator descendants = default(System.Xml.Xsl.Runtime.DescendantIterator);
         System.Xml.XPath.XPathNavigator attribute = default(System.Xml.XPath.XPathNavigator);
-        if (!n.IsGlobalComputed(15)) {
+        if (!runtime.IsGlobalComputed(15)) {
             sequence = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(sequence);
-            System.Xml.XPath.XPathNavigator document = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
+            System.Xml.XPath.XPathNavigator document = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl");
             if (document != null) {
-                roots.Create(document, n.GetAtomizedName(18), n.GetAtomizedName(1));
+                roots.Create(document, runtime.GetAtomizedName(18), runtime.GetAtomizedName(1));
                 while (roots.MoveNext()) {
-                    bodies.Create(roots.Current, n.GetAtomizedName(23), n.GetAtomizedName(1));
+                    bodies.Create(roots.Current, runtime.GetAtomizedName(23), runtime.GetAtomizedName(1));
                     while (bodies.MoveNext()) {
                         // Every descendant of the body is tested, not only direct children, so
                         // matching nodes at any depth are collected in document order.
-                        descendants.Create(bodies.Current, n.GetNameFilter(0), false);
+                        descendants.Create(bodies.Current, runtime.GetNameFilter(0), false);
                         while (descendants.MoveNext()) {
                             attribute = SyncToNavigator(attribute, descendants.Current);
                             // A node is kept only when the attribute text is exactly "true"; other
                             // spellings and nodes without the attribute are skipped.
-                            if (attribute.MoveToAttribute(n.GetAtomizedName(25), n.GetAtomizedName(21)) && string.Equals(attribute.Value, "true")) {
+                            if (attribute.MoveToAttribute(runtime.GetAtomizedName(25), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, "true")) {
                                 sequence.AddClone(descendants.Current);
                             }
                         }
                     }
                 }
             }
-            n.SetGlobalValue(15, sequence);
+            runtime.SetGlobalValue(15, sequence);
         }
-        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(n.GetGlobalValue(15)));
+        return ((System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator>)(runtime.GetGlobalValue(15)));
     }
 
     private static System.Xml.XPath.XPathNavigator tocCount(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
@@ -293,21 +293,21 @@ public static partial class WordprocessingConverter2Oox {
         return ((System.Xml.XPath.XPathNavigator)(n.GetGlobalValue(16)));
     }
 
-    private static string firstParaId(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
+    private static string firstParaId(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence nodes = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.ElementContentIterator sections = default(System.Xml.Xsl.Runtime.ElementContentIterator);
         System.Xml.Xsl.Runtime.ElementContentIterator paragraphs = default(System.Xml.Xsl.Runtime.ElementContentIterator);
-        if (!n.IsGlobalComputed(17)) {
+        if (!runtime.IsGlobalComputed(17)) {
             nodes = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(nodes);
             // Both paragraph element names are gathered across all bodies before sorting, so the
             // result is whichever of the two kinds comes first in the document, not the first kind
             // listed here.
             foreach (int paragraphName in new int[] { 27, 28 }) {
-                System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> bodies = body(n);
+                System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> bodies = body(runtime);
                 for (int index = 0; index < bodies.Count; index++) {
-                    sections.Create(bodies[index], n.GetAtomizedName(26), n.GetAtomizedName(1));
+                    sections.Create(bodies[index], runtime.GetAtomizedName(26), runtime.GetAtomizedName(1));
                     while (sections.MoveNext()) {
-                        paragraphs.Create(sections.Current, n.GetAtomizedName(paragraphName), n.GetAtomizedName(21));
+                        paragraphs.Create(sections.Current, runtime.GetAtomizedName(paragraphName), runtime.GetAtomizedName(21));
                         while (paragraphs.MoveNext()) {
                             nodes.AddClone(paragraphs.Current);
                         }
@@ -316,92 +316,92 @@ public static partial class WordprocessingConverter2Oox {
             }
             // Sorting into document order here is what makes index 0 the earliest paragraph;
             // without it the first collected node would depend on the loop order above.
-            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ordered = n.DocOrderDistinct(nodes);
+            System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> ordered = runtime.DocOrderDistinct(nodes);
             string id = string.Empty;
             // With no paragraphs the empty string is cached, so callers must handle an empty
             // identifier.
             if (ordered.Count > 0) {
-                id = n.GenerateId(ordered[0]);
+                id = runtime.GenerateId(ordered[0]);
             }
-            n.SetGlobalValue(17, id);
+            runtime.SetGlobalValue(17, id);
         }
-        return ((string)(n.GetGlobalValue(17)));
+        return ((string)(runtime.GetGlobalValue(17)));
     }
 
-    private static System.Xml.XPath.XPathNavigator spaces(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(18) == false)) {
+    private static System.Xml.XPath.XPathNavigator spaces(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(18) == false)) {
             // The run of spaces is stored once as a text fragment, and its length is kept exactly
             // as written.
-            n.SetGlobalValue(18, n.TextRtfConstruction("                                       ", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+            runtime.SetGlobalValue(18, runtime.TextRtfConstruction("                                       ", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
         }
-        return ((System.Xml.XPath.XPathNavigator)(n.GetGlobalValue(18)));
+        return ((System.Xml.XPath.XPathNavigator)(runtime.GetGlobalValue(18)));
     }
 
-    private static System.Xml.XPath.XPathNavigator type(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(19) == false)) {
+    private static System.Xml.XPath.XPathNavigator type(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(19) == false)) {
             // The unit text is cached as a fragment built under the tables stylesheet's base URI.
-            n.SetGlobalValue(19, n.TextRtfConstruction("dxa", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-tables.xsl"));
+            runtime.SetGlobalValue(19, runtime.TextRtfConstruction("dxa", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-tables.xsl"));
         }
-        return ((System.Xml.XPath.XPathNavigator)(n.GetGlobalValue(19)));
+        return ((System.Xml.XPath.XPathNavigator)(runtime.GetGlobalValue(19)));
     }
 
-    private static double vt(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(20) == false)) {
+    private static double vt(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(20) == false)) {
             // Each of these slots registers the same decimal format separately. The cached double
             // is only what the registration returns, and the format itself is what later number
             // formatting relies on.
-            n.SetGlobalValue(20, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+            runtime.SetGlobalValue(20, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(20)));
+        return ((double)(runtime.GetGlobalValue(20)));
     }
 
-    private static double vu(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(21) == false)) {
-            n.SetGlobalValue(21, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double vu(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(21) == false)) {
+            runtime.SetGlobalValue(21, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(21)));
+        return ((double)(runtime.GetGlobalValue(21)));
     }
 
-    private static double vv(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(22) == false)) {
-            n.SetGlobalValue(22, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double vv(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(22) == false)) {
+            runtime.SetGlobalValue(22, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(22)));
+        return ((double)(runtime.GetGlobalValue(22)));
     }
 
-    private static double vw(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(23) == false)) {
-            n.SetGlobalValue(23, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double vw(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(23) == false)) {
+            runtime.SetGlobalValue(23, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(23)));
+        return ((double)(runtime.GetGlobalValue(23)));
     }
 
-    private static double vx(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(24) == false)) {
-            n.SetGlobalValue(24, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double vx(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(24) == false)) {
+            runtime.SetGlobalValue(24, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(24)));
+        return ((double)(runtime.GetGlobalValue(24)));
     }
 
-    private static double vy(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(25) == false)) {
-            n.SetGlobalValue(25, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double vy(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(25) == false)) {
+            runtime.SetGlobalValue(25, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(25)));
+        return ((double)(runtime.GetGlobalValue(25)));
     }
 
-    private static double vz(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(26) == false)) {
-            n.SetGlobalValue(26, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double vz(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(26) == false)) {
+            runtime.SetGlobalValue(26, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(26)));
+        return ((double)(runtime.GetGlobalValue(26)));
     }
 
-    private static double wa(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        if ((n.IsGlobalComputed(27) == false)) {
-            n.SetGlobalValue(27, n.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
+    private static double wa(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        if ((runtime.IsGlobalComputed(27) == false)) {
+            runtime.SetGlobalValue(27, runtime.XsltFunctions.RegisterDecimalFormatter("#.###", "Infinity", "NaN", ".,%‰0#;-"));
         }
-        return ((double)(n.GetGlobalValue(27)));
+        return ((double)(runtime.GetGlobalValue(27)));
     }
 
     private static System.Collections.Generic.IList<System.Xml.XPath.XPathItem> outputFile(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {

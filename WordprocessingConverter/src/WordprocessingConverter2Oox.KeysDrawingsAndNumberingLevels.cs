@@ -373,18 +373,18 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the inner padding of a frame for one side ("left", "top", "right", "bottom"):
     /// fo:padding-side, else fo:padding, else "0cm".
     /// </summary>
-    private static void WriteFramePadding(XmlQueryRuntime n, IList<XPathNavigator> frameStyle, XPathNavigator side) {
-        XmlQueryOutput output = n.Output;
-        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:padding-", side.Value), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-        XPathNavigator sidePadding = n.EndRtfConstruction(out output);
+    private static void WriteFramePadding(XmlQueryRuntime runtime, IList<XPathNavigator> frameStyle, XPathNavigator side) {
+        XmlQueryOutput output = runtime.Output;
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(string.Concat("fo:padding-", side.Value), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        XPathNavigator sidePadding = runtime.EndRtfConstruction(out output);
         if (!string.Equals(sidePadding.Value, "")) {
             output.WriteString(sidePadding.Value);
             return;
         }
-        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        WriteStyleProperty(n, n.TextRtfConstruction("fo:padding", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-        XPathNavigator padding = n.EndRtfConstruction(out output);
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:padding", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        XPathNavigator padding = runtime.EndRtfConstruction(out output);
         output.WriteString(string.Equals(padding.Value, "") ? "0cm" : padding.Value);
     }
 
@@ -1391,8 +1391,8 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the Word number format for an ODF style:num-format: "1" decimal, "i"/"I" lower and
     /// upper roman, "a"/"A" lower and upper letter, "1st"-like ordinal; anything else decimal.
     /// </summary>
-    private static void WriteNumberFormat(XmlQueryRuntime n, IList<XPathNavigator> format) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteNumberFormat(XmlQueryRuntime runtime, IList<XPathNavigator> format) {
+        XmlQueryOutput output = runtime.Output;
         string value = format.Count > 0 ? format[0].Value : "";
         string word;
         switch (value) {
@@ -1410,8 +1410,8 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the paragraph properties of the separator paragraphs of the notes part: no space
     /// after and single line spacing.
     /// </summary>
-    private static void WriteSeparatorParagraphSpacing(XmlQueryRuntime n) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteSeparatorParagraphSpacing(XmlQueryRuntime runtime) {
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "spacing", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("w", "after", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStringUnchecked("0");
@@ -1438,17 +1438,17 @@ public static partial class WordprocessingConverter2Oox {
     /// paragraph style's own left and right margins are added to the level's. A paragraph in no
     /// list writes, for "indent", the w:ind of its style's margins and first-line indent (WriteParagraphIndentation).
     /// </summary>
-    private static void WriteListParagraphTabOrIndent(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level, XPathNavigator property) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteListParagraphTabOrIndent(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> level, XPathNavigator property) {
+        XmlQueryOutput output = runtime.Output;
         AncestorIterator lists = default(AncestorIterator);
-        lists.Create(context, n.GetNameFilter(14), false);
+        lists.Create(context, runtime.GetNameFilter(14), false);
         int depth = 0;
         string listStyleName = null;
         XPathNavigator attribute = null;
         while (lists.MoveNext()) {
             depth++;
             attribute = SyncToNavigator(attribute, lists.Current);
-            if (listStyleName == null && attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+            if (listStyleName == null && attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
                 listStyleName = attribute.Value;
             }
         }
@@ -1458,24 +1458,24 @@ public static partial class WordprocessingConverter2Oox {
         bool indented = false;
         IList<XPathNavigator> paragraphStyles = null;
         attribute = SyncToNavigator(attribute, context);
-        if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
-            paragraphStyles = LookupStyle(n, context, attribute.Value);
+        if (attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
+            paragraphStyles = LookupStyle(runtime, context, attribute.Value);
             string[] indentNames = { "fo:margin-left", "fo:margin-right", "fo:text-indent" };
             for (int index = 0; index < indentNames.Length; index++) {
-                n.StartRtfConstruction(baseUri, out output);
-                WriteStyleProperty(n, n.TextRtfConstruction(indentNames[index], baseUri), paragraphStyles);
-                string value = n.EndRtfConstruction(out output).Value;
+                runtime.StartRtfConstruction(baseUri, out output);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction(indentNames[index], baseUri), paragraphStyles);
+                string value = runtime.EndRtfConstruction(out output).Value;
                 if (!string.Equals(value, "")) {
                     indented = true;
                     if (index < margins.Length) {
-                        margins[index] = XsltConvert.ToString(System.Math.Round(((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 3) * 20d));
+                        margins[index] = XsltConvert.ToString(System.Math.Round(((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 3) * 20d));
                     }
                 }
             }
         }
         if (depth == 0 || listStyleName == null) {
             if (indented && paragraphStyles.Count > 0 && string.Equals(property.Value, "indent")) {
-                WriteParagraphIndentation(n, paragraphStyles[0]);
+                WriteParagraphIndentation(runtime, paragraphStyles[0]);
             }
             return;
         }
@@ -1483,34 +1483,34 @@ public static partial class WordprocessingConverter2Oox {
         string styleName = "";
         string outlineLevel = "";
         attribute = SyncToNavigator(attribute, context);
-        if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+        if (attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             styleName = attribute.Value;
-            foreach (XPathNavigator style in LookupAutomaticStyle(n, context, styleName)) {
+            foreach (XPathNavigator style in LookupAutomaticStyle(runtime, context, styleName)) {
                 XPathNavigator parent = SyncToNavigator(null, style);
-                if (parent.MoveToAttribute(n.GetAtomizedName(90), n.GetAtomizedName(8))) {
+                if (parent.MoveToAttribute(runtime.GetAtomizedName(90), runtime.GetAtomizedName(8))) {
                     parentStyleName.AddClone(parent);
                 }
                 XPathNavigator outline = SyncToNavigator(null, style);
-                if (outline.MoveToAttribute(n.GetAtomizedName(52), n.GetAtomizedName(8))) {
+                if (outline.MoveToAttribute(runtime.GetAtomizedName(52), runtime.GetAtomizedName(8))) {
                     outlineLevel = outline.Value;
                 }
             }
         }
         // The levels that the number shows, as WriteDisplayedLevels reads them from the list level.
-        n.StartRtfConstruction(baseUri, out output);
-        WriteDisplayedLevels(n, context, n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri), n.TextRtfConstruction(listStyleName, baseUri));
-        XPathNavigator displayedLevels = n.EndRtfConstruction(out output);
-        WriteTabOrIndentFromListLevel(n, context,
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteDisplayedLevels(runtime, context, runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri), runtime.TextRtfConstruction(listStyleName, baseUri));
+        XPathNavigator displayedLevels = runtime.EndRtfConstruction(out output);
+        WriteTabOrIndentFromListLevel(runtime, context,
             displayedLevels,
-            n.TextRtfConstruction("false", baseUri),
-            n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri),
-            n.TextRtfConstruction("0", baseUri),
-            n.TextRtfConstruction(margins[1], baseUri),
-            n.TextRtfConstruction(margins[0], baseUri),
-            n.TextRtfConstruction(listStyleName, baseUri),
-            n.TextRtfConstruction(outlineLevel, baseUri),
+            runtime.TextRtfConstruction("false", baseUri),
+            runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(depth - 1)), baseUri),
+            runtime.TextRtfConstruction("0", baseUri),
+            runtime.TextRtfConstruction(margins[1], baseUri),
+            runtime.TextRtfConstruction(margins[0], baseUri),
+            runtime.TextRtfConstruction(listStyleName, baseUri),
+            runtime.TextRtfConstruction(outlineLevel, baseUri),
             parentStyleName,
-            n.TextRtfConstruction(styleName, baseUri),
+            runtime.TextRtfConstruction(styleName, baseUri),
             property,
             level);
     }
@@ -1519,16 +1519,16 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the paragraph alignment w:jc from the paragraph's style (fo:text-align: start or
     /// left to "left", end or right to "right", center, justify to "both").
     /// </summary>
-    private static void WriteParagraphJustification(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteParagraphJustification(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator attribute = SyncToNavigator(null, context);
-        if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
-            foreach (XPathNavigator style in LookupAutomaticStyle(n, context, attribute.Value)) styles.AddClone(style);
+        if (attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
+            foreach (XPathNavigator style in LookupAutomaticStyle(runtime, context, attribute.Value)) styles.AddClone(style);
         }
-        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-        WriteStyleProperty(n, n.TextRtfConstruction("fo:text-align", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
-        string align = n.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:text-align", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"), styles);
+        string align = runtime.EndRtfConstruction(out output).Value;
         string justification;
         switch (align) {
             case "start": case "left": justification = "left"; break;
@@ -1553,24 +1553,24 @@ public static partial class WordprocessingConverter2Oox {
     /// properties element, from its fo:border-side or fo:border), then the width, spacing, colour
     /// and shadow through WriteBorderSizeColorAndShadow, with the side's own line width and padding.
     /// </summary>
-    private static void WriteBorderSideAttributes(XmlQueryRuntime n, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteBorderSideAttributes(XmlQueryRuntime runtime, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         string suffix = string.Equals(side, "middle") ? "" : string.Concat("-", side);
         string border = borderStr.Value;
         // Given the properties element rather than a border string, the side's own border is
         // used, else the common one.
         if (string.Equals(border, "")) {
-            n.StartRtfConstruction(baseUri, out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:border", suffix), baseUri), node);
-            border = n.EndRtfConstruction(out output).Value;
+            runtime.StartRtfConstruction(baseUri, out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(string.Concat("fo:border", suffix), baseUri), node);
+            border = runtime.EndRtfConstruction(out output).Value;
             if (string.Equals(border, "") && suffix.Length != 0) {
-                n.StartRtfConstruction(baseUri, out output);
-                WriteStyleProperty(n, n.TextRtfConstruction("fo:border", baseUri), node);
-                border = n.EndRtfConstruction(out output).Value;
+                runtime.StartRtfConstruction(baseUri, out output);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:border", baseUri), node);
+                border = runtime.EndRtfConstruction(out output).Value;
             }
         }
-        XPathNavigator borderText = n.TextRtfConstruction(border, baseUri);
+        XPathNavigator borderText = runtime.TextRtfConstruction(border, baseUri);
         string kind = "single";
         if (string.Equals(border, "none") || string.Equals(border, "")) kind = "nil";
         else if (XsltFunctions.Contains(border, "double")) kind = "double";
@@ -1586,34 +1586,34 @@ public static partial class WordprocessingConverter2Oox {
         if (string.Equals(kind, "nil")) {
             return;
         }
-        n.StartRtfConstruction(baseUri, out output);
-        WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("style:border-line-width", suffix), baseUri), node);
-        XPathNavigator lineWidth = n.EndRtfConstruction(out output);
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(string.Concat("style:border-line-width", suffix), baseUri), node);
+        XPathNavigator lineWidth = runtime.EndRtfConstruction(out output);
         if (string.Equals(lineWidth.Value, "") && suffix.Length != 0) {
-            n.StartRtfConstruction(baseUri, out output);
-            WriteStyleProperty(n, n.TextRtfConstruction("style:border-line-width", baseUri), node);
-            lineWidth = n.EndRtfConstruction(out output);
+            runtime.StartRtfConstruction(baseUri, out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:border-line-width", baseUri), node);
+            lineWidth = runtime.EndRtfConstruction(out output);
         }
-        XPathNavigator padding = n.TextRtfConstruction("", baseUri);
+        XPathNavigator padding = runtime.TextRtfConstruction("", baseUri);
         if (suffix.Length != 0) {
-            n.StartRtfConstruction(baseUri, out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:padding", suffix), baseUri), node);
-            padding = n.EndRtfConstruction(out output);
+            runtime.StartRtfConstruction(baseUri, out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(string.Concat("fo:padding", suffix), baseUri), node);
+            padding = runtime.EndRtfConstruction(out output);
             if (string.Equals(padding.Value, "")) {
-                n.StartRtfConstruction(baseUri, out output);
-                WriteStyleProperty(n, n.TextRtfConstruction("fo:padding", baseUri), node);
-                padding = n.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(baseUri, out output);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:padding", baseUri), node);
+                padding = runtime.EndRtfConstruction(out output);
             }
         }
-        WriteBorderSizeColorAndShadow(n, lineWidth, padding, borderText, node, side);
+        WriteBorderSizeColorAndShadow(runtime, lineWidth, padding, borderText, node, side);
     }
 
     /// <summary>
     /// Writes the attributes of the border drawn between paragraphs (w:between): as WriteBorderSideAttributes does, from
     /// the common border string and line width, without padding.
     /// </summary>
-    private static void WriteBetweenBorderAttributes(XmlQueryRuntime n, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
-        WriteBorderSideAttributes(n, borderStr, "middle", node);
+    private static void WriteBetweenBorderAttributes(XmlQueryRuntime runtime, XPathNavigator borderStr, string side, IList<XPathNavigator> node) {
+        WriteBorderSideAttributes(runtime, borderStr, "middle", node);
     }
 
     /// <summary>
@@ -1682,10 +1682,10 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the width of a border from its border string ("0.06pt solid #000000": the first
     /// word), multiplied by factor, as a length in points.
     /// </summary>
-    private static void WriteBorderWidth(XmlQueryRuntime n, XPathNavigator borderStr, double factor) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteBorderWidth(XmlQueryRuntime runtime, XPathNavigator borderStr, double factor) {
+        XmlQueryOutput output = runtime.Output;
         string width = XsltFunctions.Contains(borderStr.Value, " ") ? XsltFunctions.SubstringBefore(borderStr.Value, " ") : borderStr.Value;
-        double points = ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(width, 4) * factor;
+        double points = ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(width, 4) * factor;
         output.WriteString(string.Concat(XsltConvert.ToString(points), "pt"));
     }
 
@@ -1693,9 +1693,9 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes the total width of a double border from style:border-line-width ("inner distance
     /// outer", e.g. "0.002cm 0.035cm 0.002cm"): the sum of the three, as a length in points.
     /// </summary>
-    private static void WriteDoubleBorderWidth(XmlQueryRuntime n, XPathNavigator borderLineWidth, XPathNavigator unit) {
-        XmlQueryOutput output = n.Output;
-        System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
+    private static void WriteDoubleBorderWidth(XmlQueryRuntime runtime, XPathNavigator borderLineWidth, XPathNavigator unit) {
+        XmlQueryOutput output = runtime.Output;
+        System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         double total = 0d;
         foreach (string part in borderLineWidth.Value.Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)) {
             total += script.PtFromMeasuredUnit(part, 4);

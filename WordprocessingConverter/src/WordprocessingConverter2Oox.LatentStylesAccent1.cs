@@ -1,6 +1,6 @@
 public static partial class WordprocessingConverter2Oox {
-    private static void WriteLatentStylesAccent1(System.Xml.Xsl.Runtime.XmlQueryRuntime n) {
-        System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
+    private static void WriteLatentStylesAccent1(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime) {
+        System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         output.WriteStartElement(
             "w",
             "lsdException",
@@ -977,6 +977,6 @@ public static partial class WordprocessingConverter2Oox {
         output.WriteStringUnchecked("0");
         output.WriteEndAttributeUnchecked();
         output.WriteEndElement();
-        WriteLatentStylesAccent2To3(n);
+        WriteLatentStylesAccent2To3(runtime);
     }
 }

@@ -12,11 +12,11 @@ public static partial class WordprocessingConverter2Oox
   /// closed here, so the writer ends at the depth it had on entry and the entries become siblings
   /// inside whatever element the caller has open.
   /// </summary>
-  private static void WriteLatentStylesAccent2To3(XmlQueryRuntime n)
+  private static void WriteLatentStylesAccent2To3(XmlQueryRuntime runtime)
   {
     // Every write below goes through this one output object in call order. The writer streams, so
     // the order of these statements is the order of the elements and attributes in the result.
-    XmlQueryOutput xmlQueryOutput = n.Output;
+    XmlQueryOutput xmlQueryOutput = runtime.Output;
     // The element is bound to the WordprocessingML main namespace under the prefix w. Each
     // attribute below uses the same prefix and URI, so changing one without the others would put
     // the element and its attributes in different namespaces.
@@ -438,6 +438,6 @@ public static partial class WordprocessingConverter2Oox
     // This must stay the last statement so that everything WriteLatentStylesAccent3To4 writes comes after these entries in
     // the output. Calling it earlier would put its output ahead of the entries not yet written. WriteLatentStylesAccent3To4
     // receives the same runtime, and so the same output writer.
-    WordprocessingConverter2Oox.WriteLatentStylesAccent3To4(n);
+    WordprocessingConverter2Oox.WriteLatentStylesAccent3To4(runtime);
   }
 }

@@ -1,6 +1,6 @@
 public static partial class WordprocessingConverter2Oox
 {
-    private static void WriteLatentStylesAccent3To4(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n)
+    private static void WriteLatentStylesAccent3To4(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime)
     {
         const string wordNs = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         // Each row is a name and a uiPriority, written in row order; priorities restart per
@@ -28,7 +28,7 @@ public static partial class WordprocessingConverter2Oox
             { "Dark List Accent 4", "70" },
         };
 
-        global::System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
+        global::System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         for (int i = 0; i < latentStyles.GetLength(0); i++)
         {
             output.WriteStartElement("w", "lsdException", wordNs);
@@ -57,6 +57,6 @@ public static partial class WordprocessingConverter2Oox
         }
         // Called only after the last entry is closed, so whatever WriteLatentStylesAccent4To6 writes follows these elements
         // in the output stream.
-        WriteLatentStylesAccent4To6(n);
+        WriteLatentStylesAccent4To6(runtime);
     }
 }

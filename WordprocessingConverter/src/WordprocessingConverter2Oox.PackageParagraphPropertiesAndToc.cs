@@ -782,16 +782,16 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:pageBreakBefore when the paragraph's style breaks the page before it.
     /// </summary>
-    private static void WritePageBreakBeforeFromStyle(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WritePageBreakBeforeFromStyle(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
-        if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+        if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             return;
         }
-        n.StartRtfConstruction(baseUri, out output);
-        WriteParagraphStyleProperty(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, n)), "content.xml");
-        string value = n.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteParagraphStyleProperty(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:break-before", 1, runtime)), "content.xml");
+        string value = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(value, "page")) {
             output.WriteStartElement("w", "pageBreakBefore", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteEndElement();
@@ -802,20 +802,20 @@ public static partial class WordprocessingConverter2Oox {
     /// w:widowControl off when the paragraph's style allows single lines (no widows or orphans
     /// setting above 0).
     /// </summary>
-    private static void WriteWidowControlFromStyle(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteWidowControlFromStyle(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
-        if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+        if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             return;
         }
         XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
-        n.StartRtfConstruction(baseUri, out output);
-        WriteParagraphStyleProperty(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:widows", 1, n)), "content.xml");
-        string widows = n.EndRtfConstruction(out output).Value;
-        n.StartRtfConstruction(baseUri, out output);
-        WriteParagraphStyleProperty(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:orphans", 1, n)), "content.xml");
-        string orphans = n.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteParagraphStyleProperty(runtime, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:widows", 1, runtime)), "content.xml");
+        string widows = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteParagraphStyleProperty(runtime, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:orphans", 1, runtime)), "content.xml");
+        string orphans = runtime.EndRtfConstruction(out output).Value;
         if (string.Equals(widows, "0") || string.Equals(orphans, "0")) {
             output.WriteStartElement("w", "widowControl", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -831,10 +831,10 @@ public static partial class WordprocessingConverter2Oox {
     /// list's style became (the same ids as WriteListStyleNumbering gives: preceding list styles + 2, after the
     /// automatic ones for a list style of styles.xml). Other paragraphs of an item carry none.
     /// </summary>
-    private static void WriteListItemNumbering(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> level) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteListItemNumbering(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> level) {
+        XmlQueryOutput output = runtime.Output;
         XPathNavigator item = SyncToNavigator(null, context);
-        if (!item.MoveToParent() || item.NodeType != XPathNodeType.Element || !n.IsQNameEqual(item, 56, 21)) {
+        if (!item.MoveToParent() || item.NodeType != XPathNodeType.Element || !runtime.IsQNameEqual(item, 56, 21)) {
             return;
         }
         // Only the first paragraph of the item is numbered.
@@ -856,9 +856,9 @@ public static partial class WordprocessingConverter2Oox {
         XPathNavigator list = item.Clone();
         XPathNavigator attribute = null;
         while (list.MoveToParent() && list.NodeType == XPathNodeType.Element) {
-            if (n.IsQNameEqual(list, 49, 21)) {
+            if (runtime.IsQNameEqual(list, 49, 21)) {
                 attribute = SyncToNavigator(attribute, list);
-                if (attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+                if (attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
                     listStyle = attribute.Value;
                     break;
                 }
@@ -868,12 +868,12 @@ public static partial class WordprocessingConverter2Oox {
             return;
         }
         double offset = 0d;
-        IList<XPathNavigator> styles = LookupListStyle(n, context, listStyle);
+        IList<XPathNavigator> styles = LookupListStyle(runtime, context, listStyle);
         if (styles.Count == 0) {
-            XPathNavigator stylesDocument = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+            XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
             if (stylesDocument != null) {
-                styles = LookupListStyle(n, stylesDocument, listStyle);
-                offset = automaticListStylesCount(n);
+                styles = LookupListStyle(runtime, stylesDocument, listStyle);
+                offset = automaticListStylesCount(runtime);
             }
         }
         if (styles.Count == 0) {
@@ -881,7 +881,7 @@ public static partial class WordprocessingConverter2Oox {
         }
         int preceding = 0;
         PrecedingSiblingDocOrderIterator siblings = default(PrecedingSiblingDocOrderIterator);
-        siblings.Create(styles[0], n.GetNameFilter(13));
+        siblings.Create(styles[0], runtime.GetNameFilter(13));
         while (siblings.MoveNext()) {
             preceding++;
         }
@@ -889,20 +889,20 @@ public static partial class WordprocessingConverter2Oox {
         // styles: the paragraph takes that of the last such list of its list style that starts
         // before it, the list it stands in or the one that its list continues; a list that names
         // the list it continues (text:continue-list) counts from that list's place.
-        XPathNavigator contentDocument = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
+        XPathNavigator contentDocument = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl");
         if (contentDocument != null) {
             XPathNavigator place = context;
             XPathNavigator outermost = list.Clone();
             while (list.MoveToParent() && list.NodeType == XPathNodeType.Element) {
-                if (n.IsQNameEqual(list, 49, 21)) {
+                if (runtime.IsQNameEqual(list, 49, 21)) {
                     outermost = SyncToNavigator(outermost, list);
                 }
             }
             attribute = SyncToNavigator(attribute, outermost);
-            if (attribute.MoveToAttribute(n.GetAtomizedName(732), n.GetAtomizedName(21))) {
+            if (attribute.MoveToAttribute(runtime.GetAtomizedName(732), runtime.GetAtomizedName(21))) {
                 string continued = attribute.Value;
                 DescendantIterator lists = default(DescendantIterator);
-                lists.Create(contentDocument, n.GetNameFilter(14), false);
+                lists.Create(contentDocument, runtime.GetNameFilter(14), false);
                 while (lists.MoveNext()) {
                     attribute = SyncToNavigator(attribute, lists.Current);
                     if (attribute.MoveToAttribute("id", "http://www.w3.org/XML/1998/namespace") && string.Equals(attribute.Value, continued)) {
@@ -911,14 +911,14 @@ public static partial class WordprocessingConverter2Oox {
                     }
                 }
             }
-            IList<XPathNavigator> restarting = ListRestartingLists(n, contentDocument, "");
+            IList<XPathNavigator> restarting = ListRestartingLists(runtime, contentDocument, "");
             for (int index = 0; index < restarting.Count; index++) {
                 attribute = SyncToNavigator(attribute, restarting[index]);
                 XmlNodeOrder order = restarting[index].ComparePosition(place);
                 if ((order == XmlNodeOrder.Before || order == XmlNodeOrder.Same)
-                        && attribute.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21)) && string.Equals(attribute.Value, listStyle)) {
+                        && attribute.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, listStyle)) {
                     preceding = index;
-                    offset = automaticListStylesCount(n) + stylesListOfficeStyleCount(n);
+                    offset = automaticListStylesCount(runtime) + stylesListOfficeStyleCount(runtime);
                 }
             }
         }
@@ -944,16 +944,16 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:suppressLineNumbers when the paragraph's style leaves it out of the line numbering.
     /// </summary>
-    private static void WriteSuppressLineNumbers(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteSuppressLineNumbers(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
-        if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+        if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             return;
         }
-        n.StartRtfConstruction(baseUri, out output);
-        WriteParagraphStyleProperty(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("text:number-lines", 1, n)), "content.xml");
-        if (string.Equals(n.EndRtfConstruction(out output).Value, "false")) {
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteParagraphStyleProperty(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("text:number-lines", 1, runtime)), "content.xml");
+        if (string.Equals(runtime.EndRtfConstruction(out output).Value, "false")) {
             output.WriteStartElement("w", "suppressLineNumbers", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteEndElement();
         }
@@ -962,16 +962,16 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:shd for the background colour of the paragraph's style.
     /// </summary>
-    private static void WriteParagraphShading(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteParagraphShading(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
-        if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+        if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             return;
         }
-        n.StartRtfConstruction(baseUri, out output);
-        WriteParagraphStyleProperty(n, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:background-color", 1, n)), "content.xml");
-        string color = n.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteParagraphStyleProperty(runtime, XmlQueryNodeSequence.CreateOrReuse(null, name), XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("fo:background-color", 1, runtime)), "content.xml");
+        string color = runtime.EndRtfConstruction(out output).Value;
         if (XsltFunctions.StartsWith(color, "#")) {
             string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
             output.WriteStartElement("w", "shd", w);
@@ -992,21 +992,21 @@ public static partial class WordprocessingConverter2Oox {
     /// w:spacing: the space above and below the paragraph (fo:margin-top, fo:margin-bottom) in
     /// twips, and a proportional or fixed line height.
     /// </summary>
-    private static void WriteParagraphSpacing(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteParagraphSpacing(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl";
         XPathNavigator name = SyncToNavigator(null, context);
-        if (!name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+        if (!name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
             return;
         }
-        System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
+        System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         XmlQueryNodeSequence styles = XmlQueryNodeSequence.CreateOrReuse(null, name);
         string[] properties = { "fo:margin-top", "fo:margin-bottom", "fo:line-height" };
         string[] values = new string[3];
         for (int index = 0; index < properties.Length; index++) {
-            n.StartRtfConstruction(baseUri, out output);
-            WriteParagraphStyleProperty(n, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, n)), "content.xml");
-            values[index] = n.EndRtfConstruction(out output).Value;
+            runtime.StartRtfConstruction(baseUri, out output);
+            WriteParagraphStyleProperty(runtime, styles, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue(properties[index], 1, runtime)), "content.xml");
+            values[index] = runtime.EndRtfConstruction(out output).Value;
         }
         if (string.Equals(values[0], "") && string.Equals(values[1], "") && string.Equals(values[2], "")) {
             return;
@@ -1045,10 +1045,10 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// w:outlineLvl of a heading (text:outline-level 1 to 9 gives 0 to 8).
     /// </summary>
-    private static void WriteHeadingOutlineLevel(XmlQueryRuntime n, XPathNavigator context, double number) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteHeadingOutlineLevel(XmlQueryRuntime runtime, XPathNavigator context, double number) {
+        XmlQueryOutput output = runtime.Output;
         XPathNavigator level = SyncToNavigator(null, context);
-        if (!level.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
+        if (!level.MoveToAttribute(runtime.GetAtomizedName(192), runtime.GetAtomizedName(21))) {
             return;
         }
         double value = XsltConvert.ToDouble(level.Value);
@@ -1069,39 +1069,39 @@ public static partial class WordprocessingConverter2Oox {
     /// over those of the styles further out. Text in a link with no such style takes the link
     /// style's properties (WriteLinkStyleRunProperties).
     /// </summary>
-    private static void WriteRunProperties(XmlQueryRuntime n, XPathNavigator context) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteRunProperties(XmlQueryRuntime runtime, XPathNavigator context) {
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "rPr", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         // The style names of the spans and of the paragraph that hold the context, nearest first.
         XmlQueryNodeSequence styleNames = XmlQueryNodeSequence.CreateOrReuse(null);
         XPathNavigator span = null, name = null;
         AncestorIterator holders = default(AncestorIterator);
-        holders.Create(context, n.GetTypeFilter(XPathNodeType.Element), true);
+        holders.Create(context, runtime.GetTypeFilter(XPathNodeType.Element), true);
         while (holders.MoveNext()) {
-            bool paragraph = n.IsQNameEqual(holders.Current, 27, 21) || n.IsQNameEqual(holders.Current, 28, 21);
-            if (!paragraph && !n.IsQNameEqual(holders.Current, 58, 21)) continue;
+            bool paragraph = runtime.IsQNameEqual(holders.Current, 27, 21) || runtime.IsQNameEqual(holders.Current, 28, 21);
+            if (!paragraph && !runtime.IsQNameEqual(holders.Current, 58, 21)) continue;
             name = SyncToNavigator(name, holders.Current);
-            if (name.MoveToAttribute(n.GetAtomizedName(50), n.GetAtomizedName(21))) {
+            if (name.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(21))) {
                 if (styleNames.Count == 0 && !paragraph) span = holders.Current.Clone();
                 styleNames.AddClone(name);
             }
             if (paragraph) break;
         }
         if (span != null) {
-            IList<XPathNavigator> automatic = LookupAutomaticStyle(n, span, styleNames[0].Value);
+            IList<XPathNavigator> automatic = LookupAutomaticStyle(runtime, span, styleNames[0].Value);
             XmlQueryNodeSequence styleId = XmlQueryNodeSequence.CreateOrReuse(null);
             if (automatic.Count > 0) {
                 XPathNavigator parentName = SyncToNavigator(null, automatic[0]);
-                if (parentName.MoveToAttribute(n.GetAtomizedName(90), n.GetAtomizedName(8))) {
+                if (parentName.MoveToAttribute(runtime.GetAtomizedName(90), runtime.GetAtomizedName(8))) {
                     styleId.AddClone(parentName);
                 }
             } else {
                 styleId.AddClone(styleNames[0]);
             }
             if (styleId.Count > 0) {
-                n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
-                WriteStyleId(n, span, styleId);
-                string id = n.EndRtfConstruction(out output).Value;
+                runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl", out output);
+                WriteStyleId(runtime, span, styleId);
+                string id = runtime.EndRtfConstruction(out output).Value;
                 if (!string.Equals(id, "")) {
                     output.WriteStartElement("w", "rStyle", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                     output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -1118,17 +1118,17 @@ public static partial class WordprocessingConverter2Oox {
                 further.AddClone(styleNames[index]);
                 continue;
             }
-            IList<XPathNavigator> automatic = LookupAutomaticStyle(n, styleNames[index], styleNames[index].Value);
+            IList<XPathNavigator> automatic = LookupAutomaticStyle(runtime, styleNames[index], styleNames[index].Value);
             ElementContentIterator textProperties = default(ElementContentIterator);
             if (automatic.Count > 0) {
-                textProperties.Create(automatic[0], n.GetAtomizedName(208), n.GetAtomizedName(8));
+                textProperties.Create(automatic[0], runtime.GetAtomizedName(208), runtime.GetAtomizedName(8));
                 if (textProperties.MoveNext()) properties = textProperties.Current.Clone();
             }
         }
         if (properties != null) {
-            WriteTextProperties(n, properties, further);
+            WriteTextProperties(runtime, properties, further);
         } else {
-            WriteLinkStyleRunProperties(n, context, styleNames, n.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
+            WriteLinkStyleRunProperties(runtime, context, styleNames, runtime.TextRtfConstruction("", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-document.xsl"));
         }
         output.WriteEndElement();
     }
@@ -1350,41 +1350,41 @@ public static partial class WordprocessingConverter2Oox {
     /// contents, counting tocNum down to 1 (WriteLowerTocBookmarks goes one lower), named after the table and the
     /// heading's number among the headings.
     /// </summary>
-    private static void WriteTocBookmarksForHeading(XmlQueryRuntime n, XPathNavigator context, IList<XPathItem> tocNum, string bookmarkType, IList<XPathNavigator> styleName) {
+    private static void WriteTocBookmarksForHeading(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathItem> tocNum, string bookmarkType, IList<XPathNavigator> styleName) {
         double number = XsltConvert.ToDouble(tocNum);
         if (!(number >= 1d)) {
             return;
         }
         XPathNavigator level = SyncToNavigator(null, context);
-        if (!level.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
+        if (!level.MoveToAttribute(runtime.GetAtomizedName(192), runtime.GetAtomizedName(21))) {
             return;
         }
         int headingNumber = 1;
         XPathPrecedingDocOrderIterator preceding = default(XPathPrecedingDocOrderIterator);
-        preceding.Create(context, n.GetTypeFilter(XPathNodeType.Element));
+        preceding.Create(context, runtime.GetTypeFilter(XPathNodeType.Element));
         XPathNavigator candidate = null;
         while (preceding.MoveNext()) {
             // Only paragraphs and headings count, not the index sources that name levels too.
-            if (!(n.IsQNameEqual(preceding.Current, 27, 21) || n.IsQNameEqual(preceding.Current, 28, 21))) {
+            if (!(runtime.IsQNameEqual(preceding.Current, 27, 21) || runtime.IsQNameEqual(preceding.Current, 28, 21))) {
                 continue;
             }
             candidate = SyncToNavigator(candidate, preceding.Current);
-            if (candidate.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21))) {
+            if (candidate.MoveToAttribute(runtime.GetAtomizedName(192), runtime.GetAtomizedName(21))) {
                 headingNumber++;
             }
         }
-        XPathNavigator linkNr = n.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(headingNumber)), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
-        XPathNavigator isBookmarked = n.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
-        WriteTocBookmarkForNumber(n, linkNr, XsltConvert.ToString(number), XmlQueryNodeSequence.CreateOrReuse(null), isBookmarked, styleName, bookmarkType, tocNum);
-        WriteLowerTocBookmarks(n, context, isBookmarked, styleName, bookmarkType, tocNum);
+        XPathNavigator linkNr = runtime.TextRtfConstruction(XsltConvert.ToString(XsltConvert.ToDouble(headingNumber)), "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
+        XPathNavigator isBookmarked = runtime.TextRtfConstruction("true", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
+        WriteTocBookmarkForNumber(runtime, linkNr, XsltConvert.ToString(number), XmlQueryNodeSequence.CreateOrReuse(null), isBookmarked, styleName, bookmarkType, tocNum);
+        WriteLowerTocBookmarks(runtime, context, isBookmarked, styleName, bookmarkType, tocNum);
     }
 
     /// <summary>
     /// One table of contents bookmark around the point where the heading starts.
     /// </summary>
-    private static void WriteTocBookmarkStartAndEnd(XmlQueryRuntime n, XPathNavigator linkNr, string myTocId) {
-        WriteTocBookmarkStart(n, linkNr, myTocId);
-        WriteTocBookmarkEnd(n, linkNr, myTocId);
+    private static void WriteTocBookmarkStartAndEnd(XmlQueryRuntime runtime, XPathNavigator linkNr, string myTocId) {
+        WriteTocBookmarkStart(runtime, linkNr, myTocId);
+        WriteTocBookmarkEnd(runtime, linkNr, myTocId);
     }
 
     /// <summary>
@@ -1460,13 +1460,13 @@ public static partial class WordprocessingConverter2Oox {
     /// The closing switches of a table of contents: hyperlinked entries, page numbers hidden on
     /// the web, and \u when the source takes the outline levels of the paragraphs.
     /// </summary>
-    private static void WriteTocClosingSwitches(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> tocSource) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteTocClosingSwitches(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> tocSource) {
+        XmlQueryOutput output = runtime.Output;
         bool useOutline = false;
         XPathNavigator level = null;
         for (int index = 0; index < tocSource.Count && !useOutline; index++) {
             level = SyncToNavigator(level, tocSource[index]);
-            useOutline = level.MoveToAttribute(n.GetAtomizedName(192), n.GetAtomizedName(21));
+            useOutline = level.MoveToAttribute(runtime.GetAtomizedName(192), runtime.GetAtomizedName(21));
         }
         output.WriteStartElement("w", "instrText", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteStartAttributeUnchecked("xml", "space", "http://www.w3.org/XML/1998/namespace");
@@ -1480,13 +1480,13 @@ public static partial class WordprocessingConverter2Oox {
     /// The smallest outline level, from the given one up to 10, that some style of styles.xml
     /// takes as its default outline level (the given one when none does).
     /// </summary>
-    private static void WriteTocMinOutlineLevel(XmlQueryRuntime n, IList<XPathItem> minArgs) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteTocMinOutlineLevel(XmlQueryRuntime runtime, IList<XPathItem> minArgs) {
+        XmlQueryOutput output = runtime.Output;
         double start = XsltConvert.ToDouble(minArgs);
-        XPathNavigator styles = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
         if (styles != null) {
             for (double level = start; level <= 10d; level++) {
-                if (LookupStylesByOutlineLevel(n, styles, XsltConvert.ToString(level)).Count > 0) {
+                if (LookupStylesByOutlineLevel(runtime, styles, XsltConvert.ToString(level)).Count > 0) {
                     output.WriteString(XsltConvert.ToString(level));
                     return;
                 }
@@ -1499,16 +1499,16 @@ public static partial class WordprocessingConverter2Oox {
     /// The last outline level of the unbroken run that starts at the minimum: each following
     /// level counts while some style takes it and it stays within maxConsidered.
     /// </summary>
-    private static void WriteTocMaxOutlineLevel(XmlQueryRuntime n, IList<XPathNavigator> maxArgs, XPathNavigator maxConsidered) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteTocMaxOutlineLevel(XmlQueryRuntime runtime, IList<XPathNavigator> maxArgs, XPathNavigator maxConsidered) {
+        XmlQueryOutput output = runtime.Output;
         double level = maxArgs.Count > 0 ? XsltConvert.ToDouble(maxArgs[0].Value) : 1d;
         double bound = XsltConvert.ToDouble(maxConsidered.Value);
         if (double.IsNaN(bound)) {
             bound = 10d;
         }
-        XPathNavigator styles = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
+        XPathNavigator styles = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl");
         if (styles != null && !double.IsNaN(level)) {
-            while (level + 1d <= bound && LookupStylesByOutlineLevel(n, styles, XsltConvert.ToString(level + 1d)).Count > 0) {
+            while (level + 1d <= bound && LookupStylesByOutlineLevel(runtime, styles, XsltConvert.ToString(level + 1d)).Count > 0) {
                 level++;
             }
         }

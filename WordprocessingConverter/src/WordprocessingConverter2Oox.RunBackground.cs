@@ -6,11 +6,11 @@ public static partial class WordprocessingConverter2Oox {
     /// The paragraph's own background takes precedence over its text properties. Those are only
     /// consulted when the paragraph node lacks the attribute.
     /// </summary>
-    private static void WriteRunBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator @as, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> textProp, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathItem> paraStylName) {
+    private static void WriteRunBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator @as, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> textProp, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathItem> paraStylName) {
         global::System.Xml.XPath.XPathNavigator styleCur = default(global::System.Xml.XPath.XPathNavigator), propCur = default(global::System.Xml.XPath.XPathNavigator);
         styleCur = SyncToNavigator(styleCur, @as);
-        if (styleCur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
-            WriteBackground(n, @as);
+        if (styleCur.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110))) {
+            WriteBackground(runtime, @as);
         }
         else {
             bool hasBackground = false;
@@ -19,7 +19,7 @@ public static partial class WordprocessingConverter2Oox {
             // written until the scan is done.
             for (int i = 0; i < textProp.Count; i++) {
                 propCur = SyncToNavigator(propCur, textProp[i]);
-                if (propCur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
+                if (propCur.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110))) {
                     hasBackground = true;
                     bgIndex = i;
                     break;
@@ -28,15 +28,15 @@ public static partial class WordprocessingConverter2Oox {
             if (hasBackground) {
                 // Only the first entry that has the attribute is passed on, so a single
                 // highlight or shading element is written.
-                WriteBackground(n, textProp[bgIndex]);
+                WriteBackground(runtime, textProp[bgIndex]);
             }
         }
         // The remaining paragraph properties are written after the background, so a highlight or
         // shading element always precedes them in the output.
-        WriteUnderlineAndBlink(n, @as, paraStylName, textProp);
+        WriteUnderlineAndBlink(runtime, @as, paraStylName, textProp);
     }
 
-    private static void WriteBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime n, global::System.Xml.XPath.XPathNavigator current) {
+    private static void WriteBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator current) {
         global::System.Xml.XPath.XPathNavigator cur = default(global::System.Xml.XPath.XPathNavigator);
         global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence colorSeq = default(global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         global::System.Xml.Xsl.Runtime.AncestorDocOrderIterator ancestors = default(global::System.Xml.Xsl.Runtime.AncestorDocOrderIterator);
@@ -44,21 +44,21 @@ public static partial class WordprocessingConverter2Oox {
         // This captures qn's output as a result tree fragment. Its string value is the highlight
         // name WriteHighlightColorName derives, and `output` is only valid again after EndRtfConstruction restores the
         // outer writer.
-        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.x" +
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.x" +
                 "sl", out output);
         colorSeq = global::System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(colorSeq);
         cur = SyncToNavigator(cur, current);
-        if (cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110))) {
+        if (cur.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110))) {
             // The sequence stays empty when the attribute is missing, and WriteHighlightColorName still runs with that
             // empty input.
             colorSeq.AddClone(cur);
         }
-        WriteHighlightColorName(n, colorSeq);
-        global::System.Xml.XPath.XPathNavigator colorName = n.EndRtfConstruction(out output);
+        WriteHighlightColorName(runtime, colorSeq);
+        global::System.Xml.XPath.XPathNavigator colorName = runtime.EndRtfConstruction(out output);
         cur = SyncToNavigator(cur, current);
         // A literal "transparent" background always becomes highlight "none", whatever WriteHighlightColorName
         // produced. It never becomes shading.
-        if (cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110)) && string.Equals(cur.Value, "transparent")) {
+        if (cur.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110)) && string.Equals(cur.Value, "transparent")) {
             WriteHighlight(output, "none");
             return;
         }
@@ -66,7 +66,7 @@ public static partial class WordprocessingConverter2Oox {
         // An empty or "white" name never becomes a highlight. It falls through to shading from the
         // raw colour value.
         if (!string.Equals(colorName.Value, "") && !string.Equals(colorName.Value, "white")) {
-            ancestors.Create(current, n.GetNameFilter(16), false);
+            ancestors.Create(current, runtime.GetNameFilter(16), false);
             // A named highlight is used only when no ancestor matches name filter 16. Otherwise
             // the same colour is written as shading.
             useHighlight = !ancestors.MoveNext();
@@ -93,7 +93,7 @@ public static partial class WordprocessingConverter2Oox {
             // Translate upper-cases the hex digits and, because '#' has no partner in the target
             // list, drops it. For example, "#ff00cc" becomes "FF00CC". A missing attribute yields
             // an empty fill.
-            output.WriteStringUnchecked(global::System.Xml.Xsl.Runtime.XsltFunctions.Translate(!cur.MoveToAttribute(n.GetAtomizedName(120), n.GetAtomizedName(110)) ? "" : cur.Value, "abcdef#", "ABCDEF"));
+            output.WriteStringUnchecked(global::System.Xml.Xsl.Runtime.XsltFunctions.Translate(!cur.MoveToAttribute(runtime.GetAtomizedName(120), runtime.GetAtomizedName(110)) ? "" : cur.Value, "abcdef#", "ABCDEF"));
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }

@@ -927,10 +927,10 @@ public static partial class WordprocessingConverter2Oox {
     /// The id of a note reference: the note's place among the notes of its class in its
     /// document, after the two separator notes (ids 0 and 1), as WriteFootnotesPart numbers them.
     /// </summary>
-    private static void WriteNoteReferenceId(XmlQueryRuntime n, XPathNavigator note, XPathNavigator renderXsl, IList<XPathNavigator> noteClass) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteNoteReferenceId(XmlQueryRuntime runtime, XPathNavigator note, XPathNavigator renderXsl, IList<XPathNavigator> noteClass) {
+        XmlQueryOutput output = runtime.Output;
         bool endnote = noteClass.Count > 0 && string.Equals(noteClass[0].Value, "endnote");
-        IList<XPathNavigator> notes = endnote ? ListEndnotes(n, note, "") : ListFootnotes(n, note, "");
+        IList<XPathNavigator> notes = endnote ? ListEndnotes(runtime, note, "") : ListFootnotes(runtime, note, "");
         int number = 0;
         for (int index = 0; index < notes.Count; index++) {
             if (notes[index].IsSamePosition(note)) {
@@ -956,11 +956,11 @@ public static partial class WordprocessingConverter2Oox {
     /// The end of a w:style: the style that follows it (w:next), its paragraph properties and
     /// its run properties.
     /// </summary>
-    private static void WriteStyleNextAndProperties(XmlQueryRuntime n, XPathNavigator style, XPathNavigator styleId) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteStyleNextAndProperties(XmlQueryRuntime runtime, XPathNavigator style, XPathNavigator styleId) {
+        XmlQueryOutput output = runtime.Output;
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         XPathNavigator next = SyncToNavigator(null, style);
-        if (next.MoveToAttribute(n.GetAtomizedName(112), n.GetAtomizedName(8)) && !string.Equals(next.Value, "")) {
+        if (next.MoveToAttribute(runtime.GetAtomizedName(112), runtime.GetAtomizedName(8)) && !string.Equals(next.Value, "")) {
             output.WriteStartElement("w", "next", w);
             output.WriteStartAttributeUnchecked("w", "val", w);
             output.WriteStringUnchecked(next.Value);
@@ -968,20 +968,20 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndElement();
         }
         XPathNavigator family = SyncToNavigator(null, style);
-        bool character = family.MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(family.Value, "text");
+        bool character = family.MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(family.Value, "text");
         ElementContentIterator properties = default(ElementContentIterator);
         if (!character) {
-            properties.Create(style, n.GetAtomizedName(104), n.GetAtomizedName(8));
+            properties.Create(style, runtime.GetAtomizedName(104), runtime.GetAtomizedName(8));
             if (properties.MoveNext()) {
                 output.WriteStartElement("w", "pPr", w);
-                WriteParagraphPropertiesOfStyle(n, properties.Current);
+                WriteParagraphPropertiesOfStyle(runtime, properties.Current);
                 output.WriteEndElement();
             }
         }
-        properties.Create(style, n.GetAtomizedName(208), n.GetAtomizedName(8));
+        properties.Create(style, runtime.GetAtomizedName(208), runtime.GetAtomizedName(8));
         if (properties.MoveNext()) {
             output.WriteStartElement("w", "rPr", w);
-            ApplyStyleTextPropertiesTemplates(n, properties.Current, styleId);
+            ApplyStyleTextPropertiesTemplates(runtime, properties.Current, styleId);
             output.WriteEndElement();
         }
     }
@@ -990,9 +990,9 @@ public static partial class WordprocessingConverter2Oox {
     /// The paragraph properties of a style:paragraph-properties: borders, shading, tabs and the
     /// rest through WriteStyleParagraphBordersAndLayout, then text alignment and outline level through WriteTextAlignmentAndOutlineLevel.
     /// </summary>
-    private static void WriteParagraphPropertiesOfStyle(XmlQueryRuntime n, XPathNavigator current) {
-        WriteStyleParagraphBordersAndLayout(n, current);
-        WriteTextAlignmentAndOutlineLevel(n, current);
+    private static void WriteParagraphPropertiesOfStyle(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteStyleParagraphBordersAndLayout(runtime, current);
+        WriteTextAlignmentAndOutlineLevel(runtime, current);
     }
 
     /// <summary>A style:font-face of the font table: its w:font (through WriteFontTableEntry).</summary>
@@ -1001,8 +1001,8 @@ public static partial class WordprocessingConverter2Oox {
     }
 
     /// <summary>A level of a list style: its w:lvl (through WriteNumberingLevel).</summary>
-    private static void WriteListStyleLevel(XmlQueryRuntime n, XPathNavigator current) {
-        WriteNumberingLevel(n, current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, n)));
+    private static void WriteListStyleLevel(XmlQueryRuntime runtime, XPathNavigator current) {
+        WriteNumberingLevel(runtime, current, XmlQueryItemSequence.CreateOrReuse(null, XmlILStorageConverter.StringToAtomicValue("", 1, runtime)));
     }
 
     // ---- Measures ----
@@ -1024,10 +1024,10 @@ public static partial class WordprocessingConverter2Oox {
     /// A length converted to the unit named by unit: "eightspoint" (w:sz of borders), "twips",
     /// "halfpoint", "emu", "mm", "cm" or "pt".
     /// </summary>
-    private static void WriteLengthInUnit(XmlQueryRuntime n, XPathNavigator length, XPathNavigator unit) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteLengthInUnit(XmlQueryRuntime runtime, XPathNavigator length, XPathNavigator unit) {
+        XmlQueryOutput output = runtime.Output;
         string value = length.Value;
-        double points = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4);
+        double points = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4);
         switch (unit.Value) {
             case "eightspoint": output.WriteString(XsltConvert.ToString(System.Math.Round(points * 8d))); break;
             case "halfpoint": output.WriteString(XsltConvert.ToString(System.Math.Round(points * 2d))); break;
@@ -1042,9 +1042,9 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The space between a border and the text (w:space) in whole points, at most 31.
     /// </summary>
-    private static void WriteBorderSpaceInPoints(XmlQueryRuntime n, XPathNavigator padding) {
-        XmlQueryOutput output = n.Output;
-        double points = ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(padding.Value, 2);
+    private static void WriteBorderSpaceInPoints(XmlQueryRuntime runtime, XPathNavigator padding) {
+        XmlQueryOutput output = runtime.Output;
+        double points = ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(padding.Value, 2);
         if (double.IsNaN(points) || points < 0d) {
             points = 0d;
         }
@@ -1054,9 +1054,9 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// A border width kept within what Word draws: from a quarter point to six points.
     /// </summary>
-    private static void WriteClampedBorderWidth(XmlQueryRuntime n, IList<XPathNavigator> width) {
-        XmlQueryOutput output = n.Output;
-        double points = width.Count > 0 ? ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(width[0].Value, 4) : 0d;
+    private static void WriteClampedBorderWidth(XmlQueryRuntime runtime, IList<XPathNavigator> width) {
+        XmlQueryOutput output = runtime.Output;
+        double points = width.Count > 0 ? ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(width[0].Value, 4) : 0d;
         if (double.IsNaN(points) || points < 0.25d) {
             points = 0.25d;
         }
@@ -1070,10 +1070,10 @@ public static partial class WordprocessingConverter2Oox {
     /// A length in millimetres (the VML inset), rounded to whole millimetres when round is "true";
     /// 0 for an empty length.
     /// </summary>
-    private static void WriteLengthInMillimetres(XmlQueryRuntime n, IList<XPathNavigator> length, XPathNavigator round) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteLengthInMillimetres(XmlQueryRuntime runtime, IList<XPathNavigator> length, XPathNavigator round) {
+        XmlQueryOutput output = runtime.Output;
         string value = length.Count > 0 ? length[0].Value : "";
-        double millimetres = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4) * 25.4d / 72d;
+        double millimetres = string.Equals(value, "") ? 0d : ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 4) * 25.4d / 72d;
         if (double.IsNaN(millimetres)) {
             millimetres = 0d;
         }
@@ -1096,8 +1096,8 @@ public static partial class WordprocessingConverter2Oox {
     /// The Word highlight colour named like the given colour, or nothing when no highlight colour
     /// matches it exactly.
     /// </summary>
-    private static void WriteHighlightColorName(XmlQueryRuntime n, IList<XPathNavigator> color) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteHighlightColorName(XmlQueryRuntime runtime, IList<XPathNavigator> color) {
+        XmlQueryOutput output = runtime.Output;
         if (color.Count == 0) {
             return;
         }
@@ -1218,15 +1218,15 @@ public static partial class WordprocessingConverter2Oox {
     /// <summary>
     /// The content of a text box (v:textbox): w:txbxContent with the paragraphs of the box.
     /// </summary>
-    private static void WriteTextBoxContent(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteTextBoxContent(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "txbxContent", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         int position = 0;
         ContentIterator children = default(ContentIterator);
         children.Create(context);
         while (children.MoveNext()) {
             position++;
-            ApplyDefaultTemplates(n, children.Current, XsltConvert.ToDouble(position));
+            ApplyDefaultTemplates(runtime, children.Current, XsltConvert.ToDouble(position));
         }
         output.WriteEndElement();
     }
@@ -1235,15 +1235,15 @@ public static partial class WordprocessingConverter2Oox {
     /// The end of a text box's style attribute: a box that grows with its text (a minimum height,
     /// or draw:auto-grow-height) fits its shape to the text.
     /// </summary>
-    private static void WriteFitShapeToTextStyle(XmlQueryRuntime n, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteFitShapeToTextStyle(XmlQueryRuntime runtime, XPathNavigator context, IList<XPathNavigator> frame, IList<XPathNavigator> frameStyle) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl";
-        n.StartRtfConstruction(baseUri, out output);
-        WriteStyleProperty(n, n.TextRtfConstruction("fo:min-height", baseUri), frame);
-        string minHeight = n.EndRtfConstruction(out output).Value;
-        n.StartRtfConstruction(baseUri, out output);
-        WriteStyleProperty(n, n.TextRtfConstruction("draw:auto-grow-height", baseUri), frameStyle);
-        string autoGrow = n.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("fo:min-height", baseUri), frame);
+        string minHeight = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("draw:auto-grow-height", baseUri), frameStyle);
+        string autoGrow = runtime.EndRtfConstruction(out output).Value;
         if (!string.Equals(minHeight, "") || string.Equals(autoGrow, "true")) {
             output.WriteString("mso-fit-shape-to-text:t;");
         }
@@ -1335,16 +1335,16 @@ public static partial class WordprocessingConverter2Oox {
     /// w:u (underline style, double or bold lines, colour) and w:effect for blinking text, then
     /// the vertical alignment and the rest.
     /// </summary>
-    private static void WriteUnderlineAndBlink(XmlQueryRuntime n, XPathNavigator current, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteUnderlineAndBlink(XmlQueryRuntime runtime, XPathNavigator current, IList<XPathItem> paraStylName, IList<XPathNavigator> textProp) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
         string w = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
         string[] names = { "style:text-underline-style", "style:text-underline-type", "style:text-underline-width", "style:text-underline-color", "style:text-blinking" };
         string[] values = new string[names.Length];
         for (int index = 0; index < names.Length; index++) {
-            n.StartRtfConstruction(baseUri, out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(names[index], baseUri), textProp);
-            values[index] = n.EndRtfConstruction(out output).Value;
+            runtime.StartRtfConstruction(baseUri, out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(names[index], baseUri), textProp);
+            values[index] = runtime.EndRtfConstruction(out output).Value;
         }
         if (!string.Equals(values[0], "") && !string.Equals(values[0], "none")) {
             string val;
@@ -1389,7 +1389,7 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
-        WriteVertAlignAndEmphasis(n, current, textProp, paraStylName);
+        WriteVertAlignAndEmphasis(runtime, current, textProp, paraStylName);
     }
 
     /// <summary>
@@ -1417,14 +1417,14 @@ public static partial class WordprocessingConverter2Oox {
     /// The value of one list level property (a qualified name such as "text:min-label-width") of
     /// level newLevel (0-based) of the list style listStyleName, in twips; 0 when not set.
     /// </summary>
-    private static void WriteListLevelPropertyInTwips(XmlQueryRuntime n, XPathNavigator context, string property, XPathNavigator newLevel, XPathNavigator listStyleName) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteListLevelPropertyInTwips(XmlQueryRuntime runtime, XPathNavigator context, string property, XPathNavigator newLevel, XPathNavigator listStyleName) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-numbering.xsl";
-        IList<XPathNavigator> styles = LookupListStyle(n, context, listStyleName.Value);
+        IList<XPathNavigator> styles = LookupListStyle(runtime, context, listStyleName.Value);
         if (styles.Count == 0) {
-            XPathNavigator stylesDocument = n.ExternalContext.GetDataSource("styles.xml", baseUri);
+            XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", baseUri);
             if (stylesDocument != null) {
-                styles = LookupListStyle(n, stylesDocument, listStyleName.Value);
+                styles = LookupListStyle(runtime, stylesDocument, listStyleName.Value);
             }
         }
         string value = "";
@@ -1438,22 +1438,22 @@ public static partial class WordprocessingConverter2Oox {
                         continue;
                     }
                     attribute = SyncToNavigator(attribute, level);
-                    if (attribute.MoveToAttribute(n.GetAtomizedName(196), n.GetAtomizedName(21)) && string.Equals(attribute.Value, wanted)) {
+                    if (attribute.MoveToAttribute(runtime.GetAtomizedName(196), runtime.GetAtomizedName(21)) && string.Equals(attribute.Value, wanted)) {
                         XmlQueryNodeSequence properties = XmlQueryNodeSequence.CreateOrReuse(null);
                         ElementContentIterator levelProperties = default(ElementContentIterator);
-                        levelProperties.Create(level, n.GetAtomizedName(278), n.GetAtomizedName(8));
+                        levelProperties.Create(level, runtime.GetAtomizedName(278), runtime.GetAtomizedName(8));
                         while (levelProperties.MoveNext()) {
                             properties.AddClone(levelProperties.Current);
                         }
-                        n.StartRtfConstruction(baseUri, out output);
-                        WriteStyleProperty(n, n.TextRtfConstruction(property, baseUri), properties);
-                        value = n.EndRtfConstruction(out output).Value;
+                        runtime.StartRtfConstruction(baseUri, out output);
+                        WriteStyleProperty(runtime, runtime.TextRtfConstruction(property, baseUri), properties);
+                        value = runtime.EndRtfConstruction(out output).Value;
                         break;
                     }
                 } while (level.MoveToNext());
             }
         }
-        double twips = string.Equals(value, "") ? 0d : System.Math.Round(((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 3) * 20d);
+        double twips = string.Equals(value, "") ? 0d : System.Math.Round(((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(value, 3) * 20d);
         output.WriteString(XsltConvert.ToString(twips));
     }
 
@@ -1462,8 +1462,8 @@ public static partial class WordprocessingConverter2Oox {
     /// space before and label width), written when the label has a width or the paragraph
     /// overrides its indents.
     /// </summary>
-    private static void WriteListNumberTabStop(XmlQueryRuntime n, XPathNavigator context, XPathNavigator styleName, XPathNavigator defaultOutlineLevel, XPathNavigator enforceOverride, XPathNavigator addLeftIndent, XPathNavigator firstLineIndent, XPathNavigator displayedLevels, XPathNavigator minLabelDistance, XPathNavigator minLabelWidth, XPathNavigator spaceBefore) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteListNumberTabStop(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator styleName, XPathNavigator defaultOutlineLevel, XPathNavigator enforceOverride, XPathNavigator addLeftIndent, XPathNavigator firstLineIndent, XPathNavigator displayedLevels, XPathNavigator minLabelDistance, XPathNavigator minLabelWidth, XPathNavigator spaceBefore) {
+        XmlQueryOutput output = runtime.Output;
         double left = XsltConvert.ToDouble(addLeftIndent.Value);
         double before = XsltConvert.ToDouble(spaceBefore.Value);
         double width = XsltConvert.ToDouble(minLabelWidth.Value);
@@ -1491,9 +1491,9 @@ public static partial class WordprocessingConverter2Oox {
     /// margin, the level's space before and its label width; the label hangs into that width
     /// (less the first-line indent).
     /// </summary>
-    private static void WriteListLabelHangingIndent(XmlQueryRuntime n, XPathNavigator context, XPathNavigator TextIndent, XPathNavigator MinLabelDistance, XPathNavigator MinLabelWidth, XPathNavigator SpaceBefore, IList<XPathNavigator> OutlineLvlProperties, XPathNavigator OutlineLvl, IList<XPathNavigator> MarginLeft, IList<XPathNavigator> ParagraphProperties, IList<XPathNavigator> styleName, IList<XPathItem> isFirstRow, IList<XPathItem> level) {
-        XmlQueryOutput output = n.Output;
-        System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0);
+    private static void WriteListLabelHangingIndent(XmlQueryRuntime runtime, XPathNavigator context, XPathNavigator TextIndent, XPathNavigator MinLabelDistance, XPathNavigator MinLabelWidth, XPathNavigator SpaceBefore, IList<XPathNavigator> OutlineLvlProperties, XPathNavigator OutlineLvl, IList<XPathNavigator> MarginLeft, IList<XPathNavigator> ParagraphProperties, IList<XPathNavigator> styleName, IList<XPathItem> isFirstRow, IList<XPathItem> level) {
+        XmlQueryOutput output = runtime.Output;
+        System.Xml.Xsl.CompiledQuery.Script1 script = (System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0);
         double margin = 0d;
         if (MarginLeft.Count > 0 && !string.Equals(MarginLeft[0].Value, "")) {
             margin = System.Math.Round(script.PtFromMeasuredUnit(MarginLeft[0].Value, 3) * 20d);

@@ -130,15 +130,15 @@ public static partial class WordprocessingConverter2Oox {
     /// "_" underscore, middle dot) or else style:leader-style (dotted, dash, solid); "none"
     /// when the tab has no leader.
     /// </summary>
-    private static void WriteTabLeader(XmlQueryRuntime n, XPathNavigator tabStop, IList<XPathNavigator> tab) {
-        XmlQueryOutput output = n.Output;
+    private static void WriteTabLeader(XmlQueryRuntime runtime, XPathNavigator tabStop, IList<XPathNavigator> tab) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
-        n.StartRtfConstruction(baseUri, out output);
-        WriteStyleProperty(n, n.TextRtfConstruction("style:leader-text", baseUri), tab);
-        string text = n.EndRtfConstruction(out output).Value;
-        n.StartRtfConstruction(baseUri, out output);
-        WriteStyleProperty(n, n.TextRtfConstruction("style:leader-style", baseUri), tab);
-        string style = n.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:leader-text", baseUri), tab);
+        string text = runtime.EndRtfConstruction(out output).Value;
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction("style:leader-style", baseUri), tab);
+        string style = runtime.EndRtfConstruction(out output).Value;
         string leader;
         if (string.Equals(text, ".")) leader = "dot";
         else if (string.Equals(text, "-")) leader = "hyphen";
@@ -295,12 +295,12 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes, in twips, the page margin of a page layout on the given side (fo:margin-side),
     /// the distance Word keeps between the page edge and the header or footer.
     /// </summary>
-    private static void WritePageMarginInTwips(XmlQueryRuntime n, XPathNavigator pageLayout, XPathNavigator side) {
-        XmlQueryOutput output = n.Output;
+    private static void WritePageMarginInTwips(XmlQueryRuntime runtime, XPathNavigator pageLayout, XPathNavigator side) {
+        XmlQueryOutput output = runtime.Output;
         const string baseUri = "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl";
-        n.StartRtfConstruction(baseUri, out output);
-        WriteStyleProperty(n, n.TextRtfConstruction(string.Concat("fo:margin-", side.Value), baseUri), XmlQueryNodeSequence.CreateOrReuse(null, pageLayout));
-        double points = ((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).PtFromMeasuredUnit(n.EndRtfConstruction(out output).Value, 4);
+        runtime.StartRtfConstruction(baseUri, out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(string.Concat("fo:margin-", side.Value), baseUri), XmlQueryNodeSequence.CreateOrReuse(null, pageLayout));
+        double points = ((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).PtFromMeasuredUnit(runtime.EndRtfConstruction(out output).Value, 4);
         output.WriteString(XsltConvert.ToString(System.Math.Round(points * 20d)));
     }
 

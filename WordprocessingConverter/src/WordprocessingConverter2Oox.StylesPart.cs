@@ -13,7 +13,7 @@ using System.Xml.Xsl.Runtime;
 
 public static partial class WordprocessingConverter2Oox
 {
-    private static void WriteStylesPart(XmlQueryRuntime n)
+    private static void WriteStylesPart(XmlQueryRuntime runtime)
     {
         // This collects every style of family "paragraph" found in styles.xml. Its order is
         // document order, and the defaults below are written in that order.
@@ -24,7 +24,7 @@ public static partial class WordprocessingConverter2Oox
         XPathNavigator familyNav = null;
         ElementContentIterator textPropertiesIter = new ElementContentIterator();
         ElementContentIterator paragraphPropertiesIter = default(ElementContentIterator);
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         output.WriteStartElement("w", "styles", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -38,22 +38,22 @@ public static partial class WordprocessingConverter2Oox
         output.WriteStartElementUnchecked("w", "docDefaults", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         paragraphStyles = XmlQueryNodeSequence.CreateOrReuse(paragraphStyles);
         XmlQueryNodeSequence styleAppend = paragraphStyles;
-        XPathNavigator stylesDocument = n.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
+        XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
         // If styles.xml cannot be loaded, the collection stays empty. rPrDefault and pPrDefault
         // are then written as empty elements.
         if (stylesDocument != null)
         {
-            documentIter.Create(stylesDocument, n.GetAtomizedName(5), n.GetAtomizedName(1));
+            documentIter.Create(stylesDocument, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
             while (documentIter.MoveNext())
             {
-                stylesIter.Create(documentIter.Current, n.GetAtomizedName(22), n.GetAtomizedName(1));
+                stylesIter.Create(documentIter.Current, runtime.GetAtomizedName(22), runtime.GetAtomizedName(1));
                 while (stylesIter.MoveNext())
                 {
-                    styleIter.Create(stylesIter.Current, n.GetAtomizedName(122), n.GetAtomizedName(8));
+                    styleIter.Create(stylesIter.Current, runtime.GetAtomizedName(122), runtime.GetAtomizedName(8));
                     while (styleIter.MoveNext())
                     {
                         familyNav = SyncToNavigator(familyNav, styleIter.Current);
-                        if (familyNav.MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)))
+                        if (familyNav.MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)))
                         {
                             if (string.Equals(familyNav.Value, "paragraph"))
                             {
@@ -78,10 +78,10 @@ public static partial class WordprocessingConverter2Oox
             if (textIndex < ((ICollection<XPathNavigator>)paragraphStyles).Count)
             {
                 var textStyle = ((IList<XPathNavigator>)paragraphStyles)[textIndex];
-                textPropertiesIter.Create(textStyle, n.GetAtomizedName(208), n.GetAtomizedName(8));
+                textPropertiesIter.Create(textStyle, runtime.GetAtomizedName(208), runtime.GetAtomizedName(8));
                 while (textPropertiesIter.MoveNext())
                 {
-                    ApplyTextPropertiesTemplates(n, textPropertiesIter.Current);
+                    ApplyTextPropertiesTemplates(runtime, textPropertiesIter.Current);
                 }
             }
             else
@@ -104,10 +104,10 @@ public static partial class WordprocessingConverter2Oox
             if (paragraphIndex < ((ICollection<XPathNavigator>)paragraphStyles).Count)
             {
                 var paragraphStyle = ((IList<XPathNavigator>)paragraphStyles)[paragraphIndex];
-                paragraphPropertiesIter.Create(paragraphStyle, n.GetAtomizedName(104), n.GetAtomizedName(8));
+                paragraphPropertiesIter.Create(paragraphStyle, runtime.GetAtomizedName(104), runtime.GetAtomizedName(8));
                 while (paragraphPropertiesIter.MoveNext())
                 {
-                    WriteParagraphPropertiesOfStyle(n, paragraphPropertiesIter.Current);
+                    WriteParagraphPropertiesOfStyle(runtime, paragraphPropertiesIter.Current);
                 }
             }
             else
@@ -121,12 +121,12 @@ public static partial class WordprocessingConverter2Oox
         // as the next child of w:styles.
         output.WriteEndElementUnchecked("w", "pPrDefault", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteEndElementUnchecked("w", "docDefaults", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-        WriteLatentStylesAndStyles(n);
+        WriteLatentStylesAndStyles(runtime);
         // This closes w:styles and must come last.
         output.WriteEndElement();
     }
 
-    private static void WriteStyle(XmlQueryRuntime n, XPathNavigator style)
+    private static void WriteStyle(XmlQueryRuntime runtime, XPathNavigator style)
     {
         XmlQueryNodeSequence styleNames = null;
         XPathNavigator nameNav = null;
@@ -134,21 +134,21 @@ public static partial class WordprocessingConverter2Oox
         XPathNavigator displayNameNav = null;
         XPathNavigator parentNav = null;
         AncestorDocOrderIterator ancestorIter = new AncestorDocOrderIterator();
-        XmlQueryOutput output = n.Output;
+        XmlQueryOutput output = runtime.Output;
         // Output is redirected into a temporary tree here, so whatever WriteStyleId writes becomes the style
         // id rather than part of the document. EndRtfConstruction must run before w:style is
         // opened, or the id text would end up inside the styles part.
-        n.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl", out output);
+        runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl", out output);
         styleNames = XmlQueryNodeSequence.CreateOrReuse(styleNames);
         nameNav = SyncToNavigator(nameNav, style);
-        if (nameNav.MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)))
+        if (nameNav.MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)))
         {
             styleNames.AddClone(nameNav);
         }
-        WriteStyleId(n, style, styleNames);
+        WriteStyleId(runtime, style, styleNames);
         // The id is read from the temporary tree as a string, and the same value feeds w:styleId,
         // the customStyle check and the w:name fallback below. All three therefore always agree.
-        XPathNavigator styleId = n.EndRtfConstruction(out output);
+        XPathNavigator styleId = runtime.EndRtfConstruction(out output);
         output.WriteStartElement("w", "style", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
         output.WriteNamespaceDeclaration("r", "http://schemas.openxmlformats.org/officeDocument/2006/relationships");
         output.WriteNamespaceDeclaration("a", "http://schemas.openxmlformats.org/drawingml/2006/main");
@@ -164,21 +164,21 @@ public static partial class WordprocessingConverter2Oox
         // Family mapping. "text" maps to character. "graphic", "section" and "paragraph" map to
         // paragraph. The four table families map to table. A missing or unknown family falls back
         // to character.
-        if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "text"))
+        if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "text"))
             styleType = "character";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "graphic"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "graphic"))
             styleType = "paragraph";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "section"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "section"))
             styleType = "paragraph";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "paragraph"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "paragraph"))
             styleType = "paragraph";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table"))
             styleType = "table";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table-cell"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table-cell"))
             styleType = "table";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table-row"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table-row"))
             styleType = "table";
-        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table-column"))
+        else if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "table-column"))
             styleType = "table";
         else
             styleType = "character";
@@ -187,7 +187,7 @@ public static partial class WordprocessingConverter2Oox
         output.WriteEndAttributeUnchecked();
 
         // The customStyle flag depends only on the generated id, not on the source name.
-        if (((System.Xml.Xsl.CompiledQuery.Script1)n.GetEarlyBoundObject(0)).CustomStyle(styleId.Value))
+        if (((System.Xml.Xsl.CompiledQuery.Script1)runtime.GetEarlyBoundObject(0)).CustomStyle(styleId.Value))
         {
             output.WriteStartAttributeUnchecked("w", "customStyle", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStringUnchecked("1");
@@ -195,9 +195,9 @@ public static partial class WordprocessingConverter2Oox
         }
         // When there is no display-name attribute, w:name takes the generated id rather than the
         // raw name. If the name attribute is also missing, no w:name is written at all.
-        if (!(displayNameNav = SyncToNavigator(displayNameNav, style)).MoveToAttribute(n.GetAtomizedName(193), n.GetAtomizedName(8)))
+        if (!(displayNameNav = SyncToNavigator(displayNameNav, style)).MoveToAttribute(runtime.GetAtomizedName(193), runtime.GetAtomizedName(8)))
         {
-            if ((nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)))
+            if ((nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)))
             {
                 output.StartElementContentUnchecked();
                 output.WriteStartElementUnchecked("w", "name", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -215,7 +215,7 @@ public static partial class WordprocessingConverter2Oox
             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             // This branch is only reached when the attribute exists, so its value is always used
             // and the empty-string fallback is never taken here.
-            output.WriteStringUnchecked((displayNameNav = SyncToNavigator(displayNameNav, style)).MoveToAttribute(n.GetAtomizedName(193), n.GetAtomizedName(8)) ? displayNameNav.Value : "");
+            output.WriteStringUnchecked((displayNameNav = SyncToNavigator(displayNameNav, style)).MoveToAttribute(runtime.GetAtomizedName(193), runtime.GetAtomizedName(8)) ? displayNameNav.Value : "");
             output.WriteEndAttributeUnchecked();
             output.StartElementContentUnchecked();
             output.WriteEndElementUnchecked("w", "name", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -223,22 +223,22 @@ public static partial class WordprocessingConverter2Oox
 
         // An explicit parent is copied verbatim into w:basedOn. Without one, only styles of the
         // "text" family can still get a base, namely "Hyperlink".
-        if (!(parentNav = SyncToNavigator(parentNav, style)).MoveToAttribute(n.GetAtomizedName(90), n.GetAtomizedName(8)))
+        if (!(parentNav = SyncToNavigator(parentNav, style)).MoveToAttribute(runtime.GetAtomizedName(90), runtime.GetAtomizedName(8)))
         {
-            if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(n.GetAtomizedName(35), n.GetAtomizedName(8)) && string.Equals(familyNav.Value, "text"))
+            if ((familyNav = SyncToNavigator(familyNav, style)).MoveToAttribute(runtime.GetAtomizedName(35), runtime.GetAtomizedName(8)) && string.Equals(familyNav.Value, "text"))
             {
                 // The ancestor test decides which tree is searched. With no matching ancestor, the
                 // lookup goes to content.xml. Otherwise it searches from the style node itself.
-                ancestorIter.Create(style, n.GetNameFilter(6), false);
+                ancestorIter.Create(style, runtime.GetNameFilter(6), false);
                 if (!ancestorIter.MoveNext())
                 {
-                    XPathNavigator contentDocument = n.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
+                    XPathNavigator contentDocument = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-styles.xsl");
                     // If content.xml cannot be loaded or the style has no name, no w:basedOn is
                     // written.
-                    if (contentDocument != null && (nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)))
+                    if (contentDocument != null && (nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)))
                     {
                         // Any match at all is enough. A count of 0 leaves the style with no base.
-                        if (LookupStyledHyperlinks(n, contentDocument, nameNav.Value).Count > 0)
+                        if (LookupStyledHyperlinks(runtime, contentDocument, nameNav.Value).Count > 0)
                         {
                             output.WriteStartElement("w", "basedOn", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -248,9 +248,9 @@ public static partial class WordprocessingConverter2Oox
                         }
                     }
                 }
-                else if ((nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(n.GetAtomizedName(13), n.GetAtomizedName(8)))
+                else if ((nameNav = SyncToNavigator(nameNav, style)).MoveToAttribute(runtime.GetAtomizedName(13), runtime.GetAtomizedName(8)))
                 {
-                    if (LookupStyledHyperlinks(n, style, nameNav.Value).Count > 0)
+                    if (LookupStyledHyperlinks(runtime, style, nameNav.Value).Count > 0)
                     {
                         output.WriteStartElement("w", "basedOn", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                         output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
@@ -265,14 +265,14 @@ public static partial class WordprocessingConverter2Oox
         {
             output.WriteStartElement("w", "basedOn", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
             output.WriteStartAttributeUnchecked("w", "val", "http://schemas.openxmlformats.org/wordprocessingml/2006/main");
-            output.WriteStringUnchecked((parentNav = SyncToNavigator(parentNav, style)).MoveToAttribute(n.GetAtomizedName(90), n.GetAtomizedName(8)) ? parentNav.Value : "");
+            output.WriteStringUnchecked((parentNav = SyncToNavigator(parentNav, style)).MoveToAttribute(runtime.GetAtomizedName(90), runtime.GetAtomizedName(8)) ? parentNav.Value : "");
             output.WriteEndAttributeUnchecked();
             output.WriteEndElement();
         }
 
         // WriteStyleNextAndProperties runs after w:name and w:basedOn so that its content follows them inside the same
         // w:style element.
-        WriteStyleNextAndProperties(n, style, styleId);
+        WriteStyleNextAndProperties(runtime, style, styleId);
         output.WriteEndElement();
     }
 }

@@ -3,13 +3,13 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes a VML v:shadow for a frame, or nothing. The style:shadow property is checked first;
     /// only when it is empty or "none" are the draw:shadow* properties used instead.
     /// </summary>
-    private static void WriteVmlShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
-        System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
-        n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+    private static void WriteVmlShadow(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
+        System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+        runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
         // The style:shadow value is read as text through WriteStyleProperty into a temporary tree, so it is a
         // string and never a node set. Empty means the property was not found.
-        WriteStyleProperty(n, n.TextRtfConstruction(@"style:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-        System.Xml.XPath.XPathNavigator shadowString = n.EndRtfConstruction(out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        System.Xml.XPath.XPathNavigator shadowString = runtime.EndRtfConstruction(out output);
         // Both "" and "none" send control to the draw:shadow branch, so a frame with
         // style:shadow="none" can still get a shadow from its draw:shadow properties.
         if (!string.Equals(shadowString.Value, "") && !string.Equals(shadowString.Value, "none")) {
@@ -40,14 +40,14 @@ public static partial class WordprocessingConverter2Oox {
                 output.WriteStartAttributeUnchecked(@"offset");
                 // Each length is converted to points with PtFromMeasuredUnit, passing an int
                 // argument of 0, and the two are joined as "Xpt,Ypt". For example, "2.5pt,2.5pt".
-                output.WriteStringUnchecked(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(n.GetEarlyBoundObject(0))).PtFromMeasuredUnit(x, (int)(n.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt,", System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(n.GetEarlyBoundObject(0))).PtFromMeasuredUnit(y, (int)(n.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt"));
+                output.WriteStringUnchecked(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(runtime.GetEarlyBoundObject(0))).PtFromMeasuredUnit(x, (int)(runtime.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt,", System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(runtime.GetEarlyBoundObject(0))).PtFromMeasuredUnit(y, (int)(runtime.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt"));
                 output.WriteEndAttributeUnchecked();
             }
-            n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(@"style:background-transparency", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:background-transparency", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
             // Only an exact "100%" background transparency marks the shadow as obscured. Other
             // percentages, and the same value written with spaces, add nothing.
-            if (string.Equals((n.EndRtfConstruction(out output)).Value, "100%")) {
+            if (string.Equals((runtime.EndRtfConstruction(out output)).Value, "100%")) {
                 output.WriteStartAttributeUnchecked(@"obscured");
                 output.WriteStringUnchecked(@"true");
                 output.WriteEndAttributeUnchecked();
@@ -57,22 +57,22 @@ public static partial class WordprocessingConverter2Oox {
             output.WriteEndElement();
         }
         else {
-            n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-            System.Xml.XPath.XPathNavigator shadow = n.EndRtfConstruction(out output);
-            n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-color", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-            System.Xml.XPath.XPathNavigator shadowColor = n.EndRtfConstruction(out output);
-            n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-            WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-offset-x", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-            System.Xml.XPath.XPathNavigator shadowOffsetX = n.EndRtfConstruction(out output);
+            runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"draw:shadow", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            System.Xml.XPath.XPathNavigator shadow = runtime.EndRtfConstruction(out output);
+            runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"draw:shadow-color", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            System.Xml.XPath.XPathNavigator shadowColor = runtime.EndRtfConstruction(out output);
+            runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+            WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"draw:shadow-offset-x", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+            System.Xml.XPath.XPathNavigator shadowOffsetX = runtime.EndRtfConstruction(out output);
             // "", "none" and "hidden" all count as no shadow. In that case no element is written,
             // even though shadow-color and offset-x have already been read.
             bool hasShadow = !(string.Equals(shadow.Value, "") || string.Equals(shadow.Value, "none") || string.Equals(shadow.Value, "hidden"));
             if (hasShadow) {
-                n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-offset-y", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-                System.Xml.XPath.XPathNavigator shadowOffsetY = n.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"draw:shadow-offset-y", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                System.Xml.XPath.XPathNavigator shadowOffsetY = runtime.EndRtfConstruction(out output);
                 output.WriteStartElement(@"v", @"shadow", @"urn:schemas-microsoft-com:vml");
                 output.WriteNamespaceDeclarationUnchecked(@"w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteNamespaceDeclarationUnchecked(@"r", @"http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -94,12 +94,12 @@ public static partial class WordprocessingConverter2Oox {
                 // enough.
                 if (!string.Equals(shadowOffsetX.Value, "") && !string.Equals(shadowOffsetY.Value, "")) {
                     output.WriteStartAttributeUnchecked(@"offset");
-                    output.WriteStringUnchecked(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(n.GetEarlyBoundObject(0))).PtFromMeasuredUnit(shadowOffsetX.Value, (int)(n.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt,", System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(n.GetEarlyBoundObject(0))).PtFromMeasuredUnit(shadowOffsetY.Value, (int)(n.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt"));
+                    output.WriteStringUnchecked(string.Concat(System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(runtime.GetEarlyBoundObject(0))).PtFromMeasuredUnit(shadowOffsetX.Value, (int)(runtime.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt,", System.Xml.Xsl.Runtime.XsltConvert.ToString(((System.Xml.Xsl.CompiledQuery.Script1)(runtime.GetEarlyBoundObject(0))).PtFromMeasuredUnit(shadowOffsetY.Value, (int)(runtime.ChangeTypeXsltArgument(3, (object)0.0, typeof(int))))), "pt"));
                     output.WriteEndAttributeUnchecked();
                 }
-                n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                WriteStyleProperty(n, n.TextRtfConstruction(@"draw:shadow-opacity", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-                System.Xml.XPath.XPathNavigator shadowOpacity = n.EndRtfConstruction(out output);
+                runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"draw:shadow-opacity", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                System.Xml.XPath.XPathNavigator shadowOpacity = runtime.EndRtfConstruction(out output);
                 output.WriteStartAttributeUnchecked(@"opacity");
                 // This turns a percentage into a fraction by taking the text before "%". For
                 // example, "50%" gives 0.5. An empty or non-numeric value becomes NaN under XPath
@@ -123,13 +123,13 @@ public static partial class WordprocessingConverter2Oox {
     /// position. The checks run in order: an as-char anchor in a draw parent wins over any wrap
     /// value.
     /// </summary>
-    private static void WriteVmlWrap(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
+    private static void WriteVmlWrap(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle) {
         System.Xml.XPath.XPathNavigator parent = null;
         System.Xml.XPath.XPathNavigator anchorType = null;
-        System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
-        n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        WriteStyleProperty(n, n.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-        System.Xml.XPath.XPathNavigator wrap = n.EndRtfConstruction(out output);
+        System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
+        runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:wrap", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+        System.Xml.XPath.XPathNavigator wrap = runtime.EndRtfConstruction(out output);
         bool asCharInDrawParent = false;
         // parent starts as a copy of the context node and then moves up. If context has no parent,
         // such as a root, every test here is false and only style:wrap decides.
@@ -144,7 +144,7 @@ public static partial class WordprocessingConverter2Oox {
                 anchorType = SyncToNavigator(anchorType, parent);
                 // The attribute is looked up by atomized name indexes 148 and 21 from the query's
                 // name table. The shadow code needs only the "as-char" value.
-                if (anchorType.MoveToAttribute(n.GetAtomizedName(148), n.GetAtomizedName(21)) && string.Equals(anchorType.Value, "as-char")) {
+                if (anchorType.MoveToAttribute(runtime.GetAtomizedName(148), runtime.GetAtomizedName(21)) && string.Equals(anchorType.Value, "as-char")) {
                     asCharInDrawParent = true;
                 }
             }
@@ -208,7 +208,7 @@ public static partial class WordprocessingConverter2Oox {
             // ODF "none", meaning no text beside the frame, is written as topAndBottom. A
             // translation message is also sent, because the two differ in meaning.
             if (string.Equals(wrap.Value, "none")) {
-                n.SendMessage(System.Xml.Xsl.Runtime.XsltFunctions.OuterXml(n.TextRtfConstruction(@"translation.odf2oox.shapeTopBottomWrapping", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl")));
+                runtime.SendMessage(System.Xml.Xsl.Runtime.XsltFunctions.OuterXml(runtime.TextRtfConstruction(@"translation.odf2oox.shapeTopBottomWrapping", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl")));
                 output.WriteStartElement(@"w10", @"wrap", @"urn:schemas-microsoft-com:office:word");
                 output.WriteNamespaceDeclarationUnchecked(@"w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                 output.WriteNamespaceDeclarationUnchecked(@"r", @"http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -225,9 +225,9 @@ public static partial class WordprocessingConverter2Oox {
                 // This reads style:number-wrapped-paragraphs only for parallel wrap. The value is
                 // compared as a number, so "1" and "1.0" both match, and an empty value becomes
                 // NaN, which fails the test.
-                n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                WriteStyleProperty(n, n.TextRtfConstruction(@"style:number-wrapped-paragraphs", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
-                if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble((n.EndRtfConstruction(out output)).Value) == 1.0)) {
+                runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+                WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:number-wrapped-paragraphs", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                if ((System.Xml.Xsl.Runtime.XsltConvert.ToDouble((runtime.EndRtfConstruction(out output)).Value) == 1.0)) {
                     output.WriteStartElement(@"w10", @"wrap", @"urn:schemas-microsoft-com:office:word");
                     output.WriteNamespaceDeclarationUnchecked(@"w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                     output.WriteNamespaceDeclarationUnchecked(@"r", @"http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -249,11 +249,11 @@ public static partial class WordprocessingConverter2Oox {
                     output.WriteEndElement();
                 }
                 else {
-                    n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-                    WriteStyleProperty(n, n.TextRtfConstruction(@"style:wrap-contour", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
+                    runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+                    WriteStyleProperty(runtime, runtime.TextRtfConstruction(@"style:wrap-contour", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"), frameStyle);
                     // This must be exactly "true". Any other value, or no value, falls back to
                     // square wrap.
-                    if (string.Equals((n.EndRtfConstruction(out output)).Value, "true")) {
+                    if (string.Equals((runtime.EndRtfConstruction(out output)).Value, "true")) {
                         output.WriteStartElement(@"w10", @"wrap", @"urn:schemas-microsoft-com:office:word");
                         output.WriteNamespaceDeclarationUnchecked(@"w", @"http://schemas.openxmlformats.org/wordprocessingml/2006/main");
                         output.WriteNamespaceDeclarationUnchecked(@"r", @"http://schemas.openxmlformats.org/officeDocument/2006/relationships");
@@ -304,9 +304,9 @@ public static partial class WordprocessingConverter2Oox {
     /// Writes v:textbox. The style attribute carries the chain link, and the inset attribute
     /// carries the four inner margins in the order left, top, right, bottom, in millimetres.
     /// </summary>
-    private static void WriteVmlTextboxElement(System.Xml.Xsl.Runtime.XmlQueryRuntime n, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frame) {
+    private static void WriteVmlTextboxElement(System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, System.Xml.XPath.XPathNavigator context, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frameStyle, System.Collections.Generic.IList<System.Xml.XPath.XPathNavigator> frame) {
         System.Xml.XPath.XPathNavigator nextStyle = null;
-        System.Xml.Xsl.Runtime.XmlQueryOutput output = n.Output;
+        System.Xml.Xsl.Runtime.XmlQueryOutput output = runtime.Output;
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence leftMargin = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence topMargin = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
         System.Xml.Xsl.Runtime.XmlQueryNodeSequence rightMargin = default(System.Xml.Xsl.Runtime.XmlQueryNodeSequence);
@@ -327,43 +327,43 @@ public static partial class WordprocessingConverter2Oox {
         // The attribute is looked up by atomized name indexes 157 and 37 on the context node. Its
         // value is written directly as the id of the next box, for example
         // "mso-next-textbox:#Frame2;". When the attribute is absent, nothing is written for it.
-        if (nextStyle.MoveToAttribute(n.GetAtomizedName(157), n.GetAtomizedName(37))) {
+        if (nextStyle.MoveToAttribute(runtime.GetAtomizedName(157), runtime.GetAtomizedName(37))) {
             output.WriteStringUnchecked(@"mso-next-textbox:#");
             output.WriteStringUnchecked(nextStyle.Value);
             output.WriteStringUnchecked(@";");
         }
-        WriteFitShapeToTextStyle(n, context, frame, frameStyle);
+        WriteFitShapeToTextStyle(runtime, context, frame, frameStyle);
         output.WriteEndAttributeUnchecked();
         output.WriteStartAttributeUnchecked(@"inset");
-        n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
         // Each margin is built into a temporary tree by WriteFramePadding and then formatted by WriteLengthInMillimetres with the
         // argument "false". The unit "mm" is written here, not by WriteLengthInMillimetres, so WriteLengthInMillimetres must write only the
         // number.
-        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"left", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
-        leftMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(leftMargin, n.EndRtfConstruction(out output));
-        WriteLengthInMillimetres(n, leftMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        WriteFramePadding(runtime, frameStyle, runtime.TextRtfConstruction(@"left", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        leftMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(leftMargin, runtime.EndRtfConstruction(out output));
+        WriteLengthInMillimetres(runtime, leftMargin, runtime.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         output.WriteStringUnchecked(@"mm,");
-        n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"top", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
-        topMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(topMargin, n.EndRtfConstruction(out output));
-        WriteLengthInMillimetres(n, topMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        WriteFramePadding(runtime, frameStyle, runtime.TextRtfConstruction(@"top", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        topMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(topMargin, runtime.EndRtfConstruction(out output));
+        WriteLengthInMillimetres(runtime, topMargin, runtime.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         output.WriteStringUnchecked(@"mm,");
-        n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"right", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
-        rightMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(rightMargin, n.EndRtfConstruction(out output));
-        WriteLengthInMillimetres(n, rightMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        WriteFramePadding(runtime, frameStyle, runtime.TextRtfConstruction(@"right", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        rightMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(rightMargin, runtime.EndRtfConstruction(out output));
+        WriteLengthInMillimetres(runtime, rightMargin, runtime.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         // The commas separate the four inset values. The last one, bottom, has no trailing comma,
         // so the order of these four blocks must not change.
         output.WriteStringUnchecked(@"mm,");
-        n.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
-        WriteFramePadding(n, frameStyle, n.TextRtfConstruction(@"bottom", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
-        bottomMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(bottomMargin, n.EndRtfConstruction(out output));
-        WriteLengthInMillimetres(n, bottomMargin, n.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        runtime.StartRtfConstruction(@"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl", out output);
+        WriteFramePadding(runtime, frameStyle, runtime.TextRtfConstruction(@"bottom", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
+        bottomMargin = System.Xml.Xsl.Runtime.XmlQueryNodeSequence.CreateOrReuse(bottomMargin, runtime.EndRtfConstruction(out output));
+        WriteLengthInMillimetres(runtime, bottomMargin, runtime.TextRtfConstruction(@"false", @"file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-frames.xsl"));
         output.WriteStringUnchecked(@"mm");
         output.WriteEndAttributeUnchecked();
         // WriteTextBoxContent runs after inset is closed, so what it writes becomes child content of v:textbox and
         // not attribute text.
-        WriteTextBoxContent(n, context, frame, frameStyle);
+        WriteTextBoxContent(runtime, context, frame, frameStyle);
         output.WriteEndElement();
     }
 }
