@@ -106,7 +106,7 @@ public static partial class SpreadsheetConverter2Oox {
             }
     }
     /// <summary>
-    /// This is the general number variant of WriteChartPercentFormatCode. First it builds a number format by passing WriteCurrencySymbolCode the
+    /// This is the currency variant of WriteChartPercentFormatCode. First it builds a number format by passing WriteCurrencySymbolCode the
     /// text of the first matching child element (names 249 and 27) and two attribute sets, one per
     /// attribute name (250 and 251). Then WriteNumberFormatCodeParts turns that format into text, and no "%" suffix is
     /// added. If no matching child exists, WriteCurrencySymbolCode receives an empty string.

@@ -49,10 +49,10 @@ public static partial class SpreadsheetConverter2Oox
 	}
 
 	/// <summary>
-	/// Writes the column count of the sheet named varSheetName, counting repeated columns once per
-	/// repeat. It makes three passes over content.xml: a plain column count, plus the sum of the
-	/// repeat attribute values, minus the number of columns that carry that attribute. For example,
-	/// three column elements where one repeats 5 times give 3 + 5 - 1 = 7.
+	/// Writes the row count of the sheet named varSheetName, counting repeated rows once per
+	/// repeat. It makes three passes over content.xml: a plain row count, plus the sum of the
+	/// repeat attribute values, minus the number of rows that carry that attribute. For example,
+	/// three row elements where one repeats 5 times give 3 + 5 - 1 = 7.
 	/// </summary>
 	private static void WriteSheetRowCount(XmlQueryRuntime runtime, XPathNavigator varSheetName, XPathNavigator varCellAddress)
 	{
@@ -92,13 +92,13 @@ public static partial class SpreadsheetConverter2Oox
 							if (tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
 							{
 								int num = 0;
-								ElementContentIterator columns = default(ElementContentIterator);
-								columns.Create(tables.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
-								while (columns.MoveNext())
+								ElementContentIterator rows = default(ElementContentIterator);
+								rows.Create(tables.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+								while (rows.MoveNext())
 								{
 									num++;
 								}
-								// First term: every column element counts once, whether or not it
+								// First term: every row element counts once, whether or not it
 								// repeats.
 								output.WriteStringUnchecked(XsltConvert.ToString(XsltConvert.ToDouble(num)));
 							}
@@ -133,17 +133,17 @@ public static partial class SpreadsheetConverter2Oox
 							{
 								DoubleAggregator sum = default(DoubleAggregator);
 								sum.Create();
-								// Seeding the sum with 0 makes a sheet with no repeated columns
+								// Seeding the sum with 0 makes a sheet with no repeated rows
 								// contribute 0 instead of an empty value.
 								sum.Sum(0.0);
-								ElementContentIterator columns2 = default(ElementContentIterator);
-								columns2.Create(tables2.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
-								while (columns2.MoveNext())
+								ElementContentIterator rows2 = default(ElementContentIterator);
+								rows2.Create(tables2.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+								while (rows2.MoveNext())
 								{
-									repeatedAttribute = SyncToNavigator(repeatedAttribute, columns2.Current);
+									repeatedAttribute = SyncToNavigator(repeatedAttribute, rows2.Current);
 									if (repeatedAttribute.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)))
 									{
-										// The repeat value is added in full. Its column was
+										// The repeat value is added in full. Its row was
 										// already counted once in the first pass, and the third
 										// pass takes that one back off.
 										sum.Sum(XsltConvert.ToDouble(repeatedAttribute.Value));
@@ -181,14 +181,14 @@ public static partial class SpreadsheetConverter2Oox
 							if (tableName.MoveToAttribute(runtime.GetAtomizedName(10), runtime.GetAtomizedName(8)) && string.Equals(tableName.Value, varSheetName.Value))
 							{
 								int num7 = 0;
-								ElementContentIterator columns3 = default(ElementContentIterator);
-								columns3.Create(tables3.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
-								while (columns3.MoveNext())
+								ElementContentIterator rows3 = default(ElementContentIterator);
+								rows3.Create(tables3.Current, runtime.GetAtomizedName(13), runtime.GetAtomizedName(8));
+								while (rows3.MoveNext())
 								{
-									repeatedAttribute = SyncToNavigator(repeatedAttribute, columns3.Current);
+									repeatedAttribute = SyncToNavigator(repeatedAttribute, rows3.Current);
 									if (repeatedAttribute.MoveToAttribute(runtime.GetAtomizedName(60), runtime.GetAtomizedName(8)))
 									{
-										// This counts only the columns that carry the repeat
+										// This counts only the rows that carry the repeat
 										// attribute, so each one's plain count from the first pass
 										// can be subtracted.
 										num7++;
