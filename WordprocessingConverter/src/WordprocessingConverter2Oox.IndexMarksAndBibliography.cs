@@ -51,7 +51,7 @@ public static partial class WordprocessingConverter2Oox {
     private static void WriteUserIndexRangeFields(XmlQueryRuntime runtime, XPathNavigator context) {
         XmlQueryNodeSequence ids = null;
         XPathNavigator idNavigator = null;
-        PrecedingSiblingDocOrderIterator attributes = new PrecedingSiblingDocOrderIterator();
+        PrecedingSiblingDocOrderIterator precedingNodes = new PrecedingSiblingDocOrderIterator();
         PrecedingSiblingDocOrderIterator siblings = new PrecedingSiblingDocOrderIterator();
         XPathNavigator siblingNavigator = null;
         PrecedingSiblingDocOrderIterator marks = new PrecedingSiblingDocOrderIterator();
@@ -69,9 +69,9 @@ public static partial class WordprocessingConverter2Oox {
         // the real output, and the fragment is later reused as the entry text for every matching
         // mark.
         runtime.StartRtfConstruction("file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-indexes.xsl", out output);
-        attributes.Create(context, runtime.GetTypeFilter(XPathNodeType.Attribute));
-        while (attributes.MoveNext()) {
-            siblings.Create(attributes.Current, runtime.GetNameFilter(91));
+        precedingNodes.Create(context, runtime.GetTypeFilter(XPathNodeType.Attribute));
+        while (precedingNodes.MoveNext()) {
+            siblings.Create(precedingNodes.Current, runtime.GetNameFilter(91));
             bool matched = false;
             // A preceding sibling counts only if its attribute value equals one of the ids
             // gathered from the context node; the loop stops at the first match, so each attribute
@@ -91,8 +91,8 @@ public static partial class WordprocessingConverter2Oox {
             if (!matched) {
                 continue;
             }
-            string prefix = attributes.Current.Prefix;
-            string localName = attributes.Current.LocalName;
+            string prefix = precedingNodes.Current.Prefix;
+            string localName = precedingNodes.Current.LocalName;
             // Attributes whose qualified name contains "mark-" or "change-" are skipped, so that
             // mark and change-tracking bookkeeping never ends up in the copied entry text.
             if (XsltFunctions.Contains(prefix.Length != 0 ? string.Concat(prefix, ":", localName) : localName, "mark-")) {
@@ -104,11 +104,11 @@ public static partial class WordprocessingConverter2Oox {
             // Bit mask 112 is 0b1110000, which selects node types 4, 5 and 6 (Text,
             // SignificantWhitespace, Whitespace); such nodes are written as plain strings, and
             // every other node type goes through ApplyDefaultTemplates at priority 1.
-            if (((1 << (int)attributes.Current.NodeType) & 112) != 0) {
-                output.WriteStringUnchecked(attributes.Current.Value);
+            if (((1 << (int)precedingNodes.Current.NodeType) & 112) != 0) {
+                output.WriteStringUnchecked(precedingNodes.Current.Value);
             }
             else {
-                ApplyDefaultTemplates(runtime, attributes.Current, 1d);
+                ApplyDefaultTemplates(runtime, precedingNodes.Current, 1d);
             }
         }
         XPathNavigator entryFragment = runtime.EndRtfConstruction(out output);

@@ -402,7 +402,7 @@ public static partial class WordprocessingConverter2Oox {
                 XPathNavigator stylesDocument = runtime.ExternalContext.GetDataSource("styles.xml", "file:///c:/projects/b2xtranslator/src/WordProcessing/Converter/resources/odf2oox/2oox-pictures.xsl");
                 if (stylesDocument != null) {
                     XPathNavigator styleNameAttribute = null;
-                    XPathNavigator ownStyleName = null;
+                    XPathNavigator frameStyleName = null;
                     ElementContentIterator roots = new ElementContentIterator();
                     roots.Create(stylesDocument, runtime.GetAtomizedName(5), runtime.GetAtomizedName(1));
                     while (roots.MoveNext()) {
@@ -418,9 +418,9 @@ public static partial class WordprocessingConverter2Oox {
                                 }
                                 // A style in styles.xml is kept only when its name equals the
                                 // current node's style name.
-                                ownStyleName = SyncToNavigator(ownStyleName, current);
-                                if (!ownStyleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(37))
-                                 || !string.Equals(styleNameAttribute.Value, ownStyleName.Value)) {
+                                frameStyleName = SyncToNavigator(frameStyleName, current);
+                                if (!frameStyleName.MoveToAttribute(runtime.GetAtomizedName(50), runtime.GetAtomizedName(37))
+                                 || !string.Equals(styleNameAttribute.Value, frameStyleName.Value)) {
                                     continue;
                                 }
                                 rightNodes.Add(styles.Current.Clone());

@@ -3,8 +3,8 @@
 public static partial class WordprocessingConverter2Oox {
 
     /// <summary>
-    /// The paragraph's own background takes precedence over its text properties. Those are only
-    /// consulted when the paragraph node lacks the attribute.
+    /// The run's own background takes precedence over its text properties. Those are only
+    /// consulted when the node lacks the attribute.
     /// </summary>
     private static void WriteRunBackground(global::System.Xml.Xsl.Runtime.XmlQueryRuntime runtime, global::System.Xml.XPath.XPathNavigator @as, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathNavigator> textProp, global::System.Collections.Generic.IList<global::System.Xml.XPath.XPathItem> paraStylName) {
         global::System.Xml.XPath.XPathNavigator styleCur = default(global::System.Xml.XPath.XPathNavigator), propCur = default(global::System.Xml.XPath.XPathNavigator);
@@ -31,7 +31,7 @@ public static partial class WordprocessingConverter2Oox {
                 WriteBackground(runtime, textProp[bgIndex]);
             }
         }
-        // The remaining paragraph properties are written after the background, so a highlight or
+        // The remaining run properties are written after the background, so a highlight or
         // shading element always precedes them in the output.
         WriteUnderlineAndBlink(runtime, @as, paraStylName, textProp);
     }
