@@ -186,8 +186,8 @@ public static partial class PresentationConverter2Odf {
         // The comparison is ordinal and case-sensitive, so a value that differs only in letter
         // case falls through and writes nothing.
         if (string.Equals(underlineType, "dbl")) {
-            // Double underlines need an explicit type as well as the style. Single-line styles
-            // leave the type unset.
+            // Double underlines need an explicit type as well as the style. Other styles than
+            // the plain single line leave the type unset.
             output.WriteStartAttribute("style", "text-underline-style", "urn:oasis:names:tc:opendocument:xmlns:style:1.0");
             output.WriteStringUnchecked("solid");
             output.WriteEndAttribute();
