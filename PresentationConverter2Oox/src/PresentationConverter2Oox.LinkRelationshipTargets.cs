@@ -192,7 +192,7 @@ public static partial class PresentationConverter2Oox {
 			inner.Create(outer.Current, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
 			while (inner.MoveNext()) {
 				nav = SyncToNavigator(nav, inner.Current);
-				if (nav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && (XsltFunctions.Contains(nav.Value, "http://") || XsltFunctions.Contains(nav.Value, "mailto:"))) {
+				if (nav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && (XsltFunctions.Contains(nav.Value, "http://") || XsltFunctions.Contains(nav.Value, "https://") || XsltFunctions.Contains(nav.Value, "mailto:"))) {
 					found = true;
 					break;
 				}
@@ -303,7 +303,7 @@ public static partial class PresentationConverter2Oox {
 		}
 	}
 	
-	private static void WriteLinkRelationshipTargetNoHttps(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
+	private static void md(XmlQueryRuntime runtime, XPathNavigator current, XPathNavigator shapeId, XPathNavigator var_pos, double StartLayoutNo, double ThemeId, IList<XPathNavigator> slideNo, IList<XPathNavigator> slideMasterName, string pos, double vmlPageNo) {
 		ElementContentIterator iter = default(ElementContentIterator);
 		XPathNavigator nav = null;
 		XmlQueryOutput output = runtime.Output;
@@ -344,7 +344,7 @@ public static partial class PresentationConverter2Oox {
 		iter.Create(current, runtime.GetAtomizedName(86), runtime.GetAtomizedName(17));
 		while (iter.MoveNext()) {
 			nav = SyncToNavigator(nav, iter.Current);
-			if (nav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && (XsltFunctions.Contains(nav.Value, "http://") || XsltFunctions.Contains(nav.Value, "mailto:"))) {
+			if (nav.MoveToAttribute(runtime.GetAtomizedName(29), runtime.GetAtomizedName(30)) && (XsltFunctions.Contains(nav.Value, "http://") || XsltFunctions.Contains(nav.Value, "https://") || XsltFunctions.Contains(nav.Value, "mailto:"))) {
 				found = true;
 				break;
 			}

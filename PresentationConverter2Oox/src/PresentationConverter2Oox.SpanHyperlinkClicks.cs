@@ -88,7 +88,7 @@ public static partial class PresentationConverter2Oox
             {
                 element = SyncToNavigator(element, iter0.Current);
                 found = element.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))
-                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "mailto:"));
+                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "https://") || XsltFunctions.Contains(element.Value, "mailto:"));
             }
         }
 
@@ -114,7 +114,7 @@ public static partial class PresentationConverter2Oox
             {
                 element = SyncToNavigator(element, iter0.Current);
                 found = element.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))
-                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "mailto:"));
+                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "https://") || XsltFunctions.Contains(element.Value, "mailto:"));
             }
         }
 
@@ -229,7 +229,7 @@ public static partial class PresentationConverter2Oox
             {
                 element = SyncToNavigator(element, iter0.Current);
                 found = element.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))
-                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "mailto:"));
+                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "https://") || XsltFunctions.Contains(element.Value, "mailto:"));
             }
         }
 
@@ -255,7 +255,7 @@ public static partial class PresentationConverter2Oox
             {
                 element = SyncToNavigator(element, iter0.Current);
                 found = element.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))
-                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "mailto:"));
+                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "https://") || XsltFunctions.Contains(element.Value, "mailto:"));
             }
         }
 
@@ -370,7 +370,7 @@ public static partial class PresentationConverter2Oox
             {
                 element = SyncToNavigator(element, iter0.Current);
                 found = element.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))
-                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "mailto:"));
+                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "https://") || XsltFunctions.Contains(element.Value, "mailto:"));
             }
         }
 
@@ -396,7 +396,7 @@ public static partial class PresentationConverter2Oox
             {
                 element = SyncToNavigator(element, iter0.Current);
                 found = element.MoveToAttribute(x.GetAtomizedName(29), x.GetAtomizedName(30))
-                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "mailto:"));
+                    && (XsltFunctions.Contains(element.Value, "http://") || XsltFunctions.Contains(element.Value, "https://") || XsltFunctions.Contains(element.Value, "mailto:"));
             }
         }
 
