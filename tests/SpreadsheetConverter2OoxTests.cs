@@ -208,6 +208,24 @@ public class SpreadsheetConverter2OoxTests
     }
 
     [Fact]
+    public void ANumberAndATextFormatEachGetTheirOwnId()
+    {
+        string xlsx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "formats.xlsx");
+        ConversionHost.Convert(typeof(SpreadsheetConverter2Oox), "content.xml", TestPackage.Make("formats.ods"), xlsx);
+        using (ZipArchive package = ZipFile.OpenRead(xlsx))
+        {
+            XDocument styles = Part(package, "xl/styles.xml");
+            XElement formats = styles.Descendants(Main + "numFmts").Single();
+            XElement[] cells = Part(package, "xl/worksheets/sheet1.xml").Descendants(Main + "c").ToArray();
+            string[] codes = cells.Select(cell => styles.Descendants(Main + "cellXfs").Single().Elements(Main + "xf").ElementAt((int)cell.Attribute("s")))
+                .Select(format => (string)formats.Elements(Main + "numFmt").Single(numFmt => (string)numFmt.Attribute("numFmtId") == (string)format.Attribute("numFmtId")).Attribute("formatCode")).ToArray();
+
+            Assert.Equal(new[] { "0.000", "@" }, codes);
+            Assert.Equal(2, (int)formats.Attribute("count"));
+        }
+    }
+
+    [Fact]
     public void AScenarioOfMoreThan32CellsIsLeftOut()
     {
         string xlsx = Path.Combine(Directory.CreateTempSubdirectory().FullName, "scenarios.xlsx");

@@ -32,9 +32,9 @@ public static partial class SpreadsheetConverter2Oox
         XPathNavigator countStyleTime = CountAsFragment(runtime, CountStylesNumberFormats(runtime, 38));
         results.WriteStartAttribute("", "count", @"");
         // The total is the sum of all ten counts, each read back as a number from its text
-        // fragment. For example, 3 content number styles, 2 shared number styles and 1 percentage
-        // style give count="6".
-        results.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + XsltConvert.ToDouble(countTime.Value) + XsltConvert.ToDouble(countStyleTime.Value)));
+        // fragment, and of the text styles of both parts. For example, 3 content number styles,
+        // 2 shared number styles and 1 percentage style give count="6".
+        results.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + XsltConvert.ToDouble(countTime.Value) + XsltConvert.ToDouble(countStyleTime.Value) + CountContentNumberFormats(runtime, navigator, 34) + CountStylesNumberFormats(runtime, 34)));
         results.WriteEndAttribute();
         // The counts are passed in reverse of the order they were computed in. The parameters are
         // matched by position, so any change here must keep the same order.
@@ -105,7 +105,10 @@ public static partial class SpreadsheetConverter2Oox
     private static void WriteNumberFormatEntries(XmlQueryRuntime runtime, XPathNavigator navigator, XPathNavigator countStyleTime, XPathNavigator countTime, XPathNavigator countStyleDate, XPathNavigator countDate, XPathNavigator countStyleCurrency, XPathNavigator countCurrency, XPathNavigator countStylePercentage, XPathNavigator countPercentage, XPathNavigator countStyleNumber, XPathNavigator countNumber)
     {
         WriteFirstContentNumberFormats(runtime, navigator, 26, "1");
-        WriteFirstContentNumberFormats(runtime, navigator, 34, "1");
+        // Text styles take the ids after those of all the other groups, content.xml before the styles part.
+        double textStyleId = XsltConvert.ToDouble(countNumber.Value) + XsltConvert.ToDouble(countStyleNumber.Value) + XsltConvert.ToDouble(countPercentage.Value) + XsltConvert.ToDouble(countStylePercentage.Value) + XsltConvert.ToDouble(countCurrency.Value) + XsltConvert.ToDouble(countStyleCurrency.Value) + XsltConvert.ToDouble(countDate.Value) + XsltConvert.ToDouble(countStyleDate.Value) + XsltConvert.ToDouble(countTime.Value) + XsltConvert.ToDouble(countStyleTime.Value) + 1d;
+        WriteFirstContentNumberFormats(runtime, navigator, 34, XsltConvert.ToString(textStyleId));
+        WriteFirstStylesNumberFormats(runtime, 34, XsltConvert.ToString(textStyleId + CountContentNumberFormats(runtime, navigator, 34)));
         // Ids run on from the groups before, as the sum of all earlier counts plus 1. With
         // countNumber 3 and countStyleNumber 2, shared number styles start at 4 and content
         // percentages start at 6.
