@@ -55,7 +55,7 @@ public static partial class SpreadsheetConverter2Oox
 
         // Text styles take the ids after those of all the other kinds, content.xml before styles.xml, as
         // WriteNumberFormatEntries writes them.
-        double textStyleId = XsltConvert.ToDouble(numStyleCount) + XsltConvert.ToDouble(styleNumStyleCount) + XsltConvert.ToDouble(percentStyleCount) + XsltConvert.ToDouble(stylePercentStyleCount) + XsltConvert.ToDouble(currencyStyleCount) + XsltConvert.ToDouble(styleCurrencyStyleCount) + XsltConvert.ToDouble(dateStyleCount) + XsltConvert.ToDouble(styleDateStyleCount) + XsltConvert.ToDouble(timeStyleCount) + CountStylesNumberFormats(runtime, 38);
+        double idsBeforeTextStyles = XsltConvert.ToDouble(numStyleCount) + XsltConvert.ToDouble(styleNumStyleCount) + XsltConvert.ToDouble(percentStyleCount) + XsltConvert.ToDouble(stylePercentStyleCount) + XsltConvert.ToDouble(currencyStyleCount) + XsltConvert.ToDouble(styleCurrencyStyleCount) + XsltConvert.ToDouble(dateStyleCount) + XsltConvert.ToDouble(styleDateStyleCount) + XsltConvert.ToDouble(timeStyleCount) + CountStylesNumberFormats(runtime, 38);
 
         XmlQueryNodeSequence sequence = XmlQueryNodeSequence.CreateOrReuse(null);
         foreach (XPathNavigator node in LookupNumberKey1(runtime, current, styleName))
@@ -110,7 +110,7 @@ public static partial class SpreadsheetConverter2Oox
                                 foreach (XPathNavigator match in matches)
                                 {
                                     XPathNavigator content = runtime.ExternalContext.GetDataSource("content.xml", "file:///c:/projects/b2xtranslator/src/Spreadsheet/Converter/resources/odf2oox/chart.xsl");
-                                    output.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(countPreceding(match, 20)) + 1d + textStyleId + (content != null ? CountContentNumberFormats(runtime, content, 34) : 0)));
+                                    output.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(countPreceding(match, 20)) + 1d + idsBeforeTextStyles + (content != null ? CountContentNumberFormats(runtime, content, 34) : 0)));
                                 }
                             }
                             else
@@ -198,7 +198,7 @@ public static partial class SpreadsheetConverter2Oox
             {
                 foreach (XPathNavigator style in numberStyles)
                 {
-                    output.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(countPreceding(style, 20)) + 1d + textStyleId));
+                    output.WriteString(XsltConvert.ToString(XsltConvert.ToDouble(countPreceding(style, 20)) + 1d + idsBeforeTextStyles));
                 }
             }
         }
